@@ -1,0 +1,8 @@
+using ClosedXML.Excel;
+using NewVRF.Forms;
+using System.Windows.Forms;
+using NewVRF.Models;
+
+namespace NewVRF.Estimate
+{
+}
