@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using ADOX;
-using DAO;
 
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using GLB = ClsSTC_GLB.STC_GLB;
+using GLB = NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace NewVRF
 {

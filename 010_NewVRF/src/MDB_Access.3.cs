@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Data;
 using NewVRF.Modure;
 using NewVRF.CustomTool;
-using ClsSTC_GLB;
-using static ClsSTC_GLB.STC_GLB;
-using ClsCulNVRF;
-using _4RDCommonOBJ;
+using NewVRF.ClsSTC_GLB;
+using static NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace NewVRF
 {

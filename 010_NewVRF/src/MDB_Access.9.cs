@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using NewVRF.Modure;
 using ClosedXML.Excel;
-using ClsSTC_GLB;
-using ClsSTC_ICONCNVT;
-using ClsSTC_FileIO;
-using ClsSTC_Formatting;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF
 {

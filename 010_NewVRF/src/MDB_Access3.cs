@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 // ****************************************************************************************
 // *   Fuction Library for Access DB (for 3.6.0.0)

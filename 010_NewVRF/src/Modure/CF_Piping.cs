@@ -7,7 +7,7 @@ using System.Drawing;
 using ClosedXML.Excel;
 using System.Linq;
 using NewVRF.CustomTool;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure
 {

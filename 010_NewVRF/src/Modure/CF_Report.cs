@@ -2,9 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
-using ClsFuncPub;
 
 namespace NewVRF.Modure
 {

@@ -4,8 +4,8 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using ClsSTC_GLB;
-using Commons = ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
+using Commons = NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure {
     public partial class CommonModule {

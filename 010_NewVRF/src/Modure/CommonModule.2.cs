@@ -1,9 +1,5 @@
 using ClosedXML.Excel;
-using ClsTookit;
-using EC_Select_V5;
 using NewVRF.Forms;
-using NewVRF.Object;
-using RefCalculations;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,9 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
-using ClsSTC_GLB;
-using Stc_Excel;
-using BO;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Forms;
 using NewVRF.Resources;
 

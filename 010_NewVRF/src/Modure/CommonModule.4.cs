@@ -11,8 +11,6 @@ namespace NewVRF.Modure
     {
         #region フィールド
 
-        UnitConversion UC;
-
         #endregion
 
         #region パブリックメソッド

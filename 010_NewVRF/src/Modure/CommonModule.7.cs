@@ -3,22 +3,16 @@ using ClosedXML.Excel.Drawings;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MACHKNC;
-using MACHKNC.FP;
-using MACHKNC.GLB;
-using MACHKNC.FILE;
 using System.Data.SqlClient;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using System.IO;
 using System.Data;
-using static ClsSTC_GLB.STC_GLB;
+using static NewVRF.ClsSTC_GLB.STC_GLB;
 using Ionic.Zip;
 using System.Diagnostics;
 using System.Threading;
-using 基礎数値.システム;
 using System.Drawing;
 using System.Linq;
-using ClsSTC_GLB.FILE;
 namespace NewVRF.Modure
 {
     //<summary>

@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 
 using NewVRF;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using System.Windows.Forms;
 using NewVRF.Modure;
 namespace NewVRF.Modure

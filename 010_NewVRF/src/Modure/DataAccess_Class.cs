@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NewVRF.CustomTool;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure
 {

@@ -5,7 +5,6 @@ using NewVRF.CustomTool;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using System.Linq;
-using VelnoZo;
 
 namespace NewVRF.Modure
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
-using NewVRF.CustomControl;
 using NewVRF.CustomTool;
 using System.Drawing;
 

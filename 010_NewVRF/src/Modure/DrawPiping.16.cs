@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 
 namespace NewVRF.Modure

@@ -9,12 +9,6 @@ namespace NewVRF.Modure
 {
     using ClsSTC_GLB;
     using CustomTool;
-    using DxKits;
-    using static ClsSTC_GLB.STC_CAPA_CAL;
-    using static ClsSTC_GLB.STC_def;
-    using static ClsSTC_GLB.STC_enumdefine;
-    using static DxKits.ConvertTacDxkit;
-    using static NewVRF.ReportDevice;
 
     public partial class DrawPiping
     {

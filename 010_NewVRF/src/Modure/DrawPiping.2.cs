@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Data;
 using NewVRF.CustomTool;
-using NewVRF.DXF;
 
 namespace NewVRF.Modure
 {

@@ -9,8 +9,6 @@ using System.Security.Permissions;
 using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using ss = GalraTra.Utils;
-using tk = TKFP.Data.clsGeneric;
 
 namespace NewVRF.Modure
 {

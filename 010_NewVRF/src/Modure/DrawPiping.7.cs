@@ -1,12 +1,9 @@
-using ACHClosedXMLExtensionMethod;
 
 using ClosedXML.Excel;
 
-using ClsLog4Net;
 
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
-using NewVRF.AlterShpResult.Model;
 using NewVRF.CustomTool;
 using NewVRF.Forms;
 

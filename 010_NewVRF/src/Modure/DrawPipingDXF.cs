@@ -1,7 +1,4 @@
-using ClsSTC_GLB;
-using ClsSTCDBBA;
-using ClsSTCDBCTRLBA;
-using ClsSTCDBUTILBA;
+using NewVRF.ClsSTC_GLB;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

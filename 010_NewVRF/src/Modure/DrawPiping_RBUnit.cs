@@ -1,10 +1,6 @@
 using ClosedXML.Excel;
-using ClsSTC_GLB;
-using ClsSTC_GLB.ORA_DBConn;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
-using NewVRF.Modure.Report;
-using NewVRF.MultiLanguage;
-using NewVRF.PanelMake.Schedular;
 using System;
 using System.Collections.Generic;
 using System.Data;

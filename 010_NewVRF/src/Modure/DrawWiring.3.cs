@@ -9,7 +9,6 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Security.Policy;
 using System.Windows.Forms;
 using static ClosedXML.Excel.XLPredefinedFormat;
-using static NewVRF.CustomTool.ClsPlcy;
 
 namespace NewVRF.Modure
 {

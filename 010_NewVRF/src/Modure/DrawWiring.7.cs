@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 
 namespace NewVRF.Modure

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
-using static NewVRF.ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using static NewVRF.ClsSTC_GLB.STC_GLB;
 using static NewVRF.Utils;
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using System.Collections.Generic;
 using TKFP.IO;
 using TKFP.Net;

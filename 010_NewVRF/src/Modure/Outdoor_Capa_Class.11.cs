@@ -8,7 +8,6 @@ using System.Windows.Forms;
 namespace NewVRF.Modure
 {
     using ClsSTC_GLB;
-    using TKFPgo;
 
     public partial class Outdoor_Capa_Class
     {

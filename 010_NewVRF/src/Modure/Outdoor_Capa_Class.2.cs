@@ -4,7 +4,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using static ClsSTC_GLB.STC_GLB;
+using static NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace NewVRF.Modure
 {

@@ -4,9 +4,8 @@ using System.Data;
 using System.Windows;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
-using ListSelectForm;
 
 namespace NewVRF.Modure
 {

@@ -4,8 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ClsSTC_GLB;
-using ClsSTC_GLB.DBAccess;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure
 {

@@ -8,11 +8,9 @@ using ClosedXML.Excel;
 using ClosedXML;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
-using NewVRF.Common;
 
-using NewVRF.DBA;
 
 
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Text.RegularExpressions;
-using ClsSTC_GLB;
-using NewVRF.UnitsControl;
-using NewVRF.Popup;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure
 {

@@ -7,7 +7,7 @@ namespace NewVRF.Modure
     /// Computes a cooling capacity correction factor. The result is always either param3 (AA) or
     /// param2 (B) from the coefficient row, or 1.0 when no row is found.
     /// </summary>
-    public class Outdoor_Capa_Class
+    public partial class Outdoor_Capa_Class
     {
         private int gi_OutDR_Type = 0;
         private double gd_Dbt_Outdr_C = 0;

@@ -6,7 +6,6 @@ using System.Linq;
 namespace NewVRF.Modure
 {
     using ClsSTC_GLB;
-    using TKFPgo;
 
     class RBMult_VacantPort_Class
     {

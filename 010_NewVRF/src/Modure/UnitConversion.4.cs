@@ -1,5 +1,5 @@
 using ClosedXML.Excel;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -7,8 +7,8 @@ using System.Data;
 using System.IO;
 using ClosedXML.Excel;
 
-using ClsSTC_GLB;
-using ClsSTC_LOG;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.ClsSTC_LOG;
 
 namespace NewVRF.Modure
 {

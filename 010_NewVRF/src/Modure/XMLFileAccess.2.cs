@@ -5,9 +5,8 @@ using System.IO;
 using System.Data;
 using System.Windows.Forms;
 using NewVRF.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
-using NewVRF.Modure.ClsPipng;
 
 namespace NewVRF.Modure {
   //*****************************************

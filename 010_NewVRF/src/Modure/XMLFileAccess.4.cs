@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using System.Data;
 using System.Windows.Forms;
 

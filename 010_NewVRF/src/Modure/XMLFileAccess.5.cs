@@ -1,5 +1,5 @@
 using ClosedXML;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using Ionic.Zip;
 using Ionic.Zlib;
 using System;

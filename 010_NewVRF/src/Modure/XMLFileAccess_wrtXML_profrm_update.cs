@@ -1,4 +1,4 @@
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Forms;
 using GalraTra;
 using System;
@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text;
 using static NewVRF.Utils;
-using static ClsSTC_GLB.STC_GLB;
+using static NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace NewVRF.Modure
 {
