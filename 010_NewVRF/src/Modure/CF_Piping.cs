@@ -1598,16 +1598,4 @@ namespace NewVRF.Modure
         }
     }
 
-    #region Piping Struct
-    /// <summary>
-    /// Plain value holder. Dia_2nd_Gas is never set by make_pipeDiaInfo.
-    /// </summary>
-    public struct _PipeDia
-    {
-        public string Dia_Liquid;
-        public string Dia_Gas;
-        public string Dia_2nd_Gas;
-        public string SP_Model;
-    }
-    #endregion
 }

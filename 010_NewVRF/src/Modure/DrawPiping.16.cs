@@ -55,7 +55,7 @@ namespace NewVRF.Modure
                         if (li_Port == 4)
                         {
                             string[] ls_RdMark = new string[2] { "", "" };
-                            STC_GLB._PipeDia lt_PipeDia = g_IndrUnit[didx].PipeDiameter[li_CrDan][0];
+                            NewVRF._PipeDia lt_PipeDia = g_IndrUnit[didx].PipeDiameter[li_CrDan][0];
                             // Pass 0 looks up gas (Pipe_Kind 1) and pass 1 looks up liquid
                             // (Pipe_Kind 2). Gas goes into slot 1 and liquid into slot 0, so the
                             // mark reads liquid first, then gas.
@@ -171,7 +171,7 @@ namespace NewVRF.Modure
                         if (dt.Rows.Count > 0)
                         {
                             string[] ls_RdMark = new string[3] { "", "", "" };
-                            STC_GLB._PipeDia lt_PipeDia = g_IndrUnit[idx].PipeDiameter[li_Dan][0];
+                            NewVRF._PipeDia lt_PipeDia = g_IndrUnit[idx].PipeDiameter[li_Dan][0];
                             if (li_HdFlag == 1)
                                 lt_PipeDia = g_RbUnit[idx].PipeDiameter;
 
@@ -318,10 +318,10 @@ namespace NewVRF.Modure
 
         /////  Pipeline Dia. Difference R407 Part Changed Solution
         ///// Adding Next Piping Information
-        private STC_GLB._PipeDia get_Next_ReducerPipe(int pi_Idx, int pi_Dan, int pi_DanGrNo)
+        private NewVRF._PipeDia get_Next_ReducerPipe(int pi_Idx, int pi_Dan, int pi_DanGrNo)
         {
             //1. Find Nextline g_IndrUnit[][]
-            STC_GLB._PipeDia rst = new STC_GLB._PipeDia();
+            NewVRF._PipeDia rst = new NewVRF._PipeDia();
             rst.Dia_Gas = "";
             rst.Dia_Liquid = "";
             // First pass: the next unit in the same dan group on the same dan whose SPInfo there
@@ -383,9 +383,9 @@ namespace NewVRF.Modure
         /// <summary>
         /// Returns a copy of element pi_i, so the caller can edit it without touching the array.
         /// </summary>
-        private STC_GLB._PipeDia get_ReducerPipe(int pi_i, STC_GLB._PipeDia[] p_PipeDias)
+        private NewVRF._PipeDia get_ReducerPipe(int pi_i, NewVRF._PipeDia[] p_PipeDias)
         {
-            STC_GLB._PipeDia rst = new STC_GLB._PipeDia();
+            NewVRF._PipeDia rst = new NewVRF._PipeDia();
             rst.Dia_Gas = "";
             rst.Dia_Liquid = "";
             rst.Dia_Gas = p_PipeDias[pi_i].Dia_Gas;
@@ -396,10 +396,10 @@ namespace NewVRF.Modure
         } //end of func
 
         //Copy func.  
-        private STC_GLB._PipeDia[] set_PipeDias(STC_GLB._PipeDia[] p_PipeDias)
+        private NewVRF._PipeDia[] set_PipeDias(NewVRF._PipeDia[] p_PipeDias)
         {
             // Always copies exactly three entries, so the source must hold at least three.
-            STC_GLB._PipeDia[] rtrst = new STC_GLB._PipeDia[3];
+            NewVRF._PipeDia[] rtrst = new NewVRF._PipeDia[3];
             for (int i = 0; i < rtrst.Length; i++)
             {
                 rtrst[i].Dia_Gas = p_PipeDias[i].Dia_Gas;
@@ -410,9 +410,9 @@ namespace NewVRF.Modure
             return rtrst;
         }
 
-        private STC_GLB._PipeDia[] set_PipeDias_DXKit(int pi_idx, int pi_Dan)
+        private NewVRF._PipeDia[] set_PipeDias_DXKit(int pi_idx, int pi_Dan)
         {
-            STC_GLB._PipeDia[] p_PipeDias = set_PipeDias(g_IndrUnit[pi_idx].PipeDiameter[pi_Dan]);
+            NewVRF._PipeDia[] p_PipeDias = set_PipeDias(g_IndrUnit[pi_idx].PipeDiameter[pi_Dan]);
             // When the next dan is marked 100 for this unit, that dan's diameters replace the
             // current dan's.
             if (g_IndrUnit[pi_idx].SPInfo.Count > pi_Dan + 1 && g_IndrUnit[pi_idx].SPInfo[pi_Dan + 1]
@@ -426,16 +426,16 @@ namespace NewVRF.Modure
         /// Returns a copy with entries pi_frm and pi_To swapped and leaves the input unchanged.
         /// When both indexes are equal, the copy matches the input.
         /// </summary>
-        private STC_GLB._PipeDia[] change_PipeDias(int pi_frm, int pi_To, STC_GLB._PipeDia[] p_PipeDias)
+        private NewVRF._PipeDia[] change_PipeDias(int pi_frm, int pi_To, NewVRF._PipeDia[] p_PipeDias)
         {
             // The pi_To values are saved before the copy is overwritten, so they can be written
             // into pi_frm afterwards.
-            STC_GLB._PipeDia temp = new STC_GLB._PipeDia();
+            NewVRF._PipeDia temp = new NewVRF._PipeDia();
             temp.Dia_Gas = p_PipeDias[pi_To].Dia_Gas;
             temp.Dia_Liquid = p_PipeDias[pi_To].Dia_Liquid;
             temp.Dia_Discharge = p_PipeDias[pi_To].Dia_Discharge;
 
-            STC_GLB._PipeDia[] rtrst = set_PipeDias(p_PipeDias);
+            NewVRF._PipeDia[] rtrst = set_PipeDias(p_PipeDias);
             for (int i = 0; i < rtrst.Length; i++)
             {
                 if (i == pi_To)
@@ -459,7 +459,7 @@ namespace NewVRF.Modure
         /// liquid are non-empty, so an empty result from get_Next_ReducerPipe leaves the array as
         /// it was.
         /// </summary>
-        private void set_PipeDiasTotalPP(STC_GLB._PipeDia p_PPDia, STC_GLB._PipeDia[] p_PipeDias)
+        private void set_PipeDiasTotalPP(NewVRF._PipeDia p_PPDia, NewVRF._PipeDia[] p_PipeDias)
         {
             if (p_PPDia.Dia_Gas != "" && p_PPDia.Dia_Liquid != "")
             {
