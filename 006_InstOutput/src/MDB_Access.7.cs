@@ -4,8 +4,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 
 using ClsSTC_GLB;
-using ClsSTC_DataStruct;
-using DBClsSTC_DataStruct;
 
 namespace Inst_Output
 {

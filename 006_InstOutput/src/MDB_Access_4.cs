@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using ClsTKFP;
 using System.Windows.Forms;
 
 namespace Inst_Output

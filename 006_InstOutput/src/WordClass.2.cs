@@ -8,7 +8,6 @@ using ClsSTC_GLB;
 using static ClsSTC_GLB.STC_GLB;
 using System.Data.OleDb;
 using GalraTra;
-using TKFP;
 
 namespace Inst_Output
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Runtime.InteropServices;
 
-using TKClib;
 
 namespace Inst_Output
 {

@@ -2,7 +2,7 @@ namespace Inst_Output.Modure
 {
     using ClosedXML;
     using Inst_Output.CustomTool;
-    using Galratra;
+    using GalraTra;
     using System.Collections.Generic;
     using System.Data;
     using System.Windows.Forms;

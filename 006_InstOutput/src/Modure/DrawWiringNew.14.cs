@@ -9,7 +9,6 @@ using Inst_Output.CustomTool;
 using Inst_Output.ModuleDWG;
 using Inst_Output.ModuleDXF;
 using ClsSTC_GLB;
-using gip.datagroup;
 
 namespace Inst_Output.Modure
 {

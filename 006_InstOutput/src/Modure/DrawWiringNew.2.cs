@@ -1,5 +1,4 @@
 using ClosedXML.Excel;
-using ExcelHandler;
 using Inst_Output.CustomTool;
 using Inst_Output.Model;
 using Ionic.Zip;
@@ -7,9 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DrawToolLib;
-using LibXL;
-using MSR;
 
 namespace Inst_Output.Modure
 {

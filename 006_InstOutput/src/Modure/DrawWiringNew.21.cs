@@ -5,12 +5,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Inst_Output.CustomTool;
 using System.Data;
-using Utility_Function;
-using Utility_Function.Converter;
 using ClosedXML.Excel;
 using ClsSTC_GLB;
-using VRFCommonClass;
-using ClsSTC_GLB.enums;
 
 namespace Inst_Output.Modure
 {

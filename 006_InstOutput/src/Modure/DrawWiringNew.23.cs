@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ClsSTC_GLB;
-using CommonModule;
 using Inst_Output.CustomTool;
 
 namespace Inst_Output.Modure

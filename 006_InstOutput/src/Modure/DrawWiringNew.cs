@@ -404,32 +404,6 @@ namespace Inst_Output.Modure {
 
         #region pskInfo:structure
         PskInfo gc_pskInfo;
-        /// <summary>
-        /// Holds the option keyword and mode settings as separate int and bool members. It is a
-        /// struct, so assigning gc_pskInfo copies every field.
-        /// </summary>
-        struct PskInfo {
-            public int piKywrdID;
-            public int piModel;
-            public int piPos;
-            public int piIDU;
-            public int piKwID;
-            public int piVolt;
-            public int piIcnNo;
-            public int piOID;
-            public int piOpsMode;
-
-            public bool isTanso;
-            public bool isCtrl;
-            public bool isKairo;
-
-            public int TanMode;
-            public int CtrlMode;
-            public int KairoMode;
-            public int PSTMode;
-            public int SSIMode;
-            public int SensMode;
-        }
 
         #endregion //  pskInfo:structure
 
