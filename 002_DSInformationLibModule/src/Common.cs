@@ -29,7 +29,7 @@ namespace DS_Information.Lib.Module
         public static string[] _serverFiles = { "Information.xml" };
 
         // 仕向け（District）ごとのデータベース
-        public static string[] _MDBName = { "VRF" };
+        public static string[] _MDBName = { "VRF_EU" };
         public static string _MdbExtension = ".mdb";
 
         // ApplicationData\CompanyName\ProductName に置く設定ファイル（District）

@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
-using System.Windows.Forms;
 
 namespace DS_Information.Lib.Module
 {
     /// <summary>
-    /// Reads the settings table M_Config of the database kept beside the programs.
+    /// Reads the settings table M_Config of the database kept beside the programs (the
+    /// application's base folder: the programs' folder).
     /// </summary>
     internal class DBAccess
     {
@@ -15,7 +15,7 @@ namespace DS_Information.Lib.Module
 
         public DBAccess(string mdbName)
         {
-            mdbPath = Path.Combine(Application.StartupPath, mdbName);
+            mdbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, mdbName);
         }
 
         /// <summary>
