@@ -720,7 +720,7 @@ namespace NewVRF
         /// <summary>
         /// 現場用平面図データ（室内機）
         /// </summary>
-        public DataTable get_D_RoomIndoor(int pi_FloorIndex, int pi_RoomIndex, string ps_Series, int pi_INDR_Index)
+        public DataTable get_D_RoomIndoor(int pi_FloorIndex, int pi_RoomIndex, string ps_Series, int pi_INDR_Index = 0)
         {
             DataTable pro_TableWrk = null;
             DataTable pro_Table = null;

@@ -726,7 +726,7 @@ namespace NewVRF
         // 引数 : pi_SubUnit_CD : 現在値（変換前の単位）
         // 備考 : なし
         /// </summary>
-        public System.Data.DataTable Get_DigitTable(int pi_DispNo, int pi_GroupNO, int pi_xIndex, int pi_Unit_CD, int pi_SubUnit_CD)
+        public System.Data.DataTable Get_DigitTable(int pi_DispNo, int pi_GroupNO, int pi_xIndex, int pi_Unit_CD, int pi_SubUnit_CD = 0)
         {
             DataTable dt = null, dt_source = null;
 

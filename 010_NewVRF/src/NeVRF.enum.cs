@@ -4,7 +4,15 @@ namespace NewVRF
 {
     public enum enm_AFLevel { Disable = 0, Enable }
 
-    public enum enm_Airflow { m3_h, m3_min, m3_s, l_s, cfh, cfm, cfs }
+    public enum enm_Airflow
+    {
+        m3_h, m3_min, m3_s, l_s, cfh, cfm, cfs,
+
+        // The same units under the names UnitConversion reads.
+        m3h = m3_h, m3m = m3_min, m3s = m3_s, Ls = l_s,
+        enm_airflow_m3h = m3_h, enm_airflow_m3m = m3_min, enm_airflow_m3s = m3_s, enm_airflow_Ls = l_s,
+        enm_airflow_cfh = cfh, enm_airflow_cfm = cfm, enm_airflow_cfs = cfs
+    }
 
     public enum enm_AshraeUse { None = 0, AshraeStd15 = 1, AshraeStd152 = 2}
 
@@ -136,7 +144,7 @@ namespace NewVRF
         French_BE
     }
 
-    public enum enm_Length { m, ft }    
+    public enum enm_Length { m, ft, M = m, FT = ft }    
 
     /// <summary>
     /// Controller is 3, then BranchBox jumps to 13 and RbUnit follows as 14.
@@ -289,7 +297,9 @@ namespace NewVRF
         SP = 1,
         RB_Unit = 10,
         DX_Kit = 100,
-        EV_Kit = 200
+        EV_Kit = 200,
+        NoSP = 0,
+        EVKit = EV_Kit
     }
 
     public enum enm_Series { V2, J, FM, ML, SN }
@@ -315,7 +325,7 @@ namespace NewVRF
         Enabled
     }
     
-    public enum enm_Temperature { C, F }
+    public enum enm_Temperature { C, F, degC = C, degF = F }
 
     public enum enm_Weight { kg, lbs }
 

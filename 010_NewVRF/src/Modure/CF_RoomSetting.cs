@@ -1428,7 +1428,7 @@ namespace NewVRF.Modure
         private void Save_Options()
         {
             string series = enm_Series.V2.ToString();
-            DataTable options = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorOption(series);
+            DataTable options = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorOption(0, series);
 
             foreach (int indoor in gl_IndrAuto)
             {

@@ -204,7 +204,7 @@ namespace NewVRF.Modure {
             if (File.Exists(ps_sFile)) {
                 // Copy then delete rather than a move, so an existing destination is overwritten.
                 File.Copy(ps_sFile, ps_dsFile, true);
-                this.ForcedDeleteFile(ps_sFile);
+                ForcedDeleteFile(ps_sFile);
             }
         }
         /// <summary>

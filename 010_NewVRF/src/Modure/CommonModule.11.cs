@@ -209,7 +209,7 @@ namespace NewVRF.Modure
             {
                 // The type name of each child control must exist in enm_Control or Enum.Parse
                 // throws; the +1 shifts the value into the type numbers used by the caption table.
-                enmControlType = (int)System.Enum.Parse(typeof(NewVRF.Modure.enm_Control), childControl.GetType().Name) + 1;
+                enmControlType = (int)System.Enum.Parse(typeof(NewVRF.enm_Control), childControl.GetType().Name) + 1;
                 // The control number is taken from the digits in the control name; a name without
                 // digits gives 0, and the caption is then skipped.
                 iControlNo = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils.getNumeric(childControl.Name));

@@ -7,7 +7,7 @@ namespace NewVRF.Modure
 
     public partial class DrawPiping
     {
-        public void BackUp2Prv(bool wb_ClickFlg)
+        public void BackUp2Prv(bool wb_ClickFlg = false)
         {
             // Drops every snapshot after the current pointer, so a new edit made after undo
             // discards the redo steps first.

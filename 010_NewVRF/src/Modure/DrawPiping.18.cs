@@ -201,6 +201,11 @@ namespace NewVRF.Modure
             DXF_MLTEXT(smallText, g_fntX, brush, _p.X + 4, _p.Y, pb_err ? 1 : 7);
         }
 
+        private void drawPath(GraphicsPath p_gp, bool pb_err, bool pb_red)
+        {
+            drawPath(p_gp, enm_SovUsageState.Enabled, pb_err, pb_red);
+        }
+
         private void drawPath(GraphicsPath p_gp, enm_SovUsageState p_state, bool pb_err = false, bool pb_red = false)
         {
             Pen pen;

@@ -834,7 +834,7 @@ namespace NewVRF.Modure
 			STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, 0, get_DXFSeqNo(), 1, gd_PosX, gd_PosY, gs_Data, gi_Param);
 		}
 
-		private void DXF_Pipe(int pi_PosX1, int pi_PosY1, int pi_PosX2, int pi_PosY2, bool pb_Dash, string ps_Color = "5")
+		private void DXF_Pipe(int pi_PosX1, int pi_PosY1, int pi_PosX2, int pi_PosY2, bool pb_Dash = false, string ps_Color = "5")
 		{
 			if (!gb_DXFMode)
 			{

@@ -924,7 +924,7 @@ namespace NewVRF.Modure
             }
         }
 
-        public bool Is_AvailablePipe(int pi_Cnect_Index, int pi_Dan)
+        public bool Is_AvailablePipe(int pi_Cnect_Index, int pi_Dan = -1)
         {
             bool lb_Ret = false;
             if (gdt_PPAblTbl.Rows.Find(new object[] { pi_Cnect_Index, pi_Dan }) != null)

@@ -2689,7 +2689,7 @@ namespace NewVRF.Modure
                 if (strVal.Length == 0)
                 {
                     MaxIndrIdx++;
-                    strVal = AHUHeader + MaxIndrIdx.ToInvariantString();
+                    strVal = AHUHeader + MaxIndrIdx.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     pdt_AHU.Rows[i]["INDR_UName"] = strVal;
                     pdt_AHU.Rows[i]["Name_Index"] = MaxIndrIdx;
                 }

@@ -448,9 +448,9 @@ namespace NewVRF.Modure
 
                 if (wiNeedIHrCoeff == 1) //ŔŔË®ČČÁż˛»ÓĐ˛ąłĄŁ¬ÓÉÓÚżŐµ÷ÄŁĐÍÖ÷ŇŞÓĐ˛ąłĄ
                 {
-                    double dHCCoeff = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdr_HcCoefficient(Utils._Series, pi_OutDR_Model, Wbt_Outdr_H);
+                    double dHCCoeff1 = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdr_HcCoefficient(Utils._Series, pi_OutDR_Model, Wbt_Outdr_H);
 
-                    THCapacity *= dHCCoeff;
+                    THCapacity *= dHCCoeff1;
 
                     // Heating is also evaluated at a fixed 13.5 °C outdoor, with the same
                     // coefficient lookup. The result at the real condition is capped at that
