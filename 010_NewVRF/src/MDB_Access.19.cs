@@ -1,0 +1,388 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+
+namespace NewVRF
+{
+    /// <summary>
+    /// More of MDB_Access: the inserts and deletes of the project tables that its callers use and
+    /// no other file held, written from those callers. Values go to the SQL as ? parameters. An
+    /// empty Series or index argument puts no condition on that column.
+    /// </summary>
+    public partial class MDB_Access
+    {
+        /// <summary>
+        /// 更新系 SQL を ? パラメータ付きで実行します。
+        /// </summary>
+        /// <returns>-1 : Error, n : 件数</returns>
+        private int executeQuery(string ps_Sql, params object[] po_Values)
+        {
+            int li_Ret = 0;
+            try
+            {
+                if (cnnect == null || cnnect.State.ToString() != "Open")
+                {
+                    li_Ret = MDB_Open();
+                }
+
+                if (li_Ret == 0)
+                {
+                    OleDbCommand cmd = new OleDbCommand(ps_Sql, cnnect);
+                    foreach (object lo_Value in po_Values)
+                    {
+                        cmd.Parameters.AddWithValue("?", lo_Value ?? DBNull.Value);
+                    }
+                    li_Ret = cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception ex)
+            {
+                SubMessageOut(1, "executeQuery Err[" + ex.Message + "] : " + ps_Sql);
+                li_Ret = -1;
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Deletes the rows of ps_Table, narrowed by each column whose value is not "".
+        /// </summary>
+        private int deleteRows(string ps_Table, string[] ps_Columns, params string[] ps_Values)
+        {
+            string ls_Sql = "DELETE FROM " + ps_Table;
+            System.Collections.Generic.List<object> lo_Values = new System.Collections.Generic.List<object>();
+            for (int i = 0; i < ps_Columns.Length && i < ps_Values.Length; i++)
+            {
+                if (ps_Values[i] == null || ps_Values[i] == "")
+                {
+                    continue;
+                }
+                ls_Sql += (lo_Values.Count == 0 ? " WHERE " : " And ") + ps_Columns[i] + " = ?";
+                lo_Values.Add(ps_Values[i]);
+            }
+            return executeQuery(ls_Sql, lo_Values.ToArray());
+        }
+
+        /// <summary>
+        /// Inserts one row into ps_Table with the values of the row's columns that the table has.
+        /// Deleted rows are skipped.
+        /// </summary>
+        private int insertRow(string ps_Table, DataRow p_Row)
+        {
+            if (p_Row == null || p_Row.RowState == DataRowState.Deleted)
+            {
+                return 0;
+            }
+
+            DataTable ldt_Cols = null;
+            if (executeSelectQuery("SELECT * FROM " + ps_Table + " WHERE 1 = 0", ref ldt_Cols) < 0)
+            {
+                return -1;
+            }
+
+            string ls_Cols = "";
+            string ls_Marks = "";
+            System.Collections.Generic.List<object> lo_Values = new System.Collections.Generic.List<object>();
+            foreach (DataColumn col in ldt_Cols.Columns)
+            {
+                if (!p_Row.Table.Columns.Contains(col.ColumnName))
+                {
+                    continue;
+                }
+                ls_Cols += (ls_Cols == "" ? "" : ", ") + "[" + col.ColumnName + "]";
+                ls_Marks += (ls_Marks == "" ? "" : ", ") + "?";
+                lo_Values.Add(p_Row[col.ColumnName]);
+            }
+            releaseDataTable(ref ldt_Cols);
+
+            if (lo_Values.Count == 0)
+            {
+                return 0;
+            }
+            return executeQuery("INSERT INTO " + ps_Table + " (" + ls_Cols + ") VALUES (" + ls_Marks + ")", lo_Values.ToArray());
+        }
+
+        /// <summary>
+        /// Inserts every row of p_Tbl into ps_Table. With a Series, that series' rows are removed
+        /// from ps_Table first, so the table then holds the given rows for it.
+        /// </summary>
+        private int insertRows(string ps_Table, string ps_Series, DataTable p_Tbl)
+        {
+            int li_Ret = 0;
+            if (p_Tbl == null)
+            {
+                return 0;
+            }
+            if (ps_Series != null && ps_Series != "")
+            {
+                if (deleteRows(ps_Table, new string[] { "Series" }, ps_Series) < 0)
+                {
+                    return -1;
+                }
+            }
+            foreach (DataRow dr in p_Tbl.Rows)
+            {
+                if (insertRow(ps_Table, dr) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        public int Ins_Outdoor(string ps_Series, DataTable p_dtTbl) { return insertRows("D_Outdoor", ps_Series, p_dtTbl); }
+
+        public int Ins_Indoor(string ps_Series, DataTable p_dtTbl) { return insertRows("D_Indoor", ps_Series, p_dtTbl); }
+
+        public int Ins_Indoor(DataRow p_dtRow, bool pb_Ins) { return insertRow("D_Indoor", p_dtRow); }
+
+        public int Ins_IndoorOption(string ps_Series, DataTable p_dtTbl) { return insertRows("D_IndrOption", ps_Series, p_dtTbl); }
+
+        public int Ins_IndoorOption(DataRow p_dtRow, bool pb_Ins) { return insertRow("D_IndrOption", p_dtRow); }
+
+        public int Ins_ConnectInfo(string ps_Series, DataTable p_dtTbl) { return insertRows("D_ConnectInfo", ps_Series, p_dtTbl); }
+
+        public int Ins_ConnectRBInfo(string ps_Series, DataTable p_dtTbl) { return insertRows("D_ConnectRBInfo", ps_Series, p_dtTbl); }
+
+        public int Ins_OutdoorPipeLength(string ps_Series, DataTable p_dtTbl) { return insertRows("D_OutdoorPipe", ps_Series, p_dtTbl); }
+
+        public int Ins_IndoorPipeLength(string ps_Series, DataTable p_dtTbl) { return insertRows("D_IndoorPipe", ps_Series, p_dtTbl); }
+
+        public int Ins_D_IndoorPipe_DX(string ps_Series, DataTable p_dtTbl) { return insertRows("D_IndoorPipe_DX", ps_Series, p_dtTbl); }
+
+        public int Ins_WiringInfo(string ps_Series, DataTable p_dtTbl) { return insertRows("D_Wired", ps_Series, p_dtTbl); }
+
+        public int Ins_D_DXK_CnctUnt(string ps_Series, DataTable p_dtTbl) { return insertRows("D_DXK_CnctUnt", ps_Series, p_dtTbl); }
+
+        public int Ins_Controllers(DataTable p_dtTbl) { return insertRows("D_Controllers", "", p_dtTbl); }
+
+        public int Ins_D_Est_Header_Footer(DataTable p_dtTbl) { return insertRows("D_Est_Header_Footer", "", p_dtTbl); }
+
+        public int Ins_D_Floor(DataTable p_dtTbl) { return insertRows("D_Floor", "", p_dtTbl); }
+
+        public int Ins_D_Room(DataTable p_dtTbl) { return insertRows("D_Room", "", p_dtTbl); }
+
+        public int Ins_D_RoomIndoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", "", p_dtTbl); }
+
+        public int Ins_D_RoomIndoor_Indoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", "", p_dtTbl); }
+
+        public int Ins_D_UpdateInfo(DataTable p_dtTbl) { return insertRows("D_Update", "", p_dtTbl); }
+
+        public int Ins_Project(DataTable p_dtTbl) { return insertRows("D_Project", "", p_dtTbl); }
+
+        public int Ins_Language(DataTable p_dtTbl) { return insertRows("M_Language", "", p_dtTbl); }
+
+        public int Ins_M_DXK_CnctUnt(DataTable p_dtTbl) { return insertRows("M_DXK_CnctUnt", "", p_dtTbl); }
+
+        public int Ins_D_Est_Out_PWD(DataRow p_dtRow) { return insertRow("D_Est_Out_PWD", p_dtRow); }
+
+        public int Ins_T_TotalizationUnit(DataRow p_dtRow) { return insertRow("T_TotalizationUnit", p_dtRow); }
+
+        /// <summary>
+        /// Inserts the rows that the view shows (its row filter applies).
+        /// </summary>
+        public int Ins_D_Est_Lock(DataView p_dv)
+        {
+            int li_Ret = 0;
+            foreach (DataRowView drv in p_dv)
+            {
+                if (insertRow("D_Est_Lock", drv.Row) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        public int Delete_mdbTable(string ps_Table) { return executeQuery("DELETE FROM " + ps_Table); }
+
+        public int Delete_D_Est_DispInfo() { return executeQuery("DELETE FROM D_Est_DispInfo"); }
+
+        public int Delete_D_Est_Lock() { return executeQuery("DELETE FROM D_Est_Lock"); }
+
+        public int Delete_D_Est_Out_PWD() { return executeQuery("DELETE FROM D_Est_Out_PWD"); }
+
+        public int Delete_D_Est_UnitPrice() { return executeQuery("DELETE FROM D_Est_UnitPrice"); }
+
+        public int Delete_D_Operator() { return executeQuery("DELETE FROM D_Operator"); }
+
+        public int Delete_T_MaterialList() { return executeQuery("DELETE FROM T_MaterialList"); }
+
+        public int Delete_T_Option() { return executeQuery("DELETE FROM T_Option"); }
+
+        public int Delete_D_Network(string ps_Series) { return deleteRows("D_Network", new string[] { "Series" }, ps_Series); }
+
+        public int Delete_T_Outdoor() { return Delete_T_Outdoor(""); }
+
+        public int Delete_T_Outdoor(string ps_Series) { return deleteRows("T_Outdoor", new string[] { "Series" }, ps_Series); }
+
+        public int Delete_D_ConnectInfo(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_ConnectInfo", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        public int Delete_D_ConnectRBInfo(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_ConnectRBInfo", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        public int Delete_D_IndoorPipe(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_IndoorPipe", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        public int Delete_D_OutdoorPipe(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_OutdoorPipe", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        public int Delete_D_UserOption_Discon(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_UserOption", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        public int Delete_D_DXK_CnctUnt(string ps_Series, string ps_INDR_Index) { return deleteRows("D_DXK_CnctUnt", new string[] { "Series", "INDR_Index" }, ps_Series, ps_INDR_Index); }
+
+        public int Delete_D_RoomIndoor_Indoor(string ps_Series, string ps_INDR_Index) { return deleteRows("D_RoomIndoor", new string[] { "Series", "INDR_Index" }, ps_Series, ps_INDR_Index); }
+
+        public int Delete_D_NetworkDetail(string ps_Series, string ps_INDR_Index) { return deleteRows("D_NetworkDetail", new string[] { "Series", "INDR_Index" }, ps_Series, ps_INDR_Index); }
+
+        public int Delete_D_NetworkDetail(DataRow p_dtRow) { return Delete_D_NetworkDetail(p_dtRow["Series"].ToString(), p_dtRow["INDR_Index"].ToString()); }
+
+        public int Delete_T_PipeLength() { return Delete_T_PipeLength("", ""); }
+
+        public int Delete_T_PipeLength(string ps_Outdr_Index, string ps_Series) { return deleteRows("T_PipeLength", new string[] { "Outdr_Index", "Series" }, ps_Outdr_Index, ps_Series); }
+
+        public int Delete_T_PipeLength_Nml(string ps_Outdr_Index, string ps_Series) { return deleteRows("T_PipeLength_Nml", new string[] { "Outdr_Index", "Series" }, ps_Outdr_Index, ps_Series); }
+
+        public int Delete_T_MaterialDetail() { return Delete_T_MaterialDetail("", ""); }
+
+        public int Delete_T_MaterialDetail(string ps_Outdr_Index, string ps_Series) { return deleteRows("T_MaterialDetail", new string[] { "Outdr_Index", "Series" }, ps_Outdr_Index, ps_Series); }
+
+        public int Delete_T_PipeDiaLength() { return Delete_T_PipeDiaLength("", ""); }
+
+        public int Delete_T_PipeDiaLength(string ps_Outdr_Index, string ps_Series) { return deleteRows("T_PipeDiaLength", new string[] { "Outdr_Index", "Series" }, ps_Outdr_Index, ps_Series); }
+
+        public int Delete_D_OutdrOption(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_OutdrOption", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        /// <summary>
+        /// A Kind (and SeqNo) of 0 puts no condition on it.
+        /// </summary>
+        public int Delete_D_OutdrOption(string ps_Series, string ps_Outdr_Index, int pi_Kind, int pi_SeqNo = 0)
+        {
+            return deleteRows("D_OutdrOption", new string[] { "Series", "Outdr_Index", "Kind", "SeqNo" }, ps_Series, ps_Outdr_Index,
+                              pi_Kind == 0 ? "" : pi_Kind.ToString(), pi_SeqNo == 0 ? "" : pi_SeqNo.ToString());
+        }
+
+        public int Delete_D_UserOption(string ps_Series, string ps_Outdr_Index) { return deleteRows("D_UserOption", new string[] { "Series", "Outdr_Index" }, ps_Series, ps_Outdr_Index); }
+
+        public int Delete_D_UserOption(string ps_Series, string ps_Outdr_Index, int pi_Kind) { return Delete_D_UserOption(ps_Series, ps_Outdr_Index); }
+
+        /// <summary>
+        /// Deletes each estimate line of the table from D_Estination by its key.
+        /// </summary>
+        public int Delete_D_Estination(DataTable p_dttbl)
+        {
+            int li_Ret = 0;
+            if (p_dttbl == null)
+            {
+                return 0;
+            }
+            foreach (DataRow dtRow in p_dttbl.Rows)
+            {
+                if (dtRow.RowState != DataRowState.Deleted && Delete_D_Estination(dtRow) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Deletes one estimate line, found by Outdr_Index, Series, MDB_Kind, Material_Kind and
+        /// Unit_ID.
+        /// </summary>
+        public int Delete_D_Estination(DataRow pdtRow)
+        {
+            if (pdtRow == null)
+            {
+                return 0;
+            }
+            return executeQuery("DELETE FROM D_Estination WHERE Outdr_Index = ? And Series = ? And MDB_Kind = ? And Material_Kind = ? And Unit_ID = ?",
+                                pdtRow["Outdr_Index"], pdtRow["Series"].ToString(), pdtRow["MDB_Kind"], pdtRow["Material_Kind"], pdtRow["Unit_ID"].ToString());
+        }
+
+        /// <summary>
+        /// Adds one estimate line with the columns Update_D_Estination writes. pi_kind 1 takes the
+        /// summed columns (Sum_Quantity, Sum_Price, Sum_Discount_amount).
+        /// </summary>
+        public int Ins_D_Estination(int pi_kind, DataRow pdtRow)
+        {
+            if (pdtRow == null)
+            {
+                return 0;
+            }
+
+            string sDiscount = "Discount_amount";
+            string sQty = "Quantity";
+            string sPrice = "Price";
+
+            if (pi_kind == 1)
+            {
+                sDiscount = "Sum_Discount_amount";
+                sQty = "Sum_Quantity";
+                sPrice = "Sum_Price";
+            }
+
+            return executeQuery(
+                "INSERT INTO D_Estination (Outdr_Index, Series, MDB_Kind, Material_Kind, Unit_ID, Model_Name, Type_Name, Custun_Code, Family_Name, " +
+                "Remarks, Unit_Price, Discount_Rate, Discount_amount, Quantity, Price, Tax, disp_Series) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                pdtRow["Outdr_Index"], pdtRow["Series"].ToString(), pdtRow["MDB_Kind"], pdtRow["Material_Kind"], pdtRow["Unit_ID"].ToString(),
+                pdtRow["Model_Name"].ToString(), pdtRow["Type_Name"].ToString(), pdtRow["Custun_Code"].ToString(), pdtRow["Family_Name"].ToString(),
+                pdtRow["Remarks"].ToString(), ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRow["Unit_Price"].ToString()), ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRow["Discount_Rate"].ToString()),
+                ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRow[sDiscount].ToString()), ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRow[sQty].ToString()), ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRow[sPrice].ToString()),
+                ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRow["Tax"].ToString()), pdtRow["disp_Series"].ToString());
+        }
+
+        /// <summary>
+        /// Whether the database file holds a table of that name.
+        /// </summary>
+        public bool exist_MDB_Table(string ps_TableName)
+        {
+            DataTable ldt_Tbls = get_AllTableNames();
+            if (ldt_Tbls == null)
+            {
+                return false;
+            }
+            foreach (DataRow dr in ldt_Tbls.Rows)
+            {
+                if (string.Equals(dr["TABLE_NAME"].ToString(), ps_TableName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Adds the display column xQty (read by the report grid and the Word report) holding each
+        /// line's Quantity.
+        /// </summary>
+        public void AddxQrtyinMarerialList(DataTable p_dtTbl)
+        {
+            if (p_dtTbl == null || !p_dtTbl.Columns.Contains("Quantity"))
+            {
+                return;
+            }
+            if (!p_dtTbl.Columns.Contains("xQty"))
+            {
+                p_dtTbl.Columns.Add("xQty", typeof(string));
+            }
+            foreach (DataRow dr in p_dtTbl.Rows)
+            {
+                dr["xQty"] = dr["Quantity"].ToString();
+            }
+        }
+
+        public DataTable Get_T_TotalizationUnit()
+        {
+            DataTable ldt_Wrk = null;
+            DataTable ldt_Ret = null;
+            try
+            {
+                executeSelectQuery("SELECT * FROM T_TotalizationUnit", ref ldt_Wrk);
+                ldt_Ret = ldt_Wrk.Copy();
+                releaseDataTable(ref ldt_Wrk);
+            }
+            catch (Exception ex)
+            {
+                SubMessageOut(1, "Get_T_TotalizationUnit: " + ex.Message.ToString());
+            }
+            return ldt_Ret;
+        }
+    }
+}
