@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using static Common;
-using static Utils;
+using static Inst_Draw.Module.Common;
+using static Inst_Draw.Module.Utils;
 
 /// <summary>
 /// 図面描画クラス

@@ -1,10 +1,6 @@
-using CommonUtil;
 using Inst_Draw.Forms;
 using Inst_Draw.Module;
-using Inst_Draw.Module.ClsDataBase;
 using Inst_Draw.Module.ClsSTC_GLB;
-using Inst_Draw.Module.SisyoShipping;
-using Inst_Draw.Module.SisyoShippingColmuns;
 using Ionic.Zip;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -17,14 +13,8 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Utils;
-using static CommonUtil.Const;
-using static CommonUtil.ExtensionMethod;
-using static CommonUtil.PublicMethod;
-using static Inst_Draw.Module.ClsSTC_GLB.Public;
 using static Inst_Draw.Module.Common;
 using static Inst_Draw.Module.DrawClass;
-using static Inst_Draw.Module.FloorLayout;
 using static Inst_Draw.Module.Utils;
 
 namespace Inst_Draw

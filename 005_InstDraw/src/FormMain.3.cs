@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using Inst_Draw.Module;
-using RectanglePdf;
 using System.Linq;
 using System.Data;
 

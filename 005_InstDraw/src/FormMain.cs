@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using Inst_Draw.Module;
 using STC_GLB = Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
 using GalraTra;
-using GalraTra.Dlg;
-using GalraTra.Module;
-using DBA_MariaDB.Dlg;
 using System.IO.Compression;
 using Ionic.Zip;
 

@@ -785,7 +785,7 @@ namespace Inst_Draw
         /// </summary>
         /// <param name="p_enums"></param>
         /// <returns></returns>
-        public bool Is_Connected_Protect_Outdoor_OAU(Module.enm_IndrType[] p_enums)
+        public bool Is_Connected_Protect_Outdoor_OAU(NewVRF.enm_IndrType[] p_enums)
         {
             bool vb_result = false;
 
@@ -830,7 +830,7 @@ namespace Inst_Draw
         /// <param name="ps_Series"></param>
         /// <param name="p_enum"></param>
         /// <returns></returns>
-        public DataTable Get_Connected_Outdoor_OAU(string ps_Series, Module.enm_IndrType p_enum)
+        public DataTable Get_Connected_Outdoor_OAU(string ps_Series, NewVRF.enm_IndrType p_enum)
         {
             DataTable vdt_Select = null;
             DataTable vdt_Return = null;
@@ -866,7 +866,7 @@ namespace Inst_Draw
         /// <param name="ps_Series"></param>
         /// <param name="p_enum"></param>
         /// <returns></returns>
-        public DataTable Get_IndoorInfo_OAU(string ps_Series, Module.enm_IndrType p_enum)
+        public DataTable Get_IndoorInfo_OAU(string ps_Series, NewVRF.enm_IndrType p_enum)
         {
             DataTable vdt_Select = null;
             DataTable vdt_Return = null;

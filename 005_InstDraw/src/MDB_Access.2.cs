@@ -1,3 +1,5 @@
+using enm_Brand = NewVRF.enm_Brand;
+using enm_Preference = NewVRF.enm_Preference;
 namespace Inst_Draw
 {
     using Inst_Draw.CustomTool;
@@ -794,7 +796,7 @@ namespace Inst_Draw
                 selectSQL = string.Format(selectSQL, this.StringAdd(ps_Series), pi_INDR_Model, pi_Optn_Kind);
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    if (emb == enm_Brand.PELVITIA)
+                    if (emb == enm_Brand.Pelvitia)
                     {
                         str2 = pdt_Source.Rows[0]["OPnName_F"].ToString();
                     }

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 
-using Inst_Draw.Module.ClsSTC_UTL;
 using Inst_Draw.Module.ClsSTC_LOG;
-using Inst_Draw.Module.ClsSTC_APP;
 using Inst_Draw.Module.ClsSTC_GLB;
 using Inst_Draw.Module;
 
@@ -18,7 +16,7 @@ namespace Inst_Draw
     /// demand, logs failures through SubMessageOut, and reports them by return value rather than by
     /// throwing.
     /// </summary>
-    public class MDB_Access
+    public partial class MDB_Access
     {
         public OleDbConnection cnnect;
 

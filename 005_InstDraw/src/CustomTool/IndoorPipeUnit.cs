@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Data;
 
 using Inst_Draw.Module;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 
 namespace Inst_Draw.CustomTool
 {
@@ -54,7 +55,7 @@ namespace Inst_Draw.CustomTool
         /// <summary>
         /// 接続管径
         /// </summary>
-        private Module._PipeDia g_CrtPPDia;
+        private NewVRF._PipeDia g_CrtPPDia;
         /// <summary>
         /// ヘッダー情報　１＝ヘッダー
         /// </summary>
@@ -62,7 +63,7 @@ namespace Inst_Draw.CustomTool
         /// <summary>
         /// メインヘッダー・サブヘッダーの場合の座標
         /// </summary>
-        private Module._HeaderPosInfo g_HdrPosInfo;
+        private NewVRF._HeaderPosInfo g_HdrPosInfo;
         /// <summary>
         /// SPキット情報
         /// </summary>
@@ -70,7 +71,7 @@ namespace Inst_Draw.CustomTool
         /// <summary>
         /// 各段の段情報（Index0～），配列は（Liq，Gas，Dsc）
         /// </summary>
-        private System.Collections.Generic.List<Module._PipeDia[]> g_PipeDia = new System.Collections.Generic.List<Module._PipeDia[]>();
+        private System.Collections.Generic.List<NewVRF._PipeDia[]> g_PipeDia = new System.Collections.Generic.List<NewVRF._PipeDia[]>();
         /// <summary>
         /// 段情報（６段まで）
         /// </summary>
@@ -78,7 +79,7 @@ namespace Inst_Draw.CustomTool
         /// <summary>
         /// 各段のモデルコード総和
         /// </summary>
-        private System.Collections.Generic.List<Module._TtlIndrModelCD> g_TtlModelCD = new System.Collections.Generic.List<Module._TtlIndrModelCD>();
+        private System.Collections.Generic.List<NewVRF._TtlIndrModelCD> g_TtlModelCD = new System.Collections.Generic.List<NewVRF._TtlIndrModelCD>();
         /// <summary>
         /// 銅管長さ（最大２つの銅管長さを保持）
         /// </summary>
@@ -106,9 +107,9 @@ namespace Inst_Draw.CustomTool
 
         //  2013/09/17 パレットの修正で追加
         private int g_SPInfo_Bup;
-        private Module._PipeDia[] g_PipeDia_Bup = new Module._PipeDia[3];
+        private NewVRF._PipeDia[] g_PipeDia_Bup = new NewVRF._PipeDia[3];
         private int g_DanList_Bup;
-        private Module._TtlIndrModelCD g_TtlModelCD_Bup;
+        private NewVRF._TtlIndrModelCD g_TtlModelCD_Bup;
         private string g_PCLength_Bup = "";
 
         private bool gb_SlimC = false;
@@ -438,7 +439,7 @@ namespace Inst_Draw.CustomTool
 			}
 		}
 
-		public Inst_Draw.Module._HeaderPosInfo HeaderPosInfo
+		public NewVRF._HeaderPosInfo HeaderPosInfo
 		{
 			get
 			{
@@ -498,7 +499,7 @@ namespace Inst_Draw.CustomTool
 			}
         }
 
-        public Module._PipeDia CrtPPDiameter
+        public NewVRF._PipeDia CrtPPDiameter
         {
             get
             {
@@ -516,7 +517,7 @@ namespace Inst_Draw.CustomTool
         /// <value></value>
         /// <returns></returns>
         /// <remarks></remarks>
-	    public System.Collections.Generic.List<Module._PipeDia[]> PipeDiameter
+	    public System.Collections.Generic.List<NewVRF._PipeDia[]> PipeDiameter
 		{
 			get
 			{
@@ -528,7 +529,7 @@ namespace Inst_Draw.CustomTool
 			}
 		}
 
-		public System.Collections.Generic.List<Module._TtlIndrModelCD> TtlModelCD 
+		public System.Collections.Generic.List<NewVRF._TtlIndrModelCD> TtlModelCD 
 		{
 			get 
 			{
@@ -662,9 +663,9 @@ namespace Inst_Draw.CustomTool
 
         //  2013/09/17 パレットの修正で追加
         public int SPInfo_Bup { get { return g_SPInfo_Bup; } set { g_SPInfo_Bup = value; } }
-        public Module._PipeDia[] PipeDia_Bup { get { return g_PipeDia_Bup; } set { g_PipeDia_Bup = value; } }
+        public NewVRF._PipeDia[] PipeDia_Bup { get { return g_PipeDia_Bup; } set { g_PipeDia_Bup = value; } }
         public int DanList_Bup { get { return g_DanList_Bup; } set { g_DanList_Bup = value; } }
-        public Module._TtlIndrModelCD TtlModelCD_Bup { get { return g_TtlModelCD_Bup; } set { g_TtlModelCD_Bup = value; } }
+        public NewVRF._TtlIndrModelCD TtlModelCD_Bup { get { return g_TtlModelCD_Bup; } set { g_TtlModelCD_Bup = value; } }
         public string PCLength_Bup { get { return g_PCLength_Bup; } set { g_PCLength_Bup = value; } }
         public bool SlimPipe_C { set { gb_SlimC = value; } }
         public bool SlimPipe_D { set { gb_SlimD = value; } }
@@ -772,10 +773,10 @@ namespace Inst_Draw.CustomTool
         {
             //  先頭か末尾に接続する場合
             g_SPInfo.Insert(pi_dan, 0);
-            Module._PipeDia[] ppDia = new Module._PipeDia[3];
+            NewVRF._PipeDia[] ppDia = new NewVRF._PipeDia[3];
             g_PipeDia.Insert(pi_dan, ppDia);
             g_DanList.Insert(pi_dan, pi_oder);
-            g_TtlModelCD.Insert(pi_dan, new Module._TtlIndrModelCD());            
+            g_TtlModelCD.Insert(pi_dan, new NewVRF._TtlIndrModelCD());            
             g_PCLength.Insert(pi_dan, "");
             g_Dan++;
             if (gi_HdrDan >= pi_dan)
@@ -792,14 +793,14 @@ namespace Inst_Draw.CustomTool
         public void ReturnBupDanGr(int pi_oder)
         {
             g_SPInfo.Add(g_SPInfo_Bup);
-            Module._PipeDia[] ppDia = new Module._PipeDia[3];
+            NewVRF._PipeDia[] ppDia = new NewVRF._PipeDia[3];
             for (int i = 0; i < 3; i++)
             {
                 ppDia[i] = g_PipeDia_Bup[i];
             }
             g_PipeDia.Add(ppDia);
             g_DanList.Add(pi_oder);
-            Module._TtlIndrModelCD tmp = new Module._TtlIndrModelCD();
+            NewVRF._TtlIndrModelCD tmp = new NewVRF._TtlIndrModelCD();
             tmp.Hol = g_TtlModelCD_Bup.Hol;
             tmp.Hol_piping = g_TtlModelCD_Bup.Hol_piping;
             tmp.Ver = g_TtlModelCD_Bup.Ver;
@@ -821,17 +822,17 @@ namespace Inst_Draw.CustomTool
         /// Same as ReturnBupDanGr, but the restored level comes from the DX kit info and its copper
         /// length is always appended.
         /// </summary>
-        public void ReturnBupDanGrAtMove(int pi_oder, Module._DxKitInfo p_DxKitInfo)
+        public void ReturnBupDanGrAtMove(int pi_oder, NewVRF._DxKitInfo p_DxKitInfo)
         {
             g_SPInfo.Add(p_DxKitInfo.SPInfo);
-            Module._PipeDia[] ppDia = new Module._PipeDia[3];
+            NewVRF._PipeDia[] ppDia = new NewVRF._PipeDia[3];
             for (int i = 0; i < 3; i++)
             {
                 ppDia[i] = p_DxKitInfo.PipeDia[i];
             }
             g_PipeDia.Add(ppDia);
             g_DanList.Add(pi_oder);
-            Module._TtlIndrModelCD tmp = new Module._TtlIndrModelCD();
+            NewVRF._TtlIndrModelCD tmp = new NewVRF._TtlIndrModelCD();
             tmp.Hol = p_DxKitInfo.TtlModelCD.Hol;
             tmp.Hol_piping = p_DxKitInfo.TtlModelCD.Hol_piping;
             tmp.Ver = p_DxKitInfo.TtlModelCD.Ver;
@@ -920,7 +921,7 @@ namespace Inst_Draw.CustomTool
         /// 配管径・モデルコードを計算する
         /// </summary>
         /// <remarks></remarks>
-        public void IndoorTotalModelCode(int dan, Module._TtlIndrModelCD pd_Val)
+        public void IndoorTotalModelCode(int dan, NewVRF._TtlIndrModelCD pd_Val)
         {
             //URY16追加
             if (g_PCLength.Count < g_DanList.Count)
@@ -935,7 +936,7 @@ namespace Inst_Draw.CustomTool
             {
                 for (int i = g_TtlModelCD.Count; i < g_DanList.Count; i++)
                 {
-                    Module._TtlIndrModelCD modelcd = new Module._TtlIndrModelCD();
+                    NewVRF._TtlIndrModelCD modelcd = new NewVRF._TtlIndrModelCD();
                     modelcd.Ver = 0;
                     modelcd.Hol = 0;
                     g_TtlModelCD.Add(modelcd);
@@ -973,7 +974,7 @@ namespace Inst_Draw.CustomTool
         /// 配管径・モデルコードを計算する
         /// </summary>
         /// <remarks></remarks>
-        public void IndoorTotalModelCode_Hr(int dan,int pi_Rbdan,Module._TtlIndrModelCD pd_Val,Module._TtlIndrModelCD pd_discVal)
+        public void IndoorTotalModelCode_Hr(int dan,int pi_Rbdan,NewVRF._TtlIndrModelCD pd_Val,NewVRF._TtlIndrModelCD pd_discVal)
         {
             //URY16追加
             if (g_PCLength.Count < g_DanList.Count)
@@ -988,7 +989,7 @@ namespace Inst_Draw.CustomTool
             {
                 for (int i = g_TtlModelCD.Count; i < g_DanList.Count; i++)
                 {
-                    Module._TtlIndrModelCD modelcd = new Module._TtlIndrModelCD();
+                    NewVRF._TtlIndrModelCD modelcd = new NewVRF._TtlIndrModelCD();
                     modelcd.Ver = 0;
                     modelcd.Hol = 0;
                     g_TtlModelCD.Add(modelcd);
@@ -1040,7 +1041,7 @@ namespace Inst_Draw.CustomTool
         /// entry 0 for pipe length calculation. Nothing happens for a level that does not exist
         /// yet.
         /// </summary>
-        public void Set_HeaderModel(int dan, Module._PipeDia ppDia)
+        public void Set_HeaderModel(int dan, NewVRF._PipeDia ppDia)
         {
             if ((g_PipeDia.Count > dan))
             {
@@ -1063,7 +1064,7 @@ namespace Inst_Draw.CustomTool
             }
         }
 
-        private void SeparetionTubeModel(int dan, Module._TtlIndrModelCD pd_Val)
+        private void SeparetionTubeModel(int dan, NewVRF._TtlIndrModelCD pd_Val)
         {
             // The outdoor type comes from the shared outdoor row and is passed to every size query
             // below.
@@ -1077,7 +1078,7 @@ namespace Inst_Draw.CustomTool
             {
                 for (int i = g_PipeDia.Count; i < g_DanList.Count; i++)
                 {
-                    Module._PipeDia[] tmp = new Module._PipeDia[3];
+                    NewVRF._PipeDia[] tmp = new NewVRF._PipeDia[3];
                     g_PipeDia.Add(tmp);
                 }
             }
@@ -1092,7 +1093,7 @@ namespace Inst_Draw.CustomTool
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    Module._PipeDia[] p_PipeDia = new Module._PipeDia[3];
+                    NewVRF._PipeDia[] p_PipeDia = new NewVRF._PipeDia[3];
                     //  2014/06/21 選択された機種の配管径が不正となる問題の修正
                     System.Data.DataTable dt = null;
                     // Only the last level (the end of g_DanList) uses the D tables for its
@@ -1496,7 +1497,7 @@ namespace Inst_Draw.CustomTool
         /// use F/E on the last level and C elsewhere. ln_hvtype 3 keeps a discharge size and 2
         /// clears it; ln_Dln_hvtype 3 selects the SP3 kit columns.
         /// </summary>
-        private void SeparetionTubeModel_Hr(int dan, int pi_Rbdan, Module._TtlIndrModelCD pd_Val, Module._TtlIndrModelCD pd_discVal)
+        private void SeparetionTubeModel_Hr(int dan, int pi_Rbdan, NewVRF._TtlIndrModelCD pd_Val, NewVRF._TtlIndrModelCD pd_discVal)
         {
             int ln_hvtype = 3;
             int ln_Dln_hvtype = 0;
@@ -1509,7 +1510,7 @@ namespace Inst_Draw.CustomTool
             {
                 for (int i = g_PipeDia.Count; i < g_DanList.Count; i++)
                 {
-                    Module._PipeDia[] tmp = new Module._PipeDia[3];
+                    NewVRF._PipeDia[] tmp = new NewVRF._PipeDia[3];
                     g_PipeDia.Add(tmp);
                 }
             }
@@ -1524,7 +1525,7 @@ namespace Inst_Draw.CustomTool
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    Module._PipeDia[] p_PipeDia = new Module._PipeDia[3];
+                    NewVRF._PipeDia[] p_PipeDia = new NewVRF._PipeDia[3];
                     System.Data.DataTable dt = null;
                     if (g_DanList.Count - 1 == dan)
                     {
@@ -2193,7 +2194,7 @@ namespace Inst_Draw.CustomTool
 
         //  2013/12/25 記事番号25692 サブヘッダー側がスリム管かチェック
         //  ※旧平屋２個を１個で作るように対応したときに金額分のSPに変更したので変えていたものを元に戻すようにした。
-        private string SP_SizeUp_Name(int pi_SpPine, System.Data.DataRow pdtRow, Module._TtlIndrModelCD pd_Val, string ps_SPName)
+        private string SP_SizeUp_Name(int pi_SpPine, System.Data.DataRow pdtRow, NewVRF._TtlIndrModelCD pd_Val, string ps_SPName)
         {
             string ret = ps_SPName;
             if (pdtRow.Table.Columns.Contains("SP_UpModelCD"))

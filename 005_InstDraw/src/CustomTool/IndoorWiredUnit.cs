@@ -6,6 +6,7 @@ using System.Reflection;
 using Inst_Draw.Module;
 using static Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
 using static Inst_Draw.Module.Utils;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 
 namespace Inst_Draw.CustomTool
 {

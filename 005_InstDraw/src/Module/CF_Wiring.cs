@@ -5,7 +5,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Inst_Draw.CustomTool;
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
+using BranchBox = NewVRF.CustomTool.BranchBox;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using Evviren_ListView = NewVRF.CustomTool.Evviren_ListView;
+using RBPipeUnit = NewVRF.CustomTool.RBPipeUnit;
+using RcOptionUnit = NewVRF.CustomTool.RcOptionUnit;
+using RemoconUnit = NewVRF.CustomTool.RemoconUnit;
+using _IndrInfo = NewVRF._IndrInfo;
 
 namespace Inst_Draw.Module
 {

@@ -1,11 +1,10 @@
 using ClosedXML.Excel;
-using Inst_Draw.Form;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static Inst_Draw.Common;
+using static Inst_Draw.Module.Common;
 
 namespace Inst_Draw.Module
 {

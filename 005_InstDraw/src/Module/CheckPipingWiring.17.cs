@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using Inst_Draw.Common.Attribute;
-using Inst_Draw.Common.Classlary;
 using Inst_Draw.Module;
 
 namespace Inst_Draw.Module

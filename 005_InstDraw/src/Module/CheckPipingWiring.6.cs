@@ -1,4 +1,3 @@
-using Inst_Draw.Class_Files;
 using ClosedXML.Excel;
 using GalraTra;
 using System;

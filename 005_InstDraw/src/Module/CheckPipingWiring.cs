@@ -6,7 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ClosedXML.Excel;
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw.Module
 {

@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
+using CF_Piping = NewVRF.Modure.CF_Piping;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using UnitConversion = NewVRF.Modure.UnitConversion;
+using _TtlIndrModelCD = NewVRF._TtlIndrModelCD;
 
 namespace Inst_Draw.Module
 {

@@ -5,8 +5,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
 using DataTable = System.Data.DataTable;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw.Module
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Linq;
 using System.Data.OleDb;
-using Inst_Draw.UserDraw;
 using Inst_Draw.Module;
 
 namespace Inst_Draw.Module

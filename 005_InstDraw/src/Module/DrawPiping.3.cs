@@ -3,11 +3,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
 using Inst_Draw.CustomTool;
-using Inst_Draw.CustomUI;
 
-using WdAddin4;
 using System.Reflection;
 using ClosedXML.Excel;
 using Ionic.Zip;

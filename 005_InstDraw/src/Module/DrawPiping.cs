@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox;
+using _IndrInfo = NewVRF._IndrInfo;
 
 namespace Inst_Draw.Module
 {

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using Inst_Draw.CustomTool;
+using RealUnitsNos = NewVRF.RealUnitsNos;
+using _PipeDia = NewVRF._PipeDia;
+using _TtlIndrModelCD = NewVRF._TtlIndrModelCD;
 
 namespace Inst_Draw.Module
 {

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using ClosedXML.Excel;
-using GalraTra.Npoi.Mapping;
-using DataAccess_Class;
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
 using System.Data;
-using DataModule.Dt_Class;
 using System.Windows.Forms;
+using _IndrInfo = NewVRF._IndrInfo;
 
 namespace Inst_Draw.Module
 {

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using ClosedXML.Excel;
-using static Inst_Draw.QuotClass;
 using Inst_Draw.CustomTool;
 using System.Drawing.Imaging;
-using static Inst_Draw.ProjectClass;
 using System.Windows.Forms;
-using static ClsSTC_GLB.STC_GLB;
+using static Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
+using _IndrInfo = NewVRF._IndrInfo;
 
 namespace Inst_Draw.Module
 {

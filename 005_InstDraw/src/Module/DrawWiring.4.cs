@@ -3,8 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Inst_Draw.CustomTool;
-using ClsSTC_GLB;
-using ClsSTC_GLB.UTIL;
+using Inst_Draw.Module.ClsSTC_GLB;
 
 namespace Inst_Draw.Module
 {

@@ -1,12 +1,9 @@
-using Inst_Draw_Lib;
 using System.Drawing;
 
 using Inst_Draw.CustomTool;
 using ClosedXML.Excel;
+using _IndrInfo = NewVRF._IndrInfo;
 
-using static Inst_Draw.Module.MacDesignGLB;
-using Inst_Draw.Utility;
-using Inst_Draw.Mid.Utill;
 
 
 

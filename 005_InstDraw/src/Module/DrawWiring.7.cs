@@ -1,4 +1,4 @@
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Inst_Draw.Module;
 using Inst_Draw.CustomTool;
 using Inst_Draw.Properties;
+using _IndrInfo = NewVRF._IndrInfo;
 
 
 

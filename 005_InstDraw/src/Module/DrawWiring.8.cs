@@ -7,6 +7,9 @@ using ClosedXML.Excel;
 using Inst_Draw.CustomTool;
 using GalraTra;
 using System.Windows.Forms;
+using RcOptionUnit = NewVRF.CustomTool.RcOptionUnit;
+using RemoconUnit = NewVRF.CustomTool.RemoconUnit;
+using WireGroup = NewVRF.Modure.WireGroup;
 
 namespace Inst_Draw.Module
 {

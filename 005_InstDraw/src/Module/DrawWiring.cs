@@ -6,6 +6,9 @@ using System.Drawing.Imaging;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using WireGroup = NewVRF.Modure.WireGroup;
+using structWiredUnit = NewVRF.Modure.structWiredUnit;
 
 namespace Inst_Draw.Module
 {
@@ -50,8 +53,8 @@ namespace Inst_Draw.Module
         private List<DataRow> gLst_WrngOutrs;
         private Inst_Draw.CustomTool.IndoorWiredUnit[] g_IndrUnit;
         private DataView g_dtViwIndr;
-        private Inst_Draw.CustomTool.RemoconUnit[,] g_RCUnit;
-        private Inst_Draw.CustomTool.BranchBox[] g_BranchBox;
+        private NewVRF.CustomTool.RemoconUnit[,] g_RCUnit;
+        private NewVRF.CustomTool.BranchBox[] g_BranchBox;
         private Inst_Draw.CustomTool.IndoorWiredUnit[] g_NWUnit;
         private int g_HistPointer;
         private List<structWiredUnit[]> g_IndrHist;
@@ -64,7 +67,7 @@ namespace Inst_Draw.Module
         private int gi_IndrBoxWidth;
         private int gi_IndoorBoxSpace;
         private int gi_HrFlag;
-        private Inst_Draw.CustomTool.RBPipeUnit[] g_RbUnit;
+        private NewVRF.CustomTool.RBPipeUnit[] g_RbUnit;
         private double[] gd_Rbcapa;
         private int gi_Rbwidth;
         private int gi_Rbheight;
@@ -83,7 +86,7 @@ namespace Inst_Draw.Module
         private DataTable gdt_IndrOptn;
         private bool gb_PSSneed;
         private List<DataRow> gLst_Network;
-        private Inst_Draw.CustomTool.RemoconUnit[,] g_NWRCUnit;
+        private NewVRF.CustomTool.RemoconUnit[,] g_NWRCUnit;
         private DataAccess_Class DA = new DataAccess_Class();
         private CommonModule CM = new CommonModule();
         private CF_Wiring CFW = new CF_Wiring();
@@ -118,7 +121,7 @@ namespace Inst_Draw.Module
         private List<Point> gp_Nzl = new List<Point>();
         private int gi_RCMaxNos = 2;
         private int[] gi_errRCMaxNos = new int[] { 4, 2 };
-        private List<List<Inst_Draw.CustomTool.RcOptionUnit>> g_OptionUnits = new List<List<Inst_Draw.CustomTool.RcOptionUnit>>();
+        private List<List<NewVRF.CustomTool.RcOptionUnit>> g_OptionUnits = new List<List<NewVRF.CustomTool.RcOptionUnit>>();
         private int gi_xRCBtween = 8;
         private int gi_yRCBias = 20;
 
@@ -362,14 +365,14 @@ namespace Inst_Draw.Module
         }
 
         // リモコン情報
-        public Inst_Draw.CustomTool.RemoconUnit[,] RemoConUnit
+        public NewVRF.CustomTool.RemoconUnit[,] RemoConUnit
         {
             get { return g_RCUnit; }
             set { g_RCUnit = value; }
         }
 
         // 分岐ボックス情報
-        public Inst_Draw.CustomTool.BranchBox[] BranchBoxes
+        public NewVRF.CustomTool.BranchBox[] BranchBoxes
         {
             set { g_BranchBox = value; }
         }
@@ -381,7 +384,7 @@ namespace Inst_Draw.Module
         }
 
         // ロスナイユニット
-        public Inst_Draw.CustomTool.RBPipeUnit[] RbUnit
+        public NewVRF.CustomTool.RBPipeUnit[] RbUnit
         {
             set
             {
@@ -479,7 +482,7 @@ namespace Inst_Draw.Module
         }
 
         // リモコンオプション
-        public List<List<Inst_Draw.CustomTool.RcOptionUnit>> OptionUnits
+        public List<List<NewVRF.CustomTool.RcOptionUnit>> OptionUnits
         {
             set { g_OptionUnits = value; }
         }
@@ -653,7 +656,7 @@ namespace Inst_Draw.Module
         }
 
         // ネットワーク機器リモコンの取得
-        public Inst_Draw.CustomTool.RemoconUnit[,] NWRCUnit
+        public NewVRF.CustomTool.RemoconUnit[,] NWRCUnit
         {
             get { return g_NWRCUnit; }
             set { g_NWRCUnit = value; }

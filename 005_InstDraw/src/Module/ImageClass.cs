@@ -3,6 +3,9 @@ using System.Data;
 using System.Drawing;
 using System.Collections.Generic;
 using System.IO;
+using _IndrInfo = NewVRF._IndrInfo;
+using enm_ImageIcon = NewVRF.enm_ImageIcon;
+using enm_Preference = NewVRF.enm_Preference;
 
 namespace Inst_Draw.Module
 {

@@ -11,7 +11,7 @@ namespace Inst_Draw.Module
     /// ratio a by nested bisection, then picks one of two stored correction factors from the
     /// resulting condensing temperature num.
     /// </summary>
-    public class Outdoor_Capa_Class
+    public partial class Outdoor_Capa_Class
     {
         #region "클래스 변수 및 상수"
         private int gi_OutDR_Type;          //실외기 타입 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using Inst_Draw.Module.ClsSTC_GLB;
 using System.IO;
 using System.Data;
 using System.Text;
@@ -10,6 +10,8 @@ using Ionic.Zip;
 using Ionic.Zlib;
 using System.Linq;
 using System.Reflection;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using MessageType = NewVRF.MessageType;
 
 namespace Inst_Draw.Module
 {
