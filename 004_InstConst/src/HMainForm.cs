@@ -7,10 +7,6 @@ using System.Resources;
 using Inst_Const.Modure;
 using System.Drawing;
 
-using Inst_Const.ClsOutDrLmt;
-using Inst_Const.Modure.ClsDB_GLB;
-using Inst_Const.Modure.ClsDB_EquDetail;
-using Inst_Const.Modure.ClsDB_OutDrLmt;
 
 namespace Inst_Const
 {

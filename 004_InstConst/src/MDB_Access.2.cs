@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using GalraTra;
 using Inst_Const.Modure;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const
 {

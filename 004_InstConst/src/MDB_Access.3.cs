@@ -4,7 +4,7 @@ using System.Data;
 
 namespace Inst_Const
 {
-    public class MDB_Access
+    public partial class MDB_Access
     {
         #region 室内機回路図用 OPTION取得処理
         /// <summary>

@@ -2,8 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Inst_Const.Modure;
-using Inst_Const.ClsCONV_REFMACPIP_SIM;
-using Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const
 {

@@ -13,7 +13,7 @@ using System.Data.OleDb;
 
 namespace Inst_Const
 {
-    public class MDB_Access
+    public partial class MDB_Access
     {
         public OleDbConnection cnnect;
         /// <summary>

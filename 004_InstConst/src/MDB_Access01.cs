@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.Modure;
 
 namespace Inst_Const

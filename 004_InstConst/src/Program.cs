@@ -1,14 +1,12 @@
-using Ini_Cal;
 using Inst_Const.Forms;
 using Inst_Const.Properties;
-using Macro.Gu;
 using System;
 using System.Linq;
 using System.Diagnostics;
 using System.Management;
 using System.Threading;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const
 {

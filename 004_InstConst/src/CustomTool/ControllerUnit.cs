@@ -1,4 +1,4 @@
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using System;

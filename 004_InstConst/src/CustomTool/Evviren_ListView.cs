@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Inst_Const.Modure;
 using Inst_Const.Resources;
-using STC_GLB = ClsSTC_GLB.STC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.CustomTool
 {

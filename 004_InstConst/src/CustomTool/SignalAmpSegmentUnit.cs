@@ -1,4 +1,4 @@
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.Modure;
 using GalraTra;
 using TKFP;

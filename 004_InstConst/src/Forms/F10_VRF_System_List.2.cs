@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.CustomTool;
 using Inst_Const.Modure;
-using static Inst_Const.Modure.Enum_LibraryManager;
 using System.ComponentModel;
 
 namespace Inst_Const.Forms
@@ -253,7 +252,7 @@ namespace Inst_Const.Forms
         /// <param name="key"></param>
         /// <param name="defaultValue"></param>
         /// <returns></returns>
-        private int getVRFReferenceValue(Enum_LibraryManager.enum_VRF_RefKey key, int defaultValue = 0)
+        private int getVRFReferenceValue(enum_VRF_RefKey key, int defaultValue = 0)
         {
             System.Data.DataView wkTbl = null;
 

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Inst_Const.Classes;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using GalraTra;
-using static GalraTra.MsgBox;
-using static GalraTra.NC.STR;
 
 namespace Inst_Const.Forms
 {

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
-using Inst_Const.Processing;
-using Inst_Const.Common;
-using Inst_Const.Common.Define;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ProgressBar;
 using System.Media;
 

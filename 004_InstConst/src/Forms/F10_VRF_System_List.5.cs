@@ -1,4 +1,3 @@
-using Inst_Const.Model;
 using GalraTra;
 using System.Drawing;
 using System.Drawing.Printing;

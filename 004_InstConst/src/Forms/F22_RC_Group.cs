@@ -1,5 +1,4 @@
-using ClsSTC_GLB;
-using Inst_Const.Common;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.CustomTool;
 using Inst_Const.Modure;
 using Inst_Const.Resources;

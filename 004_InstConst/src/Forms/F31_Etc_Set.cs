@@ -1,5 +1,3 @@
-using Inst_Const.Frame;
-using Inst_Const.TKit;
 using System.Windows.Forms;
 
 namespace Inst_Const.Forms

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Inst_Const.Modure;
-using LSETTING = Inst_Const.Language.StringResources;
 using Inst_Const.CustomTool;
 
 namespace Inst_Const.Forms

@@ -7,7 +7,7 @@ using Inst_Const.CustomTool;
 using Inst_Const.Modure;
 using Inst_Const.Forms;
 using Inst_Const.Resources;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const;
 
 namespace Inst_Const.Forms

@@ -5,11 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Inst_Const.Resources;
 using Inst_Const.Modure;
-using Inst_Const.CMN;
 using System.Linq;
 using Inst_Const.CustomTool;
 using System.Diagnostics.Eventing.Reader;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 //---------------------------------------------------------------------------------
 namespace Inst_Const.Forms

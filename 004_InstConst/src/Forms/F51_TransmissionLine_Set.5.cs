@@ -1,4 +1,4 @@
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using System.Windows.Forms;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 

@@ -1,5 +1,4 @@
 using Inst_Const.CustomTool;
-using Inst_Const.Enum;
 using Inst_Const.Modure;
 using System;
 using System.Collections.Generic;

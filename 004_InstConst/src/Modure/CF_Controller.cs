@@ -1,11 +1,9 @@
-using MethodExtensions;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
-using Inst_Const.master;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.Forms;
 // <summary>
 // 画面部品の状態変更

@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
-using STC_NameSpace;
 using System.Data.OleDb; 
 using System.IO;
 using Ionic.Zip;
 
 using Inst_Const.Resources;
 using System.Drawing;
-using Mono;
 using System.Drawing.Imaging;
-using Inst_Const.CheckError;
 using System.Management;
 
 

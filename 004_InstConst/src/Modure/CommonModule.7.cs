@@ -7,10 +7,9 @@ using System.Data;
 using TKFP;
 using System.Diagnostics;
 
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using System.IO;
 
-using CalcProvider;
 
 namespace Inst_Const.Modure
 {

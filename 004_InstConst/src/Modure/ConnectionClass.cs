@@ -1,4 +1,4 @@
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Data;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
-using ClsMACLIB;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using System.Windows.Forms;
-using TeklaFP;
 
 namespace Inst_Const.Modure
 {

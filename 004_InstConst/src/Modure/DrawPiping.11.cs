@@ -1,5 +1,4 @@
-using ClsConst;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.CustomTool;
 using System;
 using System.Collections.Generic;

@@ -3,12 +3,9 @@ using System.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
-using FarPoint.Win.Spread;
-using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Misc;
 using System.Linq;
 using GalraTra;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.CustomTool;
 
 namespace Inst_Const.Modure

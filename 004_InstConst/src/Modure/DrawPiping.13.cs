@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using Inst_Const.CustomTool;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {

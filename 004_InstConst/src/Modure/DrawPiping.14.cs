@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Data;
 using Inst_Const.CustomTool;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using TKFP;
 
 namespace Inst_Const.Modure

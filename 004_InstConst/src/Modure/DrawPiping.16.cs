@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using static Inst_Const.GalraTra;
-using static TKFP.LibCSV;
-using static TKFP.LibFile;
-using static TKFP.LibString;
-using static TKFP.LibBrowser;
 
 
 namespace Inst_Const.Modure

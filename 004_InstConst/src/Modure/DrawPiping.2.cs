@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 using Inst_Const.CustomTool;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {

@@ -2,7 +2,7 @@ using Inst_Const.CustomTool;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 namespace Inst_Const.Modure
 {
     public partial class DrawPiping

@@ -4,9 +4,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.CustomTool;
-using Inst_Const.INDRCHG;
 
 namespace Inst_Const.Modure
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 using Inst_Const.CustomTool;
-using Inst_Const.DataBase;
 using TKFP;
 
 namespace Inst_Const.Modure

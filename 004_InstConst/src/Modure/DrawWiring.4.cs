@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using Inst_Const.CustomTool;
-using Inst_Const.Common;
 
 namespace Inst_Const.Modure
 {

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Inst_Const.Error;
 using Inst_Const.CustomTool;
-using ChangeCD_ServerFP;
 
 namespace Inst_Const.Modure
 {

@@ -1,4 +1,3 @@
-using ClsProject;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +8,7 @@ using TKFP.IO;
 using System.Security.Cryptography;
 using System.Management;
 using System.Diagnostics;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using FileInfo = TKFP.IO.FileInfo;
 using DirectoryInfo = TKFP.IO.DirectoryInfo;
 

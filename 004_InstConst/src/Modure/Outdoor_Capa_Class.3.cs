@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ClsSTC_GLB;
-using GalraTraity;
+using static Inst_Const.ClsSTC_GLB;
 using System.Windows.Forms;
 
 namespace Inst_Const.Modure

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 using System.Windows.Forms;
 using System.Linq;

@@ -1,5 +1,4 @@
-using ClsDBClassLib;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 using System;
 using System.Collections.Generic;
 using System.Data;

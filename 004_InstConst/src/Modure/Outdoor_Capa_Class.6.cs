@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Inst_Const.Modure
 {
-    using STC_GLB = ClsSTC_GLB.STC_GLB;
+    using static ClsSTC_GLB;
 
     public partial class Outdoor_Capa_Class
     {

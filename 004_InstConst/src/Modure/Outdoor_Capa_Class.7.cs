@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using SD_Sub4WinApp;
 
 namespace Inst_Const.Modure
 {

@@ -3,8 +3,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using ClsSTC_GLB;
-using Inst_Const.Class;
+using static Inst_Const.ClsSTC_GLB;
 using Inst_Const.Forms;
 
 namespace Inst_Const.Modure

@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using Inst_Const.Modure;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {

@@ -5,7 +5,7 @@ using System.IO;
 using Ionic.Zip;
 using System.Text;
 using System.Management;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using Inst_Const.Forms;
-using ClsSTC_GLB;
+using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {
