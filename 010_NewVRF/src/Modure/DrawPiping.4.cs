@@ -916,5 +916,52 @@ namespace NewVRF.Modure
 
             return ret;
         }
+
+        /// <summary>
+        /// Walks up to 3 branch types by 3 slots in order. pi_kind 0 returns the type index and 1
+        /// the slot of the pi_Idx-th used slot. Kind 2 returns the position counting both used
+        /// slots and empty slots below the type's BranchType count. Returns -1 when there is no
+        /// match or pi_kind is not 0 to 2.
+        /// </summary>
+        private int Get_FMBranchNbr(int pi_kind, int pi_Idx)
+        {
+            int rst1 = -1;
+            int rst3 = -1;
+            for (int i = 0; i < 3; i++)
+            {
+                if (this.gi_BranchType[i] != 0)
+                {
+                    for (int j = 0; j < 3; j++)
+                    {
+                        if (this.gl_IndrInfo[i][j].index != 0)
+                        {
+                            rst1++;
+                            rst3++;
+                            if (pi_Idx == rst1)
+                            {
+                                if (pi_kind == 0)
+                                {
+                                    return i;
+                                }
+                                else if (pi_kind == 1)
+                                {
+                                    return j;
+                                }
+                                else if (pi_kind == 2)
+                                {
+                                    return rst3;
+                                }
+                            }
+                        }
+                        else if (j < this.gi_BranchType[i])
+                        {
+                            rst3++;
+                        }
+                    }
+                }
+            }
+
+            return -1;
+        }
     }
 }

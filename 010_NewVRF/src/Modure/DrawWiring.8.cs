@@ -893,5 +893,130 @@ namespace NewVRF.Modure
 
             STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, gi_WrngKind, get_DXFSeqNo(), 20, gd_PosX, gd_PosY, gs_Data, gi_Param);
         }
+
+        /// <summary>
+        /// Only runs in mode 2. Every unit is chained to the unit directly below it, without
+        /// checking groups; with pb_RCLine each unit's remote wiring is drawn first.
+        /// </summary>
+        public void draw_eachWiring_SmlML(Pen p_pen, bool pb_RCLine)
+        {
+            if (gi_SmlMLFlag != 2)
+            {
+                return;
+            }
+
+            int[] li_param = new int[4];
+            int x = gi_SmlBiasX + gi_BiasX + gi_Pwidth + gi_IndrBoxWidth;
+            int x2 = 0;
+            int y = gi_BiasY + gi_RCBiasY;
+            int y2, y3;
+
+            for (int i = 0; i < g_dtViwIndr.Count; i++)
+            {
+                if (pb_RCLine == true)
+                {
+                    draw_eachRCWire_ML(i, p_pen);
+                }
+
+                if (i < g_dtViwIndr.Count - 1)
+                {
+                    x2 = x + 4 + gi_LnBiasX;
+
+                    y2 = y + gi_PHeight * i;
+                    y3 = y2 + gi_LnBiasY;
+                    _g.DrawLine(p_pen, x, y2, x2, y3);
+                    DXF_Wiring(x, y2, x2, y3, li_param);
+                    y2 = y3 + gi_PHeight - (gi_LnBiasY * 2);
+                    _g.DrawLine(p_pen, x2, y3, x2, y2);
+                    DXF_Wiring(x2, y3, x2, y2, li_param);
+                    y3 = y2 + gi_LnBiasY;
+                    _g.DrawLine(p_pen, x2, y2, x, y3);
+                    DXF_Wiring(x2, y2, x, y3, li_param);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Draws the lines from a unit to its remotes. A first remote line is drawn only when that
+        /// remote has a positive LineNos; the second remote is placed one remote width plus 10 px
+        /// to the right of the first.
+        /// </summary>
+        public void draw_eachRCWire(int pi_idx, Pen p_pen)
+        {
+            int[] li_param = new int[4];
+            int ix = gi_BiasX + gi_BiasIndrX + g_IndrUnit[pi_idx].Width;
+            int ix2 = gi_BiasX + gi_Pwidth - gi_RCBiasX - g_RCUnit[0, pi_idx].Width + 20;
+            int iy = gi_BiasY + gi_PHeight * pi_idx + gi_RCBiasY;
+            int iy2 = iy;
+
+            // RC1
+            if (g_IndrUnit[pi_idx].RcType[0] != 0 && g_RCUnit[0, pi_idx].LineNos > 0)
+            {
+                _g.DrawLine(p_pen, ix, iy, ix2, iy2);
+                DXF_Wiring(ix, iy, ix2, iy2, li_param);
+
+                ix = ix2;
+                iy2 = iy2 + 20;
+                _g.DrawLine(p_pen, ix, iy, ix2, iy2);
+                DXF_Wiring(ix, iy, ix2, iy2, li_param);
+            }
+
+            // RC2
+            if (g_IndrUnit[pi_idx].RcType[1] != 0)
+            {
+                ix2 = ix2 + g_RCUnit[0, pi_idx].Width + 10;
+
+                _g.DrawLine(p_pen, ix, iy, ix2, iy2);
+                DXF_Wiring(ix, iy, ix2, iy2, li_param);
+
+                ix = ix2;
+                iy2 = iy2 + 20;
+                _g.DrawLine(p_pen, ix, iy, ix2, iy2);
+                DXF_Wiring(ix, iy, ix2, iy2, li_param);
+            }
+        }
+
+        /// <summary>
+        /// ML remote wiring: a line to the first remote, and a vertical run down to the second.
+        /// A unit without a first remote sets the -611 warning unless remotes may be left out.
+        /// </summary>
+        public void draw_eachRCWire_ML(int pi_idx, Pen p_pen)
+        {
+            int[] li_param = new int[4];
+            int ix = gi_SmlBiasX + gi_BiasX + gi_Pwidth + gi_IndrBoxWidth;
+            int ix2 = ix + gi_RCBiasX;
+            // The -2 lifts the line just above the centre of the first remote box.
+            int iy = gi_BiasY + gi_PHeight * pi_idx + g_RCUnit[0, pi_idx].Height / 2 - 2;
+            int iy2 = iy;
+
+            // RC1
+            if (g_IndrUnit[pi_idx].RcType[0] != 0)
+            {
+                _g.DrawLine(p_pen, ix, iy, ix2, iy2);
+                DXF_Wiring(ix, iy, ix2, iy2, li_param);
+            }
+            else if (gi_SmlMLFlag != 2)
+            {
+                if (!gb_NoRc_Permit)
+                {
+                    gi_WrngErr = -611;
+                }
+            }
+
+            // RC2
+            if (g_IndrUnit[pi_idx].RcType[1] != 0)
+            {
+                ix = ix2 - 20;
+                iy2 = gi_BiasY + gi_PHeight * (pi_idx + 1) - gi_IndoorBoxSpace - (g_RCUnit[1, pi_idx].Height / 2) - 2;
+
+                // Vertical
+                _g.DrawLine(p_pen, ix, iy, ix, iy2);
+                DXF_Wiring(ix, iy, ix, iy2, li_param);
+
+                iy = iy2;
+                _g.DrawLine(p_pen, ix, iy, ix2, iy2);
+                DXF_Wiring(ix, iy, ix2, iy2, li_param);
+            }
+        }
     }
 }
