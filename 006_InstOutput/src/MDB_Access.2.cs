@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Inst_Output.Modure;
-using Inst_Output.Output;
-using Inst_Output.Preference;
 
 namespace Inst_Output
 {

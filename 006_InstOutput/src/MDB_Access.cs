@@ -1,5 +1,5 @@
 using ClsSTC_GLB;
-using ClsSTC_LOG;
+using NewVRF.ClsSTC_LOG;
 using System;
 using System.Data;
 using System.Data.OleDb;

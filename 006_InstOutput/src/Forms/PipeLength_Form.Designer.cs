@@ -13,8 +13,8 @@ namespace Inst_Output.Forms
         private IContainer components;
 
         private Panel panel1;
-        private CustomTool.NmTextBox nmTextBox1;
-        private CustomTool.UnitLabel unitLabel1;
+        private NewVRF.CustomTool.NmTextBox nmTextBox1;
+        private NewVRF.CustomTool.UnitLabel unitLabel1;
         private Label label1;
         private Button button1;
         private Label lbl_Err;
@@ -34,8 +34,8 @@ namespace Inst_Output.Forms
             button1 = new Button();
             label1 = new Label();
             lbl_Err = new Label();
-            nmTextBox1 = new CustomTool.NmTextBox();
-            unitLabel1 = new CustomTool.UnitLabel();
+            nmTextBox1 = new NewVRF.CustomTool.NmTextBox();
+            unitLabel1 = new NewVRF.CustomTool.UnitLabel();
             panel1.SuspendLayout();
             SuspendLayout();
             // 
@@ -87,8 +87,8 @@ namespace Inst_Output.Forms
             // 
             // nmTextBox1
             // 
-            nmTextBox1.CheckedKind = CustomTool.NmTextBox.InputCheckedKind.Integer;
-            nmTextBox1.CheckedTiming = CustomTool.NmTextBox.InputCheckedTiming.Validating;
+            nmTextBox1.CheckedKind = NewVRF.CustomTool.NmTextBox.InputCheckedKind.Integer;
+            nmTextBox1.CheckedTiming = NewVRF.CustomTool.NmTextBox.InputCheckedTiming.Validating;
             nmTextBox1.CurrencyValue = 0;
             nmTextBox1.DecimalPlace = 0;
             nmTextBox1.isModified = false;

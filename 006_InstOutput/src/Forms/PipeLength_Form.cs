@@ -153,7 +153,7 @@ namespace Inst_Output.Forms
                 // Limits are switched off while the range is replaced and switched back on only
                 // after all of it is set.
                 nmTextBox1.UsedLimit = false;
-                nmTextBox1.CheckedKind = CustomTool.NmTextBox.InputCheckedKind.ftfraction;
+                nmTextBox1.CheckedKind = NewVRF.CustomTool.NmTextBox.InputCheckedKind.ftfraction;
                 nmTextBox1.MaxLength = gy_NmTxt.MaxLength;
                 nmTextBox1.DecimalPlace = gy_NmTxt.decimalDigit;
                 nmTextBox1.MaxValue = gy_NmTxt.maxVal;
@@ -169,14 +169,14 @@ namespace Inst_Output.Forms
                 nmTextBox1.UsedLimit = true;
 
                 // 公制 文字型（10^-2）
-                nmTextBox1.CheckedKind = CustomTool.NmTextBox.InputCheckedKind.Decimal;
+                nmTextBox1.CheckedKind = NewVRF.CustomTool.NmTextBox.InputCheckedKind.Decimal;
                 // Negative values are allowed only in metric mode.
                 nmTextBox1.AllowMinus = true;
             }
 
             // Input is checked when the box validates, so errors appear when focus leaves it, not
             // on each keystroke.
-            nmTextBox1.CheckedTiming = CustomTool.NmTextBox.InputCheckedTiming.Validating;
+            nmTextBox1.CheckedTiming = NewVRF.CustomTool.NmTextBox.InputCheckedTiming.Validating;
         }
 
         private void button1_Click(object sender, EventArgs e)

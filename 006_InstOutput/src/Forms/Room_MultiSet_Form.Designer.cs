@@ -40,11 +40,11 @@ namespace Inst_Output.Forms
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.button3 = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.dtGV_ConnectedIndr = new Inst_Output.CustomTool.DataGridViewEx();
-            this.dtGV_Indr = new Inst_Output.CustomTool.DataGridViewEx();
-            this.dtGV_Floor = new Inst_Output.CustomTool.DataGridViewEx();
+            this.dtGV_ConnectedIndr = new NewVRF.CustomTool.DataGridViewEx();
+            this.dtGV_Indr = new NewVRF.CustomTool.DataGridViewEx();
+            this.dtGV_Floor = new NewVRF.CustomTool.DataGridViewEx();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.dtGV_Room = new Inst_Output.CustomTool.DataGridViewEx();
+            this.dtGV_Room = new NewVRF.CustomTool.DataGridViewEx();
             this.button1 = new System.Windows.Forms.Button();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.panel1.SuspendLayout();
@@ -351,11 +351,11 @@ namespace Inst_Output.Forms
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.GroupBox groupBox1;
-        private CustomTool.DataGridViewEx dtGV_Floor;
-        private CustomTool.DataGridViewEx dtGV_Indr;
-        private CustomTool.DataGridViewEx dtGV_Room;
+        private NewVRF.CustomTool.DataGridViewEx dtGV_Floor;
+        private NewVRF.CustomTool.DataGridViewEx dtGV_Indr;
+        private NewVRF.CustomTool.DataGridViewEx dtGV_Room;
         private System.Windows.Forms.GroupBox groupBox2;
-        private CustomTool.DataGridViewEx dtGV_ConnectedIndr;
+        private NewVRF.CustomTool.DataGridViewEx dtGV_ConnectedIndr;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Button button2;

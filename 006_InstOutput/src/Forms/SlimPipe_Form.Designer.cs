@@ -20,7 +20,7 @@ namespace Inst_Output.Forms
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.panel1 = new System.Windows.Forms.Panel();
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
-            this.dataGridViewEx1 = new Inst_Output.CustomTool.DataGridViewEx();
+            this.dataGridViewEx1 = new NewVRF.CustomTool.DataGridViewEx();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewEx1)).BeginInit();
             this.SuspendLayout();
@@ -92,7 +92,7 @@ namespace Inst_Output.Forms
         #endregion
 
         private System.Windows.Forms.Panel panel1;
-        private Inst_Output.CustomTool.DataGridViewEx dataGridViewEx1;
+        private NewVRF.CustomTool.DataGridViewEx dataGridViewEx1;
         private System.Windows.Forms.RichTextBox richTextBox1;
     }
 }

@@ -14,10 +14,10 @@ namespace Inst_Output.Forms
 {
     public partial class SlimPipe_Form : Form
     {
-        Modure.Outdoor_Capa_Class Occ = new Modure.Outdoor_Capa_Class();
-        Modure.UnitCapaChange_Piping UCP = new Modure.UnitCapaChange_Piping();
-        Modure.CF_Piping gCF_Piping = new Modure.CF_Piping();
-        Modure.UnitConversion UC = new Modure.UnitConversion();
+        NewVRF.Modure.Outdoor_Capa_Class Occ = new NewVRF.Modure.Outdoor_Capa_Class();
+        NewVRF.Modure.UnitCapaChange_Piping UCP = new NewVRF.Modure.UnitCapaChange_Piping();
+        NewVRF.Modure.CF_Piping gCF_Piping = new NewVRF.Modure.CF_Piping();
+        NewVRF.Modure.UnitConversion UC = new NewVRF.Modure.UnitConversion();
         Modure.DrawPiping _drawP = new Modure.DrawPiping();
         DataTable gdt_PipeLength = new DataTable();
         DataTable gdt_PipeLength_Slim = new DataTable();

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Inst_Output.CustomTool;
-using Inst_Output.PipingControl;
 using System.Drawing.Drawing2D;
-using Inst_Output.UserControls;
 
 
 namespace Inst_Output.Modure

@@ -68,12 +68,12 @@ namespace Inst_Output.Modure{
 
         private DataRow gdtRow_Outdoor;
         private List<DataRow> gLst_WrngOutrs;
-        private CustomTool.IndoorWiredUnit[] g_IndrUnit;
+        private NewVRF.CustomTool.IndoorWiredUnit[] g_IndrUnit;
         private IndoorWiredUnit g_AplFstIndrUnit;
         private DataView g_dtViwIndr;
-        private CustomTool.RemoconUnit[,] g_RCUnit;
+        private NewVRF.CustomTool.RemoconUnit[,] g_RCUnit;
 
-        private CustomTool.BranchBox[] g_BranchBox;
+        private NewVRF.CustomTool.BranchBox[] g_BranchBox;
         private int gi_OutdrNos=0;
 
         private int gi_WiredAuto;
@@ -368,7 +368,7 @@ namespace Inst_Output.Modure{
            }
        }
 
-        public CustomTool.IndoorWiredUnit FstAplIndrUnit
+        public NewVRF.CustomTool.IndoorWiredUnit FstAplIndrUnit
         {
 			get{
                 Serch_Applicable_FstIndoor();
@@ -390,7 +390,7 @@ namespace Inst_Output.Modure{
 				gdtRow_Outdoor=value;
 			}
 		}
-        public CustomTool.IndoorWiredUnit[] IndoorUnits
+        public NewVRF.CustomTool.IndoorWiredUnit[] IndoorUnits
         {
 			get{
 				return g_IndrUnit;
@@ -399,7 +399,7 @@ namespace Inst_Output.Modure{
 				g_IndrUnit=value;
 			}
 		}
-        public CustomTool.RemoconUnit[,] RemoConUnit
+        public NewVRF.CustomTool.RemoconUnit[,] RemoConUnit
         {
 			get{
 				return g_RCUnit;
@@ -409,7 +409,7 @@ namespace Inst_Output.Modure{
 			}
 		} 
 
-        public CustomTool.BranchBox[] BranchBoxes
+        public NewVRF.CustomTool.BranchBox[] BranchBoxes
         {
 			set{
 				g_BranchBox=value;

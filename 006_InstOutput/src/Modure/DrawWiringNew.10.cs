@@ -1,8 +1,5 @@
 using ClosedXML.Excel;
-using Inst_Output.CSVExport;
 using Inst_Output.CustomTool;
-using Inst_Output.Modal;
-using Inst_Output.report;
 using System;
 using System.Collections.Generic;
 using System.Data;

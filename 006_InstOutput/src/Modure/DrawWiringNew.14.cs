@@ -6,8 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Inst_Output.CustomTool;
-using Inst_Output.ModuleDWG;
-using Inst_Output.ModuleDXF;
 using ClsSTC_GLB;
 
 namespace Inst_Output.Modure

@@ -1,7 +1,5 @@
 namespace Inst_Output.Modure
 {
-    using Inst_Output.Entity;
-    using Inst_Output.CustomCls;
     using Inst_Output.CustomTool;
     using System;
     using System.Collections.Generic;
@@ -9,7 +7,6 @@ namespace Inst_Output.Modure
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using Inst_Output.Peps;
 
     public partial class DrawWiringNew
     {

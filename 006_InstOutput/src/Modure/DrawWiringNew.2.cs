@@ -1,6 +1,5 @@
 using ClosedXML.Excel;
 using Inst_Output.CustomTool;
-using Inst_Output.Model;
 using Ionic.Zip;
 using System.Collections.Generic;
 using System.Data;

@@ -12,7 +12,6 @@ using System.Management;
 using Ionic.Zip;
 using System.Drawing.Imaging;
 using System.Data.OleDb;
-using Inst_Output.Common;
 
 namespace Inst_Output.Modure
 {

@@ -10,7 +10,6 @@ using System.IO;
 using ClsSTC_GLB;
 
 using Inst_Output.Lib.Modure;
-using Inst_Output.Wiring.Modure;
 
 namespace Inst_Output.Modure
 {

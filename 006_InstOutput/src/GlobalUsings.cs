@@ -1,0 +1,11 @@
+// The output program uses the design program's core (010_NewVRF) by reference: its shared state
+// (Utils), its project file reader (XMLFileAccess), its unit and capacity classes and its controls.
+global using NewVRF;
+global using NewVRF.CustomTool;
+global using Utils = NewVRF.Modure.Utils;
+global using XMLFileAccess = NewVRF.Modure.XMLFileAccess;
+global using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+global using UnitConversion = NewVRF.Modure.UnitConversion;
+global using Outdoor_Capa_Class = NewVRF.Modure.Outdoor_Capa_Class;
+global using CF_Piping = NewVRF.Modure.CF_Piping;
+global using ClsSTC_LOG = NewVRF.ClsSTC_LOG;
