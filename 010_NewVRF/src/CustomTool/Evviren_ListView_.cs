@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Data;
 using NewVRF;
 using NewVRF.Modure;
-using STC_GLB = ClsSTC_GLB.STC_GLB;
+using STC_GLB = NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace NewVRF.CustomTool
 {

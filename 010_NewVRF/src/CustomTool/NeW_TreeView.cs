@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DateControl;
 
 using NewVRF;
 using NewVRF.Modure;
@@ -13,7 +12,6 @@ using ClosedXML;
 using ClosedXML.Attributes;
 
 using System.Drawing.Printing;
-using NewVRF.Modules.Function;
 
 
 namespace NewVRF.CustomTool

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using NewVRF;
 using NewVRF.CustomTool;

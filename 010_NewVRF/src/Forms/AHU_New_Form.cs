@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using NewVRF;
 using NewVRF.CustomTool;

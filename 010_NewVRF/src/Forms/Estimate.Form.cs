@@ -1,8 +1,5 @@
 using ClosedXML.Excel;
-using NewVRF.Controller;
 using NewVRF.CustomTool;
-using NewVRF.DomainModel.Business;
-using NewVRF.Models;
 using System;
 using System.Windows.Forms;
 

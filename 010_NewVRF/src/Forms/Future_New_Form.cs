@@ -1,5 +1,5 @@
 using ClosedXML.Excel;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using Ionic.Zip;
 using NewVRF.CustomTool;
 using NewVRF.Modure;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using ClosedXML.Excel;
 using NewVRF.Modure;
 using System.Reflection.Emit;

@@ -1,8 +1,6 @@
 using ClosedXML.Excel;
 using GalraTra;
-using NewVRF.Custom_Class;
 using NewVRF.CustomTool;
-using NewVRF.Data;
 using NewVRF.Forms;
 using System.ComponentModel;
 using System.Windows.Forms;

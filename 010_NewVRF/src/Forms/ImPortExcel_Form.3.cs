@@ -2,7 +2,7 @@ using ClosedXML.Excel;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using NewVRF.CustomTool;
 using System.Linq;

@@ -1,9 +1,5 @@
 using ClosedXML.Excel;
-using ClsComn;
-using ClsComn.Gold.MachineRule;
-using ClsComn.ServerTrans;
-using ClsSTC_GLB;
-using DataSet_Form;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF;
 using NewVRF.Forms;

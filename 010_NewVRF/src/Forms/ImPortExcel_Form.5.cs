@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using NewVRF.Modure;
 using System.Resources;
 using NewVRF.CustomTool;
-using NewVRF.InterFace;
-using SwapDLL;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Forms
 {

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using NewVRF.Modure;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 
 #endregion

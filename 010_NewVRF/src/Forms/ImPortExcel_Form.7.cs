@@ -1,8 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using clsDatabase;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using Microsoft.Win32;
 using NewVRF.CustomTool;
 using NewVRF.Modure;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Dream;
 using NewVRF.Modure;
 namespace NewVRF.Forms
 {

@@ -1,5 +1,3 @@
-using NewVRF.CommonCode;
-using NewVRF.CustomModel;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
 using System;
@@ -9,7 +7,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static ClsSTC_GLB.STC_GLB;
+using static NewVRF.ClsSTC_GLB.STC_GLB;
 using ClosedXML.Excel;
 
 namespace NewVRF.Forms

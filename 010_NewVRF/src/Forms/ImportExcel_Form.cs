@@ -9,7 +9,7 @@ using Ionic.Zip;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
 using NewVRF.Resources;
-using static ClsSTC_GLB.STC_GLB;
+using static NewVRF.ClsSTC_GLB.STC_GLB;
 using Keys = System.Windows.Forms.Keys;
 using Win = System.Windows.Forms;
 

@@ -13,7 +13,7 @@ using NewVRF.Modure;
 using NewVRF.Properties;
 using NewVRF.Resources;
 
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 using NewVRF.CustomTool;
 
@@ -745,7 +745,7 @@ namespace NewVRF.Forms
             frmDXK_New.Owner = this;
             frmDXK_New.ShowDialog(this);
 
-            base.stsMessage = "";
+            base.set_stsMessage = "";
             this.checkDBGRowCount();
             frmDXK_New.Dispose();
 
@@ -786,7 +786,7 @@ namespace NewVRF.Forms
             frmAHU_New.Owner = this;
             frmAHU_New.ShowDialog(this);
 
-            base.stsMessage = "";
+            base.set_stsMessage = "";
             this.checkDBGRowCount();
             frmAHU_New.Dispose();
 
@@ -815,7 +815,7 @@ namespace NewVRF.Forms
                 {
                     this.gi_Mode = -1;
                     string msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(185);
-                    base.stsMessage = msg;
+                    base.set_stsMessage = msg;
                 }
             }
             else
@@ -831,7 +831,7 @@ namespace NewVRF.Forms
                 {
                     this.gi_Mode = -1;
                     string msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(185);
-                    base.stsMessage = msg;
+                    base.set_stsMessage = msg;
                 }
             }
 
@@ -908,7 +908,7 @@ namespace NewVRF.Forms
 
             frmDXK_New.ShowDialog(this);
 
-            base.stsMessage = "";
+            base.set_stsMessage = "";
             this.dispIndoorSpec();
             frmDXK_New.Dispose();
         }
@@ -924,7 +924,7 @@ namespace NewVRF.Forms
             frmAHU_New.ModIndrIndxes = this.gi_IndrIdxes;
 
             frmAHU_New.ShowDialog(this);
-            base.stsMessage = "";
+            base.set_stsMessage = "";
             this.dispIndoorSpec();
             frmAHU_New.Dispose();
         }

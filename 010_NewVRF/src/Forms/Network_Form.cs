@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using NewVRF.Modure;
 using NewVRF.CustomTool;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Resources;
 
 

@@ -1,11 +1,8 @@
 using NewVRF.CustomTool;
 using NewVRF.Modure;
-using NewVRF.Models;
 using System;
-using NewVRF.Controller;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NewVRF.algorithm_clas;
 using System.Linq.Expressions;
 
 

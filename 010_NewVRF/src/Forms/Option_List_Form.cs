@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using NewVRF.Modure;
 using NewVRF.Resources;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 
 namespace NewVRF.Forms

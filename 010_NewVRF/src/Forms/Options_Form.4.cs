@@ -5,8 +5,7 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using NewVRF.Modure;
 using ClosedXML.Excel;
-using ClsPortGetSet;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Forms
 {

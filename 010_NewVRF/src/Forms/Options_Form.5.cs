@@ -1,22 +1,9 @@
-using BizSTC;
 using ClosedXML.Excel;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using Ionic.Zip;
 using Microsoft.Win32;
-using MyUserControl;
 using NewVRF.CustomTool;
-using NewVRF.Fields.IndrUi;
-using NewVRF.Fields.IndrUnit;
-using NewVRF.Fields.OtdrUi;
-using NewVRF.Fields.OtdrUnit;
-using NewVRF.Fields.Selected;
-using NewVRF.Forms.OptionsFilter;
-using NewVRF.Log;
 using NewVRF.Modure;
-using NewVRF.Renewer;
-using SystemLib;
-using SystemLib.Log;
-using SystemLib.Utility;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
@@ -28,8 +15,6 @@ using System.Reflection;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
-using TKFP;
-using Utility;
 
 namespace NewVRF.Forms
 {

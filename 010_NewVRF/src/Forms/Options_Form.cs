@@ -4,14 +4,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using STC_CSUD;
 using NewVRF.Modure;
 using NewVRF.CustomTool;
 using System.Runtime.InteropServices;
 using ClosedXML.Excel;
-using Parameter;
-using NewVRF.Net_Core;
-using NewVRF.Units;
 
 namespace NewVRF.Forms
 {

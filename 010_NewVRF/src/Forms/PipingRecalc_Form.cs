@@ -14,8 +14,7 @@ using System.IO;
 using Ionic.Zip;
 using System.Xml.XPath;
 
-using ClsSTC_GLB;
-using NewVRF.Utility;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using NewVRF.CustomTool;
 using NewVRF.Forms;

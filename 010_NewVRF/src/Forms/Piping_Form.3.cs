@@ -6,13 +6,9 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ClosedXML.Excel;
-using ClassLibrary1.Forms;
-using NewVRF.Class;
 using NewVRF.Resources;
-using ClassLibrary1;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.Forms;
-using ExionMX4.Utility;
 using System.Drawing.Text;
 using Ionic.Zip;
 

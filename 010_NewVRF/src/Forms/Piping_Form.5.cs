@@ -5,13 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NewVRF.CustomTool;
-using ClsSTC_GLB;
-using VRF_SaveFile;
+using NewVRF.ClsSTC_GLB;
 using System.Linq;
 using GalraTra;
 using System.Drawing.Drawing2D;
 using ClosedXML.Excel;
-using VRF_Calc;
 using System.Xml.Serialization;
 
 namespace NewVRF.Forms

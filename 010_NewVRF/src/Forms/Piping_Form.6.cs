@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
 

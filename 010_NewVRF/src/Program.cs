@@ -1,0 +1,70 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using NewVRF.Forms;
+using NewVRF.Properties;
+
+namespace NewVRF
+{
+    /// <summary>
+    /// Entry point of the design program: the first argument is the working folder, the optional
+    /// second one the start screen number handed to Menu_Form.
+    /// </summary>
+    static class Program
+    {
+        private static Mutex _mutex;
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Utils._PrjKind = 0;
+            Utils._argFolder = "";
+
+            if (args.Length > 0)
+            {
+                Utils._argFolder = args[0];
+            }
+            else
+            {
+                MessageBox.Show("Please start from the DesignSimulator.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+            Thread.GetDomain().UnhandledException += new UnhandledExceptionEventHandler(GXIII_UnhandledException);
+
+            bool newInstance;
+            _mutex = new Mutex(true, Resources.APP_NAME, out newInstance);
+
+            if (!newInstance)
+            {
+                MessageBox.Show("A multiple running is not possible.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Menu_Form(args.Length > 1 ? args[1] : "0"));
+        }
+
+        private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            ExitUnknownError(e.Exception);
+        }
+
+        private static void GXIII_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            ExitUnknownError((Exception)e.ExceptionObject);
+        }
+
+        private static void ExitUnknownError(Exception ex)
+        {
+            if (ex.GetType().Name == "InvalidOperationException")
+            {
+                Console.WriteLine(ex.GetType().Name);
+                return;
+            }
+            Utils.ShowExceptionMessage(ex);
+        }
+    }
+}
