@@ -1,6 +1,8 @@
 #!/bin/bash
 # Starts a local FTP server (Debian's vsftpd) on 127.0.0.1:21 that serves the sample update
-# files of ftp-root/ to anonymous log-ons, for the FTP tests and runs. Usage: ftp-server.sh [stop]
+# files to anonymous log-ons, for the FTP tests and runs: ftp-root/ (the information files of
+# DS_Information.dll) and what make-update-files.py lays for NewVRF's update check (FTP_Class).
+# Usage: ftp-server.sh [stop]
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 ROOT=/tmp/vrf-ftp-root
@@ -13,12 +15,17 @@ if [ "$1" = "stop" ]; then
     exit 0
 fi
 
-command -v vsftpd >/dev/null || [ -x /usr/sbin/vsftpd ] || \
-    { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq vsftpd; }
+need=""
+[ -x /usr/sbin/vsftpd ] || need="vsftpd"
+command -v python3 >/dev/null || need="$need python3"
+if [ -n "$need" ]; then
+    apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need
+fi
 
 # vsftpd will not serve a root that the ftp user may write to, so serve a copy owned by root.
 rm -rf $ROOT
 cp -r "$HERE/ftp-root" $ROOT
+python3 "$HERE/make-update-files.py" $ROOT
 chown -R root:root $ROOT
 chmod -R a+rX,go-w $ROOT
 mkdir -p /var/run/vsftpd/empty

@@ -1,0 +1,92 @@
+#!/usr/bin/env python3
+"""Lays the sample update files that the design program's update check (010 Modure/FTP_Class.cs)
+reads into the folder the local FTP server serves:
+
+  <host>_<mente>                     the maintenance file's "_" form: the server is not in maintenance
+  <host>PRG/MDB_1/<district>.mmm     zip of the catalogue database (built from data/VRF.sql)
+  <host>PRG/Image/<district>.zzz     zip of the district's image folder
+  <host>PRG/HELP/, <host>PRG/DLL_1/  (empty)
+  <host>PRG/MDFV/MDB_1.xxx, IMAGE.xxx, HELP.xxx, DLL_1.xxx
+                                     the administrator's hash lists of those four folders, made as
+                                     FTP_Class.Create_KakuninFile makes them from the listing
+
+Every file gets the time 2020-01-01 00:00:00 UTC, so the listing gives the same time as the lists.
+Usage: make-update-files.py ROOT [HOST_PATH] [HIKAKU_TABLE] [DISTRICT] [MDB_NAME] [MENTE_FILE]
+"""
+import hashlib
+import os
+import sqlite3
+import struct
+import sys
+import zipfile
+import zlib
+
+root = sys.argv[1]
+host = sys.argv[2] if len(sys.argv) > 2 else "/VRF/"
+hikaku = sys.argv[3] if len(sys.argv) > 3 else "Hikaku"
+district = sys.argv[4] if len(sys.argv) > 4 else "EU"
+mdb_name = sys.argv[5] if len(sys.argv) > 5 else "VRF_EU.mdb"
+mente = sys.argv[6] if len(sys.argv) > 6 else "Maintenance.txt"
+here = os.path.dirname(os.path.abspath(__file__))
+schema = os.path.join(here, "..", "..", "data", "VRF.sql")
+stamp = "20200101000000"
+mtime = 1577836800  # 2020-01-01 00:00:00 UTC
+
+base = os.path.join(root, host.strip("/"))
+prg = os.path.join(base, "PRG")
+folders = {"MDB_1": "MDB_1.xxx", "Image": "IMAGE.xxx", "HELP": "HELP.xxx", "DLL_1": "DLL_1.xxx"}
+for name in list(folders) + ["MDFV"]:
+    os.makedirs(os.path.join(prg, name), exist_ok=True)
+
+with open(os.path.join(base, "_" + mente), "w") as f:
+    f.write("The server is not in maintenance.\n")
+
+# The catalogue: the SQLite file the Jet stand-in opens, under the database's name, zipped.
+db = os.path.join(root, mdb_name)
+if os.path.exists(db):
+    os.remove(db)
+con = sqlite3.connect(db)
+if os.path.exists(schema):
+    with open(schema, encoding="utf-8") as f:
+        con.executescript(f.read())
+else:
+    con.execute("CREATE TABLE M_Config (Config_No INTEGER, Conf_Val1 TEXT, Conf_Val2 TEXT, Conf_Val3 TEXT)")
+con.commit()
+con.close()
+with zipfile.ZipFile(os.path.join(prg, "MDB_1", district + ".mmm"), "w", zipfile.ZIP_DEFLATED) as z:
+    z.write(db, mdb_name)
+os.remove(db)
+
+# The images: a folder named by the district with one blank (white) 1x1 PNG.
+def chunk(kind, data):
+    return struct.pack(">I", len(data)) + kind + data + struct.pack(">I", zlib.crc32(kind + data) & 0xffffffff)
+
+
+png = (b"\x89PNG\r\n\x1a\n" + chunk(b"IHDR", struct.pack(">IIBBBBB", 1, 1, 8, 2, 0, 0, 0))
+       + chunk(b"IDAT", zlib.compress(b"\x00\xff\xff\xff")) + chunk(b"IEND", b""))
+with zipfile.ZipFile(os.path.join(prg, "Image", district + ".zzz"), "w", zipfile.ZIP_DEFLATED) as z:
+    z.writestr(district + "/", b"")
+    z.writestr(district + "/blank.png", png)
+
+
+def source_id(path, day, size):
+    # FTP_Class.Make_MD5SourceID
+    return (day[12:14] + path + "F" + day[2:6] + "M" + day[10:12] + "G" + str(size) + "A" + day[6:8]
+            + "G<" + path.rsplit("/", 1)[-1] + ">" + day[8:10] + "C")
+
+
+for folder, listname in folders.items():
+    rows = []
+    local = os.path.join(prg, folder)
+    for name in sorted(os.listdir(local)):
+        full = os.path.join(local, name)
+        if os.path.isfile(full):
+            path = host + "PRG/" + folder + "/" + name
+            md5 = hashlib.md5(source_id(path, stamp, os.path.getsize(full)).encode("utf-8")).hexdigest()
+            rows.append("  <%s>\n    <Path_ID>%s</Path_ID>\n    <Hikaku_ID>%s</Hikaku_ID>\n  </%s>\n" % (hikaku, path, md5, hikaku))
+    with open(os.path.join(prg, "MDFV", listname), "w", encoding="utf-8") as f:
+        f.write('<?xml version="1.0" standalone="yes"?>\n<DocumentElement>\n' + "".join(rows) + "</DocumentElement>\n")
+
+for dirpath, dirnames, filenames in os.walk(base):
+    for name in filenames:
+        os.utime(os.path.join(dirpath, name), (mtime, mtime))
