@@ -368,6 +368,34 @@ namespace NewVRF
             }
         }
 
+        /// <summary>
+        /// Adds one drawing item to T_DXF: its four points, four data strings and four
+        /// parameters go to PosX_1..4, PosY_1..4, Data1..4 and Param1..4 (as the DXF output
+        /// reads them).
+        /// </summary>
+        public int Ins_T_DXF(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, int pi_SeqNo, int pi_ItemKind,
+                             double[] pd_PosX, double[] pd_PosY, string[] ps_Data, int[] pi_Param)
+        {
+            object[] lo_Values = new object[5 + 16];
+            lo_Values[0] = ps_Outdr_Index;
+            lo_Values[1] = ps_Series;
+            lo_Values[2] = pi_DXFKind;
+            lo_Values[3] = pi_SeqNo;
+            lo_Values[4] = pi_ItemKind;
+            for (int i = 0; i < 4; i++)
+            {
+                lo_Values[5 + i] = pd_PosX[i];
+                lo_Values[9 + i] = pd_PosY[i];
+                lo_Values[13 + i] = ps_Data[i];
+                lo_Values[17 + i] = pi_Param[i];
+            }
+            return executeQuery("INSERT INTO T_DXF (Outdr_Index, Series, DXFKind, SeqNo, ItemKind, PosX_1, PosX_2, PosX_3, PosX_4, " +
+                                "PosY_1, PosY_2, PosY_3, PosY_4, Data1, Data2, Data3, Data4, Param1, Param2, Param3, Param4) " +
+                                "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", lo_Values);
+        }
+
+        public int Delete_T_DXF(int pi_DXFKind) { return deleteRows("T_DXF", new string[] { "DXFKind" }, pi_DXFKind.ToString()); }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
