@@ -68,6 +68,21 @@ namespace DSInformationLibModule.Tests
         }
 
         [Fact]
+        public void Open_FalseWhenNoServerAnswers()
+        {
+            int kept = Common._port;
+            Common._port = 1;
+            try
+            {
+                Assert.False(access.Open());
+            }
+            finally
+            {
+                Common._port = kept;
+            }
+        }
+
+        [Fact]
         public void Open_FailsForADistrictWithoutDatabase_AndGetFileThenGivesFalse()
         {
             server.WriteDistrict("9");
