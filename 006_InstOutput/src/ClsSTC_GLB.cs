@@ -1,20 +1,21 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Inst_Output;
-using NewVRF.Modure;
+using NewVRF;
+using ClsIniAccess = NewVRF.ClsSTC_GLB.ClsIniAccess;
 
 namespace ClsSTC_GLB
 {
     /// <summary>
-    /// The output program's global state, read as ClsSTC_GLB.STC_GLB: its database access, its
-    /// settings and the main form, with the text-to-number conversions the code calls on it.
-    /// Same roles as Inst_Const's ClsSTC_GLB / ClsGlobal.
+    /// The output program's global state, read as ClsSTC_GLB.STC_GLB: its own database access
+    /// (Inst_Output.MDB_Access), the suite's settings (NewVRF's ClsIniAccess, read from the same
+    /// preference row) and the main form, with the text-to-number conversions the code calls on it.
+    /// Same roles as Inst_Const's ClsSTC_GLB / ClsGlobal and NewVRF's ClsSTC_GLB.
     /// </summary>
     public static class STC_GLB
     {
         public static ClsIniAccess mgo_Ini;
-        public static MDB_Access mgo_Dba;
+        public static Inst_Output.MDB_Access mgo_Dba;
         public static Form mgf_mForm = null;
 
         /// <summary>
@@ -24,7 +25,7 @@ namespace ClsSTC_GLB
         static STC_GLB()
         {
             mgo_Ini = new ClsIniAccess();
-            mgo_Dba = new MDB_Access();
+            mgo_Dba = new Inst_Output.MDB_Access();
         }
 
         #region 文字列--->数値型(double)変換
@@ -80,49 +81,6 @@ namespace ClsSTC_GLB
                 wd_Y = wd_Y1 + (wd_Y2 - wd_Y1) * (wd_X - wd_X1) / (wd_X2 - wd_X1);
             }
             return wd_Y;
-        }
-    }
-}
-
-namespace Inst_Output
-{
-    /// <summary>
-    /// The settings the output program reads through STC_GLB.mgo_Ini: the database file and the
-    /// log folder, prefix, keep days and level, taken from the preference row (Utils._dtPrefernce)
-    /// that Utils.ReadConfig loads.
-    /// </summary>
-    public class ClsIniAccess
-    {
-        public string mgs_LogPath = null;
-        public string mgs_LogFname = null;
-        public int mgi_LogKeepDay;
-        public int mgi_LogLevel;
-        public string mgs_Access = null;
-        public string mgs_Password = "";
-
-        public ClsIniAccess()
-        {
-            Read_AppConfig();
-        }
-
-        private void Read_AppConfig()
-        {
-            try
-            {
-                if (Utils._dtPrefernce != null && Utils._dtPrefernce.Rows.Count > 0)
-                {
-                    int mdbIndex = Convert.ToInt32(Utils._dtPrefernce.Rows[0]["Destination"].ToString());
-                    mgs_Access = Path.Combine(Application.StartupPath, Utils._MDBName[mdbIndex] + ".mdb");
-                    mgs_LogPath = Utils._dtPrefernce.Rows[0]["Log_Fldr"].ToString();
-                    mgs_LogFname = Utils._dtPrefernce.Rows[0]["Log_PrFix"].ToString();
-                    mgi_LogKeepDay = Convert.ToInt32(Utils._dtPrefernce.Rows[0]["Log_KpDays"].ToString());
-                    mgi_LogLevel = Convert.ToInt32(Utils._dtPrefernce.Rows[0]["Log_Level"].ToString());
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Config Error : " + ex.Message);
-            }
         }
     }
 }

@@ -2,7 +2,6 @@
 // (Utils), its project file reader (XMLFileAccess), its unit and capacity classes and its controls.
 global using NewVRF;
 global using NewVRF.CustomTool;
-global using Utils = NewVRF.Modure.Utils;
 global using XMLFileAccess = NewVRF.Modure.XMLFileAccess;
 global using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 global using UnitConversion = NewVRF.Modure.UnitConversion;
