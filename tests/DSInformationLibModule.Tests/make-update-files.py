@@ -1,9 +1,9 @@
 #!/usr/bin/env python3
-"""Lays the sample update files that the design program's update check (010 Modure/FTP_Class.cs)
-reads into the folder the local FTP server serves:
+"""Lays the sample update files that an update check (Modure/FTP_Class.cs of 010 NewVRF and of
+004 Inst_Const) reads into the folder the local FTP server serves:
 
   <host>_<mente>                     the maintenance file's "_" form: the server is not in maintenance
-  <host>PRG/MDB_1/<district>.mmm     zip of the catalogue database (built from data/VRF.sql)
+  <host>PRG/<mdb>/<district>.mmm     zip of the catalogue database (built from data/VRF.sql)
   <host>PRG/Image/<district>.zzz     zip of the district's image folder
   <host>PRG/HELP/, <host>PRG/DLL_1/  (empty)
   <host>PRG/MDFV/MDB_1.xxx, IMAGE.xxx, HELP.xxx, DLL_1.xxx
@@ -11,8 +11,11 @@ reads into the folder the local FTP server serves:
                                      FTP_Class.Create_KakuninFile makes them from the listing
 
 Every file gets the time 2020-01-01 00:00:00 UTC, so the listing gives the same time as the lists.
-Usage: make-update-files.py ROOT [HOST_PATH] [HIKAKU_TABLE] [DISTRICT] [MDB_NAME] [MENTE_FILE]
+NewVRF keeps the database in PRG/MDB_1, Inst_Const in PRG/MDB, so each needs its own host path.
+Usage: make-update-files.py ROOT [--host /VRF/] [--mdb-folder MDB_1] [--mdb-name VRF_EU.mdb]
+       [--district EU] [--hikaku Hikaku] [--mente Maintenance.txt]
 """
+import argparse
 import hashlib
 import os
 import sqlite3
@@ -21,12 +24,16 @@ import sys
 import zipfile
 import zlib
 
-root = sys.argv[1]
-host = sys.argv[2] if len(sys.argv) > 2 else "/VRF/"
-hikaku = sys.argv[3] if len(sys.argv) > 3 else "Hikaku"
-district = sys.argv[4] if len(sys.argv) > 4 else "EU"
-mdb_name = sys.argv[5] if len(sys.argv) > 5 else "VRF_EU.mdb"
-mente = sys.argv[6] if len(sys.argv) > 6 else "Maintenance.txt"
+parser = argparse.ArgumentParser()
+parser.add_argument("root")
+parser.add_argument("--host", default="/VRF/")
+parser.add_argument("--mdb-folder", default="MDB_1")
+parser.add_argument("--mdb-name", default="VRF_EU.mdb")
+parser.add_argument("--district", default="EU")
+parser.add_argument("--hikaku", default="Hikaku")
+parser.add_argument("--mente", default="Maintenance.txt")
+args = parser.parse_args()
+root, host, hikaku, district, mdb_name, mente = args.root, args.host, args.hikaku, args.district, args.mdb_name, args.mente
 here = os.path.dirname(os.path.abspath(__file__))
 schema = os.path.join(here, "..", "..", "data", "VRF.sql")
 stamp = "20200101000000"
@@ -34,7 +41,7 @@ mtime = 1577836800  # 2020-01-01 00:00:00 UTC
 
 base = os.path.join(root, host.strip("/"))
 prg = os.path.join(base, "PRG")
-folders = {"MDB_1": "MDB_1.xxx", "Image": "IMAGE.xxx", "HELP": "HELP.xxx", "DLL_1": "DLL_1.xxx"}
+folders = {args.mdb_folder: "MDB_1.xxx", "Image": "IMAGE.xxx", "HELP": "HELP.xxx", "DLL_1": "DLL_1.xxx"}
 for name in list(folders) + ["MDFV"]:
     os.makedirs(os.path.join(prg, name), exist_ok=True)
 
@@ -53,7 +60,7 @@ else:
     con.execute("CREATE TABLE M_Config (Config_No INTEGER, Conf_Val1 TEXT, Conf_Val2 TEXT, Conf_Val3 TEXT)")
 con.commit()
 con.close()
-with zipfile.ZipFile(os.path.join(prg, "MDB_1", district + ".mmm"), "w", zipfile.ZIP_DEFLATED) as z:
+with zipfile.ZipFile(os.path.join(prg, args.mdb_folder, district + ".mmm"), "w", zipfile.ZIP_DEFLATED) as z:
     z.write(db, mdb_name)
 os.remove(db)
 
