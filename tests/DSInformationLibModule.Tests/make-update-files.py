@@ -58,6 +58,10 @@ if os.path.exists(schema):
         con.executescript(f.read())
 else:
     con.execute("CREATE TABLE M_Config (Config_No INTEGER, Conf_Val1 TEXT, Conf_Val2 TEXT, Conf_Val3 TEXT)")
+# The served catalogue names this server (M_Config 3), so it still does after the update replaced the local one.
+columns = [row[1] for row in con.execute("PRAGMA table_info(M_Config)")]
+if "Conf_Val1" in columns and con.execute("SELECT COUNT(*) FROM M_Config WHERE Config_No = ?", (3,)).fetchone()[0] == 0:
+    con.execute("INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (?, ?, ?, ?)", (3, "127.0.0.1", "", ""))
 con.commit()
 con.close()
 with zipfile.ZipFile(os.path.join(prg, args.mdb_folder, district + ".mmm"), "w", zipfile.ZIP_DEFLATED) as z:
