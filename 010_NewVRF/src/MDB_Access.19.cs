@@ -396,6 +396,198 @@ namespace NewVRF
 
         public int Delete_T_DXF(int pi_DXFKind) { return deleteRows("T_DXF", new string[] { "DXFKind" }, pi_DXFKind.ToString()); }
 
+        /// <summary>
+        /// Runs a SELECT with its values as ? parameters and returns a copy named ps_TableName
+        /// (an empty table when the query fails).
+        /// </summary>
+        private DataTable selectRows(string ps_Sql, string ps_TableName, params object[] po_Values)
+        {
+            DataTable ldt_Ret = new DataTable(ps_TableName);
+            try
+            {
+                int li_Ret = 0;
+                if (cnnect == null || cnnect.State.ToString() != "Open")
+                {
+                    li_Ret = MDB_Open();
+                }
+                if (li_Ret == 0)
+                {
+                    OleDbCommand cmd = new OleDbCommand(ps_Sql, cnnect);
+                    foreach (object lo_Value in po_Values)
+                    {
+                        cmd.Parameters.AddWithValue("?", lo_Value ?? DBNull.Value);
+                    }
+                    OleDbDataAdapter adp = new OleDbDataAdapter(cmd);
+                    adp.Fill(ldt_Ret);
+                }
+            }
+            catch (Exception ex)
+            {
+                SubMessageOut(1, "selectRows Err[" + ex.Message + "] : " + ps_Sql);
+            }
+            return ldt_Ret;
+        }
+
+        /// <summary>
+        /// Writes each row of p_Tbl to ps_Table in place of the row with the same key values.
+        /// </summary>
+        private int upInsertRows(string ps_Table, string[] ps_Keys, DataTable p_Tbl)
+        {
+            int li_Ret = 0;
+            if (p_Tbl == null)
+            {
+                return 0;
+            }
+            foreach (DataRow dr in p_Tbl.Rows)
+            {
+                if (dr.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
+                string[] ls_Values = new string[ps_Keys.Length];
+                for (int i = 0; i < ps_Keys.Length; i++)
+                {
+                    ls_Values[i] = dr[ps_Keys[i]].ToString();
+                }
+                if (deleteRows(ps_Table, ps_Keys, ls_Values) < 0 || insertRow(ps_Table, dr) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        // ---- unit and pipe-length error lists (read back by get_UnitError and Q_PipeLngthErr) ----
+
+        public int Delete_T_UnitErr() { return executeQuery("DELETE FROM T_UnitErr"); }
+
+        /// <summary>
+        /// Records that unit pi_UnitIndex of kind pi_UnitKind has the error whose text is message
+        /// pi_Msg_No.
+        /// </summary>
+        public int Ins_T_UnitErr(int pi_Msg_No, int pi_UnitKind, int pi_UnitIndex)
+        {
+            return executeQuery("INSERT INTO T_UnitErr (Msg_No, UnitKind, UnitIndex) VALUES (?, ?, ?)", pi_Msg_No, pi_UnitKind, pi_UnitIndex);
+        }
+
+        /// <summary>
+        /// The recorded unit errors with their message text; UnitName and Unit_Msg are left empty
+        /// for the caller to fill.
+        /// </summary>
+        public DataTable get_UnitError()
+        {
+            return selectRows("SELECT '' AS Unit_Msg, '' AS UnitName, M_Language.Message, T_UnitErr.UnitKind, T_UnitErr.UnitIndex, T_UnitErr.Msg_No " +
+                              "FROM T_UnitErr LEFT JOIN M_Language ON T_UnitErr.Msg_No = M_Language.Msg_No ORDER BY T_UnitErr.UnitIndex", "T_UnitErr");
+        }
+
+        public int Delete_T_PpLengthErr() { return executeQuery("DELETE FROM T_PpLengthErr"); }
+
+        public int Delete_T_PpLengthErr(int pi_ErrKind) { return executeQuery("DELETE FROM T_PpLengthErr WHERE ErrKind = ?", pi_ErrKind); }
+
+        /// <summary>
+        /// Records a pipe-length error of kind pi_ErrKind on unit pi_UnitIndex of kind pi_UnitKind;
+        /// ps_PPLimit is the limit the message shows.
+        /// </summary>
+        public int Ins_PpLengthErr(int pi_ErrKind, int pi_UnitKind, int pi_UnitIndex, string ps_PPLimit)
+        {
+            return executeQuery("INSERT INTO T_PpLengthErr (ErrKind, UnitKind, UnitIndex, PPLimit) VALUES (?, ?, ?, ?)", pi_ErrKind, pi_UnitKind, pi_UnitIndex, ps_PPLimit);
+        }
+
+        // ---- masters ----
+
+        public DataTable Get_M_OptionKind() { return selectRows("SELECT * FROM M_OptionKind", "M_OptionKind"); }
+
+        public DataTable Get_M_OptionKind(string ps_Optn_Kind) { return selectRows("SELECT * FROM M_OptionKind WHERE Optn_Kind = ?", "M_OptionKind", ps_Optn_Kind); }
+
+        public DataTable Get_M_Option() { return selectRows("SELECT * FROM M_Option", "M_Option"); }
+
+        public DataTable Get_M_Option(string ps_Optn_ID) { return selectRows("SELECT * FROM M_Option WHERE Optn_ID = ?", "M_Option", ps_Optn_ID); }
+
+        public DataTable Get_M_Indr_Select(string ps_Series, string ps_INDR_Type)
+        {
+            return selectRows("SELECT * FROM M_Indr_Select WHERE Series = ? And INDR_Type = ? ORDER BY Select_Order", "M_Indr_Select", ps_Series, ps_INDR_Type);
+        }
+
+        public DataTable get_M_Indr_Select_SN(string ps_Series, string ps_Refg_Kind, string ps_INDR_Type)
+        {
+            return selectRows("SELECT * FROM M_Indr_Select_SN WHERE Series = ? And Refg_Kind = ? And INDR_Type = ? ORDER BY Select_Order", "M_Indr_Select_SN", ps_Series, ps_Refg_Kind, ps_INDR_Type);
+        }
+
+        /// <summary>
+        /// The fan performance rows of one fan table, in order of static pressure.
+        /// </summary>
+        public DataTable Get_M_FanPfm_OrderPress(string ps_Series, string ps_Fun_ID)
+        {
+            return selectRows("SELECT * FROM M_FanPfm WHERE Series = ? And Fun_ID = ? ORDER BY StcPress", "M_FanPfm", ps_Series, ps_Fun_ID);
+        }
+
+        /// <summary>
+        /// The air flow of a fan table at static pressure pd_StcPress, on the line between the two
+        /// table rows around it. False when the table has no such pair.
+        /// </summary>
+        public bool Get_FunAirFlow(string ps_Series, string ps_Fun_ID, double pd_StcPress, out double pd_Flow)
+        {
+            pd_Flow = 0;
+            DataTable dt1 = Get_FanSpecInfoByOrder(ps_Series, ps_Fun_ID, pd_StcPress.ToString(), 1);
+            DataTable dt2 = Get_FanSpecInfoByOrder(ps_Series, ps_Fun_ID, pd_StcPress.ToString(), 2);
+            if (dt1 == null || dt2 == null || dt1.Rows.Count == 0 || dt2.Rows.Count == 0)
+            {
+                return false;
+            }
+            double ESP1 = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt1.Rows[0]["StcPress"].ToString());
+            double ARL1 = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt1.Rows[0]["AirFlow"].ToString());
+            double ESP2 = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt2.Rows[0]["StcPress"].ToString());
+            double ARL2 = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt2.Rows[0]["AirFlow"].ToString());
+            pd_Flow = ClsSTC_GLB.STC_GLB.LineApproximation(ESP1, ESP2, ARL1, ARL2, pd_StcPress);
+            return true;
+        }
+
+        public DataTable Get_M_TotalizationConv() { return selectRows("SELECT * FROM M_TotalizationConv", "M_TotalizationConv"); }
+
+        /// <summary>
+        /// The latest OutDay and OutCnt stored in T_TotalizationUnit (first row).
+        /// </summary>
+        public DataTable Get_OutCnt_T_TotalizationUnit()
+        {
+            return selectRows("SELECT OutDay, OutCnt FROM T_TotalizationUnit ORDER BY OutDay DESC, OutCnt DESC", "T_TotalizationUnit");
+        }
+
+        // ---- user option masters ----
+
+        /// <summary>
+        /// Empties the user option masters (large, middle, small and the options).
+        /// </summary>
+        public int Delete_M_UserOption()
+        {
+            int li_Ret = 0;
+            foreach (string ls_Table in new string[] { "M_Uoption", "M_Uoption_Small", "M_Uoption_Middle" })
+            {
+                if (executeQuery("DELETE FROM " + ls_Table) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        public int Ins_M_Uoption(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption", "", p_dtTbl); }
+
+        public int Ins_M_Uoption_Middle(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption_Middle", "", p_dtTbl); }
+
+        public int Ins_M_Uoption_Small(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption_Small", "", p_dtTbl); }
+
+        public int UpInsert_M_Uoption(DataTable p_dtTbl) { return upInsertRows("M_Uoption", new string[] { "Uoption_LNo", "Uoption_MNo", "Uoption_SNo", "Uoption_No" }, p_dtTbl); }
+
+        public int UpInsert_M_Uoption_Middle(DataTable p_dtTbl) { return upInsertRows("M_Uoption_Middle", new string[] { "Uoption_LNo", "Uoption_MNo" }, p_dtTbl); }
+
+        public int UpInsert_M_Uoption_Small(DataTable p_dtTbl) { return upInsertRows("M_Uoption_Small", new string[] { "Uoption_LNo", "Uoption_MNo", "Uoption_SNo" }, p_dtTbl); }
+
+        // ---- basic info ----
+
+        public int Delete_D_BasicInfo(int pi_xIndex) { return executeQuery("DELETE FROM D_BasicInfo WHERE xIndex = ?", pi_xIndex); }
+
+        public int UpInsert_D_BasicInfo(DataTable p_dtTbl) { return upInsertRows("D_BasicInfo", new string[] { "xIndex" }, p_dtTbl); }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
