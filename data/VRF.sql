@@ -1,0 +1,1869 @@
+-- VRF.sql: the database of the VRF design suite, as plain SQL for SQLite.
+-- The programs read it through the Jet OLE DB stand-in (stubs/JetOleDb), which opens the SQLite
+-- file named by "Data Source" in their Jet connection string (the .mdb path from the ini settings).
+-- It holds every table and column that the given SQL and the DataRow reads of query results
+-- name, the saved queries (Q_*) as views, and a small sample catalogue. Columns are typed loosely:
+-- INT, DOUBLE, TEXT (compared without case, as Jet does), BIT, DATETIME.
+-- Made into the .mdb-named files by data/VRF.targets (or: sqlite3 bin/VRF.mdb < data/VRF.sql).
+
+CREATE TABLE D_BasicInfo (
+  [xIndex] INT,
+  [Use_OtherCmpny_Data] DOUBLE,
+  [Use_OtherCmpny_Sim] DOUBLE
+);
+CREATE TABLE D_ConnectInfo (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Sum_INDR_ModelCD_Hor] DOUBLE,
+  [CnectOrder] INT,
+  [Dan] INT
+);
+CREATE TABLE D_ConnectRBInfo (
+  [Outdr_Index] INT,
+  [CnectOrder] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [RBInfo] INT
+);
+CREATE TABLE D_Controllers (
+  [Series] TEXT COLLATE NOCASE,
+  [CntrllrID] INT,
+  [CntrllrNos] INT,
+  [PrtctFlag] INT
+);
+CREATE TABLE D_DrawCheckItem (
+  xIndex INT
+);
+CREATE TABLE D_DrawCheckList (
+  xIndex INT
+);
+CREATE TABLE D_DrawItem (
+  [FloorIndex] INT,
+  [ItemIndex] INT,
+  [Kind] INT,
+  [Outdoor_Index] INT
+);
+CREATE TABLE D_DrawText (
+  [FloorIndex] INT,
+  [ItemIndex] INT,
+  [Kind] INT
+);
+CREATE TABLE D_DXK_CnctUnt (
+  [INDR_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [FanAirFlow_L] DOUBLE,
+  [FanAirFlow_H] DOUBLE,
+  [Sp_Low] DOUBLE,
+  [Sound_H] DOUBLE,
+  [Sound_L] DOUBLE,
+  [MCA] DOUBLE,
+  [Dimention_W] TEXT COLLATE NOCASE,
+  [Dimention_H] TEXT COLLATE NOCASE,
+  [Dimention_L] TEXT COLLATE NOCASE,
+  [Weight] INT,
+  [Sp_High] DOUBLE,
+  [Power] DOUBLE
+);
+CREATE TABLE D_Est_DispInfo (
+  [ItemNo] INT
+);
+CREATE TABLE D_Est_Header_Footer (
+  xIndex INT
+);
+CREATE TABLE D_Est_Lock (
+  [User_Index] INT
+);
+CREATE TABLE D_Est_Out_PWD (
+  [User_Index] INT
+);
+CREATE TABLE D_Est_UnitPrice (
+  [Currency_No] INT,
+  [Material_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [MDB_Kind] INT,
+  [Unit_ID] TEXT COLLATE NOCASE,
+  [Model_Name] TEXT COLLATE NOCASE,
+  [Type_Name] TEXT COLLATE NOCASE,
+  [Custun_Code] TEXT COLLATE NOCASE,
+  [Family_Name] TEXT COLLATE NOCASE,
+  [Remarks] TEXT COLLATE NOCASE,
+  [Unit_Price0] DOUBLE,
+  [Discount_Rate0] DOUBLE,
+  [Discount_amount0] DOUBLE,
+  [Price0] DOUBLE,
+  [Unit_Price1] DOUBLE,
+  [Discount_Rate1] DOUBLE,
+  [Discount_amount1] DOUBLE,
+  [Price1] DOUBLE,
+  [Unit_Price2] DOUBLE,
+  [Discount_Rate2] DOUBLE,
+  [Discount_amount2] DOUBLE,
+  [Price2] DOUBLE,
+  [Unit_Price3] DOUBLE,
+  [Discount_Rate3] DOUBLE,
+  [Discount_amount3] DOUBLE,
+  [Price3] DOUBLE,
+  [Unit_Price4] DOUBLE,
+  [Discount_Rate4] DOUBLE,
+  [Discount_amount4] DOUBLE,
+  [Price4] DOUBLE,
+  [Unit_Price5] DOUBLE,
+  [Discount_Rate5] DOUBLE,
+  [Discount_amount5] DOUBLE,
+  [Price5] DOUBLE,
+  [Discon_Flg] INT,
+  [disp_Series] TEXT COLLATE NOCASE,
+  [SrchKy1] TEXT COLLATE NOCASE,
+  [SrchKy2] TEXT COLLATE NOCASE,
+  [SrchKy3] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_Estination (
+  [Series] TEXT COLLATE NOCASE,
+  [MDB_Kind] INT,
+  [Material_Kind] INT,
+  [Unit_ID] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Quantity] DOUBLE,
+  [Price] DOUBLE,
+  [Discount_amount] DOUBLE,
+  [Model_Name] TEXT COLLATE NOCASE,
+  [Type_Name] TEXT COLLATE NOCASE,
+  [Custun_Code] TEXT COLLATE NOCASE,
+  [Family_Name] TEXT COLLATE NOCASE,
+  [Remarks] TEXT COLLATE NOCASE,
+  [Unit_Price] DOUBLE,
+  [Discount_Rate] DOUBLE,
+  [Tax] DOUBLE,
+  [disp_Series] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_Floor (
+  [FloorIndex] INT,
+  [FloorName] TEXT COLLATE NOCASE,
+  [Ceilling_Height] DOUBLE,
+  [Floor_Height] DOUBLE,
+  [LowestUnder] INT
+);
+CREATE TABLE D_FloorDraw (
+  [FloorIndex] INT
+);
+CREATE TABLE D_Indoor (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [INDR_Index] INT,
+  [CnectOrder] INT,
+  [INDR_UName] TEXT COLLATE NOCASE,
+  [INDR_Model] INT,
+  [CHFlag] INT,
+  [CUnt_PictNo] INT,
+  [Rer_SC] DOUBLE,
+  [RC1_Type] INT,
+  [RC2_Type] INT,
+  [Name_Index] INT,
+  [INDR_Comment] TEXT COLLATE NOCASE,
+  [Indr_Status] INT,
+  [MA_Flag] INT,
+  [xTempC] DOUBLE,
+  [xTmp_C] DOUBLE,
+  [xRH_TmH] DOUBLE,
+  [xRqTC] DOUBLE,
+  [xRqSC] DOUBLE,
+  [xTempH] DOUBLE,
+  [xRqHC] DOUBLE,
+  [xAirFlow] DOUBLE,
+  [xPressure] DOUBLE,
+  [Temp_H] DOUBLE,
+  [Temp_C] DOUBLE,
+  [RHumidity] DOUBLE,
+  [Req_TC] DOUBLE,
+  [Req_SC] DOUBLE,
+  [Req_HC] DOUBLE,
+  [AirFlow] DOUBLE,
+  [Pressure] DOUBLE,
+  [Aperture_Ratio] DOUBLE,
+  [xCapaC] DOUBLE,
+  [xCapaH] DOUBLE,
+  [Rer_TC] DOUBLE,
+  [Rer_HC] DOUBLE,
+  [Act_TC] DOUBLE,
+  [Act_SC] DOUBLE,
+  [Act_HC] DOUBLE,
+  [FutureFlag] INT,
+  [xTC] DOUBLE,
+  [xSC] DOUBLE,
+  [xHC] DOUBLE,
+  [xDXK_HtExchng] DOUBLE,
+  [DXK_HtExchng] DOUBLE,
+  [xFlow] DOUBLE,
+  [xInsideTmp_H] DOUBLE,
+  [Idx_Inside_H] INT,
+  [xInsideTmp_C] DOUBLE,
+  [Discg_DBT_C] DOUBLE,
+  [Discg_WBT_C] DOUBLE,
+  [Discg_DBT_H] DOUBLE,
+  [xModel] DOUBLE,
+  [Idx_Inside_C] INT,
+  [Level_ID] INT,
+  [CUnt_Model] DOUBLE,
+  [xxCapaC] DOUBLE,
+  [xxRqTC] DOUBLE,
+  [xxRqSC] DOUBLE,
+  [xxCapaH] DOUBLE,
+  [xxTempH] DOUBLE,
+  [xxRqHC] DOUBLE
+);
+CREATE TABLE D_IndoorPipe (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Dan] INT,
+  [Plength] DOUBLE
+);
+CREATE TABLE D_IndoorPipe_DX (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT
+);
+CREATE TABLE D_IndoorRBPipe (
+  [Series] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_IndrOption (
+  [INDR_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Optn_Kind] INT,
+  [Nos] INT
+);
+CREATE TABLE D_NetConv_VRF (
+  [VRF_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Connect_Index] INT,
+  [NetConv_Index] INT,
+  [Convertor_Name] TEXT COLLATE NOCASE,
+  [NetConv_Status] INT
+);
+CREATE TABLE D_Network (
+  [NetW_Index] INT,
+  [NetW_ExtnNo] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [CntrllrID] INT
+);
+CREATE TABLE D_NetworkDetail (
+  [Series] TEXT COLLATE NOCASE,
+  [NetW_Index] INT,
+  [Cnct_Index] INT
+);
+CREATE TABLE D_Operator (
+  [xIndex] INT,
+  [Operator] TEXT COLLATE NOCASE,
+  [Estimation] DOUBLE
+);
+CREATE TABLE D_Outdoor (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_UName] TEXT COLLATE NOCASE,
+  [Outdr_Status] INT,
+  [Outdr_Model] INT,
+  [Outdr_Type] INT,
+  [Refrigerant] TEXT COLLATE NOCASE,
+  [PipeInFlg] INT,
+  [DispOrder] INT,
+  [SerNo] INT,
+  [RfgSysNo] INT,
+  [AddFlg] INT,
+  [ModFlg] INT,
+  [xTypeName] TEXT COLLATE NOCASE,
+  [xRC1] DOUBLE,
+  [xActPLength] DOUBLE,
+  [xHeightDiff] DOUBLE,
+  [MA_Flag] INT,
+  [xModelName] TEXT COLLATE NOCASE,
+  [PercialFlg] INT,
+  [Parcial_C] INT,
+  [Parcial_H] INT,
+  [WiredAuto] INT,
+  [ActPLength] DOUBLE,
+  [HeightDiff] DOUBLE,
+  [ActPLength_ft] DOUBLE,
+  [HeightDiff_ft] DOUBLE,
+  [Position] INT,
+  [realActPLength] DOUBLE,
+  [SlmPPFlg] INT,
+  [DelFlag] INT,
+  [Outdr_Comment] TEXT COLLATE NOCASE,
+  [SlmSuccess] INT,
+  [SlmActPLength] DOUBLE,
+  [SlmAppFlg] INT,
+  [PermissionRate] DOUBLE,
+  [ActConnect] DOUBLE,
+  [Connect] DOUBLE,
+  [xRer_TC] DOUBLE,
+  [xRer_HC] DOUBLE,
+  [xActCapa_C] DOUBLE,
+  [xActCapa_H] DOUBLE,
+  [xAct_IndrTC] DOUBLE,
+  [xAct_IndrHC] DOUBLE,
+  [xTemp_C] DOUBLE,
+  [xTemp_H] DOUBLE,
+  [xIndrTemp_C] DOUBLE,
+  [xIndrTemp_H] DOUBLE,
+  [Temp_C] DOUBLE,
+  [PrtectFlag] INT,
+  [PermissionKind] INT,
+  [Temp_H] DOUBLE,
+  [xActCapa_SC] DOUBLE,
+  [xAct_IndrSC] DOUBLE,
+  [OAU_CntPct] DOUBLE,
+  [Shut_Off_Valve_Kind] INT,
+  [IndoorParcial_C] DOUBLE,
+  [IndoorParcial_H] DOUBLE,
+  [Rer_TC] DOUBLE,
+  [Rer_SC] DOUBLE,
+  [Rer_HC] DOUBLE,
+  [ActCapa_C] DOUBLE,
+  [ActCapa_SC] DOUBLE,
+  [ActCapa_H] DOUBLE,
+  [stopNos] INT,
+  [xRer_SC] DOUBLE,
+  [IndrTemp_C] DOUBLE,
+  [IndrTemp_H] DOUBLE,
+  [Act_IndrTC] DOUBLE,
+  [Act_IndrSC] DOUBLE,
+  [Act_IndrHC] DOUBLE,
+  [PC_Coeff] DOUBLE,
+  [PH_Coeff] DOUBLE
+);
+CREATE TABLE D_Outdoor_VRF (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [NetConv_Index] INT,
+  [VRF_Index] INT
+);
+CREATE TABLE D_OutdoorPipe (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT
+);
+CREATE TABLE D_OutdrOption (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Kind] INT,
+  [SeqNo] INT,
+  [Optn_ID] INT,
+  [Nos] INT
+);
+CREATE TABLE D_Output_Address (
+  [Item] TEXT COLLATE NOCASE,
+  [Address] DOUBLE,
+  [No] INT
+);
+CREATE TABLE D_Powerboard (
+  [BoardIndex] INT
+);
+CREATE TABLE D_Powerbreaker (
+  [BoardIndex] INT,
+  [BreakerIndex] INT
+);
+CREATE TABLE D_Powerline (
+  xIndex INT
+);
+CREATE TABLE D_Project (
+  [xIndex] INT,
+  [NewPrjct] INT,
+  [voltage] INT,
+  [SysVersion] TEXT COLLATE NOCASE,
+  [PRJ_Name] TEXT COLLATE NOCASE,
+  [ManageNo] TEXT COLLATE NOCASE,
+  [DeliveryDate] DATETIME,
+  [Remarks] TEXT COLLATE NOCASE,
+  [Customer] TEXT COLLATE NOCASE,
+  [Consultant] TEXT COLLATE NOCASE,
+  [Construct] TEXT COLLATE NOCASE,
+  [Installer] TEXT COLLATE NOCASE,
+  [QuotationPrice] DOUBLE,
+  [Revision] INT,
+  [dsp_MCA] INT,
+  [dsp_Cable] INT,
+  [dsp_Breaker] INT,
+  [dsp_Voltage] INT,
+  [WiringPline] INT,
+  [Altitude] DOUBLE,
+  [ReducerKit] INT,
+  [EditTime] DOUBLE
+);
+CREATE TABLE D_Project_Power (
+  [UseFlg] INT,
+  [Material_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Model_No] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_Room (
+  [FloorIndex] INT,
+  [RoomIndex] INT,
+  [RoomName] TEXT COLLATE NOCASE,
+  [Dimension] INT,
+  [Length] INT,
+  [Width] DOUBLE,
+  [Height] DOUBLE,
+  [Temp_C] DOUBLE,
+  [Temp_H] DOUBLE,
+  [RHumidity] DOUBLE
+);
+CREATE TABLE D_RoomDraw (
+  [Dimension] INT,
+  [FloorIndex] INT,
+  [RoomIndex] INT
+);
+CREATE TABLE D_RoomIndoor (
+  [INDR_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [FloorIndex] INT,
+  [RoomIndex] INT
+);
+CREATE TABLE D_SA_Info (
+  [SA_Type] INT,
+  [VRF_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [SA_Segment] INT,
+  [SA_Divide] INT,
+  [CntrllrID] INT
+);
+CREATE TABLE D_SA_Node (
+  [SA_Segment] INT,
+  [SA_Seqno] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [VRF_Index] INT,
+  [SA_Divide] INT
+);
+CREATE TABLE D_SA_Set (
+  [xIndex] INT,
+  [SA_Msg_Flag] INT,
+  [SA_Sort_Mode] INT
+);
+CREATE TABLE D_Update (
+  xIndex INT
+);
+CREATE TABLE D_UserOption (
+  [Uoption_No] INT,
+  [Uoption_SNo] INT,
+  [Uoption_MNo] INT,
+  [Uoption_LNo] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Nos] INT
+);
+CREATE TABLE D_VRF_Address (
+  [Address1] INT,
+  [Address2] INT,
+  [Address3] DOUBLE,
+  [Address4] DOUBLE,
+  [ModelNo] INT,
+  [OutIn_Index] INT,
+  [AddressKey] INT
+);
+CREATE TABLE D_VRF_Controller (
+  [FormIndex] INT,
+  [ControllerNo] INT,
+  [ControllerID] INT,
+  [ControllerX] INT,
+  [CtrlX_Sub] INT,
+  [Comment] TEXT COLLATE NOCASE,
+  [Accessory] DOUBLE,
+  [VRF_No] INT,
+  [VRF_Name] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [OutdoorIndex] INT,
+  [Level1Index] INT,
+  [Level1Name] TEXT COLLATE NOCASE,
+  [Level2Index] INT,
+  [Level2Name] TEXT COLLATE NOCASE,
+  [Level3Index] INT,
+  [Level3Name] TEXT COLLATE NOCASE,
+  [IsCheck] INT
+);
+CREATE TABLE D_VRF_Excluded (
+  xIndex INT
+);
+CREATE TABLE D_VRF_Node (
+  [VRF_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Node_Index] INT,
+  [Node_Kind] TEXT COLLATE NOCASE,
+  [Node_Status] INT,
+  [Level_H] INT,
+  [Outdr_Index] INT,
+  [NetConv_Index] INT,
+  [Outdr_Model] INT,
+  [Outdr_UName] TEXT COLLATE NOCASE,
+  [OutDR_Name_F] TEXT COLLATE NOCASE,
+  [OutDR_Name_G] TEXT COLLATE NOCASE,
+  [OutDR_Name_X] TEXT COLLATE NOCASE,
+  [Convertor_Name] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_VRF_Reference (
+  [RefNo] INT,
+  [RefValue] INT,
+  [RefText] TEXT COLLATE NOCASE,
+  [Remarks] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_VRF_System (
+  [VRF_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [VRF_Name] TEXT COLLATE NOCASE,
+  [VRF_Comment] TEXT COLLATE NOCASE,
+  [Lon] INT,
+  [VRF_Status] INT,
+  [PrtectFlag] INT,
+  [NetConv_Sum] DOUBLE,
+  [SA_Segment_Sum] INT
+);
+CREATE TABLE D_Wired (
+  [Series] TEXT COLLATE NOCASE,
+  [CnectOrder] INT,
+  [Outdr_Index] INT,
+  [RCGrNo] INT
+);
+CREATE TABLE M_AirFlow_Coeff (
+  [INDR_Model] INT,
+  [Level_ID] INT
+);
+CREATE TABLE M_AirFlow_Level (
+  [Msg_No] INT,
+  [Level_ID] INT,
+  [DispOrder] INT
+);
+CREATE TABLE M_Available_Series (
+  [District] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Msg_No] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_BrandControl (
+  xIndex INT
+);
+CREATE TABLE M_BrcPPChange_FM (
+  [INDR_ModelCD] DOUBLE,
+  [HC_Kind] INT,
+  [PipeLength] DOUBLE
+);
+CREATE TABLE M_Building (
+  [Msg_No] INT,
+  [Building_ID] INT,
+  [DispOrder] INT
+);
+CREATE TABLE M_C1OuterCapaRevice (
+  [OutDR_Model] INT,
+  [Outdr_Temp_C] DOUBLE,
+  [Coeff_C1] DOUBLE,
+  [specialTempzone] DOUBLE
+);
+CREATE TABLE M_C2OuterCapaRevice (
+  [Outdr_Temp_C] DOUBLE,
+  [OutDR_Model] INT,
+  [Connect] DOUBLE,
+  [Coeff_C2] DOUBLE
+);
+CREATE TABLE M_Category (
+  [Category] TEXT COLLATE NOCASE,
+  [SubCategory] TEXT COLLATE NOCASE,
+  [FurtherSubcategory] TEXT COLLATE NOCASE,
+  [Code] INT,
+  [Value] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Config (
+  [Config_No] INT
+);
+CREATE TABLE M_Connectin_Default (
+  [OutDR_Model] INT
+);
+CREATE TABLE M_Connectin_NG (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Model_R1] DOUBLE,
+  [INDR_Model_R2] DOUBLE,
+  [INDR_Model_R3] DOUBLE,
+  [OutDR_Model] INT,
+  [CombinationNo] INT
+);
+CREATE TABLE M_Connectin_Pattern (
+  [OutDR_Model] INT,
+  [INDR_ModelCD_R6] DOUBLE,
+  [INDR_ModelCD_R5] DOUBLE,
+  [INDR_ModelCD_R4] DOUBLE,
+  [INDR_ModelCD_R3] DOUBLE,
+  [INDR_ModelCD_R2] DOUBLE,
+  [CombinationNo] INT,
+  [INDR_ModelCD_R1] DOUBLE,
+  [EachPipe_Max] DOUBLE,
+  [EachPipe_Min] DOUBLE,
+  [TotalPipe_Max] DOUBLE,
+  [TotalPipe_Min] DOUBLE,
+  [Combination_NG] DOUBLE
+);
+CREATE TABLE M_Connectin_Simulation (
+  [OutDR_Model] INT,
+  [SeqNo] INT
+);
+CREATE TABLE M_ConnectRestrict (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Type] INT,
+  [Cnect_Restrct] INT,
+  [Mixed_Restrict] INT,
+  [Connect] DOUBLE,
+  [Outdr_TmpHiLmt_C] DOUBLE,
+  [RoomTempWBTLmt_C] DOUBLE,
+  [RoomTempDBTLmt_H] DOUBLE,
+  [MixedLimit] DOUBLE
+);
+CREATE TABLE M_Controller (
+  [Msg_No] INT,
+  [btnMsg_No] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [CntrllrID] INT,
+  [CtrName_F] TEXT COLLATE NOCASE,
+  [CtrName_G] TEXT COLLATE NOCASE,
+  [CtrName_X] TEXT COLLATE NOCASE,
+  [SubID] INT,
+  [Dimention] TEXT COLLATE NOCASE,
+  [Dimention_inch] TEXT COLLATE NOCASE,
+  [Weight] INT,
+  [AutoCalc] DOUBLE,
+  [DispOrder] INT
+);
+CREATE TABLE M_Controller_Mlt (
+  [CtrName_F] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [CntrllrID] INT
+);
+CREATE TABLE M_Controller_Spec (
+  [Msg_No] INT,
+  [CntrllrID] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [DispOrder] INT
+);
+CREATE TABLE M_CultureInfo (
+  [DispOrder] INT,
+  [LCID] INT,
+  [DispCurrency] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Default_BranchBox (
+  [Series] TEXT COLLATE NOCASE,
+  [IndoorNos] INT,
+  [BranchBox1_Way] INT,
+  [BranchBox2_Way] INT,
+  [BranchBox3_Way] INT,
+  [BranchBox1_IndrNos] INT,
+  [BranchBox2_IndrNos] INT,
+  [BranchBox3_IndrNos] INT
+);
+CREATE TABLE M_Default_Indoor (
+  [Series] TEXT COLLATE NOCASE,
+  [Idx_Inside_C] INT,
+  [Idx_Inside_H] INT,
+  [OAU_DBT_C] DOUBLE,
+  [OAU_RH_C] DOUBLE,
+  [OAU_DBT_H] DOUBLE,
+  [Temp_C] DOUBLE,
+  [Temp_H] DOUBLE
+);
+CREATE TABLE M_Default_Outdoor (
+  [Series] TEXT COLLATE NOCASE,
+  [Temp_C] DOUBLE,
+  [Temp_H] DOUBLE,
+  [Connect] DOUBLE
+);
+CREATE TABLE M_Default_OutdoorType (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [Connect_From] DOUBLE,
+  [Connect_To] DOUBLE,
+  [ActPLength] DOUBLE,
+  [HeightDiff] DOUBLE,
+  [OtBPLength] DOUBLE
+);
+CREATE TABLE M_Default_Preference (
+  [xIndex] INT,
+  [PermissionRate] DOUBLE,
+  [Press] INT
+);
+CREATE TABLE M_Defrosting_Coefficient (
+  [WBTemp] DOUBLE,
+  [Defrost_Coeff] DOUBLE,
+  [HC_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT
+);
+CREATE TABLE M_Digit (
+  [PrefKind] INT,
+  [Unit_CD] TEXT COLLATE NOCASE,
+  [xLength] INT,
+  [DecimalDigit] INT
+);
+CREATE TABLE M_Digit_MaxMin (
+  [xIndex] INT,
+  [Unit_CD] TEXT COLLATE NOCASE,
+  [SubUnit_CD] TEXT COLLATE NOCASE,
+  [MaxValue] DOUBLE,
+  [MinValue] DOUBLE,
+  [DispNo] INT,
+  [GroupNO] INT
+);
+CREATE TABLE M_Digit_MaxMin_Severe (
+  [DispNo] INT,
+  [GroupNO] INT,
+  [xIndex] INT,
+  [Unit_CD] TEXT COLLATE NOCASE,
+  [SubUnit_CD] TEXT COLLATE NOCASE,
+  [intKey1] DOUBLE,
+  [intKey2] DOUBLE,
+  [snglPara1] DOUBLE,
+  [snglPara2] DOUBLE,
+  [MaxValue] DOUBLE,
+  [MinValue] DOUBLE
+);
+CREATE TABLE M_DRW_Clear (
+  [TableName] TEXT COLLATE NOCASE,
+  [TableNo] INT
+);
+CREATE TABLE M_DRW_Explanatory (
+  xIndex INT
+);
+CREATE TABLE M_DRW_Limit (
+  xIndex INT
+);
+CREATE TABLE M_DRW_Limit_Exception (
+  xIndex INT
+);
+CREATE TABLE M_Dry_WetTemp (
+  [HC_Kind] INT,
+  [DBTemp] DOUBLE,
+  [WBTemp] DOUBLE,
+  [Series] TEXT COLLATE NOCASE,
+  [Defrost_Coeff] DOUBLE
+);
+CREATE TABLE M_DXK_CnctUnt (
+  [IndexID] INT,
+  [DXK_ModelName] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [C_Capa] DOUBLE,
+  [H_Capa] DOUBLE,
+  [SerNo] INT
+);
+CREATE TABLE M_DXK_PictureFile (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [PictureID] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_ExcptEstimate (
+  xIndex INT
+);
+CREATE TABLE M_FanPfm (
+  [Series] TEXT COLLATE NOCASE,
+  [Fun_ID] INT,
+  [StcPress] DOUBLE,
+  [AirFlow] DOUBLE,
+  [AC_Coeff] DOUBLE,
+  [AH_Coeff] DOUBLE,
+  [AirFlow_L] DOUBLE
+);
+CREATE TABLE M_FinalFunction (
+  [FuncNbr] INT,
+  [File_Name] TEXT COLLATE NOCASE,
+  [Create_Day] INT
+);
+CREATE TABLE M_FloorItem_Visible (
+  [Item_Index] INT,
+  [Item_Name] TEXT COLLATE NOCASE,
+  [Item_Unit] TEXT COLLATE NOCASE,
+  [Item_Visible] INT,
+  [Msg_No] INT,
+  [PreferenceNo] INT,
+  [Sub_CD] INT,
+  [seqNo] INT
+);
+CREATE TABLE M_FtCnvrtM (
+  [Unit_m] DOUBLE,
+  [Unit_Ft] DOUBLE
+);
+CREATE TABLE M_HCCapaCoeff2 (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [OutDR_Wbt] DOUBLE
+);
+CREATE TABLE M_Header (
+  [Series] TEXT COLLATE NOCASE,
+  [Hdr_Model_F] TEXT COLLATE NOCASE,
+  [Hdr_Model_G] TEXT COLLATE NOCASE,
+  [Hdr_Model_X] TEXT COLLATE NOCASE,
+  [Hdr3_Model_F] TEXT COLLATE NOCASE,
+  [Hdr3_Model_G] TEXT COLLATE NOCASE,
+  [Hdr3_Model_X] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [HdrInfo] INT,
+  [Brand] INT,
+  [RCA] DOUBLE,
+  [Breaker] DOUBLE,
+  [Dia_LN] DOUBLE,
+  [PS] DOUBLE,
+  [DXL_FLName] TEXT COLLATE NOCASE,
+  [Dia_IN] DOUBLE,
+  [Dia_Out1] DOUBLE,
+  [ModelCD] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Dsc_ft] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Gas] DOUBLE
+);
+CREATE TABLE M_Header_change (
+  [voltage] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [HdrInfo] INT,
+  [PS] DOUBLE,
+  [RCA] DOUBLE
+);
+CREATE TABLE M_Help (
+  [FileName] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [DispNo] INT,
+  [LangKind] INT
+);
+CREATE TABLE M_HtExchngVolm (
+  [HtExchng_Max] DOUBLE,
+  [OutDR_Model] INT,
+  [Tmp_DBT] DOUBLE,
+  [SnglMixd] DOUBLE,
+  [HtExchng_Min] DOUBLE
+);
+CREATE TABLE M_Indoor (
+  [INDR_Model] INT,
+  [Discon_Flg] INT,
+  [Cnect_Restrct] INT,
+  [FanAirFlow_L] DOUBLE,
+  [Sp] DOUBLE,
+  [C_Capa] DOUBLE,
+  [H_Capa] DOUBLE,
+  [FanAirFlow_H] DOUBLE,
+  [Sound_H] DOUBLE,
+  [Sound_L] DOUBLE,
+  [Power] DOUBLE,
+  [EEV_Nos] INT,
+  [INDR_Name_G] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [INDR_Name_F] TEXT COLLATE NOCASE,
+  [INDR_Name_X] TEXT COLLATE NOCASE,
+  [MCA] DOUBLE,
+  [Breaker] DOUBLE,
+  [CntrllrID] INT,
+  [Rer_StcPress] DOUBLE,
+  [Rer_AirFlow] DOUBLE,
+  [Brand] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [DXL_FLName] TEXT COLLATE NOCASE,
+  [SC_Capa] DOUBLE,
+  [C_Capa_Range_L] DOUBLE,
+  [C_Capa_Range_H] DOUBLE,
+  [H_Capa_Range_L] DOUBLE,
+  [H_Capa_Range_H] DOUBLE,
+  [Fan_Table] DOUBLE,
+  [y1y2y3] DOUBLE,
+  [Mixed_Restrict] INT,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [OneUnitAllow] DOUBLE,
+  [SlmConFlg] INT,
+  [BF_Para] DOUBLE,
+  [INDR_Kind] INT,
+  [Leakage_Anos] INT,
+  [LineNos] INT,
+  [noNetWGr] INT,
+  [DXF_No] INT,
+  [DXL_FLName_3D] TEXT COLLATE NOCASE,
+  [DXL_FLName_3DG] TEXT COLLATE NOCASE,
+  [DXL_FLName_2DG] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Indoor_change (
+  [voltage] INT,
+  [INDR_Model] INT,
+  [MCA] DOUBLE
+);
+CREATE TABLE M_Indoor_HCCapa_ML (
+  [OutDR_Model] INT,
+  [CombinationNo] INT,
+  [PatternNo] INT,
+  [COP] DOUBLE,
+  [COP2] DOUBLE,
+  [Rated_MCA] DOUBLE,
+  [Rated_Capa] DOUBLE
+);
+CREATE TABLE M_Indoor_HCCapa_SN (
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
+);
+CREATE TABLE M_Indoor_TCCapa_ML (
+  [OutDR_Model] INT,
+  [CombinationNo] INT,
+  [PatternNo] INT,
+  [EER] DOUBLE,
+  [EER2] DOUBLE,
+  [Rated_MCA] DOUBLE,
+  [Rated_Capa] DOUBLE
+);
+CREATE TABLE M_Indoor_TCCapa_SN (
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE,
+  [SC_Capa] DOUBLE
+);
+CREATE TABLE M_Indr_Base_Outdr (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [INDR_Type] INT,
+  [OutDR_Model] INT
+);
+CREATE TABLE M_Indr_Connect_SN (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Model] INT,
+  [OutDR_Model] INT,
+  [Select_Order] INT,
+  [param2] INT
+);
+CREATE TABLE M_Indr_NoCnct_Outdr (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [INDR_Type] INT,
+  [INDR_Model] INT
+);
+CREATE TABLE M_Indr_OneUnitAllow (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Model] INT,
+  [OutDR_Model] INT
+);
+CREATE TABLE M_Indr_Select (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [INDR_Model] INT,
+  [Select_Order] INT
+);
+CREATE TABLE M_Indr_Select_SN (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [INDR_Model] INT,
+  [OutDR_Type] INT,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [Select_Order] INT
+);
+CREATE TABLE M_IndrItem (
+  [Msg_No] INT,
+  [ItemNO] INT,
+  [ItemName_F] TEXT COLLATE NOCASE,
+  [ItemName_G] TEXT COLLATE NOCASE,
+  [ItemName_X] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_IndrItemCntrl (
+  [ItemNO] INT,
+  [INDR_Model] INT,
+  [RC_Type] INT
+);
+CREATE TABLE M_IndrType (
+  [INDR_Type] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Msg_No] INT,
+  [Discon_Flg] INT,
+  [FlowFlag] INT,
+  [Pict1_FileName] TEXT COLLATE NOCASE,
+  [Pict2_FileName] TEXT COLLATE NOCASE,
+  [Pict3_FileName] TEXT COLLATE NOCASE,
+  [DispOrder] INT,
+  [Summary_Msg_No] INT,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [InternalUpdates] DOUBLE,
+  [INDR_TypeName_F] TEXT COLLATE NOCASE,
+  [INDR_TypeName_G] TEXT COLLATE NOCASE,
+  [INDR_Posion] INT,
+  [RC_Type] INT,
+  [Alt_INDR_Type] INT,
+  [Flow_Level] INT,
+  [OptionOnly2] INT,
+  [DXF_No] INT,
+  [PTAC_Flg] INT
+);
+CREATE TABLE M_IndrType_Mlt (
+  xIndex INT
+);
+CREATE TABLE M_Language (
+  [Message] TEXT COLLATE NOCASE,
+  [Msg_No] INT
+);
+CREATE TABLE M_Language_Map (
+  [Msg_No] INT,
+  [DispNo] INT,
+  [Kind] INT,
+  [GroupNO] INT,
+  [xIndex] INT,
+  [UnitNo1] INT,
+  [UnitNo2] INT
+);
+CREATE TABLE M_LeakageBreaker (
+  [Current_Leakage] DOUBLE,
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [CnnctIndr_MaxNos] INT,
+  [DisplayMember] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_MaterialList (
+  [Material_Kind] INT,
+  [ItemMsg_No] INT,
+  [Msg_No] INT,
+  [DispOrder] INT,
+  [Est_Enable] DOUBLE
+);
+CREATE TABLE M_MDBDistrict (
+  [District] INT,
+  [District_CD] TEXT COLLATE NOCASE,
+  [District_MsgNo] INT,
+  [Destination] INT,
+  [Estinate_Flag] INT
+);
+CREATE TABLE M_MenuButton (
+  [Btn_Index] INT,
+  [Pos_Nbr] INT,
+  [Brand] INT,
+  [Dst_Zone] INT
+);
+CREATE TABLE M_MFA_Disable (
+  [MFA_Flg] INT,
+  [Material_Kind] INT,
+  [Series] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_MPPChange_FM (
+  [HC_Kind] INT,
+  [PipeLength] DOUBLE
+);
+CREATE TABLE M_MultiRbNG (
+  [NG_id] INT,
+  [Capacity] DOUBLE,
+  [SerNo] INT
+);
+CREATE TABLE M_OAU_CapaCoeff (
+  [HC_Kind] INT,
+  [INDR_Model] INT
+);
+CREATE TABLE M_OAU_DiscEntpy (
+  [Idx] INT,
+  [ZoneNo] INT,
+  [RHumidity] DOUBLE,
+  [Enthalpy] DOUBLE
+);
+CREATE TABLE M_OAU_InsEntpy (
+  [HC_Kind] INT,
+  [Idx] INT,
+  [DBT_C] DOUBLE,
+  [WBT_C] DOUBLE,
+  [DBT_F] DOUBLE,
+  [WBT_F] DOUBLE,
+  [Default] INT,
+  [DispOrder] INT,
+  [Enthalpy] DOUBLE
+);
+CREATE TABLE M_Option (
+  [Optn_Kind] INT,
+  [Optn_ID] INT,
+  [OPnName_F] TEXT COLLATE NOCASE,
+  [OPnName_G] TEXT COLLATE NOCASE,
+  [OPnName_X] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_OPtionCntrl (
+  [INDR_Model] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Optn_ID] INT
+);
+CREATE TABLE M_OPtionCntrl_excIndr (
+  [Material_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Optn_ID] INT,
+  [Model_No] TEXT COLLATE NOCASE,
+  [Sub_ID] INT,
+  [DispOrder] INT
+);
+CREATE TABLE M_OptionKind (
+  [Optn_Kind] INT,
+  [Msg_No] INT,
+  [DispOrder] INT,
+  [R32Safe] INT
+);
+CREATE TABLE M_OptionType_Est (
+  [OptionType] INT,
+  [Discon_Flg] INT,
+  [Msg_No] INT,
+  [DispOrder] INT
+);
+CREATE TABLE M_Outdoor (
+  [OutDR_Model] INT,
+  [OutDR_Name_F] TEXT COLLATE NOCASE,
+  [OutDR_Name_G] TEXT COLLATE NOCASE,
+  [OutDR_Name_X] TEXT COLLATE NOCASE,
+  [Brand] INT,
+  [HP] INT,
+  [Discon_Flg] INT,
+  [MCA] DOUBLE,
+  [MFA] DOUBLE,
+  [PS] DOUBLE,
+  [Cable_Size] DOUBLE,
+  [Breaker] DOUBLE,
+  [Weight] INT,
+  [Refrg_Fuct] DOUBLE,
+  [EER] DOUBLE,
+  [COP] DOUBLE,
+  [Dimention] TEXT COLLATE NOCASE,
+  [Dimention_inch] TEXT COLLATE NOCASE,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [DXL_FLName] TEXT COLLATE NOCASE,
+  [EER2] DOUBLE,
+  [COP2] DOUBLE,
+  [C_Capa] DOUBLE,
+  [H_Capa] DOUBLE,
+  [Max_RefLeakQuantity] DOUBLE,
+  [Lmt_PipeLength_a] DOUBLE,
+  [Lmt_PipeLength_Total] DOUBLE,
+  [Lmt_PipeLength_abc] DOUBLE,
+  [Lmt_PipeLength_Diff] DOUBLE,
+  [Lmt_PipeLength_Min] DOUBLE,
+  [Lmt_PipeHL] DOUBLE,
+  [RefgVal] DOUBLE,
+  [Kind_Capa] INT,
+  [C_CPI0] DOUBLE,
+  [H_CPI0] DOUBLE,
+  [H_CAPE0] DOUBLE,
+  [RLConnect_Low] DOUBLE,
+  [Connect_Low] DOUBLE,
+  [Max_RbPrtNos] INT,
+  [Connect_Hi] DOUBLE,
+  [Rated_CMCA] DOUBLE,
+  [Rated_HMCA] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [Fan1] DOUBLE,
+  [RptC_Capa] DOUBLE,
+  [RptH_Capa] DOUBLE,
+  [Graph_FileName] TEXT COLLATE NOCASE,
+  [DXL_FLName_3D] TEXT COLLATE NOCASE,
+  [DXL_FLName_3DG] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Outdoor_change (
+  [voltage] INT,
+  [OutDR_Model] INT,
+  [MCA] DOUBLE,
+  [PS] DOUBLE
+);
+CREATE TABLE M_Outdoor_HCCapa_J (
+  [OutDR_Model] INT
+);
+CREATE TABLE M_Outdoor_Mlt (
+  xIndex INT
+);
+CREATE TABLE M_Outdoor_TCCapa_J (
+  [OutDR_Model] INT
+);
+CREATE TABLE M_Outdr_CalcCoeff (
+  [OutDR_Model] INT,
+  [HC_Kind] INT,
+  [TiWet] DOUBLE,
+  [param4] INT,
+  [PRSMAX0] DOUBLE,
+  [param3] INT,
+  [param2] INT,
+  [param1] DOUBLE,
+  [bz_Coeff] DOUBLE,
+  [ez_Coeff] DOUBLE,
+  [TI_Class] INT
+);
+CREATE TABLE M_Outdr_Comb (
+  [Conpo_No] INT,
+  [OutDR_Model] INT,
+  [OutDR_SubModel] INT
+);
+CREATE TABLE M_Outdr_Select (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [OutDR_Type] INT,
+  [Select_Order] INT
+);
+CREATE TABLE M_OutdrType (
+  [RptMsg_No] INT,
+  [OutDR_Type] INT,
+  [Msg_No] INT,
+  [Discon_Flg] INT,
+  [BrandFlag] INT,
+  [DispOrder] INT,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [OutDR_TypeName_F] TEXT COLLATE NOCASE,
+  [OutDR_TypeName_G] TEXT COLLATE NOCASE,
+  [InternalUpdates] DOUBLE,
+  [HrFlag] INT
+);
+CREATE TABLE M_OutdrType_OneAllow (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [INDR_Model] INT
+);
+CREATE TABLE M_PipeDiaUnit (
+  xIndex INT
+);
+CREATE TABLE M_PipeSize_A (
+  [SP_Model_F] TEXT COLLATE NOCASE,
+  [SP_Model_G] TEXT COLLATE NOCASE,
+  [SP_Model_X] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [HP] INT,
+  [OutDR_Type] INT,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Dsc_ft] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [Th_Magnification] DOUBLE,
+  [Th_PPDia_Liquid_ft] DOUBLE,
+  [Th_PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Gas] DOUBLE,
+  [Th_PPDia_Liquid] DOUBLE,
+  [Th_PPDia_Dsc_ft] DOUBLE
+);
+CREATE TABLE M_PipeSize_B (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [ActPLength] DOUBLE
+);
+CREATE TABLE M_PipeSize_C (
+  [SP_Model_F] TEXT COLLATE NOCASE,
+  [SP_Model_G] TEXT COLLATE NOCASE,
+  [SP_Model_X] TEXT COLLATE NOCASE,
+  [SP3_Model_F] TEXT COLLATE NOCASE,
+  [SP3_Model_G] TEXT COLLATE NOCASE,
+  [SP3_Model_X] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [TtlINDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [Th_Magnification] DOUBLE,
+  [Th_PPDia_Gas] DOUBLE,
+  [Th_PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Dsc_ft] DOUBLE,
+  [Th_PPDia_Gas_ft] DOUBLE,
+  [Th_PPDia_Liquid_ft] DOUBLE,
+  [Exp_PPDia_Liquid] DOUBLE,
+  [Exp_PPDia_Gas] DOUBLE,
+  [Exp_PPDia_Dsc] DOUBLE,
+  [Exp_PPDia_Liquid_ft] DOUBLE,
+  [Exp_PPDia_Gas_ft] DOUBLE,
+  [Exp_PPDia_Dsc_ft] DOUBLE
+);
+CREATE TABLE M_PipeSize_D (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT,
+  [Kind] INT,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [Th_Magnification] DOUBLE,
+  [Th_PPDia_Gas] DOUBLE,
+  [Th_PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE
+);
+CREATE TABLE M_PipeSize_D_Hr (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT
+);
+CREATE TABLE M_PipeSize_D_SN (
+  [Series] TEXT COLLATE NOCASE,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT
+);
+CREATE TABLE M_PipeSize_DX (
+  [INDR_Model] INT,
+  [SP_Model_F] TEXT COLLATE NOCASE,
+  [SP_Model_G] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [Th_PPDia_Liquid_ft] DOUBLE,
+  [Th_PPDia_Gas_ft] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [Th_PPDia_Liquid] DOUBLE,
+  [Th_PPDia_Gas] DOUBLE,
+  [PPDia_Gas] DOUBLE,
+  [Lmt_PipeLength_DXK] DOUBLE,
+  [Lmt_PipeLength_df] DOUBLE,
+  [SP_Model_X] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_PipeSize_E_Hr (
+  [SP_Model_F] TEXT COLLATE NOCASE,
+  [SP_Model_G] TEXT COLLATE NOCASE,
+  [SP_Model_X] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Dsc_ft] DOUBLE
+);
+CREATE TABLE M_PipeSize_F_Hr (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Dsc_ft] DOUBLE,
+  [Exp_PPDia_Liquid] DOUBLE,
+  [Exp_PPDia_Liquid_ft] DOUBLE,
+  [Exp_PPDia_Gas] DOUBLE,
+  [Exp_PPDia_Gas_ft] DOUBLE,
+  [Exp_PPDia_Dsc] DOUBLE,
+  [Exp_PPDia_Dsc_ft] DOUBLE
+);
+CREATE TABLE M_PLengthCoeff (
+  [PHeight] DOUBLE,
+  [PLength] DOUBLE,
+  [PCoeff] DOUBLE,
+  [HC_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT
+);
+CREATE TABLE M_PLengthCoeff_ML (
+  [PHeight] DOUBLE,
+  [PLength] DOUBLE,
+  [PCoeff] DOUBLE,
+  [HC_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [INDR_ModelCD] DOUBLE
+);
+CREATE TABLE M_PLengthCoeff_SN (
+  [PHeight] DOUBLE,
+  [PLength] DOUBLE,
+  [PCoeff] DOUBLE,
+  [HC_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT
+);
+CREATE TABLE M_Preference (
+  [Dev_Index] INT,
+  [Dev_Prefix] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_RbUnit (
+  [Series] TEXT COLLATE NOCASE,
+  [Rb_Model_F] TEXT COLLATE NOCASE,
+  [Rb_Model_G] TEXT COLLATE NOCASE,
+  [Rb_Model_X] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [NozzleNos] INT,
+  [Rb_Model] INT,
+  [MCA] DOUBLE,
+  [Breaker] DOUBLE,
+  [DXL_FLName] TEXT COLLATE NOCASE,
+  [Brand] INT,
+  [Max_IndrNos] INT,
+  [Shut_Off_Valve_Flag] INT,
+  [Max_Capa] DOUBLE,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [ModelCD] TEXT COLLATE NOCASE,
+  [Max_Nozzle_Capa] DOUBLE,
+  [Port2_Capa] DOUBLE,
+  [Port4_Capa] DOUBLE,
+  [Port4_MaxCapa] DOUBLE,
+  [SP_Model_G] TEXT COLLATE NOCASE,
+  [SP_Model_F] TEXT COLLATE NOCASE,
+  [SP4_Model_G] TEXT COLLATE NOCASE,
+  [SP4_Model_F] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_RCNoCnctType (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [INDR_Model] INT,
+  [RC_Type] INT
+);
+CREATE TABLE M_RCType (
+  [RC_Type] INT,
+  [Msg_No] INT,
+  [RCName_F] TEXT COLLATE NOCASE,
+  [RCName_G] TEXT COLLATE NOCASE,
+  [RCName_X] TEXT COLLATE NOCASE,
+  [StMsg_No] INT,
+  [DispOrder] INT,
+  [Discon_Flg] INT,
+  [LineNos] INT,
+  [no_Group] INT,
+  [Only_One] INT,
+  [DesignRC] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [IgnrCSVFlag] INT,
+  [NoteFlg] INT
+);
+CREATE TABLE M_RCType_Mlt (
+  xIndex INT
+);
+CREATE TABLE M_RCTypeCntrl (
+  [Series] TEXT COLLATE NOCASE,
+  [RC_Type] INT,
+  [INDR_Type] INT,
+  [Default] INT
+);
+CREATE TABLE M_Refrigent (
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [PPDia_Liquid] DOUBLE,
+  [Refrg_Add] DOUBLE
+);
+CREATE TABLE M_Refrigent_ML (
+  [Refrg_Add] DOUBLE,
+  [Plength] DOUBLE,
+  [Series] TEXT COLLATE NOCASE,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [OutDR_Model] INT,
+  [CombinationNo] INT
+);
+CREATE TABLE M_Refrigent_SN (
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [DispOrder] INT,
+  [Refrg_Add] DOUBLE,
+  [Plength] DOUBLE,
+  [xindex] INT
+);
+CREATE TABLE M_RPSMAX_InputCoeff (
+  [OutDR_Model] INT,
+  [HC_Kind] INT,
+  [Connect_Pct] DOUBLE
+);
+CREATE TABLE M_RPSMAX_Pct (
+  [Connect_Pct] DOUBLE,
+  [OutDR_Model] INT,
+  [HC_Kind] INT,
+  [TI_Class] INT
+);
+CREATE TABLE M_Series (
+  [Series] TEXT COLLATE NOCASE,
+  [MsgNo] INT,
+  [DispOrder] INT,
+  [Outdr_Type] INT,
+  [drawType] INT,
+  [y1y2y3] DOUBLE,
+  [x1x2] DOUBLE,
+  [LN] DOUBLE,
+  [MaxMCA] DOUBLE,
+  [param1] DOUBLE,
+  [param2] INT,
+  [Breaker] DOUBLE,
+  [PS1] DOUBLE,
+  [PS2] DOUBLE,
+  [RCGrdsFlg] INT,
+  [param3] INT,
+  [param4] INT
+);
+CREATE TABLE M_Series_change (
+  [voltage] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Type] INT,
+  [PS1] DOUBLE,
+  [PS2] DOUBLE
+);
+CREATE TABLE M_SlmPP_Cndtn (
+  [Index] INT,
+  [Length1] DOUBLE,
+  [Length2] DOUBLE,
+  [Length3] DOUBLE
+);
+CREATE TABLE M_SML_INDR_SC (
+  [INDR_Model] INT,
+  [INDR_Dbt] DOUBLE
+);
+CREATE TABLE M_Uoption (
+  [Uoption_LNo] INT,
+  [Uoption_MNo] INT,
+  [Uoption_SNo] INT,
+  [Uoption_No] INT,
+  [Mondatory] DOUBLE,
+  [Discon_Flg] INT,
+  [Option_Msg] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Nos] INT
+);
+CREATE TABLE M_Uoption_Large (
+  [Uoption_LNo] INT,
+  [Msg_No] INT
+);
+CREATE TABLE M_Uoption_Middle (
+  [Uoption_LNo] INT,
+  [Uoption_MNo] INT,
+  [Option_MMsg] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Uoption_Small (
+  [Uoption_LNo] INT,
+  [Uoption_MNo] INT,
+  [Uoption_SNo] INT,
+  [Option_SMsg] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Userdefault (
+  [id] INT,
+  [voltage] INT,
+  [Staff] TEXT COLLATE NOCASE,
+  [Company] TEXT COLLATE NOCASE,
+  [your_mail] TEXT COLLATE NOCASE,
+  [check_Staff] BIT,
+  [check_Company] BIT,
+  [check_yourMail] BIT,
+  [WiringPline] INT,
+  [dsp_Cable] INT,
+  [dsp_MCA] INT,
+  [dsp_Breaker] INT,
+  [dsp_Voltage] INT,
+  [Idx_Inside_C] INT,
+  [Idx_Inside_H] INT,
+  [OAU_DBT_C] DOUBLE,
+  [OAU_DBT_CF] DOUBLE,
+  [OAU_RH_C] DOUBLE,
+  [OAU_DBT_H] DOUBLE,
+  [OAU_DBT_HF] DOUBLE,
+  [Indr_Temp_C] DOUBLE,
+  [Indr_Temp_CF] DOUBLE,
+  [Indr_Temp_H] DOUBLE,
+  [Indr_Temp_HF] DOUBLE,
+  [Indr_Req_TC] DOUBLE,
+  [Indr_Req_TC_BTU] DOUBLE,
+  [Indr_Req_SC] DOUBLE,
+  [Indr_Req_SC_BTU] DOUBLE,
+  [Indr_Req_HC] DOUBLE,
+  [Indr_Req_HC_BTU] DOUBLE,
+  [Outdr_Temp_C] DOUBLE,
+  [Outdr_Temp_CF] DOUBLE,
+  [Outdr_Temp_H] DOUBLE,
+  [Outdr_Temp_HF] DOUBLE,
+  [Safety_fuctor] DOUBLE
+);
+CREATE TABLE M_VRF_AddressLegend (
+  [Head] INT,
+  [No] INT
+);
+CREATE TABLE M_VRF_Clear (
+  [TableName] TEXT COLLATE NOCASE,
+  [TableNo] INT
+);
+CREATE TABLE M_VRF_Controller (
+  xIndex INT
+);
+CREATE TABLE M_VRF_Copy (
+  [mdbName] TEXT COLLATE NOCASE,
+  [TableName] TEXT COLLATE NOCASE,
+  [TableKey] INT,
+  [DestTableName] TEXT COLLATE NOCASE,
+  [TableNo] INT
+);
+CREATE TABLE M_VRF_UnitNameList (
+  [No] INT
+);
+CREATE TABLE Preference (
+  [Language] INT,
+  [Brand] INT,
+  [Length] INT,
+  [Weight] INT,
+  [Mode] INT,
+  [Piping] INT,
+  [Destination] INT,
+  [CSVFldr] TEXT COLLATE NOCASE,
+  [DXT1Fldr] TEXT COLLATE NOCASE,
+  [DXT2Fldr] TEXT COLLATE NOCASE,
+  [District] INT,
+  [WordFldr] TEXT COLLATE NOCASE,
+  [DataFldr] TEXT COLLATE NOCASE,
+  [IndoorName] TEXT COLLATE NOCASE,
+  [OutdoorName] TEXT COLLATE NOCASE,
+  [OAU_Name] TEXT COLLATE NOCASE,
+  [DX_Name] TEXT COLLATE NOCASE,
+  [FutureUnit_Name] TEXT COLLATE NOCASE,
+  [FutureUnit_Use] INT,
+  [FutureUnit_Report] INT,
+  [AutoBackup] INT,
+  [MDB_VerDate] INT,
+  [Parcial_C] INT,
+  [Parcial_H] INT,
+  [Press] INT,
+  [OAU_Use] INT,
+  [DX_Use] INT,
+  [Dimension] INT,
+  [FlowPress] INT,
+  [AHU_Use] DOUBLE,
+  [AHU_Name] TEXT COLLATE NOCASE,
+  [Temperature] INT,
+  [PermissionRate] DOUBLE,
+  [Capacity] DOUBLE,
+  [RootDir] TEXT COLLATE NOCASE,
+  [Dst_Zone] INT,
+  [Cnsnt_Person] TEXT COLLATE NOCASE,
+  [FlowPress_Nrml] INT,
+  [FlowPress_Smpl] INT,
+  [ReducerKit] INT,
+  [IndoorCondition] INT,
+  [Log_Fldr] TEXT COLLATE NOCASE,
+  [Log_PrFix] TEXT COLLATE NOCASE,
+  [Log_KpDays] INT,
+  [Log_Level] INT,
+  [SpecsFolder] TEXT COLLATE NOCASE
+);
+CREATE TABLE T_DXF (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [DXFKind] INT,
+  [ItemKind] INT,
+  [PosX_1] INT,
+  [PosX_2] INT,
+  [Param1] DOUBLE,
+  [Param2] INT,
+  [Param3] INT,
+  [PosY_1] INT,
+  [PosY_2] INT
+);
+CREATE TABLE T_DXF_New (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [DXFKind] INT
+);
+CREATE TABLE T_IndoorInfo (
+  [xModel] DOUBLE,
+  [INDR_Model] INT,
+  [CnectOrder] INT
+);
+CREATE TABLE T_MaterialDetail (
+  [Material_Kind] INT,
+  [UnitCD] INT,
+  [ModelCD] TEXT COLLATE NOCASE,
+  [Quantity] DOUBLE,
+  [TypeNo] INT,
+  [SortSingle] DOUBLE,
+  [Series] TEXT COLLATE NOCASE
+);
+CREATE TABLE T_MaterialList (
+  [Material_Kind] INT,
+  [DispOrder] INT,
+  [ModelCD] TEXT COLLATE NOCASE
+);
+CREATE TABLE T_MLConnect (
+  [INDR_ModelCD] DOUBLE
+);
+CREATE TABLE T_Option (
+  [Material_Kind] INT,
+  [ModelCD] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Quantity] DOUBLE,
+  [INDR_Index] INT,
+  [Type] INT,
+  [Indoor] DOUBLE,
+  [TypeNo] INT
+);
+CREATE TABLE T_Outdoor (
+  [Conpo_No] INT,
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Model] INT
+);
+CREATE TABLE T_PipeLength (
+  [Series] TEXT COLLATE NOCASE,
+  [xPipeDia] DOUBLE,
+  [Pipe_Kind] INT,
+  [Outdr_Index] INT,
+  [PipeDia] TEXT COLLATE NOCASE,
+  [Plength] DOUBLE
+);
+CREATE TABLE T_PipeLength_Nml (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Pipe_Kind] INT,
+  [PipeDia] TEXT COLLATE NOCASE,
+  [xPipeDia] DOUBLE
+);
+CREATE TABLE T_TotalizationUnit (
+  xIndex INT
+);
+
+-- Saved queries (Jet "views"), written from what their callers select from them.
+CREATE VIEW Q_OutdrTypeGr AS
+  SELECT Series, OutDR_Type FROM M_Outdr_Select GROUP BY Series, OutDR_Type;
+CREATE VIEW Q_IndrTypeGr AS
+  SELECT Series, INDR_Type FROM M_Indr_Select GROUP BY Series, INDR_Type;
+CREATE VIEW Q_IndrTypeGr_SN AS
+  SELECT Series, INDR_Type, Refg_Kind, OutDR_Type FROM M_Indr_Select_SN GROUP BY Series, INDR_Type, Refg_Kind, OutDR_Type;
+CREATE VIEW Q_IndrMinModel AS
+  SELECT M_Indr_Select.Series, M_Indr_Select.INDR_Type, Min(M_Indoor.INDR_ModelCD) AS Min_INDR_ModelCD
+  FROM M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model
+  GROUP BY M_Indr_Select.Series, M_Indr_Select.INDR_Type;
+CREATE VIEW Q_OptionCtrl AS
+  SELECT M_OPtionCntrl.Series, M_OPtionCntrl.INDR_Model, M_Option.Optn_Kind, M_Option.Optn_ID, M_Option.OPnName_F, M_Option.OPnName_G, M_Option.OPnName_X
+  FROM M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID;
+CREATE VIEW Q_OptionKindGr AS
+  SELECT Series, Optn_Kind FROM Q_OptionCtrl GROUP BY Series, Optn_Kind;
+CREATE VIEW Q_IndrOption AS
+  SELECT D_Indoor.Outdr_Index, D_IndrOption.INDR_Index, D_IndrOption.Series, D_IndrOption.Optn_Kind, D_IndrOption.Nos, D_Indoor.INDR_Model
+  FROM D_IndrOption INNER JOIN D_Indoor ON D_IndrOption.INDR_Index = D_Indoor.INDR_Index AND D_IndrOption.Series = D_Indoor.Series;
+CREATE VIEW Q_IndrOption_Ave AS
+  SELECT D_Indoor.Outdr_Index, D_IndrOption.INDR_Index, D_IndrOption.Series, D_IndrOption.Optn_Kind, D_IndrOption.Nos, D_Indoor.INDR_Model
+  FROM D_IndrOption INNER JOIN D_Indoor ON D_IndrOption.INDR_Index = D_Indoor.INDR_Index AND D_IndrOption.Series = D_Indoor.Series
+  WHERE D_IndrOption.Nos > 0;
+-- Outdoor units none of whose indoor units has a remote controller group, and those with some.
+CREATE VIEW Q_NoWiredOutr AS
+  SELECT D_Outdoor.Outdr_Index, D_Outdoor.Series FROM D_Outdoor
+  WHERE NOT EXISTS (SELECT 1 FROM D_Wired WHERE D_Wired.Series = D_Outdoor.Series AND D_Wired.Outdr_Index = D_Outdoor.Outdr_Index AND D_Wired.RCGrNo > 0);
+CREATE VIEW Q_PartWiredOutr AS
+  SELECT D_Outdoor.Outdr_Index, D_Outdoor.Series FROM D_Outdoor
+  WHERE EXISTS (SELECT 1 FROM D_Wired WHERE D_Wired.Series = D_Outdoor.Series AND D_Wired.Outdr_Index = D_Outdoor.Outdr_Index AND D_Wired.RCGrNo > 0);
+-- Outdoor units whose total piping is longer than the model allows (ErrKind 1, UnitKind 0 = outdoor).
+CREATE VIEW Q_PipeLngthErr AS
+  SELECT 1 AS ErrKind, 0 AS UnitKind, D_Outdoor.Outdr_Index AS UnitIndex, D_Outdoor.Series, D_Outdoor.Outdr_UName
+  FROM (D_Outdoor INNER JOIN M_Outdoor ON D_Outdoor.Outdr_Model = M_Outdoor.OutDR_Model)
+  INNER JOIN T_PipeLength ON T_PipeLength.Series = D_Outdoor.Series AND T_PipeLength.Outdr_Index = D_Outdoor.Outdr_Index
+  GROUP BY D_Outdoor.Outdr_Index, D_Outdoor.Series, D_Outdoor.Outdr_UName, M_Outdoor.Lmt_PipeLength_Total
+  HAVING M_Outdoor.Lmt_PipeLength_Total > 0 AND Sum(T_PipeLength.Plength) > M_Outdoor.Lmt_PipeLength_Total;
+CREATE VIEW Q_VRF_Controller AS
+  SELECT * FROM D_VRF_Controller;
+CREATE VIEW Q_VRF_Outdoor_Indoor AS
+  SELECT D_VRF_Node.VRF_Index, D_Outdoor.Series, D_Outdoor.Outdr_Index, D_Outdoor.Outdr_UName, M_Outdoor.OutDR_Name_F, M_Outdoor.OutDR_Name_G,
+         D_Indoor.INDR_Index, D_Indoor.INDR_UName, M_Indoor.INDR_Name_F, M_Indoor.INDR_Name_G, D_Floor.FloorName, D_Room.RoomName, D_Indoor.INDR_Comment,
+         D_VRF_System.VRF_Name, D_VRF_System.VRF_Status, D_VRF_Node.Node_Index, D_VRF_Node.Node_Kind, D_VRF_Node.Level_H, D_VRF_Node.NetConv_Index,
+         D_NetConv_VRF.Convertor_Name, D_Outdoor.Outdr_Model, D_Indoor.CnectOrder, D_Wired.RCGrNo
+  FROM ((((((((D_Outdoor INNER JOIN D_Indoor ON D_Indoor.Series = D_Outdoor.Series AND D_Indoor.Outdr_Index = D_Outdoor.Outdr_Index)
+       LEFT JOIN M_Outdoor ON D_Outdoor.Outdr_Model = M_Outdoor.OutDR_Model)
+       LEFT JOIN M_Indoor ON D_Indoor.INDR_Model = M_Indoor.INDR_Model)
+       LEFT JOIN D_RoomIndoor ON D_RoomIndoor.Series = D_Indoor.Series AND D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)
+       LEFT JOIN D_Floor ON D_Floor.FloorIndex = D_RoomIndoor.FloorIndex)
+       LEFT JOIN D_Room ON D_Room.FloorIndex = D_RoomIndoor.FloorIndex AND D_Room.RoomIndex = D_RoomIndoor.RoomIndex)
+       LEFT JOIN D_VRF_Node ON D_VRF_Node.Series = D_Outdoor.Series AND D_VRF_Node.Outdr_Index = D_Outdoor.Outdr_Index)
+       LEFT JOIN D_VRF_System ON D_VRF_System.VRF_Index = D_VRF_Node.VRF_Index)
+       LEFT JOIN D_NetConv_VRF ON D_NetConv_VRF.VRF_Index = D_VRF_Node.VRF_Index AND D_NetConv_VRF.NetConv_Index = D_VRF_Node.NetConv_Index
+       LEFT JOIN D_Wired ON D_Wired.Series = D_Indoor.Series AND D_Wired.Outdr_Index = D_Indoor.Outdr_Index AND D_Wired.CnectOrder = D_Indoor.CnectOrder;
+CREATE VIEW Q_VRF_Outdoor_Indoor_Mlt AS
+  SELECT * FROM Q_VRF_Outdoor_Indoor;
+
+-- Sample catalogue: one series ('J', refrigerant R410A, district 0 'EU'), three outdoor and four
+-- indoor models, pipes, branch kits, one option, two controllers and the texts they name.
+INSERT INTO M_MDBDistrict (District, District_CD, District_MsgNo, Destination, Estinate_Flag) VALUES (0, 'EU', 1000, 0, 0);
+INSERT INTO M_Config (Config_No) VALUES (1);
+INSERT INTO M_CultureInfo (DispOrder, LCID, DispCurrency) VALUES (1, 1033, 'EUR');
+INSERT INTO M_Preference (Dev_Index, Dev_Prefix) VALUES (1, 'VRF');
+INSERT INTO M_Default_Preference (xIndex, PermissionRate, Press) VALUES (1, 100, 0);
+INSERT INTO M_Userdefault (id, voltage, Staff, Company, your_mail, check_Staff, check_Company, check_yourMail, WiringPline,
+  dsp_Cable, dsp_MCA, dsp_Breaker, dsp_Voltage, Idx_Inside_C, Idx_Inside_H,
+  OAU_DBT_C, OAU_DBT_CF, OAU_RH_C, OAU_DBT_H, OAU_DBT_HF, Indr_Temp_C, Indr_Temp_CF, Indr_Temp_H, Indr_Temp_HF,
+  Indr_Req_TC, Indr_Req_TC_BTU, Indr_Req_SC, Indr_Req_SC_BTU, Indr_Req_HC, Indr_Req_HC_BTU,
+  Outdr_Temp_C, Outdr_Temp_CF, Outdr_Temp_H, Outdr_Temp_HF, Safety_fuctor)
+  VALUES (1, 0, '', '', '', 0, 0, 0, 0, 1, 1, 1, 1, 0, 0,
+  33, 91.4, 60, 0, 32, 27, 80.6, 20, 68,
+  0, 0, 0, 0, 0, 0,
+  35, 95, 7, 44.6, 1.0);
+
+INSERT INTO M_Language (Msg_No, Message) VALUES (1000, 'Europe');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2001, 'J series');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2101, 'Heat pump');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2201, '4-way cassette');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2202, 'Wall mounted');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2301, 'Panel');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2401, 'Wired remote controller');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2402, 'Central controller');
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (1, 0, 0, 0, 2001, 0, 0);
+
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('J', 2001, 1, 0, 0);
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('J', 2001, 1, 1, 0);
+INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'J', 2001, 'J.png');
+INSERT INTO M_MenuButton (Btn_Index, Pos_Nbr, Brand, Dst_Zone) VALUES (1, 1, 0, 0);
+INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('J', 35, 7, 100);
+INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('J', 0, 0, 33, 60, 0, 27, 20);
+INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, ActPLength, HeightDiff, OtBPLength) VALUES ('J', 0, 50, 130, 7.5, 0, 0);
+INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, ActPLength, HeightDiff, OtBPLength) VALUES ('J', 1, 50, 130, 7.5, 0, 0);
+INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
+  VALUES ('J', 1, 0, 0, 130, 43, 24, 27, 0);
+
+-- Outdoor units
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag)
+  VALUES (1, 2101, 2101, 0, 0, 1, 'R410A', 'Heat pump', 'Heat pump', 0, 0);
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
+  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, 1, 6, 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'JV-080.png');
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
+  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, 1, 10, 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'JV-100.png');
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
+  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, 1, 10, 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'JV-120.png');
+INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 101, 1, 1, 1);
+INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 102, 1, 2, 1);
+INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 103, 1, 3, 1);
+INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (101, 1, 101);
+INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (102, 1, 102);
+INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (103, 1, 103);
+
+-- Indoor units
+INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
+  INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg)
+  VALUES (1, 'J', 2201, 2201, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette', '4-way cassette', 1, 1, 0, 0, 0, 1, 0);
+INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
+  INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg)
+  VALUES (2, 'J', 2202, 2202, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 1, 0, 0, 0, 2, 0);
+INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
+  VALUES (201, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
+INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
+  VALUES (202, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 1, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
+INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
+  VALUES (211, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 1, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
+INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
+  VALUES (212, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 1, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 201, 1);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 202, 2);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 211, 1);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 212, 2);
+
+-- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code (C),
+-- to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 8, 1, 9.52, 19.05, 0, 0.375, 0.75, 0, 'BK-2', 'BK-2G', 'BK-2X');
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 10, 1, 9.52, 22.2, 0, 0.375, 0.875, 0, 'BK-2', 'BK-2G', 'BK-2X');
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 12, 1, 12.7, 25.4, 0, 0.5, 1.0, 0, 'BK-3', 'BK-3G', 'BK-3X');
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength) VALUES ('J', 1, 90);
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 0, 1, 9.52, 15.88, 0, 0.375, 0.625, 0, 'BK-1', 'BK-1G', 'BK-1X', 'BK3-1', 'BK3-1G', 'BK3-1X');
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 160, 1, 9.52, 19.05, 0, 0.375, 0.75, 0, 'BK-2', 'BK-2G', 'BK-2X', 'BK3-2', 'BK3-2G', 'BK3-2X');
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 280, 1, 12.7, 25.4, 0, 0.5, 1.0, 0, 'BK-3', 'BK-3G', 'BK-3X', 'BK3-3', 'BK3-3G', 'BK3-3X');
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('J', 0, 1, 0, 6.35, 12.7, 0);
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('J', 45, 1, 0, 9.52, 15.88, 0);
+INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 6.35, 0.022);
+INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 9.52, 0.059);
+INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 12.7, 0.12);
+INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 15.88, 0.18);
+
+-- Branch kits and headers
+INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Model_G, Hdr_Model_X, Hdr3_Model_F, Hdr3_Model_G, Hdr3_Model_X, RCA, Breaker, Dia_LN, PS, DXL_FLName, PPDia_Liquid, PPDia_Gas, PPDia_Dsc)
+  VALUES ('J', 1, 0, 0, 'HD-4', 'HD-4G', 'HD-4X', 'HD3-4', 'HD3-4G', 'HD3-4X', 0, 0, 0, 0, 'HD-4.dxf', 9.52, 19.05, 0);
+INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Model_G, Hdr_Model_X, Hdr3_Model_F, Hdr3_Model_G, Hdr3_Model_X, RCA, Breaker, Dia_LN, PS, DXL_FLName, PPDia_Liquid, PPDia_Gas, PPDia_Dsc)
+  VALUES ('J', 2, 0, 0, 'HD-8', 'HD-8G', 'HD-8X', 'HD3-8', 'HD3-8G', 'HD3-8X', 0, 0, 0, 0, 'HD-8.dxf', 12.7, 25.4, 0);
+
+-- Options and controllers
+INSERT INTO M_OptionKind (Optn_Kind, Msg_No, DispOrder, R32Safe) VALUES (1, 2301, 1, 0);
+INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F, OPnName_G, OPnName_X) VALUES (1, 301, 'PN-1', 'PN-1G', 'PN-1X');
+INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 201, 301);
+INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 202, 301);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
+  VALUES ('J', 1, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
+  VALUES ('J', 2, 2402, 2402, 'CC-1', 'CC-1G', 'CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2);
+INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
+  VALUES (1, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 1, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
+INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('J', 1, 1, 1);
+INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('J', 1, 2, 1);
