@@ -32,12 +32,12 @@ namespace Inst_Output
             bool app_start;
             // The mutex is named after the app, so a second copy finds it already owned. It is
             // kept in a static field so it lives as long as Main.
-            _mutex = new System.Threading.Mutex(true, Resources.APP_NAME, out app_start);
+            _mutex = new System.Threading.Mutex(true, Properties.Resources.APP_NAME, out app_start);
 
             // app_start is false when another running copy already owns the mutex.
             if (!app_start)
             {
-                MessageBox.Show("A multiple running is not possible.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("A multiple running is not possible.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             Application.EnableVisualStyles();
@@ -79,7 +79,7 @@ namespace Inst_Output
             // unknown error happened.
             Utils._ExceptionFlag = 1;
             MessageBox.Show(STC_GLB.mgo_Dba.Get_Language(1975) + System.Environment.NewLine +
-                   STC_GLB.mgo_Dba.Get_Language(1976), Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.None);
+                   STC_GLB.mgo_Dba.Get_Language(1976), Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.None);
 
             MDB_Access.WriteToLogFile(
                 System.Environment.NewLine + ex.Message.ToString()

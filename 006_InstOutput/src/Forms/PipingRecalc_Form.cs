@@ -1552,8 +1552,8 @@ namespace Inst_Output.Forms
                     }
                 }
 
-                // For DX kits of kind 2, the first two DX lengths get a gas row from array[3], and
-                // every length gets a liquid row from array[2]. The kit branch array[0] is added
+                // For DX kits of kind 2, the first two DX lengths get a gas row from arrayDX[3], and
+                // every length gets a liquid row from arrayDX[2]. The kit branch arrayDX[0] is added
                 // as kind 6, and the kit counts as 2 units of kind 15. Other DX kits count 1.
                 // Every DX kit also adds its controller as kind 3.
                 if (CM.Is_DxKit_Type(g_IndrUnit[j].INDR_Type))
@@ -1562,23 +1562,23 @@ namespace Inst_Output.Forms
                     if (DA.Get_DXKitKind(g_IndrUnit[j].INDR_Model) == 2)
                     {
                         List<string> list2 = g_IndrUnit[j].PipeDXLength;
-                        string[] array = DA.Get_PipeSize_DX(g_IndrUnit[j].INDR_Model, this.gb_PPSlm_C, this.gb_PPSlm_Lq);
+                        string[] arrayDX = DA.Get_PipeSize_DX(g_IndrUnit[j].INDR_Model, this.gb_PPSlm_C, this.gb_PPSlm_Lq);
                         string pipeDia = "";
                         double pipeLength = 0.0;
                         for (int num = 0; num < list2.Count; num++)
                         {
                             if (num == 0 || num == 1)
                             {
-                                pipeDia = array[3];
+                                pipeDia = arrayDX[3];
                                 pipeLength = STC_GLB.Cnvrt_Double(list2[num]);
                                 ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, pipeDia, pipeLength);
                             }
-                            pipeDia = array[2];
+                            pipeDia = arrayDX[2];
                             pipeLength = STC_GLB.Cnvrt_Double(list2[num]);
                             ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, pipeDia, pipeLength);
                         }
 
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, "9999", 6, array[0], array[0], 1.0, "0", 0.0);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, "9999", 6, arrayDX[0], arrayDX[0], 1.0, "0", 0.0);
 
                         iVal = 15;
                         ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, g_IndrUnit[j].INDR_Index, iVal, g_IndrUnit[j].INDR_Model, indrName, 2.0, g_IndrUnit[j].INDR_Type, 0.0);

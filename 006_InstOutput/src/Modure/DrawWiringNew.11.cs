@@ -432,7 +432,7 @@ namespace Inst_Output.Modure
 						// the vertical slot, so non-CRC outdoors leave no gap.
 						int[] array = this.drawOutdoorFM(outdoor_HrFlag_OutdrType, int.Parse(this.gs_NetConv_Index), Convert.ToInt32(this.gs_OutdrIdx), num, dataView);
 						this.makeIndoor_RC_Info_ML(dataView2);
-						List<DrawWiringNew._IndrInfo[]> list3;
+						List<_IndrInfo[]> list3;
 						List<int[]> list4 = this.drawBranchboxFM(array[0], array[1], dataView2, flag, out list3);
 						this.makeIndoor_RC_Info_ML(dataView2);
 						int num7 = 0;

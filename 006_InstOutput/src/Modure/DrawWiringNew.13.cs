@@ -500,13 +500,13 @@ namespace Inst_Output.Modure
                                         Draw_Unit_List(gs_VRF_Index, gs_NetConv_Index);
 
                                         int tmp_outdr_idx = Convert.ToInt32(dvVRF_Category[0]["Outdr_Index"]);
-                                        DataRow dr = x.Select("Outdr_Index=" + tmp_outdr_idx.ToString() + " AND Series='" + Utils._Series.ToString() + "'")[0];
+                                        DataRow dr0 = x.Select("Outdr_Index=" + tmp_outdr_idx.ToString() + " AND Series='" + Utils._Series.ToString() + "'")[0];
 
                                         int fileNo = iFileNo;//파일넘버를 넘긴다
                                         string retFileName = "";
 
 
-                                        DrawWiringClone_WiringLine(dr, gs_OutdrIdx, fileNo, wl_WordFileList, out retFileName);
+                                        DrawWiringClone_WiringLine(dr0, gs_OutdrIdx, fileNo, wl_WordFileList, out retFileName);
 
                                         return;
                                     }

@@ -593,8 +593,8 @@ namespace Inst_Output.Modure
 
             if (pi_HrFlag == 2)
             {
-                DataTable wdt_Indoor = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorData_Report(gs_Series);
-                DataView wdtView_Indoor = new DataView(wdt_Indoor);
+                DataTable wdt_IndoorRpt = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorData_Report(gs_Series);
+                DataView wdtView_Indoor = new DataView(wdt_IndoorRpt);
                 //accessory - Branch Kit
                 wdtView_Indoor.RowFilter = "Series='" + gs_Series + "' AND Outdr_Index=" + idx_OutdrPM;
 

@@ -552,8 +552,8 @@ namespace Inst_Output.Modure
                 gi_Draw_PosY_Max = posY2;
 
             // Two nested rectangles centred on the lead's end form the resistor symbol.
-            DXF_Rectangle(Blackpen[0], posX2, posY2 - 2, 8, 4);//SA연결선 등의 위치 때문에 위치 값 변경
-            DXF_Rectangle(Blackpen[0], posX2 + 8, posY2 - 4, 12, 8);//SA연결선 등의 위치 때문에 위치 값 변경
+            DXF_Rectangle(Blackpen[0], posX2, posY2 - 2, 8, 4, false);//SA연결선 등의 위치 때문에 위치 값 변경
+            DXF_Rectangle(Blackpen[0], posX2 + 8, posY2 - 4, 12, 8, false);//SA연결선 등의 위치 때문에 위치 값 변경
 
             DXF_MLTEXT("Terminal resistor", g_fntX, g_Brush, posX2 + 19 + gi_offsetX, posY2 - gi_offsetY / 2, true);
 
@@ -851,12 +851,12 @@ namespace Inst_Output.Modure
                     int posY = gi_BiasY + gi_PHeight * j + col / 2;
                     posX2 = posX;
                     posY2 = posY - gi_Indrheight / 2;
-                    DXF_Indoor(posX2 + 10, posY2 + 15, gi_IndrWidth - 20, gi_Indrheight - 30);
+                    DXF_Indoor(posX2 + 10, posY2 + 15, gi_IndrWidth - 20, gi_Indrheight - 30, false);
 
                     col = gi_PHeight - gi_IndoorBoxSpace;
                     posY2 = gi_BiasY + gi_PHeight * j;
 
-                    DXF_Rectangle(Bluepen[0], posX, posY2, gi_IndrBoxWidth, col);
+                    DXF_Rectangle(Bluepen[0], posX, posY2, gi_IndrBoxWidth, col, false);
 
                     string text = gs_Y1Y2Y3;
                     TextSize = _g.MeasureString(text, g_fntX);

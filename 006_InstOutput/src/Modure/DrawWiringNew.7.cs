@@ -547,7 +547,7 @@ namespace Inst_Output.Modure
                                         {
                                             DataView ix_yy = new DataView(dmaster);
                                             int Level2Index = 0;
-                                            int x = 0;
+                                            x = 0;
 
                                             if (int.Parse(ix_yy[x]["Level3Index"].ToString()) != 0)
                                                 Level2Index = int.Parse(ix_yy[x]["Level3Index"].ToString());
