@@ -2,7 +2,7 @@
 # Starts a local FTP server (Debian's vsftpd) on 127.0.0.1:21 that serves the sample update
 # files to anonymous log-ons, for the FTP tests and runs: ftp-root/ (the information files of
 # DS_Information.dll) and what make-update-files.py lays for the update checks of NewVRF (host
-# path /VRF/) and Inst_Const (host path /INST/) in their FTP_Class.
+# path /) and Inst_Const (host path /INST/) in their FTP_Class.
 # Usage: ftp-server.sh [stop]
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
@@ -26,8 +26,8 @@ fi
 # vsftpd will not serve a root that the ftp user may write to, so serve a copy owned by root.
 rm -rf $ROOT
 cp -r "$HERE/ftp-root" $ROOT
-python3 "$HERE/make-update-files.py" $ROOT --host /VRF/ --mdb-folder MDB_1 --mdb-name VRF_EU.mdb
-python3 "$HERE/make-update-files.py" $ROOT --host /INST/ --mdb-folder MDB --mdb-name INST_EU.mdb
+python3 "$HERE/make-update-files.py" $ROOT --host / --mdb-folder MDB_1 --mdb-name VRF_EU.mdb --mente Maintenance.xml
+python3 "$HERE/make-update-files.py" $ROOT --host /INST/ --mdb-folder MDB --mdb-name VRF_EU.mdb --mente Mente.mdb
 chown -R root:root $ROOT
 chmod -R a+rX,go-w $ROOT
 mkdir -p /var/run/vsftpd/empty
