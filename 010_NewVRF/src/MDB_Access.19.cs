@@ -588,6 +588,169 @@ namespace NewVRF
 
         public int UpInsert_D_BasicInfo(DataTable p_dtTbl) { return upInsertRows("D_BasicInfo", new string[] { "xIndex" }, p_dtTbl); }
 
+        // ---- DX kit connections ----
+
+        /// <summary>
+        /// Removes the DX kit connection master rows of one IndexID; 0 removes them all.
+        /// </summary>
+        public int Delete_DXK_CnctUnt(int pi_IndexID)
+        {
+            if (pi_IndexID == 0)
+            {
+                return executeQuery("DELETE FROM M_DXK_CnctUnt");
+            }
+            return executeQuery("DELETE FROM M_DXK_CnctUnt WHERE IndexID = ?", pi_IndexID);
+        }
+
+        // ---- rooms ----
+
+        /// <summary>
+        /// Writes the room grid's table to D_Room: rows deleted in the grid are removed, the others
+        /// replace the stored row of the same floor and room.
+        /// </summary>
+        public int UpInsert_D_Room(DataTable p_dtTbl)
+        {
+            int li_Ret = 0;
+            if (p_dtTbl == null)
+            {
+                return 0;
+            }
+            DataTable ldt_Del = p_dtTbl.GetChanges(DataRowState.Deleted);
+            if (ldt_Del != null)
+            {
+                ldt_Del.RejectChanges();
+                foreach (DataRow dr in ldt_Del.Rows)
+                {
+                    if (executeQuery("DELETE FROM D_Room WHERE FloorIndex = ? And RoomIndex = ?", dr["FloorIndex"], dr["RoomIndex"]) < 0)
+                    {
+                        li_Ret = -1;
+                    }
+                }
+            }
+            if (upInsertRows("D_Room", new string[] { "FloorIndex", "RoomIndex" }, p_dtTbl) < 0)
+            {
+                li_Ret = -1;
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Takes the indoor units out of the rooms that were deleted in the room grid's table.
+        /// </summary>
+        public int Delete_D_RoomIndoor_Room(DataTable p_dtTbl)
+        {
+            int li_Ret = 0;
+            DataTable ldt_Del = p_dtTbl == null ? null : p_dtTbl.GetChanges(DataRowState.Deleted);
+            if (ldt_Del == null)
+            {
+                return 0;
+            }
+            ldt_Del.RejectChanges();
+            foreach (DataRow dr in ldt_Del.Rows)
+            {
+                if (executeQuery("DELETE FROM D_RoomIndoor WHERE FloorIndex = ? And RoomIndex = ?", dr["FloorIndex"], dr["RoomIndex"]) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Sets pb_Has when the series holds a future unit (INDR_Type 30010).
+        /// </summary>
+        public void Check_Has_D_IndoorFuture(string ps_Series, ref bool pb_Has)
+        {
+            DataTable dt = selectRows("SELECT INDR_Index FROM D_Indoor WHERE Series = ? And INDR_Type = ?", "D_Indoor", ps_Series, ((int)enm_IndrType.Future_Unit).ToString());
+            pb_Has = dt.Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// The indoor units placed in rooms of outdoor units with refrigerant ps_Ref, with the
+        /// unit type's position (M_IndrType.INDR_Posion) and the room's SafetyZone. With
+        /// pi_INDR_Index only that unit's rows.
+        /// </summary>
+        public DataTable get_D_RoomIndoorModel(string ps_Series, string ps_Ref, int pi_INDR_Index = 0)
+        {
+            string ls_Sql = "SELECT D_RoomIndoor.FloorIndex, D_RoomIndoor.RoomIndex, D_RoomIndoor.Series, D_Indoor.INDR_Index, D_Indoor.Outdr_Index, "
+                          + "D_Indoor.INDR_Model, D_Indoor.INDR_Type, M_IndrType.INDR_Posion, D_Room.SafetyZone "
+                          + "FROM ((D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON (D_RoomIndoor.Series = D_Indoor.Series) AND (D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)) "
+                          + "ON (D_Indoor.Series = D_Outdoor.Series) AND (D_Outdoor.Outdr_Index = D_Indoor.Outdr_Index)) "
+                          + "LEFT JOIN M_IndrType ON (D_Indoor.Series = M_IndrType.Series) AND (D_Indoor.INDR_Type = M_IndrType.INDR_Type)) "
+                          + "LEFT JOIN D_Room ON (D_RoomIndoor.FloorIndex = D_Room.FloorIndex) AND (D_RoomIndoor.RoomIndex = D_Room.RoomIndex) "
+                          + "WHERE D_RoomIndoor.Series = ? AND D_Outdoor.Refrigerant = ?";
+            if (pi_INDR_Index > 0)
+            {
+                return selectRows(ls_Sql + " AND D_Indoor.INDR_Index = ?", "RoomIndoorModel", ps_Series, ps_Ref, pi_INDR_Index);
+            }
+            return selectRows(ls_Sql, "RoomIndoorModel", ps_Series, ps_Ref);
+        }
+
+        /// <summary>
+        /// The position kind (INDR_Posion) of an indoor unit type; 0 when the type is not found.
+        /// </summary>
+        public int Get_M_IndrTypeIndrPotion(string ps_Series, string ps_INDR_Type)
+        {
+            DataTable dt = selectRows("SELECT INDR_Posion FROM M_IndrType WHERE Series = ? And INDR_Type = ?", "M_IndrType", ps_Series, ps_INDR_Type);
+            return dt.Rows.Count == 0 ? 0 : ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["INDR_Posion"].ToString());
+        }
+
+        // ---- shut-off valves and outdoor-to-indoor totals (Outdr_Index 0 / pb_All: every outdoor unit) ----
+
+        public DataTable get_D_ShutOff(int pi_Outdr_Index)
+        {
+            if (pi_Outdr_Index == 0)
+            {
+                return selectRows("SELECT * FROM D_ShutOff", "D_ShutOff");
+            }
+            return selectRows("SELECT * FROM D_ShutOff WHERE Outdr_Index = ?", "D_ShutOff", pi_Outdr_Index);
+        }
+
+        /// <summary>
+        /// Stores the valve table of one outdoor unit in place of its earlier rows.
+        /// </summary>
+        public int Ins_D_ShutOff(DataTable p_dtTbl, int pi_Outdr_Index)
+        {
+            if (pi_Outdr_Index == 0)
+            {
+                executeQuery("DELETE FROM D_ShutOff");
+            }
+            else
+            {
+                executeQuery("DELETE FROM D_ShutOff WHERE Outdr_Index = ?", pi_Outdr_Index);
+            }
+            return insertRows("D_ShutOff", "", p_dtTbl);
+        }
+
+        public DataTable Get_D_OutdrIndrTotalDistances(bool pb_All, string ps_Outdr_Index)
+        {
+            if (pb_All)
+            {
+                return selectRows("SELECT * FROM D_OutdtIndrTotal", "D_OutdtIndrTotal");
+            }
+            return selectRows("SELECT * FROM D_OutdtIndrTotal WHERE Outdr_Index = ?", "D_OutdtIndrTotal", ps_Outdr_Index);
+        }
+
+        public int Del_D_OutdtIndrTotal(string ps_Outdr_Index) { return deleteRows("D_OutdtIndrTotal", new string[] { "Outdr_Index" }, ps_Outdr_Index); }
+
+        /// <summary>
+        /// The total pipe length from the outdoor unit to one indoor unit, in m and ft.
+        /// </summary>
+        public int Ins_D_OutdtIndrTotal(string ps_Outdr_Index, string ps_INDR_Index, string ps_INDR_Model, double pd_Plength, double pd_Plength_ft)
+        {
+            return executeQuery("INSERT INTO D_OutdtIndrTotal (Outdr_Index, Indr_Index, Indr_Model, Plength, Plength_ft) VALUES (?, ?, ?, ?, ?)",
+                                ps_Outdr_Index, ps_INDR_Index, ps_INDR_Model, pd_Plength, pd_Plength_ft);
+        }
+
+        public int Ins_D_OutdtIndrTotal(bool pb_All, DataTable p_dtTbl)
+        {
+            if (pb_All)
+            {
+                executeQuery("DELETE FROM D_OutdtIndrTotal");
+            }
+            return insertRows("D_OutdtIndrTotal", "", p_dtTbl);
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
