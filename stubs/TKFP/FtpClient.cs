@@ -186,7 +186,12 @@ namespace TKFP.Net
 
         private Uri MakeUri(string path)
         {
-            return new Uri("ftp://" + serverName + ":" + port + "/" + path.TrimStart('/'));
+            string[] parts = path.TrimStart('/').Split('/');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i] = Uri.EscapeDataString(parts[i]);
+            }
+            return new Uri("ftp://" + serverName + ":" + port + "/" + string.Join("/", parts));
         }
 
         internal FtpWebResponse Send(string path, string method)

@@ -30,6 +30,10 @@ python3 "$HERE/make-update-files.py" $ROOT --host / --mdb-folder MDB_1 --mdb-nam
 python3 "$HERE/make-update-files.py" $ROOT --host /INST/ --mdb-folder MDB --mdb-name VRF_EU.mdb --mente Mente.mdb
 chown -R root:root $ROOT
 chmod -R a+rX,go-w $ROOT
+# The usage reports the programs upload (FTP_Class.SendFile) land here.
+for d in MlAddress2/DXF INST/MlAddress/DXF; do
+    mkdir -p $ROOT/$d && chown ftp $ROOT/$d
+done
 mkdir -p /var/run/vsftpd/empty
 
 cat > $CONF <<CONF
@@ -42,7 +46,11 @@ anonymous_enable=YES
 no_anon_password=YES
 anon_root=$ROOT
 local_enable=NO
-write_enable=NO
+write_enable=YES
+anon_upload_enable=YES
+anon_mkdir_write_enable=NO
+anon_other_write_enable=NO
+anon_umask=022
 port_enable=YES
 pasv_enable=YES
 connect_from_port_20=NO
