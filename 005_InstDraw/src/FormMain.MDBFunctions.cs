@@ -1,6 +1,7 @@
 using Inst_Draw.Module;
 using GalraTra;
 using System;
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 
 namespace Inst_Draw
 {

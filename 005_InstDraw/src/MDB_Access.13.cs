@@ -10,6 +10,7 @@ using Inst_Draw.Module.ClsSTC_GLB;
 using System.Security.Policy;
 using System.Reflection;
 using static Inst_Draw.Module.Utils;
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 
 
 namespace Inst_Draw

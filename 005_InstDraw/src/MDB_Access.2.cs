@@ -1,5 +1,6 @@
 using enm_Brand = NewVRF.enm_Brand;
 using enm_Preference = NewVRF.enm_Preference;
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 namespace Inst_Draw
 {
     using Inst_Draw.CustomTool;

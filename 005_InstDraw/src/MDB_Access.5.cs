@@ -1,3 +1,4 @@
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 namespace Inst_Draw
 {
     using System;

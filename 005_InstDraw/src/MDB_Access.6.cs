@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Globalization;
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 
 namespace Inst_Draw
 {

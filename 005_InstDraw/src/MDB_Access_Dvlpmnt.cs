@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using RALMEFEN_SYS = Inst_Draw.Module.ClsRALMEFEN_SYS;
 using System.Data.OleDb;
-using RTN = Inst_Draw.Module.ClsRALMEFEN_Return;
 using MDB = Inst_Draw.Module.MDB;
-using RALMEFEN_CLSS = Inst_Draw.Module.ClsRALMEFEN_GLB;
 
 namespace Inst_Draw
 {
@@ -27,7 +24,7 @@ namespace Inst_Draw
             {
                 strQR = "SELECT * FROM M_Series Where Outdr_Type = 0 Order By DispOrder";
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
 
@@ -58,11 +55,11 @@ namespace Inst_Draw
                 strQR = "SELECT * FROM M_Series Where Series = {0} And Outdr_Type = {1}";
                 strQR = string.Format(strQR, StringAdd(ps_Series), ps_Outdr_Type);
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = "SELECT * FROM M_Series Where Series = {0} And Outdr_Type = {1}";
                     strQR = string.Format(strQR, StringAdd(ps_Series), "0");
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -90,7 +87,7 @@ namespace Inst_Draw
                 // The LEFT JOIN keeps a series that has no message; its Message is then null.
                 strQR = "SELECT M_Series.*, M_Language.Message FROM M_Series LEFT JOIN M_Language ON M_Series.MsgNo = M_Language.Msg_No Where Outdr_Type = 0 Order By M_Series.DispOrder";
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -116,7 +113,7 @@ namespace Inst_Draw
                 // No Outdr_Type filter, so a series appears once for each type stored for it.
                 strQR = "SELECT * FROM M_Series Order By DispOrder";
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -154,7 +151,7 @@ namespace Inst_Draw
                     strQR = string.Format(strQR, StringAdd(ps_Series));
                 }
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -189,7 +186,7 @@ namespace Inst_Draw
                     strQR = " SELECT M_Controller.*, M_Language.Message As Message1, M_Language_1.Message As Message2 FROM (M_Controller LEFT JOIN M_Language ON M_Controller.Msg_No = M_Language.Msg_No)  LEFT JOIN M_Language AS M_Language_1 ON M_Controller.btnMsg_No = M_Language_1.Msg_No WHERE Series = {0} And CntrllrID = {1}";
                     strQR = string.Format(strQR, StringAdd(ps_Series), pi_CntrllrID);
                 }
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -218,7 +215,7 @@ namespace Inst_Draw
                 strQR = " SELECT M_Language.Message FROM M_Controller_Spec INNER JOIN M_Language ON M_Controller_Spec.Msg_No = M_Language.Msg_No WHERE M_Controller_Spec.CntrllrID = {0} And M_Controller_Spec.Series = {1} ORDER BY M_Controller_Spec.DispOrder";
                 strQR = string.Format(strQR, pi_CntrllrID, StringAdd(ps_Series));
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -248,7 +245,7 @@ namespace Inst_Draw
                 // Every brand row is returned unfiltered and in no set order.
                 strQR = " SELECT * FROM M_BrandControl";
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);

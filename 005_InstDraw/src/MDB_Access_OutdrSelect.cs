@@ -4,7 +4,7 @@ using System.Data;
 using Inst_Draw.Module;
 using CLOSEXML = ClosedXML.Excel;
 using MDB = Inst_Draw.Module.MDB;
-using RALMEFEN_CLSS = Inst_Draw.Module.ClsRALMEFEN_GLB;
+using RALMEFEN_CLSS = Inst_Draw.Module.ClsSTC_GLB;
 namespace Inst_Draw
 {
     public partial class MDB_Access
@@ -29,7 +29,7 @@ namespace Inst_Draw
                 // series goes through StringAdd.
                 strQR = string.Format(strQR, ps_OutDR_Type, StringAdd(ps_Series));
 
-                if (executeSelectQuery(strQR, out dtTbl) > 0)
+                if (executeSelectQuery(strQR, ref dtTbl) > 0)
                 {
                     rtnCodeName = dtTbl.Rows[0]["Message"].ToString();
                 }
@@ -63,7 +63,7 @@ namespace Inst_Draw
                 strQR = " SELECT * FROM M_Outdoor WHERE OutDR_Model = {0}";
                 strQR = string.Format(strQR, pi_OutDR_Model);
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 // The caller gets a copy, so the query's own table can be released straight after.
                 dt = dtNew.Copy();
@@ -88,7 +88,7 @@ namespace Inst_Draw
                 // Picks the name column from the Brand preference: 0 uses _F, 1 uses _G, any other
                 // value uses _X. Row 0 of the preference table must exist, or the lookup fails and
                 // null is returned.
-                switch (RALMEFEN_CLSS.RALMEFEN_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()))
+                switch (RALMEFEN_CLSS.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()))
                 {
                     case 0:
                         strQR = " SELECT * FROM M_Outdoor WHERE OutDR_Name_F = {0}";
@@ -101,7 +101,7 @@ namespace Inst_Draw
                         break;
                 }
                 strQR = string.Format(strQR, StringAdd(ps_OutDR_Name));
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -130,7 +130,7 @@ namespace Inst_Draw
                 strQR = " SELECT M_Outdoor.* FROM M_Outdr_Comb INNER JOIN M_Outdoor ON M_Outdr_Comb.OutDR_SubModel = M_Outdoor.OutDR_Model WHERE M_Outdr_Comb.OutDR_Model = {0} ORDER BY M_Outdr_Comb.Conpo_No";
                 strQR = string.Format(strQR, ps_OutDR_Model);
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -161,7 +161,7 @@ namespace Inst_Draw
                 strQR = " SELECT M_Outdoor.* FROM M_Outdoor INNER JOIN M_Outdr_Select ON M_Outdoor.OutDR_Model = M_Outdr_Select.OutDR_Model WHERE M_Outdr_Select.Series = {0} AND M_Outdr_Select.OutDR_Type = {1} AND M_Outdoor.HP = {2}";
                 strQR = string.Format(strQR, new object[] { StringAdd(ps_Series), pi_OutDR_Type, pi_HP });
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -202,7 +202,7 @@ namespace Inst_Draw
                 strQR = "SELECT M_Outdr_Select.Select_Order, M_Outdoor.* FROM (M_Outdr_Select INNER JOIN M_Outdoor ON M_Outdr_Select.OutDR_Model = M_Outdoor.OutDR_Model) INNER JOIN M_OutdrType ON (M_Outdr_Select.OutDR_Type = M_OutdrType.OutDR_Type) WHERE M_Outdr_Select.Series = {0} AND M_Outdr_Select.OutDR_Type = {1} AND (M_Outdoor.Discon_Flg = 0 Or M_Outdoor.Discon_Flg Is Null) AND (M_OutdrType.Discon_Flg = 0 Or M_OutdrType.Discon_Flg Is Null) AND ({2} <> '' And {2} Is Not Null) ORDER BY M_Outdr_Select.Select_Order";
                 strQR = string.Format(strQR, new object[] { StringAdd(ps_Series), pi_OutDR_Type, colNm });
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
             }
@@ -229,7 +229,7 @@ namespace Inst_Draw
                 strQR = "SELECT M_Outdr_Select.Select_Order, M_Outdoor.* FROM (M_Outdr_Select INNER JOIN M_Outdoor ON M_Outdr_Select.OutDR_Model = M_Outdoor.OutDR_Model) INNER JOIN M_OutdrType ON (M_Outdr_Select.OutDR_Type = M_OutdrType.OutDR_Type) WHERE M_Outdr_Select.Series = {0} AND M_Outdr_Select.OutDR_Type = {1} AND (M_Outdoor.Discon_Flg = 0 Or M_Outdoor.Discon_Flg Is Null) AND (M_OutdrType.Discon_Flg = 0 Or M_OutdrType.Discon_Flg Is Null) ORDER BY M_Outdr_Select.Select_Order Desc";
                 strQR = string.Format(strQR, new object[] { StringAdd(ps_Series), pi_OutDR_Type });
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
             }
@@ -260,7 +260,7 @@ namespace Inst_Draw
                 strQR = " SELECT OutDR_Name_F, OutDR_Name_G, OutDR_Name_X FROM M_Outdoor WHERE OutDR_Model = {0}";
                 strQR = string.Format(strQR, ps_OutDR_Model);
 
-                if (executeSelectQuery(strQR, out dtTbl) > 0)
+                if (executeSelectQuery(strQR, ref dtTbl) > 0)
                 {
                     if (pi_Brand == 0)
                     {
@@ -301,7 +301,7 @@ namespace Inst_Draw
                 strQR = " SELECT M_Outdr_Comb.OutDR_Model, M_Outdr_Comb.Conpo_No, M_Outdr_Comb.OutDR_SubModel, M_Outdoor.HP, M_Outdoor.MCA, M_Outdoor.MFA, M_Outdoor.PS, M_Outdoor.Cable_Size, M_Outdoor.Breaker, M_Outdoor.OutDR_Name_F, M_Outdoor.OutDR_Name_G, M_Outdoor.OutDR_Name_X FROM M_Outdr_Comb LEFT JOIN M_Outdoor ON M_Outdr_Comb.OutDR_SubModel = M_Outdoor.OutDR_Model WHERE M_Outdr_Comb.OutDR_Model = {0} Order By M_Outdr_Comb.Conpo_No";
                 strQR = string.Format(strQR, ps_OutDR_Model);
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -329,7 +329,7 @@ namespace Inst_Draw
                 strQR = " SELECT OutDR_Model FROM M_Outdr_Comb WHERE OutDR_Model = {0}";
                 strQR = string.Format(strQR, ps_OutDR_Model);
 
-                ret = executeSelectQuery(strQR, out dt);
+                ret = executeSelectQuery(strQR, ref dt);
 
                 releaseDataTable(ref dt);
             }
@@ -358,7 +358,7 @@ namespace Inst_Draw
                 strQR = "SELECT Sum(M_Outdoor.Weight) AS Sum_Weight, Sum(M_Outdoor.MCA) AS Sum_MCA, Sum(M_Outdoor.Refrg_Fuct) AS Sum_Refrg_Fuct FROM M_Outdr_Comb INNER JOIN M_Outdoor ON M_Outdr_Comb.OutDR_SubModel = M_Outdoor.OutDR_Model WHERE M_Outdr_Comb.OutDR_Model = {0}";
                 strQR = string.Format(strQR, ps_OutDR_Model);
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);
@@ -391,11 +391,11 @@ namespace Inst_Draw
 
                 // When nothing is stored for the specific type, rows stored under type 0 are used
                 // instead.
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = " SELECT * FROM M_PipeSize_A WHERE Series = {0} And HP <= {1} And OutDR_Type = {2} Order By HP Desc";
                     strQR = string.Format(strQR, StringAdd(ps_Series), pi_HP, 0);
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -431,12 +431,12 @@ namespace Inst_Draw
                 strQR = " SELECT * FROM {4} WHERE Series = {0} And HP <= {1} And OutDR_Type = {2} And ActPLength <= {3} Order By HP Desc, ActPLength Desc";
                 strQR = string.Format(strQR, new object[] { StringAdd(ps_Series), pi_HP, pi_OutDR_Type, cnvrtActPLength, tblNm});
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     // The fallback keeps the length filter and only swaps the type for 0.
                     strQR = " SELECT * FROM {3} WHERE Series = {0} And HP <= {1} And OutDR_Type = 0 And ActPLength <= {2} Order By HP Desc, ActPLength Desc";
                     strQR = string.Format(strQR, new object[] { StringAdd(ps_Series), pi_HP, cnvrtActPLength, tblNm });
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -463,11 +463,11 @@ namespace Inst_Draw
                 // depends on the rounded value, not the raw total.
                 strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(pd_TtlINDR_ModelCD, 1)), pi_OutDR_Type);
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = " SELECT * FROM M_PipeSize_C WHERE Series = {0} And TtlINDR_ModelCD <= {1} And OutDR_Type = {2} Order By TtlINDR_ModelCD Desc";
                     strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(pd_TtlINDR_ModelCD, 1)), 0);
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -494,18 +494,18 @@ namespace Inst_Draw
                 strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_D WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                 strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), pi_OutDR_Type);
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_D WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                     strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), 0);
 
                     // A third attempt drops the type filter entirely. It can then return the
                     // highest qualifying row of any type, ordered by capacity alone.
-                    if (executeSelectQuery(strQR, out dtNew) == 0)
+                    if (executeSelectQuery(strQR, ref dtNew) == 0)
                     {
                         strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_D WHERE Series = {0} And INDR_ModelCD <= {1} Order By INDR_ModelCD Desc";
                         strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)));
-                        executeSelectQuery(strQR, out dtNew);
+                        executeSelectQuery(strQR, ref dtNew);
                     }
                 }
                 dt = dtNew.Copy();
@@ -531,11 +531,11 @@ namespace Inst_Draw
                 strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_D_Hr WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                 strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), pi_OutDR_Type);
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_D_Hr WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                     strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), 0);
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -565,10 +565,10 @@ namespace Inst_Draw
                 stmtTmp = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_D_SN WHERE Series = {0} And Refg_Kind = {1} And INDR_ModelCD <= {2} And OutDR_Type = {3} Order By INDR_ModelCD Desc";
                 strQR = string.Format(stmtTmp, new object[] { StringAdd(ps_Series), StringAdd(ps_Refg_Kind), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), pi_OutDR_Type });
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = string.Format(stmtTmp, new object[] { StringAdd(ps_Series), StringAdd(ps_Refg_Kind), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), 0 });
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -595,11 +595,11 @@ namespace Inst_Draw
                 strQR = " SELECT *, '' As SP3_Model_F, '' As SP3_Model_G, '' As SP3_Model_X FROM M_PipeSize_E_Hr WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                 strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), pi_OutDR_Type);
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = " SELECT *, '' As SP3_Model_F, '' As SP3_Model_G, '' As SP3_Model_X FROM M_PipeSize_E_Hr WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                     strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), 0);
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -625,11 +625,11 @@ namespace Inst_Draw
                 strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_F_Hr WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                 strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), pi_OutDR_Type);
 
-                if (executeSelectQuery(strQR, out dtNew) == 0)
+                if (executeSelectQuery(strQR, ref dtNew) == 0)
                 {
                     strQR = " SELECT *, '' As SP_Model_F, '' As SP_Model_G, '' As SP_Model_X FROM M_PipeSize_F_Hr WHERE Series = {0} And INDR_ModelCD <= {1} And OutDR_Type = {2} Order By INDR_ModelCD Desc";
                     strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), 0);
-                    executeSelectQuery(strQR, out dtNew);
+                    executeSelectQuery(strQR, ref dtNew);
                 }
 
                 dt = dtNew.Copy();
@@ -668,7 +668,7 @@ namespace Inst_Draw
                 }
 
                 strQR = string.Format(strQR, StringAdd(ps_PPDia));
-                executeSelectQuery(strQR, out dt);
+                executeSelectQuery(strQR, ref dt);
 
                 if (dt.Rows.Count > 0)
                 {
@@ -710,7 +710,7 @@ namespace Inst_Draw
                 strQR = " SELECT * FROM M_Header WHERE Series = {0} And INDR_ModelCD < {1} And HdrInfo = {2} Order By INDR_ModelCD Desc";
                 strQR = string.Format(strQR, StringAdd(ps_Series), Utils.ConvertDecimalSeparator(Utils.RoundNumber(INDR_ModelCD, 1)), HdrInfo);
 
-                executeSelectQuery(strQR, out dtNew);
+                executeSelectQuery(strQR, ref dtNew);
 
                 dt = dtNew.Copy();
                 releaseDataTable(ref dtNew);

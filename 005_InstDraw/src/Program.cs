@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using Inst_Draw.Properties;
 using Inst_Draw.Module;
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 
 namespace Inst_Draw
 {

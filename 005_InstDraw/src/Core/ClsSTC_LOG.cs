@@ -11,3 +11,15 @@ namespace Inst_Draw.Module.ClsSTC_LOG
         }
     }
 }
+
+namespace Inst_Draw.Module
+{
+    /// <summary>Kinds of the log messages of the database access (SubMessageOut's first argument).</summary>
+    public class MDB
+    {
+        public enum clsLogKind
+        {
+            LOG_KIND_ERR = 1,
+        }
+    }
+}

@@ -7,6 +7,7 @@ using Inst_Draw.Module;
 using static Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
 using static Inst_Draw.Module.Utils;
 using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 
 namespace Inst_Draw.CustomTool
 {

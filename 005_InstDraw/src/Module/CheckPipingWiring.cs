@@ -1,4 +1,3 @@
-using Inst_Draw.Forms;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using Inst_Draw.Module.ClsSTC_GLB;
 using UnitConversion = NewVRF.Modure.UnitConversion;
+using ProgressBar_Form = NewVRF.Forms.ProgressBar_Form;
 
 namespace Inst_Draw.Module
 {

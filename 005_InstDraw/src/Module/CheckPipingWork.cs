@@ -8,6 +8,7 @@ using CF_Piping = NewVRF.Modure.CF_Piping;
 using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 using UnitConversion = NewVRF.Modure.UnitConversion;
 using _TtlIndrModelCD = NewVRF._TtlIndrModelCD;
+using UnitCapaChange_Piping = NewVRF.Modure.UnitCapaChange_Piping;
 
 namespace Inst_Draw.Module
 {

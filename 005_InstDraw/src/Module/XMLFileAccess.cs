@@ -5,13 +5,13 @@ using Inst_Draw.Module.ClsSTC_GLB;
 using System.IO;
 using System.Data;
 using System.Text;
-using Inst_Draw.Forms;
 using Ionic.Zip;
 using Ionic.Zlib;
 using System.Linq;
 using System.Reflection;
 using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 using MessageType = NewVRF.MessageType;
+using ProgressBar_Form = NewVRF.Forms.ProgressBar_Form;
 
 namespace Inst_Draw.Module
 {
