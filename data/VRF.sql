@@ -3,7 +3,7 @@
 -- file named by "Data Source" in their Jet connection string (the .mdb path from the ini settings).
 -- It holds every table and column that the given SQL and the DataRow reads of query results
 -- name, the saved queries (Q_*) as views, and a small sample catalogue. Columns are typed loosely:
--- INT, DOUBLE, TEXT (compared without case, as Jet does), BIT, DATETIME.
+-- INT, DOUBLE, TEXT (compared without case, as Jet does) and BIT (Yes/No, read as Boolean).
 -- Made into the .mdb-named files by data/VRF.targets (or: sqlite3 bin/VRF.mdb < data/VRF.sql).
 
 CREATE TABLE D_BasicInfo (
@@ -369,7 +369,7 @@ CREATE TABLE D_Project (
   [SysVersion] TEXT COLLATE NOCASE,
   [PRJ_Name] TEXT COLLATE NOCASE,
   [ManageNo] TEXT COLLATE NOCASE,
-  [DeliveryDate] DATETIME,
+  [DeliveryDate] TEXT COLLATE NOCASE,
   [Remarks] TEXT COLLATE NOCASE,
   [Customer] TEXT COLLATE NOCASE,
   [Consultant] TEXT COLLATE NOCASE,
@@ -566,7 +566,10 @@ CREATE TABLE M_Category (
   [Value] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Config (
-  [Config_No] INT
+  [Config_No] INT,
+  [Provider] DOUBLE,
+  [Data] DOUBLE,
+  [Source] DOUBLE
 );
 CREATE TABLE M_Connectin_Default (
   [OutDR_Model] INT
@@ -1071,7 +1074,8 @@ CREATE TABLE M_Option (
   [Optn_ID] INT,
   [OPnName_F] TEXT COLLATE NOCASE,
   [OPnName_G] TEXT COLLATE NOCASE,
-  [OPnName_X] TEXT COLLATE NOCASE
+  [OPnName_X] TEXT COLLATE NOCASE,
+  [Centrl_RC] INT
 );
 CREATE TABLE M_OPtionCntrl (
   [INDR_Model] INT,
@@ -1090,7 +1094,12 @@ CREATE TABLE M_OptionKind (
   [Optn_Kind] INT,
   [Msg_No] INT,
   [DispOrder] INT,
-  [R32Safe] INT
+  [R32Safe] INT,
+  [LineNos] INT,
+  [Only_One] INT,
+  [WifiAdp] INT,
+  [ExtPSU] INT,
+  [FAK_Flag] INT
 );
 CREATE TABLE M_OptionType_Est (
   [OptionType] INT,
@@ -1361,6 +1370,7 @@ CREATE TABLE M_PLengthCoeff_SN (
 );
 CREATE TABLE M_Preference (
   [Dev_Index] INT,
+  [Description] DOUBLE,
   [Dev_Prefix] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_RbUnit (
@@ -1461,6 +1471,7 @@ CREATE TABLE M_Series (
   [MsgNo] INT,
   [DispOrder] INT,
   [Outdr_Type] INT,
+  [MDB_Kind] INT,
   [drawType] INT,
   [y1y2y3] DOUBLE,
   [x1x2] DOUBLE,
@@ -1491,6 +1502,9 @@ CREATE TABLE M_SlmPP_Cndtn (
 CREATE TABLE M_SML_INDR_SC (
   [INDR_Model] INT,
   [INDR_Dbt] DOUBLE
+);
+CREATE TABLE M_TotalizationConv (
+  xIndex INT
 );
 CREATE TABLE M_Uoption (
   [Uoption_LNo] INT,
@@ -1629,14 +1643,24 @@ CREATE TABLE T_DXF (
   [Outdr_Index] INT,
   [Series] TEXT COLLATE NOCASE,
   [DXFKind] INT,
+  [SeqNo] INT,
   [ItemKind] INT,
   [PosX_1] INT,
   [PosX_2] INT,
+  [PosX_3] INT,
+  [PosX_4] INT,
+  [PosY_1] INT,
+  [PosY_2] INT,
+  [PosY_3] INT,
+  [PosY_4] INT,
+  [Data1] INT,
+  [Data2] DOUBLE,
+  [Data3] DOUBLE,
+  [Data4] DOUBLE,
   [Param1] DOUBLE,
   [Param2] INT,
   [Param3] INT,
-  [PosY_1] INT,
-  [PosY_2] INT
+  [Param4] INT
 );
 CREATE TABLE T_DXF_New (
   [Outdr_Index] INT,
@@ -1697,8 +1721,20 @@ CREATE TABLE T_PipeLength_Nml (
   [PipeDia] TEXT COLLATE NOCASE,
   [xPipeDia] DOUBLE
 );
+CREATE TABLE T_PpLengthErr (
+  [ErrKind] INT,
+  [UnitKind] INT,
+  [UnitIndex] INT,
+  [PPLimit] DOUBLE
+);
 CREATE TABLE T_TotalizationUnit (
-  xIndex INT
+  [OutDay] TEXT COLLATE NOCASE,
+  [OutCnt] INT
+);
+CREATE TABLE T_UnitErr (
+  [Msg_No] INT,
+  [UnitKind] INT,
+  [UnitIndex] INT
 );
 
 -- Saved queries (Jet "views"), written from what their callers select from them.
