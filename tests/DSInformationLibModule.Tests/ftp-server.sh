@@ -21,6 +21,8 @@ need=""
 command -v python3 >/dev/null || need="$need python3"
 if [ -n "$need" ]; then
     apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need
+    # Where the package starts Debian's own vsftpd service, stop it: this one takes port 21.
+    case "$need" in *vsftpd*) invoke-rc.d vsftpd stop >/dev/null 2>&1 || true ;; esac
 fi
 
 # vsftpd will not serve a root that the ftp user may write to, so serve a copy owned by root.
