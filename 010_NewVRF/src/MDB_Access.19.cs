@@ -667,16 +667,18 @@ namespace NewVRF
 
         /// <summary>
         /// The indoor units placed in rooms of outdoor units with refrigerant ps_Ref, with the
-        /// unit type's position (M_IndrType.INDR_Posion) and the room's SafetyZone. With
+        /// unit type's position (M_IndrType.INDR_Posion), the model's HasGasSensor and the room's
+        /// Area and SafetyZone. With
         /// pi_INDR_Index only that unit's rows.
         /// </summary>
         public DataTable get_D_RoomIndoorModel(string ps_Series, string ps_Ref, int pi_INDR_Index = 0)
         {
             string ls_Sql = "SELECT D_RoomIndoor.FloorIndex, D_RoomIndoor.RoomIndex, D_RoomIndoor.Series, D_Indoor.INDR_Index, D_Indoor.Outdr_Index, "
-                          + "D_Indoor.INDR_Model, D_Indoor.INDR_Type, M_IndrType.INDR_Posion, D_Room.SafetyZone "
-                          + "FROM ((D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON (D_RoomIndoor.Series = D_Indoor.Series) AND (D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)) "
+                          + "D_Indoor.INDR_Model, D_Indoor.INDR_Type, D_Indoor.FutureFlag, M_IndrType.INDR_Posion, M_Indoor.HasGasSensor, D_Room.Area, D_Room.SafetyZone "
+                          + "FROM (((D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON (D_RoomIndoor.Series = D_Indoor.Series) AND (D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)) "
                           + "ON (D_Indoor.Series = D_Outdoor.Series) AND (D_Outdoor.Outdr_Index = D_Indoor.Outdr_Index)) "
                           + "LEFT JOIN M_IndrType ON (D_Indoor.Series = M_IndrType.Series) AND (D_Indoor.INDR_Type = M_IndrType.INDR_Type)) "
+                          + "LEFT JOIN M_Indoor ON D_Indoor.INDR_Model = M_Indoor.INDR_Model) "
                           + "LEFT JOIN D_Room ON (D_RoomIndoor.FloorIndex = D_Room.FloorIndex) AND (D_RoomIndoor.RoomIndex = D_Room.RoomIndex) "
                           + "WHERE D_RoomIndoor.Series = ? AND D_Outdoor.Refrigerant = ?";
             if (pi_INDR_Index > 0)
@@ -749,6 +751,64 @@ namespace NewVRF
                 executeQuery("DELETE FROM D_OutdtIndrTotal");
             }
             return insertRows("D_OutdtIndrTotal", "", p_dtTbl);
+        }
+
+        // ---- pipe lengths and indoor models ----
+
+        /// <summary>
+        /// Adds pd_Plength of pipe of diameter ps_PipeDia; pi_Pipe_Kind 1 is gas, 2 liquid and 3
+        /// discharge.
+        /// </summary>
+        public int Ins_T_PipeLength(string ps_Outdr_Index, string ps_Series, int pi_Pipe_Kind, string ps_PipeDia, double pd_Plength)
+        {
+            return executeQuery("INSERT INTO T_PipeLength (Outdr_Index, Series, Pipe_Kind, PipeDia, xPipeDia, Plength) VALUES (?, ?, ?, ?, ?, ?)",
+                                ps_Outdr_Index, ps_Series, pi_Pipe_Kind, ps_PipeDia, ps_PipeDia, pd_Plength);
+        }
+
+        /// <summary>
+        /// The MCA of an indoor model (0 when the model is not found).
+        /// </summary>
+        public double get_MCA(string ps_INDR_Model)
+        {
+            DataTable dt = selectRows("SELECT MCA FROM M_Indoor WHERE INDR_Model = ?", "M_Indoor", ps_INDR_Model);
+            return dt.Rows.Count == 0 ? 0 : ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["MCA"].ToString());
+        }
+
+        /// <summary>
+        /// The breaker of an indoor model ("" when the model is not found).
+        /// </summary>
+        public string get_IndoorBreaker(string ps_INDR_Model)
+        {
+            DataTable dt = selectRows("SELECT Breaker FROM M_Indoor WHERE INDR_Model = ?", "M_Indoor", ps_INDR_Model);
+            return dt.Rows.Count == 0 ? "" : dt.Rows[0]["Breaker"].ToString();
+        }
+
+        /// <summary>
+        /// How many of the given indoor models have a built-in gas sensor.
+        /// </summary>
+        public int GetIndoorWithGasSensorCount(System.Collections.Generic.List<string> p_Models)
+        {
+            if (p_Models == null || p_Models.Count == 0)
+            {
+                return 0;
+            }
+            string ls_Marks = string.Join(", ", System.Linq.Enumerable.Repeat("?", p_Models.Count));
+            DataTable dt = selectRows("SELECT INDR_Model FROM M_Indoor WHERE HasGasSensor = 1 And INDR_Model IN (" + ls_Marks + ")", "M_Indoor", p_Models.ToArray());
+            return dt.Rows.Count;
+        }
+
+        // ---- altitude ----
+
+        public DataTable Get_M_Altitude() { return selectRows("SELECT * FROM M_Altitude", "M_Altitude"); }
+
+        /// <summary>
+        /// The altitude factor for refrigerant ps_Refg_Kind at altitude pd_Halt: that of the
+        /// lowest table altitude at or above it; 1 when there is none.
+        /// </summary>
+        public double Get_AltitudeAF(string ps_Refg_Kind, double pd_Halt)
+        {
+            DataTable dt = selectRows("SELECT AF FROM M_Altitude WHERE Refg_Kind = ? And Halt >= ? ORDER BY Halt", "M_Altitude", ps_Refg_Kind, pd_Halt);
+            return dt.Rows.Count == 0 ? 1 : ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["AF"].ToString());
         }
 
         public DataTable Get_T_TotalizationUnit()
