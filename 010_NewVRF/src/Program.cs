@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using NewVRF.Forms;
-using NewVRF.Properties;
 
 namespace NewVRF
 {
@@ -26,7 +25,7 @@ namespace NewVRF
             }
             else
             {
-                MessageBox.Show("Please start from the DesignSimulator.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Please start from the DesignSimulator.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -34,11 +33,11 @@ namespace NewVRF
             Thread.GetDomain().UnhandledException += new UnhandledExceptionEventHandler(GXIII_UnhandledException);
 
             bool newInstance;
-            _mutex = new Mutex(true, Resources.APP_NAME, out newInstance);
+            _mutex = new Mutex(true, Properties.Resources.APP_NAME, out newInstance);
 
             if (!newInstance)
             {
-                MessageBox.Show("A multiple running is not possible.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("A multiple running is not possible.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 

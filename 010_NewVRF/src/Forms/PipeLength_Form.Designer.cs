@@ -18,6 +18,7 @@ namespace NewVRF.Forms
         private Label label1;
         private Button button1;
         private Label lbl_Err;
+        public CheckBox PssKitCkBox;
 
         protected override void Dispose(bool disposing)
         {
@@ -36,6 +37,7 @@ namespace NewVRF.Forms
             lbl_Err = new Label();
             nmTextBox1 = new CustomTool.NmTextBox();
             unitLabel1 = new CustomTool.UnitLabel();
+            PssKitCkBox = new CheckBox();
             panel1.SuspendLayout();
             SuspendLayout();
             // 
@@ -46,6 +48,7 @@ namespace NewVRF.Forms
             panel1.Controls.Add(nmTextBox1);
             panel1.Controls.Add(unitLabel1);
             panel1.Controls.Add(label1);
+            panel1.Controls.Add(PssKitCkBox);
             panel1.Location = new System.Drawing.Point(5, 7);
             panel1.Name = "panel1";
             panel1.Size = new System.Drawing.Size(280, 139);
@@ -113,6 +116,12 @@ namespace NewVRF.Forms
             unitLabel1.TabIndex = 25;
             unitLabel1.Text = "unitL";
             // 
+            // PssKitCkBox
+            PssKitCkBox.AutoSize = true;
+            PssKitCkBox.Location = new System.Drawing.Point(19, 64);
+            PssKitCkBox.Name = "PssKitCkBox";
+            PssKitCkBox.TabIndex = 27;
+            PssKitCkBox.Visible = false;
             // PipeLength_Form
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 14F);

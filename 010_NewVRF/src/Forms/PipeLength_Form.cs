@@ -79,6 +79,14 @@ namespace NewVRF.Forms
         }
 
 
+        /// <summary>
+        /// The press sensor kit check is shown only when the kit is needed.
+        /// </summary>
+        public bool PressSensorKit
+        {
+            set { PssKitCkBox.Visible = value; }
+        }
+
         public bool FormStatus
         {
             get { return g_OpnSts; }
