@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using NewVRF.algorithm_clas;
 using NewVRF.CustomTool;
 
 namespace NewVRF
