@@ -26,16 +26,28 @@ namespace Inst_Draw.Module
         public static string _Serie = "";
         /// <summary>Folder of the project being drawn (the design program's project folder).</summary>
         public static string _argFolder = "";
-        /// <summary>Folder where project files are saved.</summary>
-        public static string _DataFolder = "";
+
+        /// <summary>Where data files are opened from and saved to: the preference's data folder, else _argFolder.</summary>
+        public static string _DataFolder
+        {
+            get
+            {
+                if (_dtPrefernce != null && _dtPrefernce.Rows.Count > 0 && _dtPrefernce.Columns.Contains("DataFldr")
+                    && _dtPrefernce.Rows[0]["DataFldr"].ToString() != "")
+                {
+                    return _dtPrefernce.Rows[0]["DataFldr"].ToString();
+                }
+                return _argFolder;
+            }
+        }
         public static string _DataVersion = string.Empty;
         /// <summary>Database names by destination; the first is the single (non multi) database.</summary>
-        public static string[] _MDBName = new string[] { "VRF", "VRF_EU", "VRF_AS" };
+        public static string[] _MDBName = new string[] { "VRF_EU", "VRF_CN", "VRF_US", "VRF_AU", "VRF_BR", "VRF_AS", "VRF_ME" };
         /// <summary>File name prefix of the multi databases (four characters).</summary>
         public static string _Mltmdb_Prefix = "MLT_";
-        public static string _FglExtention = "vrf";
+        public static string _FglExtention = "fgl";
         public static string _UOptionFile = "UserOption.xml";
-        public static string _BasicInfo = "D_BasicInfo";
+        public static string _BasicInfo = "BasicInfo";
         /// <summary>Number of blank rows added to a list.</summary>
         public static int _AddRow = 10;
         /// <summary>Item numbers left out of the check (shown as 1000 + n).</summary>
@@ -140,58 +152,41 @@ namespace Inst_Draw.Module
         public static string ps_PipeBDsc_ft = "";
         #endregion
 
-        #region << ini >>
-        private static string IniPath
+        #region << preference file >>
+        /// <summary>The suite's preference file (written by the design program, read by every program).</summary>
+        public static string _ConfigFile = "Preference.xml";
+
+        public static string getConfigPath()
         {
-            get { return Path.Combine(Application.StartupPath, Properties.Resources.APP_NAME + ".ini"); }
+            return Path.Combine(Application.StartupPath, _ConfigFile);
         }
 
-        /// <summary>Reads the settings (key=value lines) of the ini file; missing keys keep their values.</summary>
-        public static void ReadConfig()
+        /// <summary>Loads the preference row into _dtPrefernce; a missing or empty file leaves it as it was.</summary>
+        public static bool ReadConfig()
         {
-            if (!File.Exists(IniPath)) return;
-            foreach (string line in File.ReadAllLines(IniPath))
-            {
-                int pos = line.IndexOf('=');
-                if (pos <= 0) continue;
-                string key = line.Substring(0, pos).Trim();
-                string val = line.Substring(pos + 1).Trim();
-                switch (key)
-                {
-                    case "ProjectFolder": _argFolder = val; break;
-                    case "DataFolder": _DataFolder = val; break;
-                    case "Series": _Series = val; _Serie = val; _Help_Series = val; break;
-                    case "Lang_DispNo": int.TryParse(val, out _Lang_DispNo); break;
-                    case "Help_DispNo": int.TryParse(val, out _Help_DispNo); break;
-                    case "Access": ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = Path.IsPathRooted(val) ? val : Path.Combine(Application.StartupPath, val); break;
-                }
-            }
+            string ls_Path = getConfigPath();
+            if (!File.Exists(ls_Path)) return false;
+            DataSet lds = new DataSet();
+            lds.ReadXml(ls_Path);
+            if (lds.Tables.Count == 0 || lds.Tables[0].Rows.Count == 0) return false;
+            _dtPrefernce = lds.Tables[0].Copy();
+            return true;
         }
 
-        /// <summary>Writes the settings back to the ini file.</summary>
+        /// <summary>Writes _dtPrefernce back to the preference file.</summary>
         public static void WriteConfig()
         {
-            List<string> lines = new List<string>();
-            lines.Add("ProjectFolder=" + _argFolder);
-            lines.Add("DataFolder=" + _DataFolder);
-            lines.Add("Series=" + _Series);
-            lines.Add("Lang_DispNo=" + _Lang_DispNo);
-            lines.Add("Help_DispNo=" + _Help_DispNo);
-            lines.Add("Access=" + ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access);
-            File.WriteAllLines(IniPath, lines.ToArray());
+            if (_dtPrefernce == null) return;
+            if (string.IsNullOrEmpty(_dtPrefernce.TableName)) _dtPrefernce.TableName = "Preference";
+            _dtPrefernce.WriteXml(getConfigPath());
         }
         #endregion
 
         #region << paths >>
-        /// <summary>Folder of the user's application data of the suite.</summary>
+        /// <summary>Folder of the user's own files of the suite (beside the programs, as the design program keeps them).</summary>
         public static string UserAppDataPath
         {
-            get
-            {
-                string s = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VRF");
-                if (!Directory.Exists(s)) Directory.CreateDirectory(s);
-                return s;
-            }
+            get { return Application.StartupPath; }
         }
 
         public static string PathCombine(params string[] paths)
@@ -201,7 +196,7 @@ namespace Inst_Draw.Module
 
         private static string ProjectFolder
         {
-            get { return string.IsNullOrEmpty(_argFolder) ? Application.StartupPath : _argFolder; }
+            get { return string.IsNullOrEmpty(_DataFolder) ? Application.StartupPath : _DataFolder; }
         }
 
         /// <summary>Folder of the installation drawing files of the project.</summary>
@@ -210,7 +205,7 @@ namespace Inst_Draw.Module
         public static string getProjectInstImagePath() { return Path.Combine(getProjectInstFolderPath(), "image"); }
         /// <summary>Folder of the unit pictures.</summary>
         public static string getImageFolderPath() { return Path.Combine(Application.StartupPath, "Image"); }
-        public static string getBasicInfoPath() { return Path.Combine(ProjectFolder, "D_BasicInfo.xml"); }
+        public static string getBasicInfoPath() { return Path.Combine(UserAppDataPath, "BasicInfo.xml"); }
         public static string getDefaultPass() { return Path.Combine(UserAppDataPath, "UserDefault.xml"); }
         public static string getDefaultPowerPass() { return Path.Combine(UserAppDataPath, "UserDefault_Power.xml"); }
         public static string getDefaultTotalPowerPass() { return Path.Combine(UserAppDataPath, "UserDefault_TotalPower.xml"); }
