@@ -347,6 +347,13 @@ CREATE TABLE D_OutdrOption (
   [Optn_ID] INT,
   [Nos] INT
 );
+CREATE TABLE D_OutdtIndrTotal (
+  [Outdr_Index] INT,
+  [Indr_Index] INT,
+  [Indr_Model] INT,
+  [Plength] DOUBLE,
+  [Plength_ft] DOUBLE
+);
 CREATE TABLE D_Output_Address (
   [Item] TEXT COLLATE NOCASE,
   [Address] DOUBLE,
@@ -396,6 +403,7 @@ CREATE TABLE D_Room (
   [FloorIndex] INT,
   [RoomIndex] INT,
   [RoomName] TEXT COLLATE NOCASE,
+  [SafetyZone] DOUBLE,
   [Dimension] INT,
   [Length] INT,
   [Width] DOUBLE,
@@ -434,6 +442,9 @@ CREATE TABLE D_SA_Set (
   [xIndex] INT,
   [SA_Msg_Flag] INT,
   [SA_Sort_Mode] INT
+);
+CREATE TABLE D_ShutOff (
+  [Outdr_Index] INT
 );
 CREATE TABLE D_Update (
   xIndex INT
@@ -1903,3 +1914,17 @@ INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, D
   VALUES (1, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 1, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('J', 1, 1, 1);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('J', 1, 2, 1);
+
+-- Installation programs: the project tables copied from the VRF database, and those emptied first.
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (1, 'VRF_', 'D_Outdoor', 'Series, Outdr_Index', 'D_Outdoor');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (2, 'VRF_', 'D_Indoor', 'Series, INDR_Index', 'D_Indoor');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (3, 'VRF_', 'D_Floor', 'FloorIndex', 'D_Floor');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (4, 'VRF_', 'D_Room', 'FloorIndex, RoomIndex', 'D_Room');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (5, 'VRF_', 'D_RoomIndoor', 'Series, INDR_Index', 'D_RoomIndoor');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (6, 'VRF_', 'D_ConnectInfo', 'Series, Outdr_Index, CnectOrder', 'D_ConnectInfo');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (7, 'VRF_', 'D_ConnectRBInfo', 'Series, Outdr_Index, CnectOrder', 'D_ConnectRBInfo');
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (8, 'VRF_', 'M_Language', 'Msg_No', 'M_Language');
+INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (1, 'D_VRF_System');
+INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (2, 'D_VRF_Node');
+INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (3, 'D_VRF_Controller');
+INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (4, 'D_Outdoor_VRF');
