@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.ClsSTC_LOG;
+
+namespace NewVRF.Modure
+{
+    /// <summary>
+    /// The screens' interface to the project data: reads of the project tables (network,
+    /// material details, menu buttons) and the data calls that DataAccess_Class, XMLFileAccess and
+    /// MDB_Access already hold, reached under the names the callers use. New SQL takes its values
+    /// as parameters and runs on the database STC_GLB.mgo_Ini names.
+    /// </summary>
+    public class DataAccessIF_Class
+    {
+        #region DB
+        /// <summary>
+        /// Runs a SELECT with its values as parameters (in "?" order) and returns the rows; an
+        /// error is logged and gives an empty table.
+        /// </summary>
+        private DataTable selectRows(string ps_Sql, string ps_TableName, params object[] po_Values)
+        {
+            DataTable ldt = new DataTable(ps_TableName);
+            string ls_Cnct = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source =" + STC_GLB.mgo_Ini.mgs_Access
+                + ";Jet OLEDB:Database Password=" + STC_GLB.mgo_Ini.mgs_Password + ";";
+            try
+            {
+                using (OleDbConnection lo_Cnct = new OleDbConnection(ls_Cnct))
+                {
+                    lo_Cnct.Open();
+                    using (OleDbCommand lo_Cmd = new OleDbCommand(ps_Sql, lo_Cnct))
+                    {
+                        for (int i = 0; i < po_Values.Length; i++)
+                        {
+                            lo_Cmd.Parameters.AddWithValue("@p" + i, po_Values[i] ?? DBNull.Value);
+                        }
+                        using (OleDbDataAdapter lo_Adpt = new OleDbDataAdapter(lo_Cmd))
+                        {
+                            lo_Adpt.Fill(ldt);
+                        }
+                    }
+                    lo_Cnct.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                STC_LOG.SubMessageOut(STC_LOG.ABNORMAL, "[DataAccessIF]：" + ps_Sql + " : " + ex.Message);
+            }
+            return ldt;
+        }
+        #endregion
+
+        #region ネットワーク
+        /// <summary>
+        /// The series' controller networks (D_Network); pi_NetW_Index above 0 gives that network
+        /// only.
+        /// </summary>
+        public DataTable Get_NetworkData(string ps_Series, int pi_NetW_Index)
+        {
+            if (pi_NetW_Index > 0)
+            {
+                return selectRows("SELECT * FROM D_Network WHERE Series = ? AND NetW_Index = ? ORDER BY NetW_Index, NetW_ExtnNo",
+                    "D_Network", ps_Series, pi_NetW_Index);
+            }
+            return selectRows("SELECT * FROM D_Network WHERE Series = ? ORDER BY NetW_Index, NetW_ExtnNo", "D_Network", ps_Series);
+        }
+
+        /// <summary>
+        /// The units connected to the series' networks (D_NetworkDetail).
+        /// </summary>
+        public DataTable Get_NetworkDetailData(string ps_Series)
+        {
+            return selectRows("SELECT * FROM D_NetworkDetail WHERE Series = ? ORDER BY NetW_Index, Cnct_Index", "D_NetworkDetail", ps_Series);
+        }
+
+        /// <summary>
+        /// The network rows the indoor unit is connected to.
+        /// </summary>
+        public DataTable Get_NetworkDetailByIndoor(string ps_Series, string ps_INDR_Index)
+        {
+            return selectRows("SELECT * FROM D_NetworkDetail WHERE Series = ? AND Cnct_Index = ?", "D_NetworkDetail",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Index));
+        }
+        #endregion
+
+        #region 材料
+        /// <summary>
+        /// The material lines of one kind of the series (T_MaterialDetail); the type number is
+        /// given as text, "-100" and the like pass through as numbers.
+        /// </summary>
+        public DataTable Get_T_MaterialDetail(string ps_Series, string ps_TypeNo, int pi_Material_Kind)
+        {
+            return selectRows("SELECT * FROM T_MaterialDetail WHERE Series = ? AND TypeNo = ? AND Material_Kind = ?",
+                "T_MaterialDetail", ps_Series, STC_GLB.Cnvrt_int(0, ps_TypeNo), pi_Material_Kind);
+        }
+        #endregion
+
+        #region メニュー
+        /// <summary>
+        /// The design menu's buttons for the brand and district zone (M_MenuButton: Btn_Index,
+        /// Pos_Nbr; a position above 0 shows the button). The district picks the database itself.
+        /// </summary>
+        public DataTable Get_M_MenuButton(string ps_District, string ps_Dst_Zone, string ps_Brand)
+        {
+            return selectRows("SELECT * FROM M_MenuButton WHERE Brand = ? AND Dst_Zone = ? ORDER BY Btn_Index", "M_MenuButton",
+                STC_GLB.Cnvrt_int(0, ps_Brand), STC_GLB.Cnvrt_int(0, ps_Dst_Zone));
+        }
+        #endregion
+
+        #region 既存の処理
+        // The calls below are held by DataAccess_Class, XMLFileAccess and MDB_Access; they are
+        // reached here under the names the callers use. DataAccess_Class itself holds a
+        // DataAccessIF_Class, so it is created per call, not as a field.
+
+        public DataTable Get_M_Option(string ps_Optn_ID)
+        {
+            return STC_GLB.mgo_Dba.Get_M_Option(ps_Optn_ID);
+        }
+
+        public DataTable Get_D_ShutOff(int pi_Outdr_Index)
+        {
+            return STC_GLB.mgo_Dba.get_D_ShutOff(pi_Outdr_Index);
+        }
+
+        public DataTable Change_intColumn(string[] ps_clmns, DataTable p_dttbl)
+        {
+            return new XMLFileAccess().Change_intColumn(ps_clmns, p_dttbl);
+        }
+
+        public int Get_CurrentInfo(int pi_Item_Kind, out string ps_Item, out double pd_Item)
+        {
+            return new DataAccess_Class().Get_CurrentInfo(pi_Item_Kind, out ps_Item, out pd_Item);
+        }
+
+        public void Set_StartProjectInfo(int pi_fileIndex, string ps_fileName)
+        {
+            new DataAccess_Class().Set_StartProjectInfo(pi_fileIndex, ps_fileName);
+        }
+
+        public bool Does_Disp_LogoAnnotation(string pw_District, string pw_Dst_Zone)
+        {
+            return new DataAccess_Class().Does_Disp_LogoAnnotation(pw_District, pw_Dst_Zone);
+        }
+
+        public void Treat_NoNieworkGroupIndoor(DataRow pdtR_dIndoor)
+        {
+            new DataAccess_Class().Treat_NoNieworkGroupIndoor(pdtR_dIndoor);
+        }
+
+        public bool IsNecessary_PressSensorKit(DataRow pdr_Outdoor)
+        {
+            return new DataAccess_Class().IsNecessary_PressSensorKit(pdr_Outdoor);
+        }
+
+        public void Put_PressSensorKit_DefaultIndoor(DataTable pdtIndr)
+        {
+            new DataAccess_Class().Put_PressSensorKit_DefaultIndoor(pdtIndr);
+        }
+
+        public void Remove_PressSensorKit(DataTable pdtIndr)
+        {
+            new DataAccess_Class().Remove_PressSensorKit(pdtIndr);
+        }
+
+        public bool Is_Connect_EVKit(string ps_INDR_Model)
+        {
+            return new DataAccess_Class().Is_Connect_EVKit(ps_INDR_Model);
+        }
+
+        public bool IsRefIndrTypeM(string ps_Refg_Kind, string ps_INDR_Type)
+        {
+            return new DataAccess_Class().IsRefIndrTypeM(ps_Refg_Kind, ps_INDR_Type);
+        }
+
+        public string Get_Primary_Setting_INDR_Model(string ps_INDR_Type, string ps_Refg_Kind)
+        {
+            return new DataAccess_Class().Get_Primary_Setting_INDR_Model(ps_INDR_Type, ps_Refg_Kind);
+        }
+
+        public List<string> Get_Primary_Setting_FunIDs(string ps_INDR_Type, string ps_Refg_Kind)
+        {
+            return new DataAccess_Class().Get_Primary_Setting_FunIDs(ps_INDR_Type, ps_Refg_Kind);
+        }
+        #endregion
+    }
+}
