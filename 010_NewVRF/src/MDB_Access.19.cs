@@ -811,6 +811,72 @@ namespace NewVRF
             return dt.Rows.Count == 0 ? 1 : ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["AF"].ToString());
         }
 
+        // ---- user options, temporary outdoor table ----
+
+        /// <summary>
+        /// Inserts the user option rows; with pb_All the table is emptied first (a project being
+        /// loaded replaces every outdoor unit's options).
+        /// </summary>
+        public int Ins_D_UserOption(DataTable p_dtTbl, bool pb_All)
+        {
+            if (pb_All)
+            {
+                executeQuery("DELETE FROM D_UserOption");
+            }
+            return insertRows("D_UserOption", "", p_dtTbl);
+        }
+
+        public int Ins_T_Outdoor(DataTable p_dtTbl, string ps_Series) { return insertRows("T_Outdoor", "", p_dtTbl); }
+
+        // ---- estimate tables, operators, networks ----
+
+        /// <summary>
+        /// Each unit price row updates the stored row with the same key (Material_Kind, Series,
+        /// MDB_Kind, Unit_ID, SrchKy1..3, Currency_No) or is added when there is none.
+        /// </summary>
+        public int UpInsert_D_Est_UnitPrice(DataTable p_dtTbl)
+        {
+            int li_Ret = 0;
+            if (p_dtTbl == null)
+            {
+                return 0;
+            }
+            foreach (DataRow dr in p_dtTbl.Rows)
+            {
+                if (dr.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
+                DataTable dt = selectRows("SELECT Unit_ID FROM D_Est_UnitPrice WHERE Material_Kind = ? And Series = ? And MDB_Kind = ? And Unit_ID = ? " +
+                                          "And SrchKy1 = ? And SrchKy2 = ? And SrchKy3 = ? And Currency_No = ?", "D_Est_UnitPrice",
+                                          dr["Material_Kind"], dr["Series"].ToString(), dr["MDB_Kind"], dr["Unit_ID"].ToString(),
+                                          dr["SrchKy1"].ToString(), dr["SrchKy2"].ToString(), dr["SrchKy3"].ToString(), dr["Currency_No"]);
+                int li_Res = dt.Rows.Count > 0 ? Update_D_Est_UnitPrice(dr) : insertRow("D_Est_UnitPrice", dr);
+                if (li_Res < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        public int UpInsert_D_Est_DispInfo(DataTable p_dtTbl) { return upInsertRows("D_Est_DispInfo", new string[] { "ItemNo" }, p_dtTbl); }
+
+        /// <summary>
+        /// The operator rows (by xIndex) are replaced by those of the table.
+        /// </summary>
+        public int Update_D_Operator(DataTable p_dtTbl) { return upInsertRows("D_Operator", new string[] { "xIndex" }, p_dtTbl); }
+
+        /// <summary>
+        /// Adds one network row. The callers clear the series' (or every) network rows first.
+        /// </summary>
+        public int UpInsert_D_Network(DataRow p_dtRow) { return insertRow("D_Network", p_dtRow); }
+
+        /// <summary>
+        /// Adds one network detail row. The callers clear the series' (or every) rows first.
+        /// </summary>
+        public int UpInsert_D_NetworkDetail(DataRow p_dtRow) { return insertRow("D_NetworkDetail", p_dtRow); }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
