@@ -877,6 +877,39 @@ namespace NewVRF
         /// </summary>
         public int UpInsert_D_NetworkDetail(DataRow p_dtRow) { return insertRow("D_NetworkDetail", p_dtRow); }
 
+        // ---- preference, current info, masters ----
+
+        /// <summary>
+        /// Stores the preference row in use (Utils._dtPrefernce) as the Preference table that
+        /// Get_Preference reads.
+        /// </summary>
+        public int Ins_Preference()
+        {
+            if (executeQuery("DELETE FROM Preference") < 0)
+            {
+                return -1;
+            }
+            return insertRows("Preference", "", Utils._dtPrefernce);
+        }
+
+        /// <summary>
+        /// Stores one D_CurrentInfo item (integer, text and number) in place of the earlier one of
+        /// the same Item_Kind.
+        /// </summary>
+        public int UpInsert_D_CurrentInfo(int pi_Item_Kind, int pi_Int_Item, string ps_Str_Item, double pd_Dbl_Item)
+        {
+            if (executeQuery("DELETE FROM D_CurrentInfo WHERE Item_Kind = ?", pi_Item_Kind) < 0)
+            {
+                return -1;
+            }
+            return executeQuery("INSERT INTO D_CurrentInfo (Item_Kind, Int_Item, Str_Item, Dbl_Item) VALUES (?, ?, ?, ?)", pi_Item_Kind, pi_Int_Item, ps_Str_Item, pd_Dbl_Item);
+        }
+
+        /// <summary>
+        /// Every row of the master table ps_TableName.
+        /// </summary>
+        public DataTable Get_MasterData(string ps_TableName) { return selectRows("SELECT * FROM " + ps_TableName, ps_TableName); }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
