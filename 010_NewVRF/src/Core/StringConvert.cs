@@ -14,11 +14,12 @@ namespace NewVRF
         }
 
         /// <summary>
-        /// The text as a double ("." or "," decimals); 0 for empty, null or unparsable text.
+        /// The text as a double ("." or "," decimals); pd_Default (0 unless given) for empty, null
+        /// or unparsable text.
         /// </summary>
-        public static double ConvertToDouble(this string ps_Val)
+        public static double ConvertToDouble(this string ps_Val, double pd_Default = 0)
         {
-            return ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_Val);
+            return ClsSTC_GLB.STC_GLB.Cnvrt_Double(pd_Default, ps_Val);
         }
     }
 }
