@@ -30,6 +30,12 @@ CREATE TABLE D_Controllers (
   [CntrllrNos] INT,
   [PrtctFlag] INT
 );
+CREATE TABLE D_CurrentInfo (
+  [Item_Kind] INT,
+  [Int_Item] INT,
+  [Str_Item] TEXT COLLATE NOCASE,
+  [Dbl_Item] DOUBLE
+);
 CREATE TABLE D_DrawCheckItem (
   xIndex INT
 );
@@ -153,6 +159,7 @@ CREATE TABLE D_Indoor (
   [CnectOrder] INT,
   [INDR_UName] TEXT COLLATE NOCASE,
   [INDR_Model] INT,
+  [FutureFlag] INT,
   [CHFlag] INT,
   [CUnt_PictNo] INT,
   [Rer_SC] DOUBLE,
@@ -187,7 +194,6 @@ CREATE TABLE D_Indoor (
   [Act_TC] DOUBLE,
   [Act_SC] DOUBLE,
   [Act_HC] DOUBLE,
-  [FutureFlag] INT,
   [xTC] DOUBLE,
   [xSC] DOUBLE,
   [xHC] DOUBLE,
@@ -239,15 +245,22 @@ CREATE TABLE D_NetConv_VRF (
   [NetConv_Status] INT
 );
 CREATE TABLE D_Network (
+  [Series] TEXT COLLATE NOCASE,
   [NetW_Index] INT,
   [NetW_ExtnNo] INT,
-  [Series] TEXT COLLATE NOCASE,
-  [CntrllrID] INT
+  [NetW_Status] INT,
+  [CntrllrID] INT,
+  [RC1_Type] INT,
+  [RC2_Type] INT,
+  [CentralController] DOUBLE,
+  [xNetW_Name] TEXT COLLATE NOCASE,
+  [xCntrllr_Name] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_NetworkDetail (
   [Series] TEXT COLLATE NOCASE,
   [NetW_Index] INT,
-  [Cnct_Index] INT
+  [Cnct_Index] INT,
+  [InOutDr_Index] INT
 );
 CREATE TABLE D_Operator (
   [xIndex] INT,
@@ -403,6 +416,7 @@ CREATE TABLE D_Room (
   [FloorIndex] INT,
   [RoomIndex] INT,
   [RoomName] TEXT COLLATE NOCASE,
+  [Area] DOUBLE,
   [SafetyZone] DOUBLE,
   [Dimension] INT,
   [Length] INT,
@@ -538,6 +552,11 @@ CREATE TABLE M_AirFlow_Level (
   [Level_ID] INT,
   [DispOrder] INT
 );
+CREATE TABLE M_Altitude (
+  [AF] DOUBLE,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [Halt] DOUBLE
+);
 CREATE TABLE M_Available_Series (
   [District] INT,
   [Series] TEXT COLLATE NOCASE,
@@ -578,9 +597,9 @@ CREATE TABLE M_Category (
 );
 CREATE TABLE M_Config (
   [Config_No] INT,
-  [Provider] DOUBLE,
-  [Data] DOUBLE,
-  [Source] DOUBLE
+  [Conf_Val1] TEXT COLLATE NOCASE,
+  [Conf_Val2] TEXT COLLATE NOCASE,
+  [Conf_Val3] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Connectin_Default (
   [OutDR_Model] INT
@@ -876,6 +895,7 @@ CREATE TABLE M_Indoor (
   [C_Capa_Range_H] DOUBLE,
   [H_Capa_Range_L] DOUBLE,
   [H_Capa_Range_H] DOUBLE,
+  [HasGasSensor] DOUBLE,
   [Fan_Table] DOUBLE,
   [y1y2y3] DOUBLE,
   [Mixed_Restrict] INT,
@@ -1690,7 +1710,8 @@ CREATE TABLE T_MaterialDetail (
   [Quantity] DOUBLE,
   [TypeNo] INT,
   [SortSingle] DOUBLE,
-  [Series] TEXT COLLATE NOCASE
+  [Series] TEXT COLLATE NOCASE,
+  [Sum_Quantity] DOUBLE
 );
 CREATE TABLE T_MaterialList (
   [Material_Kind] INT,
@@ -1808,7 +1829,9 @@ CREATE VIEW Q_VRF_Outdoor_Indoor_Mlt AS
 -- Sample catalogue: one series ('J', refrigerant R410A, district 0 'EU'), three outdoor and four
 -- indoor models, pipes, branch kits, one option, two controllers and the texts they name.
 INSERT INTO M_MDBDistrict (District, District_CD, District_MsgNo, Destination, Estinate_Flag) VALUES (0, 'EU', 1000, 0, 0);
-INSERT INTO M_Config (Config_No) VALUES (1);
+-- Config 3: the update FTP server (a local server for runs); config 4: Conf_Val1 "1" turns its feature on.
+INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (3, '127.0.0.1', '', '');
+INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (4, '0', '', '');
 INSERT INTO M_CultureInfo (DispOrder, LCID, DispCurrency) VALUES (1, 1033, 'EUR');
 INSERT INTO M_Preference (Dev_Index, Dev_Prefix) VALUES (1, 'VRF');
 INSERT INTO M_Default_Preference (xIndex, PermissionRate, Press) VALUES (1, 100, 0);
