@@ -169,7 +169,7 @@ CREATE TABLE D_Indoor (
   [INDR_Comment] TEXT COLLATE NOCASE,
   [Indr_Status] INT,
   [MA_Flag] INT,
-  [xTempC] DOUBLE,
+  [xTempC] TEXT COLLATE NOCASE,
   [xTmp_C] DOUBLE,
   [xRH_TmH] DOUBLE,
   [xRqTC] DOUBLE,
@@ -199,23 +199,23 @@ CREATE TABLE D_Indoor (
   [xHC] DOUBLE,
   [xDXK_HtExchng] DOUBLE,
   [DXK_HtExchng] DOUBLE,
-  [xFlow] DOUBLE,
-  [xInsideTmp_H] DOUBLE,
+  [xFlow] TEXT COLLATE NOCASE,
+  [xInsideTmp_H] TEXT COLLATE NOCASE,
   [Idx_Inside_H] INT,
-  [xInsideTmp_C] DOUBLE,
+  [xInsideTmp_C] TEXT COLLATE NOCASE,
   [Discg_DBT_C] DOUBLE,
   [Discg_WBT_C] DOUBLE,
   [Discg_DBT_H] DOUBLE,
-  [xModel] DOUBLE,
+  [xModel] TEXT COLLATE NOCASE,
   [Idx_Inside_C] INT,
   [Level_ID] INT,
-  [CUnt_Model] DOUBLE,
-  [xxCapaC] DOUBLE,
-  [xxRqTC] DOUBLE,
-  [xxRqSC] DOUBLE,
-  [xxCapaH] DOUBLE,
-  [xxTempH] DOUBLE,
-  [xxRqHC] DOUBLE
+  [CUnt_Model] TEXT COLLATE NOCASE,
+  [xxCapaC] TEXT COLLATE NOCASE,
+  [xxRqTC] TEXT COLLATE NOCASE,
+  [xxRqSC] TEXT COLLATE NOCASE,
+  [xxCapaH] TEXT COLLATE NOCASE,
+  [xxTempH] TEXT COLLATE NOCASE,
+  [xxRqHC] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_IndoorPipe (
   [Series] TEXT COLLATE NOCASE,
@@ -282,7 +282,7 @@ CREATE TABLE D_Outdoor (
   [AddFlg] INT,
   [ModFlg] INT,
   [xTypeName] TEXT COLLATE NOCASE,
-  [xRC1] DOUBLE,
+  [xRC1] TEXT COLLATE NOCASE,
   [xActPLength] DOUBLE,
   [xHeightDiff] DOUBLE,
   [MA_Flag] INT,
@@ -306,22 +306,22 @@ CREATE TABLE D_Outdoor (
   [PermissionRate] DOUBLE,
   [ActConnect] DOUBLE,
   [Connect] DOUBLE,
-  [xRer_TC] DOUBLE,
-  [xRer_HC] DOUBLE,
-  [xActCapa_C] DOUBLE,
-  [xActCapa_H] DOUBLE,
-  [xAct_IndrTC] DOUBLE,
-  [xAct_IndrHC] DOUBLE,
-  [xTemp_C] DOUBLE,
-  [xTemp_H] DOUBLE,
-  [xIndrTemp_C] DOUBLE,
-  [xIndrTemp_H] DOUBLE,
+  [xRer_TC] TEXT COLLATE NOCASE,
+  [xRer_HC] TEXT COLLATE NOCASE,
+  [xActCapa_C] TEXT COLLATE NOCASE,
+  [xActCapa_H] TEXT COLLATE NOCASE,
+  [xAct_IndrTC] TEXT COLLATE NOCASE,
+  [xAct_IndrHC] TEXT COLLATE NOCASE,
+  [xTemp_C] TEXT COLLATE NOCASE,
+  [xTemp_H] TEXT COLLATE NOCASE,
+  [xIndrTemp_C] TEXT COLLATE NOCASE,
+  [xIndrTemp_H] TEXT COLLATE NOCASE,
   [Temp_C] DOUBLE,
   [PrtectFlag] INT,
   [PermissionKind] INT,
   [Temp_H] DOUBLE,
-  [xActCapa_SC] DOUBLE,
-  [xAct_IndrSC] DOUBLE,
+  [xActCapa_SC] TEXT COLLATE NOCASE,
+  [xAct_IndrSC] TEXT COLLATE NOCASE,
   [OAU_CntPct] DOUBLE,
   [Shut_Off_Valve_Kind] INT,
   [IndoorParcial_C] DOUBLE,
@@ -333,7 +333,7 @@ CREATE TABLE D_Outdoor (
   [ActCapa_SC] DOUBLE,
   [ActCapa_H] DOUBLE,
   [stopNos] INT,
-  [xRer_SC] DOUBLE,
+  [xRer_SC] TEXT COLLATE NOCASE,
   [IndrTemp_C] DOUBLE,
   [IndrTemp_H] DOUBLE,
   [Act_IndrTC] DOUBLE,
@@ -369,7 +369,7 @@ CREATE TABLE D_OutdtIndrTotal (
 );
 CREATE TABLE D_Output_Address (
   [Item] TEXT COLLATE NOCASE,
-  [Address] DOUBLE,
+  [Address] TEXT COLLATE NOCASE,
   [No] INT
 );
 CREATE TABLE D_Powerboard (
@@ -416,7 +416,7 @@ CREATE TABLE D_Room (
   [FloorIndex] INT,
   [RoomIndex] INT,
   [RoomName] TEXT COLLATE NOCASE,
-  [Area] DOUBLE,
+  [Area] TEXT COLLATE NOCASE,
   [SafetyZone] DOUBLE,
   [Dimension] INT,
   [Length] INT,
@@ -475,8 +475,8 @@ CREATE TABLE D_UserOption (
 CREATE TABLE D_VRF_Address (
   [Address1] INT,
   [Address2] INT,
-  [Address3] DOUBLE,
-  [Address4] DOUBLE,
+  [Address3] TEXT COLLATE NOCASE,
+  [Address4] TEXT COLLATE NOCASE,
   [ModelNo] INT,
   [OutIn_Index] INT,
   [AddressKey] INT
@@ -488,7 +488,7 @@ CREATE TABLE D_VRF_Controller (
   [ControllerX] INT,
   [CtrlX_Sub] INT,
   [Comment] TEXT COLLATE NOCASE,
-  [Accessory] DOUBLE,
+  [Accessory] TEXT COLLATE NOCASE,
   [VRF_No] INT,
   [VRF_Name] TEXT COLLATE NOCASE,
   [Series] TEXT COLLATE NOCASE,
@@ -625,7 +625,7 @@ CREATE TABLE M_Connectin_Pattern (
   [EachPipe_Min] DOUBLE,
   [TotalPipe_Max] DOUBLE,
   [TotalPipe_Min] DOUBLE,
-  [Combination_NG] DOUBLE
+  [Combination_NG] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Connectin_Simulation (
   [OutDR_Model] INT,
@@ -831,11 +831,11 @@ CREATE TABLE M_Header (
   [Brand] INT,
   [RCA] DOUBLE,
   [Breaker] DOUBLE,
-  [Dia_LN] DOUBLE,
-  [PS] DOUBLE,
+  [Dia_LN] TEXT COLLATE NOCASE,
+  [PS] TEXT COLLATE NOCASE,
   [DXL_FLName] TEXT COLLATE NOCASE,
-  [Dia_IN] DOUBLE,
-  [Dia_Out1] DOUBLE,
+  [Dia_IN] TEXT COLLATE NOCASE,
+  [Dia_Out1] TEXT COLLATE NOCASE,
   [ModelCD] TEXT COLLATE NOCASE,
   [PPDia_Liquid_ft] DOUBLE,
   [PPDia_Dsc_ft] DOUBLE,
@@ -849,7 +849,7 @@ CREATE TABLE M_Header_change (
   [Series] TEXT COLLATE NOCASE,
   [INDR_ModelCD] DOUBLE,
   [HdrInfo] INT,
-  [PS] DOUBLE,
+  [PS] TEXT COLLATE NOCASE,
   [RCA] DOUBLE
 );
 CREATE TABLE M_Help (
@@ -896,8 +896,8 @@ CREATE TABLE M_Indoor (
   [H_Capa_Range_L] DOUBLE,
   [H_Capa_Range_H] DOUBLE,
   [HasGasSensor] DOUBLE,
-  [Fan_Table] DOUBLE,
-  [y1y2y3] DOUBLE,
+  [Fan_Table] TEXT COLLATE NOCASE,
+  [y1y2y3] TEXT COLLATE NOCASE,
   [Mixed_Restrict] INT,
   [PPDia_Gas] DOUBLE,
   [PPDia_Liquid] DOUBLE,
@@ -1148,8 +1148,8 @@ CREATE TABLE M_Outdoor (
   [Discon_Flg] INT,
   [MCA] DOUBLE,
   [MFA] DOUBLE,
-  [PS] DOUBLE,
-  [Cable_Size] DOUBLE,
+  [PS] TEXT COLLATE NOCASE,
+  [Cable_Size] TEXT COLLATE NOCASE,
   [Breaker] DOUBLE,
   [Weight] INT,
   [Refrg_Fuct] DOUBLE,
@@ -1196,7 +1196,7 @@ CREATE TABLE M_Outdoor_change (
   [voltage] INT,
   [OutDR_Model] INT,
   [MCA] DOUBLE,
-  [PS] DOUBLE
+  [PS] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Outdoor_HCCapa_J (
   [OutDR_Model] INT
@@ -1401,7 +1401,7 @@ CREATE TABLE M_PLengthCoeff_SN (
 );
 CREATE TABLE M_Preference (
   [Dev_Index] INT,
-  [Description] DOUBLE,
+  [Description] TEXT COLLATE NOCASE,
   [Dev_Prefix] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_RbUnit (
@@ -1504,15 +1504,15 @@ CREATE TABLE M_Series (
   [Outdr_Type] INT,
   [MDB_Kind] INT,
   [drawType] INT,
-  [y1y2y3] DOUBLE,
-  [x1x2] DOUBLE,
-  [LN] DOUBLE,
+  [y1y2y3] TEXT COLLATE NOCASE,
+  [x1x2] TEXT COLLATE NOCASE,
+  [LN] TEXT COLLATE NOCASE,
   [MaxMCA] DOUBLE,
   [param1] DOUBLE,
   [param2] INT,
   [Breaker] DOUBLE,
-  [PS1] DOUBLE,
-  [PS2] DOUBLE,
+  [PS1] TEXT COLLATE NOCASE,
+  [PS2] TEXT COLLATE NOCASE,
   [RCGrdsFlg] INT,
   [param3] INT,
   [param4] INT
@@ -1521,8 +1521,8 @@ CREATE TABLE M_Series_change (
   [voltage] INT,
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Type] INT,
-  [PS1] DOUBLE,
-  [PS2] DOUBLE
+  [PS1] TEXT COLLATE NOCASE,
+  [PS2] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_SlmPP_Cndtn (
   [Index] INT,
@@ -1685,9 +1685,9 @@ CREATE TABLE T_DXF (
   [PosY_3] INT,
   [PosY_4] INT,
   [Data1] INT,
-  [Data2] DOUBLE,
-  [Data3] DOUBLE,
-  [Data4] DOUBLE,
+  [Data2] TEXT COLLATE NOCASE,
+  [Data3] TEXT COLLATE NOCASE,
+  [Data4] TEXT COLLATE NOCASE,
   [Param1] DOUBLE,
   [Param2] INT,
   [Param3] INT,
@@ -1699,7 +1699,7 @@ CREATE TABLE T_DXF_New (
   [DXFKind] INT
 );
 CREATE TABLE T_IndoorInfo (
-  [xModel] DOUBLE,
+  [xModel] TEXT COLLATE NOCASE,
   [INDR_Model] INT,
   [CnectOrder] INT
 );
@@ -1729,7 +1729,7 @@ CREATE TABLE T_Option (
   [Quantity] DOUBLE,
   [INDR_Index] INT,
   [Type] INT,
-  [Indoor] DOUBLE,
+  [Indoor] TEXT COLLATE NOCASE,
   [TypeNo] INT
 );
 CREATE TABLE T_Outdoor (
@@ -1870,11 +1870,11 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag)
   VALUES (1, 2101, 2101, 0, 0, 1, 'R410A', 'Heat pump', 'Heat pump', 0, 0);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
-  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, 1, 6, 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'JV-080.png');
+  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'JV-080.png');
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
-  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, 1, 10, 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'JV-100.png');
+  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, '3N~ 380-415V 50Hz', '10', 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'JV-100.png');
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
-  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, 1, 10, 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'JV-120.png');
+  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, '3N~ 380-415V 50Hz', '10', 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'JV-120.png');
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 101, 1, 1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 102, 1, 2, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 103, 1, 3, 1);
