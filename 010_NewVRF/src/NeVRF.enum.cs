@@ -96,9 +96,22 @@ namespace NewVRF
     public enum enm_INDR_Pos
     { Ceil = 1, Floor, Multi }
     
-    public enum enm_ImageIcon { Normal, Manual, Error, Alarm, Discon, Parcial }
+    public enum enm_ImageIcon
+    {
+        Normal, Manual, Error, Alarm, Discon, Parcial,
 
-    public enum enm_IndoorCondition { DBT_RH, DBT_WBT, WBT_RH }
+        // No status: ImageClass then picks the icon by the auto/manual flag (0 Normal, 1 Manual).
+        IMG_NON = Normal
+    }
+
+    public enum enm_IndoorCondition
+    {
+        DBT_RH, DBT_WBT, WBT_RH,
+
+        // The same settings named by the second value UnitConversion reads in each (dew point
+        // mode takes the wet bulb with RH).
+        RH = DBT_RH, WBT = DBT_WBT, DP = WBT_RH
+    }
 
     public enum enm_IndrType
     {
@@ -332,6 +345,7 @@ namespace NewVRF
     public enum enum_IEC
     {
         NoSafety = 0,
+        Safty = NoSafety,
         LFL_Z1 = 1,
         LFL_Z2 = 2,
         LFL_Z3 = 3,

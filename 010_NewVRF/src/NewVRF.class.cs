@@ -3,7 +3,9 @@ namespace NewVRF
     public enum enm_Piping
     {
         mm,
-        inch
+        inch,
+        // DrawPiping.13 compares a pipe position with it: 2 is the liquid pipe.
+        Lquid = 2
     }
 
     public enum enm_Control
@@ -90,7 +92,8 @@ namespace NewVRF
         MainToolstrip,        
         ML_ControllerUnit,        
         SN_ControllerUnit,
-        WebBrowser
+        WebBrowser,
+        Unknown
 
     }
 }
