@@ -8,3 +8,5 @@ global using UnitConversion = NewVRF.Modure.UnitConversion;
 global using Outdoor_Capa_Class = NewVRF.Modure.Outdoor_Capa_Class;
 global using CF_Piping = NewVRF.Modure.CF_Piping;
 global using ClsSTC_LOG = NewVRF.ClsSTC_LOG;
+global using DrawPiping = NewVRF.Modure.DrawPiping;
+global using structWiredUnit = NewVRF.Modure.structWiredUnit;

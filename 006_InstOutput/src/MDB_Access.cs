@@ -12,7 +12,7 @@ namespace Inst_Output
     /// use and reopens it whenever it is not open. Only MDB_Close closes it. Every public method
     /// logs its errors and reports them through its return value instead of throwing.
     /// </summary>
-    public partial class MDB_Access
+    public partial class MDB_Access : NewVRF.MDB_Access
     {
         public OleDbConnection cnnect;
 

@@ -18,7 +18,7 @@ namespace Inst_Output.Forms
         NewVRF.Modure.UnitCapaChange_Piping UCP = new NewVRF.Modure.UnitCapaChange_Piping();
         NewVRF.Modure.CF_Piping gCF_Piping = new NewVRF.Modure.CF_Piping();
         NewVRF.Modure.UnitConversion UC = new NewVRF.Modure.UnitConversion();
-        Modure.DrawPiping _drawP = new Modure.DrawPiping();
+        NewVRF.Modure.DrawPiping _drawP = new NewVRF.Modure.DrawPiping();
         DataTable gdt_PipeLength = new DataTable();
         DataTable gdt_PipeLength_Slim = new DataTable();
         DataTable gdt_DispPipe = new DataTable();

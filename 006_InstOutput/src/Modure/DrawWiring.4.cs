@@ -12,7 +12,7 @@ namespace Inst_Output.Modure
     /// <summary>
     /// Indoor Box
     /// </summary>
-    public partial class DrawWiring
+    public partial class DrawWiringNew
     {
         /// <summary>
         /// indoor指定nozzle数描画のためのメソッド
