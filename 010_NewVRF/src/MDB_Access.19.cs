@@ -373,7 +373,7 @@ namespace NewVRF
         /// parameters go to PosX_1..4, PosY_1..4, Data1..4 and Param1..4 (as the DXF output
         /// reads them).
         /// </summary>
-        public int Ins_T_DXF(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, int pi_SeqNo, int pi_ItemKind,
+        public int Ins_T_DXF(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, long pi_SeqNo, int pi_ItemKind,
                              double[] pd_PosX, double[] pd_PosY, string[] ps_Data, int[] pi_Param)
         {
             object[] lo_Values = new object[5 + 16];
@@ -657,12 +657,19 @@ namespace NewVRF
         }
 
         /// <summary>
-        /// Sets pb_Has when the series holds a future unit (INDR_Type 30010).
+        /// Fills p_Has with each outdoor unit (Outdr_Index) of the series and whether it holds a
+        /// future unit (INDR_Type 30010).
         /// </summary>
-        public void Check_Has_D_IndoorFuture(string ps_Series, ref bool pb_Has)
+        public void Check_Has_D_IndoorFuture(string ps_Series, ref System.Collections.Generic.Dictionary<int, bool> p_Has)
         {
-            DataTable dt = selectRows("SELECT INDR_Index FROM D_Indoor WHERE Series = ? And INDR_Type = ?", "D_Indoor", ps_Series, ((int)enm_IndrType.Future_Unit).ToString());
-            pb_Has = dt.Rows.Count > 0;
+            p_Has.Clear();
+            DataTable dt = selectRows("SELECT Outdr_Index, INDR_Type FROM D_Indoor WHERE Series = ?", "D_Indoor", ps_Series);
+            foreach (DataRow dr in dt.Rows)
+            {
+                int li_Outdr_Index = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Outdr_Index"].ToString());
+                bool lb_Future = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)enm_IndrType.Future_Unit;
+                p_Has[li_Outdr_Index] = (p_Has.ContainsKey(li_Outdr_Index) && p_Has[li_Outdr_Index]) || lb_Future;
+            }
         }
 
         /// <summary>

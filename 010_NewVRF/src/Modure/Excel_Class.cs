@@ -2757,7 +2757,7 @@ namespace NewVRF.Modure
         {
             bool bRet = true;
             double dbVal = ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_Val);
-            if (dbVal < w_nmTextBox.MinValue || dbVal > w_nmTextBox.MaxValue) bRet = false;
+            if (dbVal < (double)w_nmTextBox.MinValue || dbVal > (double)w_nmTextBox.MaxValue) bRet = false;
             return bRet;
         }
         /// <summary>
@@ -2775,7 +2775,7 @@ namespace NewVRF.Modure
         {
             bool bRet = true;
             double dbVal = ClsSTC_GLB.STC_GLB.Cnvrt_Double(w_nmTextBox.Text);
-            if (dbVal < w_nmTextBox.MinValue || dbVal > w_nmTextBox.MaxValue) bRet = false;
+            if (dbVal < (double)w_nmTextBox.MinValue || dbVal > (double)w_nmTextBox.MaxValue) bRet = false;
             return bRet;
         }
         private double[] Calc_HtExchange_HiLow(int pi_INDR_Type, string ps_xRqTC, string ps_xTmp_C, string ps_xRH_TmH, string ps_xRqHC, string ps_xTempH)
