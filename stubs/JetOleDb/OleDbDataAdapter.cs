@@ -15,14 +15,32 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Adds the rows of the select command to the table, creating its columns from the result
-        /// where the table has none; returns the number of rows added.
+        /// where the table has none; returns the number of rows added. As with a DbDataAdapter, a
+        /// closed connection is opened for the fill and closed again after it.
         /// </summary>
         public int Fill(DataTable dataTable)
         {
-            using (SqliteCommand cmd = SelectCommand.CreateSqliteCommand())
-            using (SqliteDataAdapter adapter = new SqliteDataAdapter(cmd))
+            OleDbConnection connection = SelectCommand.Connection;
+            bool opened = false;
+            if (connection != null && connection.State == ConnectionState.Closed)
             {
-                return adapter.Fill(dataTable);
+                connection.Open();
+                opened = true;
+            }
+            try
+            {
+                using (SqliteCommand cmd = SelectCommand.CreateSqliteCommand())
+                using (SqliteDataAdapter adapter = new SqliteDataAdapter(cmd))
+                {
+                    return adapter.Fill(dataTable);
+                }
+            }
+            finally
+            {
+                if (opened)
+                {
+                    connection.Close();
+                }
             }
         }
 
