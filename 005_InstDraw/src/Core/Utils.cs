@@ -259,6 +259,12 @@ namespace Inst_Draw.Module
             return pd_Value.ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>Number text with the decimal separator of the current culture turned into "." (for SQL).</summary>
+        public static string ConvertDecimalSeparator(string ps_Value)
+        {
+            return Convert_Decial_Separator(ps_Value);
+        }
+
         /// <summary>Number text with "." or "," turned into the decimal separator of the current culture.</summary>
         public static string ConvertLocalDecimalSeparator(string ps_Value)
         {

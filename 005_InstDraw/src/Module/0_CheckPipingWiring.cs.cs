@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using static Inst_Draw.EnumInfo;
 using static Inst_Draw.Module.CheckPipingWiring;
 
 namespace Inst_Draw.Module

@@ -703,7 +703,7 @@ namespace Inst_Draw.Module
                     Check.no = 2;
                     Check.limit = limit[1];
                     Check.remarks = str_limit[1];
-                    AddRow_D_DrawCheckItem(CurSeg_totalL, CurSeg_totalL <= limit[1] ? status.NORMAL : status.ERROR);
+                    AddRow_D_DrawCheckItem(CurSeg_totalL, CurSeg_totalL <= limit[1] ? status.OK : status.NG);
                 }
 
                 if (enableRef)
@@ -732,7 +732,7 @@ namespace Inst_Draw.Module
                     Check.no = 1;
                     Check.limit = limit[0];
                     Check.remarks = str_limit[0];
-                    AddRow_D_DrawCheckItem(totalL, totalL <= limit[0] ? status.NORMAL : status.ERROR);
+                    AddRow_D_DrawCheckItem(totalL, totalL <= limit[0] ? status.OK : status.NG);
                 }
 
                 // 区間ごとの合計長
@@ -756,7 +756,7 @@ namespace Inst_Draw.Module
                             Array.ForEach(ss, row => table_D_DrawCheckItem.Rows.Remove(row));
                         }
                         Check.remarks = tmp_remarks + "  [segment  " + i.ToString() + "]";
-                        AddRow_D_DrawCheckItem(L_L[i], L_L[i] <= limit[2] ? status.NORMAL : status.ERROR);
+                        AddRow_D_DrawCheckItem(L_L[i], L_L[i] <= limit[2] ? status.OK : status.NG);
                         Check.no++;
                     }
                     Check.remarks = tmp_remarks;

@@ -281,7 +281,7 @@ namespace Inst_Draw.Module
                 // below the threshold.
                 float limitTemp = Common.gi_District == 2 ? 23 : -5;
                 if(Convert.ToSingle(view_D_Outdoor[0]["Temp_C"]) >= limitTemp)return;
-                Limit_PipeLength_Units = Convert.ToSingle(Math.Round(Common.gi_District != 2 ? 5 :(16) ,1));
+                Limit_PipeLength_Units = Convert.ToSingle(Math.Round((double)(Common.gi_District != 2 ? 5 :(16)) ,1));
             }
             else
             { //V모델(2동타입) 기본제한길이

@@ -467,7 +467,7 @@ namespace Inst_Draw.Module {
 					ret = false;
 				}
 			}
-			AddRow_D_DrawCheckItem(-1, (ret) ? CheckPipingWiring.status.OK : CheckPipingWiring.status.Warning, -1);
+			AddRow_D_DrawCheckItem(-1, (ret) ? CheckPipingWiring.status.OK : CheckPipingWiring.status.WARN, -1);
 			// The outcome is recorded only as OK or Warning, and true is returned either way, so
 			// this check never counts toward the piping error total.
 			return true;

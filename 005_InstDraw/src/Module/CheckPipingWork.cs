@@ -9,6 +9,7 @@ using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 using UnitConversion = NewVRF.Modure.UnitConversion;
 using _TtlIndrModelCD = NewVRF._TtlIndrModelCD;
 using UnitCapaChange_Piping = NewVRF.Modure.UnitCapaChange_Piping;
+using enm_Preference = NewVRF.enm_Preference;
 
 namespace Inst_Draw.Module
 {

@@ -14,7 +14,7 @@ using Inst_Draw.Properties;
 
 namespace Inst_Draw.Module
 {
-    public class Common
+    public partial class Common
     {
         #region 構造体
         //--------------

@@ -1,0 +1,96 @@
+using System;
+using System.Data;
+using System.Reflection;
+
+namespace Inst_Draw.Module
+{
+    using static Common;
+
+    /// <summary>
+    /// Reading and writing one drawing item (Common._DrawItem) from and to its row of
+    /// Utils._dt_D_DrawItem. A row is keyed by Layer, FloorIndex, RoomIndex and ItemIndex; the
+    /// item's plain fields are the columns of the same name (a field without a column is left as
+    /// it is).
+    /// </summary>
+    public partial class DrawClass
+    {
+        private static readonly FieldInfo[] _drawItemFields = typeof(_DrawItem).GetFields(BindingFlags.Public | BindingFlags.Instance);
+
+        private static bool IsColumnField(FieldInfo field)
+        {
+            Type t = field.FieldType;
+            return t == typeof(int) || t == typeof(float) || t == typeof(double) || t == typeof(string);
+        }
+
+        /// <summary>The item of row pi_Index of the view.</summary>
+        public static void get_ViewDrawItem(DataView dv, int pi_Index, out _DrawItem DrawItem)
+        {
+            DrawItem = ReadDrawItem(dv[pi_Index].Row);
+        }
+
+        /// <summary>
+        /// The live (Delete = 0) item with the given keys; a missing item comes back with Kind 0.
+        /// pi_OpType names the operation the item is read for (0, or an enOPType); the reading is
+        /// the same for every operation.
+        /// </summary>
+        public static void get_DrawItemRec(int pi_Layer, int pi_FloorIndex, int pi_RoomIndex, int pi_ItemIndex, out _DrawItem DrawItem, int pi_OpType = 0)
+        {
+            DataRow row = FindDrawItemRow(pi_Layer, pi_FloorIndex, pi_RoomIndex, pi_ItemIndex, false);
+            DrawItem = row == null ? new _DrawItem() : ReadDrawItem(row);
+        }
+
+        /// <summary>
+        /// Writes the item into its row; with pb_Add an item without a row gets a new one.
+        /// pi_ItemIndex other than -1 writes the item under that item number instead of its own.
+        /// </summary>
+        public static void Set_D_DrawItem(_DrawItem DrawItem, bool pb_Add, int pi_ItemIndex = -1)
+        {
+            if (pi_ItemIndex != -1) DrawItem.ItemIndex = pi_ItemIndex;
+            DataTable dt = Utils._dt_D_DrawItem;
+            DataRow row = FindDrawItemRow(DrawItem.Layer, DrawItem.FloorIndex, DrawItem.RoomIndex, DrawItem.ItemIndex, true);
+            bool isNew = row == null;
+            if (isNew)
+            {
+                if (!pb_Add) return;
+                row = dt.NewRow();
+            }
+            object boxed = DrawItem;
+            foreach (FieldInfo field in _drawItemFields)
+            {
+                if (!IsColumnField(field) || !dt.Columns.Contains(field.Name)) continue;
+                object value = field.GetValue(boxed);
+                row[field.Name] = value ?? (object)DBNull.Value;
+            }
+            if (isNew) dt.Rows.Add(row);
+        }
+
+        private static DataRow FindDrawItemRow(int pi_Layer, int pi_FloorIndex, int pi_RoomIndex, int pi_ItemIndex, bool pb_WithDeleted)
+        {
+            DataTable dt = Utils._dt_D_DrawItem;
+            if (dt == null) return null;
+            string filter = string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", pi_Layer, pi_FloorIndex, pi_ItemIndex);
+            if (dt.Columns.Contains("RoomIndex")) filter += string.Format(" AND RoomIndex={0}", pi_RoomIndex);
+            if (!pb_WithDeleted && dt.Columns.Contains("Delete")) filter += " AND Delete=0";
+            DataRow[] rows = dt.Select(filter);
+            return rows.Length == 0 ? null : rows[0];
+        }
+
+        private static _DrawItem ReadDrawItem(DataRow row)
+        {
+            object boxed = new _DrawItem();
+            DataColumnCollection cols = row.Table.Columns;
+            foreach (FieldInfo field in _drawItemFields)
+            {
+                if (!IsColumnField(field) || !cols.Contains(field.Name)) continue;
+                object value = row[field.Name];
+                if (value == null || value == DBNull.Value)
+                {
+                    if (field.FieldType == typeof(string)) field.SetValue(boxed, "");
+                    continue;
+                }
+                field.SetValue(boxed, Convert.ChangeType(value, field.FieldType));
+            }
+            return (_DrawItem)boxed;
+        }
+    }
+}
