@@ -571,7 +571,7 @@ namespace NewVRF.CustomTool
         {
             string wk_Spec="";
 
-            DataTable dt = STC_GLB.mgo_Dba.Get_Controller_Spec(gi_CntrllrID);
+            DataTable dt = STC_GLB.mgo_Dba.Get_Controller_Spec(gs_Series, gi_CntrllrID);
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {

@@ -1148,7 +1148,7 @@ namespace NewVRF.Forms
                     aDkInfo.PipeDia = li_Dia;
                     _TtlIndrModelCD li_ModelCD = g_IndrUnit[i].TtlModelCD_Bup;
                     aDkInfo.TtlModelCD = li_ModelCD;
-                    int li_PCLength = g_IndrUnit[i].PCLength_Bup;
+                    string li_PCLength = g_IndrUnit[i].PCLength_Bup;
                     aDkInfo.PCLength = li_PCLength;
                     g_LstDkInfo.Add(aDkInfo);
                 }

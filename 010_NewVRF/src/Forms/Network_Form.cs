@@ -2021,7 +2021,7 @@ namespace NewVRF.Forms
             // the bulk delete happens only once per check.
             if (this.checkBox2.Checked == true)
             {
-                TreeNodeEx[] all = neW_TreeView1.get_AllNodes;
+                List<TreeNodeEx> all = neW_TreeView1.get_AllNodes;
                 foreach (TreeNodeEx node in all)
                 {
                     if (node.Nodes.Count == 0)
@@ -2114,7 +2114,7 @@ namespace NewVRF.Forms
         private void Set_selectedNode( int pi_NetW_Index)
         {
 
-            TreeNodeEx[] all = this.neW_TreeView1.get_AllNodes;
+            List<TreeNodeEx> all = this.neW_TreeView1.get_AllNodes;
             foreach (TreeNodeEx node in all)
 			{
                 // Keys are compared as strings, and the first node found with the index as its key
