@@ -109,6 +109,151 @@ namespace NewVRF.Modure
         }
         #endregion
 
+        #region プロジェクトデータ(D_テーブル)
+        /// <summary>
+        /// The outdoor unit of the project with its model names (OutDR_Name_F / _G).
+        /// </summary>
+        public DataTable Get_DM_OutdoorInfo(string ps_Series, string ps_Outdr_Index)
+        {
+            return selectRows("SELECT D_Outdoor.*, M_Outdoor.OutDR_Name_F, M_Outdoor.OutDR_Name_G FROM D_Outdoor LEFT JOIN M_Outdoor ON D_Outdoor.Outdr_Model = M_Outdoor.OutDR_Model"
+                + " WHERE D_Outdoor.Series = ? AND D_Outdoor.Outdr_Index = ?", "D_Outdoor",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_Outdr_Index));
+        }
+
+        /// <summary>
+        /// The indoor unit of the project with its model names (INDR_Name_F / _G).
+        /// </summary>
+        public DataTable Get_DM_IndoorInfo(string ps_Series, string ps_INDR_Index)
+        {
+            return selectRows("SELECT D_Indoor.*, M_Indoor.INDR_Name_F, M_Indoor.INDR_Name_G FROM D_Indoor LEFT JOIN M_Indoor ON D_Indoor.INDR_Model = M_Indoor.INDR_Model"
+                + " WHERE D_Indoor.Series = ? AND D_Indoor.INDR_Index = ?", "D_Indoor",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Index));
+        }
+
+        /// <summary>
+        /// One indoor unit of the project (D_Indoor).
+        /// </summary>
+        public DataTable get_IndoorData(string ps_Series, string ps_INDR_Index)
+        {
+            return selectRows("SELECT * FROM D_Indoor WHERE Series = ? AND INDR_Index = ?", "D_Indoor",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Index));
+        }
+
+        /// <summary>
+        /// The indoor units of the series (D_Indoor) with their model names, in index order.
+        /// </summary>
+        public DataTable Get_IndoorUnitList(string ps_Series)
+        {
+            return selectRows("SELECT D_Indoor.*, M_Indoor.INDR_Name_F, M_Indoor.INDR_Name_G FROM D_Indoor LEFT JOIN M_Indoor ON D_Indoor.INDR_Model = M_Indoor.INDR_Model"
+                + " WHERE D_Indoor.Series = ? ORDER BY D_Indoor.INDR_Index", "D_Indoor", ps_Series);
+        }
+
+        /// <summary>
+        /// The indoor units of the series that are connected to an outdoor unit, with their model
+        /// (also under the name "D_Indoor.INDR_Model") and model names, in connection order.
+        /// </summary>
+        public DataTable get_ConnectedIndoorData(string ps_Series)
+        {
+            return selectRows("SELECT D_Indoor.*, D_Indoor.INDR_Model AS [D_Indoor.INDR_Model], M_Indoor.INDR_Name_F, M_Indoor.INDR_Name_G"
+                + " FROM D_Indoor LEFT JOIN M_Indoor ON D_Indoor.INDR_Model = M_Indoor.INDR_Model"
+                + " WHERE D_Indoor.Series = ? AND D_Indoor.Outdr_Index > 0 ORDER BY D_Indoor.Outdr_Index, D_Indoor.CnectOrder", "D_Indoor", ps_Series);
+        }
+
+        /// <summary>
+        /// The outdoor units of the series whose design is in order (Outdr_Status 0).
+        /// </summary>
+        public DataTable Get_OKStatusOutdrData(string ps_Series)
+        {
+            return selectRows("SELECT * FROM D_Outdoor WHERE Series = ? AND Outdr_Status = 0 ORDER BY DispOrder, Outdr_Index", "D_Outdoor", ps_Series);
+        }
+
+        /// <summary>
+        /// The central-controller options (M_Option.Centrl_RC = 1) fitted to the indoor units of
+        /// the outdoor unit.
+        /// </summary>
+        public DataTable get_CentralCntrlr_Option(string ps_Series, string ps_Outdr_Index)
+        {
+            return selectRows("SELECT D_IndrOption.*, M_Option.Optn_ID FROM (D_IndrOption INNER JOIN D_Indoor ON D_IndrOption.INDR_Index = D_Indoor.INDR_Index AND D_IndrOption.Series = D_Indoor.Series)"
+                + " INNER JOIN M_Option ON D_IndrOption.Optn_Kind = M_Option.Optn_Kind"
+                + " WHERE D_IndrOption.Series = ? AND D_Indoor.Outdr_Index = ? AND M_Option.Centrl_RC = 1", "D_IndrOption",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_Outdr_Index));
+        }
+
+        /// <summary>
+        /// How many RB connections the outdoor unit has (D_ConnectRBInfo).
+        /// </summary>
+        public int get_RbConnectNos(string ps_Series, string ps_Outdr_Index)
+        {
+            DataTable ldt = selectRows("SELECT Count(*) AS Nos FROM D_ConnectRBInfo WHERE Series = ? AND Outdr_Index = ?", "D_ConnectRBInfo",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_Outdr_Index));
+            return ldt.Rows.Count > 0 ? STC_GLB.Cnvrt_int(0, ldt.Rows[0]["Nos"].ToString()) : 0;
+        }
+
+        /// <summary>
+        /// The highest extension number of the controller networks (0 when there is none).
+        /// </summary>
+        public int Get_MaxNetW_ExtnNo()
+        {
+            DataTable ldt = selectRows("SELECT Max(NetW_ExtnNo) AS MaxNo FROM D_Network", "D_Network");
+            return ldt.Rows.Count > 0 ? STC_GLB.Cnvrt_int(0, ldt.Rows[0]["MaxNo"].ToString()) : 0;
+        }
+
+        /// <summary>
+        /// The saved item of a kind (D_CurrentInfo: Int_Item, Str_Item, Dbl_Item).
+        /// </summary>
+        public DataTable get_D_CurrentInfo_Data(int pi_Item_Kind)
+        {
+            return selectRows("SELECT * FROM D_CurrentInfo WHERE Item_Kind = ?", "D_CurrentInfo", pi_Item_Kind);
+        }
+
+        /// <summary>
+        /// The estimate's total (sum of D_Estination.Price).
+        /// </summary>
+        public double Total_EstinationPrice()
+        {
+            DataTable ldt = selectRows("SELECT Sum(Price) AS Total FROM D_Estination", "D_Estination");
+            return ldt.Rows.Count > 0 ? STC_GLB.Cnvrt_Double(ldt.Rows[0]["Total"].ToString()) : 0;
+        }
+
+        /// <summary>
+        /// The material lines of one unit (T_MaterialDetail by outdoor, indoor, kind and type).
+        /// </summary>
+        public DataTable Get_T_MaterialDetail_Item(string ps_Series, string ps_Outdr_Index, string ps_INDR_Index, int pi_Material_Kind, string ps_TypeNo)
+        {
+            return selectRows("SELECT * FROM T_MaterialDetail WHERE Series = ? AND Outdr_Index = ? AND INDR_Index = ? AND Material_Kind = ? AND TypeNo = ?",
+                "T_MaterialDetail", ps_Series, STC_GLB.Cnvrt_int(0, ps_Outdr_Index), STC_GLB.Cnvrt_int(0, ps_INDR_Index),
+                pi_Material_Kind, STC_GLB.Cnvrt_int(0, ps_TypeNo));
+        }
+        #endregion
+
+        #region マスタ
+        /// <summary>
+        /// The capacity code of an indoor model (M_Indoor.INDR_ModelCD; 0 when unknown).
+        /// </summary>
+        public double Get_INDR_ModelCD(string ps_INDR_Model)
+        {
+            DataTable ldt = selectRows("SELECT INDR_ModelCD FROM M_Indoor WHERE INDR_Model = ?", "M_Indoor", STC_GLB.Cnvrt_int(0, ps_INDR_Model));
+            return ldt.Rows.Count > 0 ? STC_GLB.Cnvrt_Double(ldt.Rows[0]["INDR_ModelCD"].ToString()) : 0;
+        }
+
+        /// <summary>
+        /// The indoor types of the series with their names (Message), in display order.
+        /// </summary>
+        public DataTable Get_IndoorTypeList(string ps_Series)
+        {
+            return selectRows("SELECT M_IndrType.*, M_Language.Message FROM (Q_IndrTypeGr INNER JOIN M_IndrType ON Q_IndrTypeGr.Series = M_IndrType.Series AND Q_IndrTypeGr.INDR_Type = M_IndrType.INDR_Type)"
+                + " LEFT JOIN M_Language ON M_IndrType.Msg_No = M_Language.Msg_No WHERE Q_IndrTypeGr.Series = ? ORDER BY M_IndrType.DispOrder", "M_IndrType", ps_Series);
+        }
+
+        /// <summary>
+        /// The option kinds with their names (Message), in display order.
+        /// </summary>
+        public DataTable Get_Option_Kind_Datatable(string ps_Series)
+        {
+            return selectRows("SELECT M_OptionKind.*, M_Language.Message FROM M_OptionKind LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No ORDER BY M_OptionKind.DispOrder", "M_OptionKind");
+        }
+        #endregion
+
         #region 既存の処理
         // The calls below are held by DataAccess_Class, XMLFileAccess and MDB_Access; they are
         // reached here under the names the callers use. DataAccess_Class itself holds a
