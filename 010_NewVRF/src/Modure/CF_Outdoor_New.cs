@@ -355,7 +355,7 @@ namespace NewVRF.Modure
                 }
 
                 // The type is stored even when no default row exists.
-                Utils._ArgOutdrType = (E_ODU_TYPE)iValue; // 1' Outdoor' 속성 'Arguemnt' 담기
+                Utils._ArgOutdrType = iValue; // 1' Outdoor' 속성 'Arguemnt' 담기
 
                 g_evviren_ListView1.NotConectIndoor_ColorChange();
             }
@@ -489,7 +489,7 @@ namespace NewVRF.Modure
 
             // The unit label follows the Weight preference, which must be integer text for
             // int.Parse.
-            ps_Unit = Utils.getUnitDescription((int)ClsSTC_GLB.ConstUnit_Type.Refrigeration_SI, int.Parse(Utils._dtPrefernce.Rows[0]["Weight"].ToString()));
+            ps_Unit = Utils.getUnitDescription((int)enm_PrefGroup.Weight, int.Parse(Utils._dtPrefernce.Rows[0]["Weight"].ToString()));
             // The charge is computed from series, model, refrigerant, actual pipe length and
             // SlmPPFlg, then converted to the display weight unit.
             return UC.CnvertActWeight(ClsSTC_GLB.STC_GLB.mgo_Dba.Calc_additionalRefrigerant_SN(Utils._Series, Utils._dtRowOutdoor["OutDR_Model"].ToString(), Utils._dtRowOutdoor["Refrigerant"].ToString(), iActPLength, iSlmPPFlg));

@@ -354,7 +354,7 @@ namespace NewVRF.Modure
                 if (i == 1)       // 暖房
                 {
                     lsCnv_HC = "H";
-                    if (pi_INDR_Type == (int)ClsSTC_GLB.STC_GLB_Fnc.enm_INDRTypes.DXK_ASHP)
+                    if (pi_INDR_Type == (int)enm_Indoor_Type.DXK_ASHP)
                     {
                         ldTemp = minTemp;    // 外気ヒートポンプは、最小温度で固定
                     }
@@ -368,7 +368,7 @@ namespace NewVRF.Modure
                 else
                 {
                     lsCnv_HC = "C";
-                    if (pi_INDR_Type == (int)ClsSTC_GLB.STC_GLB_Fnc.enm_INDRTypes.DXK_ASHP)
+                    if (pi_INDR_Type == (int)enm_Indoor_Type.DXK_ASHP)
                     {
                         ldTemp = minTemp;    // 外気ヒートポンプは、最小温度で固定
                     }
@@ -578,13 +578,13 @@ namespace NewVRF.Modure
                 {
                     dxkCount++;       // 特殊DXKの個数
                     // DXKタイプの数え分け
-                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)ClsSTC_GLB.STC_GLB_Fnc.enm_INDRTypes.DXK_ASHP)
+                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)enm_Indoor_Type.DXK_ASHP)
                     {
                         // workType slots hold outdoor-air heat pump kits [0], other kit types [1],
                         // and DXK_BC [2].
                         workType[0]++;
                     }
-                    else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)ClsSTC_GLB.STC_GLB_Fnc.enm_INDRTypes.DXK_BC)
+                    else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)enm_Indoor_Type.DXK_BC)
                     {
                         workType[2]++;
                     }
@@ -599,7 +599,7 @@ namespace NewVRF.Modure
 
                     // For outdoor-air heat pump kits the row temperatures are ignored and the
                     // minimum table temperature is used for both modes.
-                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)ClsSTC_GLB.STC_GLB_Fnc.enm_INDRTypes.DXK_ASHP)
+                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Type"].ToString()) == (int)enm_Indoor_Type.DXK_ASHP)
                     {
                         rc = minTemp;   // 外気ヒートポンプの場合は温度5固定
                         rh = minTemp;
