@@ -139,7 +139,8 @@ CREATE TABLE D_Estination (
   [Unit_Price] DOUBLE,
   [Discount_Rate] DOUBLE,
   [Tax] DOUBLE,
-  [disp_Series] TEXT COLLATE NOCASE
+  [disp_Series] TEXT COLLATE NOCASE,
+  [Piping] INT
 );
 CREATE TABLE D_Floor (
   [FloorIndex] INT,
@@ -569,7 +570,8 @@ CREATE TABLE M_BrandControl (
 CREATE TABLE M_BrcPPChange_FM (
   [INDR_ModelCD] DOUBLE,
   [HC_Kind] INT,
-  [PipeLength] DOUBLE
+  [PipeLength] DOUBLE,
+  [ChngRate] DOUBLE
 );
 CREATE TABLE M_Building (
   [Msg_No] INT,
@@ -580,7 +582,8 @@ CREATE TABLE M_C1OuterCapaRevice (
   [OutDR_Model] INT,
   [Outdr_Temp_C] DOUBLE,
   [Coeff_C1] DOUBLE,
-  [specialTempzone] DOUBLE
+  [specialTempzone] DOUBLE,
+  [Pw_Consumption] DOUBLE
 );
 CREATE TABLE M_C2OuterCapaRevice (
   [Outdr_Temp_C] DOUBLE,
@@ -816,7 +819,8 @@ CREATE TABLE M_FtCnvrtM (
 CREATE TABLE M_HCCapaCoeff2 (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Model] INT,
-  [OutDR_Wbt] DOUBLE
+  [OutDR_Wbt] DOUBLE,
+  [Coeff] DOUBLE
 );
 CREATE TABLE M_Header (
   [Series] TEXT COLLATE NOCASE,
@@ -1072,7 +1076,8 @@ CREATE TABLE M_MFA_Disable (
 );
 CREATE TABLE M_MPPChange_FM (
   [HC_Kind] INT,
-  [PipeLength] DOUBLE
+  [PipeLength] DOUBLE,
+  [ChngRate] DOUBLE
 );
 CREATE TABLE M_MultiRbNG (
   [NG_id] INT,
@@ -1081,7 +1086,8 @@ CREATE TABLE M_MultiRbNG (
 );
 CREATE TABLE M_OAU_CapaCoeff (
   [HC_Kind] INT,
-  [INDR_Model] INT
+  [INDR_Model] INT,
+  [Coeff] DOUBLE
 );
 CREATE TABLE M_OAU_DiscEntpy (
   [Idx] INT,
@@ -1218,7 +1224,8 @@ CREATE TABLE M_Outdr_CalcCoeff (
   [param1] DOUBLE,
   [bz_Coeff] DOUBLE,
   [ez_Coeff] DOUBLE,
-  [TI_Class] INT
+  [TI_Class] INT,
+  [After_Eqatn] INT
 );
 CREATE TABLE M_Outdr_Comb (
   [Conpo_No] INT,
@@ -1250,7 +1257,8 @@ CREATE TABLE M_OutdrType_OneAllow (
   [INDR_Model] INT
 );
 CREATE TABLE M_PipeDiaUnit (
-  xIndex INT
+  [PPDia_mm] DOUBLE,
+  [PPDia_inch] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_A (
   [SP_Model_F] TEXT COLLATE NOCASE,
@@ -1489,13 +1497,18 @@ CREATE TABLE M_Refrigent_SN (
 CREATE TABLE M_RPSMAX_InputCoeff (
   [OutDR_Model] INT,
   [HC_Kind] INT,
-  [Connect_Pct] DOUBLE
+  [Connect_Pct] DOUBLE,
+  [INDR_Wbt] DOUBLE,
+  [OutDR_Dbt] DOUBLE,
+  [PRSMAX0] DOUBLE,
+  [ez_Coeff] DOUBLE
 );
 CREATE TABLE M_RPSMAX_Pct (
   [Connect_Pct] DOUBLE,
   [OutDR_Model] INT,
   [HC_Kind] INT,
-  [TI_Class] INT
+  [TI_Class] INT,
+  [PRSMAX0] DOUBLE
 );
 CREATE TABLE M_Series (
   [Series] TEXT COLLATE NOCASE,
@@ -1532,7 +1545,8 @@ CREATE TABLE M_SlmPP_Cndtn (
 );
 CREATE TABLE M_SML_INDR_SC (
   [INDR_Model] INT,
-  [INDR_Dbt] DOUBLE
+  [INDR_Dbt] DOUBLE,
+  [SHC_Ratio] DOUBLE
 );
 CREATE TABLE M_TotalizationConv (
   xIndex INT
@@ -1711,6 +1725,8 @@ CREATE TABLE T_MaterialDetail (
   [TypeNo] INT,
   [SortSingle] DOUBLE,
   [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [INDR_Index] INT,
   [Sum_Quantity] DOUBLE
 );
 CREATE TABLE T_MaterialList (
@@ -1913,6 +1929,13 @@ INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPD
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 280, 1, 12.7, 25.4, 0, 0.5, 1.0, 0, 'BK-3', 'BK-3G', 'BK-3X', 'BK3-3', 'BK3-3G', 'BK3-3X');
 INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('J', 0, 1, 0, 6.35, 12.7, 0);
 INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('J', 45, 1, 0, 9.52, 15.88, 0);
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (6.35, '1/4');
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (9.52, '3/8');
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (12.7, '1/2');
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (15.88, '5/8');
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (19.05, '3/4');
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (22.2, '7/8');
+INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (25.4, '1');
 INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 6.35, 0.022);
 INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 9.52, 0.059);
 INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'J', 12.7, 0.12);
