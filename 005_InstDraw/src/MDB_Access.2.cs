@@ -3,7 +3,6 @@ using enm_Preference = NewVRF.enm_Preference;
 using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
 namespace Inst_Draw
 {
-    using Inst_Draw.CustomTool;
     using Inst_Draw.Module;
     using System;
     using System.Data;

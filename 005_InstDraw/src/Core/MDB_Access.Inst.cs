@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using Inst_Draw.Module;
 
 namespace Inst_Draw
 {
@@ -71,6 +72,25 @@ namespace Inst_Draw
                 rtn = -1;
             }
             return rtn;
+        }
+
+        /// <summary>The project's outdoor units (D_Outdoor) by series and outdoor number.</summary>
+        public DataTable Get_D_Outdoor()
+        {
+            return SEL_InstTable_ByParam("D_Outdoor", "Series, Outdr_Index");
+        }
+
+        /// <summary>The project's indoor units (D_Indoor) by series, outdoor number and indoor number.</summary>
+        public DataTable Get_D_Indoor()
+        {
+            return SEL_InstTable_ByParam("D_Indoor", "Series, Outdr_Index, INDR_Index");
+        }
+
+        /// <summary>Writes the floors' drawing settings held in Utils._dt_D_FloorDraw to D_FloorDraw.</summary>
+        public int Ins_D_FloorDraw()
+        {
+            if (string.IsNullOrEmpty(Utils._dt_D_FloorDraw.TableName)) Utils._dt_D_FloorDraw.TableName = "D_FloorDraw";
+            return DEL_INS_D_DRW_Table(Utils._dt_D_FloorDraw);
         }
     }
 }
