@@ -1310,7 +1310,13 @@ CREATE TABLE M_PipeSize_C (
   [Exp_PPDia_Dsc] DOUBLE,
   [Exp_PPDia_Liquid_ft] DOUBLE,
   [Exp_PPDia_Gas_ft] DOUBLE,
-  [Exp_PPDia_Dsc_ft] DOUBLE
+  [Exp_PPDia_Dsc_ft] DOUBLE,
+  [PPDia_Gas_Cndtn1] TEXT COLLATE NOCASE,
+  [PPDia_Gas_Cndtn1_ft] DOUBLE,
+  [PPDia_Liquid_Cndtn1] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_Cndtn1_ft] DOUBLE,
+  [SP_UpModel_F_Cndtn1] DOUBLE,
+  [SP_UpModel_G_Cndtn1] DOUBLE
 );
 CREATE TABLE M_PipeSize_D (
   [Series] TEXT COLLATE NOCASE,
