@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
+using System.Windows.Forms;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.ClsSTC_LOG;
 
@@ -251,6 +253,171 @@ namespace NewVRF.Modure
         public DataTable Get_Option_Kind_Datatable(string ps_Series)
         {
             return selectRows("SELECT M_OptionKind.*, M_Language.Message FROM M_OptionKind LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No ORDER BY M_OptionKind.DispOrder", "M_OptionKind");
+        }
+        #endregion
+
+        #region 地域ゾーン(DidtZone)
+        /// <summary>
+        /// Keeps the rows that the preference's district zone may use: a row with a Dst_Zone
+        /// column is kept when that zone is 0 (all zones) or the preference's zone; a table without
+        /// zone data is left whole.
+        /// </summary>
+        private void FilterDistZone(ref DataTable pdt)
+        {
+            if (pdt == null || !pdt.Columns.Contains("Dst_Zone") || Utils._dtPrefernce == null || Utils._dtPrefernce.Rows.Count == 0)
+            {
+                return;
+            }
+            int li_Zone = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Dst_Zone"].ToString());
+            for (int i = pdt.Rows.Count - 1; i >= 0; i--)
+            {
+                int li_RowZone = STC_GLB.Cnvrt_int(0, pdt.Rows[i]["Dst_Zone"].ToString());
+                if (li_RowZone != 0 && li_RowZone != li_Zone)
+                {
+                    pdt.Rows.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>
+        /// MDB_Access.Make_CombBox (the list of the kind, bound to the combo box) restricted to
+        /// the district zone; the bound table comes back (null when the kind built no list).
+        /// </summary>
+        public DataTable Make_CombBox_DidtZone(ComboBox cmb, int pi_Kind, string[] ps_Para, params int[] pi_param)
+        {
+            DataTable ldt = STC_GLB.mgo_Dba.Make_CombBox(cmb, pi_Kind, ps_Para, pi_param);
+            FilterDistZone(ref ldt);
+            return ldt;
+        }
+
+        /// <summary>
+        /// MDB_Access.Make_RCCombBox (remote controllers) restricted to the district zone.
+        /// </summary>
+        public DataTable Make_RCCombBox_DidtZone(ComboBox cmb, string[] ps_Para, bool pb_excFlg)
+        {
+            DataTable ldt = STC_GLB.mgo_Dba.Make_RCCombBox(cmb, ps_Para, pb_excFlg);
+            FilterDistZone(ref ldt);
+            return ldt;
+        }
+
+        public void OptionIDData_DidtZone(string ps_Series, ref DataTable pdt_Option)
+        {
+            FilterDistZone(ref pdt_Option);
+        }
+
+        public void OptionKindData_DidtZone(string ps_Series, string ps_INDR_Model, ref DataTable pdt_OptionKind)
+        {
+            FilterDistZone(ref pdt_OptionKind);
+        }
+
+        public void IndoorOption_DidtZone(string ps_Series, ref DataTable pdt_Option)
+        {
+            FilterDistZone(ref pdt_Option);
+        }
+
+        public void LumpingIndrData_DidtZone(string ps_Series, ref DataTable pdt_Indoor)
+        {
+            FilterDistZone(ref pdt_Indoor);
+        }
+        #endregion
+
+        #region リモコン
+        private const string gs_SqlRCType = "SELECT M_RCType.RC_Type AS ValueMember, M_Language.Message AS DisplayMember, M_RCType.DispOrder"
+            + " FROM (M_RCTypeCntrl INNER JOIN M_RCType ON M_RCTypeCntrl.RC_Type = M_RCType.RC_Type) LEFT JOIN M_Language ON M_RCType.Msg_No = M_Language.Msg_No"
+            + " WHERE M_RCTypeCntrl.Series = ? AND (M_RCType.Discon_Flg <> 1 Or M_RCType.Discon_Flg Is Null)"
+            + " GROUP BY M_RCType.RC_Type, M_Language.Message, M_RCType.DispOrder ORDER BY M_RCType.DispOrder";
+
+        /// <summary>
+        /// The remote controllers of the series (ValueMember RC_Type, DisplayMember its name).
+        /// </summary>
+        public DataTable Get_RCType_4ExcelExport(string ps_Series)
+        {
+            return selectRows(gs_SqlRCType, "M_RCType", ps_Series);
+        }
+
+        /// <summary>
+        /// The same list for SN, read from the database the series is connected to.
+        /// </summary>
+        public DataTable Get_RCType_SN_4ExcelExport(string ps_Series)
+        {
+            return selectRows(gs_SqlRCType, "M_RCType", ps_Series);
+        }
+
+        /// <summary>
+        /// The remote controller whose name is the text (as the Excel sheet shows it); 0 when no
+        /// name matches.
+        /// </summary>
+        public int get_RCTypeNo(string ps_RCName)
+        {
+            DataTable ldt = selectRows("SELECT M_RCType.RC_Type FROM M_RCType LEFT JOIN M_Language ON M_RCType.Msg_No = M_Language.Msg_No"
+                + " WHERE M_Language.Message = ? OR M_RCType.RCName_F = ? OR M_RCType.RCName_G = ?", "M_RCType", ps_RCName, ps_RCName, ps_RCName);
+            return ldt.Rows.Count > 0 ? STC_GLB.Cnvrt_int(0, ldt.Rows[0]["RC_Type"].ToString()) : 0;
+        }
+
+        /// <summary>
+        /// The remote controller list of the series bound to the combo box (Excel import).
+        /// </summary>
+        public void Make_ExcelRCCombBox(ComboBox cmb, string ps_Series)
+        {
+            DataTable ldt = Get_RCType_4ExcelExport(ps_Series);
+            cmb.DataSource = ldt;
+            cmb.ValueMember = "ValueMember";
+            cmb.DisplayMember = "DisplayMember";
+        }
+
+        /// <summary>
+        /// The remote controllers that every selected indoor unit can take (kind 3 list of each
+        /// unit's type), bound to the combo box; with pi_Option[0] 2 a "*" entry (-1) stands for
+        /// units that keep different controllers.
+        /// </summary>
+        public DataTable Make_MultiIndoorRC(ComboBox cmb, List<int> pl_IndrIdxes, string ps_Series, int[] pi_Option)
+        {
+            DataTable ldt_Common = null;
+            foreach (int li_Idx in pl_IndrIdxes)
+            {
+                DataRow ldr = Utils._dstIndoor.Tables[0].Rows.Find(new object[] { li_Idx.ToString(), ps_Series });
+                if (ldr == null)
+                {
+                    continue;
+                }
+                DataTable ldt = STC_GLB.mgo_Dba.Make_CombBox(new ComboBox(), 3, new string[] { ps_Series, ldr["INDR_Type"].ToString() });
+                if (ldt == null)
+                {
+                    continue;
+                }
+                if (ldt_Common == null)
+                {
+                    ldt_Common = ldt.Copy();
+                }
+                else
+                {
+                    HashSet<string> lh_Values = new HashSet<string>(ldt.Rows.Cast<DataRow>().Select(r => r["ValueMember"].ToString()));
+                    for (int i = ldt_Common.Rows.Count - 1; i >= 0; i--)
+                    {
+                        if (!lh_Values.Contains(ldt_Common.Rows[i]["ValueMember"].ToString()))
+                        {
+                            ldt_Common.Rows.RemoveAt(i);
+                        }
+                    }
+                }
+            }
+            if (ldt_Common == null)
+            {
+                ldt_Common = new DataTable();
+                ldt_Common.Columns.Add("ValueMember", typeof(int));
+                ldt_Common.Columns.Add("DisplayMember", typeof(string));
+            }
+            if (pi_Option != null && pi_Option.Length > 0 && pi_Option[0] == 2)
+            {
+                DataRow ldr_Mix = ldt_Common.NewRow();
+                ldr_Mix["ValueMember"] = -1;
+                ldr_Mix["DisplayMember"] = "*";
+                ldt_Common.Rows.InsertAt(ldr_Mix, 0);
+            }
+            cmb.DataSource = ldt_Common;
+            cmb.ValueMember = "ValueMember";
+            cmb.DisplayMember = "DisplayMember";
+            return ldt_Common;
         }
         #endregion
 
