@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
-using Inst_Draw.CustomTool;
 using Inst_Draw.Module;
 using System.Drawing.Printing;
 using System.Data;

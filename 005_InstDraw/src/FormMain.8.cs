@@ -2,7 +2,6 @@ namespace Inst_Draw
 {
     using ClosedXML.Excel;
     using Ionic.Zip;
-    using Inst_Draw.CustomTool;
     using Inst_Draw.Module;
     using Pdf2Image;
     using System;

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Inst_Draw.CustomTool;
 using Inst_Draw.Module;
 using Inst_Draw.Properties;
 using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
