@@ -321,6 +321,123 @@ namespace NewVRF.Modure
         }
         #endregion
 
+        /// <summary>
+        /// Restricts a spec table (kind 3 indoor, 4 outdoor, or another unit table) to the models
+        /// the district zone may use, in place.
+        /// </summary>
+        public void UnitSpecs_DidtZone(string ps_Series, int pi_Kind, ref DataTable pdt_Spec)
+        {
+            FilterDistZone(ref pdt_Spec);
+        }
+
+        #region 地域ゾーンマスタ(M_Dst_Zone)
+        // M_Dst_Zone: one row per district and zone (District, Dst_Zone, Brand, Msg_No for its
+        // name, COP2Flag, LogoFlag, PRT_Limitation); Brand 0 or empty serves every brand.
+
+        /// <summary>
+        /// The zones of the district (all of them for pi_Dst_Zone -999, else that zone).
+        /// </summary>
+        public DataTable get_Distnation_Zone(int pi_District, int pi_Dst_Zone)
+        {
+            if (pi_Dst_Zone == -999)
+            {
+                return selectRows("SELECT * FROM M_Dst_Zone WHERE District = ? ORDER BY Dst_Zone", "M_Dst_Zone", pi_District);
+            }
+            return selectRows("SELECT * FROM M_Dst_Zone WHERE District = ? AND Dst_Zone = ?", "M_Dst_Zone", pi_District, pi_Dst_Zone);
+        }
+
+        /// <summary>
+        /// Whether the district offers the zone for the brand.
+        /// </summary>
+        public bool Avrlbl_BrandZone(int pi_District, int pi_Dst_Zone, int pi_Brand)
+        {
+            DataTable ldt = selectRows("SELECT * FROM M_Dst_Zone WHERE District = ? AND Dst_Zone = ? AND (Brand = ? OR Brand = 0 OR Brand Is Null)", "M_Dst_Zone",
+                pi_District, pi_Dst_Zone, pi_Brand);
+            return ldt.Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// The zone's name (from the language table); "" when the zone has no row.
+        /// </summary>
+        public string Get_DistrictZone_Name(int pi_District, int pi_Dst_Zone)
+        {
+            DataTable ldt = selectRows("SELECT M_Language.Message FROM M_Dst_Zone LEFT JOIN M_Language ON M_Dst_Zone.Msg_No = M_Language.Msg_No"
+                + " WHERE M_Dst_Zone.District = ? AND M_Dst_Zone.Dst_Zone = ?", "M_Dst_Zone", pi_District, pi_Dst_Zone);
+            return ldt.Rows.Count > 0 ? ldt.Rows[0]["Message"].ToString() : "";
+        }
+        #endregion
+
+        #region オプション
+        /// <summary>
+        /// The option of the kind that the indoor model takes: [0] the kind's name, [1] the
+        /// option's model name (brand F or G), [2] MCA, [3] MCA at 230 V, [4] breaker, [5] breaker
+        /// at 230 V, [6] PS, [7] PS at 230 V - the electrical values as the option master holds
+        /// them, "" where it has none.
+        /// </summary>
+        public string[] Get_Option_ShortName(string ps_Series, string ps_INDR_Model, string ps_Optn_Kind)
+        {
+            string[] ls_Ret = new string[] { "", "", "", "", "", "", "", "" };
+            DataTable ldt = selectRows("SELECT M_Option.*, M_Language.Message FROM ((M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID)"
+                + " INNER JOIN M_OptionKind ON M_Option.Optn_Kind = M_OptionKind.Optn_Kind) LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No"
+                + " WHERE M_OPtionCntrl.Series = ? AND M_OPtionCntrl.INDR_Model = ? AND M_Option.Optn_Kind = ?", "M_Option",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Model), STC_GLB.Cnvrt_int(0, ps_Optn_Kind));
+            if (ldt.Rows.Count == 0)
+            {
+                return ls_Ret;
+            }
+            DataRow ldr = ldt.Rows[0];
+            bool lb_G = Utils._dtPrefernce != null && Utils._dtPrefernce.Rows.Count > 0
+                && STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0;
+            ls_Ret[0] = ldr["Message"].ToString();
+            ls_Ret[1] = ldr[lb_G ? "OPnName_G" : "OPnName_F"].ToString();
+            string[] ls_Cols = { "MCA", "MCA230", "Breaker", "Breaker230", "PS", "PS230" };
+            for (int i = 0; i < ls_Cols.Length; i++)
+            {
+                if (ldt.Columns.Contains(ls_Cols[i]))
+                {
+                    ls_Ret[i + 2] = ldr[ls_Cols[i]].ToString();
+                }
+            }
+            return ls_Ret;
+        }
+
+        /// <summary>
+        /// The options of the indoor model whose kind is marked Only_One with the value (e.g. the
+        /// UART kind).
+        /// </summary>
+        public DataTable Get_OptionKInd_OnlyOne_Data(string ps_Series, string ps_INDR_Model, int pi_Only_One)
+        {
+            return selectRows("SELECT M_Option.*, M_OptionKind.Only_One FROM (M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID)"
+                + " INNER JOIN M_OptionKind ON M_Option.Optn_Kind = M_OptionKind.Optn_Kind"
+                + " WHERE M_OPtionCntrl.Series = ? AND M_OPtionCntrl.INDR_Model = ? AND M_OptionKind.Only_One = ?", "M_Option",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Model), pi_Only_One);
+        }
+
+        /// <summary>
+        /// How many options of the kind the indoor model (or, for model 0, any model of the
+        /// type) may take; -1 when none.
+        /// </summary>
+        public int Enable_Option(string ps_Series, int pi_Optn_Kind, string ps_INDR_Type, int pi_INDR_Model)
+        {
+            DataTable ldt;
+            if (pi_INDR_Model != 0)
+            {
+                ldt = selectRows("SELECT Count(*) AS Nos FROM M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID"
+                    + " WHERE M_OPtionCntrl.Series = ? AND M_OPtionCntrl.INDR_Model = ? AND M_Option.Optn_Kind = ?", "M_OPtionCntrl",
+                    ps_Series, pi_INDR_Model, pi_Optn_Kind);
+            }
+            else
+            {
+                ldt = selectRows("SELECT Count(*) AS Nos FROM (M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID)"
+                    + " INNER JOIN M_Indr_Select ON M_OPtionCntrl.Series = M_Indr_Select.Series AND M_OPtionCntrl.INDR_Model = M_Indr_Select.INDR_Model"
+                    + " WHERE M_OPtionCntrl.Series = ? AND M_Indr_Select.INDR_Type = ? AND M_Option.Optn_Kind = ?", "M_OPtionCntrl",
+                    ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Type), pi_Optn_Kind);
+            }
+            int li_Nos = ldt.Rows.Count > 0 ? STC_GLB.Cnvrt_int(0, ldt.Rows[0]["Nos"].ToString()) : 0;
+            return li_Nos > 0 ? li_Nos : -1;
+        }
+        #endregion
+
         #region リモコン
         private const string gs_SqlRCType = "SELECT M_RCType.RC_Type AS ValueMember, M_Language.Message AS DisplayMember, M_RCType.DispOrder"
             + " FROM (M_RCTypeCntrl INNER JOIN M_RCType ON M_RCTypeCntrl.RC_Type = M_RCType.RC_Type) LEFT JOIN M_Language ON M_RCType.Msg_No = M_Language.Msg_No"
