@@ -487,7 +487,7 @@ namespace NewVRF
             }
             private DataTable RoomMate()
             {
-                MDB_ClsLibrary.MDB_Class.MDB_Access mgo_Dba;
+                MDB_Access mgo_Dba;
                 mgo_Dba = ClsSTC_GLB.STC_GLB.mgo_Dba;
                 int by = 0; int db = 0; DataTable dt_Delete;
                 dt_Delete = mgo_Dba.get_D_RoomIndoor(by, db, enm_Series.V2.ToString(), 0);

@@ -20,10 +20,6 @@ namespace NewVRF.Forms
             InitializeComponent();
         }
 
-        public Indoor_New_Form(enmExecptionUnit p_Mode)
-        {
-            InitializeComponent();
-        }
 
         public System.Collections.Generic.List<string> ModOutdrIndxes { get; set; }
 
