@@ -114,13 +114,13 @@ namespace Inst_Output
                         // Temperatures go through ConvertDecimalSeparator rather than plain
                         // formatting. string.Format on a double uses the current culture, which
                         // may write a comma as the decimal mark inside the SQL text.
-                        string wkQry = string.Format(qry, wkTblName, Inst_Output.Utils.ConvertDecimalSeparator(pd_InTmp), Inst_Output.Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], pi_OutDR_Type);
+                        string wkQry = string.Format(qry, wkTblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], pi_OutDR_Type);
                         int cnt = this.executeSelectQuery(wkQry, ref dt);
                         // Each corner falls back to OutDR_Type 0 on its own, so one cell can
                         // combine corners from the given type with corners from type 0.
                         if (cnt == 0)
                         {
-                            wkQry = string.Format(qry, wkTblName, Inst_Output.Utils.ConvertDecimalSeparator(pd_InTmp), Inst_Output.Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], 0);
+                            wkQry = string.Format(qry, wkTblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], 0);
                             cnt = this.executeSelectQuery(wkQry, ref dt);
                         }
                         if (cnt > 0)

@@ -346,7 +346,7 @@ namespace Inst_Output
 		/// </summary>
 		public string[] Cnvert_D_Estination_Key(int pi_Kind, DataRow p_dtRow)
 		{
-			Modure.UnitConversion UC = new Modure.UnitConversion();
+			NewVRF.Modure.UnitConversion UC = new NewVRF.Modure.UnitConversion();
 			string[] s_Keys = new string[8] { "", "", "", "", "", "", "", "" };
 
 			if (p_dtRow == null) return (s_Keys);
@@ -703,7 +703,7 @@ namespace Inst_Output
 
 		public DataTable get_D_Estination_Material_Material2()
 		{
-			Modure.UnitConversion UC = new Modure.UnitConversion();
+			NewVRF.Modure.UnitConversion UC = new NewVRF.Modure.UnitConversion();
 			DataTable dtCopied = null;
 			DataTable dtTbl = null;
 			string SqlNew = "";

@@ -2504,7 +2504,7 @@ namespace Inst_Output.Forms
             _drawW.draw_Back();
             _drawW.LineMode = 1;
             _drawW.draw_Outdoor(iFileNo);
-            _drawW.Draw_IndoorUnitW(1, iFileNo);
+            _drawW.Draw_IndoorUnitW(1);
         }
 
         /// <summary>

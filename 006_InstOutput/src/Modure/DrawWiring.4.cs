@@ -113,7 +113,7 @@ namespace Inst_Output.Modure
             int x6 = gi_BiasX + gi_BiasIndrX- 70;
             int y6 = y + y7*16;
             _g.DrawLine(dashBluPen, x6, y6, x6 + 70, y6);
-            DXF_DashLine(x6, y6, x6 + 70, y6);
+            DXF_DashLine(dashBluPen, x6, y6, x6 + 70, y6);
 
             mca += g_BranchBox[pi_bri].MCA;
             int y3 = 0;

@@ -23,7 +23,7 @@ namespace Inst_Output.Modure
             // Vertical signal line beside the outdoor unit, shifted by gi_AutoPosx, from
             // three-quarters of its height to 500 below its top.
             _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-            DXF_SignalLine(liPx1, liPy, liPx2, liBasY);
+            DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
 
             // RCシステム行の表示
             gi_WiredAuto = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["WiredAuto"].ToString());
@@ -61,13 +61,13 @@ namespace Inst_Output.Modure
             {
                 liPx2 = liPx3;
                 _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                DXF_SignalLine(liPx1, liPy, liPx2, liPy);
+                DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liPy);
             }
             else
             {
                 liPx2 = liPx3 - gi_LnBiasX;
                 _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                DXF_SignalLine(liPx1, liPy, liPx2, liPy);
+                DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liPy);
             }
 
             // 室外LN出力
@@ -106,7 +106,7 @@ namespace Inst_Output.Modure
                 {
                     liPx2 = liPx5;
                     _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                    DXF_SignalLine(liPx1, liPy, liPx2, liPy);
+                    DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liPy);
                     liPx1 = liPx2;
                     liPy = liBasY;
                 }
@@ -144,7 +144,7 @@ namespace Inst_Output.Modure
                         }
                         // type -1:なし 0:単品 1:プレ 2:増段1 3:増段1昇圧
                         _g.DrawLine(Greenpen[1], liPx2, liBasY, liPx1, liPy);
-                        DXF_SignalLine(liPx2, liBasY, liPx1, liPy);
+                        DXF_SignalLine(Greenpen[1], liPx2, liBasY, liPx1, liPy);
 
                         liPx1 = liPx2;
                         liPy = liBasY;
@@ -158,13 +158,13 @@ namespace Inst_Output.Modure
                                     liPx1 = liPx2;
                                     liBasY = liPy + gi_LnBiasX;
                                     _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                                    DXF_SignalLine(liPx1, liPy, liPx2, liPy);
+                                    DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liPy);
                                 }
                                 else
                                 {
                                     liPx2 = liPx3;
                                     _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                                    DXF_SignalLine(liPx1, liPy, liPx2, liPy);
+                                    DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liPy);
 
                                     liPx1 = liPx2;
                                     liPy = liBasY;
@@ -172,7 +172,7 @@ namespace Inst_Output.Modure
                                     liBasY = liPy + gi_LnBiasX;
                                     liPx2 = liPx1 - gi_LnBiasX;
                                     _g.DrawLine(Greenpen[1], liPx2, liBasY, liPx1, liPy);
-                                    DXF_SignalLine(liPx2, liBasY, liPx1, liPy);
+                                    DXF_SignalLine(Greenpen[1], liPx2, liBasY, liPx1, liPy);
 
                                     liPx1 = liPx2;
                                     liPy = liBasY;
@@ -191,7 +191,7 @@ namespace Inst_Output.Modure
                         else if (g_RbUnit[ii + 1].RBinfo == 0 || g_RbUnit[ii + 1].RBinfo == 2)
                             liBasY = gi_BiasY + gi_PHeight * (ii + 1) + 5 + gi_Rbheight - gi_LnBiasX * 2;
                         _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                        DXF_SignalLine(liPx1, liPy, liPx2, liBasY);
+                        DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
 
                         liPx1 = liPx2;
                         liPy = liBasY;
@@ -221,7 +221,7 @@ namespace Inst_Output.Modure
                             }
                         }
                         _g.DrawLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
-                        DXF_SignalLine(liPx1, liPy, liPx2, liBasY);
+                        DXF_SignalLine(Greenpen[1], liPx1, liPy, liPx2, liBasY);
 
                         liPx1 = liPx2;
                         liPy = liBasY;
@@ -250,14 +250,14 @@ namespace Inst_Output.Modure
                             liEndPx = liStPx;
                         }
                         _g.DrawLine(Greenpen[1], liStPx, liStPy, liEndPx, liEndPy);
-                        DXF_SignalLine(liStPx, liStPy, liEndPx, liEndPy);
+                        DXF_SignalLine(Greenpen[1], liStPx, liStPy, liEndPx, liEndPy);
 
                         liStPx = liEndPx;
                         liStPy = liEndPy;
                         liEndPx = liStPx;
                         liEndPy = g_IndrUnit[ii].Location.Y + g_IndrUnit[ii].Height - gi_LnBiasX * 2;
                         _g.DrawLine(Greenpen[1], liStPx, liStPy, liEndPx, liEndPy);
-                        DXF_SignalLine(liStPx, liStPy, liEndPx, liEndPy);
+                        DXF_SignalLine(Greenpen[1], liStPx, liStPy, liEndPx, liEndPy);
 
                         liStPx = liEndPx;
                         liStPy = liEndPy;
@@ -269,7 +269,7 @@ namespace Inst_Output.Modure
                             liEndPx = liStPx;
                         }
                         _g.DrawLine(Greenpen[1], liStPx, liStPy, liEndPx, liEndPy);
-                        DXF_SignalLine(liStPx, liStPy, liEndPx, liEndPy);
+                        DXF_SignalLine(Greenpen[1], liStPx, liStPy, liEndPx, liEndPy);
 
                     }
                 }

@@ -17,7 +17,7 @@ namespace Inst_Output.Modure
 		{
 			List<string> list = new List<string>();
 			int num = int.Parse(wdtViewVRF_Node[pi_idx]["NetConv_Index"].ToString());
-			this.get_AddressList(Inst_Output.Lib.Modure.enm_Series.V2.ToString(), num.ToString(), 4, out list);
+			this.get_AddressList(Inst_Output.enm_Series.V2.ToString(), num.ToString(), 4, out list);
 			string text;
 			if (list.Count > 0)
 			{
@@ -347,9 +347,9 @@ namespace Inst_Output.Modure
 		{
 			string text = this.gs_OutdrIdx;
 			string text2 = Utils._Series;
-			string mL = Inst_Output.Lib.Modure.enm_Series.ML.ToString();
-			string sN = Inst_Output.Lib.Modure.enm_Series.SN.ToString();
-			string fM = Inst_Output.Lib.Modure.enm_Series.FM.ToString();
+			string mL = Inst_Output.enm_Series.ML.ToString();
+			string sN = Inst_Output.enm_Series.SN.ToString();
+			string fM = Inst_Output.enm_Series.FM.ToString();
 			bool flag = text2 == mL || text2 == sN || text2 == fM;
 			if (flag)
 			{
@@ -358,7 +358,7 @@ namespace Inst_Output.Modure
 				// ps_NetConv_Index argument is never read.
 				string text6 = this.gs_NetConv_Index;
 				string text7 = Utils._Series;
-				string fM2 = Inst_Output.Lib.Modure.enm_Series.FM.ToString();
+				string fM2 = Inst_Output.enm_Series.FM.ToString();
 				if (text7 == fM2)
 				{
 					// Only FM defaults empty indexes to "1". For ML and SN an empty string reaches
@@ -380,7 +380,7 @@ namespace Inst_Output.Modure
 		public void Draw_CRCOutDoor_FM(Bitmap _bmp)
 		{
 			new Inst_Output.Lib.Modure.OfficeClass();
-			this.gs_Series = Inst_Output.Lib.Modure.enm_Series.FM.ToString();
+			this.gs_Series = Inst_Output.enm_Series.FM.ToString();
 			this.make_List_bmp(out _bmp, 1, this.gs_VRF_Index, this.gs_NetConv_Index);
 			DataView dataView = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorData(this.gs_Series));
 			this.CM.ChangeConnectMDB(0);

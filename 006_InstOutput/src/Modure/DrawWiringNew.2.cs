@@ -717,7 +717,7 @@ namespace Inst_Output.Modure
                     {
                         if (gi_HrFlag == 1)
                         {
-                            draw_Wiring_transmission(gi_HrFlag);
+                            draw_Wiring_transmission();
                             return;
                         }
                         if (Utils._Series == enm_Series.ML.ToString())
@@ -732,7 +732,7 @@ namespace Inst_Output.Modure
                             return;
                         }
                         draw_Wiring();
-                        draw_Wiring_transmission(gi_HrFlag);
+                        draw_Wiring_transmission();
                     }
                 }
             }
