@@ -32,7 +32,7 @@ namespace Inst_Output
 
     public enum DXF_color
     {
-        GREEN = enum_DXF_color.green,
+        GREEN = (int)enum_DXF_color.green,
     }
 
     /// <summary>Line width as DXF_WideLine takes it (1 = the thin pen).</summary>

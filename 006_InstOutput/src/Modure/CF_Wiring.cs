@@ -269,7 +269,7 @@ namespace Inst_Output.Modure
 
                         // Branch boxes are looked up with "0" as the type and the branch type as
                         // the model. When no row is found, the power fields keep their defaults.
-                        dr = get_Wiring_Project_Power((int)enm_Material.BranchBox, Utils._Series, "0", gi_BranchType[brcnt].ToString());
+                        dr = get_Wiring_Project_Power((int)enm_MaterialKind.BranchBox, Utils._Series, "0", gi_BranchType[brcnt].ToString());
                         if (dr != null)
                         {
                             g_BranchBox[brcnt].CableSize = dr["Cable_Size"].ToString();
@@ -317,7 +317,7 @@ namespace Inst_Output.Modure
                     // For these two types, the power row is keyed by the controller ID, used as
                     // both type and model, not by the indoor type and model.
                     int ConID = DA.Get_Indoor_CntrllrID(g_IndrUnit[i].INDR_Model);
-                    DataRow dr = get_Wiring_Project_Power((int)enm_Material.Controller, Utils._Series, ConID.ToString(), ConID.ToString());
+                    DataRow dr = get_Wiring_Project_Power((int)enm_MaterialKind.Controller, Utils._Series, ConID.ToString(), ConID.ToString());
                     if (dr != null)
                     {
                         g_IndrUnit[i].Breaker = dr["MFA"].ToString();                           // 秒婢兆
@@ -337,7 +337,7 @@ namespace Inst_Output.Modure
                 {
                     // All other types are looked up by indoor type and model, with the same
                     // fallback as above.
-                    DataRow dr = get_Wiring_Project_Power((int)enm_Material.Indoor, Utils._Series, g_dtViwIndr[i]["INDR_Type"].ToString(), g_dtViwIndr[i]["INDR_Model"].ToString());
+                    DataRow dr = get_Wiring_Project_Power((int)enm_MaterialKind.Indoor, Utils._Series, g_dtViwIndr[i]["INDR_Type"].ToString(), g_dtViwIndr[i]["INDR_Model"].ToString());
                     if (dr != null)
                     {
                         g_IndrUnit[i].Breaker = dr["MFA"].ToString();                           // 秒婢兆
@@ -612,11 +612,11 @@ namespace Inst_Output.Modure
                 // The brand in the first preference row picks the name column: RCName_F for
                 // PELVITIA, RCName_G for GENERAL and RCName_X otherwise. An RC type with no row
                 // clears both names.
-                if(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)BRAND.PELVITIA)    // PELVITIA  ⓾?
+                if(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Pelvitia)    // PELVITIA  ⓾?
                 {
                     WUnit.Text = dtTemp.Rows[0]["RCName_F"].ToString();
                 }
-                else if(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)BRAND.GENERAL)     // General
+                else if(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.General)     // General
                 {
                     WUnit.Text = dtTemp.Rows[0]["RCName_G"].ToString();
                 }
@@ -942,7 +942,7 @@ namespace Inst_Output.Modure
             // is null when its power row is missing.
             foreach (DataRow dr in ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(ps_OutDR_Model).Rows)
             {
-                lst.Add(get_Wiring_Project_Power((int)enm_Material.Outdoor, ps_Series, ps_Type_No, dr["OutDR_SubModel"].ToString()));
+                lst.Add(get_Wiring_Project_Power((int)enm_MaterialKind.Outdoor, ps_Series, ps_Type_No, dr["OutDR_SubModel"].ToString()));
             }
             return lst;
         }
@@ -956,7 +956,7 @@ namespace Inst_Output.Modure
             // SN passes the model as a number converted through Cnvrt_int.
             foreach (DataRow dr in ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_OutDR_Model)).Rows)
             {
-                lst.Add(get_Wiring_Project_Power((int)enm_Material.Outdoor, ps_Series, ps_Type_No, dr["OutDR_Model"].ToString()));
+                lst.Add(get_Wiring_Project_Power((int)enm_MaterialKind.Outdoor, ps_Series, ps_Type_No, dr["OutDR_Model"].ToString()));
             }
             return lst;
         }
