@@ -771,6 +771,15 @@ CREATE TABLE M_Dry_WetTemp (
   [Series] TEXT COLLATE NOCASE,
   [Defrost_Coeff] DOUBLE
 );
+CREATE TABLE M_Dst_Zone (
+  [District] INT,
+  [Dst_Zone] INT,
+  [Brand] INT,
+  [Msg_No] INT,
+  [COP2Flag] INT,
+  [LogoFlag] INT,
+  [PRT_Limitation] INT
+);
 CREATE TABLE M_DXK_CnctUnt (
   [IndexID] INT,
   [DXK_ModelName] TEXT COLLATE NOCASE,
@@ -1132,8 +1141,8 @@ CREATE TABLE M_OptionKind (
   [Msg_No] INT,
   [DispOrder] INT,
   [R32Safe] INT,
-  [LineNos] INT,
   [Only_One] INT,
+  [LineNos] INT,
   [WifiAdp] INT,
   [ExtPSU] INT,
   [FAK_Flag] INT
@@ -1688,7 +1697,17 @@ CREATE TABLE Preference (
   [Log_PrFix] TEXT COLLATE NOCASE,
   [Log_KpDays] INT,
   [Log_Level] INT,
-  [SpecsFolder] TEXT COLLATE NOCASE
+  [SpecsFolder] TEXT COLLATE NOCASE,
+  [Airflow] DOUBLE,
+  [Sound] DOUBLE,
+  [Amp] DOUBLE,
+  [Pct] DOUBLE,
+  [Nos] INT,
+  [DWBT] DOUBLE,
+  [Power] DOUBLE,
+  [Volume] DOUBLE,
+  [Altitude] DOUBLE,
+  [AshraeUse] DOUBLE
 );
 CREATE TABLE T_DXF (
   [Outdr_Index] INT,
