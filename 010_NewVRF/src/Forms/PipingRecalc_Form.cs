@@ -1490,7 +1490,7 @@ namespace NewVRF.Forms
 			{
 				_drawP.initialize_GraphicBias();
 			}
-			if (chkMode.Get_OutdoorNos(Utility.Utils._dtRowOutdoor["Outdr_Model"].ToString()) > 3)
+			if (chkMode.Get_OutdoorNos(Utils._dtRowOutdoor["Outdr_Model"].ToString()) > 3)
 			{
 				_drawP.Outdoor_BiasX();
 			}
@@ -1598,7 +1598,7 @@ namespace NewVRF.Forms
 				}
 
 				//Metal Ver.66: TーRedyVRF対応
-				if (DA.IsNeed_Outdoor_Reducer(Utility.Utils._dtRowOutdoor["Outdr_Model"].ToString()))
+				if (DA.IsNeed_Outdoor_Reducer(Utils._dtRowOutdoor["Outdr_Model"].ToString()))
 				{
 					BMhight = BMhight + 40;
 				}
@@ -1902,7 +1902,7 @@ namespace NewVRF.Forms
 			{
 				_drawP.Clear_ReducerDataTable();	//ここで一旦クリアを行う。
 
-				int wiHr = DA.get_HrFlag_M_OutdrType(Utility.Utils._dtRowOutdoor["Outdr_Type"].ToString());
+				int wiHr = DA.get_HrFlag_M_OutdrType(Utils._dtRowOutdoor["Outdr_Type"].ToString());
 				if (wiHr == (int)enm_OutDR_Type.同時_２ || wiHr == (int)enm_OutDR_Type.HR)
 				{
 					_drawP.Draw_PipeDiaDiff_Outdoor_SNML(g_SimulPPInfo);
@@ -2188,7 +2188,7 @@ namespace NewVRF.Forms
 				}
 				// Pipe rows are looked up by the stored CnectOrder, while DanGrNo is compared with
 				// i + 1.
-				int wiCnectOrder = Utility.Utils.GetInt(g_dtViwIndr[i].Row, "CnectOrder", 0);
+				int wiCnectOrder = Utils.GetInt(g_dtViwIndr[i].Row, "CnectOrder", 0);
 				for (int j = 0; j <= maxDan; j++)
 				{
 					if (j < g_IndrUnit[i].DanGrNo.Count)
@@ -2626,7 +2626,7 @@ namespace NewVRF.Forms
 			// holds one length per module, with extra entries for the split last modules.
 			string[] _pn = _drawP.OutdrPLength;
 
-			string imd = Utility.Utils._dtRowOutdoor["Outdr_Model"].ToString();
+			string imd = Utils._dtRowOutdoor["Outdr_Model"].ToString();
 			DataTable dtlistModel = STC_GLB.mgo_Dba.Get_OutdoorCombineName(imd);
 
 			int ctNos = dtlistModel.Rows.Count;			// 組合せ台数
@@ -2681,8 +2681,8 @@ namespace NewVRF.Forms
 								wsDia = _drawP.get_OutdrPipeDia(1, i, dtlistModel, wsOutdrIdx);
 								string[] wsDias1 = wsDia.Split('x');
 								ddpn = UC.CnvertStdLemgth(_pn[jj + 4]);
-								STC_GLB.mgo_Dba.Ins_T_PipeLength(Outdr_Index.ToString(), Utility.Utils._Series, 1, wsDias1[1], ddpn);
-								STC_GLB.mgo_Dba.Ins_T_PipeLength(Outdr_Index.ToString(), Utility.Utils._Series, 2, wsDias1[0], ddpn);
+								STC_GLB.mgo_Dba.Ins_T_PipeLength(Outdr_Index.ToString(), Utils._Series, 1, wsDias1[1], ddpn);
+								STC_GLB.mgo_Dba.Ins_T_PipeLength(Outdr_Index.ToString(), Utils._Series, 2, wsDias1[0], ddpn);
 							}
 						}
 					}
@@ -2707,7 +2707,7 @@ namespace NewVRF.Forms
 			// ML simultaneous or HR trunk pipes use the sizes chosen in make_IndoorPipeUnit;
 			// PpType holds their length.
 			int wiHrFlg = DA.get_HrFlag_M_OutdrType(pdtRowOutr["Outdr_Type"].ToString());
-			if (Utility.Utils._Series == enm_Series.ML.ToString())
+			if (Utils._Series == enm_Series.ML.ToString())
 			{
 				if (wiHrFlg == (int)enm_OutDR_Type.同時_２ || wiHrFlg == (int)enm_OutDR_Type.HR)
 				{
@@ -4734,7 +4734,7 @@ namespace NewVRF.Forms
 				// Unit：kW→BTU_H
 				wdtC.Rows.Add(dRow.INDR_Model
 					, Utils.GetInt(wdtIS.Rows[0], "ModelCD", 0)
-					, (int)Math.Round(UC.CnvertCapacityFromStd(Utility.enm_Capacity.BTU_h, Utils.GetDouble(wdtIS.Rows[0], "C_Capa", 0.0)) * 1000.0)
+					, (int)Math.Round(UC.CnvertCapacityFromStd(enm_Capacity.BTU_h, Utils.GetDouble(wdtIS.Rows[0], "C_Capa", 0.0)) * 1000.0)
 					, dRow.Count
 					, Get_ModelName(wdtIS.Rows[0], "INDR_Name_")
 					);
@@ -5021,7 +5021,7 @@ namespace NewVRF.Forms
 		{
 			// In foot mode the length is parsed from the Plength_ft text, which may hold a
 			// fraction.
-			if (Utility.Utils.GetPrefernceInt(Utils._dtPrefernce, enm_Preference.enm_Length) == (int)enm_Unit_ft_Inch.ft単位)
+			if (Utils.GetPrefernceInt(Utils._dtPrefernce, enm_Preference.enm_Length) == (int)enm_Unit_ft_Inch.ft単位)
 			{
 				return UC.fraction2decimal(Utils.GetString(pdtRow, "Plength_ft", ""));
 			}
