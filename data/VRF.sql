@@ -490,7 +490,7 @@ CREATE TABLE D_VRF_Controller (
   [CtrlX_Sub] INT,
   [Comment] TEXT COLLATE NOCASE,
   [Accessory] TEXT COLLATE NOCASE,
-  [VRF_No] INT,
+  [VRF_Index] INT,
   [VRF_Name] TEXT COLLATE NOCASE,
   [Series] TEXT COLLATE NOCASE,
   [OutdoorIndex] INT,
