@@ -1,6 +1,10 @@
 using enm_Brand = NewVRF.enm_Brand;
 using enm_Preference = NewVRF.enm_Preference;
 using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
+using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using UnitConversion = NewVRF.Modure.UnitConversion;
+using UnitLabel = NewVRF.CustomTool.UnitLabel;
+using enm_Temperature = NewVRF.enm_Temperature;
 namespace Inst_Draw
 {
     using Inst_Draw.Module;

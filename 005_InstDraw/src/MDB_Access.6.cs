@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Globalization;
 using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw
 {

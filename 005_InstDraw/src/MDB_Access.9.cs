@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Inst_Draw.Module;
 using Inst_Draw.Module.ClsSTC_GLB;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw
 {

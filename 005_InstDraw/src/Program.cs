@@ -7,6 +7,7 @@ using System.Threading;
 using Inst_Draw.Properties;
 using Inst_Draw.Module;
 using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw
 {

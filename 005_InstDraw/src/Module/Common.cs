@@ -11,6 +11,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Inst_Draw.Properties;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw.Module
 {

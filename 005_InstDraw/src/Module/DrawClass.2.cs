@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using UnitConversion = NewVRF.Modure.UnitConversion;
+using enm_Preference = NewVRF.enm_Preference;
 
 namespace Inst_Draw.Module
 {

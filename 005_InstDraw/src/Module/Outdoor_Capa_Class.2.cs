@@ -3,6 +3,7 @@ using System.Data;
 using System.Reflection;
 using GalraTra;
 using ClosedXML.Excel;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw.Module
 {

@@ -3,6 +3,7 @@ using System.Data;
 
 using ClosedXML.Excel;
 using DataTable = System.Data.DataTable;
+using UnitConversion = NewVRF.Modure.UnitConversion;
 
 namespace Inst_Draw.Module
 {

@@ -12,6 +12,9 @@ using System.Reflection;
 using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
 using MessageType = NewVRF.MessageType;
 using ProgressBar_Form = NewVRF.Forms.ProgressBar_Form;
+using UnitConversion = NewVRF.Modure.UnitConversion;
+using enm_Language = NewVRF.enm_Language;
+using enm_Preference = NewVRF.enm_Preference;
 
 namespace Inst_Draw.Module
 {
