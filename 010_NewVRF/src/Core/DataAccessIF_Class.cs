@@ -15,14 +15,14 @@ namespace NewVRF.Modure
     /// MDB_Access already hold, reached under the names the callers use. New SQL takes its values
     /// as parameters and runs on the database STC_GLB.mgo_Ini names.
     /// </summary>
-    public class DataAccessIF_Class
+    public partial class DataAccessIF_Class
     {
         #region DB
         /// <summary>
         /// Runs a SELECT with its values as parameters (in "?" order) and returns the rows; an
         /// error is logged and gives an empty table.
         /// </summary>
-        private DataTable selectRows(string ps_Sql, string ps_TableName, params object[] po_Values)
+        internal DataTable selectRows(string ps_Sql, string ps_TableName, params object[] po_Values)
         {
             DataTable ldt = new DataTable(ps_TableName);
             string ls_Cnct = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source =" + STC_GLB.mgo_Ini.mgs_Access
