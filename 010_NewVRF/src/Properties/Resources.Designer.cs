@@ -153,5 +153,12 @@ namespace NewVRF.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        public static System.Drawing.Bitmap btn_cancel1 {
+            get {
+                object obj = ResourceManager.GetObject("btn_cancel1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
