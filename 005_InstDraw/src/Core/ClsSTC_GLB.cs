@@ -12,8 +12,14 @@ namespace Inst_Draw.Module.ClsSTC_GLB
         /// <summary>Database access of the installation project (created at start).</summary>
         public static MDB_Access mgo_Dba = new MDB_Access();
 
-        /// <summary>Settings read from the ini file.</summary>
-        public static ClsIni mgo_Ini = new ClsIni();
+        /// <summary>
+        /// The database settings (mgs_Access, mgs_Password, ChangeMDB): the design program's
+        /// object, shared so that both programs' access classes open the same file.
+        /// </summary>
+        public static NewVRF.ClsSTC_GLB.ClsIniAccess mgo_Ini
+        {
+            get { return NewVRF.ClsSTC_GLB.STC_GLB.mgo_Ini; }
+        }
 
         /// <summary>Text to int; empty or unreadable text gives rtval.</summary>
         public static int Cnvrt_int(int rtval, string strX)
