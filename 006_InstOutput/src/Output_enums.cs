@@ -43,12 +43,13 @@ namespace Inst_Output
         MG0720 = 720,
     }
 
-    /// <summary>Database kinds of CommonModule.ChangeConnectMDB: the catalogue (VRF) and the
-    /// installation project database (INST).</summary>
+    /// <summary>Database kinds of CommonModule.ChangeConnectMDB: the series database of the ML
+    /// catalogue (MLT) and the database that holds the project's D_ tables (VRF, as PipingRecalc_Form
+    /// reads them after ChangeConnectMDB(0)).</summary>
     public enum eum_MDBKind
     {
-        SMDB = (int)NewVRF.Utils.enmMDB_Kind.VRF,
-        ProjDB = (int)NewVRF.Utils.enmMDB_Kind.INST,
+        SMDB = (int)NewVRF.Utils.enmMDB_Kind.MLT,
+        ProjDB = (int)NewVRF.Utils.enmMDB_Kind.VRF,
     }
 
     public static class stcLibrary
