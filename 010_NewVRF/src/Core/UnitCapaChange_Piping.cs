@@ -96,5 +96,86 @@ namespace NewVRF.Modure
             }
             realActPipeLength = ld_Trunk + FstSP2Indoor;
         }
+
+        /// <summary>
+        /// Whether the connected indoor units and their own pipes (D_IndoorPipe rows at dan -1 of
+        /// the outdoor unit) match one to one, so every indoor unit has a pipe length.
+        /// </summary>
+        public bool Compare_IndoorNos_PPLength()
+        {
+            if (dtRowOutoor == null || gdv_Connect == null)
+            {
+                return false;
+            }
+            DataTable ldt_Pipe = STC_GLB.mgo_Dba.get_IndoorPipe(Utils._Series, dtRowOutoor["Outdr_Index"].ToString(), -1);
+            int li_Nos = ldt_Pipe == null ? 0 : ldt_Pipe.Rows.Count;
+            return li_Nos == gdv_Connect.Count;
+        }
+
+        /// <summary>
+        /// Which parts may take slim pipes, by the slim-piping conditions the drawing checks
+        /// (M_SlmPP_Cndtn): the main pipes A/B by the actual length, the pipes after the first
+        /// separation tube (C) also by FstSP2Indoor, the liquid pipe by the outdoor unit's height
+        /// difference. All are false unless Slim_Pipe is set.
+        /// </summary>
+        public void Check_Pipe_Sliming_Enable()
+        {
+            DrawPiping lo_Draw = new DrawPiping();
+            double ld_Height = 0;
+            if (dtRowOutoor != null && dtRowOutoor.Table.Columns.Contains("HeightDiff"))
+            {
+                ld_Height = STC_GLB.Cnvrt_Double(dtRowOutoor["HeightDiff"].ToString());
+            }
+            Pipe_Slm_AB = lo_Draw.Check_Enable_SlimPiping_AB(Slim_Pipe, realActPipeLength);
+            Pipe_Slm_C = lo_Draw.Check_Enable_SlimPiping_C(Slim_Pipe, realActPipeLength, FstSP2Indoor);
+            Pipe_Slm_Lquid = lo_Draw.Check_Enable_SlimPiping_Liquid(Slim_Pipe, (int)enm_Piping.Lquid, ld_Height);
+        }
+
+        /// <summary>
+        /// Pipe B of the outdoor unit (Utils.pd_PipeB* / ps_PipeB*, as CommonModule.get_PipeDiaOfPipeB
+        /// sets them); where slim piping applies the thin sizes (Th_ columns of M_PipeSize_B) are
+        /// taken instead: gas and discharge with pb_Slm_AB, liquid with pb_Slm_Lq.
+        /// </summary>
+        public void get_SlimPipeDiaOfPipeB(string ps_Series, DataRow pdr_Outdoor, bool pb_Slm_AB, bool pb_Slm_Lq)
+        {
+            double ld_PLngth = STC_GLB.Cnvrt_Double(pdr_Outdoor["realActPLength"].ToString());
+            if (ld_PLngth == 0)
+            {
+                ld_PLngth = STC_GLB.Cnvrt_Double(pdr_Outdoor["ActPLength"].ToString());
+            }
+            new CommonModule().get_PipeDiaOfPipeB(ps_Series, pdr_Outdoor["Outdr_Model"].ToString(), ld_PLngth);
+            if (!pb_Slm_AB && !pb_Slm_Lq)
+            {
+                return;
+            }
+
+            int li_SumHp = 0;
+            DataTable ldt_Comb = STC_GLB.mgo_Dba.Get_OutdoorCombineName(pdr_Outdoor["Outdr_Model"].ToString());
+            foreach (DataRow ldr in ldt_Comb.Rows)
+            {
+                li_SumHp += STC_GLB.Cnvrt_int(0, ldr["HP"].ToString());
+            }
+            DataTable ldt = STC_GLB.mgo_Dba.Get_M_PipeSize_B(0, ps_Series, li_SumHp, STC_GLB.Cnvrt_int(0, pdr_Outdoor["OutDR_Type"].ToString()), ld_PLngth);
+            if (ldt == null || ldt.Rows.Count == 0)
+            {
+                return;
+            }
+            DataRow ldr_B = ldt.Rows[0];
+            if (pb_Slm_AB && ldt.Columns.Contains("Th_PPDia_Gas") && ldr_B["Th_PPDia_Gas"].ToString() != "")
+            {
+                Utils.pd_PipeBGas = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils.ConvertLocalDecimalSeparator(ldr_B["Th_PPDia_Gas"].ToString())), 2);
+                Utils.ps_PipeBGas = Utils.ConvertLocalDecimalSeparator(ldr_B["Th_PPDia_Gas"].ToString());
+                Utils.ps_PipeBGas_ft = ldr_B["Th_PPDia_Gas_ft"].ToString();
+                Utils.pd_PipeBDsc = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils.ConvertLocalDecimalSeparator(ldr_B["Th_PPDia_Dsc"].ToString())), 2);
+                Utils.ps_PipeBDsc = Utils.ConvertLocalDecimalSeparator(ldr_B["Th_PPDia_Dsc"].ToString());
+                Utils.ps_PipeBDsc_ft = ldr_B["Th_PPDia_Dsc_ft"].ToString();
+            }
+            if (pb_Slm_Lq && ldt.Columns.Contains("Th_PPDia_Liquid") && ldr_B["Th_PPDia_Liquid"].ToString() != "")
+            {
+                Utils.pd_PipeBLiquid = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils.ConvertLocalDecimalSeparator(ldr_B["Th_PPDia_Liquid"].ToString())), 2);
+                Utils.ps_PipeBLiquid = Utils.ConvertLocalDecimalSeparator(ldr_B["Th_PPDia_Liquid"].ToString());
+                Utils.ps_PipeBLiquid_ft = ldr_B["Th_PPDia_Liquid_ft"].ToString();
+            }
+        }
     }
 }
