@@ -92,5 +92,123 @@ namespace Inst_Draw
             if (string.IsNullOrEmpty(Utils._dt_D_FloorDraw.TableName)) Utils._dt_D_FloorDraw.TableName = "D_FloorDraw";
             return DEL_INS_D_DRW_Table(Utils._dt_D_FloorDraw);
         }
+
+        /// <summary>
+        /// Rows of a table whose key columns equal the given values; an empty value leaves that
+        /// column unfiltered. The values go in as parameters.
+        /// </summary>
+        private DataTable SEL_InstTable_ByKeys(string ps_Table, string[] ps_Columns, string[] ps_Values, string ps_OrderBy)
+        {
+            DataTable dt = new DataTable(ps_Table);
+            try
+            {
+                if (cnnect == null || cnnect.State.ToString() != "Open")
+                {
+                    if (MDB_Open() != 0) return dt;
+                }
+                List<string> where = new List<string>();
+                OleDbCommand cmd = new OleDbCommand("", cnnect);
+                for (int i = 0; i < ps_Columns.Length; i++)
+                {
+                    if (string.IsNullOrEmpty(ps_Values[i])) continue;
+                    where.Add("[" + ps_Columns[i] + "] = ?");
+                    cmd.Parameters.AddWithValue("@" + ps_Columns[i], ps_Values[i]);
+                }
+                string strQR = "SELECT * FROM [" + ps_Table + "]";
+                if (where.Count > 0) strQR += " WHERE " + string.Join(" AND ", where.ToArray());
+                if (!string.IsNullOrEmpty(ps_OrderBy)) strQR += " ORDER BY " + ps_OrderBy;
+                cmd.CommandText = strQR;
+                new OleDbDataAdapter(cmd).Fill(dt);
+            }
+            catch (System.Exception e)
+            {
+                SubMessageOut(1, "SEL_InstTable_ByKeys(" + ps_Table + "): " + e.Message.ToString());
+            }
+            return dt;
+        }
+
+        /// <summary>Drawing items (D_DrawItem) of a layer / floor / item ("" = all).</summary>
+        public DataTable get_D_DrawItem(string ps_Layer, string ps_FloorIndex, string ps_ItemIndex)
+        {
+            return SEL_InstTable_ByKeys("D_DrawItem", new string[] { "Layer", "FloorIndex", "ItemIndex" }, new string[] { ps_Layer, ps_FloorIndex, ps_ItemIndex }, "Layer, FloorIndex, ItemIndex");
+        }
+
+        /// <summary>Texts of the drawing items (D_DrawText) of a layer / floor / item ("" = all).</summary>
+        public DataTable get_D_DrawText(string ps_Layer, string ps_FloorIndex, string ps_ItemIndex)
+        {
+            return SEL_InstTable_ByKeys("D_DrawText", new string[] { "Layer", "FloorIndex", "ItemIndex" }, new string[] { ps_Layer, ps_FloorIndex, ps_ItemIndex }, "Layer, FloorIndex, ItemIndex");
+        }
+
+        /// <summary>Polygon points of the drawing items (D_DrawPolygon) of a layer / floor / item ("" = all).</summary>
+        public DataTable get_D_DrawPolygon(string ps_Layer, string ps_FloorIndex, string ps_ItemIndex)
+        {
+            return SEL_InstTable_ByKeys("D_DrawPolygon", new string[] { "Layer", "FloorIndex", "ItemIndex" }, new string[] { ps_Layer, ps_FloorIndex, ps_ItemIndex }, "Layer, FloorIndex, ItemIndex");
+        }
+
+        /// <summary>Images of the drawing items (D_DrawImage) of a layer / floor / item ("" = all).</summary>
+        public DataTable get_D_DrawImage(string ps_Layer, string ps_FloorIndex, string ps_ItemIndex)
+        {
+            return SEL_InstTable_ByKeys("D_DrawImage", new string[] { "Layer", "FloorIndex", "ItemIndex" }, new string[] { ps_Layer, ps_FloorIndex, ps_ItemIndex }, "Layer, FloorIndex, ItemIndex");
+        }
+
+        /// <summary>Drawing settings of a floor (D_FloorDraw) ("" = all floors).</summary>
+        public DataTable get_D_FloorDraw(string ps_FloorIndex)
+        {
+            return SEL_InstTable_ByKeys("D_FloorDraw", new string[] { "FloorIndex" }, new string[] { ps_FloorIndex }, "FloorIndex");
+        }
+
+        /// <summary>Drawing of the rooms of a floor (D_RoomDraw) ("" = all).</summary>
+        public DataTable get_D_RoomDraw(string ps_FloorIndex, string ps_RoomIndex)
+        {
+            return SEL_InstTable_ByKeys("D_RoomDraw", new string[] { "FloorIndex", "RoomIndex" }, new string[] { ps_FloorIndex, ps_RoomIndex }, "FloorIndex, RoomIndex");
+        }
+
+        /// <summary>The drawing preference of the project (D_Preference).</summary>
+        public DataTable get_D_Preference()
+        {
+            return SEL_InstTable_ByKeys("D_Preference", new string[0], new string[0], "");
+        }
+
+        /// <summary>The VRF systems of the project (D_VRF_System) of a series ("" = all).</summary>
+        public DataTable get_VRF_SystemData(string ps_Series)
+        {
+            return SEL_InstTable_ByKeys("D_VRF_System", new string[] { "Series" }, new string[] { ps_Series }, "");
+        }
+
+        /// <summary>The nodes of the VRF systems (D_VRF_Node) of a series ("" = all).</summary>
+        public DataTable get_VRF_NodeData(string ps_Series)
+        {
+            return SEL_InstTable_ByKeys("D_VRF_Node", new string[] { "Series" }, new string[] { ps_Series }, "");
+        }
+
+        /// <summary>The outdoor units of the VRF systems (D_Outdoor_VRF) of a series ("" = all).</summary>
+        public DataTable get_OutdoorVRFData(string ps_Series)
+        {
+            return SEL_InstTable_ByKeys("D_Outdoor_VRF", new string[] { "Series" }, new string[] { ps_Series }, "");
+        }
+
+        /// <summary>The network converters of the VRF systems (D_NetConv_VRF) of a series ("" = all).</summary>
+        public DataTable get_NetConvVRFData(string ps_Series)
+        {
+            return SEL_InstTable_ByKeys("D_NetConv_VRF", new string[] { "Series" }, new string[] { ps_Series }, "");
+        }
+
+        /// <summary>The signal amplifier information (D_SA_Info) of a series ("" = all).</summary>
+        public DataTable get_D_SA_InfoData(string ps_Series)
+        {
+            return SEL_InstTable_ByKeys("D_SA_Info", new string[] { "Series" }, new string[] { ps_Series }, "");
+        }
+
+        /// <summary>The project files the installation drawing imports (M_DRW_ProjectInst_List: FileName, ImportFlag).</summary>
+        public DataTable Get_M_DRW_ProjectInst_List()
+        {
+            return SEL_InstTable_ByKeys("M_DRW_ProjectInst_List", new string[0], new string[0], "");
+        }
+
+        /// <summary>Empties a table (the tables M_DRW_Clear lists).</summary>
+        public int DEL_M_VRF_ClearTable(string ps_Table)
+        {
+            return executeQuery("DELETE FROM [" + ps_Table + "]");
+        }
     }
 }

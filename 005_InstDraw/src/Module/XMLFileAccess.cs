@@ -69,7 +69,7 @@ namespace Inst_Draw.Module
             PGB_Frm.TopMost = true;
             PGB_Frm.Show();
 
-            Utils._dt_Preference = STC_GLB.mgo_Dba.get_Preference();
+            Utils._dt_Preference = STC_GLB.mgo_Dba.Get_Preference();
             PGB_Frm.IncreasePGB();
 
             Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
