@@ -17,6 +17,18 @@ namespace NewVRF.Modure
     /// </summary>
     public partial class DataAccessIF_Class
     {
+        /// <summary>
+        /// Lists of Make_CombBox_DidtZone the ML screens ask for: 9 the indoor models of the type
+        /// that fit the combination being built (T_MLConnect), 25 the indoor models of the outdoor
+        /// model's connection pattern column, 33 those of the combination numbers in T_MLConnect.
+        /// </summary>
+        public enum eFactry
+        {
+            CabalIndoorModeList1 = 9,
+            CabalIndoorModeList5 = 25,
+            CabalIndoorModeList2 = 33,
+        }
+
         #region DB
         /// <summary>
         /// Runs a SELECT with its values as parameters (in "?" order) and returns the rows; an

@@ -220,7 +220,14 @@ namespace NewVRF
         }
         public enum CodeNmInformation { ValueMember = 0, DisplayMember }
         public enum MsgNo { ROOM_SETTINGS_NAME = 3101 }
-        public enum enm_COMB { SNInModelCombBox = 0, SNOtModelCombBox }
+        /// <summary>Lists of MDB_Access.Make_CombBox the SN screens ask for: 14 the SN indoor
+        /// models (series, refrigerant, outdoor type, indoor type), 15 the outdoor models that take
+        /// the indoor model (series, indoor model).</summary>
+        public static class enm_COMB
+        {
+            public const int SNInModelCombBox = 14;
+            public const int SNOtModelCombBox = 15;
+        }
         #endregion
     }
 }
