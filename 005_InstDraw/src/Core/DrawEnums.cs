@@ -61,21 +61,22 @@ namespace Inst_Draw.Module
 namespace Inst_Draw.Module
 {
     /// <summary>
-    /// Kind column of D_DrawItem by name, as the checks read it. The numbers agree with enm_DK
-    /// where CheckPipingWork names the same item (20 outdoor, 30 indoor, 40 RB unit, 50 pipe,
-    /// 85 other floor); the others are the remaining kinds the checks name.
+    /// Kind column of D_DrawItem by name, as the checks read it. The numbers are those the code
+    /// names elsewhere: 10 label (Detail = the owner's ItemIndex), 20 outdoor unit, 30 indoor
+    /// unit, 40 RB unit, 50 piping, 60 wiring, 71-73 and 83-84 branch fittings and headers
+    /// (FormMain.6), 74 ML unit, 85 other floor, 86 pressure sensor kit (FormMain.12). The other
+    /// kinds the checks name have numbers of their own, apart from those.
     /// </summary>
     public enum enum_Draw_Kind
     {
         None = 0,
         Drawing = 1,
-        Label = 2,
         Corner = 3,
+        Label = 10,
         Outdoor = 20,
         OutdoorUnit_Spec = 21,
         Indoor = 30,
         Indoor_AHU = 31,
-        ML_Unit = 32,
         FM_BBox = 33,
         DXK_Indoor = 34,
         AirHandUnit = 35,
@@ -86,28 +87,29 @@ namespace Inst_Draw.Module
         RB = 41,
         Piping = 50,
         Pipe = 51,
+        Wiring = 60,
+        Wiring_spec = 61,
+        Connect = 62,
+        Controller = 63,
+        Remote_Controller = 64,
+        Convertor = 65,
+        NW_Convertor = 67,
         Separation = 70,
         Header2P = 71,
         Separation2P = 72,
         Separation3P = 73,
-        PSK = 74,
+        ML_Unit = 74,
         SeparationOUB = 75,
         BranchFitting = 76,
         T2_P = 77,
+        Signal_Amplifire = 88,
+        SA_MotherLayer = 89,
+        SA_TextArea = 90,
+        OffRecordSwitch = 91,
         Header3P = 83,
         JunctionBox = 84,
         OtherFloor = 85,
-        Wiring = 90,
-        Wiring_spec = 91,
-        Connect = 92,
-        Controller = 93,
-        Remote_Controller = 94,
-        Signal_Amplifire = 95,
-        SA_MotherLayer = 96,
-        SA_TextArea = 97,
-        OffRecordSwitch = 98,
-        Convertor = 99,
-        NW_Convertor = 100,
+        PSK = 86,
     }
 
     /// <summary>Layer column of D_DrawItem by name.</summary>
