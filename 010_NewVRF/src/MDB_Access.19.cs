@@ -917,6 +917,15 @@ namespace NewVRF
         /// </summary>
         public DataTable Get_MasterData(string ps_TableName) { return selectRows("SELECT * FROM " + ps_TableName, ps_TableName); }
 
+        /// <summary>
+        /// The M_Outdoor spec row of an outdoor model of series ps_Series (model codes do not
+        /// repeat across series, so the model alone finds it, as in Get_OutdoorSpec).
+        /// </summary>
+        public DataTable Get_OutdoorSpec_S(int pi_OutDR_Model, string ps_Series)
+        {
+            return selectRows("SELECT * FROM M_Outdoor WHERE OutDR_Model = ?", "M_Outdoor", pi_OutDR_Model);
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;

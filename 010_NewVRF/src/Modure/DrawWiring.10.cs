@@ -772,7 +772,7 @@ namespace NewVRF.Modure
         /// 説明図
         /// </summary>
         /// 
-        private void Power_Line_explanation(int pi_BiasY, bool pb_Indr_exp)
+        private void Power_Line_explanation(int pi_BiasY, bool pb_Indr_exp = true)
         {
           // V2 uses the combined legend when WiringPline is "0" and the separate one otherwise; SN
           // always uses the combined one without the save-wiring note; any other series falls back
