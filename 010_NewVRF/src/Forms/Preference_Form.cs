@@ -22,6 +22,13 @@ namespace NewVRF.Forms
 
         public int OpeningTabNo { get; set; }
 
+        public int GroupBoxDisaable { get; set; }
+
+        /// <summary>
+        /// True when the language was changed; with Close only, never.
+        /// </summary>
+        public bool LanguageChange { get; set; }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
