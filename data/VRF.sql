@@ -558,6 +558,13 @@ CREATE TABLE M_Altitude (
   [Refg_Kind] TEXT COLLATE NOCASE,
   [Halt] DOUBLE
 );
+CREATE TABLE M_AutoSelect_Option (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Type] INT,
+  [Optn_Kind] INT,
+  [Selection_Kind] INT,
+  [Selection_ID] INT
+);
 CREATE TABLE M_Available_Series (
   [District] INT,
   [Series] TEXT COLLATE NOCASE,
@@ -676,6 +683,11 @@ CREATE TABLE M_CultureInfo (
   [LCID] INT,
   [DispCurrency] TEXT COLLATE NOCASE
 );
+CREATE TABLE M_DataStatus (
+  [Msg_No] INT,
+  [Kind] INT,
+  [xNo] TEXT COLLATE NOCASE
+);
 CREATE TABLE M_Default_BranchBox (
   [Series] TEXT COLLATE NOCASE,
   [IndoorNos] INT,
@@ -722,6 +734,14 @@ CREATE TABLE M_Defrosting_Coefficient (
   [HC_Kind] INT,
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Type] INT
+);
+CREATE TABLE M_Demand (
+  [OutDR_Model] INT,
+  [Power_Voltage] DOUBLE,
+  [CT_Varietion] DOUBLE,
+  [Fan_Cooling] DOUBLE,
+  [IP_Cooling] DOUBLE,
+  [PF_Cooling] DOUBLE
 );
 CREATE TABLE M_Digit (
   [PrefKind] INT,
@@ -780,6 +800,20 @@ CREATE TABLE M_Dst_Zone (
   [LogoFlag] INT,
   [PRT_Limitation] INT
 );
+CREATE TABLE M_DWC_Group (
+  [Series] TEXT COLLATE NOCASE,
+  [GroupNO] INT,
+  [OutDR_Model] INT
+);
+CREATE TABLE M_DWC_SP (
+  [DBTemp] DOUBLE,
+  [WBTemp] DOUBLE,
+  [GroupNO] INT,
+  [HC_Kind] INT
+);
+CREATE TABLE M_DXFUnit (
+  [DXF_No] INT
+);
 CREATE TABLE M_DXK_CnctUnt (
   [IndexID] INT,
   [DXK_ModelName] TEXT COLLATE NOCASE,
@@ -793,6 +827,11 @@ CREATE TABLE M_DXK_PictureFile (
   [INDR_Type] INT,
   [PictureID] INT,
   [Pict_FileName] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_EVKit (
+  [INDR_Model] INT,
+  [ItemName_F] TEXT COLLATE NOCASE,
+  [ItemName_G] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_ExcptEstimate (
   xIndex INT
@@ -818,8 +857,8 @@ CREATE TABLE M_FloorItem_Visible (
   [Item_Visible] INT,
   [Msg_No] INT,
   [PreferenceNo] INT,
-  [Sub_CD] INT,
-  [seqNo] INT
+  [seqNo] INT,
+  [Sub_CD] INT
 );
 CREATE TABLE M_FtCnvrtM (
   [Unit_m] DOUBLE,
@@ -849,7 +888,7 @@ CREATE TABLE M_Header (
   [DXL_FLName] TEXT COLLATE NOCASE,
   [Dia_IN] TEXT COLLATE NOCASE,
   [Dia_Out1] TEXT COLLATE NOCASE,
-  [ModelCD] TEXT COLLATE NOCASE,
+  [ModelCD] DOUBLE,
   [PPDia_Liquid_ft] DOUBLE,
   [PPDia_Dsc_ft] DOUBLE,
   [PPDia_Gas_ft] DOUBLE,
@@ -864,6 +903,11 @@ CREATE TABLE M_Header_change (
   [HdrInfo] INT,
   [PS] TEXT COLLATE NOCASE,
   [RCA] DOUBLE
+);
+CREATE TABLE M_Header_Reducer (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [HdrInfo] INT
 );
 CREATE TABLE M_Help (
   [FileName] TEXT COLLATE NOCASE,
@@ -947,6 +991,17 @@ CREATE TABLE M_Indoor_HCCapa_SN (
   [OutDR_Tmp] DOUBLE,
   [HC_Capa] DOUBLE
 );
+CREATE TABLE M_Indoor_LimitNos (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT
+);
+CREATE TABLE M_Indoor_LimitNos_ML (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [INDR_Type] INT,
+  [GroupNO] INT,
+  [MAxNos] INT
+);
 CREATE TABLE M_Indoor_TCCapa_ML (
   [OutDR_Model] INT,
   [CombinationNo] INT,
@@ -961,6 +1016,13 @@ CREATE TABLE M_Indoor_TCCapa_SN (
   [OutDR_Tmp] DOUBLE,
   [TC_Capa] DOUBLE,
   [SC_Capa] DOUBLE
+);
+CREATE TABLE M_IndoorCapa_Ptrn_ML (
+  [Kind] INT,
+  [OutDR_Model] INT,
+  [INDR_Type] INT,
+  [IndrNos] INT,
+  [PatternNo] INT
 );
 CREATE TABLE M_Indr_Base_Outdr (
   [Series] TEXT COLLATE NOCASE,
@@ -1065,12 +1127,17 @@ CREATE TABLE M_MaterialList (
   [DispOrder] INT,
   [Est_Enable] DOUBLE
 );
+CREATE TABLE M_MCALimit (
+  [PercialFlg] INT,
+  [MCA] DOUBLE
+);
 CREATE TABLE M_MDBDistrict (
   [District] INT,
   [District_CD] TEXT COLLATE NOCASE,
   [District_MsgNo] INT,
   [Destination] INT,
-  [Estinate_Flag] INT
+  [Estinate_Flag] INT,
+  [Log_Flag] INT
 );
 CREATE TABLE M_MenuButton (
   [Btn_Index] INT,
@@ -1142,6 +1209,7 @@ CREATE TABLE M_OptionKind (
   [DispOrder] INT,
   [R32Safe] INT,
   [Only_One] INT,
+  [PressSensor] DOUBLE,
   [LineNos] INT,
   [WifiAdp] INT,
   [ExtPSU] INT,
@@ -1241,11 +1309,26 @@ CREATE TABLE M_Outdr_Comb (
   [OutDR_Model] INT,
   [OutDR_SubModel] INT
 );
+CREATE TABLE M_Outdr_Reducer (
+  [OutDR_Model] INT,
+  [Range] DOUBLE,
+  [position] INT,
+  [xIndex_Liq] TEXT COLLATE NOCASE,
+  [xIndex_Gas] TEXT COLLATE NOCASE
+);
 CREATE TABLE M_Outdr_Select (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Model] INT,
   [OutDR_Type] INT,
   [Select_Order] INT
+);
+CREATE TABLE M_Outdr_SP (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [Condition] DOUBLE,
+  [HP] INT,
+  [IndrSP_Model_F] TEXT COLLATE NOCASE,
+  [IndrSP_Model_G] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_OutdrType (
   [RptMsg_No] INT,
@@ -1350,6 +1433,18 @@ CREATE TABLE M_PipeSize_D_SN (
   [INDR_ModelCD] DOUBLE,
   [OutDR_Type] INT
 );
+CREATE TABLE M_PipeSize_DML (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [OutDR_Model] INT,
+  [CombinationNo] INT,
+  [TtlINDR_ModelCD] DOUBLE,
+  [Refg_Coeff] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Gas] DOUBLE
+);
 CREATE TABLE M_PipeSize_DX (
   [INDR_Model] INT,
   [SP_Model_F] TEXT COLLATE NOCASE,
@@ -1397,6 +1492,18 @@ CREATE TABLE M_PipeSize_F_Hr (
   [Exp_PPDia_Dsc] DOUBLE,
   [Exp_PPDia_Dsc_ft] DOUBLE
 );
+CREATE TABLE M_PipeSize_L (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [SlmPPFlg] INT,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Gas] DOUBLE,
+  [Lmt_PipeLength_Total] DOUBLE,
+  [Lmt_PipeLength_b] DOUBLE,
+  [Refg_Coeff] DOUBLE
+);
 CREATE TABLE M_PLengthCoeff (
   [PHeight] DOUBLE,
   [PLength] DOUBLE,
@@ -1422,10 +1529,22 @@ CREATE TABLE M_PLengthCoeff_SN (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Model] INT
 );
+CREATE TABLE M_PPSize_Select (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [Shut_Off_Valve_Kind] INT,
+  [ValueMember] INT
+);
 CREATE TABLE M_Preference (
   [Dev_Index] INT,
   [Description] TEXT COLLATE NOCASE,
   [Dev_Prefix] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_PTAC_CapaDrop (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_Model] INT,
+  [HC_Kind] INT,
+  [Aperture_Ratio] DOUBLE
 );
 CREATE TABLE M_RbUnit (
   [Series] TEXT COLLATE NOCASE,
@@ -1443,7 +1562,7 @@ CREATE TABLE M_RbUnit (
   [Shut_Off_Valve_Flag] INT,
   [Max_Capa] DOUBLE,
   [Pict_FileName] TEXT COLLATE NOCASE,
-  [ModelCD] TEXT COLLATE NOCASE,
+  [ModelCD] DOUBLE,
   [Max_Nozzle_Capa] DOUBLE,
   [Port2_Capa] DOUBLE,
   [Port4_Capa] DOUBLE,
@@ -1452,6 +1571,12 @@ CREATE TABLE M_RbUnit (
   [SP_Model_F] TEXT COLLATE NOCASE,
   [SP4_Model_G] TEXT COLLATE NOCASE,
   [SP4_Model_F] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_RbUnit_Reducer (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [PortNos] INT,
+  [RbModel] DOUBLE
 );
 CREATE TABLE M_RCNoCnctType (
   [Series] TEXT COLLATE NOCASE,
@@ -1484,6 +1609,12 @@ CREATE TABLE M_RCTypeCntrl (
   [RC_Type] INT,
   [INDR_Type] INT,
   [Default] INT
+);
+CREATE TABLE M_ReducerKit (
+  [Optn_ID] INT,
+  [Reducer_Text] TEXT COLLATE NOCASE,
+  [OPnName_F] TEXT COLLATE NOCASE,
+  [OPnName_G] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Refrigent (
   [Refg_Kind] TEXT COLLATE NOCASE,
@@ -1552,6 +1683,13 @@ CREATE TABLE M_Series_change (
   [PS1] TEXT COLLATE NOCASE,
   [PS2] TEXT COLLATE NOCASE
 );
+CREATE TABLE M_Shut_Off_Valve_Refrigerant (
+  [Refrigerant] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_ShutOffCapa (
+  [CapaMin] DOUBLE,
+  [CapaMax] DOUBLE
+);
 CREATE TABLE M_SlmPP_Cndtn (
   [Index] INT,
   [Length1] DOUBLE,
@@ -1563,8 +1701,37 @@ CREATE TABLE M_SML_INDR_SC (
   [INDR_Dbt] DOUBLE,
   [SHC_Ratio] DOUBLE
 );
+CREATE TABLE M_SP_Reducer (
+  [OutDR_Type] INT,
+  [SP_Model] DOUBLE,
+  [Rer_TC] DOUBLE,
+  [Nos] INT,
+  [Direction] DOUBLE,
+  [Reducer_ID] INT
+);
+CREATE TABLE M_SP_Reducer2 (
+  [Port] DOUBLE,
+  [SP_Model] DOUBLE,
+  [Dia_Out] DOUBLE,
+  [Dia_In] DOUBLE,
+  [Reducer_ID] INT
+);
+CREATE TABLE M_THC_Factor (
+  [Series] TEXT COLLATE NOCASE,
+  [Name] TEXT COLLATE NOCASE,
+  [State] DOUBLE,
+  [Flow] DOUBLE,
+  [AC_Coeff] DOUBLE,
+  [AH_Coeff] DOUBLE
+);
 CREATE TABLE M_TotalizationConv (
   xIndex INT
+);
+CREATE TABLE M_Tube_Refrigerant (
+  [Refrigerant] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Unit_Refrigerant (
+  [Refrigerant] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Uoption (
   [Uoption_LNo] INT,
@@ -1745,7 +1912,7 @@ CREATE TABLE T_IndoorInfo (
 CREATE TABLE T_MaterialDetail (
   [Material_Kind] INT,
   [UnitCD] INT,
-  [ModelCD] TEXT COLLATE NOCASE,
+  [ModelCD] DOUBLE,
   [Quantity] DOUBLE,
   [TypeNo] INT,
   [SortSingle] DOUBLE,
@@ -1757,14 +1924,14 @@ CREATE TABLE T_MaterialDetail (
 CREATE TABLE T_MaterialList (
   [Material_Kind] INT,
   [DispOrder] INT,
-  [ModelCD] TEXT COLLATE NOCASE
+  [ModelCD] DOUBLE
 );
 CREATE TABLE T_MLConnect (
   [INDR_ModelCD] DOUBLE
 );
 CREATE TABLE T_Option (
   [Material_Kind] INT,
-  [ModelCD] TEXT COLLATE NOCASE,
+  [ModelCD] DOUBLE,
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Index] INT,
   [Quantity] DOUBLE,
@@ -1785,7 +1952,9 @@ CREATE TABLE T_PipeLength (
   [Pipe_Kind] INT,
   [Outdr_Index] INT,
   [PipeDia] TEXT COLLATE NOCASE,
-  [Plength] DOUBLE
+  [Plength] DOUBLE,
+  [CnectOrder] INT,
+  [Dan] INT
 );
 CREATE TABLE T_PipeLength_Nml (
   [Outdr_Index] INT,
@@ -1802,7 +1971,14 @@ CREATE TABLE T_PpLengthErr (
 );
 CREATE TABLE T_TotalizationUnit (
   [OutDay] TEXT COLLATE NOCASE,
-  [OutCnt] INT
+  [OutCnt] INT,
+  [OutID] INT,
+  [brand] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Material_kind] INT,
+  [model_id] TEXT COLLATE NOCASE,
+  [qty] DOUBLE,
+  [proinfo] TEXT COLLATE NOCASE
 );
 CREATE TABLE T_UnitErr (
   [Msg_No] INT,
@@ -1869,7 +2045,10 @@ CREATE VIEW Q_VRF_Outdoor_Indoor_Mlt AS
 
 -- Sample catalogue: one series ('J', refrigerant R410A, district 0 'EU'), three outdoor and four
 -- indoor models, pipes, branch kits, one option, two controllers and the texts they name.
-INSERT INTO M_MDBDistrict (District, District_CD, District_MsgNo, Destination, Estinate_Flag) VALUES (0, 'EU', 1000, 0, 0);
+INSERT INTO M_MDBDistrict (District, District_CD, District_MsgNo, Destination, Estinate_Flag, Log_Flag) VALUES (0, 'EU', 1000, 0, 0, 1);
+-- Brands (category 0/0/1) as the update log names them.
+INSERT INTO M_Category (Category, SubCategory, FurtherSubcategory, Code, Value) VALUES ('0', '0', '1', 0, 'Pelvitia');
+INSERT INTO M_Category (Category, SubCategory, FurtherSubcategory, Code, Value) VALUES ('0', '0', '1', 1, 'Gteca');
 -- Config 3: the update FTP server (a local server for runs); config 4: Conf_Val1 "1" turns its feature on.
 INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (3, '127.0.0.1', '', '');
 INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (4, '0', '', '');
