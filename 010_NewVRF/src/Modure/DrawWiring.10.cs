@@ -1348,5 +1348,164 @@ namespace NewVRF.Modure
                 DXF_MLTEXT(ls_Amp, g_fnt7, g_Brush, li_X, li_Y - sf.Height, pi_In);
             }
         }
+
+        /// <summary>
+        /// Clears the selection of every indoor unit and remote controller.
+        /// </summary>
+        public void Reset_Applicable_Indoor()
+        {
+            if (g_IndrUnit == null)
+            {
+                return;
+            }
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                g_IndrUnit[i].IsClicked = false;
+                if (g_RCUnit != null && i < g_RCUnit.GetLength(1))
+                {
+                    for (int j = 0; j < g_RCUnit.GetLength(0); j++)
+                    {
+                        g_RCUnit[j, i].IsClicked = false;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Puts the selected indoor units, with the groups they belong to, into one remote
+        /// controller group led by the first of them (RCGr = its row + 1). False, with nothing
+        /// changed, when fewer than two units are selected or the group would exceed 16 units.
+        /// </summary>
+        public bool Engine_Groupine()
+        {
+            bool lb_Ret = false;
+            int li_Fst = -1;
+            List<int> li_Grs = new List<int>();
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].IsClicked)
+                {
+                    if (li_Fst < 0)
+                    {
+                        li_Fst = i;
+                    }
+                    if (g_IndrUnit[i].RCGr > 0 && !li_Grs.Contains(g_IndrUnit[i].RCGr))
+                    {
+                        li_Grs.Add(g_IndrUnit[i].RCGr);
+                    }
+                }
+            }
+
+            int li_Nos = 0;
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].IsClicked || li_Grs.Contains(g_IndrUnit[i].RCGr))
+                {
+                    li_Nos++;
+                    if (i < li_Fst)
+                    {
+                        li_Fst = i;
+                    }
+                }
+            }
+
+            if (li_Fst >= 0 && li_Nos >= 2 && li_Nos <= 16)
+            {
+                for (int i = 0; i < g_IndrUnit.Length; i++)
+                {
+                    if (g_IndrUnit[i].IsClicked || li_Grs.Contains(g_IndrUnit[i].RCGr))
+                    {
+                        g_IndrUnit[i].RCGr = li_Fst + 1;
+                    }
+                }
+                makeRCGrInfo();
+                BackUp2Prv(false);
+                lb_Ret = true;
+            }
+            Reset_Applicable_Indoor();
+            return lb_Ret;
+        }
+
+        /// <summary>
+        /// Takes the selected indoor units out of their remote controller groups (RCGr 0). A
+        /// group that loses its first unit is led by the first unit left in it.
+        /// </summary>
+        public bool Engine_GroupingRelease()
+        {
+            bool lb_Ret = false;
+            List<int> li_Grs = new List<int>();
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].IsClicked && g_IndrUnit[i].RCGr > 0)
+                {
+                    if (!li_Grs.Contains(g_IndrUnit[i].RCGr))
+                    {
+                        li_Grs.Add(g_IndrUnit[i].RCGr);
+                    }
+                    g_IndrUnit[i].RCGr = 0;
+                    lb_Ret = true;
+                }
+            }
+
+            foreach (int li_Gr in li_Grs)
+            {
+                int li_Fst = -1;
+                for (int i = 0; i < g_IndrUnit.Length; i++)
+                {
+                    if (g_IndrUnit[i].RCGr == li_Gr)
+                    {
+                        if (li_Fst < 0)
+                        {
+                            li_Fst = i;
+                        }
+                        g_IndrUnit[i].RCGr = li_Fst + 1;
+                    }
+                }
+            }
+
+            if (lb_Ret)
+            {
+                makeRCGrInfo();
+                BackUp2Prv(false);
+            }
+            Reset_Applicable_Indoor();
+            return lb_Ret;
+        }
+
+        /// <summary>
+        /// Removes the selected remote controllers from their indoor units.
+        /// </summary>
+        public bool Engine_DeleteRC()
+        {
+            bool lb_Ret = false;
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                for (int j = 0; j < g_RCUnit.GetLength(0); j++)
+                {
+                    if (g_RCUnit[j, i].IsClicked && g_RCUnit[j, i].RCType != 0)
+                    {
+                        g_RCUnit[j, i].RCType = 0;
+                        g_RCUnit[j, i].RCTypeName = "";
+                        g_IndrUnit[i].RcType[j] = 0;
+                        lb_Ret = true;
+                    }
+                }
+            }
+            if (lb_Ret)
+            {
+                BackUp2Prv(false);
+            }
+            Reset_Applicable_Indoor();
+            return lb_Ret;
+        }
+
+        /// <summary>
+        /// The outdoor unit of an F/M system. The branch boxes (pi_BranchNos of kind
+        /// pi_BranchType) are drawn with the indoor units by Draw_IndoorUnitW_FM.
+        /// </summary>
+        public void draw_Outdoor_FM(int pi_OutdrNos, int pi_BranchNos, int pi_BranchType)
+        {
+            draw_Outdoor();
+        }
     }
 }
