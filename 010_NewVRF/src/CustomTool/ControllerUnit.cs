@@ -21,6 +21,8 @@ namespace NewVRF.CustomTool
 
         private List<Int32[]> g_Net400;
         private List<Int32[]> g_Net128;
+        private List<Int32[]> g_NetR32;
+        private List<Int32[]> g_Net64;
 
         private Base_Form gf_Owner = new Base_Form();
 
@@ -218,6 +220,28 @@ namespace NewVRF.CustomTool
             set
             {
                 g_Net128 = value;
+            }
+        }
+
+        /// <summary>
+        /// g_NetR32
+        /// </summary>
+        public List<Int32[]> NetR32
+        {
+            set
+            {
+                g_NetR32 = value;
+            }
+        }
+
+        /// <summary>
+        /// g_Net64
+        /// </summary>
+        public List<Int32[]> Net64
+        {
+            set
+            {
+                g_Net64 = value;
             }
         }
 
