@@ -1,0 +1,65 @@
+using System;
+using System.Data;
+using System.IO;
+using ClosedXML.Excel;
+using Inst_Output.Lib.Modure;
+using Xunit;
+
+namespace InstOutput.Tests
+{
+    /// <summary>
+    /// The Excel address list of the output program (OfficeClass.OutputAddressList) written from a
+    /// copy of the sample database and read back with ClosedXML.
+    /// </summary>
+    public class AddressListOutputTests : IDisposable
+    {
+        private readonly string dbPath;
+        private readonly string xlsxPath;
+
+        public AddressListOutputTests()
+        {
+            dbPath = Path.Combine(Path.GetTempPath(), "InstOutputTests_" + Guid.NewGuid().ToString("N") + ".mdb");
+            xlsxPath = Path.ChangeExtension(dbPath, ".xlsx");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VRF.mdb"), dbPath);
+
+            // The preference row the settings are read from (what Utils.ReadConfig loads at start).
+            DataTable pref = new DataTable("Preference");
+            foreach (string col in new[] { "Destination", "Log_Fldr", "Log_PrFix", "Log_KpDays", "Log_Level", "Brand" })
+            {
+                pref.Columns.Add(col);
+            }
+            pref.Rows.Add("0", Path.GetTempPath(), "InstOutputTests", "1", "1", "0");
+            NewVRF.Utils._dtPrefernce = pref;
+
+            ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = dbPath;
+            ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+        }
+
+        public void Dispose()
+        {
+            ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+            File.Delete(dbPath);
+            File.Delete(xlsxPath);
+        }
+
+        [Fact]
+        public void AFourPartAddressIsSplitAsTextIntoTheColumnsAfterTheData()
+        {
+            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Output_Address ([Item], [Address], [No]) VALUES ('Outdoor', '1-02-3-04', 1)");
+
+            new OfficeClass().OutputAddressList(xlsxPath);
+
+            using (XLWorkbook wb = new XLWorkbook(xlsxPath))
+            {
+                IXLWorksheet ws = wb.Worksheet("Address List");
+                // Row 3 holds the column names of D_Output_Address, row 4 the first address row.
+                Assert.Equal("Item", ws.Cell(3, 1).GetString());
+                Assert.Equal("1-02-3-04", ws.Cell(4, 2).GetString());
+                // With 3 data columns, the four parts go to columns 4 to 7, kept as text.
+                Assert.Equal(new[] { "1", "02", "3", "04" },
+                    new[] { ws.Cell(4, 4).GetString(), ws.Cell(4, 5).GetString(), ws.Cell(4, 6).GetString(), ws.Cell(4, 7).GetString() });
+                Assert.Equal("@", ws.Cell(4, 5).Style.NumberFormat.Format);
+            }
+        }
+    }
+}
