@@ -49,8 +49,8 @@ namespace Inst_Draw
 
         /// <summary>Buttons of the category panels by name, with the handler each one runs.</summary>
         private Dictionary<string, ButtonMethodDelegate> buttonMethodDictionary = new Dictionary<string, ButtonMethodDelegate>();
-        /// <summary>Unit pictures by kind name ("PowerBoard", ...), and the actual-size pictures.</summary>
-        private Dictionary<string, Image> dictUnitImage = new Dictionary<string, Image>();
+        /// <summary>Index in the image lists of each unit picture by name ("PowerBoard", ...), and the actual-size pictures.</summary>
+        private Dictionary<string, int> dictUnitImage = new Dictionary<string, int>();
         private Dictionary<string, Image> dictActualImage = new Dictionary<string, Image>();
         /// <summary>Output resolutions by name.</summary>
         private Dictionary<string, double> dictResolution = new Dictionary<string, double>();

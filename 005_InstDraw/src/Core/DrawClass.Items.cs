@@ -43,7 +43,7 @@ namespace Inst_Draw.Module
         /// Writes the item into its row; with pb_Add an item without a row gets a new one.
         /// pi_ItemIndex other than -1 writes the item under that item number instead of its own.
         /// </summary>
-        public static void Set_D_DrawItem(_DrawItem DrawItem, bool pb_Add, int pi_ItemIndex = -1)
+        public static void Set_D_DrawItem(_DrawItem DrawItem, bool pb_Add = true, int pi_ItemIndex = -1)
         {
             if (pi_ItemIndex != -1) DrawItem.ItemIndex = pi_ItemIndex;
             DataTable dt = Utils._dt_D_DrawItem;
