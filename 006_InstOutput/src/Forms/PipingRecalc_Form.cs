@@ -494,7 +494,7 @@ namespace Inst_Output.Forms
                 Utils._dtRowOutdoor.ItemArray = dtRowOutr.ItemArray;
                 IncreasePGB();
 
-                Utils.get_PipeDiaOfPipeB(dtRowOutr["Series"].ToString(), dtRowOutr["Outdr_Model"].ToString());
+                CM.get_PipeDiaOfPipeB(dtRowOutr["Series"].ToString(), dtRowOutr["Outdr_Model"].ToString(), 0);
                 gi_HrFlag = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrIndex(iOutdr_Index.ToString(), Utils._Series);
                 _drawP.HeatRecovery = gi_HrFlag;
 
