@@ -1,0 +1,929 @@
+namespace NewVRF
+{
+    /// <summary>Material_Kind of T_MaterialList / T_MaterialDetail (outdoor 1, indoor 2, controller 3 as enm_MaterialKind).</summary>
+    public enum enm_Material_Kind
+    {
+        enm_outdoor = 1,
+        enm_indoor,
+        enm_controller,
+        enm_remocon,
+        enm_network,
+        enm_indoorOption,
+        enm_indoorItem,
+        enm_spKit,
+        enm_pipe,
+        enm_AddRefrigerantPipeSize,
+        enm_Reducer,
+        enm_expansionKitAdaptor,
+        enm_Dualflow,
+        enm_Tee2
+    }
+
+    public enum enm_Ref_Chlr
+    {
+        enm_DefaultData,
+        enm_TrTemp,
+        enm_TrRh,
+        enm_CoolR10,
+        enm_HeatR10,
+        enm_DefrostSP,
+        enm_DiscgWetBulb,
+        enm_DiscgDryBulb,
+        enm_DischgDryBulbHea,
+        enm_DataLoop
+    }
+
+    public enum enm_Ref_Indoor
+    {
+        enm_DefaultData,
+        enm_TrTemp,
+        enm_TrRh,
+        enm_CoolR10,
+        enm_SHR,
+        enm_ESPress,
+        enm_AirFl,
+        enm_HeatR10,
+        enm_DefrostSP,
+        enm_DataLoop
+    }
+
+    public enum enm_Ref_Mlsn
+    {
+        enm_DefaultData,
+        enm_CoolR10,
+        enm_SHR,
+        enm_HeatR10,
+        enm_TrTemp,
+        enm_TrRh,
+        enm_OTemp,
+        enm_DBTemp,
+        enm_DefrostSP,
+        enm_AirFl,
+        enm_ESPress,
+        enm_PipeLength,
+        enm_HeightDiff,
+        enm_DataLoop
+    }
+
+    public enum enm_Ref_Outdoor
+    {
+        enm_DefaultData,
+        enm_DBTemp,
+        enm_DefrostSP,
+        enm_PipeLength,
+        enm_HeightDiff,
+        enm_OPERATINGSOUND,
+        enm_DataLoop
+    }
+
+    public enum ENM_display { none }
+
+    /// <summary>RBPipeUnit.RBinfo: -1 no box, 0 single RB, 1 none (cooling only), 2 RB-Multi 4, 3 RB-Multi 8, 4 RB-Multi 8 half.</summary>
+    public enum _RbInfo
+    {
+        Nothing = -1,
+        Cooling = 0,
+        CoolingOnly = 1,
+        RBinfo1 = 0,
+        RBinfo4 = 2,
+        RBinfo3 = 3,
+        RBinfo5 = 4
+    }
+
+    /// <summary>Relese_Rb_Connection takes the mode minus one as the new _RbInfo (1 to Cooling, 2 to CoolingOnly).</summary>
+    public enum _RelaseMode
+    {
+        ComfirmAnotherRbRange = 1,
+        ComfirmAnotherCoolRange,
+        ComfirmRbSlaveUnitIsSingle,
+        ComfirmRbSlaveUnit,
+        ComfirmNritherAnotherRange
+    }
+
+    /// <summary>0 as Relese_Rb_Connection resets HdrInfo.</summary>
+    public enum _HeaderInfo { Nothing = 0 }
+
+    public enum _RbMultiConnect { Nothing = 0 }
+
+    /// <summary>Message level of SubMessageOut (1: error).</summary>
+    public enum AplException { appErr = 1 }
+
+    public enum ENM_Language
+    {
+        BTN026,
+        BTN027,
+        BTN028,
+        BTN029,
+        BTN053,
+        BTN054,
+        BTN055,
+        BTN056,
+        BTN083,
+        BTN084,
+        BTN085,
+        BTN086,
+        BTN138,
+        BTN139,
+        BTN140,
+        BTN141,
+        SUB001_2,
+        SUB001_3,
+        SUB001_4,
+        SUB001_10
+    }
+
+    /// <summary>Tables of Utils._dstOutdoor (0 outdoor, 2 outdoor pipe length, 3 indoor pipe length as CF_Outdoor copies them).</summary>
+    public enum ENM_OUTDR
+    {
+        Outdoor = 0,
+        OutdrPLength = 2,
+        IndrPLength = 3
+    }
+
+    public enum ENM_INDR { indoor = 0 }
+
+    /// <summary>I_pipe: PipeDiameter[dan][2] holds the SP model.</summary>
+    public static class ConstCs
+    {
+        public const string S_Empty = "";
+        public const string Brace_StLeft = "(";
+        public const string Brace_StRit = ")";
+        public const int I_dan = 0;
+        public const int I_pipe = 2;
+        public const int G_RB0 = 0;
+    }
+
+    public static class AngleConst
+    {
+        public const double Zero = 0;
+    }
+
+    /// <summary>Area and CapTotal index Utils._strPref (Length 5, Weight 10); DimLength is the length group.</summary>
+    public enum enm_pref
+    {
+        DimLength = 3,
+        Area = 5,
+        CapTotal = 10,
+        PreferenceCnfgPressLiquid = 22,
+        HighDensityCapLimit,
+        AltitudeUnderSeaLevel
+    }
+
+    /// <summary>HrFlag of the outdoor (1: heat recovery).</summary>
+    public enum enm_OutDR_Type
+    {
+        HR = 1,
+        同時_２,
+        HFInverter
+    }
+
+    public enum enmErrorCheckSpecial
+    {
+        Option_Init,
+        AE_Err_NoSupport,
+        ExpantionValue_Init,
+        ShutValue_Sensor,
+        ShutValue_Charger,
+        MuitipleSensor_1Unit,
+        NoMachineSensor_Unit,
+        OverSensor_All,
+        LeakSensorDependOnBP,
+        ShutValveSetIndr_Init,
+        ShutValveSetMstr_Init
+    }
+
+    public enum enm_PPDiameter_Standard { enm_mm, enm_inch }
+
+    public enum enm_Length_Standard { enm_ch_m, enm_en_ft_in }
+
+    /// <summary>enm_ch_m_w_decimal is -1 as its caller notes.</summary>
+    public enum enm_Length_unit
+    {
+        enm_ch_m_w_decimal = -1,
+        enm_ch_m = 0
+    }
+
+    public enum enm_Weight_Standard { enm_kg, enm_lbs }
+
+    public enum enm_Chk_ErrType
+    {
+        enm_IdrList,
+        enm_DxKInList,
+        enm_DxKOutList,
+        enm_OutdrList
+    }
+
+    /// <summary>INDR_Type values (30000 OA unit, 30001 and 30002 DX kits).</summary>
+    public enum enm_IndoorType
+    {
+        HeatroyMulti,
+        FTU,
+        ExternalDxkit,
+        Indoor_OA = 30000,
+        Indoor_DX = 30001,
+        enm_DX_OA = 30002,
+        enm_OA_Duct
+    }
+
+    /// <summary>INDR_Type values: 30001 AHU DX kit, 30002 outdoor-air DX kit.</summary>
+    public enum enm_Indoor_Type
+    {
+        DXK_BC = 30001,
+        DXK_ASHP = 30002,
+        DXK_Ex_ASHP = 30003
+    }
+
+    public enum enm_ControlsIndexOf_ReqR
+    {
+        LBL_Height,
+        Unitbl_Height,
+        LBL_TC,
+        UnitLbl_TC,
+        LBL_SC,
+        UnitLbl_SC
+    }
+
+    /// <summary>INDR_Type values of the special units (the guide number follows 30000, 30001, 30002, 30005); form modes 1 modify.</summary>
+    public static class enmExecptionUnit
+    {
+        public const int INDR_Type_AHU = 30000;
+        public const int INDR_Type_DXK_1 = 30001;
+        public const int INDR_Type_DXK_2 = 30002;
+        public const int INDR_Type_AHU_ex = 30005;
+        public const int Modify = 1;
+        public const int NewSet_Modify = 1;
+        public const int Type_Indoor = 1;
+        public const int InDel = 1;
+        public const int InEdt = 3;
+        public const int DEF_UpAndDwn = 0;
+        public const int DEF_UpOnly = 1;
+        public const int DEF_DwnOnly = 2;
+        public const int DEF_Combin = 3;
+    }
+
+    public enum enm_OptnExist
+    {
+        Sts_NA = -1,
+        Sts_Off = 0,
+        Sts_On = 1,
+        Sts_inCondition = 2
+    }
+
+    /// <summary>Preference column "Brand".</summary>
+    public enum enm_BrandNo
+    {
+        Dorritor = 0,
+        JALBERIO,
+        ER
+    }
+
+    public enum enm_NewFormMode { New, Model, Up }
+
+    public enum enm_DxfKind
+    {
+        Line,
+        Circle,
+        Mltext,
+        SlantingLine,
+        Size,
+        Header,
+        Snorkeru,
+        EVDXKit,
+        IndorTableDash,
+        IndorTableLine,
+        UnitLine,
+        UnitRectangle,
+        UnitCircle,
+        Xmark
+    }
+
+    /// <summary>INDR_Type / RBinfo values: 30001 high-cool and 30002 mid-cool DX kits, 2 the 4-port RB multi.</summary>
+    public enum ModelType
+    {
+        RBHeaderCool = 1,
+        RBMulti2 = 2,
+        IDU_DXKIT = 30001,
+        IDU_SUBCOOL = 30002
+    }
+
+    /// <summary>Unit kinds of Utils.Get_stringUnit (indexes of enm_Preference); 13 is handled apart.</summary>
+    public enum enm_Unit
+    {
+        Heat = 3,
+        AirFlow = 4,
+        LongLength = 5,
+        Capacity = 6,
+        Dimension = 7,
+        WetBulb = 8,
+        Weight = 10,
+        Press = 12,
+        Percent = 15,
+        AbsHmd = 16,
+        Temperature = 17,
+        Hexc_Volume = 19
+    }
+
+    public enum enm_SelectType { IndoorType, IndoorUnit }
+
+    public enum enm_ControlsNoOfRatedData
+    {
+        NmTxt_SC,
+        NmTxt_InnerFanAirflowH,
+        NmTxt_InnerFanAirflowL,
+        NmTxt_ExPressure_Max,
+        NmTxt_ExPressure_Min,
+        NmTxt_SoundPressure_Max,
+        NmTxt_SoundPressure_Min,
+        NmTxt_MCA,
+        NmTxt_InputPower,
+        NmTxt_Width,
+        NmTxt_Height,
+        NmTxt_Depth,
+        NmTxt_Weighr
+    }
+
+    /// <summary>FUTURE is FutureFlag 1; the others are INDR_Type values (30000 OA unit, 30001 and 30002 DX kits, 30005 AHU).</summary>
+    public enum ClassUnits_Flag
+    {
+        ADDEDINFO = 0,
+        FUTURE = 1,
+        OAU = 30000,
+        DXKIT = 30001,
+        DXUNIT = 30002,
+        AHU = 30005
+    }
+
+    public enum enm_OutdoorType
+    {
+        None,
+        C0H0,
+        C0H1,
+        H0H1,
+        HRV,
+        HR
+    }
+
+    public enum enm_Flag_OnOff { OFF, ON }
+
+    /// <summary>Column names of the pipe size rows, read by ToString().</summary>
+    public enum enm_Pipe
+    {
+        SP_UpModelCD,
+        SP_UpModel_G,
+        SP3_UpModel_G,
+        SP_UpModel_F,
+        SP3_UpModel_F,
+        PPDia_Liquid,
+        Th_PPDia_Liquid
+    }
+
+    /// <summary>SPInfo values as enm_SPInfo (1 SP, 100 DX kit, 200 EV kit).</summary>
+    public enum enm_Kit_Flag
+    {
+        DIRECT = 1,
+        KI_ECKIT = 100,
+        KI_EVKIT = 200
+    }
+
+    public enum drawRC
+    {
+        Used,
+        UsedOld,
+        UsedNew,
+        ErrCentral,
+        Discon
+    }
+
+    /// <summary>Fraction: the inch setting of the Piping preference (enm_Piping.inch).</summary>
+    public static class ENG
+    {
+        public const int BRAND_LG = 0;
+        public const int BRAND_GHE = 1;
+        public const int Fraction = 1;
+    }
+
+    public enum enm_SM_Note
+    {
+        Impossible,
+        Noadd,
+        KeepCharge,
+        Connect,
+        NoKmon
+    }
+
+    public enum enm_DanInfo { Hor, Ver }
+
+    /// <summary>Column names of the outdoor rows, read by ToString().</summary>
+    public enum DO_
+    {
+        OutDR_Type,
+        Outdr_Type,
+        PipeInFlg,
+        Outdr_Status,
+        SlmPPFlg
+    }
+
+    public static class CU
+    {
+        public enum CNCT_CLICKED { INDOOR }
+        public enum enm_Stat { AVAILABLE, DISCONTINUED, PROTOTYPE }
+        public enum IndoorDanType { MIN, MAX }
+        public enum VrfPipingMode { AddOutdr, ModOutdr, CopyOutdr }
+    }
+
+    public enum SelectedRbState
+    {
+        Cooling,
+        SelectedCoolingOnly,
+        SelectedCooling
+    }
+
+    public enum enm_indoor_type
+    {
+        DX系９馬力未満 = 30001,
+        DX系９馬力以上 = 30002,
+        InvertChillerKitPipe = 30008
+    }
+
+    public enum enm_WrngErr
+    {
+        No_UnitRC = -2,
+        Not_SameRB_Group = -3,
+        RCConnect_And_SameRB_Group = -4,
+        RcConnectedDifferent_KindRb = -5,
+        Mixtured_AndRB_Group = -6,
+        OAU_And_Normal_IDU_Mixing = -7
+    }
+
+    public enum enm_Simul_Branch { SIMUL_NONE, SIMUL_MODE2 = 2, SIMUL_MODE3 }
+
+    public enum enm_SeriesRbInfo { Indr6or8 = 2, Indr8, Indr10 }
+
+    public enum enm_RoomAC { enm_doas }
+
+    public enum enm_RefLoc { DanNo_1 = -1, DanNo0 = 0, DanNo1 = 1 }
+
+    public enum enm_Product_State
+    {
+        Not_Defined,
+        Sales_Discontinue,
+        MA_Flag,
+        Percial_Flag
+    }
+
+    public enum enm_OptionTabIndex { Indoor, Outdoor, Others }
+
+    public enum enm_Nos { No_0, No_1 }
+
+    public enum enm_MDB { VRF, Multi, Master }
+
+    public enum enm_Indoor
+    {
+        Contr,
+        LMContr,
+        DXKit = 30001
+    }
+
+    public enum enm_Err { ErrFlg = 1, Err_inConditon }
+
+    public enum RATEDTHTYPE { COOLING, HEATING }
+
+    /// <summary>_SP is enm_SPInfo.SP; P_InchOfMt indexes Utils._strPref (Piping).</summary>
+    public static class POINT
+    {
+        public const int _SP = 1;
+        public const int _SP_Up = 2;
+        public const int P_InchOfMt = 9;
+    }
+
+    /// <summary>INDR_Type values of the DX kit modes (30001 high-cool, 30002 mid-cool, 30005 max).</summary>
+    public enum MINMAXTYPE
+    {
+        HIGHCOOL = 30001,
+        MIDERECOOL = 30002,
+        MAX_ = 30005
+    }
+
+    /// <summary>Msg_No of M_Language (msg69 is 69).</summary>
+    public enum enm_language
+    {
+        Cooling,
+        Heating,
+        Outdoor_Temp,
+        Indoor_Temp,
+        flrnm,
+        rmNm,
+        indr_Model,
+        indr_UName,
+        indr_Name,
+        msg69 = 69,
+        msg70 = 70,
+        msg464 = 464
+    }
+
+    public enum enm_V3TypeFlag
+    {
+        CoolOnly = 1,
+        CHSeparate,
+        AirToWater
+    }
+
+    public enum enm_UnitKind
+    {
+        IndoorUnit,
+        OutdoorUnit,
+        GTU,
+        REFNET,
+        enm_actWeight = 8
+    }
+
+    public enum enm_Indr_Posion { Indr_ModelF = 1, Indr_ModelM }
+
+    public enum enm_INDRType
+    {
+        vN_Ondol,
+        vN_AHU = 30005,
+        vN_DXK_InCool = 30001,
+        vN_DXK_InHeat = 30002
+    }
+
+    public enum enm_FileAttribute { CreationTime, LastAccessTime, LastWriteTime }
+
+    public enum enm_Connect
+    {
+        Header,
+        Column,
+        Eachother,
+        HeaderEach
+    }
+
+    /// <summary>RBinfo values (0 single RB, 2 RB-Multi 4).</summary>
+    public static class REFRIGERANT_BRANCH
+    {
+        public const int type_X0 = 0;
+        public const int type_4 = 2;
+    }
+
+    /// <summary>Index of get_RbMaxCapa's result (0 Max_Capa, 1 Max_Nozzle_Capa).</summary>
+    public static class ClsRBConst
+    {
+        public static class PermitRB_
+        {
+            public enum e { PR_, PRcapa }
+        }
+    }
+
+    /// <summary>PRNos_: nozzle count 4 (PR4).</summary>
+    public static class CZ_OTYPE
+    {
+        public const int PRNos_ = 4;
+    }
+
+    public enum enm_outd_status { Select = 0 }
+
+    public enum enm_indr_status { Select = 0 }
+
+    public enum enm_indrType { Fresh_4WAY, OAU_AHU = 30000 }
+
+    public enum enm_SlimPipeCondition
+    {
+        IndoorAttappenedPepe,
+        Height,
+        MainPipingTotatal,
+        JussiGoIndrMultiJyrayu
+    }
+
+    public enum enm_SimpleControlItem { Others, _IndoorTemp, Latent }
+
+    public enum enm_MatlKind_PplKind { 本管, 本管CH }
+
+    public enum enm_LngMDB { EN, JP }
+
+    /// <summary>FutureFlag 1: future unit.</summary>
+    public enum enm_Indoor_Future { Future = 1 }
+
+    public enum enm_HCkind { C, H }
+
+    public enum enm_ArrType { DX = 30001, DXExternal = 30002 }
+
+    public enum enmYesNo { No, Yes }
+
+    public enum enmSetPpCondition
+    {
+        SP_Shutoff150,
+        SP_Indr_Max,
+        BK150_CoolOnlySetting,
+        BK_IndrMax
+    }
+
+    public enum enmOperateMode { OM_Calc, OM_FM }
+
+    public enum engine { Bind, Modi }
+
+    public static class TKpblGLB
+    {
+        public enum enm_MaterialKind { M_DXKIT_MAIN, M_DXKIT_DECO }
+        public enum enm_IndrKind { M_DXKIT_MAIN, M_DXKIT_DECO }
+    }
+
+    public enum PrefFlowPress { Simple, Prg_UnitRelation }
+
+    public enum Out_status { Blank = 0, Update }
+
+    /// <summary>FutureFlag 1: future unit.</summary>
+    public static class OTPUT_TYPE
+    {
+        public const int Matching_Future = 1;
+    }
+
+    public enum AdditinalPipeSize { DoesNotChange, LiquidPipe }
+
+    public enum enm_posisionFlg { ANY, MAX }
+
+    public enum enm_Unit_ft_Inch { ft単位 = 1 }
+
+    public enum enm_StuctDevisionId { Line, Rectangle, Circle }
+
+    public enum enm_Operation_Mode { Cooling, Heating, Idle }
+
+    public enum enm_OccPortFlag { OccPortS, OccPortM }
+
+    public enum enm_NmlPrc { flg_Init, flg_Lvl5 = 5, flg_Lvl6 }
+
+    public enum enm_IndrSeg { Indr }
+
+    public enum enm_IndrPosition { No3 = 3 }
+
+    public enum enm_INDR_Type { BC_Controller = 30001, CR_Controller = 30002 }
+
+    public enum enm_ExtPSU { No0, No1 }
+
+    public enum enm_CrntInfo { FileNm_GET, EdtTm_GET }
+
+    public enum enm_ControlItem { opcd_OUTDR, opcd_OAU }
+
+    public enum enm_ColumnChange { Remove, Add }
+
+    public enum enm_AHU_TC { XRQTC, XTMP_C, XRH_TMH }
+
+    public enum enm_AHU_HC { XRQHC, XTEMPH, XDXK_HTEXCHNG }
+
+    public enum enmIndoor
+    {
+        ChangedOutdoor,
+        ChangedHPOutdoor,
+        AHU = 30005
+    }
+
+    public enum draw_Mode { PIPING, WIRING, MODEL }
+
+    /// <summary>Values as noted beside their use (1, 4, 9).</summary>
+    public enum DispItemList
+    {
+        Capacity = 1,
+        VOC_VentOverRate = 4,
+        RefPiping = 9
+    }
+
+    public enum Button_State { Cancel, Assign, Reset }
+
+    public enum enm_xText { DataStatus, Priorityl }
+
+    public enum enm_brand { UtHotWatar = 1 }
+
+    public enum enm_Tube_Type { Liquid, Gas }
+
+    public enum enm_PipeKind { Gas, Liquid }
+
+    /// <summary>SlmPPFlg 1: slim piping (as noted at the use).</summary>
+    public enum enm_SlimePp_S { Slme_E = 1 }
+
+    public enum enm_SlimPipingConnectable { OCenablePD = 0x01 }
+
+    public enum enm_SldrWdw { OUTDOORCMDApp, INDOORApp }
+
+    public enum enm_ShutOff { ShutOffO }
+
+    public enum enm_SevereTable { OutdoorTemp }
+
+    /// <summary>Same bits as enm_R32SOErr.</summary>
+    public enum enm_SOErr
+    {
+        Unsupported = 0x8,
+        Conflict = 0x10
+    }
+
+    public enum enm_Refrigerant { R32 }
+
+    public enum enm_Ref { R32 }
+
+    public enum enm_System { R32 }
+
+    public enum enm_RBKind { None, Murti }
+
+    /// <summary>PipeInFlg 1: pipe length considered (as noted at the use).</summary>
+    public enum enm_PipeIn_S { PipeInFlg_check = 1 }
+
+    public enum enm_OutDrOptionKind { オイル回収ユニット用温度センサ, RBM残湯キット }
+
+    public enum enm_Material { FMM_LSN }
+
+    public enum enm_LengthUnit { m, ft }
+
+    public enum enm_UnitSystem { m, ft }
+
+    public enum enm_HdrInfo { Header = 1 }
+
+    public enum eSerch_Cliceked_SingleRb { Header = 1 }
+
+    public enum Connect_Info { Header = 1 }
+
+    public enum enm_HRFlag { HrOnly = 1, HpCool }
+
+    public enum enm_FileVersion { Version, Revision }
+
+    public enum enm_FileSts { Default }
+
+    public enum enm_D_CurrentInfo { ProjectIDX, ProjectDate }
+
+    public enum enm_DXKitKind { Lネッグ指定遠方 = 1 }
+
+    public enum enm_ChBi { CH, CH_Split }
+
+    public enum enm_CH_Flag { CoolOnly = 1, HeatOnly }
+
+    public enum enm_CHFlag { COOL_ONLY = 1, HEAT_ONLY }
+
+    public enum enm_BaseRow { ConnectIndoor, LowPosition }
+
+    public enum enm_Autorun { Autorun = 1 }
+
+    public enum enm_Automatic_Type { Combine_Use_New = 1, Combine_Upgrade }
+
+    public static class enmMaterial
+    {
+        public const int Outdoor = 1;
+        public enum Material_Class { OUTDR = 1, INDR }
+    }
+
+    public enum _IndoorType { Lossnay20, Lossnay40 }
+
+    public static class VRF_Stnd
+    {
+        public enum Outdoor_Type { Slim_PIk = 1 }
+    }
+
+    public static class TstrtP
+    {
+        public enum PIPE_USE_TYPE { UnitBetween }
+    }
+
+    public enum StartUpModeItem { CompletRead }
+
+    /// <summary>M_UNIT indexes Utils._strPref (Length).</summary>
+    public enum SP_SN_POS { M_UNIT = 5 }
+
+    /// <summary>mw_SetTemperature indexes Utils._strPref (Temperature).</summary>
+    public enum eSetUnit { mw_SetTemperature = 3 }
+
+    public enum ErrKind { LimitWeightLacked = 1, RefrigerantAmountAdd }
+
+    public enum ENM_Sel_Stts { NotEnough_Capa = 1, NotSel_Outdr_Cnct }
+
+    public static class DXKIT_TYPE
+    {
+        public const int LOWER = 1;
+    }
+
+    public enum ClassOutdoorControl_Type_ADDR_Flag { CENTRAL, PRL_CONTROL }
+
+    public static class Base_Const
+    {
+        public enum WHICH_CLICKED { WHICH_UNITS, WHICH_RBUNITS }
+    }
+
+    public enum enum_OutSpec { LinePipg = 1 }
+
+    public enum enm_mdbExt { vms }
+
+    public enum enm_UnitTable { M_AirFlow_Coeff }
+
+    public enum enm_UM_Flag { N, Y }
+
+    public enum enm_Table { DATA_FLOOR }
+
+    public enum enm_SlmPP_Kind { real_ActualPLength }
+
+    public enum enm_SPIF { VoltageOver = 1 }
+
+    public enum enm_RbmOutdrLocate { RBM前 = -1 }
+
+    /// <summary>RBinfo -1: no RB.</summary>
+    public enum enm_RBInfo { NoRB = -1 }
+
+    public enum enm_R32ErrMsg { ExternalPower }
+
+    public enum enm_OutdoorCapa_CHFlag { C, H }
+
+    public enum enm_Options { Parts }
+
+    public enum enm_OptionCategory { VA }
+
+    /// <summary>enm_PrefGroup.District.</summary>
+    public enum enm_OprPrtns { District = 16 }
+
+    public enum enm_OnlyOne2 { UART }
+
+    public enum enm_ModelType { VRF }
+
+    public enum enm_MinMax { MINIMUM, MAXIMUM }
+
+    public enum enm_Menu { Options }
+
+    public enum enm_MemberHrFlag { MD = 1 }
+
+    public enum enm_MaterialOption { InDRMatrUnit }
+
+    /// <summary>Preference column "Brand" (enm_Brand.General).</summary>
+    public enum enm_Line { General = 1 }
+
+    public enum enm_IndrStatus { Error = -1 }
+
+    public enum enm_EnableIndr { Error = -1 }
+
+    public enum enm_IndrDrainMotarAuto { Automatic = 1 }
+
+    public enum enm_IOption { W_Adpt }
+
+    public enum enm_HR_Flagm { Cool }
+
+    public enum enm_HFInverse { Default }
+
+    public enum enm_FreqAreaUse { Jdg_Actv = 1 }
+
+    public enum enm_DrawMode { DM_NORMAL }
+
+    public enum enm_DimensionFlg { sizeSystem }
+
+    public enum enm_DecimalSignal { Period }
+
+    public enum enm_DX_Kind { PI = 1 }
+
+    public enum enm_DX_CoolingMode { SC }
+
+    public enum enm_BkCndtn { Condition1 = 1 }
+
+    public enum enm_Binary { No, Yes }
+
+    public enum enmR32Opion { Central }
+
+    /// <summary>Preference column "Piping" as enm_Piping.</summary>
+    public enum enmPPdia { mm, inch }
+
+    public enum enmMaxReleasableCnt { IndrBoard }
+
+    public enum enmMDB { Std }
+
+    public enum _DrawMode { Output = 1 }
+
+    public enum _ConnectInfo { HeaderHoriConnect = 1 }
+
+    public enum _ChkHrFlg { Checked = 1 }
+
+    public enum V3_Type_Flg { Confirm = 1 }
+
+    /// <summary>0 and above is no error (as noted at the use).</summary>
+    public enum SpareteErrMsg { Normal = 0 }
+
+    public enum RBtype { being_IU = 1 }
+
+    /// <summary>Preference column "Dimension" as enm_Dimension.</summary>
+    public enum Enum_DefOfPref_Of_Unit { Dimension_mm = 0 }
+
+    public enum EnmMode { SimpleMode = 1 }
+
+    public enum EnmBrand { Other = 1 }
+
+    public enum E_DXKIT_KIND { CAPACITY_UPDOWN = 1 }
+
+    public enum ENM_DataGridView { KIND_HEADER }
+
+    public enum ENM_Control { wired_set = 1 }
+}
+
+namespace NewVRF.Modure
+{
+    /// <summary>INDR_Type values: V2DXCon 30001, V2DXStd 30002 (the DX kits, as the neighbouring literal 30001 checks).</summary>
+    public static class enmIndoorType
+    {
+        public const int Heat_Pump = 1;
+        public const int SNAD_COL = 2;
+        public const int V2DXCon = 30001;
+        public const int V2DXStd = 30002;
+    }
+}
+
+namespace NewVRF.CustomTool
+{
+    public enum enmRBType { Cool }
+}
