@@ -24,9 +24,12 @@ namespace Inst_Draw.Module
         Wiring = enum_Draw_Kind.Wiring,
     }
 
-    /// <summary>DrawStatus column of D_DrawItem.</summary>
-    public enum Enum_Draw_Status { Normal = 0, Error = 1, ReDrawing = 3 }
-    public enum enm_DrawStatus { Error = 1, Warning = 2 }
+    /// <summary>
+    /// DrawStatus column of D_DrawItem: 0 normal, 1 tree-link line to be redrawn (Common._DrawItem),
+    /// 2 error and 3 alarm (enum_Status).
+    /// </summary>
+    public enum Enum_Draw_Status { Normal = enum_Status.Normal, ReDrawing = 1, Error = enum_Status.Error }
+    public enum enm_DrawStatus { Error = enum_Status.Error, Warning = enum_Status.Alarm }
     public enum enum_Draw_Status { GL_Circuit = 6 }
 
     /// <summary>Error level written to sValue2 of a check item.</summary>

@@ -19,7 +19,7 @@ namespace Inst_Draw.Module
         }
 
         /// <summary>DrawStatus of a checked item.</summary>
-        public enum _eDrawStatus { eNG = 1, eExc = 4, eExceeptOKNG = 5 }
+        public enum _eDrawStatus { eNG = enum_Status.Error, eExc = 4, eExceeptOKNG = 5 }
         public enum _eCheckResult { eOK = 0, eNG = 1 }
     }
 }
