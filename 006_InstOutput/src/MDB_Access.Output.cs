@@ -265,6 +265,22 @@ namespace Inst_Output
                 ps_Outdr_Index, ps_Series, pi_DXFKind, pi_ItemKind);
         }
 
+        /// <summary>T_DXF の全件削除 (every drawing kind, before the drawings are made anew).</summary>
+        public int Delete_T_DXF()
+        {
+            return executeQuery("DELETE FROM T_DXF");
+        }
+
+        /// <summary>
+        /// The outdoor units (Outdr_Index, Series) that have T_DXF records of one drawing kind in
+        /// ps_Series, narrowed to one outdoor unit when ps_Outdr_Index is given.
+        /// </summary>
+        public DataTable get_T_DXFGroup(int pi_DXFKind, string ps_Series, string ps_Outdr_Index)
+        {
+            DataTable dt = selectRows("T_DXF", "Outdr_Index, Series", new[] { "DXFKind", "Series", "Outdr_Index" }, pi_DXFKind, ps_Series, ps_Outdr_Index);
+            return new DataView(dt).ToTable(true, "Outdr_Index", "Series");
+        }
+
         /// <summary>
         /// The indoor units of the outdoor unit that carry the PSK option (option 100 of the
         /// drawing), as parallel lists of outdoor index, indoor index and indoor name.

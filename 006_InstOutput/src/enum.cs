@@ -295,35 +295,6 @@ namespace Inst_Output
         AutoBackup = 24,
     }
 
-    // 2020-01-10 Preference 실제 항목에 해당
-    public enum enm_Preference
-    {
-        /// <summary>
-        /// Order matches the preference items from zero; inserting a member moves every later
-        /// value.
-        /// </summary>
-        enm_Language = 0, 
-        enm_Destination, 
-        enm_Brand, 
-        enm_Temperature,
-        enm_Airflow, 
-        enm_Length, 
-        enm_Capacity, 
-        enm_Dimension, 
-        enm_IndoorCondition, 
-        enm_Piping, 
-        enm_Weight, 
-        enm_FlowPress, 
-        enm_Press,
-        eum_Sound, 
-        eum_Amp, 
-        eum_Pct, 
-        eum_Nos,
-        eum_DWBT,
-        eum_Power,              // [2020-07-20]
-        eum_Volume,             // [2020-07-20]
-    }
-
     public enum enm_Language
     {
         /// <summary>

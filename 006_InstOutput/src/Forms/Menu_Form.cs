@@ -148,7 +148,7 @@ namespace Inst_Output.Forms
                 Hide();
                 // 初期化処理
                 var XMLFileAccess = new XMLFileAccess();
-                XMLFileAccess.initStaticValue(isGUI: true);
+                XMLFileAccess.initStaticValue(true);
                 // コード分割（偶数メニュー号機、奇数OUTPUT） Start
                 F50_Output_Form_Instance = new F50_Output_Form();
                 // Kept in a static field so other code can reach the output screen.

@@ -439,7 +439,7 @@ namespace Inst_Output.Modure
                             //室内機配管接続線
                             _igetYpos = g_BranchBox[iR].Location.Y + _BSPX + li_PHeight * (_OutdrCnt);
 
-                            int _ilineWidth = g_IndrUnit[_IndrNo].IndrImgSize;
+                            int _ilineWidth = g_IndrUnit[_IndrNo].IndrImgSize.Width;
 
                             Image img_Indr = CM.get_IndoorPictureImage(g_IndrUnit[_IndrNo].INDR_Model);
 

@@ -331,11 +331,11 @@ namespace Inst_Output.Modure
 
         /// <summary>
         /// Draws the box of the RB unit g_RbUnit[pi_Index] (pi_Rbinfo: 0 a single RB, above 1 an
-        /// RB of (pi_Rbinfo - 1) * 4 outlets) in slot pi_CnectOrder + pi_GoNum of the RB row and
-        /// returns its model name from M_RbUnit; pb_Result is false when the series has no RB model
+        /// RB of (pi_Rbinfo - 1) * 4 outlets) in its slot of the RB row and
+        /// returns its model name from M_RbUnit (slot: the unit's CnectOrder text plus pi_GoNum); pb_Result is false when the series has no RB model
         /// of that outlet count.
         /// </summary>
-        private string draw_RbUnit(int pi_Rbinfo, int pi_Index, int pi_CnectOrder, int pi_GoNum, out bool pb_Result)
+        private string draw_RbUnit(int pi_Rbinfo, int pi_Index, string ps_CnectOrder, int pi_GoNum, out bool pb_Result)
         {
             int li_Nozzle = pi_Rbinfo == 0 ? 1 : (pi_Rbinfo - 1) * 4;
             string ls_Model = "";
@@ -354,7 +354,7 @@ namespace Inst_Output.Modure
                 }
             }
 
-            int li_Slot = pi_CnectOrder + pi_GoNum;
+            int li_Slot = STC_GLB.Cnvrt_int(0, ps_CnectOrder) + pi_GoNum;
             int iPosX = gi_OutDrBiasX + li_Slot % gi_IndrDrawMax * gi_IndrBitwn_X;
             int iPosY = gi_RB_BiasY + li_Slot / gi_IndrDrawMax * gi_RB_Bitwn_Y;
             DXF_Indoor(iPosX, iPosY, gi_Indr_Width, gi_RB_Height, false);
