@@ -445,7 +445,7 @@ namespace Inst_Draw.Module
                                 // item's own style.
                                 if (li_kind == (int)enum_DrawItemKind.多邊形)
                                 {
-                                    DrawPolygon(fcr, li_Layer, pictureBoxDraw, p_Graphics, p_bmp, pd_Zoom);
+                                    DrawPolygon(fcr, li_Layer, pictureBoxDraw, p_Graphics, p_bmp, pd_Zoom, GetLinePen(fcr));
                                 }
                                 else if (fcr.DrawStatus == 3)
                                 {
@@ -455,7 +455,7 @@ namespace Inst_Draw.Module
                                 }
                                 else
                                 {
-                                    DrawContinuousLine(fcr, li_Layer, pictureBoxDraw, p_Graphics, p_bmp, pd_Zoom);
+                                    DrawContinuousLine(fcr, li_Layer, pictureBoxDraw, p_Graphics, p_bmp, pd_Zoom, GetLinePen(fcr));
                                 }
 
                                 // 標記的要畫八個點
