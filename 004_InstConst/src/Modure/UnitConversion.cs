@@ -11,7 +11,7 @@ namespace Inst_Const.Modure
     /// </summary>
     public partial class UnitConversion
     {
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1201
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1201
         public string BTU2KW(double pd_Val)
         {
             double dKw = BTU2KWDec(pd_Val);
@@ -20,42 +20,42 @@ namespace Inst_Const.Modure
             return dKw.ToString(frmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1208
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1208
         public double BTU2KWDec(double pd_Val)
 		{
             //Rev072 2014.6
             return (pd_Val / 1000) * 293;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1213
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1213
         public string BTU2Kcal(double pd_Val)
 		{
             double dKw = BTU2KWDec(pd_Val);
             return kW2Kcal(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1218
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1218
         public double BTU2KcalDec(double pd_Val)
         {
             double dKw = BTU2KWDec(pd_Val);
             return kW2KcalDec(dKw);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1233
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1233
         public string BTU2Ton(double pd_Val)
         {
             double dKw = BTU2KWDec(pd_Val);
             return kW2Ton(dKw);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1239
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1239
         public double BTU2TonDec(double pd_Val)
         {
             double dKw = BTU2KWDec(pd_Val);
             return kW2TonDec(dKw);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1224
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1224
         public string BTU2strBTU(double pd_Val)
         {
             string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.BTU_h);
@@ -64,7 +64,7 @@ namespace Inst_Const.Modure
             return pd_Val.ToString(frmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:737
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:737
         public string CnvertActCapacity(double pd_Val)
         {
             string strVal = "";
@@ -183,7 +183,7 @@ namespace Inst_Const.Modure
             return strVal;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1402
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1402
         //------Unit Convert----------------------
         /// <summary>
         /// To convert Act Flow
@@ -468,7 +468,7 @@ namespace Inst_Const.Modure
             return strVal;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1262
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1262
         /// <summary>
         /// Convert standard actual length to user's setting
         /// </summary>
@@ -514,7 +514,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertActLemgth()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:274
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:274
         /// <summary>
         /// To convert Act Temperature
         /// </summary>
@@ -555,7 +555,7 @@ namespace Inst_Const.Modure
             return strVal;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:556
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:556
         /// <summary>
         /// 体積情報を標準単位を画面表示単体へ変換
         /// </summary>
@@ -601,7 +601,7 @@ namespace Inst_Const.Modure
             return ls_Val;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:2025
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:2025
         /// <summary>
         /// 重量單位換算
         /// </summary>
@@ -647,7 +647,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertActWeight()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:921
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:921
         /// <summary>
         /// To convert Standard Kw to Capacity
         /// </summary>
@@ -679,7 +679,7 @@ namespace Inst_Const.Modure
             return dVal;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:890
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:890
         /// <summary>
         /// To convert Std Capacity Kw
         /// </summary>
@@ -711,7 +711,7 @@ namespace Inst_Const.Modure
             return dVal;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:232
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:232
         /// <summary>
         /// 單位換算標準(風量)->(m3/h)
         /// </summary>
@@ -757,7 +757,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertStd2m3hAirflow()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:952
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:952
         /// <summary>
         /// To conver Std Capacity
         /// </summary>
@@ -871,7 +871,7 @@ namespace Inst_Const.Modure
             return dVal;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1307
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1307
         /// <summary>
         /// 標準長度單位換算
         /// ps_Val為數字
@@ -925,7 +925,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertStdLemgth()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:372
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:372
         /// <summary>
         /// to convert Act Temp from degC
         /// </summary>
@@ -952,7 +952,7 @@ namespace Inst_Const.Modure
 
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:398
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:398
         /// <summary>
         /// To convert Std Temp from degC
         /// </summary>
@@ -977,7 +977,7 @@ namespace Inst_Const.Modure
             return pd_dbgStd;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:422
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:422
         /// <summary>
         /// To convert degC from Std
         /// </summary>
@@ -1001,7 +1001,7 @@ namespace Inst_Const.Modure
             return pd_degC;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:350
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:350
         /// <summary>
         /// Convert Into degC from string
         /// </summary>
@@ -1024,7 +1024,7 @@ namespace Inst_Const.Modure
             return pd_Val;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1692
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1692
         /// <summary>
         /// 單位換算
         /// convert inch to millimeter
@@ -1039,7 +1039,7 @@ namespace Inst_Const.Modure
             return Utils.RoundNumber(STC_GLB.mgo_Dba.Convert_Length_Ft2m(ps_inch) * 1000 / 12, 2);
         }//Cnvert_inch2mm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:649
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:649
         /// <summary>
         ///cm3を標準単位にする
         /// </summary>
@@ -1063,7 +1063,7 @@ namespace Inst_Const.Modure
             return ld_Val;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1419
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1419
         public Double Cnvertm2StdLemgth(string ps_Val)
         {
             Double setValue = 0;
@@ -1082,7 +1082,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//Cnvertm2StdLemgth()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1237
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1237
         /// <summary>
         /// 無條件捨去
         /// </summary>
@@ -1103,7 +1103,7 @@ namespace Inst_Const.Modure
             return val.ToString();
         }//FlowRounddown()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1173
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1173
         public string Kcal2BTU(double pd_Val)
 		{
             // Cross-unit conversions go through kW. The Dec forms keep full precision, and the
@@ -1112,7 +1112,7 @@ namespace Inst_Const.Modure
             return kW2BTU(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1180
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1180
         public double Kcal2BTUDec(double pd_Val)
         {
             double pd_dbstd = Kcal2kWDec(pd_Val);
@@ -1120,21 +1120,21 @@ namespace Inst_Const.Modure
             return kW2BTUDec(pd_dbstd);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1186
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1186
         public string Kcal2Ton(double pd_Val)
 		{
             double dKw = Kcal2kWDec(pd_Val);
             return kW2Ton(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1191
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1191
         public double Kcal2TonDec(double pd_Val)
 		{
             double dKw = Kcal2kWDec(pd_Val);
             return kW2TonDec(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1161
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1161
         public string Kcal2kW(double pd_Val)
 		{
             double pd_dbgKw = Kcal2kWDec(pd_Val);
@@ -1144,13 +1144,13 @@ namespace Inst_Const.Modure
 
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1169
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1169
         public double Kcal2kWDec(double pd_Val)
 		{
 			return pd_Val * 1.163 / 1000;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:755
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:755
         /// <summary>
         /// 單位換算(L/s->cfh)(string)
         /// </summary>
@@ -1162,7 +1162,7 @@ namespace Inst_Const.Modure
             return m3h2cfh(val);
         }//Ls2cfh()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:777
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:777
         /// <summary>
         /// 單位換算(L/s->cfm)(string)
         /// </summary>
@@ -1174,7 +1174,7 @@ namespace Inst_Const.Modure
             return m3h2cfm(val);
         }//Ls2cfm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:799
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:799
         /// <summary>
         /// 單位換算(L/s->cfs)(string)
         /// </summary>
@@ -1186,7 +1186,7 @@ namespace Inst_Const.Modure
             return m3h2cfs(val);
         }//Ls2cfs()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:689
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:689
         /// <summary>
         /// 單位換算(L/s->m3/h)(string)
         /// </summary>
@@ -1198,7 +1198,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//Ls2m3h()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:700
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:700
         /// <summary>
         /// 單位換算(L/s->m3/h)(double)
         /// </summary>
@@ -1210,7 +1210,7 @@ namespace Inst_Const.Modure
             return pd_Val * 3.6;
         }//Ls2m3hDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:711
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:711
         /// <summary>
         /// 單位換算(L/s->m3/m)(string)
         /// </summary>
@@ -1222,7 +1222,7 @@ namespace Inst_Const.Modure
             return m3h2m3m(val);
         }//Ls2m3m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:733
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:733
         /// <summary>
         /// 單位換算(L/s->m3/s)(string)
         /// </summary>
@@ -1234,7 +1234,7 @@ namespace Inst_Const.Modure
             return m3h2m3s(val);
         }//Ls2m3s()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1734
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1734
         private string RemoveString(string ps_Val)
         {
             // Only hyphens and slashes are removed, so any other character stays for Isnumeric to
@@ -1243,21 +1243,21 @@ namespace Inst_Const.Modure
             return ps_Val.Replace("-", "").Replace("/", "");
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1268
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1268
         public string Ton2BTU(double pd_Val)
 		{
             double dKw = Ton2KWDec(pd_Val);
             return kW2BTU(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1273
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1273
         public double Ton2BTUDec(double pd_Val)
         {
             double dKw = Ton2KWDec(pd_Val);
             return kW2BTUDec(dKw);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1247
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1247
         public string Ton2KW(double pd_Val)
 		{
             double dKw = Ton2KWDec(pd_Val);
@@ -1266,27 +1266,27 @@ namespace Inst_Const.Modure
             return dKw.ToString(frmt);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1254
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1254
         public double Ton2KWDec(double pd_Val)
 		{
 			return pd_Val * 3.516;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1258
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1258
         public string Ton2Kcal(double pd_Val)
 		{
             double dKw = Ton2KWDec(pd_Val);
             return kW2Kcal(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1263
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1263
         public double Ton2KcalDec(double pd_Val)
 		{
 			double dKw = Ton2KWDec(pd_Val);
 			return kW2KcalDec(dKw);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1368
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1368
         public string add_GroupSeparatorFormat(string ps_frmt)
         {
             string lfrmt = ps_frmt;
@@ -1301,7 +1301,7 @@ namespace Inst_Const.Modure
             return lfrmt;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:889
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:889
         /// <summary>
         /// 單位換算(cfh->L/s)(string)
         /// </summary>
@@ -1313,7 +1313,7 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//cfh2Ls()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:911
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:911
         /// <summary>
         /// 單位換算(cfh->cfm)(string)
         /// </summary>
@@ -1325,7 +1325,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfm);
         }//cfh2cfm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:922
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:922
         /// <summary>
         /// 單位換算(cfh->cfm)(double)
         /// </summary>
@@ -1337,7 +1337,7 @@ namespace Inst_Const.Modure
             return pd_Val / 60d;
         }//cfh2cfmDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:933
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:933
         /// <summary>
         /// 單位換算(cfh->cfs)(string)
         /// </summary>
@@ -1349,7 +1349,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfs);
         }//cfh2cfs()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:944
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:944
         /// <summary>
         /// 單位換算(cfh->cfs)(double)
         /// </summary>
@@ -1360,7 +1360,7 @@ namespace Inst_Const.Modure
             return pd_Val / 3600d;
         }//cfh2cfsDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:823
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:823
         /// <summary>
         /// 單位換算(cfh->m3/h)(string)
         /// </summary>
@@ -1372,7 +1372,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//cfh2m3h()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:834
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:834
         /// <summary>
         /// 單位換算(cfh->m3/h)(double)
         /// </summary>
@@ -1384,7 +1384,7 @@ namespace Inst_Const.Modure
             return pd_Val / 35.3147;
         }//cfh2m3hDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:845
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:845
         /// <summary>
         /// 單位換算(cfh->m3/m)(string)
         /// </summary>
@@ -1396,7 +1396,7 @@ namespace Inst_Const.Modure
             return m3h2m3m(val);
         }//cfh2m3m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:867
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:867
         /// <summary>
         /// 單位換算(cfh->m3/s)(string)
         /// </summary>
@@ -1408,7 +1408,7 @@ namespace Inst_Const.Modure
             return m3h2m3s(val);
         }//cfh2m3s()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1023
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1023
         /// <summary>
         /// 單位換算(cfm->L/s)(string)
         /// </summary>
@@ -1420,7 +1420,7 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//cfm2Ls()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1045
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1045
         /// <summary>
         /// 單位換算(cfm->cfh)(string)
         /// </summary>
@@ -1432,7 +1432,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfh);
         }//cfm2cfh()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1056
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1056
         /// <summary>
         /// 單位換算(cfm->cfh)(double)
         /// </summary>
@@ -1444,7 +1444,7 @@ namespace Inst_Const.Modure
             return pd_Val * 60d;
         }//cfm2cfhDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1067
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1067
         /// <summary>
         /// 單位換算(cfm->cfs)(string)
         /// </summary>
@@ -1456,7 +1456,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfs);
         }//cfm2cfs()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1078
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1078
         /// <summary>
         /// 單位換算(cfm->cfs)(double)
         /// </summary>
@@ -1469,7 +1469,7 @@ namespace Inst_Const.Modure
             return pd_Val / 60;
         }//cfm2cfsDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:956
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:956
         /// <summary>
         /// 單位換算(cfm->m3/h)(string)
         /// </summary>
@@ -1481,7 +1481,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//cfm2m3h()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:967
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:967
         /// <summary>
         /// 單位換算(cfm->m3/h)(double)
         /// </summary>
@@ -1494,7 +1494,7 @@ namespace Inst_Const.Modure
             return pd_Val / 35.3147 * 60d;
         }//cfm2m3hDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:979
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:979
         /// <summary>
         /// 單位換算(cfm->m3/m)(string)
         /// </summary>
@@ -1506,7 +1506,7 @@ namespace Inst_Const.Modure
             return m3h2m3m(val);
         }//cfm2m3m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1001
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1001
         /// <summary>
         /// 單位換算(cfm->m3/s)(string)
         /// </summary>
@@ -1518,7 +1518,7 @@ namespace Inst_Const.Modure
             return m3h2m3s(val);
         }//cfm2m3s()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1158
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1158
         /// <summary>
         /// 單位換算(cfs->L/s)(string)
         /// </summary>
@@ -1530,7 +1530,7 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//cfs2Ls()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1180
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1180
         /// <summary>
         /// 單位換算(cfs->cfh)(string)
         /// </summary>
@@ -1542,7 +1542,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfh);
         }//cfs2cfh()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1191
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1191
         /// <summary>
         /// 單位換算(cfs->cfh)(double)
         /// </summary>
@@ -1554,7 +1554,7 @@ namespace Inst_Const.Modure
             return pd_Val * (60 * 60);
         }//cfs2cfhDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1202
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1202
         /// <summary>
         /// 單位換算(cfs->cfm)(string)
         /// </summary>
@@ -1566,7 +1566,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfm);
         }//cfs2cfm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1213
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1213
         /// <summary>
         /// 單位換算(cfs->cfm)(double)
         /// </summary>
@@ -1577,7 +1577,7 @@ namespace Inst_Const.Modure
             return pd_Val * 60d;
         }//cfs2cfmDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1092
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1092
         /// <summary>
         /// 單位換算(cfs->m3/h)(string)
         /// </summary>
@@ -1589,7 +1589,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//cfs2m3h()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1103
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1103
         /// <summary>
         /// 單位換算(cfs->m3/h)(double)
         /// </summary>
@@ -1601,7 +1601,7 @@ namespace Inst_Const.Modure
             return pd_Val / 35.3147 * 60d * 60d;
         }//cfs2m3hDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1114
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1114
         /// <summary>
         /// 單位換算(cfs->m3/m)(string)
         /// </summary>
@@ -1613,7 +1613,7 @@ namespace Inst_Const.Modure
             return m3h2m3m(val);
         }//cfs2m3m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1136
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1136
         /// <summary>
         /// 單位換算(cfs->m3/s)(string)
         /// </summary>
@@ -1625,7 +1625,7 @@ namespace Inst_Const.Modure
             return m3h2m3s(val);
         }//cfs2m3s()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:733
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:733
         /// <summary>
         /// cm3フォーマット
         /// </summary>
@@ -1639,7 +1639,7 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:674
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:674
         /// <summary>
         /// cm3をin3にするObject版
         /// </summary>
@@ -1654,7 +1654,7 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:689
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:689
         /// <summary>
         /// cm3をin3にする
         /// </summary>
@@ -1667,7 +1667,7 @@ namespace Inst_Const.Modure
             return pd_Val / ld_tmp;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:157
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:157
         //Rounting Degit
         /// <summary>
         /// To convert digit from string
@@ -1689,7 +1689,7 @@ namespace Inst_Const.Modure
 			return idmDn;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:445
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:445
         /// <summary>
         /// To convert from degC to degF
         /// </summary>
@@ -1703,7 +1703,7 @@ namespace Inst_Const.Modure
 
         }	
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:458
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:458
         /// <summary>
         /// To convert from degC to degF
         /// </summary>
@@ -1716,7 +1716,7 @@ namespace Inst_Const.Modure
             return (pd_degC + 273.15) * 1.8 - 459.67;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:470
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:470
         /// <summary>
         /// To convert from degF to degC
         /// </summary>
@@ -1729,7 +1729,7 @@ namespace Inst_Const.Modure
             return pd_degC.ToString(frmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:482
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:482
         /// <summary>
         /// To convert from degF to degC
         /// </summary>
@@ -1742,7 +1742,7 @@ namespace Inst_Const.Modure
             return (459.67 + pd_degF) / 1.8 - 273.15;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:517
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:517
         /// <summary>
         /// To round temperature by display unit digit
         /// </summary>
@@ -1757,7 +1757,7 @@ namespace Inst_Const.Modure
             return pd_deg.ToString(frmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:69
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:69
         //Rounting Degit
         /// <summary>
         /// To convert digit format from string
@@ -1794,7 +1794,7 @@ namespace Inst_Const.Modure
 
             return frmt;
         }
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:105
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:105
         /// <summary>
         /// To convert digit format from parameter
         /// </summary>
@@ -1819,7 +1819,7 @@ namespace Inst_Const.Modure
             return lfrmt;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:192
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:192
         /// <summary>
         /// To convert digit
         /// </summary>
@@ -1837,7 +1837,7 @@ namespace Inst_Const.Modure
 			return formatDegit(pm_prf, iUnitCD);
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:177
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:177
         /// <summary>
         /// To convert double from Standard unit
         /// </summary>
@@ -1854,7 +1854,7 @@ namespace Inst_Const.Modure
             return STC_GLB.Cnvrt_Double(pd_Val.ToString(frmtStr));
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1649
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1649
         /// <summary>
         /// convert inch/ft based value to decimal
         /// </summary>
@@ -1897,7 +1897,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//fraction2decimal()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1524
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1524
         /// <summary>
         /// 英尺->公尺
         /// </summary>
@@ -1910,7 +1910,7 @@ namespace Inst_Const.Modure
             return ftDec2mDec(tmpVal);
         }//ft2m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1783
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1783
         /// <summary>
         /// 64分之N
         /// </summary>
@@ -1953,7 +1953,7 @@ namespace Inst_Const.Modure
             return fraction;
         }//ftCnvrt64Fraction()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1598
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1598
         /// <summary>
         /// fraction from decimal
         /// copy small fraction mechanism
@@ -2006,7 +2006,7 @@ namespace Inst_Const.Modure
             return fraction;
         }//ftDec2ft()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1537
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1537
         /// <summary>
         /// 英尺->公尺
         /// </summary>
@@ -2020,7 +2020,7 @@ namespace Inst_Const.Modure
             return setValue.ToString(tmp);
         }//ftDec2m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1545
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1545
         public Double ftDec2mDec(Double pd_Val)
         {
             Double setValue = 0;
@@ -2031,7 +2031,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//ftDec2mDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.5.cs:755
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.5.cs:755
         /// <summary>
         /// Returns the default wet-bulb for a dry-bulb, formatted with the temperature preference's
         /// digits. Unlike the humidity method, there is no check for a not-found result.
@@ -2044,7 +2044,7 @@ namespace Inst_Const.Modure
 
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1728
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1728
         /// <summary>
         /// 特定字串數
         /// </summary>
@@ -2057,7 +2057,7 @@ namespace Inst_Const.Modure
             return ws_ftVal.Replace(ps_Char, "").Length;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1223
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1223
         /// <summary>
         /// 單位列印
         /// </summary>
@@ -2069,7 +2069,7 @@ namespace Inst_Const.Modure
             return Utils.getUnitDescription((int)enm_Preference.enm_Airflow, user_unit);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:493
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:493
         /// <summary>
         /// To get display unit of Temperature
         /// </summary>
@@ -2081,7 +2081,7 @@ namespace Inst_Const.Modure
             return Utils.getUnitDescription(1, UnitCD_Act);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:704
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:704
         /// <summary>
         /// in3をcm3にするObject版
         /// </summary>
@@ -2096,7 +2096,7 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:748
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:748
         /// <summary>
         /// in3フォーマット
         /// </summary>
@@ -2110,7 +2110,7 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:720
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:720
         /// <summary>
         /// in3をcm3にする
         /// </summary>
@@ -2122,7 +2122,7 @@ namespace Inst_Const.Modure
             return pd_Val * ld_tmp;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1704
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1704
         /// <summary>
         /// ft-inch格式字串判定
         /// </summary>
@@ -2147,7 +2147,7 @@ namespace Inst_Const.Modure
             return chk;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1123
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1123
         /// <summary>
         /// To convert kW to BTU
         /// </summary>
@@ -2160,7 +2160,7 @@ namespace Inst_Const.Modure
 
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1135
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1135
         /// <summary>
         /// To convert KW to BTU
         /// </summary>
@@ -2173,7 +2173,7 @@ namespace Inst_Const.Modure
             return (pd_Val * 1000) / 293; 
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1099
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1099
         /// <summary>
         /// To Convert kW to kCal
         /// </summary>
@@ -2187,7 +2187,7 @@ namespace Inst_Const.Modure
 
         }	
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1112
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1112
         /// <summary>
         /// To Convert kW to kCal
         /// </summary>
@@ -2199,7 +2199,7 @@ namespace Inst_Const.Modure
 			return (pd_Val / 1.163) * 1000; 
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1147
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1147
         /// <summary>
         /// To convert kW to Ton
         /// </summary>
@@ -2214,14 +2214,14 @@ namespace Inst_Const.Modure
 
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:1155
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1155
         public double kW2TonDec(double pd_Val)
 		{
 			// 3.516 kW per ton. For example 10 kW gives about 2.844 ton.
 			return pd_Val / 3.516;
 		}
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:146
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:146
         /// <summary>
         /// Weight 情報を指定KGをlbに変換
         /// </summary>
@@ -2234,7 +2234,7 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:160
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:160
         /// <summary>
         /// Weight 情報を指定kgをlbに変換
         /// </summary>
@@ -2247,7 +2247,7 @@ namespace Inst_Const.Modure
             return pd_Val * 2.2046;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:118
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:118
         /// <summary>
         /// Weight 情報を指定をLBSをkgに変換
         /// </summary>
@@ -2260,7 +2260,7 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.3.cs:132
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:132
         /// <summary>
         /// Weight 情報を指定をlbをkgに変換
         /// </summary>
@@ -2273,7 +2273,7 @@ namespace Inst_Const.Modure
             return pd_Val * 0.4536;
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1482
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1482
         /// <summary>
         /// 公尺->英尺
         /// </summary>
@@ -2286,7 +2286,7 @@ namespace Inst_Const.Modure
             return ftDec2ft(setValue);
         }//m2ft()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1493
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1493
         /// <summary>
         /// 公尺->英尺
         /// </summary>
@@ -2303,7 +2303,7 @@ namespace Inst_Const.Modure
             return setValue;
         }//m2ftDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:325
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:325
         /// <summary>
         /// 單位換算(m3/h->L/s)(string)
         /// </summary>
@@ -2315,7 +2315,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.l_s);
         }//m3h2Ls()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:336
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:336
         /// <summary>
         /// 單位換算(m3/h->L/s)(double)
         /// </summary>
@@ -2327,7 +2327,7 @@ namespace Inst_Const.Modure
             return pd_Val * (1000d / 3600d);
         }//m3h2LsDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:347
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:347
         /// <summary>
         /// 單位換算(m3/h->cfh)(string)
         /// </summary>
@@ -2339,7 +2339,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfh);
         }//m3h2cfh()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:358
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:358
         /// <summary>
         /// 單位換算(m3/h->cfh)(double)
         /// </summary>
@@ -2351,7 +2351,7 @@ namespace Inst_Const.Modure
             return (pd_Val * 35.3147);
         }//m3h2cfhDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:369
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:369
         /// <summary>
         /// 單位換算(m3/h->cfm)(string)
         /// </summary>
@@ -2363,7 +2363,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfm);
         }//m3h2cfm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:380
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:380
         /// <summary>
         /// 單位換算(m3/h->cfm)(double)
         /// </summary>
@@ -2375,7 +2375,7 @@ namespace Inst_Const.Modure
             return ((pd_Val * 35.3147) / 60d);
         }//m3h2cfmDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:391
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:391
         /// <summary>
         /// 單位換算(m3/h->cfs)(string)
         /// </summary>
@@ -2387,7 +2387,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfs);
         }//m3h2cfs()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:402
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:402
         /// <summary>
         /// 單位換算(m3/h->cfs)(double)
         /// </summary>
@@ -2400,7 +2400,7 @@ namespace Inst_Const.Modure
             return ((pd_Val * 35.3147) / (60 * 60));
         }//m3h2cfsDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:279
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:279
         /// <summary>
         /// 單位換算(m3/h->m3/m)(string)
         /// </summary>
@@ -2414,7 +2414,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_min);
         }//m3h2m3m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:292
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:292
         /// <summary>
         /// 單位換算(m3/h->m3/m)(double)
         /// </summary>
@@ -2426,7 +2426,7 @@ namespace Inst_Const.Modure
             return pd_Val / 60d;
         }//m3h2m3mDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:303
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:303
         /// <summary>
         /// 單位換算(m3/h->m3/s)(string)
         /// </summary>
@@ -2438,7 +2438,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_s);
         }//m3h2m3s()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:314
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:314
         /// <summary>
         /// 單位換算(m3/h->m3/s)(double)
         /// </summary>
@@ -2450,7 +2450,7 @@ namespace Inst_Const.Modure
             return pd_Val / 3600d;
         }//m3h2m3sDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:460
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:460
         /// <summary>
         /// 單位換算(m3/m->L/s)(string)
         /// </summary>
@@ -2464,7 +2464,7 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//m3m2Ls()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:486
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:486
         /// <summary>
         /// 單位換算(m3/m->cfh)(string)
         /// </summary>
@@ -2476,7 +2476,7 @@ namespace Inst_Const.Modure
             return m3h2cfh(val);
         }//m3m2cfh()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:508
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:508
         /// <summary>
         /// 單位換算(m3/m->cfm)(string)
         /// </summary>
@@ -2488,7 +2488,7 @@ namespace Inst_Const.Modure
             return m3h2cfm(val);
         }//m3m2cfm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:530
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:530
         /// <summary>
         /// 單位換算(m3/m->cfs)(string)
         /// </summary>
@@ -2500,7 +2500,7 @@ namespace Inst_Const.Modure
             return m3h2cfs(val);
         }//m3m2cfs()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:418
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:418
         /// <summary>
         /// 單位換算(m3/m->m3/h)(string)
         /// </summary>
@@ -2512,7 +2512,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//m3m2m3h()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:429
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:429
         /// <summary>
         /// 單位換算(m3/m->m3/h)(double)
         /// </summary>
@@ -2523,7 +2523,7 @@ namespace Inst_Const.Modure
             return pd_Val * 60d;
         }//m3m2m3hDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:439
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:439
         /// <summary>
         /// 單位換算(m3/m->m3/s)(string)
         /// </summary>
@@ -2535,7 +2535,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_s);
         }//m3m2m3s()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:450
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:450
         /// <summary>
         /// 單位換算(m3/m->m3/s)(double)
         /// </summary>
@@ -2546,7 +2546,7 @@ namespace Inst_Const.Modure
             return pd_Val / 60d;
         }//m3m2m3sDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:598
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:598
         /// <summary>
         /// 單位換算(m3/s->L/s)(string)
         /// </summary>
@@ -2558,7 +2558,7 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//m3s2Ls()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:620
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:620
         /// <summary>
         /// 單位換算(m3/s->cfh)(string)
         /// </summary>
@@ -2570,7 +2570,7 @@ namespace Inst_Const.Modure
             return m3h2cfh(val);
         }//m3s2cfh()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:642
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:642
         /// <summary>
         /// 單位換算(m3/s->cfm)(string)
         /// </summary>
@@ -2582,7 +2582,7 @@ namespace Inst_Const.Modure
             return m3h2cfm(val);
         }//m3s2cfm()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:664
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:664
         /// <summary>
         /// 單位換算(m3/s->cfs)(string)
         /// </summary>
@@ -2594,7 +2594,7 @@ namespace Inst_Const.Modure
             return m3h2cfs(val);
         }//m3s2cfs()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:555
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:555
         /// <summary>
         /// 單位換算(m3/s->m3/h)(string)
         /// </summary>
@@ -2606,7 +2606,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//m3s2m3h()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:566
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:566
         /// <summary>
         /// 單位換算(m3/s->m3/h)(double)
         /// </summary>
@@ -2618,7 +2618,7 @@ namespace Inst_Const.Modure
             return pd_Val * (60 * 60);
         }//m3s2m3hDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:577
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:577
         /// <summary>
         /// 單位換算(m3/s->m3/m)(string)
         /// </summary>
@@ -2630,7 +2630,7 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_min);
         }//m3s2m3m()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:588
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:588
         /// <summary>
         /// 單位換算(m3/s->m3/m)(double)
         /// </summary>
@@ -2641,7 +2641,7 @@ namespace Inst_Const.Modure
             return pd_Val * 60d;
         }//m3s2m3mDec()
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.6.cs:493
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.6.cs:493
     public String make_Future_ModelName(String ps_ModelName,String FutureFlag,int pi_MA_Flag)
     {
       string ls_model_name = ps_ModelName;
@@ -2667,7 +2667,7 @@ namespace Inst_Const.Modure
       return ls_model_name;
     }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.cs:505
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:505
         /// <summary>
         /// To round degC by degC digit
         /// </summary>
@@ -2680,7 +2680,7 @@ namespace Inst_Const.Modure
             return STC_GLB.Cnvrt_Double(pd_degC.ToString(frmt));
         }
 
-// from /work/main/010_NewVRF/src/Modure/UnitConversion.2.cs:1742
+// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1742
         private bool sepalateFt(string ps_Val, ref string part1, ref string part2)
         {
             // These defaults put the whole text in part2 when the check fails. The caller ignores
