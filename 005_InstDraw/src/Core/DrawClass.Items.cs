@@ -64,6 +64,44 @@ namespace Inst_Draw.Module
             if (isNew) dt.Rows.Add(row);
         }
 
+        /// <summary>
+        /// The item a label belongs to: labels (Kind 10) hold their owner's ItemIndex in Detail, on
+        /// the same layer and floor. A label without a live owner gives an item of Kind 0.
+        /// </summary>
+        public static _DrawItem get_LabelCoreItem(_DrawItem LabelItem)
+        {
+            DataRow row = FindDrawItemRow(LabelItem.Layer, LabelItem.FloorIndex, LabelItem.RoomIndex, LabelItem.Detail, false);
+            return row == null ? new _DrawItem() : ReadDrawItem(row);
+        }
+
+        /// <summary>
+        /// The text of an item from its row of Utils._dt_D_DrawText (same Layer, FloorIndex and
+        /// ItemIndex); the text box's plain fields are the columns of the same name, and the font is
+        /// the drawing font (Common.g_Font) when the row names none.
+        /// </summary>
+        public static void get_DrawText(_DrawItem DrawItem, out _TextBox TextInfo)
+        {
+            object boxed = new _TextBox();
+            DataTable dt = Utils._dt_D_DrawText;
+            if (dt != null)
+            {
+                DataRow[] rows = dt.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", DrawItem.Layer, DrawItem.FloorIndex, DrawItem.ItemIndex));
+                if (rows.Length > 0)
+                {
+                    foreach (FieldInfo field in typeof(_TextBox).GetFields(BindingFlags.Public | BindingFlags.Instance))
+                    {
+                        if (!IsColumnField(field) || !dt.Columns.Contains(field.Name)) continue;
+                        object value = rows[0][field.Name];
+                        if (value == null || value == DBNull.Value) continue;
+                        field.SetValue(boxed, Convert.ChangeType(value, field.FieldType));
+                    }
+                }
+            }
+            TextInfo = (_TextBox)boxed;
+            if (TextInfo.Text == null) TextInfo.Text = "";
+            if (TextInfo.Text_Font == null) TextInfo.Text_Font = g_Font;
+        }
+
         private static DataRow FindDrawItemRow(int pi_Layer, int pi_FloorIndex, int pi_RoomIndex, int pi_ItemIndex, bool pb_WithDeleted)
         {
             DataTable dt = Utils._dt_D_DrawItem;
