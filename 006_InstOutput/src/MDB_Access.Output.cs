@@ -265,6 +265,16 @@ namespace Inst_Output
                 ps_Outdr_Index, ps_Series, pi_DXFKind, pi_ItemKind);
         }
 
+        /// <summary>
+        /// Adds one drawing item to T_DXF as the output program's drawing records it: four points
+        /// and four data strings, no parameters (Param1..4 are 0).
+        /// </summary>
+        public int Ins_T_DXF(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, long pi_SeqNo, int pi_ItemKind,
+                             double[] pd_PosX, double[] pd_PosY, string[] ps_Data)
+        {
+            return Ins_T_DXF(ps_Outdr_Index, ps_Series, pi_DXFKind, pi_SeqNo, pi_ItemKind, pd_PosX, pd_PosY, ps_Data, new int[4]);
+        }
+
         /// <summary>T_DXF の全件削除 (every drawing kind, before the drawings are made anew).</summary>
         public int Delete_T_DXF()
         {
