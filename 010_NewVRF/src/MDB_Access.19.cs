@@ -926,6 +926,106 @@ namespace NewVRF
             return selectRows("SELECT * FROM M_Outdoor WHERE OutDR_Model = ?", "M_Outdoor", pi_OutDR_Model);
         }
 
+        // ---- shut-off valve checks, rooms, connections ----
+
+        /// <summary>
+        /// The sum of the capacities (INDR_ModelCD) of the given indoor models; a model listed
+        /// twice counts twice.
+        /// </summary>
+        public double GetIndoorTotalCapacity(string[] ps_Models)
+        {
+            double ld_Capa = 0;
+            if (ps_Models == null)
+            {
+                return 0;
+            }
+            foreach (string ls_Model in ps_Models)
+            {
+                DataTable dt = selectRows("SELECT INDR_ModelCD FROM M_Indoor WHERE INDR_Model = ?", "M_Indoor", ls_Model);
+                if (dt.Rows.Count > 0)
+                {
+                    ld_Capa += ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["INDR_ModelCD"].ToString());
+                }
+            }
+            return ld_Capa;
+        }
+
+        /// <summary>
+        /// The shut-off valve check parameters of an outdoor type (M_OutdrType): the indoor-unit
+        /// leak coefficient (RefCoefIU, pd_Default when the table has none) and whether the
+        /// indoor units are checked (ChkOnIndr). False when the type is not in the table.
+        /// </summary>
+        public bool GetShutOffCheckParameter(int pi_OutDR_Type, double pd_Default, out double pd_RefCoefIU, out int pi_ChkOnIndr)
+        {
+            pd_RefCoefIU = pd_Default;
+            pi_ChkOnIndr = 0;
+            DataTable dt = selectRows("SELECT * FROM M_OutdrType WHERE OutDR_Type = ?", "M_OutdrType", pi_OutDR_Type);
+            if (dt.Rows.Count == 0)
+            {
+                return false;
+            }
+            if (dt.Columns.Contains("RefCoefIU") && dt.Rows[0]["RefCoefIU"] != DBNull.Value)
+            {
+                pd_RefCoefIU = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["RefCoefIU"].ToString());
+            }
+            if (dt.Columns.Contains("ChkOnIndr"))
+            {
+                pi_ChkOnIndr = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["ChkOnIndr"].ToString());
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The room of an indoor unit for the valve height check: its area, height, the unit's
+        /// installation height (H0) and the valve's height (ShutoffDeviceHeight). Exist is false
+        /// when the unit is in no room.
+        /// </summary>
+        public Modure.DrawPiping.SafetyHeight RoomArea2(string ps_Series, string ps_INDR_Index)
+        {
+            Modure.DrawPiping.SafetyHeight sh = new Modure.DrawPiping.SafetyHeight();
+            DataTable dt = selectRows("SELECT D_Room.Area, D_Room.Height, D_Room.H0, D_Room.ShutoffDeviceHeight FROM D_RoomIndoor INNER JOIN D_Room " +
+                                      "ON (D_RoomIndoor.FloorIndex = D_Room.FloorIndex) AND (D_RoomIndoor.RoomIndex = D_Room.RoomIndex) " +
+                                      "WHERE D_RoomIndoor.Series = ? AND D_RoomIndoor.INDR_Index = ?", "D_Room", ps_Series, ps_INDR_Index);
+            if (dt.Rows.Count > 0)
+            {
+                sh.Exist = true;
+                sh.Area = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["Area"].ToString());
+                sh.Room_H = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["Height"].ToString());
+                sh.Indr_H = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["H0"].ToString());
+                sh.Shutoff_H = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["ShutoffDeviceHeight"].ToString());
+            }
+            return sh;
+        }
+
+        /// <summary>
+        /// The option kind of the indoor model whose M_OptionKind.R32Safe is pe_R32Safe (0 when
+        /// the model has none).
+        /// </summary>
+        public int Get_OptnKind_R32Safe(string ps_Series, string ps_INDR_Model, enm_R32Safe pe_R32Safe)
+        {
+            DataTable dt = selectRows("SELECT M_Option.Optn_Kind FROM (M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID) " +
+                                      "INNER JOIN M_OptionKind ON M_Option.Optn_Kind = M_OptionKind.Optn_Kind " +
+                                      "WHERE M_OPtionCntrl.Series = ? AND M_OPtionCntrl.INDR_Model = ? AND M_OptionKind.R32Safe = ?", "M_Option",
+                                      ps_Series, ps_INDR_Model, (int)pe_R32Safe);
+            return dt.Rows.Count == 0 ? 0 : ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["Optn_Kind"].ToString());
+        }
+
+        /// <summary>
+        /// The low connection limits (INDR_Type, LowLimit) of a switching outdoor model.
+        /// </summary>
+        public DataTable Get_M_Connect_Low(string ps_Series, int pi_OutDR_Model)
+        {
+            return selectRows("SELECT * FROM M_Connect_Low WHERE Series = ? And OutDR_Model = ?", "M_Connect_Low", ps_Series, pi_OutDR_Model);
+        }
+
+        /// <summary>
+        /// Stores an outdoor unit's actual pipe length (ActPLength).
+        /// </summary>
+        public int Update_ActualPipe_ML(string ps_Series, string ps_Outdr_Index, double pd_Length)
+        {
+            return executeQuery("UPDATE D_Outdoor SET ActPLength = ? WHERE Series = ? And Outdr_Index = ?", pd_Length, ps_Series, ps_Outdr_Index);
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
