@@ -210,5 +210,21 @@ namespace Inst_Draw
         {
             return executeQuery("DELETE FROM [" + ps_Table + "]");
         }
+
+        /// <summary>
+        /// The catalogue row of an indoor model (M_Indoor) for a series. The sample catalogue keeps
+        /// every series in one database, so the series names no other table.
+        /// </summary>
+        public DataTable Get_IndoorSpec_S(int pi_INDR_Model, string ps_Series)
+        {
+            return SEL_InstTable_ByKeys("M_Indoor", new string[] { "INDR_Model" }, new string[] { pi_INDR_Model.ToString() }, "");
+        }
+
+        /// <summary>The picture file name of an indoor model (M_Indoor.Pict_FileName) for a series; "" when not found.</summary>
+        public string Get_IndoorPict_FileName_S(string ps_INDR_Model, string ps_Series)
+        {
+            DataTable dt = SEL_InstTable_ByKeys("M_Indoor", new string[] { "INDR_Model" }, new string[] { ps_INDR_Model }, "");
+            return dt.Rows.Count > 0 && dt.Columns.Contains("Pict_FileName") ? dt.Rows[0]["Pict_FileName"].ToString() : "";
+        }
     }
 }
