@@ -36,29 +36,37 @@ namespace Inst_Draw
         /// <summary>
         /// Replaces the rows of the table named by pdt_Table.TableName with the table's current
         /// rows (deleted rows are left out). Returns the number of rows written, -1 on failure.
+        /// pi_Flag is the table area the callers name (DA_Base.enm_TAB_AREA, enDelFlag); every call
+        /// replaces the whole table.
         /// </summary>
         public int DEL_INS_D_DRW_Table(DataTable pdt_Table, int pi_Flag = 0)
+        {
+            if (pdt_Table == null || string.IsNullOrEmpty(pdt_Table.TableName)) return -1;
+            return ReplaceTableRows(pdt_Table.TableName, pdt_Table);
+        }
+
+        /// <summary>Replaces the rows of a table with the current rows of pdt_Rows (values as parameters).</summary>
+        private int ReplaceTableRows(string ps_Table, DataTable pdt_Rows)
         {
             int rtn = 0;
             try
             {
-                if (pdt_Table == null || string.IsNullOrEmpty(pdt_Table.TableName)) return -1;
-                if (executeQuery("DELETE FROM [" + pdt_Table.TableName + "]") < 0) return -1;
+                if (executeQuery("DELETE FROM [" + ps_Table + "]") < 0) return -1;
 
                 List<string> cols = new List<string>();
                 List<string> marks = new List<string>();
-                foreach (DataColumn col in pdt_Table.Columns)
+                foreach (DataColumn col in pdt_Rows.Columns)
                 {
                     cols.Add("[" + col.ColumnName + "]");
                     marks.Add("?");
                 }
-                string strQR = "INSERT INTO [" + pdt_Table.TableName + "] (" + string.Join(", ", cols.ToArray()) + ") VALUES (" + string.Join(", ", marks.ToArray()) + ")";
+                string strQR = "INSERT INTO [" + ps_Table + "] (" + string.Join(", ", cols.ToArray()) + ") VALUES (" + string.Join(", ", marks.ToArray()) + ")";
 
-                foreach (DataRow row in pdt_Table.Rows)
+                foreach (DataRow row in pdt_Rows.Rows)
                 {
                     if (row.RowState == DataRowState.Deleted) continue;
                     OleDbCommand cmd = new OleDbCommand(strQR, cnnect);
-                    foreach (DataColumn col in pdt_Table.Columns)
+                    foreach (DataColumn col in pdt_Rows.Columns)
                     {
                         cmd.Parameters.AddWithValue("@" + col.ColumnName, row[col]);
                     }
@@ -68,10 +76,28 @@ namespace Inst_Draw
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "DEL_INS_D_DRW_Table" + ": " + e.Message.ToString());
+                SubMessageOut(1, "ReplaceTableRows(" + ps_Table + "): " + e.Message.ToString());
                 rtn = -1;
             }
             return rtn;
+        }
+
+        /// <summary>
+        /// Writes the power line settings: pi_kind 1 the project's (D_Project_Power), 2 the user's
+        /// changes (M_User_ModfyPower), otherwise the user defaults (M_Userdefault_Power), the tables
+        /// Get_PowerLineInfo reads.
+        /// </summary>
+        public int Ins_PowerLineInfo(int pi_kind, DataTable pdt_Power)
+        {
+            string ls_Table = pi_kind == 1 ? "D_Project_Power" : pi_kind == 2 ? "M_User_ModfyPower" : "M_Userdefault_Power";
+            return ReplaceTableRows(ls_Table, pdt_Power);
+        }
+
+        /// <summary>Writes the trunk power line settings into the table Get_TotalPowerLineInfo reads for pi_kind.</summary>
+        public int Ins_TotalPowerLineInfo(int pi_kind, DataTable pdt_Power)
+        {
+            string ls_Table = pi_kind == 1 ? "D_Project_TtlPower" : pi_kind == 2 ? "M_User_ModfyTtlPower" : "M_Userdefault_TtlPower";
+            return ReplaceTableRows(ls_Table, pdt_Power);
         }
 
         /// <summary>The project's outdoor units (D_Outdoor) by series and outdoor number.</summary>
