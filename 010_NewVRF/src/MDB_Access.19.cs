@@ -1026,6 +1026,58 @@ namespace NewVRF
             return executeQuery("UPDATE D_Outdoor SET ActPLength = ? WHERE Series = ? And Outdr_Index = ?", pd_Length, ps_Series, ps_Outdr_Index);
         }
 
+        // ---- material lists of the recalculation ----
+
+        /// <summary>
+        /// One material line of an outdoor system: the unit it belongs to ("9999" for the system
+        /// itself), its kind, unit/model codes, quantity, type and sort key.
+        /// </summary>
+        public int Ins_T_MaterialDetail(string ps_Outdr_Index, string ps_Series, string ps_INDR_Index, int pi_Material_Kind,
+                                        string ps_UnitCD, string ps_ModelCD, double pd_Quantity, string ps_TypeNo, double pd_SortSingle)
+        {
+            return executeQuery("INSERT INTO T_MaterialDetail (Outdr_Index, Series, INDR_Index, Material_Kind, UnitCD, ModelCD, Quantity, TypeNo, SortSingle) " +
+                                "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                                ps_Outdr_Index, ps_Series, ps_INDR_Index, pi_Material_Kind, ps_UnitCD, ps_ModelCD, pd_Quantity, ps_TypeNo, pd_SortSingle);
+        }
+
+        /// <summary>
+        /// One line of the summed material list, with its type name, type number and sort order.
+        /// </summary>
+        public int Ins_T_MaterialList(string ps_Series, int pi_Material_Kind, string ps_UnitCD, string ps_ModelCD, double pd_Quantity,
+                                      string ps_Type, int pi_TypeNo, string ps_DispOrder)
+        {
+            return executeQuery("INSERT INTO T_MaterialList (Series, Material_Kind, UnitCD, ModelCD, Quantity, Type, TypeNo, DispOrder) " +
+                                "VALUES (?, ?, ?, ?, ?, ?, ?, ?)",
+                                ps_Series, pi_Material_Kind, ps_UnitCD, ps_ModelCD, pd_Quantity, ps_Type, pi_TypeNo, ps_DispOrder);
+        }
+
+        /// <summary>
+        /// One controller line of the material list, with its message, dimension and weight.
+        /// </summary>
+        public int Ins_T_MaterialList(string ps_Series, int pi_Material_Kind, string ps_UnitCD, string ps_ModelCD, double pd_Quantity,
+                                      string ps_Type, string ps_Dimention, string ps_Weight)
+        {
+            return executeQuery("INSERT INTO T_MaterialList (Series, Material_Kind, UnitCD, ModelCD, Quantity, Type, Dimention, Weight) " +
+                                "VALUES (?, ?, ?, ?, ?, ?, ?, ?)",
+                                ps_Series, pi_Material_Kind, ps_UnitCD, ps_ModelCD, pd_Quantity, ps_Type, ps_Dimention, ps_Weight);
+        }
+
+        /// <summary>
+        /// The diameter of one pipe (kind 1 gas, 2 liquid) of unit pi_CnectOrder at stage pi_Dan
+        /// (-1: the run to the unit), with the length of its pipe row (0 without one).
+        /// </summary>
+        public int Ins_T_PipeDiaLength(string ps_Outdr_Index, string ps_Series, int pi_CnectOrder, int pi_Dan, int pi_Pipe_Kind,
+                                       string ps_PipeDia, DataRow p_PipeRow)
+        {
+            double ld_Plength = 0;
+            if (p_PipeRow != null && p_PipeRow.Table.Columns.Contains("Plength"))
+            {
+                ld_Plength = ClsSTC_GLB.STC_GLB.Cnvrt_Double(p_PipeRow["Plength"].ToString());
+            }
+            return executeQuery("INSERT INTO T_PipeDiaLength (Outdr_Index, Series, CnectOrder, Dan, Pipe_Kind, PipeDia, Plength) VALUES (?, ?, ?, ?, ?, ?, ?)",
+                                ps_Outdr_Index, ps_Series, pi_CnectOrder, pi_Dan, pi_Pipe_Kind, ps_PipeDia, ld_Plength);
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
