@@ -252,5 +252,23 @@ namespace Inst_Draw
             DataTable dt = SEL_InstTable_ByKeys("M_Indoor", new string[] { "INDR_Model" }, new string[] { ps_INDR_Model }, "");
             return dt.Rows.Count > 0 && dt.Columns.Contains("Pict_FileName") ? dt.Rows[0]["Pict_FileName"].ToString() : "";
         }
+
+        /// <summary>Writes the drawing preference held in Utils._dt_D_Prefernce to D_Preference.</summary>
+        public int Ins_D_Preference()
+        {
+            return ReplaceTableRows("D_Preference", Utils._dt_D_Prefernce);
+        }
+
+        /// <summary>
+        /// Appends a message with the time to a log file: ps_FilePath, or Inst_Draw.log beside the
+        /// program when it is null or empty.
+        /// </summary>
+        public static void WriteToLogFile(string ps_Message, string ps_FilePath)
+        {
+            string path = string.IsNullOrEmpty(ps_FilePath)
+                ? System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, Inst_Draw.Properties.Resources.APP_NAME + ".log")
+                : ps_FilePath;
+            System.IO.File.AppendAllText(path, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " " + ps_Message + Environment.NewLine);
+        }
     }
 }
