@@ -79,5 +79,15 @@ namespace Inst_Draw.Module
         {
             return ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_Length);
         }
+
+        /// <summary>Starts the suite's launcher (DesignSimulator.exe beside this program) when the drawing closes.</summary>
+        public void exec_DesignSimulator()
+        {
+            string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "DesignSimulator.exe");
+            if (File.Exists(path))
+            {
+                System.Diagnostics.Process.Start(path);
+            }
+        }
     }
 }
