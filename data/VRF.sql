@@ -235,7 +235,8 @@ CREATE TABLE D_IndrOption (
   [INDR_Index] INT,
   [Series] TEXT COLLATE NOCASE,
   [Optn_Kind] INT,
-  [Nos] INT
+  [Nos] INT,
+  [Optn_ID] INT
 );
 CREATE TABLE D_NetConv_VRF (
   [VRF_Index] INT,
@@ -278,6 +279,7 @@ CREATE TABLE D_Outdoor (
   [Refrigerant] TEXT COLLATE NOCASE,
   [PipeInFlg] INT,
   [DispOrder] INT,
+  [ActPLength] DOUBLE,
   [SerNo] INT,
   [RfgSysNo] INT,
   [AddFlg] INT,
@@ -292,7 +294,6 @@ CREATE TABLE D_Outdoor (
   [Parcial_C] INT,
   [Parcial_H] INT,
   [WiredAuto] INT,
-  [ActPLength] DOUBLE,
   [HeightDiff] DOUBLE,
   [ActPLength_ft] DOUBLE,
   [HeightDiff_ft] DOUBLE,
@@ -417,12 +418,14 @@ CREATE TABLE D_Room (
   [FloorIndex] INT,
   [RoomIndex] INT,
   [RoomName] TEXT COLLATE NOCASE,
-  [Area] TEXT COLLATE NOCASE,
+  [Area] DOUBLE,
   [SafetyZone] DOUBLE,
+  [Height] DOUBLE,
+  [H0] DOUBLE,
+  [ShutoffDeviceHeight] DOUBLE,
   [Dimension] INT,
   [Length] INT,
   [Width] DOUBLE,
-  [Height] DOUBLE,
   [Temp_C] DOUBLE,
   [Temp_H] DOUBLE,
   [RHumidity] DOUBLE
@@ -610,6 +613,12 @@ CREATE TABLE M_Config (
   [Conf_Val1] TEXT COLLATE NOCASE,
   [Conf_Val2] TEXT COLLATE NOCASE,
   [Conf_Val3] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Connect_Low (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [INDR_Type] INT,
+  [LowLimit] DOUBLE
 );
 CREATE TABLE M_Connectin_Default (
   [OutDR_Model] INT
@@ -1341,7 +1350,9 @@ CREATE TABLE M_OutdrType (
   [OutDR_TypeName_F] TEXT COLLATE NOCASE,
   [OutDR_TypeName_G] TEXT COLLATE NOCASE,
   [InternalUpdates] DOUBLE,
-  [HrFlag] INT
+  [HrFlag] INT,
+  [RefCoefIU] DOUBLE,
+  [ChkOnIndr] INT
 );
 CREATE TABLE M_OutdrType_OneAllow (
   [Series] TEXT COLLATE NOCASE,
@@ -1924,7 +1935,14 @@ CREATE TABLE T_MaterialDetail (
 CREATE TABLE T_MaterialList (
   [Material_Kind] INT,
   [DispOrder] INT,
-  [ModelCD] DOUBLE
+  [ModelCD] DOUBLE,
+  [Series] TEXT COLLATE NOCASE,
+  [UnitCD] INT,
+  [Quantity] DOUBLE,
+  [Type] INT,
+  [TypeNo] INT,
+  [Dimention] TEXT COLLATE NOCASE,
+  [Weight] INT
 );
 CREATE TABLE T_MLConnect (
   [INDR_ModelCD] DOUBLE
@@ -1945,6 +1963,15 @@ CREATE TABLE T_Outdoor (
   [Outdr_Index] INT,
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Model] INT
+);
+CREATE TABLE T_PipeDiaLength (
+  [Outdr_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [CnectOrder] INT,
+  [Dan] INT,
+  [Pipe_Kind] INT,
+  [PipeDia] TEXT COLLATE NOCASE,
+  [Plength] DOUBLE
 );
 CREATE TABLE T_PipeLength (
   [Series] TEXT COLLATE NOCASE,
