@@ -1,22 +1,22 @@
 namespace NewVRF
 {
-    /// <summary>Material_Kind of T_MaterialList / T_MaterialDetail (outdoor 1, indoor 2, controller 3 as enm_MaterialKind).</summary>
+    /// <summary>Material_Kind of T_MaterialList / T_MaterialDetail, as 006's copy of PipingRecalc_Form writes them in numbers.</summary>
     public enum enm_Material_Kind
     {
         enm_outdoor = 1,
-        enm_indoor,
-        enm_controller,
-        enm_remocon,
-        enm_network,
-        enm_indoorOption,
-        enm_indoorItem,
-        enm_spKit,
-        enm_pipe,
-        enm_AddRefrigerantPipeSize,
-        enm_Reducer,
-        enm_expansionKitAdaptor,
-        enm_Dualflow,
-        enm_Tee2
+        enm_indoor = 2,
+        enm_controller = 3,
+        enm_remocon = 4,
+        enm_expansionKitAdaptor = 5,
+        enm_spKit = 6,
+        enm_pipe = 7,
+        enm_Dualflow = 8,
+        enm_indoorItem = 9,
+        enm_indoorOption = 10,
+        enm_AddRefrigerantPipeSize = 11,
+        enm_network = 12,
+        enm_Reducer = 16,
+        enm_Tee2 = 17
     }
 
     public enum enm_Ref_Chlr
@@ -108,18 +108,19 @@ namespace NewVRF
     /// <summary>Message level of SubMessageOut (1: error).</summary>
     public enum AplException { appErr = 1 }
 
+    /// <summary>Msg_No of M_Language; add/modify/copy/delete are 150/152/153/154 as Outdoor_Form's toolbar reads them.</summary>
     public enum ENM_Language
     {
-        BTN026,
-        BTN027,
-        BTN028,
-        BTN029,
+        BTN026 = 150,
+        BTN027 = 152,
+        BTN028 = 153,
+        BTN029 = 154,
+        BTN054 = 0,
         BTN053,
-        BTN054,
         BTN055,
         BTN056,
-        BTN083,
         BTN084,
+        BTN083,
         BTN085,
         BTN086,
         BTN138,
@@ -269,7 +270,7 @@ namespace NewVRF
         Sts_inCondition = 2
     }
 
-    /// <summary>Preference column "Brand".</summary>
+    /// <summary>Preference column "Brand": 0 reads the _F names, 1 the _G names, others _X (as Outdoor_Form does).</summary>
     public enum enm_BrandNo
     {
         Dorritor = 0,
@@ -353,14 +354,15 @@ namespace NewVRF
         AHU = 30005
     }
 
+    /// <summary>None: Outdr_Status 0; C0H0/C0H1/H0H1: CHFlag 0 cool+heat, 1 cool only, 2 heat only; HR/HRV: HrFlag 1 and 2.</summary>
     public enum enm_OutdoorType
     {
-        None,
-        C0H0,
-        C0H1,
-        H0H1,
-        HRV,
-        HR
+        None = 0,
+        C0H0 = 0,
+        C0H1 = 1,
+        H0H1 = 2,
+        HR = 1,
+        HRV = 2
     }
 
     public enum enm_Flag_OnOff { OFF, ON }
@@ -427,7 +429,7 @@ namespace NewVRF
     {
         public enum CNCT_CLICKED { INDOOR }
         public enum enm_Stat { AVAILABLE, DISCONTINUED, PROTOTYPE }
-        public enum IndoorDanType { MIN, MAX }
+        public enum IndoorDanType { MAX = 0, MIN }
         public enum VrfPipingMode { AddOutdr, ModOutdr, CopyOutdr }
     }
 
@@ -628,7 +630,8 @@ namespace NewVRF
 
     public enum PrefFlowPress { Simple, Prg_UnitRelation }
 
-    public enum Out_status { Blank = 0, Update }
+    /// <summary>Outdr_Status (3 as 004's Change_Outdr_Status_Orange sets it).</summary>
+    public enum Out_status { Blank = 0, Update = 3 }
 
     /// <summary>FutureFlag 1: future unit.</summary>
     public static class OTPUT_TYPE
@@ -638,7 +641,8 @@ namespace NewVRF
 
     public enum AdditinalPipeSize { DoesNotChange, LiquidPipe }
 
-    public enum enm_posisionFlg { ANY, MAX }
+    /// <summary>getMaxMinDan kind 0 finds the deepest dan; IndoorTotalModelCode dan 0 (as 006 calls both).</summary>
+    public enum enm_posisionFlg { MAX = 0, ANY = 0 }
 
     public enum enm_Unit_ft_Inch { ft単位 = 1 }
 
@@ -691,6 +695,28 @@ namespace NewVRF
 
     public enum enm_brand { UtHotWatar = 1 }
 
+    /// <summary>Preference column "Brand" (0: _F names, 1: _G names).</summary>
+    public static class Brand
+    {
+        public const int DORRITOR = 0;
+        public const int VELVORIO = 1;
+    }
+
+    /// <summary>Preference column "Brand", as ClsSTC_GLB.STC_GLB.enmBrand.</summary>
+    public enum enmBrand { Pelvitia = 0 }
+
+    /// <summary>RemoconUnit.RCType 0: no remote controller.</summary>
+    public static class enmRemocon
+    {
+        public const int None = 0;
+    }
+
+    public static class DrawPipeUnit
+    {
+        /// <summary>g_DrawMode (0 and 2 draw alike, as DrawPiping's own checks read).</summary>
+        public enum DrawPipeMode { DrawNormal = 0, DrawTwoModule = 2 }
+    }
+
     public enum enm_Tube_Type { Liquid, Gas }
 
     public enum enm_PipeKind { Gas, Liquid }
@@ -734,7 +760,7 @@ namespace NewVRF
 
     public enum enm_HdrInfo { Header = 1 }
 
-    public enum eSerch_Cliceked_SingleRb { Header = 1 }
+    public enum eSerch_Cliceked_SingleRb { Header = 0 }
 
     public enum Connect_Info { Header = 1 }
 
@@ -746,7 +772,8 @@ namespace NewVRF
 
     public enum enm_D_CurrentInfo { ProjectIDX, ProjectDate }
 
-    public enum enm_DXKitKind { Lネッグ指定遠方 = 1 }
+    /// <summary>Get_DXKitKind 2: the kit with DX lengths (as 006 reads it).</summary>
+    public enum enm_DXKitKind { Lネッグ指定遠方 = 2 }
 
     public enum enm_ChBi { CH, CH_Split }
 
@@ -840,7 +867,7 @@ namespace NewVRF
 
     public enum enm_Menu { Options }
 
-    public enum enm_MemberHrFlag { MD = 1 }
+    public enum enm_MemberHrFlag { MD = 2 }
 
     public enum enm_MaterialOption { InDRMatrUnit }
 
@@ -867,7 +894,8 @@ namespace NewVRF
 
     public enum enm_DecimalSignal { Period }
 
-    public enum enm_DX_Kind { PI = 1 }
+    /// <summary>Get_DXKitKind 2: the kit with DX lengths.</summary>
+    public enum enm_DX_Kind { PI = 2 }
 
     public enum enm_DX_CoolingMode { SC }
 
@@ -884,7 +912,8 @@ namespace NewVRF
 
     public enum enmMDB { Std }
 
-    public enum _DrawMode { Output = 1 }
+    /// <summary>0 as 006's PipingRecalc_Form sets DrawMode for output.</summary>
+    public enum _DrawMode { Output = 0 }
 
     public enum _ConnectInfo { HeaderHoriConnect = 1 }
 
@@ -904,7 +933,8 @@ namespace NewVRF
 
     public enum EnmBrand { Other = 1 }
 
-    public enum E_DXKIT_KIND { CAPACITY_UPDOWN = 1 }
+    /// <summary>Get_DXKitKind 2: the kit with DX lengths.</summary>
+    public enum E_DXKIT_KIND { CAPACITY_UPDOWN = 2 }
 
     public enum ENM_DataGridView { KIND_HEADER }
 
