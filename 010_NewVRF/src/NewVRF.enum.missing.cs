@@ -19,20 +19,22 @@ namespace NewVRF
         enm_Tee2 = 17
     }
 
+    /// <summary>Field numbers as get_NumericTextBoxMaxMin_DxKIn / _DxKOut format them (1, 2 condition, 3, 8 capacity, 4, 5, 9, 10 temperature).</summary>
     public enum enm_Ref_Chlr
     {
-        enm_DefaultData,
-        enm_TrTemp,
-        enm_TrRh,
-        enm_CoolR10,
-        enm_HeatR10,
-        enm_DefrostSP,
-        enm_DiscgWetBulb,
-        enm_DiscgDryBulb,
-        enm_DischgDryBulbHea,
-        enm_DataLoop
+        enm_DefaultData = 0,
+        enm_TrTemp = 1,
+        enm_TrRh = 2,
+        enm_CoolR10 = 3,
+        enm_DiscgWetBulb = 4,
+        enm_DiscgDryBulb = 5,
+        enm_HeatR10 = 8,
+        enm_DischgDryBulbHea = 9,
+        enm_DefrostSP = 10,
+        enm_DataLoop = 11
     }
 
+    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Indoor formats them (1, 2 condition, 3, 4, 7 capacity, 5 press, 6 airflow, 8 temperature).</summary>
     public enum enm_Ref_Indoor
     {
         enm_DefaultData,
@@ -47,6 +49,7 @@ namespace NewVRF
         enm_DataLoop
     }
 
+    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Singl formats them.</summary>
     public enum enm_Ref_Mlsn
     {
         enm_DefaultData,
@@ -65,6 +68,7 @@ namespace NewVRF
         enm_DataLoop
     }
 
+    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Outdoor formats them (5 unused).</summary>
     public enum enm_Ref_Outdoor
     {
         enm_DefaultData,
@@ -206,24 +210,26 @@ namespace NewVRF
 
     public enum enm_Weight_Standard { enm_kg, enm_lbs }
 
+    /// <summary>Kinds of get_CheckErrorTable (1 outdoor, 2 DX kit in, 3 DX kit out, others indoor).</summary>
     public enum enm_Chk_ErrType
     {
-        enm_IdrList,
-        enm_DxKInList,
-        enm_DxKOutList,
-        enm_OutdrList
+        enm_IdrList = 0,
+        enm_OutdrList = 1,
+        enm_DxKInList = 2,
+        enm_DxKOutList = 3
     }
 
-    /// <summary>INDR_Type values (30000 OA unit, 30001 and 30002 DX kits).</summary>
+    /// <summary>INDR_Type values (30000 OA unit, 30001 DX kit, 30002 outdoor-air DX kit, 30010 future unit, as enm_IndrType
+    /// and 005's icon choice); HeatroyMulti is the RB-Multi port count (4) get_M_RbUnit takes.</summary>
     public enum enm_IndoorType
     {
-        HeatroyMulti,
-        FTU,
-        ExternalDxkit,
+        HeatroyMulti = 4,
         Indoor_OA = 30000,
         Indoor_DX = 30001,
         enm_DX_OA = 30002,
-        enm_OA_Duct
+        ExternalDxkit = 30002,
+        enm_OA_Duct = 30003,
+        FTU = 30010
     }
 
     /// <summary>INDR_Type values: 30001 AHU DX kit, 30002 outdoor-air DX kit.</summary>
@@ -234,14 +240,15 @@ namespace NewVRF
         DXK_Ex_ASHP = 30003
     }
 
+    /// <summary>Numbers of DXK_New_Form's label{N} / unitLabel{N}, by their rows in the designer's panel2 (TC, SC, HC).</summary>
     public enum enm_ControlsIndexOf_ReqR
     {
-        LBL_Height,
-        Unitbl_Height,
-        LBL_TC,
-        UnitLbl_TC,
-        LBL_SC,
-        UnitLbl_SC
+        LBL_TC = 23,
+        UnitLbl_TC = 8,
+        LBL_SC = 24,
+        UnitLbl_SC = 9,
+        LBL_Height = 25,
+        Unitbl_Height = 10
     }
 
     /// <summary>INDR_Type values of the special units (the guide number follows 30000, 30001, 30002, 30005); form modes 1 modify.</summary>
@@ -326,21 +333,22 @@ namespace NewVRF
 
     public enum enm_SelectType { IndoorType, IndoorUnit }
 
+    /// <summary>Numbers of DXK_New_Form's nmTextBox{N}, as its save code reads the same columns back from them.</summary>
     public enum enm_ControlsNoOfRatedData
     {
-        NmTxt_SC,
-        NmTxt_InnerFanAirflowH,
-        NmTxt_InnerFanAirflowL,
-        NmTxt_ExPressure_Max,
-        NmTxt_ExPressure_Min,
-        NmTxt_SoundPressure_Max,
-        NmTxt_SoundPressure_Min,
-        NmTxt_MCA,
-        NmTxt_InputPower,
-        NmTxt_Width,
-        NmTxt_Height,
-        NmTxt_Depth,
-        NmTxt_Weighr
+        NmTxt_SC = 14,
+        NmTxt_InnerFanAirflowH = 16,
+        NmTxt_InnerFanAirflowL = 17,
+        NmTxt_ExPressure_Max = 18,
+        NmTxt_ExPressure_Min = 19,
+        NmTxt_SoundPressure_Max = 20,
+        NmTxt_SoundPressure_Min = 21,
+        NmTxt_MCA = 22,
+        NmTxt_InputPower = 23,
+        NmTxt_Width = 24,
+        NmTxt_Height = 25,
+        NmTxt_Depth = 26,
+        NmTxt_Weighr = 27
     }
 
     /// <summary>FUTURE is FutureFlag 1; the others are INDR_Type values (30000 OA unit, 30001 and 30002 DX kits, 30005 AHU).</summary>
@@ -650,7 +658,8 @@ namespace NewVRF
 
     public enum enm_Operation_Mode { Cooling, Heating, Idle }
 
-    public enum enm_OccPortFlag { OccPortS, OccPortM }
+    /// <summary>As enm_ChBi: M the combined-port kit (CH), S the split-port kit (CH_Split).</summary>
+    public enum enm_OccPortFlag { OccPortM = 0, OccPortS = 1 }
 
     public enum enm_NmlPrc { flg_Init, flg_Lvl5 = 5, flg_Lvl6 }
 
@@ -668,9 +677,11 @@ namespace NewVRF
 
     public enum enm_ColumnChange { Remove, Add }
 
-    public enum enm_AHU_TC { XRQTC, XTMP_C, XRH_TMH }
+    /// <summary>Numbers of AHU_New_Form's nmTextBox{N}, as Excel_Class fills them (xTmp_C 1, xRH_TmH 2, xRqTC 3).</summary>
+    public enum enm_AHU_TC { XTMP_C = 1, XRH_TMH = 2, XRQTC = 3 }
 
-    public enum enm_AHU_HC { XRQHC, XTEMPH, XDXK_HTEXCHNG }
+    /// <summary>Numbers of AHU_New_Form's nmTextBox{N}, as Excel_Class fills them (xRqHC 8, xTempH 10, xDXK_HtExchng 12).</summary>
+    public enum enm_AHU_HC { XRQHC = 8, XTEMPH = 10, XDXK_HTEXCHNG = 12 }
 
     public enum enmIndoor
     {
