@@ -16,7 +16,13 @@ namespace NewVRF
 
     public enum enm_AshraeUse { None = 0, AshraeStd15 = 1, AshraeStd152 = 2}
 
-    public enum enm_Brand { Pelvitia = 0, General }
+    public enum enm_Brand
+    {
+        Pelvitia = 0, General,
+
+        // The brand letter of the master name columns (_F, _G): F is read for brand 0, G for 1.
+        F = Pelvitia, G = General
+    }
 
     public enum enm_Capacity { KW, KCal_h, BTU_h, Ton }
 
