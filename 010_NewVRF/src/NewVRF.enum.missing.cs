@@ -287,19 +287,22 @@ namespace NewVRF
 
     public enum enm_NewFormMode { New, Model, Up }
 
+    /// <summary>T_DXF ItemKind, in the numbering of 006's enum_DXF_ItemKind (0 size, 2 indoor, 3 line, 4 SP, 5 header,
+    /// 6 rectangle, 7 text, 11 indoor dash, 17 ellipse, 18 polygon) as 004's DXF_Indoor / DXF_MLTEXT / DXF_Size write
+    /// them; the unit shapes and the X mark, which no list names, follow after 19.</summary>
     public enum enm_DxfKind
     {
-        Line,
-        Circle,
-        Mltext,
-        SlantingLine,
-        Size,
-        Header,
-        Snorkeru,
-        EVDXKit,
-        IndorTableDash,
-        IndorTableLine,
-        UnitLine,
+        Size = 0,
+        IndorTableLine = 2,
+        Line = 3,
+        Snorkeru = 4,
+        Header = 5,
+        EVDXKit = 6,
+        Mltext = 7,
+        IndorTableDash = 11,
+        Circle = 17,
+        SlantingLine = 18,
+        UnitLine = 20,
         UnitRectangle,
         UnitCircle,
         Xmark
@@ -412,13 +415,14 @@ namespace NewVRF
         public const int Fraction = 1;
     }
 
+    /// <summary>Index of CF_RoomSetting.gs_SM (initSM: 2 and 3 the US-dependent texts, 4 the US text of 2).</summary>
     public enum enm_SM_Note
     {
-        Impossible,
-        Noadd,
-        KeepCharge,
-        Connect,
-        NoKmon
+        Impossible = 0,
+        Connect = 1,
+        Noadd = 2,
+        KeepCharge = 3,
+        NoKmon = 4
     }
 
     public enum enm_DanInfo { Hor, Ver }
@@ -485,7 +489,8 @@ namespace NewVRF
 
     public enum enm_Nos { No_0, No_1 }
 
-    public enum enm_MDB { VRF, Multi, Master }
+/// <summary>MDB kinds of CommonModule.Get_MDBName (0 the main VRF database, 1 the Mlt one).</summary>
+    public enum enm_MDB { VRF = 0, Master = 0, Multi = 1 }
 
     public enum enm_Indoor
     {
@@ -531,11 +536,12 @@ namespace NewVRF
         msg464 = 464
     }
 
+    /// <summary>V3Flag of M_OutdrType: the three types CommonModule.8 groups as 5, 6 and 8.</summary>
     public enum enm_V3TypeFlag
     {
-        CoolOnly = 1,
-        CHSeparate,
-        AirToWater
+        AirToWater = 5,
+        CoolOnly = 6,
+        CHSeparate = 8
     }
 
     public enum enm_UnitKind
@@ -595,19 +601,21 @@ namespace NewVRF
 
     public enum enm_indrType { Fresh_4WAY, OAU_AHU = 30000 }
 
+    /// <summary>Index of M_SlmPP_Cndtn, as 004's copies of the same checks (SlimPiping_AB 1, _C 2, _D 3, _Liquid 4) read it.</summary>
     public enum enm_SlimPipeCondition
     {
-        IndoorAttappenedPepe,
-        Height,
-        MainPipingTotatal,
-        JussiGoIndrMultiJyrayu
+        MainPipingTotatal = 1,
+        JussiGoIndrMultiJyrayu = 2,
+        IndoorAttappenedPepe = 3,
+        Height = 4
     }
 
     public enum enm_SimpleControlItem { Others, _IndoorTemp, Latent }
 
     public enum enm_MatlKind_PplKind { 本管, 本管CH }
 
-    public enum enm_LngMDB { EN, JP }
+    /// <summary>Kinds of FTP_Class.Get_MD5Info_FileName (1 and 2, the two files CommonModule fetches first).</summary>
+    public enum enm_LngMDB { EN = 1, JP = 2 }
 
     /// <summary>FutureFlag 1: future unit.</summary>
     public enum enm_Indoor_Future { Future = 1 }
@@ -618,12 +626,13 @@ namespace NewVRF
 
     public enum enmYesNo { No, Yes }
 
+    /// <summary>Index of M_SlmPP_Cndtn: 9 and 10 as CommonModule.8's like checks of the actual and the beyond-branch length.</summary>
     public enum enmSetPpCondition
     {
-        SP_Shutoff150,
-        SP_Indr_Max,
-        BK150_CoolOnlySetting,
-        BK_IndrMax
+        SP_Shutoff150 = 9,
+        SP_Indr_Max = 10,
+        BK150_CoolOnlySetting = 13,
+        BK_IndrMax = 14
     }
 
     public enum enmOperateMode { OM_Calc, OM_FM }
@@ -654,7 +663,7 @@ namespace NewVRF
 
     public enum enm_Unit_ft_Inch { ft単位 = 1 }
 
-    public enum enm_StuctDevisionId { Line, Rectangle, Circle }
+    public enum enm_StuctDevisionId { Line = 1, Rectangle, Circle }
 
     public enum enm_Operation_Mode { Cooling, Heating, Idle }
 
@@ -671,7 +680,8 @@ namespace NewVRF
 
     public enum enm_ExtPSU { No0, No1 }
 
-    public enum enm_CrntInfo { FileNm_GET, EdtTm_GET }
+/// <summary>Item kinds of D_CurrentInfo as enm_D_CurrentInfo (the file index row and the start-stamp row).</summary>
+    public enum enm_CrntInfo { FileNm_GET = 0, EdtTm_GET = 1 }
 
     public enum enm_ControlItem { opcd_OUTDR, opcd_OAU }
 
@@ -781,7 +791,7 @@ namespace NewVRF
 
     public enum enm_FileSts { Default }
 
-    public enum enm_D_CurrentInfo { ProjectIDX, ProjectDate }
+    public enum enm_D_CurrentInfo { ProjectIDX = 0, ProjectDate = 1 }
 
     /// <summary>Get_DXKitKind 2: the kit with DX lengths (as 006 reads it).</summary>
     public enum enm_DXKitKind { Lネッグ指定遠方 = 2 }
@@ -850,7 +860,8 @@ namespace NewVRF
 
     public enum enm_Table { DATA_FLOOR }
 
-    public enum enm_SlmPP_Kind { real_ActualPLength }
+    /// <summary>Index 2 of M_SlmPP_Cndtn, as 004's Check_SlimLmitLength reads it.</summary>
+    public enum enm_SlmPP_Kind { real_ActualPLength = 2 }
 
     public enum enm_SPIF { VoltageOver = 1 }
 
@@ -921,7 +932,8 @@ namespace NewVRF
 
     public enum enmMaxReleasableCnt { IndrBoard }
 
-    public enum enmMDB { Std }
+/// <summary>MDB kind 0 (the main database) of CommonModule.Get_MDBName.</summary>
+    public enum enmMDB { Std = 0 }
 
     /// <summary>0 as 006's PipingRecalc_Form sets DrawMode for output.</summary>
     public enum _DrawMode { Output = 0 }
