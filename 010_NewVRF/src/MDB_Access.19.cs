@@ -1078,6 +1078,20 @@ namespace NewVRF
                                 ps_Outdr_Index, ps_Series, pi_CnectOrder, pi_Dan, pi_Pipe_Kind, ps_PipeDia, ld_Plength);
         }
 
+        /// <summary>
+        /// Stores the number of controllers pi_CntrllrID of the series and its protect flag, in
+        /// place of the earlier row.
+        /// </summary>
+        public int Ins_ControllerInfo(int pi_CntrllrID, int pi_CntrllrNos, string ps_Series, int pi_PrtctFlag)
+        {
+            if (executeQuery("DELETE FROM D_Controllers WHERE CntrllrID = ? And Series = ?", pi_CntrllrID, ps_Series) < 0)
+            {
+                return -1;
+            }
+            return executeQuery("INSERT INTO D_Controllers (CntrllrID, Series, CntrllrNos, PrtctFlag) VALUES (?, ?, ?, ?)",
+                                pi_CntrllrID, ps_Series, pi_CntrllrNos, pi_PrtctFlag);
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
