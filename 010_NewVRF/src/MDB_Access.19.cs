@@ -1092,6 +1092,78 @@ namespace NewVRF
                                 pi_CntrllrID, ps_Series, pi_CntrllrNos, pi_PrtctFlag);
         }
 
+        /// <summary>
+        /// Writes the values of p_Row into the row of ps_Table found by its key columns: every
+        /// column of p_Row that ps_Table has, other than the keys and those in ps_Skip.
+        /// </summary>
+        private int updateRow(string ps_Table, string[] ps_Keys, DataRow p_Row, params string[] ps_Skip)
+        {
+            DataTable ldt_Cols = null;
+            if (executeSelectQuery("SELECT * FROM " + ps_Table + " WHERE 1 = 0", ref ldt_Cols) < 0)
+            {
+                return -1;
+            }
+            string ls_Set = "";
+            System.Collections.Generic.List<object> lo_Values = new System.Collections.Generic.List<object>();
+            foreach (DataColumn col in ldt_Cols.Columns)
+            {
+                if (!p_Row.Table.Columns.Contains(col.ColumnName)
+                    || Array.IndexOf(ps_Keys, col.ColumnName) >= 0 || Array.IndexOf(ps_Skip, col.ColumnName) >= 0)
+                {
+                    continue;
+                }
+                ls_Set += (ls_Set == "" ? "" : ", ") + "[" + col.ColumnName + "] = ?";
+                lo_Values.Add(p_Row[col.ColumnName]);
+            }
+            releaseDataTable(ref ldt_Cols);
+            if (ls_Set == "")
+            {
+                return 0;
+            }
+            string ls_Where = "";
+            foreach (string ls_Key in ps_Keys)
+            {
+                ls_Where += (ls_Where == "" ? " WHERE " : " And ") + "[" + ls_Key + "] = ?";
+                lo_Values.Add(p_Row[ls_Key]);
+            }
+            return executeQuery("UPDATE " + ps_Table + " SET " + ls_Set + ls_Where, lo_Values.ToArray());
+        }
+
+        /// <summary>
+        /// Switches the masters to working voltage pi_voltage: the rows of M_Indoor_change,
+        /// M_Outdoor_change, M_Series_change and M_Header_change for that voltage are written into
+        /// M_Indoor, M_Outdoor, M_Series and M_Header. -1 when a write fails.
+        /// </summary>
+        public int Update_voltage_RelatedTable(int pi_voltage)
+        {
+            int li_Ret = 0;
+            object[][] lo_Tables = new object[][]
+            {
+                new object[] { get_M_Indoor_change(pi_voltage), "M_Indoor", new string[] { "INDR_Model" } },
+                new object[] { get_M_Outdoor_change(pi_voltage), "M_Outdoor", new string[] { "OutDR_Model" } },
+                new object[] { get_M_Series_change(pi_voltage), "M_Series", new string[] { "Series", "Outdr_Type" } },
+                new object[] { get_M_Header_change(pi_voltage), "M_Header", new string[] { "Series", "INDR_ModelCD", "HdrInfo" } },
+            };
+            foreach (object[] lo_Table in lo_Tables)
+            {
+                DataTable ldt = (DataTable)lo_Table[0];
+                if (ldt == null)
+                {
+                    return -1;
+                }
+                foreach (DataRow dr in ldt.Rows)
+                {
+                    int li_Res = updateRow((string)lo_Table[1], (string[])lo_Table[2], dr, "voltage");
+                    if (li_Res < 0)
+                    {
+                        return -1;
+                    }
+                    li_Ret += li_Res;
+                }
+            }
+            return li_Ret;
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
