@@ -251,7 +251,8 @@ namespace NewVRF
         Unitbl_Height = 10
     }
 
-    /// <summary>INDR_Type values of the special units (the guide number follows 30000, 30001, 30002, 30005); form modes 1 modify.</summary>
+    /// <summary>INDR_Type values of the special units (the guide number follows 30000, 30001, 30002, 30005); form modes 1
+    /// modify; DEF_* the piping draw modes as Piping_Form.6 counts its two boxes (2 + 1).</summary>
     public static class enmExecptionUnit
     {
         public const int INDR_Type_AHU = 30000;
@@ -263,10 +264,10 @@ namespace NewVRF
         public const int Type_Indoor = 1;
         public const int InDel = 1;
         public const int InEdt = 3;
-        public const int DEF_UpAndDwn = 0;
-        public const int DEF_UpOnly = 1;
-        public const int DEF_DwnOnly = 2;
-        public const int DEF_Combin = 3;
+        public const int DEF_UpAndDwn = 3;
+        public const int DEF_UpOnly = 2;
+        public const int DEF_DwnOnly = 1;
+        public const int DEF_Combin = 0;
     }
 
     public enum enm_OptnExist
@@ -354,10 +355,11 @@ namespace NewVRF
         NmTxt_Weighr = 27
     }
 
-    /// <summary>FUTURE is FutureFlag 1; the others are INDR_Type values (30000 OA unit, 30001 and 30002 DX kits, 30005 AHU).</summary>
+    /// <summary>FUTURE is FutureFlag 1; ADDEDINFO the status digit 5 (partial) as Outdoor_Form sets it; the others are
+    /// INDR_Type values (30000 OA unit, 30001 and 30002 DX kits, 30005 AHU).</summary>
     public enum ClassUnits_Flag
     {
-        ADDEDINFO = 0,
+        ADDEDINFO = 5,
         FUTURE = 1,
         OAU = 30000,
         DXKIT = 30001,
@@ -469,34 +471,39 @@ namespace NewVRF
         OAU_And_Normal_IDU_Mixing = -7
     }
 
+    /// <summary>The outdoor's simultaneous-branch flag (2 and 3 branches, as DrawWiring tests gi_SmlMLFlag).</summary>
     public enum enm_Simul_Branch { SIMUL_NONE, SIMUL_MODE2 = 2, SIMUL_MODE3 }
 
+    /// <summary>RBinfo values 2 to 4 (CommonModule.Get_RbMulti_PortNos: 4, 8 and 12 ports).</summary>
     public enum enm_SeriesRbInfo { Indr6or8 = 2, Indr8, Indr10 }
 
     public enum enm_RoomAC { enm_doas }
 
     public enum enm_RefLoc { DanNo_1 = -1, DanNo0 = 0, DanNo1 = 1 }
 
+    /// <summary>Unit status as an enm_ImageIcon slot (0 undefined, 1 manual, 4 discontinued, 5 partial), as 004's list sets it.</summary>
     public enum enm_Product_State
     {
-        Not_Defined,
-        Sales_Discontinue,
-        MA_Flag,
-        Percial_Flag
+        Not_Defined = 0,
+        MA_Flag = 1,
+        Sales_Discontinue = 4,
+        Percial_Flag = 5
     }
 
-    public enum enm_OptionTabIndex { Indoor, Outdoor, Others }
+    /// <summary>Tab order of Options_Form.tabControl1 (0 indoor, 1 outdoor, 2 others, as its load selects them).</summary>
+    public enum enm_OptionTabIndex { Indoor = 0, Outdoor = 1, Others = 2 }
 
     public enum enm_Nos { No_0, No_1 }
 
 /// <summary>MDB kinds of CommonModule.Get_MDBName (0 the main VRF database, 1 the Mlt one).</summary>
     public enum enm_MDB { VRF = 0, Master = 0, Multi = 1 }
 
+    /// <summary>INDR_Type values: 30001 and 30002 take the controller picture, as 004's IndoorWiredUnit tests them.</summary>
     public enum enm_Indoor
     {
-        Contr,
-        LMContr,
-        DXKit = 30001
+        Contr = 30001,
+        LMContr = 30002,
+        DXKit = 30005
     }
 
     public enum enm_Err { ErrFlg = 1, Err_inConditon }
@@ -553,7 +560,8 @@ namespace NewVRF
         enm_actWeight = 8
     }
 
-    public enum enm_Indr_Posion { Indr_ModelF = 1, Indr_ModelM }
+    /// <summary>INDR_Posion as enm_INDR_Pos (2 floor, 3 multi).</summary>
+    public enum enm_Indr_Posion { Indr_ModelF = 2, Indr_ModelM = 3 }
 
     public enum enm_INDRType
     {
@@ -565,9 +573,11 @@ namespace NewVRF
 
     public enum enm_FileAttribute { CreationTime, LastAccessTime, LastWriteTime }
 
+    /// <summary>V3Flag values of the outdoor connection kinds that need the pressure sensor kit (none of the code's
+    /// values 1-10 is named so; placed after them).</summary>
     public enum enm_Connect
     {
-        Header,
+        Header = 11,
         Column,
         Eachother,
         HeaderEach
@@ -670,7 +680,8 @@ namespace NewVRF
     /// <summary>As enm_ChBi: M the combined-port kit (CH), S the split-port kit (CH_Split).</summary>
     public enum enm_OccPortFlag { OccPortM = 0, OccPortS = 1 }
 
-    public enum enm_NmlPrc { flg_Init, flg_Lvl5 = 5, flg_Lvl6 }
+    /// <summary>Status digit / image index (0 initial, 4 discontinued, 5 partial) as Outdoor_Form and Piping_Form set it.</summary>
+    public enum enm_NmlPrc { flg_Init = 0, flg_Lvl5 = 4, flg_Lvl6 = 5 }
 
     public enum enm_IndrSeg { Indr }
 
@@ -683,7 +694,8 @@ namespace NewVRF
 /// <summary>Item kinds of D_CurrentInfo as enm_D_CurrentInfo (the file index row and the start-stamp row).</summary>
     public enum enm_CrntInfo { FileNm_GET = 0, EdtTm_GET = 1 }
 
-    public enum enm_ControlItem { opcd_OUTDR, opcd_OAU }
+    /// <summary>First tag digit of an outdoor node is its PrtectFlag (1: protected, no drop).</summary>
+    public enum enm_ControlItem { opcd_OAU = 0, opcd_OUTDR = 1 }
 
     public enum enm_ColumnChange { Remove, Add }
 
@@ -693,14 +705,16 @@ namespace NewVRF
     /// <summary>Numbers of AHU_New_Form's nmTextBox{N}, as Excel_Class fills them (xRqHC 8, xTempH 10, xDXK_HtExchng 12).</summary>
     public enum enm_AHU_HC { XRQHC = 8, XTEMPH = 10, XDXK_HTEXCHNG = 12 }
 
+    /// <summary>INDR_Type values: 30001 and 30002 take their power by controller ID, as 005's copy of CF_Wiring tests them.</summary>
     public enum enmIndoor
     {
-        ChangedOutdoor,
-        ChangedHPOutdoor,
+        ChangedOutdoor = 30001,
+        ChangedHPOutdoor = 30002,
         AHU = 30005
     }
 
-    public enum draw_Mode { PIPING, WIRING, MODEL }
+    /// <summary>Piping draw modes: 0 draws every label (model captions); the two others are guessed as the horizontal ones.</summary>
+    public enum draw_Mode { MODEL = 0, PIPING = 1, WIRING = 3 }
 
     /// <summary>Values as noted beside their use (1, 4, 9).</summary>
     public enum DispItemList
@@ -806,7 +820,8 @@ namespace NewVRF
 
     public enum enm_Autorun { Autorun = 1 }
 
-    public enum enm_Automatic_Type { Combine_Use_New = 1, Combine_Upgrade }
+    /// <summary>CF_Wiring.gi_SmlMLFlag (set by SimulMult) values 2 and 3, as enm_Simul_Branch.</summary>
+    public enum enm_Automatic_Type { Combine_Use_New = 2, Combine_Upgrade = 3 }
 
     public static class enmMaterial
     {
@@ -843,7 +858,8 @@ namespace NewVRF
         public const int LOWER = 1;
     }
 
-    public enum ClassOutdoorControl_Type_ADDR_Flag { CENTRAL, PRL_CONTROL }
+    /// <summary>PercialFlg: 2 the outdoor's kept partial-control mode; the indoor's 1 (commercial) as noted at the use.</summary>
+    public enum ClassOutdoorControl_Type_ADDR_Flag { CENTRAL = 1, PRL_CONTROL = 2 }
 
     public static class Base_Const
     {
@@ -908,7 +924,8 @@ namespace NewVRF
 
     public enum enm_HFInverse { Default }
 
-    public enum enm_FreqAreaUse { Jdg_Actv = 1 }
+    /// <summary>PercialFlg 0 (no partial use), as the like checks read PercialFlg != 0.</summary>
+    public enum enm_FreqAreaUse { Jdg_Actv = 0 }
 
     public enum enm_DrawMode { DM_NORMAL }
 
