@@ -1164,6 +1164,137 @@ namespace NewVRF
             return li_Ret;
         }
 
+        // ---- power line settings, saving the working data ----
+
+        /// <summary>
+        /// Replaces the power line settings of kind pi_kind (0 user default, 1 project, 2 user;
+        /// the tables Get_PowerLineInfo reads) with the rows of p_dtTbl.
+        /// </summary>
+        public int Ins_PowerLineInfo(int pi_kind, DataTable p_dtTbl)
+        {
+            string ls_Tbl = pi_kind == 1 ? "D_Project_Power" : (pi_kind == 2 ? "M_User_ModfyPower" : "M_Userdefault_Power");
+            if (executeQuery("DELETE FROM " + ls_Tbl) < 0)
+            {
+                return -1;
+            }
+            return insertRows(ls_Tbl, "", p_dtTbl);
+        }
+
+        /// <summary>
+        /// Replaces the total power line settings of kind pi_kind (the tables
+        /// Get_TotalPowerLineInfo reads) with the rows of p_dtTbl.
+        /// </summary>
+        public int Ins_TotalPowerLineInfo(int pi_kind, DataTable p_dtTbl)
+        {
+            string ls_Tbl = pi_kind == 1 ? "D_Project_TtlPower" : (pi_kind == 2 ? "M_User_ModfyTtlPower" : "M_Userdefault_TtlPower");
+            if (executeQuery("DELETE FROM " + ls_Tbl) < 0)
+            {
+                return -1;
+            }
+            return insertRows(ls_Tbl, "", p_dtTbl);
+        }
+
+        /// <summary>
+        /// The tables of a series' working data, in the order of Utils._dstOutdoor's tables
+        /// (outdoor units, connections, outdoor pipes, indoor pipes, wiring, RB connections) and
+        /// of Utils._dstIndoor's (indoor units, indoor options).
+        /// </summary>
+        private static readonly string[] gs_OutdoorTables = { "D_Outdoor", "D_ConnectInfo", "D_OutdoorPipe", "D_IndoorPipe", "D_Wired", "D_ConnectRBInfo" };
+        private static readonly string[] gs_IndoorTables = { "D_Indoor", "D_IndrOption" };
+
+        /// <summary>
+        /// Stores the series' working data (Utils._dstOutdoor and Utils._dstIndoor) in place of
+        /// the series' stored rows; with pb_All the project row (Utils._dtProject) too.
+        /// </summary>
+        public int SaveData2MDB(string ps_Series, bool pb_All)
+        {
+            int li_Ret = 0;
+            for (int i = 0; i < gs_OutdoorTables.Length && i < Utils._dstOutdoor.Tables.Count; i++)
+            {
+                if (insertRows(gs_OutdoorTables[i], ps_Series, Utils._dstOutdoor.Tables[i]) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            for (int i = 0; i < gs_IndoorTables.Length && i < Utils._dstIndoor.Tables.Count; i++)
+            {
+                if (insertRows(gs_IndoorTables[i], ps_Series, Utils._dstIndoor.Tables[i]) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            if (pb_All && Utils._dtProject != null)
+            {
+                if (executeQuery("DELETE FROM D_Project") < 0 || insertRows("D_Project", "", Utils._dtProject) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Writes the series' working data into the connected database (the multi database
+        /// when copying), in place of the series' rows there.
+        /// </summary>
+        public int ReplaceDataTable2MDB(string ps_Series)
+        {
+            return SaveData2MDB(ps_Series, false);
+        }
+
+        /// <summary>
+        /// Empties the working-data tables of every series.
+        /// </summary>
+        public int Delete_AllDataTable()
+        {
+            int li_Ret = 0;
+            foreach (string ls_Tbl in gs_OutdoorTables)
+            {
+                if (executeQuery("DELETE FROM " + ls_Tbl) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            foreach (string ls_Tbl in gs_IndoorTables)
+            {
+                if (executeQuery("DELETE FROM " + ls_Tbl) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Empties the masters that Read_MasterTableMDB reads: the language and the user default
+        /// power line settings.
+        /// </summary>
+        public int Delete_MasterTable()
+        {
+            int li_Ret = 0;
+            foreach (string ls_Tbl in new string[] { "M_Language", "M_Userdefault_Power", "M_Userdefault_TtlPower" })
+            {
+                if (executeQuery("DELETE FROM " + ls_Tbl) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Writes the masters read by Read_MasterTableMDB (Utils._dtLanguage,
+        /// _dtUserdefault_Power, _dtUserdefault_TtlPower) into the connected database.
+        /// </summary>
+        public int ReplaceMasterTable2MDB()
+        {
+            int li_Ret = 0;
+            if (insertRows("M_Language", "", Utils._dtLanguage) < 0) li_Ret = -1;
+            if (insertRows("M_Userdefault_Power", "", Utils._dtUserdefault_Power) < 0) li_Ret = -1;
+            if (insertRows("M_Userdefault_TtlPower", "", Utils._dtUserdefault_TtlPower) < 0) li_Ret = -1;
+            return li_Ret;
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
