@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using NewVRF;
 using NewVRF.CustomTool;
 using NewVRF.ClsSTC_GLB;
-using NewVRF.Custom_User_Control;
 namespace VRF_ML
 {
 	//-----------------------------------------------------------------------------------------------
