@@ -8,8 +8,8 @@ using NewVRF.CustomTool;
 namespace NewVRF.Modure
 {
     /// <summary>
-    /// More of DrawPiping: the refrigerant shut-off valve members its callers use that no
-    /// program of the suite held, written from those callers. A valve is a ShutValve row of
+    /// More of DrawPiping: members its callers use that no program of the suite held, written
+    /// from those callers - mostly the refrigerant shut-off valves. A valve is a ShutValve row of
     /// gdt_R32Option (INDR_Index 0 is the outdoor unit's valve; ro/co its row and column on the
     /// drawing); gdt_ShutOff lists the indoor units each valve (ID) closes, and the valve's own
     /// row (INDR_Index = ID) holds its pipe length.
@@ -297,6 +297,15 @@ namespace NewVRF.Modure
             path.AddPolygon(pts);
             drawPath(path, false, false);
             DXF_SO(pts, 0f, 0f, 7);
+        }
+
+        /// <summary>
+        /// SN piping of an inverter chiller kit with PP pipe (no insulation): the kit is piped
+        /// straight from the outdoor unit like every SN unit, so it is drawn by Draw_Piping_SN.
+        /// </summary>
+        public int Draw_Piping_SN_InverterChiller_PP()
+        {
+            return Draw_Piping_SN();
         }
     }
 }
