@@ -53,7 +53,7 @@ namespace Inst_Output.Forms
         private void Menu_Form_FormClosed(object sender, FormClosedEventArgs e)
         {
             // プリファレンス保存（Fomsギャラリーリスト）
-            STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, isRateAvailable: true);
+            STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, true);
 
             // Exit mode 1 starts the menu program and 2 starts the output program; any other value
             // only asks about saving, and only when _Status is above zero.
