@@ -15,8 +15,8 @@ namespace NewVRF
         enm_indoorOption = 10,
         enm_AddRefrigerantPipeSize = 11,
         enm_network = 12,
-        enm_Reducer = 16,
-        enm_Tee2 = 17
+        enm_Reducer = 17,
+        enm_Tee2 = 18
     }
 
     /// <summary>Field numbers as get_NumericTextBoxMaxMin_DxKIn / _DxKOut format them (1, 2 condition, 3, 8 capacity, 4, 5, 9, 10 temperature).</summary>
@@ -409,7 +409,7 @@ namespace NewVRF
         Discon
     }
 
-    /// <summary>Fraction: the inch setting of the Piping preference (enm_Piping.inch).</summary>
+    /// <summary>Preference "Brand" (0 the _F, 1 the _G models); Fraction the inch setting of "Piping" (enm_Piping.inch).</summary>
     public static class ENG
     {
         public const int BRAND_LG = 0;
@@ -442,11 +442,13 @@ namespace NewVRF
     public static class CU
     {
         public enum CNCT_CLICKED { INDOOR }
-        public enum enm_Stat { AVAILABLE, DISCONTINUED, PROTOTYPE }
+        /// <summary>Unit status as an image slot (0 normal, 1 manual/MA, 4 discontinued).</summary>
+        public enum enm_Stat { AVAILABLE = 0, PROTOTYPE = 1, DISCONTINUED = 4 }
         public enum IndoorDanType { MAX = 0, MIN }
-        public enum VrfPipingMode { AddOutdr, ModOutdr, CopyOutdr }
+        public enum VrfPipingMode { AddOutdr, CopyOutdr, ModOutdr }
     }
 
+    /// <summary>Kinds of Serch_Cliceked_SingleRb (0 any single box, 1 cooling boxes, 2 cooling-only boxes).</summary>
     public enum SelectedRbState
     {
         Cooling,
@@ -510,11 +512,11 @@ namespace NewVRF
 
     public enum RATEDTHTYPE { COOLING, HEATING }
 
-    /// <summary>_SP is enm_SPInfo.SP; P_InchOfMt indexes Utils._strPref (Piping).</summary>
+    /// <summary>SPInfo values (1 SP, 10 the upper-left point); P_InchOfMt indexes Utils._strPref (Piping).</summary>
     public static class POINT
     {
         public const int _SP = 1;
-        public const int _SP_Up = 2;
+        public const int _SP_Up = 10;
         public const int P_InchOfMt = 9;
     }
 
@@ -647,15 +649,18 @@ namespace NewVRF
 
     public enum enmOperateMode { OM_Calc, OM_FM }
 
-    public enum engine { Bind, Modi }
+    /// <summary>g_Engine codes (0 combine, 1 release, as DrawPiping's engines write them).</summary>
+    public enum engine { Bind = 0, Modi = 1 }
 
+    /// <summary>The DX kit INDR_Type values (30001, 30002), as TypeNo of T_Option and INDR_Type of M_Indr_Select.</summary>
     public static class TKpblGLB
     {
-        public enum enm_MaterialKind { M_DXKIT_MAIN, M_DXKIT_DECO }
-        public enum enm_IndrKind { M_DXKIT_MAIN, M_DXKIT_DECO }
+        public enum enm_MaterialKind { M_DXKIT_MAIN = 30001, M_DXKIT_DECO = 30002 }
+        public enum enm_IndrKind { M_DXKIT_MAIN = 30001, M_DXKIT_DECO = 30002 }
     }
 
-    public enum PrefFlowPress { Simple, Prg_UnitRelation }
+    /// <summary>Preference "Mode" (1: simple, as the forms test it); Prg_UnitRelation the start mode past the two modes.</summary>
+    public enum PrefFlowPress { Simple = 1, Prg_UnitRelation = 2 }
 
     /// <summary>Outdr_Status (3 as 004's Change_Outdr_Status_Orange sets it).</summary>
     public enum Out_status { Blank = 0, Update = 3 }
@@ -724,7 +729,8 @@ namespace NewVRF
         RefPiping = 9
     }
 
-    public enum Button_State { Cancel, Assign, Reset }
+    /// <summary>Numbers of Options_Form's button{N} (1 cancel, 2 OK, 3 reset images, as CM.button_Image gives them).</summary>
+    public enum Button_State { Cancel = 1, Assign = 2, Reset = 3 }
 
     public enum enm_xText { DataStatus, Priorityl }
 
@@ -787,12 +793,14 @@ namespace NewVRF
 
     public enum enm_OutDrOptionKind { オイル回収ユニット用温度センサ, RBM残湯キット }
 
-    public enum enm_Material { FMM_LSN }
+    /// <summary>Material_Kind 16: remote controllers (as 005 reads the kind), read here with their RC type names.</summary>
+    public enum enm_Material { FMM_LSN = 16 }
 
     public enum enm_LengthUnit { m, ft }
 
     public enum enm_UnitSystem { m, ft }
 
+    /// <summary>HdrInfo 1 (0 is none, as Relese_Rb_Connection resets it).</summary>
     public enum enm_HdrInfo { Header = 1 }
 
     public enum eSerch_Cliceked_SingleRb { Header = 0 }
@@ -818,7 +826,8 @@ namespace NewVRF
 
     public enum enm_BaseRow { ConnectIndoor, LowPosition }
 
-    public enum enm_Autorun { Autorun = 1 }
+    /// <summary>Preference "Mode" 0 (the normal, drawn calculation; 1 is simple).</summary>
+    public enum enm_Autorun { Autorun = 0 }
 
     /// <summary>CF_Wiring.gi_SmlMLFlag (set by SimulMult) values 2 and 3, as enm_Simul_Branch.</summary>
     public enum enm_Automatic_Type { Combine_Use_New = 2, Combine_Upgrade = 3 }
@@ -863,7 +872,8 @@ namespace NewVRF
 
     public static class Base_Const
     {
-        public enum WHICH_CLICKED { WHICH_UNITS, WHICH_RBUNITS }
+        /// <summary>Utils._whichClicked (1: the branch units, as Piping_Form tests it).</summary>
+        public enum WHICH_CLICKED { WHICH_UNITS = 0, WHICH_RBUNITS = 1 }
     }
 
     public enum enum_OutSpec { LinePipg = 1 }
@@ -886,18 +896,19 @@ namespace NewVRF
     /// <summary>RBinfo -1: no RB.</summary>
     public enum enm_RBInfo { NoRB = -1 }
 
-    public enum enm_R32ErrMsg { ExternalPower }
+    public enum enm_R32ErrMsg { ExternalPower = -1 }
 
     public enum enm_OutdoorCapa_CHFlag { C, H }
 
     public enum enm_Options { Parts }
 
-    public enum enm_OptionCategory { VA }
+    /// <summary>Kind of Utils._dtOutdrOption: 1 the outdoor side, as Options_Form stores it.</summary>
+    public enum enm_OptionCategory { VA = 1 }
 
     /// <summary>enm_PrefGroup.District.</summary>
     public enum enm_OprPrtns { District = 16 }
 
-    public enum enm_OnlyOne2 { UART }
+    public enum enm_OnlyOne2 { UART = 2 }
 
     public enum enm_ModelType { VRF }
 
@@ -907,7 +918,8 @@ namespace NewVRF
 
     public enum enm_MemberHrFlag { MD = 2 }
 
-    public enum enm_MaterialOption { InDRMatrUnit }
+    /// <summary>Kind of Utils._dtOutdrOption: 2 the indoor side, as Options_Form stores it.</summary>
+    public enum enm_MaterialOption { InDRMatrUnit = 2 }
 
     /// <summary>Preference column "Brand" (enm_Brand.General).</summary>
     public enum enm_Line { General = 1 }
@@ -918,7 +930,8 @@ namespace NewVRF
 
     public enum enm_IndrDrainMotarAuto { Automatic = 1 }
 
-    public enum enm_IOption { W_Adpt }
+    /// <summary>WifiAdp flag of M_OptionKind (1: a Wi-Fi adapter option).</summary>
+    public enum enm_IOption { W_Adpt = 1 }
 
     public enum enm_HR_Flagm { Cool }
 
@@ -942,12 +955,14 @@ namespace NewVRF
 
     public enum enm_Binary { No, Yes }
 
-    public enum enmR32Opion { Central }
+    /// <summary>R32Safe value of the central-controller option, after enm_R32Safe's 1 to 4.</summary>
+    public enum enmR32Opion { Central = 5 }
 
     /// <summary>Preference column "Piping" as enm_Piping.</summary>
     public enum enmPPdia { mm, inch }
 
-    public enum enmMaxReleasableCnt { IndrBoard }
+    /// <summary>Shut-off valve kind: on the indoor unit (enm_SovImplementation.OptionIndoorUnit).</summary>
+    public enum enmMaxReleasableCnt { IndrBoard = 1 }
 
 /// <summary>MDB kind 0 (the main database) of CommonModule.Get_MDBName.</summary>
     public enum enmMDB { Std = 0 }
@@ -955,7 +970,8 @@ namespace NewVRF
     /// <summary>0 as 006's PipingRecalc_Form sets DrawMode for output.</summary>
     public enum _DrawMode { Output = 0 }
 
-    public enum _ConnectInfo { HeaderHoriConnect = 1 }
+    /// <summary>SPInfo 10: the point at the upper left (as Indoor_Delete_Class reads SPInfo = 10).</summary>
+    public enum _ConnectInfo { HeaderHoriConnect = 10 }
 
     public enum _ChkHrFlg { Checked = 1 }
 
@@ -969,6 +985,7 @@ namespace NewVRF
     /// <summary>Preference column "Dimension" as enm_Dimension.</summary>
     public enum Enum_DefOfPref_Of_Unit { Dimension_mm = 0 }
 
+    /// <summary>Preference "Mode" 1: simple.</summary>
     public enum EnmMode { SimpleMode = 1 }
 
     public enum EnmBrand { Other = 1 }
