@@ -16,12 +16,13 @@ namespace NewVRF.Modure
     /// </summary>
     public partial class DrawPiping
     {
-        // From 004_InstConst/src/Modure/DrawPiping.5.cs (Draw_Piping).
+        // From 004_InstConst/src/Modure/DrawPiping.5.cs (Draw_Piping); NewVRF's callers may pass the pipe
+        // pen (null: the usual blue one).
         /// <summary>
         /// 배관도 그리기 메인 함수.
         /// </summary>
         /// <returns>배관도 단 수</returns>
-        public int Draw_Piping()
+        public int Draw_Piping(Pen p_Pen = null)
         {
             int li_set = 0;
             int li_StartPosY = 0, li_EndPosY = 0;
@@ -41,7 +42,7 @@ namespace NewVRF.Modure
             // position written; every other slot stays at (0,0).
             g_DxkPos = new Point[this.g_dtViwIndr.Count];
             gdt_PPAblTbl = CM.Make_PipeAvailable_Table();
-            Pen lP = Bluepen[2];
+            Pen lP = p_Pen ?? Bluepen[2];
             // li_setMax keeps the column count before the extra columns are added. The header loop
             // walks columns from li_setMax down to 0, so the extra columns get no pass of their
             // own.

@@ -307,5 +307,14 @@ namespace NewVRF.Modure
         {
             return Draw_Piping_SN();
         }
+
+        /// <summary>
+        /// The SN outdoor unit. NewVRF's callers also pass the first indoor unit's type; the
+        /// outdoor unit is drawn the same for every type.
+        /// </summary>
+        public void draw_Outdoor_SN(int pi_INDR_Type)
+        {
+            draw_Outdoor_SN();
+        }
     }
 }

@@ -306,60 +306,126 @@ namespace NewVRF.Modure
             }
         }
 
-        // From 004_InstConst/src/Modure/DrawWiring.3.cs (Draw_RemoconUnit_W).
-        /// <summary>
-        /// RemotConUnitの描画
-        /// </summary>
-        public void Draw_RemoconUnit_W()
+        // From 005_InstDraw/src/Module/DrawWiring.7.cs (Draw_RemoconUnit_W), the form NewVRF's callers use.
+        public void Draw_RemoconUnit_W(int pi_OptnposX0)
         {
-            SizeF fstrSize = new SizeF(0, 0);
-            int llg_PosX = 0;
-            int llg_PosY = 0;
-            int llg_StringY = 0;
+            System.Drawing.SizeF fs = new System.Drawing.SizeF();
+            int posX = 0;  int posY = 0; int wx = 0;
+            Image img = NewVRF.Resources.ResourceGif.img_remocon.ToBitmap();
+            int posX0 = pi_OptnposX0;
 
-            for (int li_Loop = 0; li_Loop < g_IndrUnit.Length; li_Loop++)
+            // On the V2 series, options start after the second remote slot. The passed start X is
+            // not used there.
+            if (Utils._Series == enm_Series.V2.ToString())
             {
-                // Each indoor unit has two controller slots, index 0 and 1, in g_RCUnit.
-                for (int li_Loop2 = 0; li_Loop2 < 2; li_Loop2++)
+                posX0 = gi_BiasX + gi_Pwidth + gi_xRCBtween + g_RCUnit[0, 0].Width + gi_xRCBtween;
+            }
+
+            for (int ix = 0; ix < g_IndrUnit.Length; ix++)
+            {
+
+                //-------------------------
+                //リモコン１(右足）
+                //-------------------------
+                #region リモコン（右足）
+
+                posY = gi_BiasY + gi_PHeight * ix + gi_yRCBias;
+
+                // Slot 0 sits right-aligned against the end of the power column (gi_BiasX +
+                // gi_Pwidth). Slot 1 starts gi_xRCBtween after that end. Slots of type None are
+                // skipped and keep their previous Location.
+                for (int ij = 0; ij < 2; ij++)//リモコン数だけ繰り返すように対応
                 {
-                    if ((g_RCUnit[li_Loop2, li_Loop].RCType != enmRemocon.None))
+                    if(g_RCUnit[ij, ix].RCType != (int)(RemoconType.None))
                     {
-                        // Controllers are right-aligned inside the panel, so the right edge sits
-                        // RCBiasX in from BiasX + Pwidth.
-                        llg_PosX = gi_BiasX + gi_Pwidth - gi_RCBiasX - g_RCUnit[li_Loop2, li_Loop].Width;
-                        if (li_Loop2 == 0)
-                        {
-                            llg_PosY = gi_BiasY + (gi_PHeight * li_Loop) + 2;
-                        }
-                        else
-                        {
-                            // The second controller is stacked under the first with a 2 px gap. It
-                            // uses llg_PosY from slot 0 of the same unit, and keeps the previous
-                            // value when slot 0 is None.
-                            llg_PosY = llg_PosY + g_RCUnit[0, li_Loop].Height + 2;
-                        }
-                        // Both stacked boxes use the width of slot 0, so they line up as one
-                        // column.
-                        _g.DrawRectangle(Bluepen[0], llg_PosX, llg_PosY, g_RCUnit[0, li_Loop].Width, g_RCUnit[li_Loop2, li_Loop].Height);
-                        DXF_Rectangle(llg_PosX, llg_PosY, g_RCUnit[0, li_Loop].Width, g_RCUnit[li_Loop2, li_Loop].Height, false, new int[4]);
-                        if (g_RCUnit[li_Loop2, li_Loop].Text.Length > 0)
-                        {
-                            fstrSize = _g.MeasureString(g_RCUnit[li_Loop2, li_Loop].Text, g_fntX);
-                            // The controller text is bottom-aligned, and the type name is drawn at
-                            // the top of the box.
-                            llg_StringY = (int)(g_RCUnit[li_Loop2, li_Loop].Height - fstrSize.Height);
-                            _g.DrawString(g_RCUnit[li_Loop2, li_Loop].Text, g_fntX, g_Brush, llg_PosX + 1, llg_PosY + llg_StringY + 1);
-                            DXF_MLTEXT(g_RCUnit[li_Loop2, li_Loop].Text, g_fntX, g_Brush, llg_PosX + 5, llg_PosY + llg_StringY + 1, new int[4]);
+                        if (ij == 0) {
+                            posX = gi_BiasX + gi_Pwidth - g_RCUnit[0, ix].Width;
+                        } else {
+                            posX = gi_BiasX + gi_Pwidth + gi_xRCBtween;
                         }
 
-                        if (g_RCUnit[li_Loop2, li_Loop].RCTypeName.Length > 0)
+                        g_RCUnit[ij, ix].Location = new Point(posX, posY);
+                        // Width always comes from slot 0 of the row, so both remote boxes in a row
+                        // are the same width. Height is per slot.
+                        _g.DrawRectangle(Bluepen[0], posX, posY, g_RCUnit[0, ix].Width, g_RCUnit[ij, ix].Height);
+
+                        //
+                        DXF_Rectangle(posX, posY, g_RCUnit[0, ix].Width, g_RCUnit[ij, ix].Height, false, new int[4]);
+
+                        //  アイコン表示
+                        _g.DrawImage(img, posX, posY + 4, img.Width, img.Height);
+                        // After the icon, posX moves past it so the labels start to the right of
+                        // the icon on screen.
+                        posX = posX + img.Width;
+
+                        //  Num of Remotes
+                        if (g_RCUnit[ij, ix].Text.Length > 0)
                         {
-                            fstrSize = _g.MeasureString(g_RCUnit[li_Loop2, li_Loop].RCTypeName, g_fntX);
-                            _g.DrawString(g_RCUnit[li_Loop2, li_Loop].RCTypeName, g_fntX, g_Brush, llg_PosX + 1, llg_PosY);
-                            DXF_MLTEXT(g_RCUnit[li_Loop2, li_Loop].RCTypeName, g_fntX, g_Brush, llg_PosX + 5, llg_PosY + 3, new int[4]);
+                            fs = _g.MeasureString(g_RCUnit[ij, ix].Text, g_fntX);  // 文字数PIX
+                            // The count text sits at the bottom of the box. The type name sits at
+                            // the top.
+                            wx = (int)(g_RCUnit[ij, ix].Height - fs.Height);
+
+                            _g.DrawString(g_RCUnit[ij, ix].Text, g_fntX, g_Brush, posX + 1, posY + wx + 1);
+                            DXF_MLTEXT(g_RCUnit[ij, ix].Text, g_fntX, g_Brush, posX + 5, posY + wx + 1, new int[4]);
+                        }
+
+                        //  個別表示 表示対象
+                        if (g_RCUnit[ij, ix].RCTypeName.Length > 0)
+                        {
+                            fs = _g.MeasureString(g_RCUnit[ij, ix].RCTypeName, g_fntX);  // 文字数PIX
+                            _g.DrawString(g_RCUnit[ij, ix].RCTypeName, g_fntX, g_Brush, posX + 1, posY + 0);
+                            DXF_MLTEXT(g_RCUnit[ij, ix].RCTypeName, g_fntX, g_Brush, posX + 5, posY + 3, new int[4]);
                         }
                     }
                 }
+
+                #endregion リモコン（右足）
+
+
+                //-------------------------
+                //リモコン2(右足）
+                //-------------------------
+                #region リモコン2（右下）
+                // この機番の室内機のオプションリモコン情報を表示する処理
+                if (g_OptionUnits[ix].Count > 0)
+                {//Countは0より大きいか？
+                    // Option k is placed at posX0 + k × (width of remote [0,0] + gap). For
+                    // example, start 500, width 80 and gap 10 give X 500, 590, 680. posY is reused
+                    // from the remote row.
+                    for(int ij = 0; ij < g_OptionUnits[ix].Count; ij++)
+                    {
+                        posX = posX0 + (g_RCUnit[0, 0].Width + gi_xRCBtween)*ij;
+                        g_OptionUnits[ix][ij].Location = new Point(posX, posY);
+                        _g.DrawRectangle(Bluepen[0], posX, posY, g_OptionUnits[ix][ij].Width, g_OptionUnits[ix][ij].Height);
+
+                        //
+                        DXF_Rectangle(posX, posY, g_OptionUnits[ix][ij].Width, g_OptionUnits[ix][ij].Height, false, new int[4]);
+
+                        //  アイコン表示
+                        _g.DrawImage(img, posX, posY + 4, img.Width, img.Height);
+                        posX = posX + img.Width;
+
+                        //  Num of Remotes
+                        if (g_OptionUnits[ix][ij].Text.Length > 0)
+                        {
+                            fs = _g.MeasureString(g_OptionUnits[ix][ij].Text, g_fntX);  // 文字数PIX
+                            wx = (int)(g_OptionUnits[ix][ij].Height - fs.Height);
+
+                            _g.DrawString(g_OptionUnits[ix][ij].Text, g_fntX, g_Brush, posX + 1, posY + wx + 1);
+                            DXF_MLTEXT(g_OptionUnits[ix][ij].Text, g_fntX, g_Brush, posX + 5, posY + wx + 1, new int[4]);
+                        }
+
+                        //  個別表示 表示対象
+                        if (g_OptionUnits[ix][ij].OptnName.Length > 0)
+                        {
+                            fs = _g.MeasureString(g_OptionUnits[ix][ij].OptnName, g_fntX);  // 文字数PIX
+                            _g.DrawString(g_OptionUnits[ix][ij].OptnName, g_fntX, g_Brush, posX + 1, posY + 0);
+                            DXF_MLTEXT(g_OptionUnits[ix][ij].OptnName, g_fntX, g_Brush, posX + 5, posY + 3, new int[4]);
+                        }
+                    }
+                }
+                #endregion リモコン2（右下）
             }
         }
 
