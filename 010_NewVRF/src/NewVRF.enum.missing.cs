@@ -671,7 +671,8 @@ namespace NewVRF
         public const int Matching_Future = 1;
     }
 
-    public enum AdditinalPipeSize { DoesNotChange, LiquidPipe }
+    /// <summary>pi_ppIdx of CommonModule.DoesChangeVU5_PipeD_PipeF_Dia (0 none, 2 the height case that enlarges the liquid pipe).</summary>
+    public enum AdditinalPipeSize { DoesNotChange = 0, LiquidPipe = 2 }
 
     /// <summary>getMaxMinDan kind 0 finds the deepest dan; IndoorTotalModelCode dan 0 (as 006 calls both).</summary>
     public enum enm_posisionFlg { MAX = 0, ANY = 0 }
@@ -769,7 +770,8 @@ namespace NewVRF
 
     public enum enm_SldrWdw { OUTDOORCMDApp, INDOORApp }
 
-    public enum enm_ShutOff { ShutOffO }
+    /// <summary>INDR_Index 0: the outdoor valve (as DrawPiping labels it with id 0).</summary>
+    public enum enm_ShutOff { ShutOffO = 0 }
 
     public enum enm_SevereTable { OutdoorTemp }
 
@@ -786,7 +788,8 @@ namespace NewVRF
 
     public enum enm_System { R32 }
 
-    public enum enm_RBKind { None, Murti }
+    /// <summary>RBinfo of the next real unit (-1 none, 2 an RB-Multi head).</summary>
+    public enum enm_RBKind { None = -1, Murti = 2 }
 
     /// <summary>PipeInFlg 1: pipe length considered (as noted at the use).</summary>
     public enum enm_PipeIn_S { PipeInFlg_check = 1 }
@@ -807,7 +810,8 @@ namespace NewVRF
 
     public enum Connect_Info { Header = 1 }
 
-    public enum enm_HRFlag { HrOnly = 1, HpCool }
+    /// <summary>HrFlag 2 and 3, the types that keep their own RC1 (as CF_Wiring's like test of its flag).</summary>
+    public enum enm_HRFlag { HrOnly = 2, HpCool = 3 }
 
     public enum enm_FileVersion { Version, Revision }
 
@@ -860,7 +864,8 @@ namespace NewVRF
 
     public enum ErrKind { LimitWeightLacked = 1, RefrigerantAmountAdd }
 
-    public enum ENM_Sel_Stts { NotEnough_Capa = 1, NotSel_Outdr_Cnct }
+    /// <summary>Indr_Status: 2 capacity insufficient (as Outdoor_Form reads it); the other guessed as the next icon slot.</summary>
+    public enum ENM_Sel_Stts { NotEnough_Capa = 2, NotSel_Outdr_Cnct = 3 }
 
     public static class DXKIT_TYPE
     {
@@ -916,6 +921,7 @@ namespace NewVRF
 
     public enum enm_Menu { Options }
 
+    /// <summary>HrFlag 2, one of the ML types whose currents come from the indoor units (UnitConversion.6: 2 or 3).</summary>
     public enum enm_MemberHrFlag { MD = 2 }
 
     /// <summary>Kind of Utils._dtOutdrOption: 2 the indoor side, as Options_Form stores it.</summary>
@@ -924,16 +930,19 @@ namespace NewVRF
     /// <summary>Preference column "Brand" (enm_Brand.General).</summary>
     public enum enm_Line { General = 1 }
 
-    public enum enm_IndrStatus { Error = -1 }
+    /// <summary>Indr_Status 2: no working combination (the Error icon), as Outdoor_Capa_Class sets it.</summary>
+    public enum enm_IndrStatus { Error = 2 }
 
-    public enum enm_EnableIndr { Error = -1 }
+    /// <summary>Indr_Status 2: no working combination (the Error icon), as Outdoor_Capa_Class sets it.</summary>
+    public enum enm_EnableIndr { Error = 2 }
 
     public enum enm_IndrDrainMotarAuto { Automatic = 1 }
 
     /// <summary>WifiAdp flag of M_OptionKind (1: a Wi-Fi adapter option).</summary>
     public enum enm_IOption { W_Adpt = 1 }
 
-    public enum enm_HR_Flagm { Cool }
+    /// <summary>HrFlag 3: cooling only (ML/SN clear the heating fields for it, as UnitConversion does).</summary>
+    public enum enm_HR_Flagm { Cool = 3 }
 
     public enum enm_HFInverse { Default }
 
