@@ -1295,6 +1295,26 @@ namespace NewVRF
             return li_Ret;
         }
 
+        /// <summary>
+        /// The shut-off valve flags (a missing flag counts as 0) of the RB units of the series
+        /// and outdoor type with pi_NozzleNos nozzles, each once.
+        /// </summary>
+        public System.Collections.Generic.List<int> Get_Shut_Off_Valve_Flags(string ps_Series, string ps_OutDR_Type, int pi_NozzleNos)
+        {
+            System.Collections.Generic.List<int> li_Flags = new System.Collections.Generic.List<int>();
+            DataTable dt = selectRows("SELECT Shut_Off_Valve_Flag FROM M_RbUnit WHERE Series = ? And OutDR_Type = ? And NozzleNos = ?", "M_RbUnit",
+                                      ps_Series, ps_OutDR_Type, pi_NozzleNos);
+            foreach (DataRow dr in dt.Rows)
+            {
+                int li_Flag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Shut_Off_Valve_Flag"].ToString());
+                if (!li_Flags.Contains(li_Flag))
+                {
+                    li_Flags.Add(li_Flag);
+                }
+            }
+            return li_Flags;
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
