@@ -622,7 +622,8 @@ namespace NewVRF
         Height = 4
     }
 
-    public enum enm_SimpleControlItem { Others, _IndoorTemp, Latent }
+    /// <summary>xIndex of the simple-setting items (5 outside temperature, 6 others, as AHU_New_Form reads them).</summary>
+    public enum enm_SimpleControlItem { _IndoorTemp = 2, Latent = 5, Others = 6 }
 
     public enum enm_MatlKind_PplKind { 本管, 本管CH }
 
@@ -773,7 +774,8 @@ namespace NewVRF
     /// <summary>INDR_Index 0: the outdoor valve (as DrawPiping labels it with id 0).</summary>
     public enum enm_ShutOff { ShutOffO = 0 }
 
-    public enum enm_SevereTable { OutdoorTemp }
+    /// <summary>GroupNO of M_Digit_MaxMin_Severe (2 is the length group the other lookups use).</summary>
+    public enum enm_SevereTable { OutdoorTemp = 3 }
 
     /// <summary>Same bits as enm_R32SOErr.</summary>
     public enum enm_SOErr
@@ -828,7 +830,8 @@ namespace NewVRF
 
     public enum enm_CHFlag { COOL_ONLY = 1, HEAT_ONLY }
 
-    public enum enm_BaseRow { ConnectIndoor, LowPosition }
+    /// <summary>Outdoor position keys of M_Digit_MaxMin_Severe (1 high, 3 low, as Outdoor_New_Form numbers them).</summary>
+    public enum enm_BaseRow { ConnectIndoor = 1, LowPosition = 3 }
 
     /// <summary>Preference "Mode" 0 (the normal, drawn calculation; 1 is simple).</summary>
     public enum enm_Autorun { Autorun = 0 }
@@ -885,11 +888,13 @@ namespace NewVRF
 
     public enum enm_mdbExt { vms }
 
-    public enum enm_UnitTable { M_AirFlow_Coeff }
+    /// <summary>Table kind of DataAccessIF_Class.UnitSpecs_DidtZone (3 indoor and 4 outdoor specs are the others).</summary>
+    public enum enm_UnitTable { M_AirFlow_Coeff = 5 }
 
     public enum enm_UM_Flag { N, Y }
 
-    public enum enm_Table { DATA_FLOOR }
+    /// <summary>Kind of MDB_Access.Make_CombBox: 17 lists D_Floor.</summary>
+    public enum enm_Table { DATA_FLOOR = 17 }
 
     /// <summary>Index 2 of M_SlmPP_Cndtn, as 004's Check_SlimLmitLength reads it.</summary>
     public enum enm_SlmPP_Kind { real_ActualPLength = 2 }
@@ -958,7 +963,8 @@ namespace NewVRF
     /// <summary>Get_DXKitKind 2: the kit with DX lengths.</summary>
     public enum enm_DX_Kind { PI = 2 }
 
-    public enum enm_DX_CoolingMode { SC }
+    /// <summary>Kind 3 (DX kit) of SimpleSetting_Class.Control_DisplayItem.</summary>
+    public enum enm_DX_CoolingMode { SC = 3 }
 
     public enum enm_BkCndtn { Condition1 = 1 }
 
@@ -1002,7 +1008,8 @@ namespace NewVRF
     /// <summary>Get_DXKitKind 2: the kit with DX lengths.</summary>
     public enum E_DXKIT_KIND { CAPACITY_UPDOWN = 2 }
 
-    public enum ENM_DataGridView { KIND_HEADER }
+    /// <summary>Kind 2 of M_Language_Map for grid headers, as the other Get_DataGridViewIndoor callers pass it.</summary>
+    public enum ENM_DataGridView { KIND_HEADER = 2 }
 
     public enum ENM_Control { wired_set = 1 }
 }
