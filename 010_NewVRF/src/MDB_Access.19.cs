@@ -1315,6 +1315,31 @@ namespace NewVRF
             return li_Flags;
         }
 
+        /// <summary>
+        /// The outdoor model's own liquid and gas pipe sizes, in the unit of the Piping
+        /// preference (the _ft columns for inch); null when the model or its sizes are not found.
+        /// </summary>
+        public string[] OutdrPPDia(string ps_OutDR_Model)
+        {
+            DataTable dt = selectRows("SELECT * FROM M_Outdoor WHERE OutDR_Model = ?", "M_Outdoor", ps_OutDR_Model);
+            if (dt.Rows.Count == 0)
+            {
+                return null;
+            }
+            string ls_ft = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Piping"].ToString()) == 1 ? "_ft" : "";
+            string[] ls_Cols = { "PPDia_Liquid" + ls_ft, "PPDia_Gas" + ls_ft };
+            string[] ls_Ret = new string[2];
+            for (int i = 0; i < ls_Cols.Length; i++)
+            {
+                if (!dt.Columns.Contains(ls_Cols[i]))
+                {
+                    return null;
+                }
+                ls_Ret[i] = dt.Rows[0][ls_Cols[i]].ToString();
+            }
+            return ls_Ret;
+        }
+
         public DataTable Get_T_TotalizationUnit()
         {
             DataTable ldt_Wrk = null;
