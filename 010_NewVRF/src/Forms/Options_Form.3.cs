@@ -90,7 +90,7 @@ namespace NewVRF.Forms
                     // gi_Unit_SeqNo is 1-based in the same way as the outdoor index.
                     int a_MachineModel = STC_GLB.Cnvrt_int(0, g_OtherUnitDttbl.Rows[gi_Unit_SeqNo - 1]["Model"].ToString());
                     int subID = STC_GLB.Cnvrt_int(0, g_OtherUnitDttbl.Rows[gi_Unit_SeqNo - 1]["SubID"].ToString());
-                    if (gi_Material_Kind == (int)enm_MaterialKind.RBUnit)
+                    if (gi_Material_Kind == (int)enm_MaterialKind.RbUnit)
                     {
                         // For RB units a SubID of 0 is passed on as 1, and 2 to 4 are mapped
                         // through Get_RbMulti_PortNos. Other values pass unchanged. Non-RB units
@@ -115,8 +115,8 @@ namespace NewVRF.Forms
                     Set_OutdoorOptionInfo();
                     dtGV_Option.DataSource = gd_OutdrOptionMod;
                     break;
-                case (int)enm_MaterialKind.RBUnit:
-                case (int)enm_MaterialKind.BSUnit:
+                case (int)enm_MaterialKind.RbUnit:
+                case (int)enm_MaterialKind.BranchBox:
                     Set_OtherOptionInfo();
                     dtGV_Option.DataSource = gd_OthrOptionMod;
                     break;
@@ -335,10 +335,10 @@ namespace NewVRF.Forms
                     this.Select_Outdoor(dtGV_Outdoor, gi_PrvOtdrOdrIdx);
                     break;
                 case (int)enm_OptionTabIndex.Others:
-                    gi_Material_Kind = (int)enm_MaterialKind.RBUnit;
+                    gi_Material_Kind = (int)enm_MaterialKind.RbUnit;
                     // The Others tab shows RB units when present and otherwise falls back to BS
                     // units.
-                    if (g_RbUnit == null) gi_Material_Kind = (int)enm_MaterialKind.BSUnit;
+                    if (g_RbUnit == null) gi_Material_Kind = (int)enm_MaterialKind.BranchBox;
                     groupBox1.Visible = false;          //RB(BS)ユニットはRC配管がないので非表示
                     this.Select_OthersUnit(dtGV_Others, gi_PrvUnitOdrIdx);
                     tbx_R32.Text = string.Empty;
