@@ -174,7 +174,11 @@ namespace NewVRF
         Indoor,
         Controller,
         BranchBox = 13,
-        RbUnit
+        RbUnit,
+
+        // The power line rows' kinds of outdoor and indoor units (D_Project_Power: 1, 2).
+        MDS_OUTDR = Outdoor,
+        MDS_INDR = Indoor
     }
 
     /// <summary>
