@@ -163,15 +163,16 @@ namespace NewVRF
         public const double Zero = 0;
     }
 
-    /// <summary>Area and CapTotal index Utils._strPref (Length 5, Weight 10); DimLength is the length group.</summary>
+    /// <summary>Indexes of Utils._strPref / Get_stringUnit: Length 5 (Area, DimLength), Weight 10 (CapTotal), IndoorCondition 8
+    /// (the one "/"-separated unit list), Altitude 20; HighDensityCapLimit has no column (guessed past them).</summary>
     public enum enm_pref
     {
-        DimLength = 3,
+        DimLength = 5,
         Area = 5,
+        PreferenceCnfgPressLiquid = 8,
         CapTotal = 10,
-        PreferenceCnfgPressLiquid = 22,
-        HighDensityCapLimit,
-        AltitudeUnderSeaLevel
+        AltitudeUnderSeaLevel = 20,
+        HighDensityCapLimit = 22
     }
 
     /// <summary>HrFlag of the outdoor (1: heat recovery).</summary>
@@ -479,7 +480,8 @@ namespace NewVRF
     /// <summary>RBinfo values 2 to 4 (CommonModule.Get_RbMulti_PortNos: 4, 8 and 12 ports).</summary>
     public enum enm_SeriesRbInfo { Indr6or8 = 2, Indr8, Indr10 }
 
-    public enum enm_RoomAC { enm_doas }
+    /// <summary>INDR_Type 30008 (the inverter chiller named by Get_InverterChiller_Uname(37)).</summary>
+    public enum enm_RoomAC { enm_doas = 30008 }
 
     public enum enm_RefLoc { DanNo_1 = -1, DanNo0 = 0, DanNo1 = 1 }
 
@@ -528,18 +530,18 @@ namespace NewVRF
         MAX_ = 30005
     }
 
-    /// <summary>Msg_No of M_Language (msg69 is 69).</summary>
+    /// <summary>Msg_No of M_Language (msgNN is NN; name 9 and outside temperature 45 as 015 reads them).</summary>
     public enum enm_language
     {
         Cooling,
         Heating,
-        Outdoor_Temp,
         Indoor_Temp,
         flrnm,
         rmNm,
         indr_Model,
         indr_UName,
-        indr_Name,
+        indr_Name = 9,
+        Outdoor_Temp = 45,
         msg69 = 69,
         msg70 = 70,
         msg464 = 464
@@ -1016,11 +1018,12 @@ namespace NewVRF
 
 namespace NewVRF.Modure
 {
-    /// <summary>INDR_Type values: V2DXCon 30001, V2DXStd 30002 (the DX kits, as the neighbouring literal 30001 checks).</summary>
+    /// <summary>INDR_Type values: V2DXCon 30001, V2DXStd 30002 (the DX kits, as the neighbouring literal 30001 checks);
+    /// Heat_Pump 30005 and SNAD_COL 30008 as UnitConversion.4 treats the same rows.</summary>
     public static class enmIndoorType
     {
-        public const int Heat_Pump = 1;
-        public const int SNAD_COL = 2;
+        public const int Heat_Pump = 30005;
+        public const int SNAD_COL = 30008;
         public const int V2DXCon = 30001;
         public const int V2DXStd = 30002;
     }
