@@ -388,11 +388,27 @@ namespace NewVRF.Modure
         /// </summary>
         public string[] Get_Option_ShortName(string ps_Series, string ps_INDR_Model, string ps_Optn_Kind)
         {
-            string[] ls_Ret = new string[] { "", "", "", "", "", "", "", "" };
             DataTable ldt = selectRows("SELECT M_Option.*, M_Language.Message FROM ((M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID)"
                 + " INNER JOIN M_OptionKind ON M_Option.Optn_Kind = M_OptionKind.Optn_Kind) LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No"
                 + " WHERE M_OPtionCntrl.Series = ? AND M_OPtionCntrl.INDR_Model = ? AND M_Option.Optn_Kind = ?", "M_Option",
                 ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Model), STC_GLB.Cnvrt_int(0, ps_Optn_Kind));
+            return OptionShortName(ldt);
+        }
+
+        /// <summary>
+        /// The same array for the option of the given Optn_ID.
+        /// </summary>
+        public string[] Get_Option_ShortName(string ps_Optn_ID)
+        {
+            DataTable ldt = selectRows("SELECT M_Option.*, M_Language.Message FROM (M_Option INNER JOIN M_OptionKind ON M_Option.Optn_Kind = M_OptionKind.Optn_Kind)"
+                + " LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No WHERE M_Option.Optn_ID = ?", "M_Option",
+                STC_GLB.Cnvrt_int(0, ps_Optn_ID));
+            return OptionShortName(ldt);
+        }
+
+        private static string[] OptionShortName(DataTable ldt)
+        {
+            string[] ls_Ret = new string[] { "", "", "", "", "", "", "", "" };
             if (ldt.Rows.Count == 0)
             {
                 return ls_Ret;
