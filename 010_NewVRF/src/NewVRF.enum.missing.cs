@@ -756,6 +756,9 @@ namespace NewVRF
         public const int None = 0;
     }
 
+    /// <summary>RemoconUnit.RCType 0: no remote controller.</summary>
+    public enum RemoconType { None = 0 }
+
     public static class DrawPipeUnit
     {
         /// <summary>g_DrawMode (0 and 2 draw alike, as DrawPiping's own checks read).</summary>
