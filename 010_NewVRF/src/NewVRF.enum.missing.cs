@@ -445,7 +445,8 @@ namespace NewVRF
         public enum CNCT_CLICKED { INDOOR }
         /// <summary>Unit status as an image slot (0 normal, 1 manual/MA, 4 discontinued).</summary>
         public enum enm_Stat { AVAILABLE = 0, PROTOTYPE = 1, DISCONTINUED = 4 }
-        public enum IndoorDanType { MAX = 0, MIN }
+        /// <summary>getMaxMinDan kind 0: the deepest dan.</summary>
+        public enum IndoorDanType { MAX = 0 }
         public enum VrfPipingMode { AddOutdr, CopyOutdr, ModOutdr }
     }
 
@@ -765,13 +766,16 @@ namespace NewVRF
         public enum DrawPipeMode { DrawNormal = 0, DrawTwoModule = 2 }
     }
 
-    public enum enm_Tube_Type { Liquid, Gas }
+    /// <summary>Tube_Type of the refrigerant table, taken as Pipe_Kind's numbering.</summary>
+    public enum enm_Tube_Type { Gas = 1, Liquid = 2 }
 
-    public enum enm_PipeKind { Gas, Liquid }
+    /// <summary>Pipe_Kind of T_PipeLength (1 gas, 2 liquid, as Ins_T_PipeLength is called).</summary>
+    public enum enm_PipeKind { Gas = 1, Liquid = 2 }
 
     /// <summary>SlmPPFlg 1: slim piping (as noted at the use).</summary>
     public enum enm_SlimePp_S { Slme_E = 1 }
 
+    /// <summary>Bit 0 of SlmConFlg: the D length is limited (as 004's slim piping check reads it).</summary>
     public enum enm_SlimPipingConnectable { OCenablePD = 0x01 }
 
     public enum enm_SldrWdw { OUTDOORCMDApp, INDOORApp }
@@ -806,9 +810,11 @@ namespace NewVRF
     /// <summary>Material_Kind 16: remote controllers (as 005 reads the kind), read here with their RC type names.</summary>
     public enum enm_Material { FMM_LSN = 16 }
 
-    public enum enm_LengthUnit { m, ft }
+    /// <summary>Length setting 1: feet (enm_Length.ft).</summary>
+    public enum enm_LengthUnit { ft = 1 }
 
-    public enum enm_UnitSystem { m, ft }
+    /// <summary>Length setting 1: feet (enm_Length.ft).</summary>
+    public enum enm_UnitSystem { ft = 1 }
 
     /// <summary>HdrInfo 1 (0 is none, as Relese_Rb_Connection resets it).</summary>
     public enum enm_HdrInfo { Header = 1 }
@@ -896,7 +902,7 @@ namespace NewVRF
     /// <summary>Table kind of DataAccessIF_Class.UnitSpecs_DidtZone (3 indoor and 4 outdoor specs are the others).</summary>
     public enum enm_UnitTable { M_AirFlow_Coeff = 5 }
 
-    public enum enm_UM_Flag { N, Y }
+    public enum enm_UM_Flag { Y = 1 }
 
     /// <summary>Kind of MDB_Access.Make_CombBox: 17 lists D_Floor.</summary>
     public enum enm_Table { DATA_FLOOR = 17 }
@@ -913,7 +919,8 @@ namespace NewVRF
 
     public enum enm_R32ErrMsg { ExternalPower = -1 }
 
-    public enum enm_OutdoorCapa_CHFlag { C, H }
+    /// <summary>Outdoor type CHFlag 1 (cooling only), for which the heating values are cleared.</summary>
+    public enum enm_OutdoorCapa_CHFlag { H = 1 }
 
     public enum enm_Options { Parts }
 
@@ -927,7 +934,8 @@ namespace NewVRF
 
     public enum enm_ModelType { VRF }
 
-    public enum enm_MinMax { MINIMUM, MAXIMUM }
+    /// <summary>Kind 0 of Get_M_HtExchngVolm_LmtTmp (the winter limit the capacity check reads).</summary>
+    public enum enm_MinMax { MINIMUM = 0 }
 
     public enum enm_Menu { Options }
 
@@ -971,9 +979,10 @@ namespace NewVRF
     /// <summary>Kind 3 (DX kit) of SimpleSetting_Class.Control_DisplayItem.</summary>
     public enum enm_DX_CoolingMode { SC = 3 }
 
+    /// <summary>Outdoor_BK_Condition result 1: the condition holds.</summary>
     public enum enm_BkCndtn { Condition1 = 1 }
 
-    public enum enm_Binary { No, Yes }
+    public enum enm_Binary { Yes = 1 }
 
     /// <summary>R32Safe value of the central-controller option, after enm_R32Safe's 1 to 4.</summary>
     public enum enmR32Opion { Central = 5 }
