@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using NewVRF;
 using NewVRF.Forms;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using NewVRF.CustomTool;
 using NewVRF.ClsSTC_GLB;
 

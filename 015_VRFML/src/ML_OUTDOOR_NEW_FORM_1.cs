@@ -1,5 +1,6 @@
 using NewVRF.CustomTool;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -3,8 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NewVRF;
+using ClsSTC_GLB = NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using VRF_ML.Resources;
 
 namespace VRF_ML

@@ -1,6 +1,7 @@
 using NewVRF;
 using NewVRF.Forms;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.Data;
 using System.Drawing;

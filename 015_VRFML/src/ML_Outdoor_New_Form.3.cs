@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using NewVRF.CustomTool;
 
 namespace VRF_ML

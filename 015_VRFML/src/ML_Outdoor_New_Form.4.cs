@@ -2,6 +2,7 @@ using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

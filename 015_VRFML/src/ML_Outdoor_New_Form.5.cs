@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NewVRF;
+using ClsSTC_GLB = NewVRF.ClsSTC_GLB;
 
 namespace VRF_ML
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using NewVRF;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 

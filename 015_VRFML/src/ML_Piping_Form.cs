@@ -1,6 +1,7 @@
 using NewVRF;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
