@@ -458,6 +458,7 @@ namespace NewVRF
         SelectedCooling
     }
 
+    /// <summary>INDR_Type values (30001, 30002 the DX kits as 006's copy tests them; 30008 the inverter chiller).</summary>
     public enum enm_indoor_type
     {
         DX系９馬力未満 = 30001,
@@ -614,7 +615,8 @@ namespace NewVRF
 
     public enum enm_indr_status { Select = 0 }
 
-    public enum enm_indrType { Fresh_4WAY, OAU_AHU = 30000 }
+    /// <summary>INDR_Type 30001 and 30002, as the same V2 display in src/UnitConversion.cs tests them (V2DXCon, V2DXStd).</summary>
+    public enum enm_indrType { OAU_AHU = 30001, Fresh_4WAY = 30002 }
 
     /// <summary>Index of M_SlmPP_Cndtn, as 004's copies of the same checks (SlimPiping_AB 1, _C 2, _D 3, _Liquid 4) read it.</summary>
     public enum enm_SlimPipeCondition
@@ -856,7 +858,8 @@ namespace NewVRF
         public enum Material_Class { OUTDR = 1, INDR }
     }
 
-    public enum _IndoorType { Lossnay20, Lossnay40 }
+    /// <summary>INDR_Type values of the Lossnay units, taken from the names (no list holds them).</summary>
+    public enum _IndoorType { Lossnay20 = 20, Lossnay40 = 40 }
 
     public static class VRF_Stnd
     {
@@ -895,9 +898,11 @@ namespace NewVRF
         public enum WHICH_CLICKED { WHICH_UNITS = 0, WHICH_RBUNITS = 1 }
     }
 
-    public enum enum_OutSpec { LinePipg = 1 }
+    /// <summary>Outdr_Status 3: piping included (as CommonModule.6 sets it when PipeInFlg is 1).</summary>
+    public enum enum_OutSpec { LinePipg = 3 }
 
-    public enum enm_mdbExt { vms }
+    /// <summary>Config_No 3 of M_Config: the FTP server, as FTP_Class reads it.</summary>
+    public enum enm_mdbExt { vms = 3 }
 
     /// <summary>Table kind of DataAccessIF_Class.UnitSpecs_DidtZone (3 indoor and 4 outdoor specs are the others).</summary>
     public enum enm_UnitTable { M_AirFlow_Coeff = 5 }
@@ -1009,7 +1014,8 @@ namespace NewVRF
     /// <summary>0 and above is no error (as noted at the use).</summary>
     public enum SpareteErrMsg { Normal = 0 }
 
-    public enum RBtype { being_IU = 1 }
+    /// <summary>Third key of Make_RCCombBox_DidtZone: model 0 (AHU_New_Form passes "0" there).</summary>
+    public enum RBtype { being_IU = 0 }
 
     /// <summary>Preference column "Dimension" as enm_Dimension.</summary>
     public enum Enum_DefOfPref_Of_Unit { Dimension_mm = 0 }
@@ -1025,6 +1031,7 @@ namespace NewVRF
     /// <summary>Kind 2 of M_Language_Map for grid headers, as the other Get_DataGridViewIndoor callers pass it.</summary>
     public enum ENM_DataGridView { KIND_HEADER = 2 }
 
+    /// <summary>WiredAuto 1, the value 004 gives a new outdoor row.</summary>
     public enum ENM_Control { wired_set = 1 }
 }
 
