@@ -401,6 +401,7 @@ namespace NewVRF
         KI_EVKIT = 200
     }
 
+    /// <summary>Slots of RemoconUnit._RCicon (5 icons; 4 discontinued, as 004's RemoconUnit returns it).</summary>
     public enum drawRC
     {
         Used,
@@ -557,12 +558,14 @@ namespace NewVRF
         CHSeparate = 8
     }
 
+    /// <summary>UnitKind of the pipe length errors (0 outdoor, as data/VRF.sql's Q_PipeLngthErr writes it);
+    /// enm_actWeight the weight group (enm_PrefGroup.Weight) of getUnitDescription.</summary>
     public enum enm_UnitKind
     {
-        IndoorUnit,
-        OutdoorUnit,
-        GTU,
-        REFNET,
+        OutdoorUnit = 0,
+        IndoorUnit = 1,
+        GTU = 2,
+        REFNET = 3,
         enm_actWeight = 8
     }
 
@@ -653,7 +656,8 @@ namespace NewVRF
         BK_IndrMax = 14
     }
 
-    public enum enmOperateMode { OM_Calc, OM_FM }
+    /// <summary>Kinds of CF_Piping.ActualPipeLengthModified (the FM form passes 2, the V2 form 0).</summary>
+    public enum enmOperateMode { OM_Calc = 0, OM_FM = 2 }
 
     /// <summary>g_Engine codes (0 combine, 1 release, as DrawPiping's engines write them).</summary>
     public enum engine { Bind = 0, Modi = 1 }
@@ -879,7 +883,8 @@ namespace NewVRF
     /// <summary>mw_SetTemperature indexes Utils._strPref (Temperature).</summary>
     public enum eSetUnit { mw_SetTemperature = 3 }
 
-    public enum ErrKind { LimitWeightLacked = 1, RefrigerantAmountAdd }
+    /// <summary>ErrKind of the pipe length errors; 1 is the length error of Q_PipeLngthErr, which takes the length branch.</summary>
+    public enum ErrKind { LimitWeightLacked = 2, RefrigerantAmountAdd = 3 }
 
     /// <summary>Indr_Status: 2 capacity insufficient (as Outdoor_Form reads it); the other guessed as the next icon slot.</summary>
     public enum ENM_Sel_Stts { NotEnough_Capa = 2, NotSel_Outdr_Cnct = 3 }
