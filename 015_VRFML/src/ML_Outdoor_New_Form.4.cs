@@ -676,25 +676,25 @@ namespace VRF_ML {
 			// for 6 or any other value. The panel is resized to match the picture.
 			int num = 500;
 			if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3) {
-				this.pictureBox_BB.Image = Resources.SimMulti_branch;
+				this.pictureBox_BB.Image = Properties.Resources.SimMulti_branch;
 				if (this.gi_connectNos == 4) {
-					this.pictureBox_BB.Image = Resources.SimMulti_branch_4;
+					this.pictureBox_BB.Image = Properties.Resources.SimMulti_branch_4;
 				}
 			}
 			if (this.gi_connectNos == 2) {
-				image = Resources.Multi_pipe_2;
+				image = Properties.Resources.Multi_pipe_2;
 			} else if (this.gi_connectNos == 3) {
-				image = Resources.Multi_pipe_3;
+				image = Properties.Resources.Multi_pipe_3;
 			} else if (this.gi_connectNos == 4) {
-				image = Resources.Multi_pipe_4;
+				image = Properties.Resources.Multi_pipe_4;
 				if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3) {
-					image = Resources.SimMulti_ppe_4;
+					image = Properties.Resources.SimMulti_ppe_4;
 				}
 			} else if (this.gi_connectNos == 5) {
-				image = Resources.Multi_pipe_5;
+				image = Properties.Resources.Multi_pipe_5;
 				num = 600;
 			} else {
-				image = Resources.Multi_pipe_6;
+				image = Properties.Resources.Multi_pipe_6;
 				num = 710;
 			}
 			this.pictureBox_pipe.Size = new Size(this.pictureBox_pipe.Size.Width, num);

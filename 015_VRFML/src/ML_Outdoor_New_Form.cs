@@ -122,8 +122,8 @@ namespace VRF_ML
                                 Utils._dtRowOutdoor["ActCapa_C"] = (double)(pd_fANC * coeff_C);
                                 Utils._dtRowOutdoor["ActCapa_H"] = (double)(pd_fANH * coeff_H);
                                 Utils._dtRowOutdoor["ActCapa_SC"] = (double)(pd_act_sc * coeff_C);
-                                Utils._dtRowOutdoor["xActCapa_C"] = (double)(uc.CnvertActCapacity(pd_fANC * coeff_C));
-                                Utils._dtRowOutdoor["xActCapa_H"] = (double)(uc.CnvertActCapacity(pd_fANH * coeff_H));
+                                Utils._dtRowOutdoor["xActCapa_C"] = uc.CnvertActCapacity(pd_fANC * coeff_C);
+                                Utils._dtRowOutdoor["xActCapa_H"] = uc.CnvertActCapacity(pd_fANH * coeff_H);
                                 // 部品別性能でコンボボックスに接続している室内機がある時、配管長補正係数を使用して計算する。(2013/8/31)
                                 Utils._dtRowOutdoor["PC_Coeff"] = pd_PC_coeff;
                                 Utils._dtRowOutdoor["PH_Coeff"] = pd_PH_coeff;
@@ -282,7 +282,7 @@ namespace VRF_ML
                 {
                     Utils._dtRowOutdoor["ActCapa_C"] = (double)sum_idr_cooling;
                     Utils._dtRowOutdoor["ActCapa_SC"] = (double)sum_idr_sc;
-                    Utils._dtRowOutdoor["xActCapa_C"] = (double)(uc.CnvertActCapacity(sum_idr_cooling));
+                    Utils._dtRowOutdoor["xActCapa_C"] = uc.CnvertActCapacity(sum_idr_cooling);
                 }
                 else
                 {
@@ -363,7 +363,7 @@ namespace VRF_ML
                     // 保存用(2014/8/12感熱追加分)
                     Utils._dtRowOutdoor["ActCapa_C"] = (double)sum_idr_cooling;
                     Utils._dtRowOutdoor["ActCapa_SC"] = (double)sum_idr_sc;
-                    Utils._dtRowOutdoor["xActCapa_C"] = (double)(uc.CnvertActCapacity(sum_idr_cooling));
+                    Utils._dtRowOutdoor["xActCapa_C"] = uc.CnvertActCapacity(sum_idr_cooling);
 
                 }
 
@@ -384,7 +384,7 @@ namespace VRF_ML
                 if (canused == false)
                 {
                     Utils._dtRowOutdoor["ActCapa_H"] = (double)sum_idr_heating;
-                    Utils._dtRowOutdoor["xActCapa_H"] = (double)(uc.CnvertActCapacity(sum_idr_heating));
+                    Utils._dtRowOutdoor["xActCapa_H"] = uc.CnvertActCapacity(sum_idr_heating);
 
                 }
                 else
@@ -456,7 +456,7 @@ namespace VRF_ML
                     // coefficients of the last checked room handled in each loop; if no room was
                     // handled they stay 1.
                     Utils._dtRowOutdoor["ActCapa_H"] = (double)sum_idr_heating;
-                    Utils._dtRowOutdoor["xActCapa_H"] = (double)(uc.CnvertActCapacity(sum_idr_heating));
+                    Utils._dtRowOutdoor["xActCapa_H"] = uc.CnvertActCapacity(sum_idr_heating);
 
                     // 部品別性能でコンボボックスに接続している室内機がある時、配管長補正係数を使用して計算する。(2013/8/31)
                     Utils._dtRowOutdoor["PC_Coeff"] = pd_PC_coeff;

@@ -140,9 +140,9 @@ namespace VRF_ML
 			checkBox3.Visible = false;
 			_drawP.Img_ML = new Image[3]
 			{
-				Resources.img_position_high,
-				Resources.img_position_same,
-				Resources.img_position_low
+				Properties.Resources.img_position_high,
+				Properties.Resources.img_position_same,
+				Properties.Resources.img_position_low
 			};
 		}
 
@@ -157,7 +157,7 @@ namespace VRF_ML
 			evviren_ListView1.ItemSelectEvent = true;
 			evviren_ListView1.MultiSelect = false;
 			gCF_Piping.init_DGidView();
-			gCF_Piping.ErrorPanelCntrol(b: false);
+			gCF_Piping.ErrorPanelCntrol(false);
 			base.Load += ML_Piping_Form_Load;
 			evviren_ListView1.ListViewItemChecked += evviren_ListView1_ListViewItemChecked;
 			evviren_ListView1.AfterItemeSelectd += evviren_ListView1_AfterItemeSelectd;
@@ -253,7 +253,7 @@ namespace VRF_ML
 			CommonModule commonModule = new CommonModule();
 			pictureBox1.Image = null;
 			init_ActualValue();
-			Cursor.Current = Utils.WaitCursol(b: true);
+			Cursor.Current = Utils.WaitCursol(true);
 			set_stsMessage = "";
 			// Lets the wait cursor and cleared labels appear before the data is loaded.
 			Application.DoEvents();
@@ -279,7 +279,7 @@ namespace VRF_ML
 			{
 				_drawP.initHistory();
 				PipingFormObjectEnable();
-				Cursor.Current = Utils.WaitCursol(b: false);
+				Cursor.Current = Utils.WaitCursol(false);
 				_ModifyFlg = false;
 			}
 		}
@@ -325,7 +325,7 @@ namespace VRF_ML
 			g_IndrUnit = new IndoorPipeUnit[g_dtViwIndr.Count];
 			for (int j = 0; j < g_dtViwIndr.Count; j++)
 			{
-				g_IndrUnit[j] = new IndoorPipeUnit(g_DrawMode, SetText: true);
+				g_IndrUnit[j] = new IndoorPipeUnit(g_DrawMode, true);
 				g_IndrUnit[j].Parent = pictureBox1;
 				g_IndrUnit[j].ForeColor = Color.Blue;
 				g_IndrUnit[j].Text = g_dtViwIndr[j]["xModel"].ToString();
@@ -446,7 +446,7 @@ namespace VRF_ML
 			g_IndrUnit = new IndoorPipeUnit[g_dtViwIndr.Count];
 			for (int j = 0; j < g_dtViwIndr.Count; j++)
 			{
-				g_IndrUnit[j] = new IndoorPipeUnit(g_DrawMode, SetText: true);
+				g_IndrUnit[j] = new IndoorPipeUnit(g_DrawMode, true);
 				g_IndrUnit[j].Parent = pictureBox1;
 				g_IndrUnit[j].ForeColor = Color.Blue;
 				g_IndrUnit[j].Text = list[j];
