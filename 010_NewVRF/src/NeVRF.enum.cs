@@ -21,7 +21,10 @@ namespace NewVRF
         Pelvitia = 0, General,
 
         // The brand letter of the master name columns (_F, _G): F is read for brand 0, G for 1.
-        F = Pelvitia, G = General
+        F = Pelvitia, G = General,
+
+        // Other names of brand 1 under which callers pick the _G name columns.
+        Global = General, LG = General, GRAND = General, Zentaria = General
     }
 
     public enum enm_Capacity { KW, KCal_h, BTU_h, Ton }
@@ -32,6 +35,7 @@ namespace NewVRF
         ChinneModel,
         USAModel,
         AustModel,
+        Austlia = AustModel,
         BrasilModel,
         AsiaModel,
         MdlEstModel
@@ -282,6 +286,8 @@ namespace NewVRF
         LeakSensorU = 0x4,
         ShutValveIn = 0x8,
         ShutValveOut = 0x10,
+        /// <summary>One outdoor valve entry with a count above 1.</summary>
+        ShutValveOut2 = 0x20,
         ShutValveOutOver = 0x100,
     }
 

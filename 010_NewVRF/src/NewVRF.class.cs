@@ -11,6 +11,8 @@ namespace NewVRF
     public enum enm_Control
     {
         Label,
+        /// <summary>The kind of a form's title in Get_Language (the other forms pass 0).</summary>
+        Form = 0,
         DataGridViewEx, 
         TabControl,
         RadioButton,
@@ -29,6 +31,8 @@ namespace NewVRF
         /// Values 13 to 49 and 53 to 57 are unused.
         /// </summary>
         TextBox = 50,
+        /// <summary>The bound from which controls keep their designer text (the 50 of the caption loops).</summary>
+        MMM = TextBox,
         NmTextBox,
         ComboBox ,
 
