@@ -200,7 +200,7 @@ namespace VRF_ML
 			{
 				double num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["C_Capa"].ToString());
 				string str = unitConversion.CnvertActCapacity(num);
-				string text = str + " " + unitConversion.dspUnitCapa + " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(535);
+				string text = str + " " + unitConversion.get_dspUnitCapa() + " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(535);
 				// For flag values 2 and 3 the capacity is shown as a bare number, without the unit
 				// or the extra language text.
 				if (gi_SmMLFlag == 2 || gi_SmMLFlag == 3)
@@ -213,7 +213,7 @@ namespace VRF_ML
 				num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["FanAirFlow_L"].ToString());
 				str = unitConversion.CnvertActFlow(num);
 				// The airflow range is shown low to high, e.g. "8 - 12" followed by the flow unit.
-				text = str + " - " + str2 + " " + unitConversion.dspUnitFlow;
+				text = str + " - " + str2 + " " + unitConversion.get_dspUnitFlow();
 				lbl_ActTC.Text = text;
 				str2 = dataTable.Rows[0]["Sound_H"].ToString();
 				str = dataTable.Rows[0]["Sound_L"].ToString();

@@ -125,7 +125,7 @@ namespace VRF_ML
             // "Outdoor3" when the preference is "Outdoor".
             if (pi_Mode == 0)
             {
-                gi_OutdrIdx = Utils.MaxOutdrIndex + 1;
+                gi_OutdrIdx = Utils.get_MaxOutdrIndex() + 1;
                 txt_Name.Text = Utils._dtPrefernce.Rows[0]["OutdoorName"].ToString() + gi_OutdrIdx.ToString();
                 txt_Address.Text = "";
                 Utils._dtRowOutdoor["PrtectFlag"] = "0";

@@ -325,8 +325,8 @@ namespace VRF_ML
             if (dRtn[0] > base_Temp || dRtn[1] < base_Temp)
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(2223);      // 外気温が設定範囲外です。({0} ～ {1} の間で設定してください)
-                string str1 = uc.CnvertActTemperature(dRtn[0]) + " " + uc.dspUnitTemp;
-                string str2 = uc.CnvertActTemperature(dRtn[1]) + " " + uc.dspUnitTemp;
+                string str1 = uc.CnvertActTemperature(dRtn[0]) + " " + uc.get_dspUnitTemp();
+                string str2 = uc.CnvertActTemperature(dRtn[1]) + " " + uc.get_dspUnitTemp();
                 errMsg = string.Format(errMsg, str1, str2);
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
@@ -339,8 +339,8 @@ namespace VRF_ML
                 if (dRtn[0] > base_Temp || dRtn[1] < base_Temp)
                 {
                     errMsg = STC_GLB.mgo_Dba.Get_Language(2224);      // 外気温（中間）が設定範囲外です。({0} ～ {1} の間で設定してください)
-                    string str1 = uc.CnvertActTemperature(dRtn[0]) + " " + uc.dspUnitTemp;
-                    string str2 = uc.CnvertActTemperature(dRtn[1]) + " " + uc.dspUnitTemp;
+                    string str1 = uc.CnvertActTemperature(dRtn[0]) + " " + uc.get_dspUnitTemp();
+                    string str2 = uc.CnvertActTemperature(dRtn[1]) + " " + uc.get_dspUnitTemp();
                     errMsg = string.Format(errMsg, str1, str2);
                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                     return false;
@@ -465,7 +465,7 @@ namespace VRF_ML
                             {
                                 errMsg = STC_GLB.mgo_Dba.Get_Language(2221);      // 主管管路長は ### が設定範囲外です。
                                 string str1 = uc.CnvertActLemgth(pdLmt[0], false);
-                                errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                                errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                 return false;
                             }
@@ -473,7 +473,7 @@ namespace VRF_ML
                             {
                                 errMsg = STC_GLB.mgo_Dba.Get_Language(2222);      // 主管管路長は ### を超えています。
                                 string str1 = uc.CnvertActLemgth(pdLmt[1], false);
-                                errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                                errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                 return false;
                             }
@@ -501,7 +501,7 @@ namespace VRF_ML
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(180);      // 管路合計がリミット[]を超えています。
                 string str1 = uc.CnvertActLemgth(dSLImax, false);
-                errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
             }
@@ -510,7 +510,7 @@ namespace VRF_ML
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(1312);      // 管路合計
                 string str1 = uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(g_dtOutrMS.Rows[0]["Lmt_PipeLength_Min"].ToString()), false);
-                errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
             }
@@ -520,7 +520,7 @@ namespace VRF_ML
             if (pdLmt[2] > 0 && pdLmt[2] < gd_TtlPPLength)
             {
                 string errLab = STC_GLB.mgo_Dba.Get_Language(123);      // Drop制限
-                string sUnit = uc.dspUnitLength;
+                string sUnit = uc.get_dspUnitLength();
                 string nMsg = uc.CnvertActLemgth(gd_TtlPPLength, false); ;
                 nMsg = nMsg + " " + sUnit;
                 nMsg = nMsg + " (" + errLab;
@@ -529,7 +529,7 @@ namespace VRF_ML
                 lbl_TtalPLength.Text = nMsg;
                 errMsg = STC_GLB.mgo_Dba.Get_Language(180);      // 管路合計がリミット[]を超えています。
                 string str1 = uc.CnvertActLemgth(pdLmt[2], false);
-                errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
             }
@@ -537,7 +537,7 @@ namespace VRF_ML
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(1312);      // 管路合計
                 string str1 = uc.CnvertActLemgth(pdLmt[3], false);
-                errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
             }
@@ -550,7 +550,7 @@ namespace VRF_ML
                 {
                     errMsg = STC_GLB.mgo_Dba.Get_Language(1159);      // 最大高低差の限界が[]
                     string str1 = uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(g_dtOutrMS.Rows[0]["Lmt_PipeHL"].ToString()), false);
-                    errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                    errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                     return false;
                 }
@@ -574,7 +574,7 @@ namespace VRF_ML
                         {
                             errMsg = STC_GLB.mgo_Dba.Get_Language(1313);      // 同一分配の最大配管長差が許容範囲外です。
                             string str1 = uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(g_dtOutrMS.Rows[0]["Lmt_PipeLength_Diff"].ToString()), false);
-                            errMsg = string.Format(errMsg, str1) + uc.dspUnitLength;
+                            errMsg = string.Format(errMsg, str1) + uc.get_dspUnitLength();
                             STC_GLB.StsStrp_NG(stsStrip, errMsg);
                             return false;
                         }

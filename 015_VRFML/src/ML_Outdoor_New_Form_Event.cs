@@ -20,7 +20,7 @@ namespace VRF_ML
             // Keeps a copy of the rows as they were before the table is cleared and rebuilt from
             // the controls below.
             gdt_IndoorBk = gdt_Indoor.Copy();
-            int mi_MxIndrIndex = NewVRF.Utils.MaxIndrIndex;
+            int mi_MxIndrIndex = NewVRF.Utils.get_MaxIndrIndex();
             int mi_InstalledIndoorIndex = 0; //DB에 저장되어있는 가장 큰 Indoor index
             int m_iConnNos = 0;
 

@@ -267,7 +267,7 @@ namespace VRF_ML
 			g_Outdr_Index = STC_GLB.Cnvrt_int(0, listViewItemEx.ItemKey);
 			gCF_Piping.Outdr_Index = g_Outdr_Index;
 			SetOutdoorInfo2_dtRowOutdoor(listViewItemEx.ItemKey);
-			_ = commonModule.get_PipeDiaOfPipeB(Utils._Series, Utils._dtRowOutdoor["Outdr_Model"].ToString(), 0.0);
+			commonModule.get_PipeDiaOfPipeB(Utils._Series, Utils._dtRowOutdoor["Outdr_Model"].ToString(), 0.0);
 			make_IndoorPipeUnit(listViewItemEx.ItemKey);
 			// A drawing that fails, for example for status "2", unchecks the item so it cannot
 			// stay selected without a diagram.

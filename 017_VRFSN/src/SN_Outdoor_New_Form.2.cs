@@ -1,5 +1,6 @@
 using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using NewVRF;
 using System;
 using System.Data;

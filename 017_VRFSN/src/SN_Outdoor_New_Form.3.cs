@@ -1,7 +1,7 @@
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
-using NewVRF.IF;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.Data;
 using System.Drawing;

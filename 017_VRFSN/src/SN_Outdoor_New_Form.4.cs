@@ -5,6 +5,7 @@ namespace VRF_SN
     using NewVRF.CustomTool;
     using NewVRF.Forms;
     using NewVRF.Modure;
+    using Utils = NewVRF.Utils;
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;

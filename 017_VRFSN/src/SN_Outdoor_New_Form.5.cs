@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static NewVRF.CommonConst;
-using static NewVRF.Message_Common;
 
 namespace VRF_SN {
     public partial class SN_Outdoor_New_Form : Form {
