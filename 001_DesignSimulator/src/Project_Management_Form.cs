@@ -528,7 +528,7 @@ namespace DesignSimulator
                     string[] LstTagID = null;
                     // Only a return of 0 counts as extracted. Each extracted XML is deleted as
                     // soon as it has been read.
-                    int iRet = XML.Separete_XMLFile(8, cp_file_FullPath, ref XMLPath, ref LstTagID); // PrjMngID=8
+                    int iRet = XML.Separete_XMLFile(8, cp_file_FullPath, out XMLPath, out LstTagID); // PrjMngID=8
                     if (iRet == 0)
                     {
                         DataTable dt_Prj = XML.Read_ProjectXML(XMLPath);
@@ -602,7 +602,7 @@ namespace DesignSimulator
             int cnt = 0;
             string XMLPath = "";
             string[] LstTagID = null;
-            int sp_flg = XML.Separete_XMLFile(6, ps_cpFLPath, ref XMLPath, ref LstTagID); // IndorID=6
+            int sp_flg = XML.Separete_XMLFile(6, ps_cpFLPath, out XMLPath, out LstTagID); // IndorID=6
             if (sp_flg == 0)
             {
                 DataTable dt_Indr = XML.Read_IndoorXML(XMLPath);
@@ -621,7 +621,7 @@ namespace DesignSimulator
             int cnt = 0;
             string XMLPath = "";
             string[] LstTagID = null;
-            int sp_flg = XML.Separete_XMLFile(1, ps_cpFLPath, ref XMLPath, ref LstTagID); // OutdrID=1
+            int sp_flg = XML.Separete_XMLFile(1, ps_cpFLPath, out XMLPath, out LstTagID); // OutdrID=1
             if (sp_flg == 0)
             {
                 DataTable dt_Outdr = XML.Read_OutdoorXML(XMLPath);
@@ -639,7 +639,7 @@ namespace DesignSimulator
             string destination = "";
             string XMLPath = "";
             string[] LstTagID = null;
-            int sp_flg = XML.Separete_XMLFile(0, ps_cpFLPath, ref XMLPath, ref LstTagID);   // Preference=0
+            int sp_flg = XML.Separete_XMLFile(0, ps_cpFLPath, out XMLPath, out LstTagID);   // Preference=0
             if (sp_flg == 0)
             {
                 DataTable dt_prferece = XML.Read_Preference_XML(XMLPath);
