@@ -27,7 +27,14 @@ namespace NewVRF
         Global = General, LG = General, GRAND = General, Zentaria = General
     }
 
-    public enum enm_Capacity { KW, KCal_h, BTU_h, Ton }
+    public enum enm_Capacity
+    {
+        KW, KCal_h, BTU_h, Ton,
+        // M_Outdoor Kind_Capa of the 18 and 20 ton outdoor units (1, 2: SimpleSetting_Class tests the same
+        // "more than four units or Kind_Capa 1 or 2" before Get_THCoeff_MLPz).
+        C18ton = 1,
+        C20ton = 2
+    }
 
     public enum enm_Destination
     {
@@ -130,7 +137,10 @@ namespace NewVRF
         DX_kit_AOU = 30002,
         AH_Unit = 30005,
         IvtrChilr = 30008,
-        Future_Unit = 30010
+        Future_Unit = 30010,
+        // Utility evaporators: the DX kits, whose dan gets SPInfo 100 (005's CommonModule marks 30001/30002 so).
+        UE = DX_Kit,
+        UE_Mini = DX_kit_AOU
     }
 
     public enum enm_Language
@@ -182,7 +192,11 @@ namespace NewVRF
 
         // The power line rows' kinds of outdoor and indoor units (D_Project_Power: 1, 2).
         MDS_OUTDR = Outdoor,
-        MDS_INDR = Indoor
+        MDS_INDR = Indoor,
+        // get_PowerLine_Units reads kind 13 from M_Header ("Hdr"); kind 14 (M_RbUnit) is the other unit kind
+        // make_PowerLineItem_Unit is given, whose rows bring no cable size/PS for the series table to fill.
+        MDS_HEADER = BranchBox,
+        MDS_SUB = RbUnit
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Modure
 {
+    using enm_Preference = NewVRF.Modure.Config_Cls.enm_Preference;
     public class DataAccess_Class
     {
         private CommonModule CM = new CommonModule();
@@ -3282,7 +3283,7 @@ namespace NewVRF.Modure
 
                 for (int i = 0; i < _dAry.Length; i++)
                 {
-                    _dAry[i] = UC.formatstdDegitDouble(enm_Preference.enm_Capacity, _dAry[i]);
+                    _dAry[i] = UC.formatstdDegitDouble(NewVRF.enm_Preference.enm_Capacity, _dAry[i]);
                 }
             }
 

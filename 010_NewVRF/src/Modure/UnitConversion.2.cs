@@ -2010,7 +2010,7 @@ namespace NewVRF.Modure
         {
             // The label follows the user's preferred diameter unit.
             int user_unit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[9]].ToString());
-            return Utils.getUnitDescription((int)enm_Preference.enm_PPDiameter, user_unit);
+            return Utils.getUnitDescription((int)enm_PrefGroup.Piping, user_unit);
         }
 
 
