@@ -15,6 +15,19 @@ namespace NewVRF.CustomTool
 {
     public class IndoorPipeUnit : Control
     {
+        /// <summary>
+        /// RB unit kind the piping drawing tests for a branch at the unit's own level. Its value is
+        /// held nowhere; it lies past the _RbInfo values, so no stored RBinfo matches it.
+        /// </summary>
+        public enum RBinfo { RbimjinBranch = 5 }
+
+        /// <summary>
+        /// Four-way ceiling types that add their C length at their own level. Their codes are held
+        /// nowhere; they lie in the special range from 29000 that no catalogue type of the type
+        /// lists uses.
+        /// </summary>
+        public enum IndrType { CLG3_FOUR = 29003, CLG3_FOUR2 = 29004 }
+
         Assembly g_asm = Assembly.GetExecutingAssembly();
 
         DataAccess_Class DA = new DataAccess_Class();
