@@ -565,7 +565,7 @@ namespace VRF_ML
         /// </summary>
         private void UnitLabel()
         {
-            enm_Preference lenmPreference = enm_Preference.Temperature;
+            enm_Preference lenmPreference = enm_Preference.enm_Temperature;
             int li_MessageIndex = 0;
             int li_Idx = 37;
             for (int i = 1; i <= li_Idx; i++)
@@ -576,18 +576,18 @@ namespace VRF_ML
                     case 2:
                     case 3:
                     case 5:
-                        lenmPreference = enm_Preference.Temperature;
+                        lenmPreference = enm_Preference.enm_Temperature;
                         li_MessageIndex = 0;
                         break;
                     case 4:
-                        lenmPreference = enm_Preference.Capacity;
+                        lenmPreference = enm_Preference.enm_Capacity;
                         li_MessageIndex = 2;
                         break;
                     case 8:
                     case 9:
                     case 13:
                     case 14:
-                        lenmPreference = enm_Preference.PipingLength;
+                        lenmPreference = enm_Preference.enm_Length;
                         li_MessageIndex = 0;
                         break;
                     case 6:
@@ -615,7 +615,7 @@ namespace VRF_ML
                         break;
                     case 33:
                     case 34:
-                        lenmPreference = enm_Preference.Capacity;
+                        lenmPreference = enm_Preference.enm_Capacity;
                         li_MessageIndex = 1;
                         break;
                 }
@@ -631,13 +631,13 @@ namespace VRF_ML
 
         private void UnitLabel_Lngth()
         {
-            enm_Preference lenmPreference = enm_Preference.PipingLength;
+            enm_Preference lenmPreference = enm_Preference.enm_Length;
             int li_MessageIndex = 0;
             // The loop runs to 101 + gi_MxIndooNos inclusive, which is one more label than there
             // are indoor units.
             for (int i = 101; i <= (101 + gi_MxIndooNos); i++)
             {
-                lenmPreference = enm_Preference.PipingLength;
+                lenmPreference = enm_Preference.enm_Length;
                 li_MessageIndex = 0;
                 NewVRF.CustomTool.UnitLabel lblLength = UnitLabel_lng(i);
                 if (lblLength != null)
@@ -668,13 +668,13 @@ namespace VRF_ML
                     case 1:
                     case 2:
                     case 5:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.Temperature, 0, i);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Temperature, 0, i);
                         break;
                     case 3:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.Capacity, 1, i);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Capacity, 1, i);
                         break;
                     case 4:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.Capacity, 2, i);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Capacity, 2, i);
                         break;
                     case 6:
                     case 8:
@@ -682,7 +682,7 @@ namespace VRF_ML
                     case 12:
                     case 14:
                     case 17:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.PipingLength, 0, 101);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Length, 0, 101);
                         break;
                     case 7:
                     case 9:
@@ -690,12 +690,12 @@ namespace VRF_ML
                     case 13:
                     case 15:
                     case 18:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.PipingLength, 0, 102);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Length, 0, 102);
                         break;
                     case 16:
                     case 30:
                     case 31:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.PipingLength, 14, 103);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Length, 14, 103);
                         break;
                 }
 

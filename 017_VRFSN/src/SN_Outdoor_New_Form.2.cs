@@ -17,10 +17,10 @@ namespace VRF_SN
             {
                 // New indexes are one past the current maximum. For example, max 4 gives index 5,
                 // named with the preference prefix plus "5".
-                gi_OutdrIdx = Utils.MaxOutdrIndex + 1;
+                gi_OutdrIdx = Utils.get_MaxOutdrIndex() + 1;
                 txt_Name.Text = Utils._dtPrefernce.Rows[0]["OutdoorName"].ToString() + gi_OutdrIdx.ToString();
                 txt_Comment.Text = "";
-                gi_IndrIdx = Utils.MaxIndrIndex + 1;
+                gi_IndrIdx = Utils.get_MaxIndrIndex() + 1;
                 txt_Name_Indr.Text = Utils._dtPrefernce.Rows[0]["IndoorName"].ToString() + gi_IndrIdx.ToString();
                 txt_Comment_Indr.Text = "";
    
@@ -43,7 +43,7 @@ namespace VRF_SN
                     gi_OutDR_Model = 0;
                     gi_INDR_Model = 0;
                 }
-               gi_IndrIdx = Utils.MaxIndrIndex + 1;
+               gi_IndrIdx = Utils.get_MaxIndrIndex() + 1;
             }
             else
             {
@@ -145,7 +145,7 @@ namespace VRF_SN
                 CM.set_DryWet_Para(Utils._Series,Utils._dtRowOutdoor["Outdr_Model"].ToString(), "C");
                 // In mode 0 without manual selection, Outdr_Model was set to 0 above, so the
                 // calculation uses model 0 here.
-                t_Tdew = UC.CalcDafaultRelativeHumidity_DBT("C", 0.0, STC_GLB.Cnvrt_Double(t_DT));
+                t_Tdew = UC.CalcDafaultRelativeHumidity_DBT("C", 0, STC_GLB.Cnvrt_Double(t_DT));
                 CM.reset_DryWet_Para();
 
                 UC.CnvertActIndrCondition(t_DT, t_Tdew, out t_Temp, out t_Rate);
@@ -317,7 +317,7 @@ namespace VRF_SN
                 string t_Rate = "";
                 string t_Tdew;
                 CM.set_DryWet_Para(Utils._Series, Utils._dtRowOutdoor["Outdr_Model"].ToString(), "C");
-                t_Tdew = UC.CalcDafaultRelativeHumidity_DBT("C", 0.0, STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Temp_C"].ToString()));
+                t_Tdew = UC.CalcDafaultRelativeHumidity_DBT("C", 0, STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Temp_C"].ToString()));
                 CM.reset_DryWet_Para();
                 UC.CnvertActIndrCondition(Utils._dtRowIndoor["Temp_C"].ToString(), t_Tdew, out t_Temp, out t_Rate);
 

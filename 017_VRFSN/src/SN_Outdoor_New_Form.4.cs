@@ -43,7 +43,7 @@ namespace VRF_SN
                 // The entered length is rounded down before it is compared with the maximum and
                 // rounded up before it is compared with the minimum. A value that crosses a limit
                 // only in its hidden decimals therefore still passes.
-                if ((num3 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.Lingth, num) > this.UC.formatstdDegitDouble(enm_Preference.Lingth, num3)))
+                if ((num3 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, num) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num3)))
                 {
                     msg = Utils.get_ErrorMessage(ErrorMessageType.ValueInRangeErr, new string[] { 
                         this.UC.CnvertActLemgth(num4, false), this.UC.CnvertActLemgth(num3, false)
@@ -58,7 +58,7 @@ namespace VRF_SN
                     // run.
                     return false;
                 }
-                if ((num3 > 0.0) && (this.UC.formatStdDegitRoundUp(enm_Preference.Lingth, num) < this.UC.formatstdDegitDouble(enm_Preference.Lingth, num4)))
+                if ((num3 > 0.0) && (this.UC.formatStdDegitRoundUp(enm_Preference.enm_Length, num) < this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num4)))
                 {
                     msg = Utils.get_ErrorMessage(ErrorMessageType.ValueInRangeErr, new string[] { 
                         this.UC.CnvertActLemgth(num4, false), this.UC.CnvertActLemgth(num3, false)
@@ -74,7 +74,7 @@ namespace VRF_SN
                 // A height limit of 0 or less disables the height check. When the check applies,
                 // the message gives 0 as the lower bound.
                 double num5 = STC_GLB.Cnvrt_Double(table.Rows[0]["Lmt_PipeHL"].ToString());
-                if ((num5 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.Lingth, num2) > this.UC.formatstdDegitDouble(enm_Preference.Lingth, num5)))
+                if ((num5 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, num2) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num5)))
                 {
                     msg = Utils.get_ErrorMessage(ErrorMessageType.ValueInRangeErr, new string[] { "0", this.UC.CnvertActLemgth(num5, false) });
                     this.NumericTextBox(12).set_errorProvider = msg;

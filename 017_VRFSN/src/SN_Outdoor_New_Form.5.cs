@@ -489,7 +489,7 @@ namespace VRF_SN {
             this.unitLabel15.Location = new Point(227, 11);
             this.unitLabel15.messageSubIndex = 0;
             this.unitLabel15.Name = "unitLabel15";
-            this.unitLabel15.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel15.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel15.Size = new Size(30, 14);
             this.unitLabel15.TabIndex = 37;
             this.unitLabel15.Text = "unitL";
@@ -765,7 +765,7 @@ namespace VRF_SN {
             this.unitLabel11.Location = new Point(248, 11);
             this.unitLabel11.messageSubIndex = 0;
             this.unitLabel11.Name = "unitLabel11";
-            this.unitLabel11.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel11.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel11.Size = new Size(30, 14);
             this.unitLabel11.TabIndex = 76;
             this.unitLabel11.Text = "unitL";
@@ -807,7 +807,7 @@ namespace VRF_SN {
             this.unitLabel12.Location = new Point(635, 82);
             this.unitLabel12.messageSubIndex = 0;
             this.unitLabel12.Name = "unitLabel12";
-            this.unitLabel12.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel12.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel12.Size = new Size(30, 14);
             this.unitLabel12.TabIndex = 85;
             this.unitLabel12.Text = "unitL";
@@ -1122,7 +1122,7 @@ namespace VRF_SN {
             this.unitLabel10.Location = new Point(658, 36);
             this.unitLabel10.messageSubIndex = 0;
             this.unitLabel10.Name = "unitLabel10";
-            this.unitLabel10.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel10.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel10.Size = new Size(30, 14);
             this.unitLabel10.TabIndex = 38;
             this.unitLabel10.Text = "unitL";
@@ -1162,7 +1162,7 @@ namespace VRF_SN {
             this.unitLabel9.Location = new Point(339, 36);
             this.unitLabel9.messageSubIndex = 0;
             this.unitLabel9.Name = "unitLabel9";
-            this.unitLabel9.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel9.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel9.Size = new Size(30, 14);
             this.unitLabel9.TabIndex = 35;
             this.unitLabel9.Text = "unitL";
@@ -1223,7 +1223,7 @@ namespace VRF_SN {
             this.unitLabel3.Location = new Point(657, 18);
             this.unitLabel3.messageSubIndex = 0;
             this.unitLabel3.Name = "unitLabel3";
-            this.unitLabel3.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel3.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel3.Size = new Size(30, 14);
             this.unitLabel3.TabIndex = 24;
             this.unitLabel3.Text = "unitL";
@@ -1273,7 +1273,7 @@ namespace VRF_SN {
             this.unitLabel2.Location = new Point(352, 18);
             this.unitLabel2.messageSubIndex = 0;
             this.unitLabel2.Name = "unitLabel2";
-            this.unitLabel2.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel2.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel2.Size = new Size(30, 14);
             this.unitLabel2.TabIndex = 20;
             this.unitLabel2.Text = "unitL";
@@ -1313,7 +1313,7 @@ namespace VRF_SN {
             this.unitLabel1.Location = new Point(184, 18);
             this.unitLabel1.messageSubIndex = 0;
             this.unitLabel1.Name = "unitLabel1";
-            this.unitLabel1.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel1.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel1.Size = new Size(30, 14);
             this.unitLabel1.TabIndex = 17;
             this.unitLabel1.Text = "unitL";
@@ -1363,7 +1363,7 @@ namespace VRF_SN {
             this.unitLabel14.Location = new Point(109, 15);
             this.unitLabel14.messageSubIndex = 0;
             this.unitLabel14.Name = "unitLabel14";
-            this.unitLabel14.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel14.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel14.Size = new Size(35, 14);
             this.unitLabel14.TabIndex = 30;
             this.unitLabel14.Text = "unitL";
@@ -1393,7 +1393,7 @@ namespace VRF_SN {
             this.unitLabel8.Location = new Point(261, 36);
             this.unitLabel8.messageSubIndex = 0;
             this.unitLabel8.Name = "unitLabel8";
-            this.unitLabel8.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel8.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel8.Size = new Size(30, 14);
             this.unitLabel8.TabIndex = 29;
             this.unitLabel8.Text = "unitL";
@@ -1433,7 +1433,7 @@ namespace VRF_SN {
             this.unitLabel7.Location = new Point(261, 15);
             this.unitLabel7.messageSubIndex = 0;
             this.unitLabel7.Name = "unitLabel7";
-            this.unitLabel7.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel7.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel7.Size = new Size(30, 14);
             this.unitLabel7.TabIndex = 25;
             this.unitLabel7.Text = "unitL";
@@ -1487,7 +1487,7 @@ namespace VRF_SN {
             this.unitLabel13.Location = new Point(83, 15);
             this.unitLabel13.messageSubIndex = 0;
             this.unitLabel13.Name = "unitLabel13";
-            this.unitLabel13.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel13.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel13.Size = new Size(35, 14);
             this.unitLabel13.TabIndex = 27;
             this.unitLabel13.Text = "unitL";
@@ -1517,7 +1517,7 @@ namespace VRF_SN {
             this.unitLabel6.Location = new Point(271, 39);
             this.unitLabel6.messageSubIndex = 0;
             this.unitLabel6.Name = "unitLabel6";
-            this.unitLabel6.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel6.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel6.Size = new Size(30, 14);
             this.unitLabel6.TabIndex = 26;
             this.unitLabel6.Text = "unitL";
@@ -1559,7 +1559,7 @@ namespace VRF_SN {
             this.unitLabel5.Location = new Point(409, 15);
             this.unitLabel5.messageSubIndex = 0;
             this.unitLabel5.Name = "unitLabel5";
-            this.unitLabel5.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel5.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel5.Size = new Size(30, 14);
             this.unitLabel5.TabIndex = 23;
             this.unitLabel5.Text = "unitL";
@@ -1589,7 +1589,7 @@ namespace VRF_SN {
             this.unitLabel4.Location = new Point(271, 15);
             this.unitLabel4.messageSubIndex = 0;
             this.unitLabel4.Name = "unitLabel4";
-            this.unitLabel4.Preference = NewVRF.enm_Preference.None;
+            this.unitLabel4.Preference = NewVRF.enm_Preference.enm_Language;
             this.unitLabel4.Size = new Size(30, 14);
             this.unitLabel4.TabIndex = 21;
             this.unitLabel4.Text = "unitL";

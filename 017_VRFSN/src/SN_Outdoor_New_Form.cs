@@ -423,11 +423,11 @@ namespace VRF_SN
 			{
 				if (radioButton10.Checked)
 				{
-					Visible_Controle_LampButton(showFlg: false);
+					Visible_Controle_LampButton(false);
 				}
 				else
 				{
-					Visible_Controle_LampButton(showFlg: true);
+					Visible_Controle_LampButton(true);
 				}
 			}
 		}
@@ -819,14 +819,14 @@ namespace VRF_SN
 				disp_Indoor_Spec(gi_INDR_Model);
 				set_AirFlowDefault();
 				Make_CombPPSize();
-				Check_HiLowLimit();
+				Check_HiLowLimit(false);
 				if (!gb_LoadFlg)
 				{
 					button_Click(button3, null);
 				}
 				// The dry/wet parameters for the chosen outdoor model apply only while the
 				// defaults for boxes 4 and 5 are set, then they are reset.
-				CM.set_DryWet_Para(Utils._Series, Utils._dtRowOutdoor["Outdr_Model"].ToString());
+				CM.set_DryWet_Para(Utils._Series, Utils._dtRowOutdoor["Outdr_Model"].ToString(), "C");
 				gCF_Indoor_New.set_DafaultValue2nmTextBox2(NumericTextBox(4), NumericTextBox(5));
 				CM.reset_DryWet_Para();
 			}
