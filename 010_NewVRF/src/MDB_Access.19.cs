@@ -769,7 +769,7 @@ namespace NewVRF
         public int Ins_T_PipeLength(string ps_Outdr_Index, string ps_Series, int pi_Pipe_Kind, string ps_PipeDia, double pd_Plength)
         {
             return executeQuery("INSERT INTO T_PipeLength (Outdr_Index, Series, Pipe_Kind, PipeDia, xPipeDia, Plength) VALUES (?, ?, ?, ?, ?, ?)",
-                                ps_Outdr_Index, ps_Series, pi_Pipe_Kind, ps_PipeDia, ps_PipeDia, pd_Plength);
+                                ps_Outdr_Index, ps_Series, pi_Pipe_Kind, ps_PipeDia, ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_PipeDia), pd_Plength);
         }
 
         /// <summary>
@@ -1355,6 +1355,99 @@ namespace NewVRF
                 SubMessageOut(1, "Get_T_TotalizationUnit: " + ex.Message.ToString());
             }
             return ldt_Ret;
+        }
+
+        /// <summary>
+        /// The standard-piping (ASHRAE) result of one outdoor unit: a row per diameter of
+        /// pdt_PipeLength (PipeDia, Sum_Plength as Get_Sum_T_PipeLength returns it). The total
+        /// refrigerant goes with each row into TotalRefg where the table has that column.
+        /// </summary>
+        public int Ins_T_PipeLength_Nml(DataRow pdtRowOutr, DataTable pdt_PipeLength, double pd_CalcTotalRefg)
+        {
+            if (pdtRowOutr == null || pdt_PipeLength == null)
+            {
+                return 0;
+            }
+            DataTable ldt = new DataTable("T_PipeLength_Nml");
+            ldt.Columns.Add("Outdr_Index", typeof(int));
+            ldt.Columns.Add("Series", typeof(string));
+            ldt.Columns.Add("PipeDia", typeof(string));
+            ldt.Columns.Add("xPipeDia", typeof(double));
+            ldt.Columns.Add("Plength", typeof(double));
+            ldt.Columns.Add("TotalRefg", typeof(double));
+            foreach (DataRow dr in pdt_PipeLength.Rows)
+            {
+                ldt.Rows.Add(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtRowOutr["Outdr_Index"].ToString()), pdtRowOutr["Series"].ToString(),
+                             dr["PipeDia"].ToString(), ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr["PipeDia"].ToString()),
+                             ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr["Sum_Plength"].ToString()), pd_CalcTotalRefg);
+            }
+            return insertRows("T_PipeLength_Nml", "", ldt);
+        }
+
+        /// <summary>
+        /// The line counts (M_RCType.LineNos) of the two remote controllers of an indoor unit, as
+        /// Line1 and Line2.
+        /// </summary>
+        public DataTable Serch_D_Indoor_RCLine(string ps_Series, string ps_INDR_Index)
+        {
+            return selectRows("SELECT D_Indoor.INDR_Index, D_Indoor.RC1_Type, D_Indoor.RC2_Type, R1.LineNos AS Line1, R2.LineNos AS Line2"
+                              + " FROM (D_Indoor LEFT JOIN M_RCType AS R1 ON D_Indoor.RC1_Type = R1.RC_Type)"
+                              + " LEFT JOIN M_RCType AS R2 ON D_Indoor.RC2_Type = R2.RC_Type"
+                              + " WHERE D_Indoor.Series = ? AND D_Indoor.INDR_Index = ?", "D_Indoor",
+                              ps_Series, ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_INDR_Index));
+        }
+
+        /// <summary>
+        /// The indoor models of the series that lumping lists: the M_Indoor spec with the type,
+        /// in type and selection order, without discontinued models.
+        /// </summary>
+        public DataTable Get_LumpingIndoorLIst(string ps_Series)
+        {
+            return selectRows("SELECT M_Indoor.*, M_Indr_Select.INDR_Type, M_Indr_Select.Select_Order"
+                              + " FROM M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model"
+                              + " WHERE M_Indr_Select.Series = ? AND (M_Indoor.Discon_Flg = 0 OR M_Indoor.Discon_Flg Is Null)"
+                              + " ORDER BY M_Indr_Select.INDR_Type, M_Indr_Select.Select_Order", "M_Indoor", ps_Series);
+        }
+
+        /// <summary>
+        /// Per outdoor unit of the series, the sums over its component units (T_Outdoor rows with
+        /// Conpo_No other than 0) of the factory charge (Refrg_FuctOfSum) and the refrigerant
+        /// check value (RefgValOfSum).
+        /// </summary>
+        public DataTable get_T_Outdoor_RefA(string ps_Series)
+        {
+            return selectRows("SELECT T_Outdoor.Outdr_Index, Sum(M_Outdoor.Refrg_Fuct) AS Refrg_FuctOfSum, Sum(M_Outdoor.RefgVal) AS RefgValOfSum"
+                              + " FROM T_Outdoor INNER JOIN M_Outdoor ON T_Outdoor.Outdr_Model = M_Outdoor.OutDR_Model"
+                              + " WHERE T_Outdoor.Series = ? AND T_Outdoor.Conpo_No <> 0 GROUP BY T_Outdoor.Outdr_Index", "T_Outdoor", ps_Series);
+        }
+
+        /// <summary>
+        /// The additional refrigerant of each outdoor unit of the series (piping, stopped modules
+        /// and shut-off valves), as PipingRecalc_Form writes it to T_MaterialDetail under
+        /// Material_Kind 11 (enm_AddRefrigerantPipeSize).
+        /// </summary>
+        public DataTable get_RefA_MaterialList(string ps_Series)
+        {
+            return selectRows("SELECT Outdr_Index, Quantity FROM T_MaterialDetail WHERE Series = ? AND Material_Kind = ?", "T_MaterialDetail",
+                              ps_Series, (int)enm_Material_Kind.enm_AddRefrigerantPipeSize);
+        }
+
+        /// <summary>
+        /// Keeps the values of one kind (1: the project path) in T_HoldData, replacing what that
+        /// kind held.
+        /// </summary>
+        public int UpInsert_T_HoldData(int pi_Kind, string[] ps_Data)
+        {
+            object[] lo_Data = { "", "", "" };
+            for (int i = 0; ps_Data != null && i < ps_Data.Length && i < lo_Data.Length; i++)
+            {
+                lo_Data[i] = ps_Data[i] ?? "";
+            }
+            if (deleteRows("T_HoldData", new string[] { "HoldKind" }, pi_Kind.ToString()) < 0)
+            {
+                return -1;
+            }
+            return executeQuery("INSERT INTO T_HoldData (HoldKind, Data1, Data2, Data3) VALUES (?, ?, ?, ?)", pi_Kind, lo_Data[0], lo_Data[1], lo_Data[2]);
         }
     }
 }
