@@ -202,6 +202,10 @@ namespace DesignSimulator
         private void Add_ChildNode_DirInfo(TreeNode p_node)
         {
             string currentPath = p_node.FullPath;
+            // A drive node's text already ends with the separator ("C:\", "/"), so its children's
+            // paths hold it twice; rebuilt from parent and name as Open_LastOpenNode does ("//tmp"
+            // is not taken as a folder on Unix).
+            if (System.IO.Path.GetDirectoryName(currentPath) != null) currentPath = Utils.PathCombine(new string[] { System.IO.Path.GetDirectoryName(currentPath), System.IO.Path.GetFileName(currentPath) });
             #region org
             try
             {
@@ -252,6 +256,8 @@ namespace DesignSimulator
 
         private void setListItem(string filePath)
         {
+            // Rebuilt from parent and name as in Add_ChildNode_DirInfo.
+            if (System.IO.Path.GetDirectoryName(filePath) != null) filePath = Utils.PathCombine(new string[] { System.IO.Path.GetDirectoryName(filePath), System.IO.Path.GetFileName(filePath) });
             // Set_ListviewHeader calls Clear, which drops both items and columns, so each listing
             // replaces the last one. On an access or IO error the list keeps its headers and any
             // items added before the failure.
@@ -1266,6 +1272,7 @@ namespace DesignSimulator
             this.treeView1.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.treeView1.Location = new Point(0, 28);
             this.treeView1.Name = "treeView1";
+            this.treeView1.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
             this.treeView1.Size = new Size(259, 448);
             this.treeView1.TabIndex = 1;
             // panel1

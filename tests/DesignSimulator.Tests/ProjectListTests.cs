@@ -1,0 +1,100 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using DesignSimulator;
+using Xunit;
+
+namespace DesignSimulator.Tests
+{
+    /// <summary>
+    /// The launcher's project list (Project_Management_Form) over a folder the test makes: the
+    /// form opens at the folder last used, lists its project files with the details read from
+    /// each file, and Load hands the chosen project back.
+    /// </summary>
+    public class ProjectListTests : IDisposable
+    {
+        private readonly string dbPath;
+        private readonly string folder;
+
+        public ProjectListTests()
+        {
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            dbPath = Path.Combine(Path.GetTempPath(), "DesignSimulatorTests_" + Guid.NewGuid().ToString("N") + ".mdb");
+            File.Copy(Path.Combine(baseDir, "VRF.mdb"), dbPath);
+            folder = Path.Combine(Path.GetTempPath(), "DesignSimulatorTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+
+            // The preference row the programs start with (what Utils.ReadConfig loads), logging to
+            // the temporary folder.
+            DataSet ds = new DataSet();
+            ds.ReadXml(Path.Combine(baseDir, "Preference.xml"));
+            NewVRF.Utils._dtPrefernce = ds.Tables[0].Copy();
+            NewVRF.Utils._dtPrefernce.Rows[0]["Log_Fldr"] = Path.GetTempPath();
+
+            NewVRF.ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = dbPath;
+            NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+        }
+
+        public void Dispose()
+        {
+            NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+            File.Delete(dbPath);
+            Directory.Delete(folder, true);
+        }
+
+        private static T Find<T>(Form frm, string name) where T : Control
+        {
+            return (T)frm.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void TheProjectListShowsTheFolderProjectsAndLoadHandsTheChosenOneBack()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample_Project.fgl"), Path.Combine(folder, "Sample_Project.fgl"));
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a project");
+            NewVRF.Utils._PrjFullPath = folder;
+
+            using (Project_Management_Form frm = new Project_Management_Form())
+            {
+                frm.Show();
+                // The folder's files are listed (both), then the project list is built from them.
+                Assert.Equal(2, Find<ListView>(frm, "listView1").Items.Count);
+                Find<Button>(frm, "button12").PerformClick();
+
+                DataGridView dtg = Find<DataGridView>(frm, "dtg_files");
+                Assert.True(dtg.Visible);
+                Assert.Single(dtg.Rows);
+                DataGridViewRow row = dtg.Rows[0];
+                Assert.Equal("Sample Project", row.Cells["PRJ_Name"].Value);
+                Assert.Equal("S-0001", row.Cells["ManageNo"].Value);
+                Assert.Equal("Customer A", row.Cells["Customer"].Value);
+                Assert.Equal("Sample_Project", row.Cells["fileName"].Value);
+
+                row.Selected = true;
+                Find<Button>(frm, "button11").PerformClick();
+
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
+                Assert.Equal("Sample_Project", frm.Selected_FileName);
+                Assert.True(File.Exists(Path.Combine(frm.FullPath, frm.Selected_FileName + ".fgl")));
+            }
+        }
+
+        [Fact]
+        public void AFileThatIsNotAProjectIsLeftOutAndLoadKeepsTheListOpen()
+        {
+            File.WriteAllText(Path.Combine(folder, "Broken.fgl"), "Project.XML\r\n");
+            NewVRF.Utils._PrjFullPath = folder;
+
+            using (Project_Management_Form frm = new Project_Management_Form())
+            {
+                frm.Show();
+                Find<Button>(frm, "button12").PerformClick();
+                Assert.Empty(Find<DataGridView>(frm, "dtg_files").Rows);
+
+                Find<Button>(frm, "button11").PerformClick();
+                Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+            }
+        }
+    }
+}
