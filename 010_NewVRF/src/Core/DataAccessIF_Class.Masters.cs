@@ -162,14 +162,15 @@ namespace NewVRF.Modure
         }
 
         /// <summary>
-        /// The reducer (Reducer_ID) of a separation tube for the outdoor type and capacity at the
-        /// number of branches in one direction (horizontal or vertical).
+        /// The reducer (Reducer_ID) of a separation tube on one branch direction (horizontal or
+        /// vertical): for the outdoor type and rated capacity, the number of indoor units on that
+        /// side and their summed capacity code (the smallest TtlINDR_ModelCD at or above it).
         /// </summary>
-        public DataTable get_SP_Reducer(string ps_Outdr_Type, string ps_SPModel, string ps_Rer_TC, int pi_Nos, int pi_Direction)
+        public DataTable get_SP_Reducer(string ps_Outdr_Type, string ps_SPModel, string ps_Rer_TC, int pi_Nos, double pd_TtlINDR_ModelCD)
         {
-            return selectRows("SELECT * FROM M_SP_Reducer WHERE OutDR_Type = ? AND SP_Model = ? AND Rer_TC <= ? AND Nos = ? AND Direction = ?"
-                + " ORDER BY Rer_TC DESC", "M_SP_Reducer",
-                STC_GLB.Cnvrt_int(0, ps_Outdr_Type), ps_SPModel, STC_GLB.Cnvrt_Double(ps_Rer_TC), pi_Nos, pi_Direction);
+            return selectRows("SELECT * FROM M_SP_Reducer WHERE OutDR_Type = ? AND SP_Model = ? AND Rer_TC <= ? AND Nos = ? AND TtlINDR_ModelCD >= ?"
+                + " ORDER BY TtlINDR_ModelCD, Rer_TC DESC", "M_SP_Reducer",
+                STC_GLB.Cnvrt_int(0, ps_Outdr_Type), ps_SPModel, STC_GLB.Cnvrt_Double(ps_Rer_TC), pi_Nos, pd_TtlINDR_ModelCD);
         }
 
         /// <summary>
