@@ -174,12 +174,13 @@ namespace NewVRF.Modure
         }
 
         /// <summary>
-        /// The reducer (Reducer_ID) at a port of a separation tube between the two diameters.
+        /// The reducer (Reducer_ID) of a separation tube between the two diameters of one pipe
+        /// (pi_PipeKind 0 gas, 1 liquid, 2 discharge).
         /// </summary>
-        public DataTable get_SP_Reducer2(int pi_Port, string ps_SPModel, string ps_DiaOut, string ps_DiaIn)
+        public DataTable get_SP_Reducer2(int pi_PipeKind, string ps_SPModel, string ps_DiaOut, string ps_DiaIn)
         {
-            return selectRows("SELECT * FROM M_SP_Reducer2 WHERE Port = ? AND SP_Model = ? AND Dia_Out = ? AND Dia_In = ?", "M_SP_Reducer2",
-                pi_Port, ps_SPModel, Utils.ConvertDecimalSeparator(ps_DiaOut), Utils.ConvertDecimalSeparator(ps_DiaIn));
+            return selectRows("SELECT * FROM M_SP_Reducer2 WHERE PipeKind = ? AND SP_Model = ? AND Dia_Out = ? AND Dia_In = ?", "M_SP_Reducer2",
+                pi_PipeKind, ps_SPModel, Utils.ConvertDecimalSeparator(ps_DiaOut), Utils.ConvertDecimalSeparator(ps_DiaIn));
         }
 
         /// <summary>
