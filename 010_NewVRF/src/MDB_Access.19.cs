@@ -15,7 +15,7 @@ namespace NewVRF
         /// 更新系 SQL を ? パラメータ付きで実行します。
         /// </summary>
         /// <returns>-1 : Error, n : 件数</returns>
-        private int executeQuery(string ps_Sql, params object[] po_Values)
+        protected int executeQuery(string ps_Sql, params object[] po_Values)
         {
             int li_Ret = 0;
             try
@@ -400,7 +400,7 @@ namespace NewVRF
         /// Runs a SELECT with its values as ? parameters and returns a copy named ps_TableName
         /// (an empty table when the query fails).
         /// </summary>
-        private DataTable selectRows(string ps_Sql, string ps_TableName, params object[] po_Values)
+        protected DataTable selectRows(string ps_Sql, string ps_TableName, params object[] po_Values)
         {
             DataTable ldt_Ret = new DataTable(ps_TableName);
             try
@@ -1448,6 +1448,55 @@ namespace NewVRF
                 return -1;
             }
             return executeQuery("INSERT INTO T_HoldData (HoldKind, Data1, Data2, Data3) VALUES (?, ?, ?, ?)", pi_Kind, lo_Data[0], lo_Data[1], lo_Data[2]);
+        }
+        /// <summary>
+        /// Whether the option kind is an external power supply unit that may go with R32 safety
+        /// options: M_OptionKind.ExtPSU above No1 (the rule of DataAccess_Class.CanUseExtPSUWithR32).
+        /// </summary>
+        public bool CanUseExternalPowerSupplyUnitWithR32(string ps_Optn_Kind)
+        {
+            DataTable ldt = Get_M_OptionKind(ps_Optn_Kind);
+            if (ldt.Rows.Count == 0 || !ldt.Columns.Contains("ExtPSU"))
+            {
+                return false;
+            }
+            return (int)enm_ExtPSU.No1 < ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ldt.Rows[0]["ExtPSU"].ToString());
+        }
+
+        /// <summary>
+        /// The part list of the series (T_Option, which the option and branch kit reports read by
+        /// Material_Kind): the unit-by-unit rows of T_MaterialDetail.
+        /// </summary>
+        public int make_T_Option(string ps_Series)
+        {
+            DataTable ldt = selectRows("SELECT Material_Kind, ModelCD, Series, Outdr_Index, Quantity, INDR_Index, TypeNo FROM T_MaterialDetail WHERE Series = ?",
+                                       "T_Option", ps_Series);
+            return insertRows("T_Option", ps_Series, ldt);
+        }
+
+        /// <summary>
+        /// Adds the pipes of the series to the material list: one pipe line per diameter of
+        /// T_PipeLength with its summed length, in order of diameter.
+        /// </summary>
+        public int Ins_SumPipeLength2MaterialList(string ps_Series)
+        {
+            int li_Ret = 0;
+            DataTable ldt = selectRows("SELECT xPipeDia, Sum(Plength) AS Sum_Plength FROM T_PipeLength WHERE Series = ? GROUP BY xPipeDia ORDER BY xPipeDia",
+                                       "T_PipeLength", ps_Series);
+            for (int i = 0; i < ldt.Rows.Count; i++)
+            {
+                double ld_Length = ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldt.Rows[i]["Sum_Plength"].ToString());
+                if (ld_Length <= 0)
+                {
+                    continue;
+                }
+                if (Ins_T_MaterialList(ps_Series, (int)enm_Material_Kind.enm_pipe, "0", ldt.Rows[i]["xPipeDia"].ToString(), ld_Length,
+                                       "", 0, (i + 1).ToString()) < 0)
+                {
+                    li_Ret = -1;
+                }
+            }
+            return li_Ret;
         }
     }
 }
