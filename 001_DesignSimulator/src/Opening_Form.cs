@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
+// NewVRF.Modure.Utils is the same class as NewVRF.Utils under a second name.
+using Utils = NewVRF.Utils;
 
 namespace DesignSimulator
 {
