@@ -1498,5 +1498,17 @@ namespace NewVRF
             }
             return li_Ret;
         }
+        /// <summary>
+        /// Replaces the rows of T_Outdoor_Parcial (the outdoor units of the partial-use report)
+        /// with the rows of pdt_Parcial; null leaves the table empty.
+        /// </summary>
+        public int Ins_T_Outdoor_Parcial(DataTable pdt_Parcial)
+        {
+            if (executeQuery("DELETE FROM T_Outdoor_Parcial") < 0)
+            {
+                return -1;
+            }
+            return insertRows("T_Outdoor_Parcial", "", pdt_Parcial);
+        }
     }
 }
