@@ -161,11 +161,11 @@ CREATE TABLE D_Indoor (
   [INDR_UName] TEXT COLLATE NOCASE,
   [INDR_Model] INT,
   [FutureFlag] INT,
+  [RC1_Type] INT,
+  [RC2_Type] INT,
   [CHFlag] INT,
   [CUnt_PictNo] INT,
   [Rer_SC] DOUBLE,
-  [RC1_Type] INT,
-  [RC2_Type] INT,
   [Name_Index] INT,
   [INDR_Comment] TEXT COLLATE NOCASE,
   [Indr_Status] INT,
@@ -309,7 +309,7 @@ CREATE TABLE D_Outdoor (
   [ActConnect] DOUBLE,
   [Connect] DOUBLE,
   [xRer_TC] TEXT COLLATE NOCASE,
-  [xRer_HC] TEXT COLLATE NOCASE,
+  [xRer_HC] DOUBLE,
   [xActCapa_C] TEXT COLLATE NOCASE,
   [xActCapa_H] TEXT COLLATE NOCASE,
   [xAct_IndrTC] TEXT COLLATE NOCASE,
@@ -1220,8 +1220,8 @@ CREATE TABLE M_OptionKind (
   [Only_One] INT,
   [PressSensor] DOUBLE,
   [LineNos] INT,
-  [WifiAdp] INT,
   [ExtPSU] INT,
+  [WifiAdp] INT,
   [FAK_Flag] INT
 );
 CREATE TABLE M_OptionType_Est (
@@ -1256,13 +1256,13 @@ CREATE TABLE M_Outdoor (
   [C_Capa] DOUBLE,
   [H_Capa] DOUBLE,
   [Max_RefLeakQuantity] DOUBLE,
+  [RefgVal] DOUBLE,
   [Lmt_PipeLength_a] DOUBLE,
   [Lmt_PipeLength_Total] DOUBLE,
   [Lmt_PipeLength_abc] DOUBLE,
   [Lmt_PipeLength_Diff] DOUBLE,
   [Lmt_PipeLength_Min] DOUBLE,
   [Lmt_PipeHL] DOUBLE,
-  [RefgVal] DOUBLE,
   [Kind_Capa] INT,
   [C_CPI0] DOUBLE,
   [H_CPI0] DOUBLE,
@@ -1282,7 +1282,8 @@ CREATE TABLE M_Outdoor (
   [RptH_Capa] DOUBLE,
   [Graph_FileName] TEXT COLLATE NOCASE,
   [DXL_FLName_3D] TEXT COLLATE NOCASE,
-  [DXL_FLName_3DG] TEXT COLLATE NOCASE
+  [DXL_FLName_3DG] TEXT COLLATE NOCASE,
+  [Piping] INT
 );
 CREATE TABLE M_Outdoor_change (
   [voltage] INT,
@@ -1717,11 +1718,11 @@ CREATE TABLE M_SP_Reducer (
   [SP_Model] DOUBLE,
   [Rer_TC] DOUBLE,
   [Nos] INT,
-  [Direction] DOUBLE,
+  [TtlINDR_ModelCD] DOUBLE,
   [Reducer_ID] INT
 );
 CREATE TABLE M_SP_Reducer2 (
-  [Port] DOUBLE,
+  [PipeKind] INT,
   [SP_Model] DOUBLE,
   [Dia_Out] DOUBLE,
   [Dia_In] DOUBLE,
@@ -1915,6 +1916,12 @@ CREATE TABLE T_DXF_New (
   [Series] TEXT COLLATE NOCASE,
   [DXFKind] INT
 );
+CREATE TABLE T_HoldData (
+  [HoldKind] INT,
+  [Data1] INT,
+  [Data2] TEXT COLLATE NOCASE,
+  [Data3] TEXT COLLATE NOCASE
+);
 CREATE TABLE T_IndoorInfo (
   [xModel] TEXT COLLATE NOCASE,
   [INDR_Model] INT,
@@ -1963,6 +1970,9 @@ CREATE TABLE T_Outdoor (
   [Outdr_Index] INT,
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Model] INT
+);
+CREATE TABLE T_Outdoor_Parcial (
+  xIndex INT
 );
 CREATE TABLE T_PipeDiaLength (
   [Outdr_Index] INT,
