@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
+using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
 
@@ -5776,6 +5777,135 @@ Insert Into D_OutdrOption
         }
 
         public string[][] InternalReleases;
+
+        /// <summary>
+        /// 原材料種類の取得(SN)
+        /// </summary>
+        /// <returns></returns>
+        public string Get_Material_Kind_SN(string ps_Series, string ps_Optn_ID)
+        {
+            string wsRt = "";
+
+            DataTable dtWrk = null;
+
+            string wsSQL = "";
+
+            try
+            {
+                wsSQL = "SELECT Material_Kind FROM M_OPtionCntrl_excIndr " +
+                        "WHERE Series = {0} AND Optn_ID = {1} " +
+                        "GROUP BY Material_Kind";
+                wsSQL = string.Format(wsSQL, StringAdd(ps_Series), ps_Optn_ID);
+
+                if (executeSelectQuery(wsSQL, ref dtWrk) > 0)
+                {
+                    // The first Material_Kind is returned. An empty string means no match or an
+                    // error.
+                    wsRt = dtWrk.Rows[0]["Material_Kind"].ToString();
+                }
+                releaseDataTable(ref dtWrk);
+            }
+            catch (Exception er)
+            {
+                SubMessageOut((int)AplException.appErr, "Get_Material_Kind_SN: " + er.Message.ToString());
+            }
+
+            return wsRt;
+        }
+
+        /// <summary>
+        /// Dry_WetTempマスターテーブルのDBT取得
+        /// </summary>
+        /// <param name="ps_HC_Kind">冷暖房区分　C=冷房、H=暖房</param>
+        /// <param name="pd_DBT">DBT値</param>
+        /// <returns>計算結果</returns>
+        public double Get_WBTempDafaultDBT(string ps_HC_Kind, double pd_WBT)
+        {
+            // Unlike the DBT-to-WBT lookup, this one has no model-specific path and no "V2"
+            // fallback. A missing bracket returns -9999 at once.
+            double dd_Rtn = 0;
+            DataTable dt = null;
+            string ls_SQL = "";
+            double[] WBT_Point = new double[2];
+            double[] DBT_Point = new double[2];
+
+            try
+            {
+                //2013/12/16 RAC 20132_1301総合評価 PRG-1501
+                ls_SQL = " SELECT HC_Kind, DBTemp, WBTemp FROM M_Dry_WetTemp WHERE HC_Kind = {0} And WBTemp <= {1} And Series = {2} Order By DBTemp desc";
+                ls_SQL = string.Format(ls_SQL, StringAdd(ps_HC_Kind), Utils.ConvertDecimalSeparator(pd_WBT), StringAdd(Utils._Series));
+                if (executeSelectQuery(ls_SQL, ref dt) > 0)
+                {
+                    WBT_Point[0] = STC_GLB.Cnvrt_Double(dt.Rows[0]["WBTemp"].ToString());
+                    DBT_Point[0] = STC_GLB.Cnvrt_Double(dt.Rows[0]["DBTemp"].ToString());
+                }
+                else
+                {
+                    return -9999; //無接続
+                }
+
+                ls_SQL = " SELECT HC_Kind, DBTemp, WBTemp FROM M_Dry_WetTemp WHERE HC_Kind = {0} And WBTemp >= {1} And Series = {2} Order By DBTemp";
+                ls_SQL = string.Format(ls_SQL, StringAdd(ps_HC_Kind), Utils.ConvertDecimalSeparator(pd_WBT), StringAdd(Utils._Series));
+                if (executeSelectQuery(ls_SQL, ref dt) > 0)
+                {
+                    WBT_Point[1] = STC_GLB.Cnvrt_Double(dt.Rows[0]["WBTemp"].ToString());
+                    DBT_Point[1] = STC_GLB.Cnvrt_Double(dt.Rows[0]["DBTemp"].ToString());
+                }
+                else
+                {
+                    return -9999; //無接続
+                }
+
+                releaseDataTable(ref dt);
+                // The roles are swapped from the method above: WBT is x and DBT is y, so the
+                // result is a DBT for the given WBT.
+                dd_Rtn = STC_GLB.LineApproximation(WBT_Point[0], WBT_Point[1], DBT_Point[0], DBT_Point[1], pd_WBT);
+            }
+            catch (Exception ex)
+            {
+                SubMessageOut(1, "Get_WBTempDafaultDBT: " + ex.Message.ToString());
+                dd_Rtn = -999;
+            }
+            return dd_Rtn;
+        }
+
+        /// <summary>
+        /// M_Connectin_NG 테이블에서 조회조건에 맞는 자료를 조회한다.
+        /// </summary>
+        /// <param name="ps_Series"></param>
+        /// <param name="pi_INDR_Models"></param>
+        /// <returns></returns>
+        public DataTable get_M_ConnectinNG_FM(string ps_Series, int[] pi_INDR_Models)
+        {
+            DataTable vdt_Select = null;
+            DataTable vdt_Return = null;
+
+            string vs_SqlSelect = "";
+
+            try
+            {
+                vs_SqlSelect = "SELECT * FROM M_Connectin_NG " +
+                    "WHERE Series = {0} And INDR_Model_R1 = {1} And INDR_Model_R2 = {2} And INDR_Model_R3 = {3}";
+
+                // Only the first three entries of pi_INDR_Models are used, so the array must hold
+                // at least three. The series goes through StringAdd, but the model numbers go into
+                // the SQL text as they are.
+                vs_SqlSelect = string.Format(vs_SqlSelect, StringAdd(ps_Series), pi_INDR_Models[0], pi_INDR_Models[1], pi_INDR_Models[2]);
+
+                executeSelectQuery(vs_SqlSelect, ref vdt_Select);
+                // The result is copied before releaseDataTable frees the query table. If an
+                // exception is thrown, null is returned instead of an empty table.
+                vdt_Return = vdt_Select.Copy();
+
+                releaseDataTable(ref vdt_Select);
+            }
+            catch (Exception ex)
+            {
+                SubMessageOut(1, "get_M_ConnectinNG_FM: " + ex.Message.ToString());
+            }
+
+            return vdt_Return;
+        }
 
     }
 }

@@ -9,7 +9,7 @@ namespace Inst_Const.Modure
     //**********************************************
     //** Database Access
     //**********************************************
-    public class DataAccess_Class
+    public partial class DataAccess_Class
     {
         CommonModule CM = new CommonModule();
         UnitConversion UC = new UnitConversion();

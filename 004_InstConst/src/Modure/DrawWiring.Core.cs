@@ -1,18 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Reflection;
+using System.IO;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
+using Inst_Const.Forms;
+using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {
     /// <summary>
-    /// The state of the wiring drawing (graphics, fonts, pens, positions, the units drawn) and
-    /// its set-up, as the design program holds it; only what this program's wiring code uses.
+    /// State and set-up of the wiring drawing as the design program holds them (own copy, only what this program's wiring code uses).
     /// </summary>
     public partial class DrawWiring
     {
@@ -948,6 +949,7 @@ namespace Inst_Const.Modure
                 }
             }
         }
+
         // *-----------------------------------------
         // * クリックイベントなどで履歴保存処理関係
         // * Undo後、先と変ったら後ろのUndo無効していく

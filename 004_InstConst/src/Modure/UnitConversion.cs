@@ -1,70 +1,22 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using Inst_Const.CustomTool;
+using Inst_Const.Forms;
+using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {
     /// <summary>
-    /// Unit conversion between the standard units of the catalogue and the display units of the
-    /// preferences (the members this program calls).
+    /// Unit conversion between the catalogue's standard units and the preference's display units (own copy of the design program's members this program calls).
     /// </summary>
     public partial class UnitConversion
     {
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1201
-        public string BTU2KW(double pd_Val)
-        {
-            double dKw = BTU2KWDec(pd_Val);
-
-            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.KW);
-            return dKw.ToString(frmt);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1208
-        public double BTU2KWDec(double pd_Val)
-		{
-            //Rev072 2014.6
-            return (pd_Val / 1000) * 293;
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1213
-        public string BTU2Kcal(double pd_Val)
-		{
-            double dKw = BTU2KWDec(pd_Val);
-            return kW2Kcal(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1218
-        public double BTU2KcalDec(double pd_Val)
-        {
-            double dKw = BTU2KWDec(pd_Val);
-            return kW2KcalDec(dKw);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1233
-        public string BTU2Ton(double pd_Val)
-        {
-            double dKw = BTU2KWDec(pd_Val);
-            return kW2Ton(dKw);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1239
-        public double BTU2TonDec(double pd_Val)
-        {
-            double dKw = BTU2KWDec(pd_Val);
-            return kW2TonDec(dKw);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1224
-        public string BTU2strBTU(double pd_Val)
-        {
-            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.BTU_h);
-            // BTU values get the group-separator rewrite, unlike the other capacity units.
-            frmt = add_GroupSeparatorFormat(frmt);
-            return pd_Val.ToString(frmt);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:737
         public string CnvertActCapacity(double pd_Val)
         {
             string strVal = "";
@@ -183,7 +135,6 @@ namespace Inst_Const.Modure
             return strVal;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1402
         //------Unit Convert----------------------
         /// <summary>
         /// To convert Act Flow
@@ -468,7 +419,6 @@ namespace Inst_Const.Modure
             return strVal;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1262
         /// <summary>
         /// Convert standard actual length to user's setting
         /// </summary>
@@ -514,7 +464,6 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertActLemgth()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:274
         /// <summary>
         /// To convert Act Temperature
         /// </summary>
@@ -555,7 +504,6 @@ namespace Inst_Const.Modure
             return strVal;
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:556
         /// <summary>
         /// 体積情報を標準単位を画面表示単体へ変換
         /// </summary>
@@ -601,7 +549,6 @@ namespace Inst_Const.Modure
             return ls_Val;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:2025
         /// <summary>
         /// 重量單位換算
         /// </summary>
@@ -647,7 +594,6 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertActWeight()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:921
         /// <summary>
         /// To convert Standard Kw to Capacity
         /// </summary>
@@ -679,7 +625,6 @@ namespace Inst_Const.Modure
             return dVal;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:890
         /// <summary>
         /// To convert Std Capacity Kw
         /// </summary>
@@ -711,7 +656,6 @@ namespace Inst_Const.Modure
             return dVal;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:232
         /// <summary>
         /// 單位換算標準(風量)->(m3/h)
         /// </summary>
@@ -757,7 +701,6 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertStd2m3hAirflow()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:952
         /// <summary>
         /// To conver Std Capacity
         /// </summary>
@@ -871,7 +814,6 @@ namespace Inst_Const.Modure
             return dVal;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1307
         /// <summary>
         /// 標準長度單位換算
         /// ps_Val為數字
@@ -925,7 +867,6 @@ namespace Inst_Const.Modure
             return setValue;
         }//CnvertStdLemgth()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:372
         /// <summary>
         /// to convert Act Temp from degC
         /// </summary>
@@ -952,7 +893,6 @@ namespace Inst_Const.Modure
 
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:398
         /// <summary>
         /// To convert Std Temp from degC
         /// </summary>
@@ -977,7 +917,6 @@ namespace Inst_Const.Modure
             return pd_dbgStd;
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:422
         /// <summary>
         /// To convert degC from Std
         /// </summary>
@@ -1001,7 +940,6 @@ namespace Inst_Const.Modure
             return pd_degC;
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:350
         /// <summary>
         /// Convert Into degC from string
         /// </summary>
@@ -1024,7 +962,6 @@ namespace Inst_Const.Modure
             return pd_Val;
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1692
         /// <summary>
         /// 單位換算
         /// convert inch to millimeter
@@ -1039,7 +976,6 @@ namespace Inst_Const.Modure
             return Utils.RoundNumber(STC_GLB.mgo_Dba.Convert_Length_Ft2m(ps_inch) * 1000 / 12, 2);
         }//Cnvert_inch2mm()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:649
         /// <summary>
         ///cm3を標準単位にする
         /// </summary>
@@ -1063,7 +999,6 @@ namespace Inst_Const.Modure
             return ld_Val;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1419
         public Double Cnvertm2StdLemgth(string ps_Val)
         {
             Double setValue = 0;
@@ -1082,592 +1017,6 @@ namespace Inst_Const.Modure
             return setValue;
         }//Cnvertm2StdLemgth()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1237
-        /// <summary>
-        /// 無條件捨去
-        /// </summary>
-        /// <param name="pd_val"></param>
-        /// <param name="pi_Unit_CD"></param>
-        /// <returns></returns>
-        public string FlowRounddown(Double pd_val, int pi_Unit_CD)
-        {
-            // digit is the number of display decimals for this airflow unit code.
-            int digit = decimalDegit(enm_Preference.enm_Airflow, pi_Unit_CD);
-            // The value is first taken to one place more than the display needs, then cut to the
-            // display places. Floating-point tails are settled before the cut: with digit 1,
-            // 2.9999999 becomes 3.00 and then 3.0, where cutting directly would give 2.9.
-            Double val = Utils.RoundNumber(pd_val, digit + 1);//程式確保4,5捨棄
-            val = Utils.ToRoundDown(val, digit);
-            // Double.ToString uses the current culture, so the decimal separator follows the
-            // machine settings.
-            return val.ToString();
-        }//FlowRounddown()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1173
-        public string Kcal2BTU(double pd_Val)
-		{
-            // Cross-unit conversions go through kW. The Dec forms keep full precision, and the
-            // string forms round once, at the end, to the target unit's digits.
-            double dKw = Kcal2kWDec(pd_Val);
-            return kW2BTU(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1180
-        public double Kcal2BTUDec(double pd_Val)
-        {
-            double pd_dbstd = Kcal2kWDec(pd_Val);
-
-            return kW2BTUDec(pd_dbstd);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1186
-        public string Kcal2Ton(double pd_Val)
-		{
-            double dKw = Kcal2kWDec(pd_Val);
-            return kW2Ton(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1191
-        public double Kcal2TonDec(double pd_Val)
-		{
-            double dKw = Kcal2kWDec(pd_Val);
-            return kW2TonDec(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1161
-        public string Kcal2kW(double pd_Val)
-		{
-            double pd_dbgKw = Kcal2kWDec(pd_Val);
-
-            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.KW);
-            return pd_dbgKw.ToString(frmt);
-
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1169
-        public double Kcal2kWDec(double pd_Val)
-		{
-			return pd_Val * 1.163 / 1000;
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:755
-        /// <summary>
-        /// 單位換算(L/s->cfh)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String Ls2cfh(Double pd_Val)
-        {
-            Double val = Ls2m3hDec(pd_Val);
-            return m3h2cfh(val);
-        }//Ls2cfh()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:777
-        /// <summary>
-        /// 單位換算(L/s->cfm)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String Ls2cfm(Double pd_Val)
-        {
-            Double val = Ls2m3hDec(pd_Val);
-            return m3h2cfm(val);
-        }//Ls2cfm()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:799
-        /// <summary>
-        /// 單位換算(L/s->cfs)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String Ls2cfs(Double pd_Val)
-        {
-            Double val = Ls2m3hDec(pd_Val);
-            return m3h2cfs(val);
-        }//Ls2cfs()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:689
-        /// <summary>
-        /// 單位換算(L/s->m3/h)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String Ls2m3h(Double pd_Val)
-        {
-            Double val = Ls2m3hDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.m3_h);
-        }//Ls2m3h()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:700
-        /// <summary>
-        /// 單位換算(L/s->m3/h)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double Ls2m3hDec(Double pd_Val)
-        {
-            // 3.6 is 3600 s per hour over 1000 L per m3: 10 L/s is 36 m3/h.
-            return pd_Val * 3.6;
-        }//Ls2m3hDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:711
-        /// <summary>
-        /// 單位換算(L/s->m3/m)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String Ls2m3m(Double pd_Val)
-        {
-            Double val = Ls2m3hDec(pd_Val);
-            return m3h2m3m(val);
-        }//Ls2m3m()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:733
-        /// <summary>
-        /// 單位換算(L/s->m3/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String Ls2m3s(Double pd_Val)
-        {
-            Double val = Ls2m3hDec(pd_Val);
-            return m3h2m3s(val);
-        }//Ls2m3s()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1734
-        private string RemoveString(string ps_Val)
-        {
-            // Only hyphens and slashes are removed, so any other character stays for Isnumeric to
-            // judge. A null text becomes an empty string.
-            if (ps_Val == null) return "";
-            return ps_Val.Replace("-", "").Replace("/", "");
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1268
-        public string Ton2BTU(double pd_Val)
-		{
-            double dKw = Ton2KWDec(pd_Val);
-            return kW2BTU(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1273
-        public double Ton2BTUDec(double pd_Val)
-        {
-            double dKw = Ton2KWDec(pd_Val);
-            return kW2BTUDec(dKw);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1247
-        public string Ton2KW(double pd_Val)
-		{
-            double dKw = Ton2KWDec(pd_Val);
-
-            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.KW);
-            return dKw.ToString(frmt);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1254
-        public double Ton2KWDec(double pd_Val)
-		{
-			return pd_Val * 3.516;
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1258
-        public string Ton2Kcal(double pd_Val)
-		{
-            double dKw = Ton2KWDec(pd_Val);
-            return kW2Kcal(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1263
-        public double Ton2KcalDec(double pd_Val)
-		{
-			double dKw = Ton2KWDec(pd_Val);
-			return kW2KcalDec(dKw);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1368
-        public string add_GroupSeparatorFormat(string ps_frmt)
-        {
-            string lfrmt = ps_frmt;
-
-            // Only a bare "#" is rewritten, to "#" + group separator + "0". Every other format
-            // passes through unchanged.
-            if (ps_frmt == "#")
-            {
-                lfrmt = "#" + Utils.GroupSeparator() + "0";
-            }
-
-            return lfrmt;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:889
-        /// <summary>
-        /// 單位換算(cfh->L/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfh2Ls(Double pd_Val)
-        {
-            Double val = cfh2m3hDec(pd_Val);
-            return m3h2Ls(val);
-        }//cfh2Ls()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:911
-        /// <summary>
-        /// 單位換算(cfh->cfm)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfh2cfm(Double pd_Val)
-        {
-            Double val = cfh2cfmDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.cfm);
-        }//cfh2cfm()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:922
-        /// <summary>
-        /// 單位換算(cfh->cfm)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfh2cfmDec(Double pd_Val)
-        {
-            // cfh and cfm differ in time only, so no volume factor applies: 120 cfh is 2 cfm.
-            return pd_Val / 60d;
-        }//cfh2cfmDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:933
-        /// <summary>
-        /// 單位換算(cfh->cfs)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfh2cfs(Double pd_Val)
-        {
-            Double val = cfh2cfsDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.cfs);
-        }//cfh2cfs()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:944
-        /// <summary>
-        /// 單位換算(cfh->cfs)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfh2cfsDec(Double pd_Val)
-        {
-            return pd_Val / 3600d;
-        }//cfh2cfsDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:823
-        /// <summary>
-        /// 單位換算(cfh->m3/h)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfh2m3h(Double pd_Val)
-        {
-            Double val = cfh2m3hDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.m3_h);
-        }//cfh2m3h()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:834
-        /// <summary>
-        /// 單位換算(cfh->m3/h)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfh2m3hDec(Double pd_Val)
-        {
-            // Inverse of m3h2cfhDec: 3531.47 cfh gives 100 m3/h.
-            return pd_Val / 35.3147;
-        }//cfh2m3hDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:845
-        /// <summary>
-        /// 單位換算(cfh->m3/m)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfh2m3m(Double pd_Val)
-        {
-            Double val = cfh2m3hDec(pd_Val);
-            return m3h2m3m(val);
-        }//cfh2m3m()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:867
-        /// <summary>
-        /// 單位換算(cfh->m3/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfh2m3s(Double pd_Val)
-        {
-            Double val = cfh2m3hDec(pd_Val);
-            return m3h2m3s(val);
-        }//cfh2m3s()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1023
-        /// <summary>
-        /// 單位換算(cfm->L/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfm2Ls(Double pd_Val)
-        {
-            Double val = cfm2m3hDec(pd_Val);
-            return m3h2Ls(val);
-        }//cfm2Ls()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1045
-        /// <summary>
-        /// 單位換算(cfm->cfh)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfm2cfh(Double pd_Val)
-        {
-            Double val = cfm2cfhDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.cfh);
-        }//cfm2cfh()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1056
-        /// <summary>
-        /// 單位換算(cfm->cfh)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfm2cfhDec(Double pd_Val)
-        {
-            // 1 cfm is 60 cfh.
-            return pd_Val * 60d;
-        }//cfm2cfhDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1067
-        /// <summary>
-        /// 單位換算(cfm->cfs)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfm2cfs(Double pd_Val)
-        {
-            Double val = cfm2cfsDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.cfs);
-        }//cfm2cfs()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1078
-        /// <summary>
-        /// 單位換算(cfm->cfs)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfm2cfsDec(Double pd_Val)
-        {
-            // The int literal 60 is promoted because pd_Val is double, so no integer division
-            // happens.
-            return pd_Val / 60;
-        }//cfm2cfsDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:956
-        /// <summary>
-        /// 單位換算(cfm->m3/h)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfm2m3h(Double pd_Val)
-        {
-            Double val = cfm2m3hDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.m3_h);
-        }//cfm2m3h()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:967
-        /// <summary>
-        /// 單位換算(cfm->m3/h)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfm2m3hDec(Double pd_Val)
-        {
-            // Divides by 35.3147 to get m3 per minute, then multiplies by 60 to get per hour: 100
-            // cfm is about 169.9 m3/h.
-            return pd_Val / 35.3147 * 60d;
-        }//cfm2m3hDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:979
-        /// <summary>
-        /// 單位換算(cfm->m3/m)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfm2m3m(Double pd_Val)
-        {
-            Double val = cfm2m3hDec(pd_Val);
-            return m3h2m3m(val);
-        }//cfm2m3m()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1001
-        /// <summary>
-        /// 單位換算(cfm->m3/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfm2m3s(Double pd_Val)
-        {
-            Double val = cfm2m3hDec(pd_Val);
-            return m3h2m3s(val);
-        }//cfm2m3s()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1158
-        /// <summary>
-        /// 單位換算(cfs->L/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfs2Ls(Double pd_Val)
-        {
-            Double val = cfs2m3hDec(pd_Val);
-            return m3h2Ls(val);
-        }//cfs2Ls()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1180
-        /// <summary>
-        /// 單位換算(cfs->cfh)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfs2cfh(Double pd_Val)
-        {
-            Double val = cfs2cfhDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.cfh);
-        }//cfs2cfh()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1191
-        /// <summary>
-        /// 單位換算(cfs->cfh)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfs2cfhDec(Double pd_Val)
-        {
-            // 1 cfs is 3600 cfh.
-            return pd_Val * (60 * 60);
-        }//cfs2cfhDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1202
-        /// <summary>
-        /// 單位換算(cfs->cfm)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfs2cfm(Double pd_Val)
-        {
-            Double val = cfs2cfmDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.cfm);
-        }//cfs2cfm()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1213
-        /// <summary>
-        /// 單位換算(cfs->cfm)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfs2cfmDec(Double pd_Val)
-        {
-            return pd_Val * 60d;
-        }//cfs2cfmDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1092
-        /// <summary>
-        /// 單位換算(cfs->m3/h)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfs2m3h(Double pd_Val)
-        {
-            Double val = cfs2m3hDec(pd_Val);
-            return FlowRounddown(val, (int)enm_Airflow.m3_h);
-        }//cfs2m3h()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1103
-        /// <summary>
-        /// 單位換算(cfs->m3/h)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double cfs2m3hDec(Double pd_Val)
-        {
-            // 1 cfs is about 101.94 m3/h.
-            return pd_Val / 35.3147 * 60d * 60d;
-        }//cfs2m3hDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1114
-        /// <summary>
-        /// 單位換算(cfs->m3/m)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfs2m3m(Double pd_Val)
-        {
-            Double val = cfs2m3hDec(pd_Val);
-            return m3h2m3m(val);
-        }//cfs2m3m()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1136
-        /// <summary>
-        /// 單位換算(cfs->m3/s)(string)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public String cfs2m3s(Double pd_Val)
-        {
-            Double val = cfs2m3hDec(pd_Val);
-            return m3h2m3s(val);
-        }//cfs2m3s()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:733
-        /// <summary>
-        /// cm3フォーマット
-        /// </summary>
-        /// <param name="ps_Val">数値</param>
-        /// <returns>フォーマット</returns>
-        public string cm3tocm3(string ps_Val)
-        {
-            double ld_Val = STC_GLB.Cnvrt_Double(ps_Val);
-            string ls_fmt = formatDegit(enm_Preference.eum_Volume, 0);
-            if (ls_fmt == "#") { ls_fmt = "0"; }
-            return ld_Val.ToString(ls_fmt);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:674
-        /// <summary>
-        /// cm3をin3にするObject版
-        /// </summary>
-        /// <param name="ps_Val">数値</param>
-        /// <returns>数値</returns>
-        public string cm3toin3(string ps_Val)
-        {
-            double ld_Val = STC_GLB.Cnvrt_Double(ps_Val);
-            ld_Val = cm3toin3Dec(ld_Val);
-            string ls_fmt = formatDegit(enm_Preference.eum_Volume, 1);
-
-            return ld_Val.ToString(ls_fmt);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:689
-        /// <summary>
-        /// cm3をin3にする
-        /// </summary>
-        /// <param name="pd_Val">数値</param>
-        /// <returns>数値</returns>
-        public double cm3toin3Dec(double pd_Val)
-        {
-            // 16.387046 cm3 per cubic inch. Dividing converts cm3 to in3.
-            double ld_tmp = 16.387046;
-            return pd_Val / ld_tmp;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:157
         //Rounting Degit
         /// <summary>
         /// To convert digit from string
@@ -1689,7 +1038,6 @@ namespace Inst_Const.Modure
 			return idmDn;
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:445
         /// <summary>
         /// To convert from degC to degF
         /// </summary>
@@ -1703,46 +1051,6 @@ namespace Inst_Const.Modure
 
         }	
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:458
-        /// <summary>
-        /// To convert from degC to degF
-        /// </summary>
-        /// <param name="pd_degC">digit</param>
-        /// <returns>degF</returns>
-        public double degC2degFDec(double pd_degC)
-        {
-            // The conversion goes through the absolute scales and reduces to 1.8 × C + 32. For
-            // example 20 degC gives (293.15 × 1.8) − 459.67 = 68 degF, up to floating-point error.
-            return (pd_degC + 273.15) * 1.8 - 459.67;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:470
-        /// <summary>
-        /// To convert from degF to degC
-        /// </summary>
-        /// <param name="pd_degF">digit</param>
-        /// <returns>degC</returns>
-        public string degF2degC(double pd_degF)
-        {
-            double pd_degC = degF2degCDec(pd_degF);
-            string frmt = formatDegit(enm_Preference.enm_Temperature, (int)enm_Temperature.C);
-            return pd_degC.ToString(frmt);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:482
-        /// <summary>
-        /// To convert from degF to degC
-        /// </summary>
-        /// <param name="pd_degF">digit</param>
-        /// <returns>degC</returns>
-        public double degF2degCDec(double pd_degF)
-        {
-            // This is the inverse of degC2degFDec. For example 68 degF gives 527.67 / 1.8 − 273.15
-            // = 20 degC.
-            return (459.67 + pd_degF) / 1.8 - 273.15;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:517
         /// <summary>
         /// To round temperature by display unit digit
         /// </summary>
@@ -1757,7 +1065,6 @@ namespace Inst_Const.Modure
             return pd_deg.ToString(frmt);
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:69
         //Rounting Degit
         /// <summary>
         /// To convert digit format from string
@@ -1794,7 +1101,7 @@ namespace Inst_Const.Modure
 
             return frmt;
         }
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:105
+
         /// <summary>
         /// To convert digit format from parameter
         /// </summary>
@@ -1819,25 +1126,6 @@ namespace Inst_Const.Modure
             return lfrmt;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:192
-        /// <summary>
-        /// To convert digit
-        /// </summary>
-        /// <param name="pm_prf">preference</param>
-        /// <returns>digit</returns>
-        public string formatstdDegit(enm_Preference pm_prf)
-		{
-            int iUnitCD = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[(int) pm_prf]].ToString());
-			if(pm_prf == enm_Preference.enm_Length && iUnitCD == (int) enm_LengthUnit.ft)
-			{
-				// A length preference stored in ft takes its digits from the digit-table row keyed
-				// by unit code -1, not the ft code itself.
-				iUnitCD = -1;
-			}
-			return formatDegit(pm_prf, iUnitCD);
-		}
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:177
         /// <summary>
         /// To convert double from Standard unit
         /// </summary>
@@ -1854,7 +1142,6 @@ namespace Inst_Const.Modure
             return STC_GLB.Cnvrt_Double(pd_Val.ToString(frmtStr));
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1649
         /// <summary>
         /// convert inch/ft based value to decimal
         /// </summary>
@@ -1897,7 +1184,610 @@ namespace Inst_Const.Modure
             return setValue;
         }//fraction2decimal()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1524
+        /// <summary>
+        /// Returns the default wet-bulb for a dry-bulb, formatted with the temperature preference's
+        /// digits. Unlike the humidity method, there is no check for a not-found result.
+        /// </summary>
+        public string getDafaultDBT2WBT(string HC_Kind, double pd_Temp)
+        {
+            double wdouble = STC_GLB.mgo_Dba.Get_DBTempDafaultWBT(HC_Kind, pd_Temp);
+
+            return formatstdDegitDouble(enm_Preference.enm_Temperature, wdouble).ToString();
+
+        }
+
+        /// <summary>
+        /// 單位列印
+        /// </summary>
+        /// <returns></returns>
+        public string get_dspUnitFlow()
+        {
+            // The label follows the user's preferred unit, not the standard unit.
+            int user_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[4]].ToString());
+            return Utils.getUnitDescription((int)enm_Preference.enm_Airflow, user_unit);
+        }
+
+        /// <summary>
+        /// To get display unit of Temperature
+        /// </summary>
+        /// <returns>unit description</returns>
+        public string get_dspUnitTemp()
+        {
+            int UnitCD_Act = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Temperature]].ToString());
+
+            return Utils.getUnitDescription(1, UnitCD_Act);
+        }
+
+    public String make_Future_ModelName(String ps_ModelName,String FutureFlag,int pi_MA_Flag)
+    {
+      string ls_model_name = ps_ModelName;
+
+      if(STC_GLB.Cnvrt_int(0,FutureFlag) == 1 &&
+        pi_MA_Flag == 0)
+      {
+        // For future models (flag 1, pi_MA_Flag 0), everything after the last character that
+        // parses as a number is cut off. For example, "AB12XY" becomes "AB12". A name with no
+        // digit is left unchanged.
+        for(int ii = ps_ModelName.Length - 1;ii >= 0;ii--)
+        {
+          string wss_Val = ps_ModelName.Substring(ii,1);
+
+          if((STC_GLB.Cnvrt_int((int)STC_GLB.enm_ErrDefine.Common_Error,wss_Val)) >= 0)
+          {
+            ls_model_name = ps_ModelName.Substring(0,ii + 1);
+            break;
+          }
+        }
+      }
+
+      return ls_model_name;
+    }
+
+        /// <summary>
+        /// To round degC by degC digit
+        /// </summary>
+        /// <param name="pd_degC">digit</param>
+        /// <returns>double</returns>
+        public double roundDegC(double pd_degC)
+        {
+            string frmt = formatDegit(enm_Preference.enm_Temperature, (int)enm_Temperature.C);
+            // Rounds by format and parse, to the degC digit setting, whatever the display unit.
+            return STC_GLB.Cnvrt_Double(pd_degC.ToString(frmt));
+        }
+
+        public string BTU2KW(double pd_Val)
+        {
+            double dKw = BTU2KWDec(pd_Val);
+
+            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.KW);
+            return dKw.ToString(frmt);
+        }
+
+        public double BTU2KWDec(double pd_Val)
+		{
+            //Rev072 2014.6
+            return (pd_Val / 1000) * 293;
+		}
+
+        public string BTU2Kcal(double pd_Val)
+		{
+            double dKw = BTU2KWDec(pd_Val);
+            return kW2Kcal(dKw);
+		}
+
+        public double BTU2KcalDec(double pd_Val)
+        {
+            double dKw = BTU2KWDec(pd_Val);
+            return kW2KcalDec(dKw);
+        }
+
+        public string BTU2Ton(double pd_Val)
+        {
+            double dKw = BTU2KWDec(pd_Val);
+            return kW2Ton(dKw);
+        }
+
+        public double BTU2TonDec(double pd_Val)
+        {
+            double dKw = BTU2KWDec(pd_Val);
+            return kW2TonDec(dKw);
+        }
+
+        public string BTU2strBTU(double pd_Val)
+        {
+            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.BTU_h);
+            // BTU values get the group-separator rewrite, unlike the other capacity units.
+            frmt = add_GroupSeparatorFormat(frmt);
+            return pd_Val.ToString(frmt);
+        }
+
+        public string Kcal2BTU(double pd_Val)
+		{
+            // Cross-unit conversions go through kW. The Dec forms keep full precision, and the
+            // string forms round once, at the end, to the target unit's digits.
+            double dKw = Kcal2kWDec(pd_Val);
+            return kW2BTU(dKw);
+		}
+
+        public double Kcal2BTUDec(double pd_Val)
+        {
+            double pd_dbstd = Kcal2kWDec(pd_Val);
+
+            return kW2BTUDec(pd_dbstd);
+        }
+
+        public string Kcal2Ton(double pd_Val)
+		{
+            double dKw = Kcal2kWDec(pd_Val);
+            return kW2Ton(dKw);
+		}
+
+        public double Kcal2TonDec(double pd_Val)
+		{
+            double dKw = Kcal2kWDec(pd_Val);
+            return kW2TonDec(dKw);
+		}
+
+        public string Kcal2kW(double pd_Val)
+		{
+            double pd_dbgKw = Kcal2kWDec(pd_Val);
+
+            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.KW);
+            return pd_dbgKw.ToString(frmt);
+
+        }
+
+        public double Kcal2kWDec(double pd_Val)
+		{
+			return pd_Val * 1.163 / 1000;
+		}
+
+        /// <summary>
+        /// 單位換算(L/s->cfh)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String Ls2cfh(Double pd_Val)
+        {
+            Double val = Ls2m3hDec(pd_Val);
+            return m3h2cfh(val);
+        }//Ls2cfh()
+
+        /// <summary>
+        /// 單位換算(L/s->cfm)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String Ls2cfm(Double pd_Val)
+        {
+            Double val = Ls2m3hDec(pd_Val);
+            return m3h2cfm(val);
+        }//Ls2cfm()
+
+        /// <summary>
+        /// 單位換算(L/s->cfs)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String Ls2cfs(Double pd_Val)
+        {
+            Double val = Ls2m3hDec(pd_Val);
+            return m3h2cfs(val);
+        }//Ls2cfs()
+
+        /// <summary>
+        /// 單位換算(L/s->m3/h)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String Ls2m3h(Double pd_Val)
+        {
+            Double val = Ls2m3hDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.m3_h);
+        }//Ls2m3h()
+
+        /// <summary>
+        /// 單位換算(L/s->m3/h)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double Ls2m3hDec(Double pd_Val)
+        {
+            // 3.6 is 3600 s per hour over 1000 L per m3: 10 L/s is 36 m3/h.
+            return pd_Val * 3.6;
+        }//Ls2m3hDec()
+
+        /// <summary>
+        /// 單位換算(L/s->m3/m)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String Ls2m3m(Double pd_Val)
+        {
+            Double val = Ls2m3hDec(pd_Val);
+            return m3h2m3m(val);
+        }//Ls2m3m()
+
+        /// <summary>
+        /// 單位換算(L/s->m3/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String Ls2m3s(Double pd_Val)
+        {
+            Double val = Ls2m3hDec(pd_Val);
+            return m3h2m3s(val);
+        }//Ls2m3s()
+
+        private string RemoveString(string ps_Val)
+        {
+            // Only hyphens and slashes are removed, so any other character stays for Isnumeric to
+            // judge. A null text becomes an empty string.
+            if (ps_Val == null) return "";
+            return ps_Val.Replace("-", "").Replace("/", "");
+        }
+
+        public string Ton2BTU(double pd_Val)
+		{
+            double dKw = Ton2KWDec(pd_Val);
+            return kW2BTU(dKw);
+		}
+
+        public double Ton2BTUDec(double pd_Val)
+        {
+            double dKw = Ton2KWDec(pd_Val);
+            return kW2BTUDec(dKw);
+        }
+
+        public string Ton2KW(double pd_Val)
+		{
+            double dKw = Ton2KWDec(pd_Val);
+
+            string frmt = formatDegit(enm_Preference.enm_Capacity, (int)enm_Capacity.KW);
+            return dKw.ToString(frmt);
+		}
+
+        public double Ton2KWDec(double pd_Val)
+		{
+			return pd_Val * 3.516;
+		}
+
+        public string Ton2Kcal(double pd_Val)
+		{
+            double dKw = Ton2KWDec(pd_Val);
+            return kW2Kcal(dKw);
+		}
+
+        public double Ton2KcalDec(double pd_Val)
+		{
+			double dKw = Ton2KWDec(pd_Val);
+			return kW2KcalDec(dKw);
+		}
+
+        /// <summary>
+        /// 單位換算(cfh->L/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfh2Ls(Double pd_Val)
+        {
+            Double val = cfh2m3hDec(pd_Val);
+            return m3h2Ls(val);
+        }//cfh2Ls()
+
+        /// <summary>
+        /// 單位換算(cfh->cfm)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfh2cfm(Double pd_Val)
+        {
+            Double val = cfh2cfmDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.cfm);
+        }//cfh2cfm()
+
+        /// <summary>
+        /// 單位換算(cfh->cfs)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfh2cfs(Double pd_Val)
+        {
+            Double val = cfh2cfsDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.cfs);
+        }//cfh2cfs()
+
+        /// <summary>
+        /// 單位換算(cfh->m3/h)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfh2m3h(Double pd_Val)
+        {
+            Double val = cfh2m3hDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.m3_h);
+        }//cfh2m3h()
+
+        /// <summary>
+        /// 單位換算(cfh->m3/h)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfh2m3hDec(Double pd_Val)
+        {
+            // Inverse of m3h2cfhDec: 3531.47 cfh gives 100 m3/h.
+            return pd_Val / 35.3147;
+        }//cfh2m3hDec()
+
+        /// <summary>
+        /// 單位換算(cfh->m3/m)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfh2m3m(Double pd_Val)
+        {
+            Double val = cfh2m3hDec(pd_Val);
+            return m3h2m3m(val);
+        }//cfh2m3m()
+
+        /// <summary>
+        /// 單位換算(cfh->m3/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfh2m3s(Double pd_Val)
+        {
+            Double val = cfh2m3hDec(pd_Val);
+            return m3h2m3s(val);
+        }//cfh2m3s()
+
+        /// <summary>
+        /// 單位換算(cfm->L/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfm2Ls(Double pd_Val)
+        {
+            Double val = cfm2m3hDec(pd_Val);
+            return m3h2Ls(val);
+        }//cfm2Ls()
+
+        /// <summary>
+        /// 單位換算(cfm->cfh)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfm2cfh(Double pd_Val)
+        {
+            Double val = cfm2cfhDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.cfh);
+        }//cfm2cfh()
+
+        /// <summary>
+        /// 單位換算(cfm->cfs)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfm2cfs(Double pd_Val)
+        {
+            Double val = cfm2cfsDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.cfs);
+        }//cfm2cfs()
+
+        /// <summary>
+        /// 單位換算(cfm->m3/h)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfm2m3h(Double pd_Val)
+        {
+            Double val = cfm2m3hDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.m3_h);
+        }//cfm2m3h()
+
+        /// <summary>
+        /// 單位換算(cfm->m3/h)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfm2m3hDec(Double pd_Val)
+        {
+            // Divides by 35.3147 to get m3 per minute, then multiplies by 60 to get per hour: 100
+            // cfm is about 169.9 m3/h.
+            return pd_Val / 35.3147 * 60d;
+        }//cfm2m3hDec()
+
+        /// <summary>
+        /// 單位換算(cfm->m3/m)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfm2m3m(Double pd_Val)
+        {
+            Double val = cfm2m3hDec(pd_Val);
+            return m3h2m3m(val);
+        }//cfm2m3m()
+
+        /// <summary>
+        /// 單位換算(cfm->m3/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfm2m3s(Double pd_Val)
+        {
+            Double val = cfm2m3hDec(pd_Val);
+            return m3h2m3s(val);
+        }//cfm2m3s()
+
+        /// <summary>
+        /// 單位換算(cfs->L/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfs2Ls(Double pd_Val)
+        {
+            Double val = cfs2m3hDec(pd_Val);
+            return m3h2Ls(val);
+        }//cfs2Ls()
+
+        /// <summary>
+        /// 單位換算(cfs->cfh)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfs2cfh(Double pd_Val)
+        {
+            Double val = cfs2cfhDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.cfh);
+        }//cfs2cfh()
+
+        /// <summary>
+        /// 單位換算(cfs->cfm)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfs2cfm(Double pd_Val)
+        {
+            Double val = cfs2cfmDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.cfm);
+        }//cfs2cfm()
+
+        /// <summary>
+        /// 單位換算(cfs->m3/h)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfs2m3h(Double pd_Val)
+        {
+            Double val = cfs2m3hDec(pd_Val);
+            return FlowRounddown(val, (int)enm_Airflow.m3_h);
+        }//cfs2m3h()
+
+        /// <summary>
+        /// 單位換算(cfs->m3/h)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfs2m3hDec(Double pd_Val)
+        {
+            // 1 cfs is about 101.94 m3/h.
+            return pd_Val / 35.3147 * 60d * 60d;
+        }//cfs2m3hDec()
+
+        /// <summary>
+        /// 單位換算(cfs->m3/m)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfs2m3m(Double pd_Val)
+        {
+            Double val = cfs2m3hDec(pd_Val);
+            return m3h2m3m(val);
+        }//cfs2m3m()
+
+        /// <summary>
+        /// 單位換算(cfs->m3/s)(string)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String cfs2m3s(Double pd_Val)
+        {
+            Double val = cfs2m3hDec(pd_Val);
+            return m3h2m3s(val);
+        }//cfs2m3s()
+
+        /// <summary>
+        /// cm3フォーマット
+        /// </summary>
+        /// <param name="ps_Val">数値</param>
+        /// <returns>フォーマット</returns>
+        public string cm3tocm3(string ps_Val)
+        {
+            double ld_Val = STC_GLB.Cnvrt_Double(ps_Val);
+            string ls_fmt = formatDegit(enm_Preference.eum_Volume, 0);
+            if (ls_fmt == "#") { ls_fmt = "0"; }
+            return ld_Val.ToString(ls_fmt);
+        }
+
+        /// <summary>
+        /// cm3をin3にするObject版
+        /// </summary>
+        /// <param name="ps_Val">数値</param>
+        /// <returns>数値</returns>
+        public string cm3toin3(string ps_Val)
+        {
+            double ld_Val = STC_GLB.Cnvrt_Double(ps_Val);
+            ld_Val = cm3toin3Dec(ld_Val);
+            string ls_fmt = formatDegit(enm_Preference.eum_Volume, 1);
+
+            return ld_Val.ToString(ls_fmt);
+        }
+
+        /// <summary>
+        /// cm3をin3にする
+        /// </summary>
+        /// <param name="pd_Val">数値</param>
+        /// <returns>数値</returns>
+        public double cm3toin3Dec(double pd_Val)
+        {
+            // 16.387046 cm3 per cubic inch. Dividing converts cm3 to in3.
+            double ld_tmp = 16.387046;
+            return pd_Val / ld_tmp;
+        }
+
+        /// <summary>
+        /// To convert from degC to degF
+        /// </summary>
+        /// <param name="pd_degC">digit</param>
+        /// <returns>degF</returns>
+        public double degC2degFDec(double pd_degC)
+        {
+            // The conversion goes through the absolute scales and reduces to 1.8 × C + 32. For
+            // example 20 degC gives (293.15 × 1.8) − 459.67 = 68 degF, up to floating-point error.
+            return (pd_degC + 273.15) * 1.8 - 459.67;
+        }
+
+        /// <summary>
+        /// To convert from degF to degC
+        /// </summary>
+        /// <param name="pd_degF">digit</param>
+        /// <returns>degC</returns>
+        public string degF2degC(double pd_degF)
+        {
+            double pd_degC = degF2degCDec(pd_degF);
+            string frmt = formatDegit(enm_Preference.enm_Temperature, (int)enm_Temperature.C);
+            return pd_degC.ToString(frmt);
+        }
+
+        /// <summary>
+        /// To convert from degF to degC
+        /// </summary>
+        /// <param name="pd_degF">digit</param>
+        /// <returns>degC</returns>
+        public double degF2degCDec(double pd_degF)
+        {
+            // This is the inverse of degC2degFDec. For example 68 degF gives 527.67 / 1.8 − 273.15
+            // = 20 degC.
+            return (459.67 + pd_degF) / 1.8 - 273.15;
+        }
+
+        /// <summary>
+        /// To convert digit
+        /// </summary>
+        /// <param name="pm_prf">preference</param>
+        /// <returns>digit</returns>
+        public string formatstdDegit(enm_Preference pm_prf)
+		{
+            int iUnitCD = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[(int) pm_prf]].ToString());
+			if(pm_prf == enm_Preference.enm_Length && iUnitCD == (int) enm_LengthUnit.ft)
+			{
+				// A length preference stored in ft takes its digits from the digit-table row keyed
+				// by unit code -1, not the ft code itself.
+				iUnitCD = -1;
+			}
+			return formatDegit(pm_prf, iUnitCD);
+		}
+
         /// <summary>
         /// 英尺->公尺
         /// </summary>
@@ -1910,50 +1800,6 @@ namespace Inst_Const.Modure
             return ftDec2mDec(tmpVal);
         }//ft2m()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1783
-        /// <summary>
-        /// 64分之N
-        /// </summary>
-        /// <param name="pd_val"></param>
-        /// <returns></returns>
-        private string ftCnvrt64Fraction(double pd_val)
-        {
-            // Rounds the fractional part to a count of 64ths with RoundNumber at zero places, then
-            // reduces it by halving numerator and denominator while both stay even. Example: 0.375
-            // gives 24/64, then 12/32, 6/16 and 3/8. 0.3 gives 19.2, rounded to 19/64, which stays
-            // as it is.
-            string fraction;
-            int covlen = (int)Utils.RoundNumber(pd_val * 64, 0);
-            int numerator = covlen;
-            int denominator = 64;
-            // A fraction that rounds to no 64ths comes back as "0", and ftDec2ft then prints only
-            // the whole part.
-            if (covlen == 0) return "0";
-            //64 32 16 8 4 2
-            for (int i = 1; i <= 6; i++)//64 32 16 8 4 2
-            {
-                int power = (int)Math.Pow(2, i);
-                if (64 % power == 0 && covlen % power == 0)
-                {
-                    numerator = covlen / power;
-                    denominator = 64 / power;
-                }
-                else
-                {
-                    break;
-                }
-            }
-            // Only 64/64 reduces to 1/1, which happens when the fraction rounds up to a whole
-            // unit. "1" tells ftDec2ft to carry into the whole part.
-            if (numerator == denominator)
-                return "1";//整數
-            fraction = numerator.ToString() + "/" + denominator.ToString();
-
-
-            return fraction;
-        }//ftCnvrt64Fraction()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1598
         /// <summary>
         /// fraction from decimal
         /// copy small fraction mechanism
@@ -2006,7 +1852,6 @@ namespace Inst_Const.Modure
             return fraction;
         }//ftDec2ft()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1537
         /// <summary>
         /// 英尺->公尺
         /// </summary>
@@ -2020,68 +1865,6 @@ namespace Inst_Const.Modure
             return setValue.ToString(tmp);
         }//ftDec2m()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1545
-        public Double ftDec2mDec(Double pd_Val)
-        {
-            Double setValue = 0;
-            // Multiplies by the same coefficient that m2ftDec divides by, so the two are inverses:
-            // m2ftDec(ftDec2mDec(x)) gives back x when the coefficient is not zero.
-            Double coe = STC_GLB.mgo_Dba.Convert_Length_Ft2m("1");
-            setValue = pd_Val * coe;
-            return setValue;
-        }//ftDec2mDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.5.cs:755
-        /// <summary>
-        /// Returns the default wet-bulb for a dry-bulb, formatted with the temperature preference's
-        /// digits. Unlike the humidity method, there is no check for a not-found result.
-        /// </summary>
-        public string getDafaultDBT2WBT(string HC_Kind, double pd_Temp)
-        {
-            double wdouble = STC_GLB.mgo_Dba.Get_DBTempDafaultWBT(HC_Kind, pd_Temp);
-
-            return formatstdDegitDouble(enm_Preference.enm_Temperature, wdouble).ToString();
-
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1728
-        /// <summary>
-        /// 特定字串數
-        /// </summary>
-        /// <param name="ws_ftVal"></param>
-        /// <param name="ps_Char"></param>
-        /// <returns></returns>
-        private int getRemoveStringNos(string ws_ftVal, string ps_Char)
-        {
-            if (ws_ftVal == null) return 0;
-            return ws_ftVal.Replace(ps_Char, "").Length;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1223
-        /// <summary>
-        /// 單位列印
-        /// </summary>
-        /// <returns></returns>
-        public string get_dspUnitFlow()
-        {
-            // The label follows the user's preferred unit, not the standard unit.
-            int user_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[4]].ToString());
-            return Utils.getUnitDescription((int)enm_Preference.enm_Airflow, user_unit);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:493
-        /// <summary>
-        /// To get display unit of Temperature
-        /// </summary>
-        /// <returns>unit description</returns>
-        public string get_dspUnitTemp()
-        {
-            int UnitCD_Act = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Temperature]].ToString());
-
-            return Utils.getUnitDescription(1, UnitCD_Act);
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:704
         /// <summary>
         /// in3をcm3にするObject版
         /// </summary>
@@ -2096,7 +1879,6 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:748
         /// <summary>
         /// in3フォーマット
         /// </summary>
@@ -2110,19 +1892,6 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:720
-        /// <summary>
-        /// in3をcm3にする
-        /// </summary>
-        /// <param name="pd_Val">数値</param>
-        /// <returns>数値</returns>
-        public double inch3tocm3Dec(double pd_Val)
-        {
-            double ld_tmp = 16.387046;
-            return pd_Val * ld_tmp;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1704
         /// <summary>
         /// ft-inch格式字串判定
         /// </summary>
@@ -2147,7 +1916,6 @@ namespace Inst_Const.Modure
             return chk;
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1123
         /// <summary>
         /// To convert kW to BTU
         /// </summary>
@@ -2160,7 +1928,6 @@ namespace Inst_Const.Modure
 
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1135
         /// <summary>
         /// To convert KW to BTU
         /// </summary>
@@ -2173,7 +1940,6 @@ namespace Inst_Const.Modure
             return (pd_Val * 1000) / 293; 
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1099
         /// <summary>
         /// To Convert kW to kCal
         /// </summary>
@@ -2187,7 +1953,6 @@ namespace Inst_Const.Modure
 
         }	
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1112
         /// <summary>
         /// To Convert kW to kCal
         /// </summary>
@@ -2199,7 +1964,6 @@ namespace Inst_Const.Modure
 			return (pd_Val / 1.163) * 1000; 
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1147
         /// <summary>
         /// To convert kW to Ton
         /// </summary>
@@ -2214,14 +1978,12 @@ namespace Inst_Const.Modure
 
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:1155
         public double kW2TonDec(double pd_Val)
 		{
 			// 3.516 kW per ton. For example 10 kW gives about 2.844 ton.
 			return pd_Val / 3.516;
 		}
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:146
         /// <summary>
         /// Weight 情報を指定KGをlbに変換
         /// </summary>
@@ -2234,20 +1996,6 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:160
-        /// <summary>
-        /// Weight 情報を指定kgをlbに変換
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public double kg2lbsDec(double pd_Val)
-        {
-            // This is not the exact reciprocal of 0.4536. The two factors multiply to about
-            // 1.00001.
-            return pd_Val * 2.2046;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:118
         /// <summary>
         /// Weight 情報を指定をLBSをkgに変換
         /// </summary>
@@ -2260,20 +2008,6 @@ namespace Inst_Const.Modure
             return ld_Val.ToString(ls_fmt);
         }
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.3.cs:132
-        /// <summary>
-        /// Weight 情報を指定をlbをkgに変換
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public double lbs2kgDec(double pd_Val)
-        {
-            // The factor is rounded to four digits, so a round trip drifts slightly. For example,
-            // 10 kg becomes 22.046 lb, which comes back as 10.0001 kg.
-            return pd_Val * 0.4536;
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1482
         /// <summary>
         /// 公尺->英尺
         /// </summary>
@@ -2286,7 +2020,6 @@ namespace Inst_Const.Modure
             return ftDec2ft(setValue);
         }//m2ft()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1493
         /// <summary>
         /// 公尺->英尺
         /// </summary>
@@ -2303,7 +2036,6 @@ namespace Inst_Const.Modure
             return setValue;
         }//m2ftDec()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:325
         /// <summary>
         /// 單位換算(m3/h->L/s)(string)
         /// </summary>
@@ -2315,19 +2047,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.l_s);
         }//m3h2Ls()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:336
-        /// <summary>
-        /// 單位換算(m3/h->L/s)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3h2LsDec(Double pd_Val)
-        {
-            // 1000 L per m3 over 3600 s per hour, about 0.2778: 100 m3/h is 27.78 L/s.
-            return pd_Val * (1000d / 3600d);
-        }//m3h2LsDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:347
         /// <summary>
         /// 單位換算(m3/h->cfh)(string)
         /// </summary>
@@ -2339,19 +2058,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfh);
         }//m3h2cfh()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:358
-        /// <summary>
-        /// 單位換算(m3/h->cfh)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3h2cfhDec(Double pd_Val)
-        {
-            // 35.3147 cubic feet per cubic metre: 100 m3/h is 3531.47 cfh.
-            return (pd_Val * 35.3147);
-        }//m3h2cfhDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:369
         /// <summary>
         /// 單位換算(m3/h->cfm)(string)
         /// </summary>
@@ -2363,19 +2069,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfm);
         }//m3h2cfm()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:380
-        /// <summary>
-        /// 單位換算(m3/h->cfm)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3h2cfmDec(Double pd_Val)
-        {
-            // Volume factor, then per minute: 100 m3/h is 3531.47 cfh, or 58.86 cfm.
-            return ((pd_Val * 35.3147) / 60d);
-        }//m3h2cfmDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:391
         /// <summary>
         /// 單位換算(m3/h->cfs)(string)
         /// </summary>
@@ -2387,20 +2080,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.cfs);
         }//m3h2cfs()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:402
-        /// <summary>
-        /// 單位換算(m3/h->cfs)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3h2cfsDec(Double pd_Val)
-        {
-            // 60 * 60 is integer 3600, and the division is still done in double because the
-            // numerator is double. 100 m3/h is about 0.981 cfs.
-            return ((pd_Val * 35.3147) / (60 * 60));
-        }//m3h2cfsDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:279
         /// <summary>
         /// 單位換算(m3/h->m3/m)(string)
         /// </summary>
@@ -2414,19 +2093,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_min);
         }//m3h2m3m()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:292
-        /// <summary>
-        /// 單位換算(m3/h->m3/m)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3h2m3mDec(Double pd_Val)
-        {
-            // 60 minutes per hour: 120 m3/h is 2 m3/min.
-            return pd_Val / 60d;
-        }//m3h2m3mDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:303
         /// <summary>
         /// 單位換算(m3/h->m3/s)(string)
         /// </summary>
@@ -2438,19 +2104,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_s);
         }//m3h2m3s()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:314
-        /// <summary>
-        /// 單位換算(m3/h->m3/s)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3h2m3sDec(Double pd_Val)
-        {
-            // 3600 seconds per hour: 7200 m3/h is 2 m3/s.
-            return pd_Val / 3600d;
-        }//m3h2m3sDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:460
         /// <summary>
         /// 單位換算(m3/m->L/s)(string)
         /// </summary>
@@ -2464,7 +2117,6 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//m3m2Ls()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:486
         /// <summary>
         /// 單位換算(m3/m->cfh)(string)
         /// </summary>
@@ -2476,7 +2128,6 @@ namespace Inst_Const.Modure
             return m3h2cfh(val);
         }//m3m2cfh()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:508
         /// <summary>
         /// 單位換算(m3/m->cfm)(string)
         /// </summary>
@@ -2488,7 +2139,6 @@ namespace Inst_Const.Modure
             return m3h2cfm(val);
         }//m3m2cfm()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:530
         /// <summary>
         /// 單位換算(m3/m->cfs)(string)
         /// </summary>
@@ -2500,7 +2150,6 @@ namespace Inst_Const.Modure
             return m3h2cfs(val);
         }//m3m2cfs()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:418
         /// <summary>
         /// 單位換算(m3/m->m3/h)(string)
         /// </summary>
@@ -2512,7 +2161,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//m3m2m3h()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:429
         /// <summary>
         /// 單位換算(m3/m->m3/h)(double)
         /// </summary>
@@ -2523,7 +2171,6 @@ namespace Inst_Const.Modure
             return pd_Val * 60d;
         }//m3m2m3hDec()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:439
         /// <summary>
         /// 單位換算(m3/m->m3/s)(string)
         /// </summary>
@@ -2535,18 +2182,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_s);
         }//m3m2m3s()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:450
-        /// <summary>
-        /// 單位換算(m3/m->m3/s)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3m2m3sDec(Double pd_Val)
-        {
-            return pd_Val / 60d;
-        }//m3m2m3sDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:598
         /// <summary>
         /// 單位換算(m3/s->L/s)(string)
         /// </summary>
@@ -2558,7 +2193,6 @@ namespace Inst_Const.Modure
             return m3h2Ls(val);
         }//m3s2Ls()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:620
         /// <summary>
         /// 單位換算(m3/s->cfh)(string)
         /// </summary>
@@ -2570,7 +2204,6 @@ namespace Inst_Const.Modure
             return m3h2cfh(val);
         }//m3s2cfh()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:642
         /// <summary>
         /// 單位換算(m3/s->cfm)(string)
         /// </summary>
@@ -2582,7 +2215,6 @@ namespace Inst_Const.Modure
             return m3h2cfm(val);
         }//m3s2cfm()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:664
         /// <summary>
         /// 單位換算(m3/s->cfs)(string)
         /// </summary>
@@ -2594,7 +2226,6 @@ namespace Inst_Const.Modure
             return m3h2cfs(val);
         }//m3s2cfs()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:555
         /// <summary>
         /// 單位換算(m3/s->m3/h)(string)
         /// </summary>
@@ -2606,7 +2237,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_h);
         }//m3s2m3h()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:566
         /// <summary>
         /// 單位換算(m3/s->m3/h)(double)
         /// </summary>
@@ -2618,7 +2248,6 @@ namespace Inst_Const.Modure
             return pd_Val * (60 * 60);
         }//m3s2m3hDec()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:577
         /// <summary>
         /// 單位換算(m3/s->m3/m)(string)
         /// </summary>
@@ -2630,57 +2259,6 @@ namespace Inst_Const.Modure
             return FlowRounddown(val, (int)enm_Airflow.m3_min);
         }//m3s2m3m()
 
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:588
-        /// <summary>
-        /// 單位換算(m3/s->m3/m)(double)
-        /// </summary>
-        /// <param name="pd_Val"></param>
-        /// <returns></returns>
-        public Double m3s2m3mDec(Double pd_Val)
-        {
-            return pd_Val * 60d;
-        }//m3s2m3mDec()
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.6.cs:493
-    public String make_Future_ModelName(String ps_ModelName,String FutureFlag,int pi_MA_Flag)
-    {
-      string ls_model_name = ps_ModelName;
-
-      if(STC_GLB.Cnvrt_int(0,FutureFlag) == 1 &&
-        pi_MA_Flag == 0)
-      {
-        // For future models (flag 1, pi_MA_Flag 0), everything after the last character that
-        // parses as a number is cut off. For example, "AB12XY" becomes "AB12". A name with no
-        // digit is left unchanged.
-        for(int ii = ps_ModelName.Length - 1;ii >= 0;ii--)
-        {
-          string wss_Val = ps_ModelName.Substring(ii,1);
-
-          if((STC_GLB.Cnvrt_int((int)STC_GLB.enm_ErrDefine.Common_Error,wss_Val)) >= 0)
-          {
-            ls_model_name = ps_ModelName.Substring(0,ii + 1);
-            break;
-          }
-        }
-      }
-
-      return ls_model_name;
-    }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.cs:505
-        /// <summary>
-        /// To round degC by degC digit
-        /// </summary>
-        /// <param name="pd_degC">digit</param>
-        /// <returns>double</returns>
-        public double roundDegC(double pd_degC)
-        {
-            string frmt = formatDegit(enm_Preference.enm_Temperature, (int)enm_Temperature.C);
-            // Rounds by format and parse, to the degC digit setting, whatever the display unit.
-            return STC_GLB.Cnvrt_Double(pd_degC.ToString(frmt));
-        }
-
-// from /tmp/w4/orig/010_NewVRF/src/Modure/UnitConversion.2.cs:1742
         private bool sepalateFt(string ps_Val, ref string part1, ref string part2)
         {
             // These defaults put the whole text in part2 when the check fails. The caller ignores
@@ -2716,6 +2294,1626 @@ namespace Inst_Const.Modure
 
             }
             return chkFlag;
+        }
+
+        /// <summary>
+        /// 無條件捨去
+        /// </summary>
+        /// <param name="pd_val"></param>
+        /// <param name="pi_Unit_CD"></param>
+        /// <returns></returns>
+        public string FlowRounddown(Double pd_val, int pi_Unit_CD)
+        {
+            // digit is the number of display decimals for this airflow unit code.
+            int digit = decimalDegit(enm_Preference.enm_Airflow, pi_Unit_CD);
+            // The value is first taken to one place more than the display needs, then cut to the
+            // display places. Floating-point tails are settled before the cut: with digit 1,
+            // 2.9999999 becomes 3.00 and then 3.0, where cutting directly would give 2.9.
+            Double val = Utils.RoundNumber(pd_val, digit + 1);//程式確保4,5捨棄
+            val = Utils.ToRoundDown(val, digit);
+            // Double.ToString uses the current culture, so the decimal separator follows the
+            // machine settings.
+            return val.ToString();
+        }//FlowRounddown()
+
+        public string add_GroupSeparatorFormat(string ps_frmt)
+        {
+            string lfrmt = ps_frmt;
+
+            // Only a bare "#" is rewritten, to "#" + group separator + "0". Every other format
+            // passes through unchanged.
+            if (ps_frmt == "#")
+            {
+                lfrmt = "#" + Utils.GroupSeparator() + "0";
+            }
+
+            return lfrmt;
+        }
+
+        /// <summary>
+        /// 單位換算(cfh->cfm)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfh2cfmDec(Double pd_Val)
+        {
+            // cfh and cfm differ in time only, so no volume factor applies: 120 cfh is 2 cfm.
+            return pd_Val / 60d;
+        }//cfh2cfmDec()
+
+        /// <summary>
+        /// 單位換算(cfh->cfs)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfh2cfsDec(Double pd_Val)
+        {
+            return pd_Val / 3600d;
+        }//cfh2cfsDec()
+
+        /// <summary>
+        /// 單位換算(cfm->cfh)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfm2cfhDec(Double pd_Val)
+        {
+            // 1 cfm is 60 cfh.
+            return pd_Val * 60d;
+        }//cfm2cfhDec()
+
+        /// <summary>
+        /// 單位換算(cfm->cfs)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfm2cfsDec(Double pd_Val)
+        {
+            // The int literal 60 is promoted because pd_Val is double, so no integer division
+            // happens.
+            return pd_Val / 60;
+        }//cfm2cfsDec()
+
+        /// <summary>
+        /// 單位換算(cfs->cfh)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfs2cfhDec(Double pd_Val)
+        {
+            // 1 cfs is 3600 cfh.
+            return pd_Val * (60 * 60);
+        }//cfs2cfhDec()
+
+        /// <summary>
+        /// 單位換算(cfs->cfm)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double cfs2cfmDec(Double pd_Val)
+        {
+            return pd_Val * 60d;
+        }//cfs2cfmDec()
+
+        /// <summary>
+        /// 64分之N
+        /// </summary>
+        /// <param name="pd_val"></param>
+        /// <returns></returns>
+        private string ftCnvrt64Fraction(double pd_val)
+        {
+            // Rounds the fractional part to a count of 64ths with RoundNumber at zero places, then
+            // reduces it by halving numerator and denominator while both stay even. Example: 0.375
+            // gives 24/64, then 12/32, 6/16 and 3/8. 0.3 gives 19.2, rounded to 19/64, which stays
+            // as it is.
+            string fraction;
+            int covlen = (int)Utils.RoundNumber(pd_val * 64, 0);
+            int numerator = covlen;
+            int denominator = 64;
+            // A fraction that rounds to no 64ths comes back as "0", and ftDec2ft then prints only
+            // the whole part.
+            if (covlen == 0) return "0";
+            //64 32 16 8 4 2
+            for (int i = 1; i <= 6; i++)//64 32 16 8 4 2
+            {
+                int power = (int)Math.Pow(2, i);
+                if (64 % power == 0 && covlen % power == 0)
+                {
+                    numerator = covlen / power;
+                    denominator = 64 / power;
+                }
+                else
+                {
+                    break;
+                }
+            }
+            // Only 64/64 reduces to 1/1, which happens when the fraction rounds up to a whole
+            // unit. "1" tells ftDec2ft to carry into the whole part.
+            if (numerator == denominator)
+                return "1";//整數
+            fraction = numerator.ToString() + "/" + denominator.ToString();
+
+
+            return fraction;
+        }//ftCnvrt64Fraction()
+
+        public Double ftDec2mDec(Double pd_Val)
+        {
+            Double setValue = 0;
+            // Multiplies by the same coefficient that m2ftDec divides by, so the two are inverses:
+            // m2ftDec(ftDec2mDec(x)) gives back x when the coefficient is not zero.
+            Double coe = STC_GLB.mgo_Dba.Convert_Length_Ft2m("1");
+            setValue = pd_Val * coe;
+            return setValue;
+        }//ftDec2mDec()
+
+        /// <summary>
+        /// 特定字串數
+        /// </summary>
+        /// <param name="ws_ftVal"></param>
+        /// <param name="ps_Char"></param>
+        /// <returns></returns>
+        private int getRemoveStringNos(string ws_ftVal, string ps_Char)
+        {
+            if (ws_ftVal == null) return 0;
+            return ws_ftVal.Replace(ps_Char, "").Length;
+        }
+
+        /// <summary>
+        /// in3をcm3にする
+        /// </summary>
+        /// <param name="pd_Val">数値</param>
+        /// <returns>数値</returns>
+        public double inch3tocm3Dec(double pd_Val)
+        {
+            double ld_tmp = 16.387046;
+            return pd_Val * ld_tmp;
+        }
+
+        /// <summary>
+        /// Weight 情報を指定kgをlbに変換
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public double kg2lbsDec(double pd_Val)
+        {
+            // This is not the exact reciprocal of 0.4536. The two factors multiply to about
+            // 1.00001.
+            return pd_Val * 2.2046;
+        }
+
+        /// <summary>
+        /// Weight 情報を指定をlbをkgに変換
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public double lbs2kgDec(double pd_Val)
+        {
+            // The factor is rounded to four digits, so a round trip drifts slightly. For example,
+            // 10 kg becomes 22.046 lb, which comes back as 10.0001 kg.
+            return pd_Val * 0.4536;
+        }
+
+        /// <summary>
+        /// 單位換算(m3/h->L/s)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3h2LsDec(Double pd_Val)
+        {
+            // 1000 L per m3 over 3600 s per hour, about 0.2778: 100 m3/h is 27.78 L/s.
+            return pd_Val * (1000d / 3600d);
+        }//m3h2LsDec()
+
+        /// <summary>
+        /// 單位換算(m3/h->cfh)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3h2cfhDec(Double pd_Val)
+        {
+            // 35.3147 cubic feet per cubic metre: 100 m3/h is 3531.47 cfh.
+            return (pd_Val * 35.3147);
+        }//m3h2cfhDec()
+
+        /// <summary>
+        /// 單位換算(m3/h->cfm)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3h2cfmDec(Double pd_Val)
+        {
+            // Volume factor, then per minute: 100 m3/h is 3531.47 cfh, or 58.86 cfm.
+            return ((pd_Val * 35.3147) / 60d);
+        }//m3h2cfmDec()
+
+        /// <summary>
+        /// 單位換算(m3/h->cfs)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3h2cfsDec(Double pd_Val)
+        {
+            // 60 * 60 is integer 3600, and the division is still done in double because the
+            // numerator is double. 100 m3/h is about 0.981 cfs.
+            return ((pd_Val * 35.3147) / (60 * 60));
+        }//m3h2cfsDec()
+
+        /// <summary>
+        /// 單位換算(m3/h->m3/m)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3h2m3mDec(Double pd_Val)
+        {
+            // 60 minutes per hour: 120 m3/h is 2 m3/min.
+            return pd_Val / 60d;
+        }//m3h2m3mDec()
+
+        /// <summary>
+        /// 單位換算(m3/h->m3/s)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3h2m3sDec(Double pd_Val)
+        {
+            // 3600 seconds per hour: 7200 m3/h is 2 m3/s.
+            return pd_Val / 3600d;
+        }//m3h2m3sDec()
+
+        /// <summary>
+        /// 單位換算(m3/m->m3/s)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3m2m3sDec(Double pd_Val)
+        {
+            return pd_Val / 60d;
+        }//m3m2m3sDec()
+
+        /// <summary>
+        /// 單位換算(m3/s->m3/m)(double)
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double m3s2m3mDec(Double pd_Val)
+        {
+            return pd_Val * 60d;
+        }//m3s2m3mDec()
+
+        /// <summary>
+        /// DWKind 0 treats pd_Temp as dry-bulb and looks up the default wet-bulb. Any other value
+        /// does the reverse. A lookup result below -900 is treated as "not found" and gives "". The
+        /// humidity is computed in °C and rounded to 1 decimal, for example 52.34 becomes "52.3".
+        /// </summary>
+        public string CalcDafaultRelativeHumidity_DBT(string HC_Kind, int DWKind, double pd_Temp)
+        {
+            //0 DB
+            //1 WB
+            double DBTempStd = 0.0;
+            double WBTempStd = 0.0;
+
+            if (DWKind == 0)
+            {
+                DBTempStd = pd_Temp;
+                WBTempStd = STC_GLB.mgo_Dba.Get_DBTempDafaultWBT(HC_Kind, pd_Temp);
+                if (WBTempStd < -900) return "";
+            }
+            else
+            {
+                WBTempStd = pd_Temp;
+                DBTempStd = STC_GLB.mgo_Dba.Get_WBTempDafaultDBT(HC_Kind, pd_Temp);
+                if (DBTempStd < -900) return "";
+            }
+
+            Outdoor_Capa_Class wOC = new Outdoor_Capa_Class();
+
+            // Both temperatures are moved from the standard unit to °C first, because
+            // calcRelativeHumidity is called with °C values.
+            double DBTempC = CnvertTempStd2DegC(DBTempStd);
+            double WBTempC = CnvertTempStd2DegC(WBTempStd);
+
+
+
+            double w_DefaultHumidity = wOC.calcRelativeHumidity(DBTempC, WBTempC, false);
+            w_DefaultHumidity = Utils.RoundNumber(w_DefaultHumidity, 1);
+
+            return w_DefaultHumidity.ToString();
+        }
+
+    public bool ChangeLangage()
+    {
+      bool wb_Res = true;
+
+      try
+      {
+        XMLFileAccess clsXml = new XMLFileAccess();
+        string ls_LanguageFileName = clsXml.LanguageXMLFileName();
+
+        if(File.Exists(ls_LanguageFileName) == true)
+        {
+          DataSet wds_Lang = new DataSet();
+          wds_Lang.ReadXml(ls_LanguageFileName);
+
+          if(wds_Lang.Tables.Count > 0)
+          {
+            CommonModule clsCmn = new CommonModule();
+
+            int wi_Kind = clsCmn.Get_ConnectMDBKind();
+
+            // The language table is written to both database connections (kinds 0 and 1) so both
+            // stay in step. The connection that was active on entry is restored afterwards.
+            for(int ii = 0;ii < 2;ii++)
+            {
+              clsCmn.ChangeConnectMDB(ii);
+              STC_GLB.mgo_Dba.Ins_Language(wds_Lang.Tables[0]);
+            }
+
+            clsCmn.ChangeConnectMDB(wi_Kind);
+          }
+        }
+      }
+      catch
+      {
+        wb_Res = false;
+      }
+
+      return wb_Res;
+    }
+
+        /// <summary>
+        /// To convert Act Indoor Condition
+        /// </summary>
+        /// <param name="ps_DBT">String</param>
+        /// <param name="ps_RH">String</param>
+        /// <param name="ps_Val1">String</param>
+        /// <param name="ps_Val2">string</param>
+		public void CnvertActIndrCondition(string ps_DBT, string ps_RH, out string ps_Val1, out string ps_Val2)
+        {
+            Outdoor_Capa_Class wclsCapa = new Outdoor_Capa_Class();
+            // This is the inverse of CnvertStdIndrCondition. ps_DBT is in the standard temperature
+            // unit and ps_RH is a humidity figure.
+            int UnitCD = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_IndoorCondition]].ToString());
+            switch (UnitCD)
+            {
+                case (int)enm_IndoorCondition.RH:
+                    ps_Val1 = CnvertActTemperature(STC_GLB.Cnvrt_Double(ps_DBT)); 
+                    ps_Val2 = humidity_format(ps_RH);
+                    break;
+
+
+                case (int)enm_IndoorCondition.WBT:
+
+                    double   dWBT;
+
+                    double pd_DBT = CnvertTempStd2DegC(STC_GLB.Cnvrt_Double(ps_DBT));
+                    //6725.ｺﾝﾀｲﾝ温湿度のｼｰｽﾞﾗｲﾝ制限変更
+                    if (Utils._DW_Series == "SN" || Utils._DW_Series == "ML")
+                    {
+                        // For the SN and ML series the wet bulb is looked up from a table by HC
+                        // kind and dry bulb instead of being derived from relative humidity. When
+                        // the standard temperature unit code is 1, the degC dry bulb is first
+                        // passed through degC2degF, so the lookup key is already rounded to the
+                        // degF digit setting.
+                        int UnitCD1 = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[(int)enm_Preference.enm_Temperature]].ToString());
+                        if (UnitCD1 == 1)
+                        {
+                            pd_DBT = System.Convert.ToDouble(degC2degF(pd_DBT));
+                        }
+                        dWBT = STC_GLB.mgo_Dba.Get_DBTempDafaultWBT(Utils._DW_HC_Kind,pd_DBT);
+                        
+                        if (UnitCD1 == 1)
+                        {
+                            // The earlier step overwrote pd_DBT with a rounded converted value. It
+                            // is rebuilt here from ps_DBT so the displayed dry bulb carries no
+                            // rounding from the lookup key. The looked-up wet bulb is treated as a
+                            // standard-unit value and brought to degC the same way.
+                            pd_DBT = CnvertTempStd2DegC(STC_GLB.Cnvrt_Double(ps_DBT));
+                            dWBT = CnvertTempStd2DegC(STC_GLB.Cnvrt_Double(System.Convert.ToString( dWBT)));
+                        }
+                    }
+                    else
+                    {
+                        // For the other series the wet bulb is derived from dry bulb (degC) and
+                        // relative humidity. ps_RH must therefore hold a humidity even though this
+                        // mode displays wet bulb.
+                        dWBT = wclsCapa.CnvertDB2WBTemp(pd_DBT, STC_GLB.Cnvrt_Double(ps_RH), false);
+                    }
+
+
+                    ps_Val1 = CnvertTempDegC2Act(pd_DBT);
+                    ps_Val2 = CnvertTempDegC2Act(dWBT);
+
+                    break;
+
+
+                case (int)enm_IndoorCondition.DP:
+
+
+                    // The first output is the result of CnvertDB2WBTemp, in the display unit. The
+                    // second output is the humidity, reformatted.
+                    double wDBT2 = CnvertTempStd2DegC(STC_GLB.Cnvrt_Double(ps_DBT));
+                    double dWBT2 = wclsCapa.CnvertDB2WBTemp(wDBT2, STC_GLB.Cnvrt_Double(ps_RH), false);
+
+                    ps_Val1 = CnvertTempDegC2Act(dWBT2);
+                    ps_Val2 = humidity_format(ps_RH);
+                    break;
+
+
+                default:
+                    ps_Val1 = CnvertActTemperature(STC_GLB.Cnvrt_Double(ps_DBT));
+                    ps_Val2 = humidity_format(ps_RH);
+                    break;
+
+            }
+        }  
+
+        //Initial Setting to change into Pref Unit
+        public string CnvertKW2ActCapacity(double pd_Val)
+        {
+            string strVal = "";
+
+            int iPref = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int) enm_Preference.enm_Capacity]].ToString());
+            switch (iPref)
+            {
+                case (int) enm_Capacity.KW:
+					{
+						string frmt = formatDegit(enm_Preference.enm_Capacity, iPref);
+						strVal = pd_Val.ToString(frmt);
+					}
+					break;
+
+                case (int) enm_Capacity.KCal_h:
+                    strVal = kW2Kcal(pd_Val);
+                    break;
+
+                case (int) enm_Capacity.BTU_h:
+                    strVal = kW2BTU(pd_Val);
+                    break;
+
+                case (int) enm_Capacity.Ton:
+                    strVal = kW2Ton(pd_Val);
+                    break;
+            }
+            return strVal;
+        }
+
+        /// <summary>
+        /// 標準長度單位換算
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public String CnvertStd2ftLemgth(Double pd_Val)
+        {
+            string setValue = "";
+            int std_unit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[5]].ToString());
+            // A standard enm_ch_m value only needs formatting as 64ths text. Other standards go
+            // through m2ft.
+            if (std_unit == (int)enm_Length_Standard.enm_ch_m)
+            {
+                setValue = ftDec2ft(pd_Val);
+            }
+            else
+            {
+                setValue = m2ft(pd_Val);
+            }
+            return setValue;
+        }//CnvertStd2ftLemgth()
+
+        /// <summary>
+        /// Progress bar
+        /// </summary>
+        public void IncreasePGB()
+        {
+            if (g_PrgBar == null)
+            {
+                return;
+            }
+
+            // The bar moves 2 per call rather than by Step. It climbs 2, 4, ... 100; the next call
+            // gives 102, which wraps to 1. After that it runs 3, 5, ... 99 and 101 wraps to 1
+            // again. Once wrapped the value stays odd, and it never exceeds Maximum = 100.
+            g_PgbVal += 2;
+            if (g_PgbVal > 100)
+            {
+                g_PgbVal = 1;
+            }
+            g_PrgBar.Value = g_PgbVal;
+            // This pumps the message queue so the bar repaints during a long calculation on the UI
+            // thread. It also dispatches any queued user input before the call returns.
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Converts the first outdoor table and the separately held selected outdoor row. It
+        /// returns early when there are no tables. The cursor is reset only on normal completion.
+        /// </summary>
+        public void OutdoorDatatableUnitChange()
+        {
+            if (Utils._dstOutdoor.Tables.Count == 0) return;
+
+            Cursor.Current = Utils.WaitCursol(true);
+
+            DataTable wDt = Utils._dstOutdoor.Tables[0];
+
+            for (int i = 0; i < wDt.Rows.Count; i++)
+            {
+                // The progress bar advances once per row, plus once more for the selected row. The
+                // caller's progress maximum must allow Rows.Count + 1 steps.
+                IncreasePGB();
+
+                double wdouble = 0;
+
+                if (double.TryParse(wDt.Rows[i]["Temp_C"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xTemp_C"] = CnvertActTemperature(wdouble);
+                }
+                else
+                    wDt.Rows[i]["xTemp_C"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Temp_H"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xTemp_H"] = CnvertActTemperature(wdouble);
+                }
+                else wDt.Rows[i]["xTemp_H"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["ActCapa_C"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xActCapa_C"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xActCapa_C"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["ActCapa_H"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xActCapa_H"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xActCapa_H"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["ActCapa_SC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xActCapa_SC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xActCapa_SC"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Rer_TC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xRer_TC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xRer_TC"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Rer_SC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xRer_SC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xRer_SC"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Rer_HC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xRer_HC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xRer_HC"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["IndrTemp_C"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xIndrTemp_C"] = CnvertActTemperature(wdouble);
+                }
+                else
+                    wDt.Rows[i]["xIndrTemp_C"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["IndrTemp_H"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xIndrTemp_H"] = CnvertActTemperature(wdouble);
+                }
+                else wDt.Rows[i]["xIndrTemp_H"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Act_IndrTC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xAct_IndrTC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xAct_IndrTC"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Act_IndrSC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xAct_IndrSC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xAct_IndrSC"] = null;
+
+                if (double.TryParse(wDt.Rows[i]["Act_IndrHC"].ToString(), out wdouble))
+                {
+                    wDt.Rows[i]["xAct_IndrHC"] = CnvertActCapacity(wdouble);
+                }
+                else wDt.Rows[i]["xAct_IndrHC"] = null;
+
+
+
+                // The model name depends on the brand preference, so it is rebuilt on each unit
+                // change.
+                wDt.Rows[i]["xModelName"] = STC_GLB.mgo_Dba.Get_OutdoorModelName(wDt.Rows[i]["Outdr_Model"].ToString(),
+                                            STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
+
+
+            }
+            // _dtRowOutdoor is converted separately because it may not be one of the table's rows.
+            // When it is null it is skipped.
+            if (Utils._dtRowOutdoor != null)
+            {
+                IncreasePGB();
+
+                double wdouble = 0;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Temp_C"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xTemp_C"] = CnvertActTemperature(wdouble);
+                }
+                else
+                    Utils._dtRowOutdoor["xTemp_C"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Temp_H"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xTemp_H"] = CnvertActTemperature(wdouble);
+                }
+                else Utils._dtRowOutdoor["xTemp_H"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["ActCapa_C"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xActCapa_C"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xActCapa_C"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["ActCapa_H"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xActCapa_H"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xActCapa_H"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["ActCapa_SC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xActCapa_SC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xActCapa_SC"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Rer_TC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xRer_TC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xRer_TC"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Rer_SC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xRer_SC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xRer_SC"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Rer_HC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xRer_HC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xRer_HC"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["IndrTemp_C"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xIndrTemp_C"] = CnvertActTemperature(wdouble);
+                }
+                else
+                    Utils._dtRowOutdoor["xIndrTemp_C"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["IndrTemp_H"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xIndrTemp_H"] = CnvertActTemperature(wdouble);
+                }
+                else Utils._dtRowOutdoor["xIndrTemp_H"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Act_IndrTC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xAct_IndrTC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xAct_IndrTC"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Act_IndrSC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xAct_IndrSC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xAct_IndrSC"] = null;
+
+                if (double.TryParse(Utils._dtRowOutdoor["Act_IndrHC"].ToString(), out wdouble))
+                {
+                    Utils._dtRowOutdoor["xAct_IndrHC"] = CnvertActCapacity(wdouble);
+                }
+                else Utils._dtRowOutdoor["xAct_IndrHC"] = null;
+            }
+
+            Cursor.Current = Utils.WaitCursol(false);
+        }
+
+        //우선 냉각만 처리
+        //단위에 따라 입력한 dbt로 wbt 표시...
+        public void Set_DischargeTemp(ref DataTable pdt_Indoor)
+        {
+            // Fills the default cooling discharge DBT/WBT for OAU_AHU rows, but only when both are
+            // 0 and an inside index greater than 0 is set. Values the user entered are never
+            // overwritten.
+            if (pdt_Indoor == null) return;
+
+            int wInt = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[3]].ToString());
+
+            for (int j = 0; j < pdt_Indoor.Rows.Count; j++)
+            {
+                if ((int)enm_indrType.OAU_AHU == STC_GLB.Cnvrt_int(0, pdt_Indoor.Rows[j]["INDR_Type"].ToString()))
+                {
+                    if ((STC_GLB.Cnvrt_Double(pdt_Indoor.Rows[j]["Discg_DBT_C"].ToString()) == 0) &&
+                        (STC_GLB.Cnvrt_Double(pdt_Indoor.Rows[j]["Discg_WBT_C"].ToString()) == 0))
+                    {
+                        int wInumInsideIdx = STC_GLB.Cnvrt_int(0, pdt_Indoor.Rows[j]["Idx_Inside_C"].ToString());
+                        if (wInumInsideIdx > 0)
+                        {
+                            DataTable wDt = STC_GLB.mgo_Dba.Get_OAU_InsideBlow_Enthalpy("C", wInumInsideIdx);
+                            if (wDt.Rows.Count > 0)
+                            {
+                                string wField1 = "DBT_";
+                                string wField2 = "WBT_";
+                                if (wInt == (int)enm_Temperature.F)
+                                {
+                                    wField1 += enm_Temperature.F.ToString();
+                                    wField2 += enm_Temperature.F.ToString();
+                                }
+                                else
+                                {
+                                    wField1 += enm_Temperature.C.ToString();
+                                    wField2 += enm_Temperature.C.ToString();
+                                }
+                                // The stored values are in the user's current unit, not converted.
+                                // The row's discharge values are therefore tied to the unit in
+                                // effect when this ran.
+                                pdt_Indoor.Rows[j]["Discg_DBT_C"] = wDt.Rows[0][wField1];
+                                pdt_Indoor.Rows[j]["Discg_WBT_C"] = wDt.Rows[0][wField2];
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// when decimal is rounding down 
+        /// </summary>
+        /// <param name="pm_prf">preference</param>
+        /// <param name="pd_Val">Double from parameter</param>
+        /// <returns>double</returns>
+        public double formatStdDegitRoundDown(enm_Preference pm_prf, double pd_Val)
+        {
+            // The digit count is that of the standard unit. The direction of rounding is set by
+            // the Utils helper that is called.
+            int iDmDn = this.stddecimalDegit(pm_prf);
+            return Utils.ToRoundDown(pd_Val, iDmDn);
+        }
+
+        /// <summary>
+        /// when decimal is rounding up 
+        /// </summary>
+        /// <param name="pm_prf">preference</param>
+        /// <param name="pd_Val">Double from parameter</param>
+        /// <returns>double</returns>
+        public double formatStdDegitRoundUp(enm_Preference pm_prf, double pd_Val)
+        {
+            int iDmDn = this.stddecimalDegit(pm_prf);
+            return Utils.ToRoundUp(pd_Val, iDmDn);
+        }
+
+        /// <summary>
+        /// Converts every indoor row and then the selected indoor row into display units, writing
+        /// the results to the x-prefixed columns in place. Any exception ends the whole pass
+        /// silently, which can leave rows half converted.
+        /// </summary>
+        public void indoorDatatableUnitChange()
+        {
+            ImageClass imageClass = new ImageClass();
+            CommonModule commonModule = new CommonModule();
+            UnitConversion unitConversion = new UnitConversion();
+            DataAccessIF_Class dif = new DataAccessIF_Class();
+            DataAccess_Class dac = new DataAccess_Class();
+
+
+
+            try
+            {
+                DataTable dt = Utils._dstIndoor.Tables[0];
+
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    // One progress step per row, plus one more for the selected row further down.
+                    IncreasePGB();
+
+                    string temp_C = dt.Rows[i]["Temp_C"].ToString();
+                    string rh = dt.Rows[i]["RHumidity"].ToString();
+
+                    string tmp_C = "";
+                    string rh_tmH = "";
+
+                    //wet Bulb(Dry-wet) 설정 : SN/ML 시리즈일 경우에만
+                    string series = dt.Rows[i]["Series"].ToString();
+                    // Dry/wet (wet bulb) parameters are filled only for SN and ML rows. Every
+                    // other series resets them, so each row is converted with its own settings and
+                    // not the previous row's.
+                    if (series == enm_Series.SN.ToString() || series == enm_Series.ML.ToString())
+                    {
+                        string outdrIndex = dt.Rows[i]["Outdr_Index"].ToString();
+                        // An empty model from this lookup is treated as "no dry/wet outdoor unit".
+                        // The parameters are then reset, and the conversion behaves as for any
+                        // other series.
+                        Utils._DW_OutDR_Model = dac.get_Outdoor_Model_DOutdoor(series, outdrIndex);
+                        Utils._DW_HC_Kind = enm_HCkind.C.ToString();
+                        Utils._DW_Series = series;
+                        //DH Model 이 수도 Type 이라고 판단되면 강제 해제
+                        if (Utils._DW_OutDR_Model == "")
+                        {
+                            commonModule.reset_DryWet_Para();
+                        }
+                    }
+                    else
+                    {
+                        commonModule.reset_DryWet_Para();
+                    }
+
+                    int nType = STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString());
+                    // Only these two types switch the global indoor condition before conversion.
+                    // RestoreIndoorCondition_DXKit runs for every row afterwards, whether or not
+                    // it was switched.
+                    if (nType == 30001 || nType == 30002)
+                    {
+                        Utils.ChangeIndoorCondition_DXKit();
+                    }
+
+                    // The dry/wet parameters and the DX kit indoor condition set just above are
+                    // global state read during this conversion, so they must be set before this
+                    // call and undone right after it. Otherwise the next row, or any later
+                    // conversion, inherits this row's settings.
+                    CnvertActIndrCondition(temp_C, rh, out tmp_C, out rh_tmH);
+                    Utils.RestoreIndoorCondition_DXKit();
+
+                    // Cleared again after the conversion so the SN/ML dry/wet settings never leak
+                    // into the following row or into code that runs after this method.
+                    commonModule.reset_DryWet_Para();
+
+                    dt.Rows[i]["xTmp_C"] = tmp_C;
+                    dt.Rows[i]["xRH_TmH"] = rh_tmH;
+                    // The combined cell holds temperature and humidity as "temp/rh". For example,
+                    // "27.0" and "50" give "27.0/50".
+                    dt.Rows[i]["xTempC"] = tmp_C + "/" + rh_tmH;
+
+                    //DxKit 일경우 RH_Tm_H 값 오류 수정
+                    if (nType == 30001 || nType == 30002)
+                    {
+                        // For these two types only the temperature is shown, so the combined
+                        // "temp/rh" value from above is overwritten.
+                        dt.Rows[i]["xTempC"] = tmp_C;
+                    }
+
+                    //CassetteFreshMain 습구온도적용
+                    if (Utils._Series == enm_Series.SN.ToString() && STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30008)
+                    {
+                        dt.Rows[i]["xTempC"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(temp_C));
+                    }
+
+
+
+                    double value = STC_GLB.Cnvrt_Double(dt.Rows[i]["Temp_H"].ToString());
+                    dt.Rows[i]["xTempH"] = CnvertActTemperature(value);
+
+                    // A value that does not parse, such as an empty or DBNull cell, leaves the
+                    // display column empty instead of showing a converted zero.
+                    if (double.TryParse(dt.Rows[i]["Req_TC"].ToString(), out value) == true)
+                    {
+                        dt.Rows[i]["xRqTC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        dt.Rows[i]["xRqTC"] = null;
+                    }
+                    if (double.TryParse(dt.Rows[i]["Act_TC"].ToString(), out value) == true)
+                    {
+                        dt.Rows[i]["xTC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        dt.Rows[i]["xTC"] = null;
+                    }
+                    // For this type both sensible capacity columns are always blank, whatever
+                    // Req_SC and Act_SC hold.
+                    if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30005)
+                    {
+                        dt.Rows[i]["xRqSC"] = System.DBNull.Value;
+                        dt.Rows[i]["xSC"] = System.DBNull.Value;
+                    }
+                    else
+                    {
+                        if (double.TryParse(dt.Rows[i]["Req_SC"].ToString(), out value) == true)
+                        {
+                            dt.Rows[i]["xRqSC"] = CnvertActCapacity(value);
+                        }
+                        else
+                        {
+                            dt.Rows[i]["xRqSC"] = null;
+                        }
+                        if (double.TryParse(dt.Rows[i]["Act_SC"].ToString(), out value) == true)
+                        {
+                            dt.Rows[i]["xSC"] = CnvertActCapacity(value);
+                        }
+                        else
+                        {
+                            dt.Rows[i]["xSC"] = null;
+                        }
+                    }
+                    if (double.TryParse(dt.Rows[i]["Req_HC"].ToString(), out value) == true)
+                    {
+                        dt.Rows[i]["xRqHC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        dt.Rows[i]["xRqHC"] = null;
+                    }
+                    if (double.TryParse(dt.Rows[i]["Act_HC"].ToString(), out value) == true)
+                    {
+                        dt.Rows[i]["xHC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        dt.Rows[i]["xHC"] = null;
+                    }
+                    // Both columns are cleared first, so a row that matches neither branch below,
+                    // or whose spec lookup returns no rows, never keeps capacities from an earlier
+                    // run.
+                    dt.Rows[i]["xCapaC"] = null;
+                    dt.Rows[i]["xCapaH"] = null;
+                    if (commonModule.Is_DxKit_Type(dt.Rows[i]["INDR_Type"].ToString()))
+                    {
+                        // Cnvrt_Double is given 0 as its default in the int calls here, so an
+                        // unparsable rated capacity is expected to show as a converted zero, not
+                        // as blank.
+                        value = STC_GLB.Cnvrt_Double(dt.Rows[i]["Rer_TC"].ToString());
+                        dt.Rows[i]["xCapaC"] = CnvertActCapacity(value);
+                        value = STC_GLB.Cnvrt_Double(dt.Rows[i]["Rer_HC"].ToString());
+                        dt.Rows[i]["xCapaH"] = CnvertActCapacity(value);
+
+                        // Stays "0" when the spec lookup finds nothing, so the SN model text below
+                        // then shows a zero capacity.
+                        string cCapa = "0";
+                        DataTable dtIndoorInfo = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Model"].ToString()));
+                        if (dtIndoorInfo.Rows.Count > 0)
+                        {
+                            dt.Rows[i]["xDXKit"] = dtIndoorInfo.Rows[0]["INDR_Name_F"];
+
+                            // The Global brand preference swaps in the G name. Any other brand
+                            // keeps the F name.
+                            if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Global)
+                                dt.Rows[i]["xDXKit"] = dtIndoorInfo.Rows[0]["INDR_Name_G"];
+
+                            cCapa = dtIndoorInfo.Rows[0]["C_Capa"].ToString();
+                        }
+                        dt.Rows[i]["xModel"] = dt.Rows[i]["CUnt_Model"].ToString();
+                        if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30005)
+                        {
+                            if (Utils._Series == enm_Series.SN.ToString())
+                            {
+                                dt.Rows[i]["xModel"] = unitConversion.CnvertActCapacity(STC_GLB.Cnvrt_Double(cCapa)) + unitConversion.get_dspUnitCapa();
+                            }
+                        }
+
+                        // For this type the model name from CUnt_Model replaces the spec name just
+                        // written above.
+                        if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30005) dt.Rows[i]["xDXKit"] = dt.Rows[i]["CUnt_Model"].ToString();
+
+                        // The xx columns keep a full copy of the heating and cooling values before
+                        // CHFlag blanks one side, so the complete data stays available.
+                        dt.Rows[i]["xxTempH"] = dt.Rows[i]["xTempH"];
+                        dt.Rows[i]["xxRqHC"] = dt.Rows[i]["xRqHC"];
+                        dt.Rows[i]["xxHC"] = dt.Rows[i]["xHC"];
+                        dt.Rows[i]["xxCapaH"] = dt.Rows[i]["xCapaH"];
+                        dt.Rows[i]["xxTempC"] = dt.Rows[i]["xTempC"];
+                        dt.Rows[i]["xxRqTC"] = dt.Rows[i]["xRqTC"];
+                        dt.Rows[i]["xxTC"] = dt.Rows[i]["xTC"];
+                        dt.Rows[i]["xxCapaC"] = dt.Rows[i]["xCapaC"];
+                        dt.Rows[i]["xxRqSC"] = dt.Rows[i]["xRqSC"];
+                        dt.Rows[i]["xxSC"] = dt.Rows[i]["xSC"];
+
+                        // CHFlag 1 blanks the heating columns and CHFlag 2 blanks the cooling and
+                        // sensible columns. Any other value keeps both.
+                        if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 1)
+                        {
+                            dt.Rows[i]["xTempH"] = null;
+                            dt.Rows[i]["xRqHC"] = null;
+                            dt.Rows[i]["xHC"] = null;
+                            dt.Rows[i]["xCapaH"] = null;
+                        }
+                        else if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 2)
+                        {
+                            dt.Rows[i]["xTempC"] = null;
+                            dt.Rows[i]["xRqTC"] = null;
+                            dt.Rows[i]["xTC"] = null;
+                            dt.Rows[i]["xCapaC"] = null;
+                            dt.Rows[i]["xRqSC"] = null;
+                            dt.Rows[i]["xSC"] = null;
+                        }
+                    }
+                    else
+                    {
+                        // Model "0" means no specific model is chosen. The type name is then
+                        // shown, but only when no model text is set yet, and the pipe size stays
+                        // empty.
+                        if (dt.Rows[i]["INDR_Model"].ToString() == "0")
+                        {
+                            if (dt.Rows[i].IsNull("xModel") == true)
+                                dt.Rows[i]["xModel"] = STC_GLB.mgo_Dba.Get_IndoorTypeName(Utils._Series, dt.Rows[i]["INDR_Type"].ToString());
+                            dt.Rows[i]["PipeDia"] = "";
+                        }
+                        else
+                        {
+                            DataTable dtIndoorInfo = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Model"].ToString()));
+                            if (dtIndoorInfo.Rows.Count > 0)
+                            {
+                                value = STC_GLB.Cnvrt_Double(dtIndoorInfo.Rows[0]["C_Capa"].ToString());
+                                dt.Rows[i]["xCapaC"] = CnvertActCapacity(value);
+                                value = STC_GLB.Cnvrt_Double(dtIndoorInfo.Rows[0]["H_Capa"].ToString());
+                                dt.Rows[i]["xCapaH"] = CnvertActCapacity(value);
+                                dt.Rows[i]["xModel"] = dtIndoorInfo.Rows[0]["INDR_Name_F"];
+
+                                if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Global)
+                                    dt.Rows[i]["xModel"] = dtIndoorInfo.Rows[0]["INDR_Name_G"];
+
+                                int nMA = STC_GLB.Cnvrt_int(0, dt.Rows[i]["MA_Flag"].ToString());
+                                // Runs after the brand choice so that the future/MA decoration is
+                                // applied to the name actually displayed.
+                                dt.Rows[i]["xModel"] = make_Future_ModelName(dt.Rows[i]["xModel"].ToString(), dt.Rows[i]["FutureFlag"].ToString(), nMA);
+
+                                dt.Rows[i]["PipeDia"] = dtIndoorInfo.Rows[0]["PPDia_Gas"].ToString() + "x" + dtIndoorInfo.Rows[0]["PPDia_Liquid"].ToString();
+                                // Column index 9 of the preference row is read as the unit system.
+                                // The ft choice replaces the metric pipe sizes with the ft
+                                // columns.
+                                if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][9].ToString()) == (int)enm_UnitSystem.ft)
+                                    dt.Rows[i]["PipeDia"] = dtIndoorInfo.Rows[0]["PPDia_Gas_ft"].ToString() + "x" + dtIndoorInfo.Rows[0]["PPDia_Liquid_ft"].ToString();
+
+                                if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30008)
+                                {
+                                    if (Utils._Series == enm_Series.SN.ToString())
+                                    {
+                                        // For this type on the SN series the inverter chiller name
+                                        // replaces both the spec name and the future decoration
+                                        // set above.
+                                        dt.Rows[i]["xModel"] = commonModule.Get_InverterChiller_Uname(37);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    //ConnectedOutdoor_CHFlag
+                    if (dif.get_ConnectedOutdoor_CHFlag(dt.Rows[i]["Series"].ToString(), dt.Rows[i]["Outdr_Index"].ToString()) == 1)
+                    {
+                        dt.Rows[i]["xTempH"] = null;
+                        dt.Rows[i]["xRqHC"] = null;
+                        dt.Rows[i]["xHC"] = null;
+                    }
+
+                    if (double.TryParse(dt.Rows[i]["AirFlow"].ToString(), out value) == true)
+                    {
+                        dt.Rows[i]["xAirFlow"] = CnvertActFlow(value);
+                    }
+                    else
+                    {
+                        dt.Rows[i]["xAirFlow"] = null;
+                    }
+
+                    // The icon is only computed when empty, so an icon already set on the row is
+                    // kept across repeated calls. Error status takes priority over the
+                    // discontinued check.
+                    if (dt.Rows[i].IsNull("xImage") == true)
+                    {
+                        //DC-Kit Scroll계열 Error표시
+                        int indoorStatus = STC_GLB.Cnvrt_int(0, dt.Rows[i]["Indr_Status"].ToString());
+                        if (indoorStatus == (int)enm_IndrStatus.Error)
+                        {
+                            dt.Rows[i]["xImage"] = imageClass.Get_IndoorImageIcon_Enm(dt.Rows[i], enm_ImageIcon.Error);
+                        }
+                        else if (commonModule.Is_Sales_discontinuance(dt.Rows[i]["Series"].ToString(), dt.Rows[i]["INDR_Type"].ToString(), dt.Rows[i]["INDR_Model"].ToString()) == 0)
+                        {
+                            int nMA = STC_GLB.Cnvrt_int(0, dt.Rows[i]["MA_Flag"].ToString());
+                            dt.Rows[i]["xImage"] = imageClass.Get_IndoorImageIcon(indoorStatus, nMA, dt.Rows[i]);
+                        }
+                        else
+                        {
+                            dt.Rows[i]["xImage"] = imageClass.Get_IndoorImageIcon_Enm(dt.Rows[i], enm_ImageIcon.Discon);
+                        }
+                    }
+
+                    if (double.TryParse(dt.Rows[i]["Pressure"].ToString(), out value) == true)
+                    {
+                        dt.Rows[i]["xPressure"] = CnvertActPressure(value);
+                    }
+                    else
+                    {
+                        dt.Rows[i]["xPressure"] = null;
+                    }
+
+                    // Heat exchanger volume, flow range and discharge temperatures are filled only
+                    // when the selected series is V2.
+                    if (Utils._Series == enm_Series.V2.ToString())
+                    {
+                        dt.Rows[i]["xDXK_HtExchng"] = CnvertActVolume(dt.Rows[i]["DXK_HtExchng"].ToString());
+
+                        dt.Rows[i]["xFlow"] = Make_Flowrate_SPRange(dt.Rows[i]["INDR_Model"].ToString(), false);
+
+                        if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30000)
+                        {
+                            dt.Rows[i]["xInsideTmp_H"] = Make_Inside_Temp(enm_HCkind.H.ToString(), dt.Rows[i]["Idx_Inside_H"].ToString());
+                            // Shown as "dry/wet", for example "18/15" after conversion.
+                            dt.Rows[i]["xInsideTmp_C"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(dt.Rows[i]["Discg_DBT_C"].ToString())) + "/" + CnvertActTemperature(STC_GLB.Cnvrt_Double(dt.Rows[i]["Discg_WBT_C"].ToString()));
+                        }
+                        else if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["INDR_Type"].ToString()) == 30002)
+                        {
+                            dt.Rows[i]["xInsideTmp_C"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(dt.Rows[i]["Discg_DBT_C"].ToString()));
+                            dt.Rows[i]["xInsideTmp_H"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(dt.Rows[i]["Discg_DBT_H"].ToString()));
+                            // Same CHFlag rule as the capacities: 1 blanks the heating side and 2
+                            // blanks the cooling side.
+                            if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 1)
+                            {
+                                dt.Rows[i]["xInsideTmp_H"] = null;
+                            }
+                            else if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 2)
+                            {
+                                dt.Rows[i]["xInsideTmp_C"] = null;
+                            }
+                        }
+                        else
+                        {
+                            // Other types get empty text, not null, so the columns always hold a
+                            // value on V2.
+                            dt.Rows[i]["xInsideTmp_C"] = "";
+                            dt.Rows[i]["xInsideTmp_H"] = "";
+                        }
+                    }
+
+                }
+
+
+                // The selected row is converted separately because it may not belong to the table
+                // above. The remaining steps are skipped when it has no temperature, humidity or
+                // heating temperature at all.
+                if (Utils._dtRowIndoor != null)
+                {
+                    // Returning here also skips the rest of the try block, which holds nothing
+                    // else after this section.
+                    if (Utils._dtRowIndoor.IsNull("Temp_C") && Utils._dtRowIndoor.IsNull("RHumidity") && Utils._dtRowIndoor.IsNull("Temp_H")) return;
+
+                    IncreasePGB();
+
+                    string temp_C = Utils._dtRowIndoor["Temp_C"].ToString();
+                    string rh = Utils._dtRowIndoor["RHumidity"].ToString();
+
+                    string tmp_C = "";
+                    string rh_tmH = "";
+
+                    string series = Utils._dtRowIndoor["Series"].ToString();
+                    if (series == enm_Series.SN.ToString() || series == enm_Series.ML.ToString())
+                    {
+                        string outdrIndex = Utils._dtRowIndoor["Outdr_Index"].ToString();
+                        Utils._DW_OutDR_Model = dac.get_Outdoor_Model_DOutdoor(series, outdrIndex);
+                        Utils._DW_HC_Kind = enm_HCkind.C.ToString();
+                        Utils._DW_Series = series;
+                        //DH Model 이 수도 Type 이라고 판단되면 강제 해제
+                        if (Utils._DW_OutDR_Model == "")
+                        {
+                            commonModule.reset_DryWet_Para();
+                        }
+                    }
+                    else
+                    {
+                        commonModule.reset_DryWet_Para();
+                    }
+                    // No DX kit condition switch is made for the selected row, unlike the table
+                    // rows. Only the dry/wet settings apply.
+                    CnvertActIndrCondition(temp_C, rh, out tmp_C, out rh_tmH);
+
+                    //DW
+                    commonModule.reset_DryWet_Para();
+
+                    Utils._dtRowIndoor["xTmp_C"] = tmp_C;
+                    Utils._dtRowIndoor["xRH_TmH"] = rh_tmH;
+                    Utils._dtRowIndoor["xTempC"] = tmp_C + "/" + rh_tmH;
+                    double value = 0;
+
+                    value = STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Temp_H"].ToString());
+                    Utils._dtRowIndoor["xTempH"] = CnvertActTemperature(value);
+
+
+
+                    if (double.TryParse(Utils._dtRowIndoor["Req_TC"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xRqTC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xRqTC"] = null;
+                    }
+                    if (double.TryParse(Utils._dtRowIndoor["Act_TC"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xTC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xTC"] = null;
+                    }
+                    // Sensible capacity is converted for every type here, without the blanking
+                    // used for the table rows.
+                    if (double.TryParse(Utils._dtRowIndoor["Req_SC"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xRqSC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xRqSC"] = null;
+                    }
+                    if (double.TryParse(Utils._dtRowIndoor["Act_SC"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xSC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xSC"] = null;
+                    }
+                    if (double.TryParse(Utils._dtRowIndoor["Req_HC"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xRqHC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xRqHC"] = null;
+                    }
+                    if (double.TryParse(Utils._dtRowIndoor["Act_HC"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xHC"] = CnvertActCapacity(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xHC"] = null;
+                    }
+                    Utils._dtRowIndoor["xCapaC"] = null;
+                    Utils._dtRowIndoor["xCapaH"] = null;
+
+                    // Only the capacity columns are refreshed for the selected row. Model names,
+                    // icons and pipe sizes are not set here.
+                    if (commonModule.Is_DxKit_Type(Utils._dtRowIndoor["INDR_Type"].ToString()))
+                    {
+                        value = STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Rer_TC"].ToString());
+                        Utils._dtRowIndoor["xCapaC"] = CnvertActCapacity(value);
+                        value = STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Rer_HC"].ToString());
+                        Utils._dtRowIndoor["xCapaH"] = CnvertActCapacity(value);
+                    }
+                    else if (Utils._dtRowIndoor["INDR_Model"].ToString() != "0")
+                    {
+                        DataTable dtIndoorInfo = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString()));
+                        if (dtIndoorInfo.Rows.Count > 0)
+                        {
+                            value = STC_GLB.Cnvrt_Double(dtIndoorInfo.Rows[0]["C_Capa"].ToString());
+                            Utils._dtRowIndoor["xCapaC"] = CnvertActCapacity(value);
+                            value = STC_GLB.Cnvrt_Double(dtIndoorInfo.Rows[0]["H_Capa"].ToString());
+                            Utils._dtRowIndoor["xCapaH"] = CnvertActCapacity(value);
+                        }
+                    }
+
+                    //ConnectedOutdoor_CHFlag 겹치로 다시한번적용
+                    if (dif.get_ConnectedOutdoor_CHFlag(Utils._dtRowIndoor["Series"].ToString(), Utils._dtRowIndoor["Outdr_Index"].ToString()) == 1)
+                    {
+                        Utils._dtRowIndoor["xTempH"] = null;
+                        Utils._dtRowIndoor["xRqHC"] = null;
+                        Utils._dtRowIndoor["xHC"] = null;
+                    }
+
+                    if (double.TryParse(Utils._dtRowIndoor["AirFlow"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xAirFlow"] = CnvertActFlow(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xAirFlow"] = null;
+                    }
+
+                    if (double.TryParse(Utils._dtRowIndoor["Pressure"].ToString(), out value) == true)
+                    {
+                        Utils._dtRowIndoor["xPressure"] = CnvertActPressure(value);
+                    }
+                    else
+                    {
+                        Utils._dtRowIndoor["xPressure"] = null;
+                    }
+
+                    if (Utils._Series == enm_Series.V2.ToString())
+                    {
+                        Utils._dtRowIndoor["xDXK_HtExchng"] = CnvertActVolume(Utils._dtRowIndoor["DXK_HtExchng"].ToString());
+
+                        Utils._dtRowIndoor["xFlow"] = Make_Flowrate_SPRange(Utils._dtRowIndoor["INDR_Model"].ToString(), false);
+
+                        if (STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Type"].ToString()) == 30000)
+                        {
+                            Utils._dtRowIndoor["xInsideTmp_H"] = Make_Inside_Temp(enm_HCkind.H.ToString(), Utils._dtRowIndoor["Idx_Inside_H"].ToString());
+                            Utils._dtRowIndoor["xInsideTmp_C"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Discg_DBT_C"].ToString())) + "/" + CnvertActTemperature(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Discg_WBT_C"].ToString()));
+                        }
+                        else if (STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Type"].ToString()) == 30002)
+                        {
+                            Utils._dtRowIndoor["xInsideTmp_C"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Discg_DBT_C"].ToString()));
+                            Utils._dtRowIndoor["xInsideTmp_H"] = CnvertActTemperature(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Discg_DBT_H"].ToString()));
+                        }
+                        else
+                        {
+                            Utils._dtRowIndoor["xInsideTmp_C"] = "";
+                            Utils._dtRowIndoor["xInsideTmp_H"] = "";
+                        }
+                    }
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 公尺->公尺
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public string mDec2m(Double pd_Val)
+        {
+            // Formatting only, with no conversion; uses the length format string for enm_ch_m.
+            string setValue = formatDegit(enm_Preference.enm_Length, (int)enm_Length_unit.enm_ch_m);
+            return pd_Val.ToString(setValue);
+        }//mDec2m()
+
+        /// <summary>
+        /// 針對以都是公尺或是英呎為單位的計算值，然後ched round0,1
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public Double round_Baselength(Double pd_Val)
+        {
+            //m -1 switch
+            int std_unit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[5]].ToString());
+            if (std_unit == (int)enm_Length_Standard.enm_ch_m)//公尺
+            {
+                // Standard enm_ch_m values use the enm_ch_m_w_decimal format code. Other standards
+                // use their own code.
+                std_unit = (int)enm_Length_unit.enm_ch_m_w_decimal;//-1;本來是公尺則按照單位自己的小數點呈現。
+            }
+            
+            string tmp = formatDegit(enm_Preference.enm_Length, std_unit);
+            // Formatting and parsing back drops digits beyond the display precision, so later
+            // calculations use the figure the user sees.
+            return STC_GLB.Cnvrt_Double(pd_Val.ToString(tmp));
+        }
+
+        /// <summary>
+        /// To convert digit
+        /// </summary>
+        /// <param name="pm_prf">preference</param>
+        /// <returns>digit</returns>
+        public int stddecimalDegit(enm_Preference pm_prf)
+		{
+            int iUnitCD = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[(int) pm_prf]].ToString());
+			if(pm_prf == enm_Preference.enm_Length && iUnitCD == (int) enm_LengthUnit.ft)
+			{
+				// Same ft remapping to -1 as formatstdDegit, so the digit count and the format
+				// string come from the same row.
+				iUnitCD = -1;
+			}
+			return decimalDegit(pm_prf, iUnitCD);
+		}
+
+        /// <summary>
+        /// 標準圧力単位 情報を指定を画面表示単体変換
+        /// </summary>
+        /// <param name="pd_Val"></param>
+        /// <returns></returns>
+        public string CnvertActPressure(double pd_Val)
+        {
+            string ls_Val = "";
+            // Pressure codes: 0 is pascals and 1 is the water-column unit, going by the
+            // conversions. Both tables are read from the same preference column.
+            int li_Std = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[12]].ToString());
+            int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[12]].ToString());
+            switch (li_Std)
+            {
+                case 0:
+                    switch (li_DisplayUnit)
+                    {
+                        case 0:
+                            // When stored and display units match, the value is only formatted,
+                            // not converted.
+                            string ls_fmt1 = formatDegit(enm_Preference.enm_Press, li_DisplayUnit);
+                            ls_Val = pd_Val.ToString(ls_fmt1);
+                            break;
+                        case 1:
+                            // Stored in pascals and shown in water column. For example, 250 Pa
+                            // shows as 1.
+                            ls_Val = pressPa2WG(pd_Val);
+                            break;
+                    }
+                    break;
+                case 1:
+                    switch (li_DisplayUnit)
+                    {
+                        case 0:
+                            // Stored in water column and shown in pascals. For example, 1 shows as
+                            // 250.
+                            ls_Val = pressWG2Pa(pd_Val);
+                            break;
+                        case 1:
+                            string ls_fmt2 = formatDegit(enm_Preference.enm_Press, li_DisplayUnit);
+                            ls_Val = pd_Val.ToString(ls_fmt2);
+                            break;
+                    }
+                    break;
+            }
+            return ls_Val;
+        }
+
+        /// <summary>
+        /// Builds the airflow/static-pressure text from the indoor spec. Without units it looks
+        /// like "flow/sp", for example "12.5/50". With units it is flow, airflow unit, a space, sp,
+        /// then pressure unit. The result is empty when the model has no spec row.
+        /// </summary>
+        public string Make_Flowrate_SPRange(string ps_INDR_Model, bool pb_UnitAdd)
+        {
+            UnitLabel wUnitLabel = new UnitLabel();
+            string w_out = "";
+            DataTable wDt = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, ps_INDR_Model));
+            if (wDt.Rows.Count > 0)
+            {
+                double wFlow = STC_GLB.Cnvrt_Double(wDt.Rows[0]["FanAirFlow_L"].ToString());
+                w_out = CnvertActFlow(wFlow);
+                if (pb_UnitAdd)
+                {
+                    wUnitLabel.Preference = enm_Preference.enm_Airflow;
+                    // The refresh value is set before the label's Text is read, so Text reflects
+                    // the newly chosen preference.
+                    wUnitLabel.reflesh = 1;
+                    wUnitLabel.messageSubIndex = 0;
+                    w_out += wUnitLabel.Text;
+
+                    w_out += " " + wDt.Rows[0]["Sp"].ToString();
+                    wUnitLabel.Preference = enm_Preference.enm_Press;
+                    wUnitLabel.messageSubIndex = 0;
+                    wUnitLabel.reflesh = 1;
+                    w_out += wUnitLabel.Text;
+                }
+                else
+                {
+                    // The static pressure is appended as stored, not converted. Only the flow goes
+                    // through CnvertActFlow.
+                    w_out += "/" + wDt.Rows[0]["Sp"].ToString();
+                }
+            }
+            return w_out;
+        }
+
+        /// <summary>
+        /// Returns the table's stored value for the user's temperature unit, picking the _F or _C
+        /// column rather than converting. Cooling gives "DBT / WBT" and any other kind gives the
+        /// DBT only. The result is empty when the index has no row.
+        /// </summary>
+        public string Make_Inside_Temp(string ps_HC_Kind, string ps_InsideIdx)
+        {
+            string w_out = "";
+            // _strPref[3] is read here as the temperature preference and compared with
+            // enm_Temperature.
+            int wInt = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[3]].ToString());
+
+            DataTable wDt = STC_GLB.mgo_Dba.Get_OAU_InsideBlow_Enthalpy(ps_HC_Kind, STC_GLB.Cnvrt_int(0, ps_InsideIdx));
+            if (wDt.Rows.Count > 0)
+            {
+                string wField1 = "DBT_";
+                string wField2 = "WBT_";
+                // Any preference other than F falls back to the Celsius columns.
+                if (wInt == (int)enm_Temperature.F)
+                {
+                    wField1 += enm_Temperature.F.ToString();
+                    wField2 += enm_Temperature.F.ToString();
+                }
+                else
+                {
+                    wField1 += enm_Temperature.C.ToString();
+                    wField2 += enm_Temperature.C.ToString();
+                }
+                if (ps_HC_Kind == "C")
+                {
+                    w_out = wDt.Rows[0][wField1].ToString() + " / " + wDt.Rows[0][wField2].ToString();
+                }
+                else
+                {
+                    w_out = wDt.Rows[0][wField1].ToString();
+                }
+            }
+            return w_out;
+        }
+
+        private int g_PgbVal;
+
+        //Plogress bar
+        private ProgressBar g_PrgBar;
+
+        //Capacity 桁数取得
+        public string get_dspUnitCapa()
+        {
+            int UnitCD_Act = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Capacity]].ToString());
+
+            return Utils.getUnitDescription(4, UnitCD_Act);
+        }
+
+        public string humidity_format(string ps_RH)
+        {
+            double wRH = STC_GLB.Cnvrt_Double(ps_RH);
+
+            // The digits come from the RH row of the indoor-condition preference whatever the
+            // current mode.
+            string frmt = formatDegit(enm_Preference.enm_IndoorCondition, (int)enm_IndoorCondition.RH);
+
+            return wRH.ToString(frmt);
+
+        }
+
+        /// <summary>
+        /// Pa->WCの変換
+        /// </summary>
+        /// <param name="pd_Pa">Pa</param>
+        /// <returns></returns>
+        public string pressPa2WG(double pd_Pa)
+        {
+            double ld_Val = pressPa2WGDec(pd_Pa);
+            string ls_Fmt = formatDegit(enm_Preference.enm_Press, 1);
+            string ls_Val = ld_Val.ToString(ls_Fmt);
+            // A "#"-style pattern renders zero as an empty string, so an exact zero input is
+            // forced to "0". A nonzero value that rounds away to nothing still returns "".
+            if (pd_Pa == 0 && ls_Val == "")
+            {
+                ls_Val = "0";
+            }
+            return ls_Val;
+        }
+
+        /// <summary>
+        /// WC->Paの変換
+        /// </summary>
+        /// <param name="pd_WC">WC</param>
+        /// <returns></returns>
+        public string pressWG2Pa(double pd_WC)
+        {
+            double ld_Val = pressWG2PaDec(pd_WC);
+            string ls_Fmt = formatDegit(enm_Preference.enm_Press, 0);
+            string ls_Val = ld_Val.ToString(ls_Fmt);
+            // Same empty-zero guard as in pressPa2WG, applied to the water-column input.
+            if (pd_WC == 0 && ls_Val == "")
+            {
+                ls_Val = "0";
+            }
+            return ls_Val;
+        }
+
+        /// <summary>
+        /// Pa->WCの変換
+        /// </summary>
+        /// <param name="pd_Pa">Pa</param>
+        /// <returns></returns>
+        public double pressPa2WGDec(double pd_Pa)
+        {
+            // 0.004 and 250 are exact reciprocals, so a pascal round trip has no drift apart from
+            // double rounding.
+            return pd_Pa * 0.004;
+        }
+
+        /// <summary>
+        /// WC->Paの変換
+        /// </summary>
+        /// <param name="pd_WC">WC</param>
+        /// <returns></returns>
+        public double pressWG2PaDec(double pd_WC)
+        {
+            return pd_WC * 250;
         }
 
     }
