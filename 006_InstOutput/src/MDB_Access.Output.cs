@@ -275,6 +275,15 @@ namespace Inst_Output
             return Ins_T_DXF(ps_Outdr_Index, ps_Series, pi_DXFKind, pi_SeqNo, pi_ItemKind, pd_PosX, pd_PosY, ps_Data, new int[4]);
         }
 
+        /// <summary>
+        /// ML の追加冷媒量 of the general combination (CombinationNo 0, the rows the suite's
+        /// calculation falls back on when a system has no combination of its own).
+        /// </summary>
+        public double Calc_additionalRefrigerant_ML(string ps_Series, string ps_OutDR_Type, string ps_OutDR_Model, string ps_Refrigerant, double p_Plength)
+        {
+            return Calc_additionalRefrigerant_ML(ps_Series, ps_OutDR_Type, ps_OutDR_Model, ps_Refrigerant, p_Plength, 0);
+        }
+
         /// <summary>T_DXF の全件削除 (every drawing kind, before the drawings are made anew).</summary>
         public int Delete_T_DXF()
         {
