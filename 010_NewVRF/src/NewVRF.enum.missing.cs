@@ -160,7 +160,7 @@ namespace NewVRF
 
     public static class AngleConst
     {
-        public const double Zero = 0;
+        public const int Zero = 0;
     }
 
     /// <summary>Indexes of Utils._strPref / Get_stringUnit: Length 5 (Area, DimLength), Weight 10 (CapTotal), IndoorCondition 8
