@@ -298,6 +298,9 @@ namespace NewVRF.Forms
             this.Name = "Menu_Form";
             this.Load += new System.EventHandler(this.Menu_Form_Load);
             this.Activated += new System.EventHandler(this.Menu_Form_Activated);
+            // Mono raises no Activated for this first form when no window manager gives it the
+            // focus; Shown runs the same start once (gb_InitFlg), and Activated then finds it done.
+            this.Shown += new System.EventHandler(this.Menu_Form_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Menu_Form_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
