@@ -77,6 +77,10 @@ namespace DesignSimulator
             // As XMLFileAccess.ReadXML_File() does after its file dialog: the project file is
             // remembered, then read through the work folder into the database. That also sets
             // Utils._argFolder, the folder the design program is started with.
+            // Reading falls back on the standard units and the user defaults, read as the design
+            // program's Menu_Form reads them at its start.
+            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+            XML.read_UserDefaultXML();
             new DataAccess_Class().Set_ProjectFolder(fgl_path);
             int ret = XML.ReadXML_File(fgl_path);
             if (ret != 0 && ret != 0x61)
