@@ -29,6 +29,9 @@ namespace VRF_ML
 
             // フォームイベントを追加
             this.Activated += new EventHandler(ML_Menu_Form_Activated);
+            // Mono raises no Activated for this first form when no window manager gives it the
+            // focus; Shown runs the same start once (gb_InitFlg), and Activated then finds it done.
+            this.Shown += new EventHandler(ML_Menu_Form_Activated);
             // Load fires before the first Activated, so the unit preferences and user XML are read
             // before the start-up work runs.
             this.Load += new EventHandler(ML_Menu_Form_Load);

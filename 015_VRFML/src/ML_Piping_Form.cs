@@ -581,7 +581,7 @@ namespace VRF_ML
 			List<_IndrInfo> iNDR_InfoList = new ML_PipeWireClass
 			{
 				DataViewIndoor = g_dtViwIndr
-			}.Nozzle_Unit;
+			}.get_Nozzle_Unit();
 			_drawP.draw_Outdoor_ML();
 			_drawP.draw_IndoorPicture_ML(iNDR_InfoList);
 			Draw_PipeDiaDiff_Outdoor();

@@ -32,6 +32,9 @@ namespace VRF_SN
             STC_GLB.mgf_mForm = this;
 
             Activated += SN_Menu_Form_Activated;
+            // Mono raises no Activated for this first form when no window manager gives it the
+            // focus; Shown runs the same start once (gb_InitFlg), and Activated then finds it done.
+            Shown += SN_Menu_Form_Activated;
             this.Load += SN_Menu_Form_Load;
             FormClosed += SN_Menu_Form_FormClosed;
         }
