@@ -20,6 +20,11 @@ namespace Inst_Const
         public const int DEBUG = 4;
         public const int DUMP = 5;
 
+        /// <summary>
+        /// Level the data access code logs its errors with.
+        /// </summary>
+        public int mgi_TYPE_ERROR = ABNORMAL;
+
         #region "初期化"
 
         public ClsLogOutput()

@@ -5907,5 +5907,335 @@ Insert Into D_OutdrOption
             return vdt_Return;
         }
 
+        /// <summary>
+        /// 냉방 실동능력 계산을 위한 표준실동능력 값 추출.(mcml전용)
+        /// </summary>
+        /// <param name="ps_OutDR_Model"></param>
+        /// <param name="ps_INDR_Model"></param>
+        /// <param name="pd_OutTmp"></param>
+        /// <param name="pd_InTmp"></param>
+        /// <param name="TC_Capa"></param>
+        /// <param name="SC_Capa"></param>
+        /// <returns></returns>
+        public bool Get_IndoorCoolingActCapacity_MCML(string ps_OutDR_Model, string ps_INDR_Model, double pd_OutTmp, double pd_InTmp, out double TC_Capa, out double SC_Capa)
+        {
+            bool bRtn = true;
+
+            DataTable tempdt = null;
+            double[] dTCCapa = new double[4];
+            double[] dSCCapa = new double[4];
+            double[] dInTmp = new double[4];
+            double[] dOutTmp = new double[4];
+            string strQry = "";
+            string strTable = "M_Indoor_TCCapa_MCML";
+            string strOutdrModel = ps_OutDR_Model;
+            TC_Capa = 0;
+            SC_Capa = 0;
+
+            try
+            {
+                // This probe checks whether this outdoor model has its own rows in the lower-lower
+                // quadrant. If it has none, every corner query below uses OutDR_Model 0 instead,
+                // which serves as the shared table for all outdoor models. Only the row count
+                // matters here.
+                strQry = " SELECT INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa FROM {0} WHERE INDR_Tmp <= {1} And OutDR_Tmp <= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp desc, OutDR_Tmp desc";
+                strQry = string.Format(strQry, strTable, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), NumericLiteral(ps_INDR_Model), NumericLiteral(ps_OutDR_Model));
+                // The probe checks only one quadrant. An outdoor model whose rows start above the
+                // requested point therefore falls back to model 0 as a whole set; the two sets are
+                // never mixed corner by corner.
+                if(this.executeSelectQuery(strQry, ref tempdt) == 0)
+                {
+                    strOutdrModel = "0";
+                }
+
+                for (int i = 0; i < 4; i++)
+                {
+                    strQry = " SELECT INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa FROM {0}";
+                    switch (i)
+                    {
+                        case 0:
+                            strQry += " WHERE INDR_Tmp <= {1} And OutDR_Tmp <= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp desc, OutDR_Tmp desc";
+                            break;
+                        case 1:
+                            strQry += " WHERE INDR_Tmp >= {1} And OutDR_Tmp <= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp, OutDR_Tmp desc";
+                            break;
+                        case 2:
+                            strQry += " WHERE INDR_Tmp <= {1} And OutDR_Tmp >= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp desc, OutDR_Tmp";
+                            break;
+                        case 3:
+                            strQry += " WHERE INDR_Tmp >= {1} And OutDR_Tmp >= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp, OutDR_Tmp";
+                            break;
+                    }
+                    // strOutdrModel holds either the caller's model or "0" from the fallback
+                    // above. It goes through NumericLiteral like the model key.
+                    strQry = string.Format(strQry, strTable, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), NumericLiteral(ps_INDR_Model), NumericLiteral(strOutdrModel));
+                    if (this.executeSelectQuery(strQry, ref tempdt) > 0)
+                    {
+                        dInTmp[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["INDR_Tmp"].ToString());
+                        dOutTmp[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["OutDR_Tmp"].ToString());
+                        dTCCapa[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["TC_Capa"].ToString());
+                        dSCCapa[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["SC_Capa"].ToString());
+                    }
+                    else
+                    {
+                        bRtn = false;
+                        break;
+                    }
+                }
+                this.releaseDataTable(ref tempdt);
+                if (bRtn == true)
+                {
+                    // This uses the same two-pass grid interpolation as the non-MCML method, and
+                    // it depends on the same rectangular grid.
+                    double dTC1 = STC_GLB.LineApproximation(dInTmp[0], dInTmp[1], dTCCapa[0], dTCCapa[1], pd_InTmp);
+                    double dSC1 = STC_GLB.LineApproximation(dInTmp[0], dInTmp[1], dSCCapa[0], dSCCapa[1], pd_InTmp);
+                    double dTC2 = STC_GLB.LineApproximation(dInTmp[0], dInTmp[1], dTCCapa[2], dTCCapa[3], pd_InTmp);
+                    double dSC2 = STC_GLB.LineApproximation(dInTmp[0], dInTmp[1], dSCCapa[2], dSCCapa[3], pd_InTmp);
+                    TC_Capa = STC_GLB.LineApproximation(dOutTmp[0], dOutTmp[2], dTC1, dTC2, pd_OutTmp);
+                    SC_Capa = STC_GLB.LineApproximation(dOutTmp[0], dOutTmp[2], dSC1, dSC2, pd_OutTmp);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                this.SubMessageOut(1, "Get_IndoorCoolingActCapacity_MCML: " + ex.Message.ToString());
+                bRtn = false;
+            }
+            return bRtn;
+        }
+
+        /// <summary>
+        /// 난방 실동능력 계산을 위한 표준실동능력 값 추출.(mcml전용)
+        /// </summary>
+        /// <param name="ps_OutDR_Model"></param>
+        /// <param name="ps_INDR_Model"></param>
+        /// <param name="pd_OutTmp"></param>
+        /// <param name="pd_InTmp"></param>
+        /// <param name="HC_Capa"></param>
+        /// <returns></returns>
+        public bool Get_IndoorHeatingActCapacity_MCML(string ps_OutDR_Model, string ps_INDR_Model, double pd_OutTmp, double pd_InTmp, out double HC_Capa)
+        {
+            // On false, HC_Capa is 0.
+            bool bRtn = true;
+
+            DataTable tempdt = null;
+            double[] dHCCapa = new double[4];
+            double[] dInTmp = new double[4];
+            double[] dOutTmp = new double[4];
+            string strQry = "";            
+            string strTable = "M_Indoor_HCCapa_MCML";
+            string strOutdrModel = ps_OutDR_Model;
+            HC_Capa = 0;
+
+            try
+            {
+                // This probe has no Order By because only the row count decides whether to fall
+                // back to OutDR_Model 0.
+                strQry = " SELECT INDR_Tmp, OutDR_Tmp, HC_Capa FROM {0} WHERE INDR_Tmp <= {1} And OutDR_Tmp <= {2} And INDR_Model = {3} And OutDR_Model = {4}";
+                strQry = string.Format(strQry, strTable, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), NumericLiteral(ps_INDR_Model), NumericLiteral(strOutdrModel));
+                // With no rows for this outdoor model in the lower-lower quadrant, the corner
+                // queries below use OutDR_Model 0.
+                if (this.executeSelectQuery(strQry, ref tempdt) == 0)
+                {
+                    strOutdrModel = "0";
+                }
+
+                for (int i = 0; i < 4; i++)
+                {
+                    strQry = " SELECT INDR_Tmp, OutDR_Tmp, HC_Capa FROM {0}";
+                    switch (i)
+                    {
+                        case 0:
+                            strQry += " WHERE INDR_Tmp <= {1} And OutDR_Tmp <= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp desc, OutDR_Tmp desc";
+                            break;
+                        case 1:
+                            strQry += " WHERE INDR_Tmp >= {1} And OutDR_Tmp <= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp, OutDR_Tmp desc";
+                            break;
+                        case 2:
+                            strQry += " WHERE INDR_Tmp <= {1} And OutDR_Tmp >= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp desc, OutDR_Tmp";
+                            break;
+                        case 3:
+                            strQry += " WHERE INDR_Tmp >= {1} And OutDR_Tmp >= {2} And INDR_Model = {3} And OutDR_Model = {4} Order By INDR_Tmp, OutDR_Tmp";
+                            break;
+                    }
+                    strQry = string.Format(strQry, strTable, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), NumericLiteral(ps_INDR_Model), NumericLiteral(strOutdrModel));
+                    if (this.executeSelectQuery(strQry, ref tempdt) > 0)
+                    {
+                        dInTmp[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["INDR_Tmp"].ToString());
+                        dOutTmp[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["OutDR_Tmp"].ToString());
+                        dHCCapa[i] = STC_GLB.Cnvrt_Double(tempdt.Rows[0]["HC_Capa"].ToString());
+                    }
+                    else
+                    {
+                        bRtn = false;
+                        break;
+                    }
+                }
+                this.releaseDataTable(ref tempdt);
+                if (bRtn == true)
+                {
+                    // This is the same two-pass interpolation as the non-MCML heating method.
+                    double dHC1 = STC_GLB.LineApproximation(dInTmp[0], dInTmp[1], dHCCapa[0], dHCCapa[1], pd_InTmp);
+                    double dHC2 = STC_GLB.LineApproximation(dInTmp[0], dInTmp[1], dHCCapa[2], dHCCapa[3], pd_InTmp);
+                    HC_Capa = STC_GLB.LineApproximation(dOutTmp[0], dOutTmp[2], dHC1, dHC2, pd_OutTmp);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                this.SubMessageOut(1, "Get_IndoorHeatingActCapacity_MCML: " + ex.Message.ToString());
+                bRtn = false;
+            }
+            return bRtn;
+        }
+
+        /// <summary>
+        /// 실내기 모델의 정적압/풍량 조회
+        /// </summary>
+        /// <param name="ps_Series">기종 정보</param>
+        /// <param name="ps_INDR_Type">실내기 정보</param>
+        /// <param name="Rer_StcPress">External Static Pressure</param>
+        /// <param name="Rer_AirFlow">풍량</param>
+        /// <returns></returns>
+        public int Get_IndrType_RerAirFlow(string ps_Series, string ps_INDR_Type, out string Rer_StcPress, out string Rer_AirFlow)
+        {
+            Rer_StcPress = "0";
+            Rer_AirFlow = "0";
+            int result = 0;
+
+            DataTable SelectDT = null;
+            string execSql = "";
+
+            try
+            {
+                execSql = " SELECT M_Indr_Select.Series, M_Indr_Select.INDR_Type, M_Indoor.Rer_StcPress, M_Indoor.Rer_AirFlow ";
+                execSql += " FROM (Q_IndrMinModel INNER JOIN M_Indoor ON Q_IndrMinModel.Min_INDR_ModelCD = M_Indoor.INDR_ModelCD) INNER JOIN M_Indr_Select ";
+                execSql += " ON (M_Indr_Select.INDR_Type = Q_IndrMinModel.INDR_Type) AND (M_Indr_Select.Series = Q_IndrMinModel.Series) ";
+                execSql += " AND (M_Indoor.INDR_Model = M_Indr_Select.INDR_Model) ";
+                execSql += " WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1} ";
+
+                execSql = string.Format(execSql, StringAdd(ps_Series), ps_INDR_Type);
+
+                result = this.executeSelectQuery(execSql, ref SelectDT);
+
+                if (SelectDT.Rows.Count > 0)
+                {
+                    Rer_StcPress = SelectDT.Rows[0]["Rer_StcPress"].ToString();
+                    Rer_AirFlow = SelectDT.Rows[0]["Rer_AirFlow"].ToString();
+                }
+
+                this.releaseDataTable(ref SelectDT);
+            }
+            catch (Exception e)
+            {
+                this.SubMessageOut(1, "Get_D_Update: " + e.Message.ToString());
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// DB検索（MS_PERF.mdb）-　ML_Connectin_No
+        /// </summary>
+		public int get_ML_Connectin_Nos(string ps_OutDR_Model)
+        {
+            int pi_Return = 0;
+            DataTable dt = null;
+            string qry = "";
+            try
+            {
+                qry = "SELECT * FROM M_Connectin_Pattern Where OutDR_Model = {0} Order By INDR_ModelCD_R6, INDR_ModelCD_R5, INDR_ModelCD_R4, INDR_ModelCD_R3, INDR_ModelCD_R2";
+                qry = string.Format(qry, ps_OutDR_Model);
+                int i = this.executeSelectQuery(qry, ref dt);
+                if (i > 0)
+                {
+                    for (int j = 0; j < 6; j++)
+                    {
+                        string k = ("INDR_ModelCD_R" + (j + 1).ToString());
+                        if (dt.Rows[i - 1][k].ToString() != "0")
+                        {
+                            pi_Return++;
+                        }
+                    }
+                }
+                this.releaseDataTable(ref dt);
+            }
+            catch (Exception e)
+            {
+                this.SubMessageOut(1, "get_ML_Connectin_Nos: " + e.Message.ToString());
+            }
+            return pi_Return;
+        }
+
+		public double get_Outdoor_TCHCCapa_ML(int pi_ML_Kind, int pi_Kind, string ps_OutDR_Model, int pi_CombinationNo, double pd_OutTmp, double pd_InTmp)
+		{
+			double result = 0 ;
+			DataTable dt = null ;
+			string queryString = "" ;
+			double[] pdblCapacityKindML = new double[4];
+			double[] pdblIndrTmpKindML = new double[4];
+			double[] pdblOutdrTmpKindML = new double[4];
+
+			try
+			{
+				string ls_TableName = "M_Outdoor_TCCapa_ML";
+				string ls_Capa = " TC_Capa As Capacity";
+
+				if (pi_Kind == 1)
+				{
+					ls_Capa = " HC_Capa As Capacity";
+					ls_TableName = "M_Outdoor_HCCapa_ML";
+				}
+				else if (pi_Kind == 2)
+				{
+					ls_Capa = " SC_Capa As Capacity";
+				}
+
+				for (int i = 0; i < 4; i++)
+				{
+					queryString = " SELECT INDR_Tmp, OutDR_Tmp," + ls_Capa + " FROM {0}";
+
+					switch(i)
+					{
+						case 0:
+							queryString = queryString + " Where INDR_Tmp <= {1} And OutDR_Tmp <= {2} And OutDR_Model = {3} And CombinationNo = {4} And ML_Kind = {5} Order By INDR_Tmp desc, OutDR_Tmp desc";
+							break;
+						case 1:
+							queryString = queryString + " Where INDR_Tmp >= {1} And OutDR_Tmp <= {2} And OutDR_Model = {3} And CombinationNo = {4} And ML_Kind = {5} Order By INDR_Tmp, OutDR_Tmp desc";
+							break;
+						case 2:
+							queryString = queryString + " Where INDR_Tmp <= {1} And OutDR_Tmp >= {2} And OutDR_Model = {3} And CombinationNo = {4} And ML_Kind = {5} Order By INDR_Tmp desc, OutDR_Tmp";
+							break;
+						case 3:
+							queryString = queryString + " Where INDR_Tmp >= {1} And OutDR_Tmp >= {2} And OutDR_Model = {3} And CombinationNo = {4} And ML_Kind = {5} Order By INDR_Tmp, OutDR_Tmp";
+							break;
+					}					
+					queryString = string.Format(queryString, ls_TableName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), ps_OutDR_Model, pi_CombinationNo, pi_ML_Kind);
+
+					if (executeSelectQuery(queryString, ref dt) > 0)					
+					{
+						pdblIndrTmpKindML[i] = STC_GLB.Cnvrt_Double(dt.Rows[0]["INDR_Tmp"].ToString());
+						pdblOutdrTmpKindML[i] = STC_GLB.Cnvrt_Double(dt.Rows[0]["OutDR_Tmp"].ToString());
+						pdblCapacityKindML[i] = STC_GLB.Cnvrt_Double(dt.Rows[0]["Capacity"].ToString());
+					}
+					else
+					{
+						result = -999;
+						break;
+					}
+				}
+				releaseDataTable(ref dt);
+				if ( result == 0 )
+				{
+					double lA = STC_GLB.LineApproximation(pdblIndrTmpKindML[0], pdblIndrTmpKindML[1], pdblCapacityKindML[0], pdblCapacityKindML[1], pd_InTmp);
+					double lB = STC_GLB.LineApproximation(pdblIndrTmpKindML[0], pdblIndrTmpKindML[1], pdblCapacityKindML[2], pdblCapacityKindML[3], pd_InTmp);
+					result = STC_GLB.LineApproximation(pdblOutdrTmpKindML[0], pdblOutdrTmpKindML[2], lA, lB, pd_OutTmp);
+				}
+			}
+			catch(Exception ex)
+			{
+				SubMessageOut(1, "get_Outdoor_TCHCCapa_ML: " + ex.Message.ToString());
+				result = -999;
+			}
+			return result;
+		}
+
     }
 }

@@ -3,289 +3,230 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Text;
+using System.Runtime.InteropServices;
 using Inst_Const.CustomTool;
 using Inst_Const.Modure;
+using static Inst_Const.ClsSTC_GLB;
 
 // Types the code of this program uses and the design program (NewVRF) or the installation
 // drawing program (Inst_Draw) declares; this program's own copies, as declared there.
 namespace Inst_Const
 {
-    /// <summary>
-    /// Caches one bitmap per status for each unit family, indexed by the integer value of
-    /// enm_ImageIcon. Lookups do no bounds check, so a status outside an array's range throws
-    /// IndexOutOfRangeException.
-    /// </summary>
     public class ImageClass
     {
+        Bitmap g_ErrbitMap;
+        Bitmap[] g_IndrbitMap = new Bitmap[5];
+        Bitmap[] g_OutdrbitMap = new Bitmap[6];
+        Bitmap[] g_OAUbitMap = new Bitmap[5];
+        Bitmap[] g_DXKbitMap = new Bitmap[5];
+        Bitmap[] g_DXKOAUbitMap = new Bitmap[5];
+        Bitmap[] g_FtrbitMap = new Bitmap[5];
+        Bitmap[] g_VRFbitMap = new Bitmap[4];
+        Bitmap[] g_NetConvbitMap = new Bitmap[4];
+        Bitmap[] g_SignalAmpbitMap = new Bitmap[4];
+        Bitmap[] g_SignalAmpbitMapSmall = new Bitmap[4];
+        Bitmap[] g_SysConbitMap = new Bitmap[4];
+        Bitmap[] g_SysConLitebitMap = new Bitmap[4];
+        Bitmap[] g_GroupRemotebitMap = new Bitmap[4];
+        Bitmap[] g_TouchPanelbitMap = new Bitmap[4];
+        Bitmap[] g_CentralConbitMap = new Bitmap[4];
+        Bitmap[] g_RBunit1_bitMap = new Bitmap[4];
+        Bitmap[] g_RBunit4_bitMap = new Bitmap[4];
 
-        private System.Drawing.Bitmap[] g_IndrbitMap = new System.Drawing.Bitmap[5];
-        private System.Drawing.Bitmap[] g_OutdrbitMap = new System.Drawing.Bitmap[6];
-        /// <summary>
-        /// OAU, DXK, DXKOAU and future-unit arrays reuse one image for two adjacent statuses, so
-        /// slots 0/1 and 2/3 look identical.
-        /// </summary>
-        private System.Drawing.Bitmap[] g_OAUbitMap = new System.Drawing.Bitmap[5];
-        private System.Drawing.Bitmap[] g_DXKbitMap = new System.Drawing.Bitmap[5];
-        private System.Drawing.Bitmap[] g_DXKOAUbitMap = new System.Drawing.Bitmap[5];
-        private System.Drawing.Bitmap[] g_FtrbitMap = new System.Drawing.Bitmap[5];
-        /// <summary>
-        /// Only three slots, so statuses 3 and 4 that fit the other families are out of range here.
-        /// </summary>
-        private System.Drawing.Bitmap[] g_NetWbitMap = new System.Drawing.Bitmap[3];
-        private System.Drawing.Bitmap g_ErrbitMap;
+        int g_ImageIdx;
 
+
+        Dictionary<string, Bitmap> dictImage = new Dictionary<string, Bitmap>();
+
+        /// <summary>
+        /// Caches one bitmap per existing picture file from the outdoor and indoor tables. Paths
+        /// shared by several models load once and missing files are skipped. Any failure is shown
+        /// to the user and leaves the cache partly filled.
+        /// </summary>
         public ImageClass()
         {
-            // Any failure while loading leaves the remaining slots null with no signal to callers,
-            // who then receive null bitmaps.
             try
             {
-                System.Drawing.Icon wIcon;
-                wIcon = Inst_Const.Resources.ResourceGif.Indr_Normal; g_IndrbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Indr_Manual; g_IndrbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Indr_Err; g_IndrbitMap[2] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Indr_Alarm; g_IndrbitMap[3] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Indr_Discon; g_IndrbitMap[4] = wIcon.ToBitmap();
+                DataView dt = new DataView(STC_GLB.mgo_Dba.Get_D_Outdoor());
+                DataView dtIndr = new DataView(STC_GLB.mgo_Dba.Get_D_Indoor());
+                g_ImageIdx = 0;
 
-                wIcon = Inst_Const.Resources.ResourceGif.Outdr_Normal; g_OutdrbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Outdr_Manual; g_OutdrbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Outdr_Err; g_OutdrbitMap[2] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Outdr_Alarm; g_OutdrbitMap[3] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Outdr_Discon; g_OutdrbitMap[4] = wIcon.ToBitmap();
-                // The sixth outdoor slot exists only for outdoor units; other families stop at
-                // index 4.
-                wIcon = Inst_Const.Resources.ResourceGif.Outer_Parcial; g_OutdrbitMap[5] = wIcon.ToBitmap();
-
-                wIcon = Inst_Const.Resources.ResourceGif.OAU_Manual; g_OAUbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.OAU_Manual; g_OAUbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.OAU_Err; g_OAUbitMap[2] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.OAU_Err; g_OAUbitMap[3] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.OAU_Discon; g_OAUbitMap[4] = wIcon.ToBitmap();
-
-                wIcon = Inst_Const.Resources.ResourceGif.DXK_Manual; g_DXKbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXK_Manual; g_DXKbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXK_Err; g_DXKbitMap[2] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXK_Err; g_DXKbitMap[3] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXK_Discon; g_DXKbitMap[4] = wIcon.ToBitmap();
-
-                wIcon = Inst_Const.Resources.ResourceGif.DXKOAU_Manual; g_DXKOAUbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXKOAU_Manual; g_DXKOAUbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXKOAU_Err; g_DXKOAUbitMap[2] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXKOAU_Err; g_DXKOAUbitMap[3] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.DXKOAU_Discon; g_DXKOAUbitMap[4] = wIcon.ToBitmap();
-
-                wIcon = Inst_Const.Resources.ResourceGif.Ftu_Normal; g_FtrbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Ftu_Normal; g_FtrbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Ftu_Err; g_FtrbitMap[2] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Ftu_Err; g_FtrbitMap[3] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.Ftu_Discon; g_FtrbitMap[4] = wIcon.ToBitmap();
-
-                wIcon = Inst_Const.Resources.ResourceGif.NetW_Normal; g_NetWbitMap[0] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.NetW_Normal; g_NetWbitMap[1] = wIcon.ToBitmap();
-                wIcon = Inst_Const.Resources.ResourceGif.NetW_Err; g_NetWbitMap[2] = wIcon.ToBitmap();
-
-                // Fallback image taken from the system icon set rather than the resource file.
-                g_ErrbitMap = System.Drawing.SystemIcons.Error.ToBitmap();
+                if (dt.Count > 0)
+                {
+                    for (int i = 0; i < dt.Count; i++)
+                    {
+                        DataRow dr = dt[i].Row;
+                        string filepath = Common.gs_Pre_Outdoor_Image_Dir + dr["Pict_FileName"].ToString();
+                        if (File.Exists(filepath) && !dictImage.ContainsKey(filepath))
+                        {
+                            Bitmap map = new Bitmap(filepath);
+                            dictImage.Add(filepath, map);
+                        }
+                    }
+                }
+                if (dtIndr.Count > 0)
+                {
+                    for (int i = 0; i < dtIndr.Count; i++)
+                    {
+                        DataRow dr = dtIndr[i].Row;
+                        string filepath = Common.gs_Pre_Indoor_Image_Dir + dr["Pict_FileName"].ToString();
+                        if (File.Exists(filepath) && !dictImage.ContainsKey(filepath))
+                        {
+                            Bitmap map = new Bitmap(filepath);
+                            dictImage.Add(filepath, map);
+                        }
+                    }
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Utils.ShowExceptionMessage(ex);
+            }
         }
-
-        public System.Drawing.Bitmap get_IndrIcon(enm_ImageIcon enm)
-        { 
+        #region 실내기 Image Icons
+        public Bitmap get_IndrIcon(enm_ImageIcon enm)
+        {
             return g_IndrbitMap[(int)enm];
         }
-
         /// <summary>
-        /// A status equal to IMG_NON means no status is reported, so the auto/manual value pi_Auto
-        /// picks the image instead. Example: status IMG_NON with pi_Auto 1 returns slot 1.
+        /// Status 0 falls back to the auto index. Either value must stay within the array size or
+        /// an IndexOutOfRangeException is thrown.
         /// </summary>
-        public System.Drawing.Bitmap get_IndrIcon(int pi_Status, int pi_Auto)
+        public Bitmap get_IndrIcon(int pi_Status, int pi_Auto)
         {
-            int wi_nm = pi_Status;
-            if (pi_Status == (int)enm_ImageIcon.IMG_NON)
-            {
-                wi_nm = pi_Auto;
-            }
-            return g_IndrbitMap[wi_nm];
+            int _pos = pi_Status;
+            if (pi_Status == 0) _pos = pi_Auto;
+            return g_IndrbitMap[_pos];
         }
-        public System.Drawing.Bitmap get_FtrIndrIcon(enm_ImageIcon enm)
+        public Bitmap get_FtrIndrIcon(enm_ImageIcon enm)
         {
             return g_FtrbitMap[(int)enm];
         }
-
-        public System.Drawing.Bitmap get_FtrIndrIcon(int pi_Status, int pi_Auto)
+        public Bitmap get_FtrIndrIcon(int pi_Status, int pi_Auto)
         {
-            int wi_nm = pi_Status;
-            if (pi_Status == (int)enm_ImageIcon.IMG_NON)
-            {
-                wi_nm = pi_Auto;
-            }
-            return g_FtrbitMap[wi_nm];
+            int _pos = pi_Status;
+            if (pi_Status == 0) _pos = pi_Auto;
+            return g_FtrbitMap[_pos];
+        }
+        #endregion
+        #region Image ID로 가져오기
+        public Bitmap get_Image(string ps_ImagePath)
+        {
+            // Keys are full paths built from the image directory and Pict_FileName, so the caller
+            // must pass the same form.
+            if (!dictImage.ContainsKey(ps_ImagePath)) return null;
+            return dictImage[ps_ImagePath];
+        }
+        #endregion
+        public void set_ImageTag(int pi_pos, string ps_ImagePath)
+        {
         }
 
-        public System.Drawing.Bitmap get_OutdrIcon(enm_ImageIcon enm)
+        #region 실외기 Image Icons
+        public Bitmap get_OutdrIcon(enm_ImageIcon enm)
         {
             return g_OutdrbitMap[(int)enm];
         }
-        public System.Drawing.Bitmap get_ErrIcon()
+        #endregion
+        #region 오류발생 Icons
+        public Bitmap get_ErrIcon()
         {
             return g_ErrbitMap;
         }
-        public System.Drawing.Bitmap get_OAUIcon(enm_ImageIcon enm)
+        #endregion
+        #region 실내기 OAU Image Icon
+        public Bitmap get_OAUIcon(enm_ImageIcon enm)
         {
             return g_OAUbitMap[(int)enm];
         }
-
-        public System.Drawing.Bitmap get_OAUIcon(int pi_Status, int pi_Auto)
+        public Bitmap get_OAUIcon(int pi_Status, int pi_Auto)
         {
-            int wi_nm = pi_Status;
-            if (pi_Status == (int)enm_ImageIcon.IMG_NON)
-            {
-                wi_nm = pi_Auto;
-            }
-            return g_OAUbitMap[wi_nm];
+            int _pos = pi_Status;
+            if (pi_Status == 0) _pos = pi_Auto;
+            return g_OAUbitMap[_pos];
         }
-        public System.Drawing.Bitmap get_DXKIcon(enm_ImageIcon enm)
+        #endregion
+        #region 실내기 항온항습 Image Icons
+        public Bitmap get_DXKIcon(enm_ImageIcon enm)
         {
             return g_DXKbitMap[(int)enm];
         }
-
-        public System.Drawing.Bitmap get_DXKIcon(int pi_Status, int pi_Auto)
+        public Bitmap get_DXKIcon(int pi_Status, int pi_Auto)
         {
-            int wi_nm = pi_Status;
-            if (pi_Status == (int)enm_ImageIcon.IMG_NON)
-            {
-                wi_nm = pi_Auto;
-            }
-            return g_DXKbitMap[wi_nm];
+            int _pos = pi_Status;
+            if (pi_Status == 0) _pos = pi_Auto;
+            return g_DXKbitMap[_pos];
         }
-
-        public System.Drawing.Bitmap get_DXKOAUIcon(enm_ImageIcon enm)
+        #endregion
+        public Bitmap get_DXKOAUIcon(enm_ImageIcon enm)
         {
             return g_DXKOAUbitMap[(int)enm];
         }
-
-        public System.Drawing.Bitmap get_DXKOAUIcon(int pi_Status, int pi_Auto)
+        public Bitmap get_DXKOAUIcon(int pi_Status, int pi_Auto)
         {
-            int wi_nm = pi_Status;
-            if (pi_Status == (int)enm_ImageIcon.IMG_NON)
-            {
-                wi_nm = pi_Auto;
-            }
-            return g_DXKOAUbitMap[wi_nm];
+            int _pos = pi_Status;
+            if (pi_Status == 0) _pos = pi_Auto;
+            return g_DXKOAUbitMap[_pos];
         }
-
-        public System.Drawing.Bitmap get_NetWorkcon(enm_ImageIcon enm)
+        #region VRF Image Icons
+        public Bitmap get_VRFIcon(enm_ImageIcon enm)
         {
-            return g_NetWbitMap[(int)enm];
+            return g_VRFbitMap[(int)enm];
         }
-
-        public System.Drawing.Bitmap get_NetWorkcon(int pi_Status, int pi_Auto)
+        #endregion
+        #region NetConv Image Icons
+        public Bitmap get_NetConvIcon(enm_ImageIcon enm)
         {
-            int wi_nm = pi_Status;
-            if (pi_Status == (int)enm_ImageIcon.IMG_NON)
-            {
-                wi_nm = pi_Auto;
-            }
-            return g_NetWbitMap[wi_nm];
+            return g_NetConvbitMap[(int)enm];
         }
-
-
-        /// <summary>
-        /// Picks the base indoor image, replaces it by unit type, then lets the future flag
-        /// override everything. The order matters: a future unit of any type ends up with the
-        /// future image.
-        /// </summary>
-        public System.Drawing.Bitmap Get_IndoorImageIcon(int p_Status, int MA_Flag, System.Data.DataRow pdtR_Indoor)
+        #endregion
+        #region SignalAmp Image Icons
+        public Bitmap get_SignalAmpIcon(enm_ImageIcon enm)
         {
-            System.Drawing.Bitmap wbit = get_IndrIcon(p_Status, MA_Flag);
-
-            // INDR_Type is parsed with a default of 0, so a missing or non-numeric value falls
-            // through to the plain indoor image.
-            if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.Indoor_OA)
-            {
-                wbit = get_OAUIcon(p_Status, MA_Flag);
-            }
-            else if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.Indoor_DX)
-            {
-                wbit = get_DXKIcon(p_Status, MA_Flag);
-            }
-            else if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.enm_DX_OA)
-            {
-                wbit = get_DXKOAUIcon(p_Status, MA_Flag);
-            }
-            else if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.enm_OA_Duct)
-            {
-                wbit = get_OAUIcon(p_Status, MA_Flag);
-            }
-
-            //Future Room추가
-            if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["FutureFlag"].ToString()) == 1)
-            {
-                // The auto value is ignored here and IMG_NON is passed, so a future unit with
-                // status IMG_NON indexes slot IMG_NON itself.
-                wbit = get_FtrIndrIcon(p_Status, (int)enm_ImageIcon.IMG_NON);
-            }
-
-            return wbit;
+            return g_SignalAmpbitMap[(int)enm];
         }
-
-        public System.Drawing.Bitmap Get_IndoorImageIcon_Enm(System.Data.DataRow pdtR_Indoor, enm_ImageIcon p_ImgIcon)
+        public Bitmap get_SignalAmpIconSmall(enm_ImageIcon enm)
         {
-            System.Drawing.Bitmap wbit = get_IndrIcon(p_ImgIcon);
-
-            if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.Indoor_OA)
-            {
-                wbit = get_OAUIcon(p_ImgIcon);
-            }
-            else if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.Indoor_DX)
-            {
-                wbit = get_DXKIcon(p_ImgIcon);
-            }
-            else if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.enm_DX_OA)
-            {
-                wbit = get_DXKOAUIcon(p_ImgIcon);
-            }
-            else if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["INDR_Type"].ToString()) == (int)enm_IndoorType.enm_OA_Duct)
-            {
-                wbit = get_OAUIcon(p_ImgIcon);
-            }
-
-            if (STC_GLB.Cnvrt_int(0, pdtR_Indoor["FutureFlag"].ToString()) == 1)
-            {
-                wbit = get_FtrIndrIcon(p_ImgIcon);
-            }
-
-            return wbit;
+            return g_SignalAmpbitMapSmall[(int)enm];
         }
-
-        /// <summary>
-        /// Same type mapping as the row-based overload but without the future-unit override, so
-        /// future units get their type image.
-        /// </summary>
-        public System.Drawing.Bitmap Get_IndoorImageIcon_Enm(int pi_INDR_Type, enm_ImageIcon p_ImgIcon)
+        #endregion
+        #region SysCon Image Icons
+        public Bitmap get_SysConIcon(enm_ImageIcon enm)
         {
-            System.Drawing.Bitmap wbit = get_IndrIcon(p_ImgIcon);
-
-            if (pi_INDR_Type == (int)enm_IndoorType.Indoor_OA)
-            {
-                wbit = get_OAUIcon(p_ImgIcon);
-            }
-            else if (pi_INDR_Type == (int)enm_IndoorType.Indoor_DX)
-            {
-                wbit = get_DXKIcon(p_ImgIcon);
-            }
-            else if (pi_INDR_Type == (int)enm_IndoorType.enm_DX_OA)
-            {
-                wbit = get_DXKOAUIcon(p_ImgIcon);
-            }
-            else if (pi_INDR_Type == (int)enm_IndoorType.enm_OA_Duct)
-            {
-                wbit = get_OAUIcon(p_ImgIcon);
-            }
-
-            return wbit;
+            return g_SysConbitMap[(int)enm];
         }
+        public Bitmap get_SysConLiteIcon(enm_ImageIcon enm)
+        {
+            return g_SysConLitebitMap[(int)enm];
+        }
+        #endregion
+        #region group Remote Image Icons
+        public Bitmap get_GroupRemoteIcon(enm_ImageIcon enm)
+        {
+            return g_GroupRemotebitMap[(int)enm];
+        }
+        #endregion
+        #region TouchPanel Image Icons
+        public Bitmap get_TouchPanelIcon(enm_ImageIcon enm)
+        {
+            return g_TouchPanelbitMap[(int)enm];
+        }
+        #endregion
+        #region CentralCon Image Icons
+        public Bitmap get_CentralConIcon(enm_ImageIcon enm)
+        {
+            return g_CentralConbitMap[(int)enm];
+        }
+        public Bitmap get_RBunit1Icon(enm_ImageIcon enm)
+        {
+            return g_RBunit1_bitMap[(int)enm];
+        }
+        public Bitmap get_RBunit4Icon(enm_ImageIcon enm)
+        {
+            return g_RBunit4_bitMap[(int)enm];
+        }
+        #endregion
     }
 
         struct OutrInnrTbl

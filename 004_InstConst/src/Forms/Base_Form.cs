@@ -33,6 +33,12 @@ namespace Inst_Const.Forms
 
         protected StatusStrip stsStrip;
 
+        /// <summary>
+        /// The content area of a screen, below its menu buttons; each screen adds its controls
+        /// here.
+        /// </summary>
+        protected Panel panel2;
+
         public Base_Form()
         {
             InitializeComponent();
@@ -58,7 +64,15 @@ namespace Inst_Const.Forms
         private void InitializeComponent()
         {
             this.stsStrip = new System.Windows.Forms.StatusStrip();
+            this.panel2 = new System.Windows.Forms.Panel();
             this.SuspendLayout();
+            // 
+            // panel2
+            // 
+            this.panel2.Location = new System.Drawing.Point(5, 75);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(1005, 605);
+            this.panel2.TabIndex = 1;
             // 
             // stsStrip
             // 
@@ -68,6 +82,7 @@ namespace Inst_Const.Forms
             // 
             // Base_Form
             // 
+            this.Controls.Add(this.panel2);
             this.Controls.Add(this.stsStrip);
             this.Name = "Base_Form";
             this.ResumeLayout(false);
