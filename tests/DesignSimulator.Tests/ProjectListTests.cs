@@ -43,9 +43,15 @@ namespace DesignSimulator.Tests
             Directory.Delete(folder, true);
         }
 
-        private static T Find<T>(Form frm, string name) where T : Control
+        private static T Find<T>(Control parent, string name) where T : Control
         {
-            return (T)frm.Controls.Find(name, true)[0];
+            foreach (Control c in parent.Controls)
+            {
+                if (c.Name == name) return (T)c;
+                T found = Find<T>(c, name);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         [Fact]
@@ -55,9 +61,12 @@ namespace DesignSimulator.Tests
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a project");
             NewVRF.Utils._PrjFullPath = folder;
 
+            Exception shown = null;
+            Application.ThreadException += (o, e) => shown = e.Exception;
             using (Project_Management_Form frm = new Project_Management_Form())
             {
                 frm.Show();
+                Assert.Null(shown);
                 // The folder's files are listed (both), then the project list is built from them.
                 Assert.Equal(2, Find<ListView>(frm, "listView1").Items.Count);
                 Find<Button>(frm, "button12").PerformClick();
