@@ -74,13 +74,13 @@ namespace DesignSimulator
 
             string fgl_path = Utils.PathCombine(new string[] { prjFrm.FullPath, prjFrm.Selected_FileName + "." + Utils._FglExtention });
 
-            // As XMLFileAccess.ReadXML_File() does after its file dialog: the project file is
-            // remembered, then read through the work folder into the database. That also sets
-            // Utils._argFolder, the folder the design program is started with.
             // Reading falls back on the standard units and the user defaults, read as the design
             // program's Menu_Form reads them at its start.
             Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
             XML.read_UserDefaultXML();
+            // As XMLFileAccess.ReadXML_File() does after its file dialog: the project file is
+            // remembered, then read through the work folder into the database. That also sets
+            // Utils._argFolder, the folder the design program is started with.
             new DataAccess_Class().Set_ProjectFolder(fgl_path);
             int ret = XML.ReadXML_File(fgl_path);
             if (ret != 0 && ret != 0x61)
