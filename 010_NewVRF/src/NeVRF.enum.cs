@@ -140,7 +140,9 @@ namespace NewVRF
         Future_Unit = 30010,
         // Utility evaporators: the DX kits, whose dan gets SPInfo 100 (005's CommonModule marks 30001/30002 so).
         UE = DX_Kit,
-        UE_Mini = DX_kit_AOU
+        UE_Mini = DX_kit_AOU,
+        // The zone unit with a single RC line; no caller gives its number, so it follows Future_Unit.
+        DIDT_ZONE = 30011
     }
 
     public enum enm_Language
@@ -196,7 +198,10 @@ namespace NewVRF
         // get_PowerLine_Units reads kind 13 from M_Header ("Hdr"); kind 14 (M_RbUnit) is the other unit kind
         // make_PowerLineItem_Unit is given, whose rows bring no cable size/PS for the series table to fill.
         MDS_HEADER = BranchBox,
-        MDS_SUB = RbUnit
+        MDS_SUB = RbUnit,
+        // The network units Network_Form counts as controllers 21 and 22 (converter, LAN adapter).
+        RC_MNET_CONVERTERTOTALC = 21,
+        RC_LAN_ADAPTER = 22
     }
 
     /// <summary>
