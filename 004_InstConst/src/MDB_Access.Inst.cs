@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
@@ -36,7 +40,7 @@ namespace Inst_Const
 
                 if (executeSelectQuery(query, ref dt) > 0)
                 {
-                    ld_m = Cnvrt_Double(dt.Rows[0]["Unit_m"].ToString());
+                    ld_m = STC_GLB.Cnvrt_Double(dt.Rows[0]["Unit_m"].ToString());
                 }
                 releaseDataTable(ref dt);
 
@@ -225,7 +229,7 @@ namespace Inst_Const
 
                 if (executeSelectQuery(query, ref dt) > 0)
                 {
-                    li_FlowFlag = Cnvrt_int(0, dt.Rows[0][0].ToString());
+                    li_FlowFlag = STC_GLB.Cnvrt_int(0, dt.Rows[0][0].ToString());
                 }
                 releaseDataTable(ref dt);
             }
@@ -1574,10 +1578,10 @@ namespace Inst_Const
                     // first row, so the ORDER BY clauses above must keep the nearest corner first.
                     if (vi_Result > 0)
                     {
-                        vd_InTmp[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["INDR_Tmp"].ToString());
-                        vd_OutTmp[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["OutDR_Tmp"].ToString());
-                        vd_TCCapa[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["TC_Capa"].ToString());
-                        vd_SCCapa[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["SC_Capa"].ToString());
+                        vd_InTmp[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["INDR_Tmp"].ToString());
+                        vd_OutTmp[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["OutDR_Tmp"].ToString());
+                        vd_TCCapa[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["TC_Capa"].ToString());
+                        vd_SCCapa[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["SC_Capa"].ToString());
                     }
                     else
                     {
@@ -1593,16 +1597,16 @@ namespace Inst_Const
                     // row (corners 0 and 1) and at the upper outdoor row (corners 2 and 3). For
                     // example, indoor points 18 and 20 with capacities 10 and 12 on a straight
                     // line give 11 at an indoor temperature of 19.
-                    double vd_temp1 = Inst_Const.Module.STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_TCCapa[0], vd_TCCapa[1], pd_InTmp);
-                    double vd_temp2 = Inst_Const.Module.STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_SCCapa[0], vd_SCCapa[1], pd_InTmp);
-                    double vd_temp3 = Inst_Const.Module.STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_TCCapa[2], vd_TCCapa[3], pd_InTmp);
-                    double vd_temp4 = Inst_Const.Module.STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_SCCapa[2], vd_SCCapa[3], pd_InTmp);
+                    double vd_temp1 = STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_TCCapa[0], vd_TCCapa[1], pd_InTmp);
+                    double vd_temp2 = STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_SCCapa[0], vd_SCCapa[1], pd_InTmp);
+                    double vd_temp3 = STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_TCCapa[2], vd_TCCapa[3], pd_InTmp);
+                    double vd_temp4 = STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_SCCapa[2], vd_SCCapa[3], pd_InTmp);
 
                     // The second interpolation runs along outdoor temperature between the lower
                     // outdoor value (corner 0) and the upper one (corner 2). Together the two
                     // steps make a bilinear estimate of total and sensible capacity.
-                    TC_Capa = Inst_Const.Module.STC_GLB.LineApproximation(vd_OutTmp[0], vd_OutTmp[2], vd_temp1, vd_temp3, pd_OutTmp);
-                    SC_Capa = Inst_Const.Module.STC_GLB.LineApproximation(vd_OutTmp[0], vd_OutTmp[2], vd_temp2, vd_temp4, pd_OutTmp);
+                    TC_Capa = STC_GLB.LineApproximation(vd_OutTmp[0], vd_OutTmp[2], vd_temp1, vd_temp3, pd_OutTmp);
+                    SC_Capa = STC_GLB.LineApproximation(vd_OutTmp[0], vd_OutTmp[2], vd_temp2, vd_temp4, pd_OutTmp);
                 }
             }
             catch (Exception ex)
@@ -1773,9 +1777,9 @@ namespace Inst_Const
 
                     if (vi_Result > 0)
                     {
-                        vd_InTmp[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["INDR_Tmp"].ToString());
-                        vd_OutTmp[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["OutDR_Tmp"].ToString());
-                        vd_HCCapa[i] = Inst_Const.Module.STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["HC_Capa"].ToString());
+                        vd_InTmp[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["INDR_Tmp"].ToString());
+                        vd_OutTmp[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["OutDR_Tmp"].ToString());
+                        vd_HCCapa[i] = STC_GLB.Cnvrt_Double(vdt_Select.Rows[0]["HC_Capa"].ToString());
                     }
                     else
                     {
@@ -1790,10 +1794,10 @@ namespace Inst_Const
                     // Heating capacity is first interpolated along indoor temperature for the
                     // lower outdoor pair (corners 0 and 1) and the upper pair (corners 2 and 3),
                     // then along outdoor temperature.
-                    double vd_temp1 = Inst_Const.Module.STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_HCCapa[0], vd_HCCapa[1], pd_InTmp);
-                    double vd_temp2 = Inst_Const.Module.STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_HCCapa[2], vd_HCCapa[3], pd_InTmp);
+                    double vd_temp1 = STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_HCCapa[0], vd_HCCapa[1], pd_InTmp);
+                    double vd_temp2 = STC_GLB.LineApproximation(vd_InTmp[0], vd_InTmp[1], vd_HCCapa[2], vd_HCCapa[3], pd_InTmp);
 
-                    HC_Capa = Inst_Const.Module.STC_GLB.LineApproximation(vd_OutTmp[0], vd_OutTmp[2], vd_temp1, vd_temp2, pd_OutTmp);
+                    HC_Capa = STC_GLB.LineApproximation(vd_OutTmp[0], vd_OutTmp[2], vd_temp1, vd_temp2, pd_OutTmp);
                 }
             }
             catch (Exception ex)
@@ -4097,7 +4101,7 @@ namespace Inst_Const
 
                 if (executeSelectQuery(query, ref dt) > 0)
                 {
-                    ret = Cnvrt_int(0, dt.Rows[0][0].ToString()) == 0 ? false : true;
+                    ret = STC_GLB.Cnvrt_int(0, dt.Rows[0][0].ToString()) == 0 ? false : true;
                 }
                 releaseDataTable(ref dt);
             }

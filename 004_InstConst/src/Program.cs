@@ -38,7 +38,7 @@ namespace Inst_Const
             // ProcessName has no ".exe" extension, and this comparison is exact and
             // case-sensitive.
             if (parent == "explorer" || parent == "cmd") {
-                MessageBox.Show("Please start from the DesignSimulator.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Please start from the DesignSimulator.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // These handlers are registered only after the parent check, so they do not cover it.
@@ -47,11 +47,11 @@ namespace Inst_Const
 
             bool state;
             //複数起動確認
-            _mutex = new Mutex(true, Resources.APP_NAME, out state);
+            _mutex = new Mutex(true, Properties.Resources.APP_NAME, out state);
             // state is false when another process already owns a mutex with this name.
             if (!state)
             {
-                MessageBox.Show("A multiple running is not possible.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("A multiple running is not possible.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -126,7 +126,7 @@ namespace Inst_Const
             //エラーメッセージを表示する
             MessageBox.Show(STC_GLB.mgo_Dba.Get_Language(1975)
                             + System.Environment.NewLine + STC_GLB.mgo_Dba.Get_Language(1976)
-                            , Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.None);
+                            , Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.None);
 
             //エラーログファイルを出力する
             MDB_Access.WriteToLogFile(String.Format("{0}{1}{2}{3}", Environment.NewLine, ex.Message.ToString(), Environment.NewLine, ex.StackTrace.ToString()), null, true);

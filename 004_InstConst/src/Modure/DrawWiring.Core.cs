@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
@@ -903,7 +907,7 @@ namespace Inst_Const.Modure
 
         /// <summary>
         /// Each row is dispatched by its "Devision" code: 1 is a line, 2 a rectangle, 3 a circle.
-        /// Any other code, including a value Cnvrt_int turns into 0, is skipped without notice.
+        /// Any other code, including a value STC_GLB.Cnvrt_int turns into 0, is skipped without notice.
         /// </summary>
         private void DXF_InOutRdUnit(DataTable pdt_DXFIndr, int pi_BiasX, int pi_BiasY)
         {

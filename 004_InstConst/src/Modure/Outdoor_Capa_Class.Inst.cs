@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
@@ -207,14 +211,14 @@ namespace Inst_Const.Modure
             double TIn1 = vUc.roundDegC(pd_TIn);
             double TOut1 = vUc.roundDegC(pd_TOut);
 
-            int vHrflag = mgo_Dba.get_Outdoor_HrFlag_OutDR_Model(pi_OutDR_Model, Utils._Series);
+            int vHrflag = STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutDR_Model(pi_OutDR_Model, Utils._Series);
             int vV3TypeFlag = DA.Get_V3TypeFlag_Model(pi_OutDR_Model, Utils._Series);
 
             // The destination code is read from the first preference row. It is 0 when the value
             // does not convert.
-            int iDestination = Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Destination"].ToString());
+            int iDestination = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Destination"].ToString());
 
-            DataTable dt = mgo_Dba.Get_M_Outdr_CalcCoeff(pi_OutDR_Model, "C", pd_TIn);
+            DataTable dt = STC_GLB.mgo_Dba.Get_M_Outdr_CalcCoeff(pi_OutDR_Model, "C", pd_TIn);
             // A model with no cooling coefficient row gives capacity 0 rather than an error code.
             if (dt.Rows.Count == 0)
             {
@@ -235,10 +239,10 @@ namespace Inst_Const.Modure
             double vPRmax = 0;
 
             // The TI_Class code is passed on only to the percentage-based cap lookup.
-            int iEquation = Cnvrt_int(0, dt.Rows[0]["TI_Class"].ToString()); //0 일때 EEV
+            int iEquation = STC_GLB.Cnvrt_int(0, dt.Rows[0]["TI_Class"].ToString()); //0 일때 EEV
 
             int param4 = 0;
-            param4 = Cnvrt_int(0, dt.Rows[0]["param4"].ToString());
+            param4 = STC_GLB.Cnvrt_int(0, dt.Rows[0]["param4"].ToString());
 
 
 
@@ -513,10 +517,10 @@ namespace Inst_Const.Modure
             // and values between 9900 and 10000, act as markers that select a lookup instead.
             if (vNoDBfound)
             {
-                vPRmax = Cnvrt_Double(dt.Rows[0]["PRSMAX0"].ToString());
+                vPRmax = STC_GLB.Cnvrt_Double(dt.Rows[0]["PRSMAX0"].ToString());
                 if (vPRmax >= 10000)
                 {
-                    pWaterCheck = mgo_Dba.Get_OutdrRPSmaxInputCoeff(pi_OutDR_Model, "C", (gd_real_cnctPct), pd_TOut, pd_TIn, out pdParam);
+                    pWaterCheck = STC_GLB.mgo_Dba.Get_OutdrRPSmaxInputCoeff(pi_OutDR_Model, "C", (gd_real_cnctPct), pd_TOut, pd_TIn, out pdParam);
                     if (pWaterCheck)
                     {
                         vPRmax = pdParam[0];
@@ -529,7 +533,7 @@ namespace Inst_Const.Modure
                 }
                 else if (vPRmax > 9900)
                 {
-                    vPRmax = mgo_Dba.Get_M_RPSMAX_Pct(pi_OutDR_Model, "C", gd_real_cnctPct, iEquation);
+                    vPRmax = STC_GLB.mgo_Dba.Get_M_RPSMAX_Pct(pi_OutDR_Model, "C", gd_real_cnctPct, iEquation);
                     // Values below −900 are treated as not found, and the cap falls back to 1.
                     if (vPRmax < -900)
                     {
@@ -539,7 +543,7 @@ namespace Inst_Const.Modure
 
                 // If the model also has "T" coefficients, the cap comes from RJTC2_V_Cooler,
                 // overriding the values above.
-                if (mgo_Dba.Get_M_Outdr_CalcCoeff(pi_OutDR_Model, "T", pd_TIn).Rows.Count > 0)
+                if (STC_GLB.mgo_Dba.Get_M_Outdr_CalcCoeff(pi_OutDR_Model, "T", pd_TIn).Rows.Count > 0)
                 {
                     vPRmax = RJTC2_V_Cooler(pi_OutDR_Model, pw_CInnerOpe, pd_TIn, pd_TOut, pd_C_Capa, pd_CAPC0, pd_CPI0);
                 }
@@ -968,7 +972,7 @@ namespace Inst_Const.Modure
                         double GL1f = 0.001;
                         // The upper bisection bound is the unit capacity times the row's
                         // GRL_Coeff.
-                        double GL3 = pd_C_Capa * Cnvrt_Double(dt.Rows[0]["GRL_Coeff"].ToString());
+                        double GL3 = pd_C_Capa * STC_GLB.Cnvrt_Double(dt.Rows[0]["GRL_Coeff"].ToString());
 
                         double vc1 = 0, vc2 = 0, vc3 = 0;
 
@@ -981,12 +985,12 @@ namespace Inst_Const.Modure
                             // Suction temperature falls below indoor temperature in proportion to
                             // the fraction GL2 / pw_CInnerOpe. pw_CInnerOpe of 0 divides by zero
                             // here, since the earlier check admits it.
-                            TSKs = TIn1 - Cnvrt_Double(dt.Rows[0]["param1"].ToString()) * GL2 / pw_CInnerOpe;
+                            TSKs = TIn1 - STC_GLB.Cnvrt_Double(dt.Rows[0]["param1"].ToString()) * GL2 / pw_CInnerOpe;
 
                             // The first condensing estimate is outdoor temperature plus a rise
                             // proportional to the total heat rejected (GL2 + QCIn) relative to the
                             // rated capacity pd_CAPC0.
-                            PRmax = TOut1 + Cnvrt_Double(dt.Rows[0]["TC1_Coeff"].ToString()) * (GL2 + QCIn) / pd_CAPC0;
+                            PRmax = TOut1 + STC_GLB.Cnvrt_Double(dt.Rows[0]["TC1_Coeff"].ToString()) * (GL2 + QCIn) / pd_CAPC0;
 
                             TCr = 0;
                             TEFT = 0; 
@@ -1004,12 +1008,12 @@ namespace Inst_Const.Modure
                                 // offset by param2. For example, TOut1 = 35 gives 12.005 − 1.7745
                                 // = 10.23, plus param2.
                                 if (vHrflag == 1 || vV3TypeFlag == 1 || vV3TypeFlag == 2)
-                                    TCr = 0.0098 * TOut1 * TOut1 - 0.0507 * TOut1 + Cnvrt_Double(dt.Rows[0]["param2"].ToString());
+                                    TCr = 0.0098 * TOut1 * TOut1 - 0.0507 * TOut1 + STC_GLB.Cnvrt_Double(dt.Rows[0]["param2"].ToString());
                                 else
                                     TCr = 0.66 * TOut1 + 17.3;
                             }
                             else
-                                TCr = Cnvrt_Double(dt.Rows[0]["param3"].ToString());
+                                TCr = STC_GLB.Cnvrt_Double(dt.Rows[0]["param3"].ToString());
 
                             // TEFT grows with the pressure ratio. For example, PRmax1 = 1 gives
                             // 0.5577 + 0.0702 − 0.0026 = 0.6253; times VL0/10 = 0.75 this is
@@ -1069,7 +1073,7 @@ namespace Inst_Const.Modure
                                     vc3 = 24640 - 3410 * (Tsat - 50) / 10; //TSK law
                                 }
                                 vGP = (vc1 + vc2 + vc3) / 1000;
-                                double vTemp = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double vTemp = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 // A zero bx_Coeff leaves vGP unscaled, which avoids a division by
                                 // zero.
                                 if (vTemp != 0)
@@ -1090,7 +1094,7 @@ namespace Inst_Const.Modure
                                     vc3 = 31060 - 4230 * (Tsat - 50) / 10; //TSK law
                                 }
                                 vGP = (vc1 + vc2 + vc3) / 1000;
-                                double vTemp = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double vTemp = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 if (vTemp != 0)
                                     vGP = pd_C_Capa / vTemp * vGP;
                             }
@@ -1109,7 +1113,7 @@ namespace Inst_Const.Modure
                                     vc3 = 11982 - 1774 * (Tsat - 50) / 10; 
                                 }
                                 vGP = (vc1 + vc2 + vc3) / 1000;
-                                double vTemp = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double vTemp = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 if (vTemp != 0)
                                     vGP = pd_C_Capa / vTemp * vGP;
                             }
@@ -1118,7 +1122,7 @@ namespace Inst_Const.Modure
                                 // For equations 5 to 8, bx_Coeff is added to the constant term in
                                 // W and to the divisor in kW. At the reference point the ratio
                                 // therefore still gives pd_C_Capa.
-                                double exCoeff = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 if (Tsat <= 50)
                                 {
                                     vc1 = (9.625 - 0.5350000000000001 * (Tsat - 40) / 10) * TSK * TSK;
@@ -1136,7 +1140,7 @@ namespace Inst_Const.Modure
                             }
                             else if (dt.Rows[0]["Refrige_Capa_Eqatn"].ToString() == "6")
                             {
-                                double exCoeff = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 if (Tsat <= 50)
                                 {
                                     vc1 = (12.587 - 0.6989999999999998 * (Tsat - 40) / 10) * TSK * TSK;
@@ -1154,7 +1158,7 @@ namespace Inst_Const.Modure
                             }
                             else if (dt.Rows[0]["Refrige_Capa_Eqatn"].ToString() == "7")
                             {
-                                double exCoeff = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 if (Tsat <= 50)
                                 {
                                     vc1 = (9.905 - 0.5749999999999993 * (Tsat - 40) / 10) * TSK * TSK;
@@ -1172,7 +1176,7 @@ namespace Inst_Const.Modure
                             }
                             else if (dt.Rows[0]["Refrige_Capa_Eqatn"].ToString() == "8")
                             {
-                                double exCoeff = Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
+                                double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["bx_Coeff"].ToString());
                                 if (Tsat <= 50)
                                 {
                                     vc1 = (13.01 - 0.7400000000000002 * (Tsat - 40) / 10) * TSK * TSK;
@@ -1274,7 +1278,7 @@ namespace Inst_Const.Modure
                                 vPw4 = (8530 - (-1520) * (Tsat - 50) / 10);
                             }
                             vPw5 = (vPw2 + vPw3 + vPw4) / 1000;
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             // A zero ex_Coeff leaves vPw5 unscaled, which avoids a division by
                             // zero.
                             if (exCoeff != 0)
@@ -1295,7 +1299,7 @@ namespace Inst_Const.Modure
                                 vPw4 = (11000 - (-2070) * (Tsat - 50) / 10);
                             }
                             vPw5 = (vPw2 + vPw3 + vPw4) / 1000;
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (exCoeff != 0)
                                 vPw5 = pd_CPI0 / exCoeff * vPw5;
                         }
@@ -1314,7 +1318,7 @@ namespace Inst_Const.Modure
                                 vPw4 = (4301.5 - (-769.6999999999998) * (Tsat - 50) / 10);
                             }
                             vPw5 = (vPw2 + vPw3 + vPw4) / 1000;
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (exCoeff != 0)
                                 vPw5 = pd_CPI0 / exCoeff * vPw5;
                         }
@@ -1323,7 +1327,7 @@ namespace Inst_Const.Modure
                             // For equations 5 to 9, ex_Coeff shifts the constant term in W and the
                             // reference divisor in kW, so the result at the reference point stays
                             // pd_CPI0.
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (Tsat <= 50)
                             {
                                 vPw2 = (-0.925 - (-0.38) * (Tsat - 40) / 10) * TSK * TSK;
@@ -1341,7 +1345,7 @@ namespace Inst_Const.Modure
                         }
                         else if (dt.Rows[0]["Power_Consumpt_Eqatn"].ToString() == "6")
                         {
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (Tsat <= 50)
                             {
                                     vPw2 = (-0.4478 - 0.2611 * (Tsat - 40) / 10) * TSK * TSK;
@@ -1359,7 +1363,7 @@ namespace Inst_Const.Modure
                         }
                         else if (dt.Rows[0]["Power_Consumpt_Eqatn"].ToString() == "7")
                         {
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (Tsat <= 50)
                             {
                                 vPw2 = (-1.179 - (-0.4780000000000001) * (Tsat - 40) / 10) * TSK * TSK;
@@ -1377,7 +1381,7 @@ namespace Inst_Const.Modure
                         }
                         else if (dt.Rows[0]["Power_Consumpt_Eqatn"].ToString() == "8")
                         {
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (Tsat <= 50)
                             {
                                 vPw2 = (-0.85 - (-0.28500000000000003) * (Tsat - 40) / 10) * TSK * TSK;
@@ -1395,7 +1399,7 @@ namespace Inst_Const.Modure
                         }
                         else if (dt.Rows[0]["Power_Consumpt_Eqatn"].ToString() == "9")
                         {
-                            double exCoeff = Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
+                            double exCoeff = STC_GLB.Cnvrt_Double(dt.Rows[0]["ex_Coeff"].ToString());
                             if (Tsat <= 50)
                             {
                                 vPw2 = (-1.08 - (-0.3550000000000001) * (Tsat - 40) / 10) * TSK * TSK;
@@ -1473,7 +1477,7 @@ namespace Inst_Const.Modure
                         // QCInLimitTop; otherwise it is pulled toward QCInLimitBottom.
                         double vRes2 = QCIn - Pw;
                         double VRES2A = Math.Abs(vRes2);
-                        double vConvergence = Cnvrt_Double(dt.Rows[0]["convergence"].ToString());
+                        double vConvergence = STC_GLB.Cnvrt_Double(dt.Rows[0]["convergence"].ToString());
                         if (VRES2A < vConvergence)//convergence criteria for input compressor power = calculated power
                         {
                             AmbitionSatisfied = true;
@@ -1515,7 +1519,7 @@ namespace Inst_Const.Modure
                     // PRmax1 is judged by how far TSK sits from SY1_Coeff. Zero means the ratio is
                     // consistent with the suction target, and the sign picks which half of the
                     // bracket to keep.
-                    double v_PRmax1 = TSK - Cnvrt_Double(dt.Rows[0]["SY1_Coeff"].ToString());
+                    double v_PRmax1 = TSK - STC_GLB.Cnvrt_Double(dt.Rows[0]["SY1_Coeff"].ToString());
 
                     double diffPRmax = Math.Abs(v_PRmax1);
                     double chekVPr2 = 0.0001;

@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
@@ -851,7 +855,7 @@ namespace Inst_Const.Modure
                     {
                         case (int)enm_Length_Standard.enm_en_ft_in:
                             // Only a plain number is read here, because DorValue came from
-                            // Cnvrt_Double.
+                            // STC_GLB.Cnvrt_Double.
                             setValue = m2ftDec(DorValue);
                             break;
 
@@ -3266,7 +3270,7 @@ namespace Inst_Const.Modure
                     dt.Rows[i]["xCapaH"] = null;
                     if (commonModule.Is_DxKit_Type(dt.Rows[i]["INDR_Type"].ToString()))
                     {
-                        // Cnvrt_Double is given 0 as its default in the int calls here, so an
+                        // STC_GLB.Cnvrt_Double is given 0 as its default in the int calls here, so an
                         // unparsable rated capacity is expected to show as a converted zero, not
                         // as blank.
                         value = STC_GLB.Cnvrt_Double(dt.Rows[i]["Rer_TC"].ToString());

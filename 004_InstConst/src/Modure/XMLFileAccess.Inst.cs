@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
@@ -81,7 +85,7 @@ namespace Inst_Const.Modure
             }
             catch (Exception e)
             {
-                Utils.ShowErrorMessage(e.Message.ToString() + "\r\n" + mgo_Dba.Get_Language(623));        // Error:휴면 파일 첨가시
+                Utils.ShowErrorMessage(e.Message.ToString() + "\r\n" + STC_GLB.mgo_Dba.Get_Language(623));        // Error:휴면 파일 첨가시
             }
         }
 
@@ -101,7 +105,7 @@ namespace Inst_Const.Modure
 
             SaveFileDialog fdlg = new SaveFileDialog();
             fdlg.Filter = gs_Filter;
-            fdlg.Title = mgo_Dba.Get_Language(41); // "프로젝트 파일로 저장";
+            fdlg.Title = STC_GLB.mgo_Dba.Get_Language(41); // "프로젝트 파일로 저장";
             fdlg.InitialDirectory = _DataFolder;
             fdlg.RestoreDirectory = true;
             fdlg.OverwritePrompt = true;
@@ -110,7 +114,7 @@ namespace Inst_Const.Modure
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
                 ProgressBar_Form pgfrm = new ProgressBar_Form();
-                pgfrm.Title = mgo_Dba.Get_Language(2291) + mgo_Dba.Get_Language(98);
+                pgfrm.Title = STC_GLB.mgo_Dba.Get_Language(2291) + STC_GLB.mgo_Dba.Get_Language(98);
                 pgfrm.TopMost = true;
                 pgfrm.Show();
 
@@ -184,11 +188,11 @@ namespace Inst_Const.Modure
                 rtpFile = Path.Combine(ps_Fldrpath, gs_fs[i + 1]);
                 switch (i)
                 {
-                    case 0: dt = mgo_Dba.get_OutdoorData(""); break;
-                    case 1: dt = mgo_Dba.get_DanInfo(""); break;
-                    case 2: dt = mgo_Dba.get_OutdoorPipe(""); break;
-                    case 3: dt = mgo_Dba.get_IndoorPipe(""); break;
-                    case 4: dt = mgo_Dba.get_DWired(""); break;
+                    case 0: dt = STC_GLB.mgo_Dba.get_OutdoorData(""); break;
+                    case 1: dt = STC_GLB.mgo_Dba.get_DanInfo(""); break;
+                    case 2: dt = STC_GLB.mgo_Dba.get_OutdoorPipe(""); break;
+                    case 3: dt = STC_GLB.mgo_Dba.get_IndoorPipe(""); break;
+                    case 4: dt = STC_GLB.mgo_Dba.get_DWired(""); break;
                 }
 
                 dt.WriteXml(rtpFile);
@@ -203,8 +207,8 @@ namespace Inst_Const.Modure
                 rtpFile = Path.Combine(ps_Fldrpath, gs_fs[i + 6]);
                 switch (i)
                 {
-                    case 0: dt = mgo_Dba.get_IndoorData("", false); break;
-                    case 1: dt = mgo_Dba.get_IndoorOption(0, ""); break;
+                    case 0: dt = STC_GLB.mgo_Dba.get_IndoorData("", false); break;
+                    case 1: dt = STC_GLB.mgo_Dba.get_IndoorOption(0, ""); break;
                 }
                 dt.WriteXml(rtpFile);
                 if (PGBfrm != null) PGBfrm.IncreasePGB();
@@ -215,7 +219,7 @@ namespace Inst_Const.Modure
             // _dtProject is refreshed from the database first. AddSystemVersion and the
             // edit-time/quotation update then run before it is written, so the saved project file
             // includes those values.
-            Utils._dtProject = mgo_Dba.Get_ProjectInfo();
+            Utils._dtProject = STC_GLB.mgo_Dba.Get_ProjectInfo();
 
             // 2012/05/30
             AddSystemVersion();
@@ -225,17 +229,17 @@ namespace Inst_Const.Modure
 
             // 5) Controller 정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[9]);
-            mgo_Dba.Get_D_Controllers().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_D_Controllers().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 6) 업체정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[10]);
-            mgo_Dba.Get_D_Update().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_D_Update().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 7) 업체선택 설정정보.
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[11]);
-            mgo_Dba.Get_D_UserOption().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_D_UserOption().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 8) User Option
@@ -244,9 +248,9 @@ namespace Inst_Const.Modure
                 rtpFile = Path.Combine(ps_Fldrpath, gs_UoptnF[i]);
                 switch (i)
                 {
-                    case 0: dt = mgo_Dba.Get_M_Uoption_Middle(); break;
-                    case 1: dt = mgo_Dba.Get_M_Uoption_Small(); break;
-                    case 2: dt = mgo_Dba.Get_M_Uoption(); break;
+                    case 0: dt = STC_GLB.mgo_Dba.Get_M_Uoption_Middle(); break;
+                    case 1: dt = STC_GLB.mgo_Dba.Get_M_Uoption_Small(); break;
+                    case 2: dt = STC_GLB.mgo_Dba.Get_M_Uoption(); break;
                 }
                 // Every user option table is written under the same table name regardless of which
                 // query produced it.
@@ -256,57 +260,57 @@ namespace Inst_Const.Modure
 
             // 9) RNet 연결정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[12]);
-            mgo_Dba.get_RbConnectInfo("").WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_RbConnectInfo("").WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 10) 내역서 Header, Footer-Note
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[13]);
-            mgo_Dba.get_D_Est_Header_Footer().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_Est_Header_Footer().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 11) 내역서
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[14]);
-            mgo_Dba.get_D_Estination().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_Estination().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 12) 프로젝트 기본정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[15]);
-            mgo_Dba.get_D_BasicInfo(2).WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_BasicInfo(2).WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 13) 옵션(외부구조설정)
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[16]);
-            mgo_Dba.Get_D_OutdrOption("", "", 1, 0, 0).WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_D_OutdrOption("", "", 1, 0, 0).WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 14) 프로젝트의 전원 선정 정보.
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[17]);
-            mgo_Dba.Get_Used_D_Project_Power().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_Used_D_Project_Power().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 15) 전원선 계산정보 - 계산서.
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[18]);
-            mgo_Dba.Get_TotalPowerLineInfo(1).WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(1).WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 16) 냉매배관 흐름도 Shape
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[19]);
-            mgo_Dba.Get_D_IndoorPipe_DX("").WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_D_IndoorPipe_DX("").WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 17) 냉매배관 흐름도 FLOOR
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[20]);
-            mgo_Dba.get_D_Floor(-1).WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_Floor(-1).WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 18) 냉매배관 명칭
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[21]);
-            mgo_Dba.get_D_Room().WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_Room().WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 19) 냉매배관 실 정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[22]);
-            mgo_Dba.get_D_RoomIndoor(-1, -1, "", 0).WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_RoomIndoor(-1, -1, "", 0).WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 21) 디스플레이 항목 표시 순서 설정 파일.
@@ -326,12 +330,12 @@ namespace Inst_Const.Modure
 
             // 24) Shutoff 밸브 도면기입 정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[26]);
-            mgo_Dba.get_D_ShutOff(0).WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.get_D_ShutOff(0).WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 25) 냉매배관도 옥외기-실내기 연장거리 정보
             rtpFile = Path.Combine(ps_Fldrpath, gs_fs[27]);
-            mgo_Dba.Get_D_OutdrIndrTotalDistances(true, "").WriteXml(rtpFile);
+            STC_GLB.mgo_Dba.Get_D_OutdrIndrTotalDistances(true, "").WriteXml(rtpFile);
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // The install data and PathConfig.xml step runs before the file list is built, after
