@@ -458,50 +458,50 @@ namespace Inst_Const.CustomTool
                     // NONE adds only four images, with no img5, so index 4 does not exist for this
                     // kind.
                     case (int)RbKind.NONE:
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb_none_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img1", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb_none_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img2", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb_none_unit_selected;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img3", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb_none_unit_alm;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img4", curImage);
                         break;
                     case (int)RbKind.MULTI4:
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb4_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img1", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb4_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img2", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb4_unit_selected;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img3", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb4_unit_alm;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img4", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb4_unit_refgerror;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img5", curImage);
                         break;
                     case (int)RbKind.MULTI8:
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb8_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img1", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb8_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img2", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb8_unit_selected;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img3", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb8_unit_alm;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img4", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb8_unit_refgerror;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img5", curImage);
                         break;
                     // RB1 and any other kind fall back to the RB1 image set.
                     default:
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb1_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img1", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb1_unit;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img2", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb1_unit_selected;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img3", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb1_unit_alm;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img4", curImage);
-                        curImage = Inst_Const.Resources.ResourceGif.img_rb1_unit_refgerror;
+                        curImage = Inst_Const.Properties.Resources.RB4_dim;
                         _RBimgLst.Images.Add("img5", curImage);
                         break;
                 }

@@ -1946,5 +1946,136 @@ namespace Inst_Const.Modure
 
         private int[] gi_Param = new int[4];
 
+        /// <summary>
+        /// Text that is blank or only whitespace is skipped before the DXF-mode check, so no empty
+        /// label record is ever written.
+        /// </summary>
+        private void DXF_MLTEXT(string ps_Text, Font p_font, Brush p_brush, int pi_PosX, float pf_PosY, int[] pi_param)
+        {
+            if (ps_Text.Trim() == "")
+            {
+                return;
+            }
+
+			if (gb_DXFMode)
+            {
+                init_DXFPara();
+                gs_Data[0] = ps_Text;
+                SizeF sizeF = _g.MeasureString(ps_Text, p_font);
+                // The stored text height is half the measured GDI height, rounded to two places; a
+                // measured height of 11.5 is stored as "5.75".
+                gs_Data[1] = Utils.RoundNumber((double)sizeF.Height/2d,2).ToString();
+                gd_PosX[0] = pi_PosX;
+                // The Y coordinate is negated and rounded to two places, so text positions share
+                // the flipped Y axis used for rectangles and indoor boxes.
+                gd_PosY[0] = -Utils.RoundNumber(pf_PosY, 2);
+                for (int i = 0; i < 4; i++)
+                {
+                    gi_Param[i] = pi_param[i];
+                }
+
+                // gs_Data[3] is set to "1" when param[0] is from 50 to 70 inclusive, and for red
+                // text when param[0] is 30. In every other case it keeps its value after
+                // init_DXFPara.
+                if (pi_param[0] > 49 && pi_param[0] < 70)
+                {
+                    gs_Data[3] = "1";
+                }
+
+                if(pi_param[0] == 70)
+                {
+                    gs_Data[3] = "1";
+                }
+
+                // This compares the brush by reference, so only the shared Brushes.Red instance
+                // matches. A new SolidBrush in red does not.
+                if (pi_param[0] == 30 && p_brush != null && p_brush == Brushes.Red)
+                {
+                    gs_Data[3] = "1";
+                }
+                STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, gi_WrngKind, get_DXFSeqNo(), 7, gd_PosX, gd_PosY, gs_Data, gi_Param);
+            }
+        }
+
+        /// <summary>
+        /// Writes one rectangle record (four corners, clockwise from top-left) into the DXF table.
+        /// It does nothing outside DXF mode, so callers can draw on the bitmap and call this in
+        /// every case.
+        /// </summary>
+        private void DXF_Rectangle(int pi_PosX, int pi_PosY, int pi_Width, int pi_Height, bool pb_Dash, int[] pi_param, enm_R32Safe r32_option = enm_R32Safe.None, string breaker_mca = "", string fsize = "")
+        {
+            if (gb_DXFMode)
+            {
+                // init_DXFPara runs first so that nothing left in the shared gd_/gs_/gi_ buffers
+                // by an earlier record is written into this one.
+                init_DXFPara();
+                gd_PosX[0] = pi_PosX;
+                gd_PosY[0] = pi_PosY;
+                gd_PosX[1] = gd_PosX[0] + pi_Width;
+                gd_PosY[1] = gd_PosY[0];
+                gd_PosX[2] = gd_PosX[1];
+                gd_PosY[2] = gd_PosY[1] + pi_Height;
+                gd_PosX[3] = gd_PosX[0];
+                gd_PosY[3] = gd_PosY[2];
+                // Y values are negated after the four corners are built because the bitmap's Y
+                // axis grows downward, while the DXF data is written with Y growing upward. The
+                // corners are therefore built in bitmap space first and flipped as a final step.
+                for (int i = 0; i < 4; i++)
+                {
+                    gd_PosY[i] = -gd_PosY[i];
+                }
+                for (int j = 0; j < 4; j++)
+                {
+                    gi_Param[j] = pi_param[j];
+                }
+
+                // The safety-option fields are filled only when an option is given, so an ordinary
+                // rectangle keeps the values init_DXFPara left in gs_Data[1..3].
+                if (r32_option != enm_R32Safe.None)
+                {
+                    gs_Data[3] = r32_option.ToString();
+                    gs_Data[2] = breaker_mca;
+                    gs_Data[1] = fsize;
+                }
+
+                // Record kind 11 marks a dashed outline and 6 a solid one. A caller that passes
+                // pb_Dash true gets kind 11 whatever r32_option says.
+                if (pb_Dash)
+                {
+                    STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, gi_WrngKind, get_DXFSeqNo(), 11, gd_PosX, gd_PosY, gs_Data, gi_Param);
+                }
+                else
+                {
+                    STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, gi_WrngKind, get_DXFSeqNo(), 6, gd_PosX, gd_PosY, gs_Data, gi_Param);
+                }
+            }
+        }
+
+        /// <summary>
+        /// ＤＸＦ出力（信号線）
+        /// </summary>
+        private void DXF_SignalLine(int pi_PosX1, int pi_PosY1, int pi_PosX2, int pi_PosY2, int[] pi_param)
+        {
+            if (!gb_DXFMode) {
+                return;
+            }
+
+            init_DXFPara();
+
+            gd_PosX[0] = pi_PosX1;
+            gd_PosY[0] = pi_PosY1;
+            gd_PosX[1] = pi_PosX2;
+            gd_PosY[1] = pi_PosY2;
+
+            for (int i = 0; i < 2; i++) {
+                gd_PosY[i] = -gd_PosY[i];
+            }
+            for (int i = 0; i < 4; i++) {
+                gi_Param[i] = pi_param[i];
+            }
+
+            STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, gi_WrngKind, get_DXFSeqNo(), 8, gd_PosX, gd_PosY, gs_Data, gi_Param);
+        }
+
     }
 }
