@@ -32,24 +32,28 @@ namespace Inst_Const
 
         public ImageClass()
         {
-            IndrIcon = new Bitmap[] { ResourceGif.Indr_Normal, ResourceGif.Indr_Manual, ResourceGif.Indr_Err, ResourceGif.Indr_Alarm, ResourceGif.Indr_Discon };
-            FtrIndrIcon = new Bitmap[] { ResourceGif.Ftu_Normal, ResourceGif.Ftu_Mark, ResourceGif.Ftu_Err, ResourceGif.Ftu_Normal, ResourceGif.Ftu_Discon };
-            OutdrIcon = new Bitmap[] { ResourceGif.Outdr_Normal, ResourceGif.Outdr_Manual, ResourceGif.Outdr_Err, ResourceGif.Outdr_Alarm, ResourceGif.Outdr_Discon };
-            OAUIcon = new Bitmap[] { ResourceGif.OAU_Mark, ResourceGif.OAU_Manual, ResourceGif.OAU_Err, ResourceGif.OAU_Mark, ResourceGif.OAU_Discon };
-            DXKIcon = new Bitmap[] { ResourceGif.DXKit, ResourceGif.DXK_Manual, ResourceGif.DXK_Err, ResourceGif.DXKit, ResourceGif.DXK_Discon };
-            DXKOAUIcon = new Bitmap[] { ResourceGif.DXKit, ResourceGif.DXKOAU_Manual, ResourceGif.DXKOAU_Err, ResourceGif.DXKit, ResourceGif.DXKOAU_Discon };
-            VRFIcon = new Bitmap[] { ResourceGif.VRF_Normal_24, ResourceGif.VRF_Normal_24, ResourceGif.VRF_Error_24, ResourceGif.VRF_Alarm_24, ResourceGif.VRF_Normal_24 };
-            NetConvIcon = new Bitmap[] { ResourceGif.NW_Conv_Normal_24, ResourceGif.NW_Conv_Normal_24, ResourceGif.NW_Conv_Error_24, ResourceGif.NW_Conv_Alarm_24, ResourceGif.NW_Conv_Discon_24 };
-            SysConIcon = new Bitmap[] { ResourceGif.SysCon_Normal_24, ResourceGif.SysCon_Normal_24, ResourceGif.SysCon_Error_24, ResourceGif.SysCon_Alarm_24, ResourceGif.SysCon_Discon_24 };
+            IndrIcon = new Bitmap[] { bmp(ResourceGif.Indr_Normal), bmp(ResourceGif.Indr_Manual), bmp(ResourceGif.Indr_Err), bmp(ResourceGif.Indr_Alarm), bmp(ResourceGif.Indr_Discon) };
+            FtrIndrIcon = new Bitmap[] { bmp(ResourceGif.Ftu_Normal), bmp(ResourceGif.Ftu_Mark), bmp(ResourceGif.Ftu_Err), bmp(ResourceGif.Ftu_Normal), bmp(ResourceGif.Ftu_Discon) };
+            OutdrIcon = new Bitmap[] { bmp(ResourceGif.Outdr_Normal), bmp(ResourceGif.Outdr_Manual), bmp(ResourceGif.Outdr_Err), bmp(ResourceGif.Outdr_Alarm), bmp(ResourceGif.Outdr_Discon) };
+            OAUIcon = new Bitmap[] { bmp(ResourceGif.OAU_Mark), bmp(ResourceGif.OAU_Manual), bmp(ResourceGif.OAU_Err), bmp(ResourceGif.OAU_Mark), bmp(ResourceGif.OAU_Discon) };
+            DXKIcon = new Bitmap[] { bmp(ResourceGif.DXKit), bmp(ResourceGif.DXK_Manual), bmp(ResourceGif.DXK_Err), bmp(ResourceGif.DXKit), bmp(ResourceGif.DXK_Discon) };
+            DXKOAUIcon = new Bitmap[] { bmp(ResourceGif.DXKit), bmp(ResourceGif.DXKOAU_Manual), bmp(ResourceGif.DXKOAU_Err), bmp(ResourceGif.DXKit), bmp(ResourceGif.DXKOAU_Discon) };
+            VRFIcon = new Bitmap[] { bmp(ResourceGif.VRF_Normal_24), bmp(ResourceGif.VRF_Normal_24), bmp(ResourceGif.VRF_Error_24), bmp(ResourceGif.VRF_Alarm_24), bmp(ResourceGif.VRF_Normal_24) };
+            NetConvIcon = new Bitmap[] { bmp(ResourceGif.NW_Conv_Normal_24), bmp(ResourceGif.NW_Conv_Normal_24), bmp(ResourceGif.NW_Conv_Error_24), bmp(ResourceGif.NW_Conv_Alarm_24), bmp(ResourceGif.NW_Conv_Discon_24) };
+            SysConIcon = new Bitmap[] { bmp(ResourceGif.SysCon_Normal_24), bmp(ResourceGif.SysCon_Normal_24), bmp(ResourceGif.SysCon_Error_24), bmp(ResourceGif.SysCon_Alarm_24), bmp(ResourceGif.SysCon_Discon_24) };
             SysConLiteIcon = SysConIcon;
-            GroupRemoteIcon = new Bitmap[] { ResourceGif.Group_RC_Normal_24, ResourceGif.Group_RC_Normal_24, ResourceGif.Group_RC_Error_24, ResourceGif.Group_RC_Alarm_24, ResourceGif.Group_RC_Discon_24 };
-            TouchPanelIcon = new Bitmap[] { ResourceGif.TouchPanel_Normal_24, ResourceGif.TouchPanel_Normal_24, ResourceGif.TouchPanel_Error_24, ResourceGif.TouchPanel_Alarm_24, ResourceGif.TouchPanel_Discon_24 };
-            CentralConIcon = new Bitmap[] { ResourceGif.Central_Normal_24, ResourceGif.Central_Normal_24, ResourceGif.Central_Erroe_24, ResourceGif.Central_Alarm_24, ResourceGif.Central_Discon_24 };
-            RBunit1Icon = new Bitmap[] { Properties.Resources.RB4_dim, Properties.Resources.RB4_dim, Properties.Resources.RB4_dim, Properties.Resources.RB4_dim, Properties.Resources.RB4_dim };
+            GroupRemoteIcon = new Bitmap[] { bmp(ResourceGif.Group_RC_Normal_24), bmp(ResourceGif.Group_RC_Normal_24), bmp(ResourceGif.Group_RC_Error_24), bmp(ResourceGif.Group_RC_Alarm_24), bmp(ResourceGif.Group_RC_Discon_24) };
+            TouchPanelIcon = new Bitmap[] { bmp(ResourceGif.TouchPanel_Normal_24), bmp(ResourceGif.TouchPanel_Normal_24), bmp(ResourceGif.TouchPanel_Error_24), bmp(ResourceGif.TouchPanel_Alarm_24), bmp(ResourceGif.TouchPanel_Discon_24) };
+            CentralConIcon = new Bitmap[] { bmp(ResourceGif.Central_Normal_24), bmp(ResourceGif.Central_Normal_24), bmp(ResourceGif.Central_Erroe_24), bmp(ResourceGif.Central_Alarm_24), bmp(ResourceGif.Central_Discon_24) };
+            RBunit1Icon = new Bitmap[] { bmp(Properties.Resources.RB4_dim), bmp(Properties.Resources.RB4_dim), bmp(Properties.Resources.RB4_dim), bmp(Properties.Resources.RB4_dim), bmp(Properties.Resources.RB4_dim) };
             RBunit4Icon = RBunit1Icon;
-            g_SignalAmpbitMap = new Bitmap[] { ResourceGif.Signal_Amp_Normal_32, ResourceGif.Signal_Amp_Normal_32, ResourceGif.Signal_Amp_Error_32, ResourceGif.Signal_Amp_Alarm_32, ResourceGif.Signal_Amp_Discon_32 };
-            g_SignalAmpbitMapSmall = new Bitmap[] { ResourceGif.Signal_Amp_Normal_24, ResourceGif.Signal_Amp_Normal_24, ResourceGif.Signal_Amp_Error_24, ResourceGif.Signal_Amp_Alarm_24, ResourceGif.Signal_Amp_Discon_24 };
+            g_SignalAmpbitMap = new Bitmap[] { bmp(ResourceGif.Signal_Amp_Normal_32), bmp(ResourceGif.Signal_Amp_Normal_32), bmp(ResourceGif.Signal_Amp_Error_32), bmp(ResourceGif.Signal_Amp_Alarm_32), bmp(ResourceGif.Signal_Amp_Discon_32) };
+            g_SignalAmpbitMapSmall = new Bitmap[] { bmp(ResourceGif.Signal_Amp_Normal_24), bmp(ResourceGif.Signal_Amp_Normal_24), bmp(ResourceGif.Signal_Amp_Error_24), bmp(ResourceGif.Signal_Amp_Alarm_24), bmp(ResourceGif.Signal_Amp_Discon_24) };
         }
+
+        private static Bitmap bmp(Icon po_Icon) { return po_Icon.ToBitmap(); }
+
+        private static Bitmap bmp(Bitmap po_Bitmap) { return po_Bitmap; }
 
         /// <summary>Status 0 falls back to the auto index.</summary>
         private static Bitmap statusIcon(Bitmap[] icons, int pi_Status, int pi_Auto)
