@@ -769,7 +769,7 @@ namespace NewVRF
         public int Ins_T_PipeLength(string ps_Outdr_Index, string ps_Series, int pi_Pipe_Kind, string ps_PipeDia, double pd_Plength)
         {
             return executeQuery("INSERT INTO T_PipeLength (Outdr_Index, Series, Pipe_Kind, PipeDia, xPipeDia, Plength) VALUES (?, ?, ?, ?, ?, ?)",
-                                ps_Outdr_Index, ps_Series, pi_Pipe_Kind, ps_PipeDia, ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_PipeDia), pd_Plength);
+                                ps_Outdr_Index, ps_Series, pi_Pipe_Kind, ps_PipeDia, StdPipeDia(ps_PipeDia), pd_Plength);
         }
 
         /// <summary>
@@ -1378,7 +1378,7 @@ namespace NewVRF
             foreach (DataRow dr in pdt_PipeLength.Rows)
             {
                 ldt.Rows.Add(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtRowOutr["Outdr_Index"].ToString()), pdtRowOutr["Series"].ToString(),
-                             dr["PipeDia"].ToString(), ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr["PipeDia"].ToString()),
+                             dr["PipeDia"].ToString(), StdPipeDia(dr["PipeDia"].ToString()),
                              ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr["Sum_Plength"].ToString()), pd_CalcTotalRefg);
             }
             return insertRows("T_PipeLength_Nml", "", ldt);
@@ -1509,6 +1509,89 @@ namespace NewVRF
                 return -1;
             }
             return insertRows("T_Outdoor_Parcial", "", pdt_Parcial);
+        }
+        /// <summary>
+        /// The diameter in the standard unit (mm) as a number, from the text in the user's
+        /// piping unit (inch texts such as "3/8" through M_PipeDiaUnit). xPipeDia holds this, so
+        /// the joins with M_Refrigent.PPDia_Liquid and the sorts by diameter see mm.
+        /// </summary>
+        private double StdPipeDia(string ps_PipeDia)
+        {
+            if (Utils._dtStdUnit == null || Utils._dtStdUnit.Rows.Count == 0 || Utils._dtPrefernce == null || Utils._dtPrefernce.Rows.Count == 0)
+            {
+                return ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_PipeDia);
+            }
+            return ClsSTC_GLB.STC_GLB.Cnvrt_Double(new NewVRF.Modure.UnitConversion().CnvertStdPPDia(ps_PipeDia));
+        }
+
+        /// <summary>
+        /// Sets xPipeDia of the pipe tables of the report run (T_PipeLength, T_PipeLength_Nml) to
+        /// the standard (mm) value of each row's PipeDia text.
+        /// </summary>
+        public int Update_PipeDia_TTable()
+        {
+            int li_Ret = 0;
+            foreach (string ls_Table in new string[] { "T_PipeLength", "T_PipeLength_Nml" })
+            {
+                DataTable ldt = selectRows("SELECT PipeDia FROM " + ls_Table + " GROUP BY PipeDia", ls_Table);
+                foreach (DataRow dr in ldt.Rows)
+                {
+                    if (executeQuery("UPDATE " + ls_Table + " SET xPipeDia = ? WHERE PipeDia = ?", StdPipeDia(dr["PipeDia"].ToString()), dr["PipeDia"].ToString()) < 0)
+                    {
+                        li_Ret = -1;
+                    }
+                }
+            }
+            return li_Ret;
+        }
+
+        /// <summary>
+        /// Stores the SN series' indoor pipe lengths held in memory (Utils._dstOutdoor table 3,
+        /// the D_IndoorPipe rows) in place of that series' rows, so the report's
+        /// get_IndoorPipe_Report reads the lengths of this run also when the run saves nothing.
+        /// </summary>
+        public int Ins_D_IndoorPipe_SN(string ps_Series)
+        {
+            if (Utils._dstOutdoor == null || Utils._dstOutdoor.Tables.Count < 4)
+            {
+                return 0;
+            }
+            DataTable ldt = Utils._dstOutdoor.Tables[3].Clone();
+            foreach (DataRow dr in Utils._dstOutdoor.Tables[3].Rows)
+            {
+                if (dr.RowState != DataRowState.Deleted && dr["Series"].ToString() == ps_Series)
+                {
+                    ldt.ImportRow(dr);
+                }
+            }
+            return insertRows("D_IndoorPipe", ps_Series, ldt);
+        }
+
+        /// <summary>
+        /// The refrigerant per metre of a pipe of the diameter (text in the user's piping unit) for
+        /// the refrigerant and outdoor type, from M_LeakPLen (0 when the master has no row).
+        /// </summary>
+        public double LeakPLen(string ps_Refrigerant, string ps_PipeDia, int pi_OutDR_Type)
+        {
+            if (string.IsNullOrEmpty(ps_PipeDia))
+            {
+                return 0;
+            }
+            DataTable ldt = selectRows("SELECT LeakPLen FROM M_LeakPLen WHERE Refg_Kind = ? AND OutDR_Type = ? AND PPDia = ?", "M_LeakPLen",
+                                       ps_Refrigerant, pi_OutDR_Type, StdPipeDia(ps_PipeDia));
+            return ldt.Rows.Count == 0 ? 0 : ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldt.Rows[0]["LeakPLen"].ToString());
+        }
+
+        /// <summary>
+        /// The default heat-exchanger volume for a cooling ("C") or heating ("H") capacity in the
+        /// standard unit, from the M_HtExchngDefVolm row whose capacity range holds it (0 when
+        /// none does).
+        /// </summary>
+        public double Get_HeatExchang_Defaultvolume(string ps_CHKind, double pd_Capa)
+        {
+            DataTable ldt = selectRows("SELECT DefVolume FROM M_HtExchngDefVolm WHERE CH_Kind = ? AND Capa_Min <= ? AND ? <= Capa_Max ORDER BY Capa_Min DESC",
+                                       "M_HtExchngDefVolm", ps_CHKind, pd_Capa, pd_Capa);
+            return ldt.Rows.Count == 0 ? 0 : ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldt.Rows[0]["DefVolume"].ToString());
         }
     }
 }
