@@ -1785,6 +1785,12 @@ namespace Inst_Const
 
     }
 
+    public struct _StEdIndx
+    {
+        public int strtIdx;
+        public int endIdx;
+    }
+
     /// <summary>
     /// None is -1 and the rest start at 1, so default(enm_R32Safe) is 0, which matches no named
     /// member.

@@ -17,7 +17,7 @@ using static Inst_Const.ClsSTC_GLB;
 namespace Inst_Const.Modure
 {
     /// <summary>
-    /// State and set-up of the wiring drawing as the design program holds them (own copy, only what this program's wiring code uses).
+    /// State, set-up and drawing engine of the wiring drawing as the design program holds them (own copy, only what this program's wiring screen uses).
     /// </summary>
     public partial class DrawWiring
     {
@@ -2075,6 +2075,913 @@ namespace Inst_Const.Modure
             }
 
             STC_GLB.mgo_Dba.Ins_T_DXF(gs_OutdrIdx, gs_Series, gi_WrngKind, get_DXFSeqNo(), 8, gd_PosX, gd_PosY, gs_Data, gi_Param);
+        }
+
+        /// <summary>
+        /// Rebuilds the remote-controller wiring groups (g_WiredGroup) from the units' RCGr.
+        /// A group (RCGr above 0) is drawn from unit RCGr - 1; its vertical line runs in lane
+        /// WireDan, the lowest lane that no group with overlapping rows uses yet, so the lines of
+        /// interleaved groups do not lie on one another. Units of group 0 are wired singly.
+        /// </summary>
+        public void makeRCGrInfo()
+        {
+            g_WiredGroup.Clear();
+            if (g_IndrUnit == null)
+            {
+                return;
+            }
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                g_IndrUnit[i].WireDan = 0;
+            }
+
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                int li_Gr = g_IndrUnit[i].RCGr;
+                if (li_Gr <= 0 || g_WiredGroup.Exists(w => w.RCGr == li_Gr))
+                {
+                    continue;
+                }
+
+                WireGroup wg = new WireGroup();
+                wg.RCGr = li_Gr;
+                wg.FstIdx = i;
+                wg.LstIdx = i;
+                int li_Nos = 0;
+                for (int j = i; j < g_IndrUnit.Length; j++)
+                {
+                    if (g_IndrUnit[j].RCGr == li_Gr)
+                    {
+                        wg.LstIdx = j;
+                        li_Nos++;
+                    }
+                }
+                // Units of other groups lying between the first and the last member.
+                wg.btweenNos = wg.LstIdx - wg.FstIdx + 1 - li_Nos;
+
+                int li_Dan = 1;
+                while (g_WiredGroup.Exists(w => w.WireDan == li_Dan && w.FstIdx <= wg.LstIdx && wg.FstIdx <= w.LstIdx))
+                {
+                    li_Dan++;
+                }
+                wg.WireDan = li_Dan;
+                g_WiredGroup.Add(wg);
+
+                if (li_Gr - 1 < g_IndrUnit.Length)
+                {
+                    g_IndrUnit[li_Gr - 1].WireDan = li_Dan;
+                }
+            }
+        }
+
+        // From 006_InstOutput/src/Modure/DrawWiringNew.16.cs (Inst_Output, DrawWiringNew.draw_Wiring).
+        public void draw_Wiring()
+        {
+            // Column widths must be computed before any line position in this method is derived
+            
+            Calc_DaishiWidth();
+
+            // -1 means no wiring error; each check below overwrites it, so the last failing check
+            // decides the code left behind.
+            gi_WrngErr = -1;
+            Pen piColor1;
+            int RcNos;
+            int RcKind;
+
+            //Indoor Unit Wireing
+            foreach (WireGroup li_WiredGroup in g_WiredGroup)
+            {
+                if (li_WiredGroup.WireDan > 0)
+                {
+                    RcKind = 0;
+                    piColor1 = Bluepen[1];
+                    RcNos = get_RCGrRCNos(li_WiredGroup.RCGr);
+                    if (RcNos == 0)
+                    {
+                        // A group with no controllers is only an error when it is not a single DXK
+                        // group and running without a controller is not permitted.
+                        if (!Is_RCGrDXKOne(li_WiredGroup) && gb_NoRc_Permit == false)
+                        {
+                            piColor1 = Redepen[1];
+                            gi_WrngErr = -611;
+                        }
+                    }
+                    // A group mixing controller kinds is flagged red with -610 and skips the count
+                    // limits below, since the limit depends on a single kind.
+                    if (Is_RCGr_MultipleKind(li_WiredGroup.RCGr, out RcKind))
+                    {
+                        piColor1 = Redepen[1];
+                        gi_WrngErr = -610;
+                    }
+                    else
+                    {
+                        // The default limit is 2 controllers per group; kind 2 raises it to 4.
+                        gi_RCMaxNos = 2;
+                        if (RcKind == 2)
+                        {   //6대 이상이 있는 경우 4대까지 허용
+                            gi_RCMaxNos = 4;
+                        }
+                        // Exceeding the limit colours the line red but sets no error code, unlike
+                        // the other checks.
+                        if (RcNos > gi_RCMaxNos)
+                        {
+                            piColor1 = Redepen[1];
+                        }
+
+                        //OAU는 배선된 RCContrl이 없다. 그러나 매치가 안되는 경우는 없도록 
+                        if (gi_WrngErr == -1 && Is_Mixed_OAU(li_WiredGroup.RCGr) == false)
+                        {
+                            piColor1 = Redepen[1];
+                            gi_WrngErr = -898;
+                        }
+                    }
+
+                    // RCGr is one-based; group 0 means individually wired and yields -1, which the
+                    // range check below skips.
+                    int ji_IdrLogicIdx = li_WiredGroup.RCGr - 1;  
+                    if (ji_IdrLogicIdx >= 0 && g_IndrUnit.Length > ji_IdrLogicIdx)
+                    {
+                        draw_eachWiring(ji_IdrLogicIdx, piColor1, g_IndrUnit[ji_IdrLogicIdx].WireDan, true);
+                    }  
+
+
+                }
+            }
+
+
+            //Individual XK RC배선
+            for (int i = 0; i < dtViwIndoor.Count; i++)
+            {
+                //RC GROUP이 0이면 개별 XK배선
+                if (g_IndrUnit[i].RCGr == 0)
+                {
+                    // This first pass draws every individually wired unit in blue; the second call
+                    // below redraws it, red if a check fails.
+                    draw_eachRCWire(i, Bluepen[1]);
+                }
+
+                piColor1 = Bluepen[1];
+                //RC GROUP이 0이면 개별 XK배선
+                if (g_IndrUnit[i].RCGr == 0)
+                {
+                    // Units of INDR_Type 30001 or 30002, future units, and projects allowing no
+                    // controller are exempt from the missing-controller error.
+                    if (g_IndrUnit[i].RcType[0] == 0 && g_IndrUnit[i].RcType[1] == 0
+                     & STC_GLB.Cnvrt_int(0, dtViwIndoor[i]["INDR_Type"].ToString()) != 30001
+                     & STC_GLB.Cnvrt_int(0, dtViwIndoor[i]["INDR_Type"].ToString()) != 30002
+                     & g_IndrUnit[i].FutureFlag == 0 && gb_NoRc_Permit == false)
+                    {
+                        piColor1 = Redepen[1];
+                        gi_WrngErr = -611;
+                    }
+                    if (Is_RCGr_MultipleKind_OneIndoor(i))
+                    {
+                        piColor1 = Redepen[1];
+                        gi_WrngErr = -610;
+                    }
+
+
+                    draw_eachRCWire(i, piColor1);
+                }
+            }
+
+
+            //ODU Power Wire
+            int li_INDRMca = gi_OutDrBiasX - gi_LnBiasX;
+            Pen ai_pw_pen = Greenpen[1];
+            if (gi_drawType == 1)
+            {
+                ai_pw_pen = dashBluPen;
+            }
+
+            for (int i = 0; i < gi_OutdrNos; i++)
+            {
+                // The first outdoor unit has no separate power run drawn here, but H1/H2 lines are
+                // still drawn for it when there is more than one outdoor unit.
+                if (i != 0)
+                {
+                    draw_eachOntdr_PwLine(i, li_INDRMca, ai_pw_pen);
+                }
+
+                if (gi_OutdrNos != 1)
+                {
+                    draw_Outdr_H1H2(i, li_INDRMca);
+                }
+            }
+
+            // 무전압접점 신호선
+            draw_Outdoor2Indoor(ai_pw_pen);
+        }
+
+        /// <summary>
+        /// Background of the wiring table: one band in the Daishi colour per indoor unit row,
+        /// across the page width. The bitmap itself was already painted white when it was set.
+        /// </summary>
+        public void draw_Back()
+        {
+            if (_g == null || g_dtViwIndr == null)
+            {
+                return;
+            }
+            for (int i = 0; i < g_dtViwIndr.Count; i++)
+            {
+                _g.FillRectangle(g_DaishiBrush, gi_BiasX, gi_BiasY + gi_PHeight * i, gi_Pwidth, gi_PHeight - 4);
+            }
+        }
+
+        /// <summary>
+        /// Makes the indoor column wide enough for the widest indoor unit box: the power line
+        /// column (gi_Daishi[0]) stays at least 20 px right of the box, and the remote column
+        /// (gi_Daishi[1], the page width gi_Pwidth) moves with it. The layout's own widths are
+        /// kept when they are wide enough, so calling it again changes nothing.
+        /// </summary>
+        public void Calc_DaishiWidth()
+        {
+            int li_MaxWidth = 0;
+            if (g_IndrUnit != null)
+            {
+                for (int i = 0; i < g_IndrUnit.Length; i++)
+                {
+                    if (g_IndrUnit[i] != null && g_IndrUnit[i].Width > li_MaxWidth)
+                    {
+                        li_MaxWidth = g_IndrUnit[i].Width;
+                    }
+                }
+            }
+
+            int li_Need = gi_BiasIndrX + li_MaxWidth + 20;
+            if (gi_Daishi[0] < li_Need)
+            {
+                int li_Add = li_Need - gi_Daishi[0];
+                gi_Daishi[0] += li_Add;
+                gi_Daishi[1] += li_Add;
+            }
+            gi_Pwidth = gi_Daishi[1];
+        }
+
+        /// <summary>
+        /// Puts the selected indoor units, with the groups they belong to, into one remote
+        /// controller group led by the first of them (RCGr = its row + 1). False, with nothing
+        /// changed, when fewer than two units are selected or the group would exceed 16 units.
+        /// </summary>
+        public bool Engine_Groupine()
+        {
+            bool lb_Ret = false;
+            int li_Fst = -1;
+            List<int> li_Grs = new List<int>();
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].IsClicked)
+                {
+                    if (li_Fst < 0)
+                    {
+                        li_Fst = i;
+                    }
+                    if (g_IndrUnit[i].RCGr > 0 && !li_Grs.Contains(g_IndrUnit[i].RCGr))
+                    {
+                        li_Grs.Add(g_IndrUnit[i].RCGr);
+                    }
+                }
+            }
+
+            int li_Nos = 0;
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].IsClicked || li_Grs.Contains(g_IndrUnit[i].RCGr))
+                {
+                    li_Nos++;
+                    if (i < li_Fst)
+                    {
+                        li_Fst = i;
+                    }
+                }
+            }
+
+            if (li_Fst >= 0 && li_Nos >= 2 && li_Nos <= 16)
+            {
+                for (int i = 0; i < g_IndrUnit.Length; i++)
+                {
+                    if (g_IndrUnit[i].IsClicked || li_Grs.Contains(g_IndrUnit[i].RCGr))
+                    {
+                        g_IndrUnit[i].RCGr = li_Fst + 1;
+                    }
+                }
+                makeRCGrInfo();
+                BackUp2Prv(false);
+                lb_Ret = true;
+            }
+            Reset_Applicable_Indoor();
+            return lb_Ret;
+        }
+
+        /// <summary>
+        /// Takes the selected indoor units out of their remote controller groups (RCGr 0). A
+        /// group that loses its first unit is led by the first unit left in it.
+        /// </summary>
+        public bool Engine_GroupingRelease()
+        {
+            bool lb_Ret = false;
+            List<int> li_Grs = new List<int>();
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].IsClicked && g_IndrUnit[i].RCGr > 0)
+                {
+                    if (!li_Grs.Contains(g_IndrUnit[i].RCGr))
+                    {
+                        li_Grs.Add(g_IndrUnit[i].RCGr);
+                    }
+                    g_IndrUnit[i].RCGr = 0;
+                    lb_Ret = true;
+                }
+            }
+
+            foreach (int li_Gr in li_Grs)
+            {
+                int li_Fst = -1;
+                for (int i = 0; i < g_IndrUnit.Length; i++)
+                {
+                    if (g_IndrUnit[i].RCGr == li_Gr)
+                    {
+                        if (li_Fst < 0)
+                        {
+                            li_Fst = i;
+                        }
+                        g_IndrUnit[i].RCGr = li_Fst + 1;
+                    }
+                }
+            }
+
+            if (lb_Ret)
+            {
+                makeRCGrInfo();
+                BackUp2Prv(false);
+            }
+            Reset_Applicable_Indoor();
+            return lb_Ret;
+        }
+
+        /// <summary>
+        /// Clears the selection of every indoor unit and remote controller.
+        /// </summary>
+        public void Reset_Applicable_Indoor()
+        {
+            if (g_IndrUnit == null)
+            {
+                return;
+            }
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                g_IndrUnit[i].IsClicked = false;
+                if (g_RCUnit != null && i < g_RCUnit.GetLength(1))
+                {
+                    for (int j = 0; j < g_RCUnit.GetLength(0); j++)
+                    {
+                        g_RCUnit[j, i].IsClicked = false;
+                    }
+                }
+            }
+        }
+
+        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.IsEnableLastRb).
+        /// <summary>
+        /// Returns true only when no later row holds another box. A later RBinfo above 0, or a
+        /// later RBinfo 0 with a real indoor unit, gives false; rows with negative RBinfo are
+        /// ignored.
+        /// </summary>
+        private bool IsEnableLastRb(int pi_idx)
+        {
+            bool ret = true;
+            for (int i = pi_idx + 1; i < dtViwIndoor.Count; i++)
+            {
+                if (g_RbUnit[i].RBinfo >= 0)
+                {
+                    if (g_RbUnit[i].RBinfo == 0)
+                    {
+                        if (HasRealIndoor_SameRb(i)) // SameRb
+                        {
+                            ret = false;
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        ret = false;
+                        break;
+                    }
+                }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// The joint of the D line to the outdoor unit for automatic addressing: drawn (green,
+        /// and into the DXF table) when pi_WiredAuto is 1, painted out in white otherwise, so the
+        /// check box can switch it on the drawn table.
+        /// </summary>
+        private void drawAutoAdressLine(int pi_WiredAuto)
+        {
+            if (_g == null)
+            {
+                return;
+            }
+            int[] draw_DXFAdd = new int[4];
+            int li_X1 = gi_OutDrBiasX + gi_OutdrWidth;
+            int li_X2 = li_X1 + gi_AutoPosx;
+            int li_Y = gi_OutDrBiasY + ((gi_Outdrheight * 3) / 4);
+
+            if (pi_WiredAuto == 1)
+            {
+                _g.DrawLine(Greenpen[1], li_X1, li_Y, li_X2, li_Y);
+                DXF_SignalLine(li_X1, li_Y, li_X2, li_Y, draw_DXFAdd);
+            }
+            else
+            {
+                _g.DrawLine(Whitepen[1], li_X1 + 1, li_Y, li_X2 - 1, li_Y);
+            }
+        }
+
+        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.draw_RbMurti_Transmission_Line).
+        /// <summary>
+        /// 集合Rbの伝送線を描画する
+        /// </summary>
+        /// <param name="pi_idx">Rb行</param>
+        private void draw_RbMurti_Transmission_Line(int pi_idx)
+        {
+            string[] lst = { "A", "B", "C", "D" };
+            string sx;
+            SizeF sf;
+
+            int posX = gi_BiasX - 10;
+
+            int posX_Rm1 = gi_BiasX + gi_BiasIndrX;
+            int[] posY_Rm1 = new int[4];
+            int h2 = get_RbHeight(2);
+            int h1 = gi_Rbheight;
+            // Spacing of the four nozzle rows inside a four-nozzle box. With gi_Rbheight 40, h2 is
+            // 130 and hs is (130 - 40) / 4 = 22 after integer division.
+            int hs = (h2 - h1) / 4;
+
+            // Nozzle A's row is at the connection height of the box row, gi_LnBiasX above the
+            // indoor unit's bottom edge.
+            posY_Rm1[0] = g_IndrUnit[pi_idx].Location.Y
+                + g_IndrUnit[pi_idx].Height - gi_LnBiasX;
+            for (int i = 0; i < 4; i++)
+            {
+                if (i > 0)
+                    posY_Rm1[i] = posY_Rm1[i - 1] + hs;
+                // Draw "X1,X2"
+                sx = "X1,X2";
+                sf = _g.MeasureString(sx, g_fntX);
+                float lx1 = (posX - (int)sf.Width);
+                float ly1 = (posY_Rm1[i]);
+
+                _g.DrawString(sx, g_fntX, g_Brush,
+                    lx1, ly1);
+                DXF_MLTEXT(sx, g_fntX, g_Brush, (posX - (int)sf.Width), posY_Rm1[i], new int[4]);
+
+                // Draw "A"
+                sx = lst[i];
+                sf = _g.MeasureString(sx, g_fntX);
+                // The nozzle letter sits two of its own widths left of the box edge and one text
+                // height above its X1,X2 label.
+                float lx2 = (posX - ((int)sf.Width * 2));
+                float ly2 = (posY_Rm1[i] - (int)sf.Height);
+
+                _g.DrawString(sx, g_fntX, g_Brush,
+                    lx2, ly2);
+                DXF_MLTEXT(sx, g_fntX, g_Brush, posX - ((int)sf.Width * 2), posY_Rm1[i] - ((int)sf.Height), new int[4]);
+            }
+            // Draw "X1,X2"
+            sx = "X1,X2";
+            sf = _g.MeasureString(sx, g_fntX);
+            // A single X1,X2 sits on the box's left side; posX - gi_Rbwidth is the box's left edge
+            // as drawn by draw_RbUnit.
+            float lx3 = (posX - gi_Rbwidth + 2);
+            float ly3 = (posY_Rm1[0]);
+
+            _g.DrawString(sx, g_fntX, g_Brush,
+                lx3, ly3);
+            DXF_MLTEXT(sx, g_fntX, g_Brush, (posX - gi_Rbwidth + 2), posY_Rm1[0], new int[4]);
+
+            int posXFrom = 0;
+            int posYFrom = 0;
+            int posXTo = 0;
+            int posYTo = 0;
+
+            _StEdIndx[] recIdxs = get_EachNozzle_Indoor(pi_idx);
+            for (int cnt = 0; cnt < recIdxs.Length; cnt++)
+            {
+                if (recIdxs[cnt].strtIdx >= 0)
+                {
+                    if (HasRealIndoor_SameRb4Nozzle(recIdxs[cnt].strtIdx))
+                    {
+                        if (g_IndrUnit[recIdxs[cnt].strtIdx].FutureFlag == 0)
+                        {
+                            // 現ノズル事前ライン
+                            posXFrom = posX;
+                            posYFrom = posY_Rm1[cnt];
+                            // Each nozzle's stub is gi_LnBiasX shorter than the one above it (A
+                            // gets 4 steps, D gets 1), so the four vertical risers sit side by
+                            // side and never overlap.
+                            posXTo = posXFrom + gi_LnBiasX * (4 - cnt);
+                            posYTo = posYFrom;
+
+                            _g.DrawLine(Greenpen[1],
+                                posXFrom, posYFrom,
+                                posXTo, posYTo);
+                            DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+
+                            posXFrom = posXTo;
+                            posYFrom = posYTo;
+                            posXTo = posXFrom;
+                            posYTo = g_IndrUnit[recIdxs[cnt].strtIdx].Location.Y
+                                + g_IndrUnit[recIdxs[cnt].strtIdx].Height - gi_LnBiasX;
+
+                            _g.DrawLine(Greenpen[1],
+                                posXFrom, posYFrom,
+                                posXTo, posYTo);
+                            DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+
+                            posXFrom = posXTo;
+                            posYFrom = posYTo;
+                            posXTo = posX_Rm1;
+                            posYTo = posYFrom;
+
+                            _g.DrawLine(Greenpen[1],
+                                posXFrom, posYFrom,
+                                posXTo, posYTo);
+                            DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+                            posXFrom = posXTo;
+                            posYFrom = posYTo;
+                        }
+                        else
+                        {
+                            // 現ノズル事前ライン
+                            posXFrom = posX;
+                            posYFrom = posY_Rm1[cnt];
+                            posXTo = posXFrom + gi_LnBiasX * (4 - cnt);
+                            posYTo = posYFrom;
+
+                            _g.DrawLine(Greenpen[1],
+                                posXFrom, posYFrom,
+                                posXTo, posYTo);
+                            DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+
+                            posXFrom = posXTo;
+                            posYFrom = posYTo;
+                            posXTo = posXFrom;
+                            posYTo = g_IndrUnit[recIdxs[cnt].strtIdx].Location.Y
+                                + g_IndrUnit[recIdxs[cnt].strtIdx].Height - gi_LnBiasX;
+
+                            _g.DrawLine(Greenpen[1],
+                                posXFrom, posYFrom,
+                                posXTo, posYTo);
+                            DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+
+                            posXFrom = posXTo;
+                            posYFrom = posYTo;
+                            // A future unit's line stops gi_LnBiasX short of the unit column, and
+                            // its chain below continues from that shorter X.
+                            posXTo = posX_Rm1 - gi_LnBiasX;
+                            posYTo = posYFrom;
+
+                            _g.DrawLine(Greenpen[1],
+                                posXFrom, posYFrom,
+                                posXTo, posYTo);
+                            DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+                            posXFrom = posXTo;
+                            posYFrom = posYTo;
+                        }
+                        for (int cnt1 = recIdxs[cnt].strtIdx; cnt1 < recIdxs[cnt].endIdx; cnt1++)
+                        {
+                            // Only next rows that pass HasRealIndoor_SameRb4Nozzle are joined, so
+                            // the chain breaks at any row that fails it.
+                            if (HasRealIndoor_SameRb4Nozzle(cnt1 + 1))
+                            {
+                                if (g_IndrUnit[cnt1].FutureFlag == 0)
+                                {
+                                    posXFrom = posX_Rm1;
+                                    posYFrom = g_IndrUnit[cnt1].Location.Y
+                                        + g_IndrUnit[cnt1].Height - gi_LnBiasX;
+
+                                    // From an existing unit the line steps diagonally gi_LnBiasX
+                                    // left and down. From a future unit it drops straight, because
+                                    // that line already ends gi_LnBiasX short of the unit column.
+                                    posXTo = posXFrom - gi_LnBiasX;
+                                    posYTo = posYFrom + gi_LnBiasX;
+                                }
+                                else
+                                {
+                                    posXFrom = posX_Rm1 - gi_LnBiasX;
+                                    posYFrom = g_IndrUnit[cnt1].Location.Y
+                                        + g_IndrUnit[cnt1].Height - gi_LnBiasX;
+
+                                    posXTo = posXFrom;
+                                    posYTo = posYFrom + gi_LnBiasX;
+                                }
+
+                                _g.DrawLine(Greenpen[1],
+                                    posXFrom, posYFrom,
+                                    posXTo, posYTo);
+                                DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+
+                                posXFrom = posXTo;
+                                posYFrom = posYTo;
+                                posXTo = posXFrom;
+                                // Drops to 2 * gi_LnBiasX above the next unit's bottom, which
+                                // leaves one gi_LnBiasX for the last step. That step lands at the
+                                // next unit's connection height, its bottom minus gi_LnBiasX.
+                                posYTo = g_IndrUnit[cnt1 + 1].Location.Y
+                                    + g_IndrUnit[cnt1 + 1].Height
+                                    - gi_LnBiasX * 2;
+
+                                _g.DrawLine(Greenpen[1],
+                                    posXFrom, posYFrom,
+                                    posXTo, posYTo);
+                                DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+
+                                posXFrom = posXTo;
+                                posYFrom = posYTo;
+                                // An existing next unit is reached by a diagonal back to the unit
+                                // column. A future one gets a straight drop, so its line also ends
+                                // short of the column.
+                                if (g_IndrUnit[cnt1 + 1].FutureFlag == 0)
+                                {
+                                    posXTo = posX_Rm1;
+                                    posYTo = posYFrom + gi_LnBiasX;
+                                }
+                                else
+                                {
+                                    posXTo = posXFrom;
+                                    posYTo = posYFrom + gi_LnBiasX;
+                                }
+
+                                _g.DrawLine(Greenpen[1],
+                                    posXFrom, posYFrom,
+                                    posXTo, posYTo);
+                                DXF_SignalLine(posXFrom, posYFrom, posXTo, posYTo, new int[4]);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// How many indoor units belong to remote-controller group pi_Gr.
+        /// </summary>
+        private int getSameRcGrNos(int pi_Gr)
+        {
+            int li_Nos = 0;
+            if (g_IndrUnit == null)
+            {
+                return 0;
+            }
+            for (int i = 0; i < g_IndrUnit.Length; i++)
+            {
+                if (g_IndrUnit[i].RCGr == pi_Gr)
+                {
+                    li_Nos++;
+                }
+            }
+            return li_Nos;
+        }
+
+        // From 006_InstOutput/src/Modure/DrawWiring.4.cs (Inst_Output, DrawWiring.Is_RCGr_MultipleKind_OneIndoor).
+        /// <summary>
+        /// 指定したIndoor内RemoconにRemocon間Lineが異なるものがあるかどうか判定
+        /// </summary>
+        /// <param name="pi_Idx"></param>
+        /// <returns></returns>
+        private bool Is_RCGr_MultipleKind_OneIndoor(int pi_Idx)
+        {
+            int firstLineNos = 0;
+            bool res = false;
+
+            // True only when both remote slots hold types whose LineNos are positive and
+            // different.
+            for (int jj = 0; jj < 2; jj++)
+            {
+                if (g_IndrUnit[pi_Idx].RcType[jj] > 0)
+                {
+                    //M_RemoconTypeの中からLineNos取得
+                    DataTable dtMRC = STC_GLB.mgo_Dba.Get_M_RCType(g_IndrUnit[pi_Idx].RcType[jj]);
+
+                    if (dtMRC.Rows.Count > 0)
+                    {
+                        int lineNos = STC_GLB.Cnvrt_int(0, dtMRC.Rows[0]["LineNos"].ToString());
+                        if (lineNos > 0)
+                        {
+                            if (firstLineNos == 0)
+                            {
+                                firstLineNos = lineNos;
+                            }
+                            else if (firstLineNos != lineNos)
+                            {
+                                res = true;
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            return res;
+        }
+
+        // 室外機→室内機の作図
+        private void draw_Outdoor2Indoor(Pen p_Pen)
+        {
+            int[] draw_DXFAdd = new int[4];     //#6631
+
+            draw_DXFAdd[0] = 3;     //#6631
+
+            SizeF p_Mssg = new SizeF();
+
+            int iOutx = gi_OutDrBiasX + gi_OutdrWidth;
+
+            int iIndx = gi_BiasX + gi_BiasIndrX;
+
+            int p_ptY = gi_OutDrBiasY + (gi_Outdrheight / 2);
+
+
+
+            int iMi = 0;
+            if (gi_drawType == 0)
+            {
+
+                draw_DXFAdd[2] = 0;     //#6631
+                // The DXF tag is 400 by default and 300 when the first indoor unit has FutureFlag
+                // 1. In that case the line is also shortened by gi_LnBiasX.
+                draw_DXFAdd[1] = 400;
+
+                // 天吊Ｌ
+                if (g_IndrUnit[0].FutureFlag == 1)
+                {
+                    iIndx -= gi_LnBiasX;
+                    draw_DXFAdd[1] = 300;   //#6631
+                }
+                _g.DrawLine(p_Pen, iOutx, p_ptY, iIndx, p_ptY);
+                DXF_SignalLine(iOutx, p_ptY, iIndx, p_ptY, draw_DXFAdd);    //#6631
+
+                // ＬＮ
+                iOutx = gi_OutDrBiasX + gi_OutdrWidth;
+                p_ptY = gi_OutDrBiasY + (gi_Outdrheight / 2);
+
+                String s_cmnt = gs_LN;
+
+                p_Mssg = _g.MeasureString(s_cmnt, g_fntX);
+                // The LN label sits one text height above the line. Its DXF copy is placed 4 lower
+                // than the screen text.
+                p_ptY -= (int)p_Mssg.Height;
+
+                _g.DrawString(s_cmnt, g_fntX, g_Brush, iOutx + 2, p_ptY);
+
+                int[] draw_DXFAdd2 = new int[4];    //#6631
+                DXF_MLTEXT(s_cmnt, g_fntX, g_Brush, //#6631
+                                iOutx + 2, p_ptY + 4, draw_DXFAdd2);
+            }
+
+            // D線
+            draw_DXFAdd[0] = 0; //#6631
+            // The D line is vertical: both ends share x, offset by gi_AutoPosx from the unit's
+            // right edge.
+            iOutx = gi_OutDrBiasX + gi_OutdrWidth + gi_AutoPosx;
+            iIndx = iOutx;
+
+            p_ptY = gi_OutDrBiasY + ((gi_Outdrheight * 3) / 4);
+            // The D line reaches bias + 500, and at least bias + 620 when there are more than
+            // three units.
+            iMi = gi_OutDrBiasY + 500;
+
+            if ((gi_OutdrNos > 3) && (iMi < (gi_OutDrBiasY + 620)))
+            {
+                iMi = gi_OutDrBiasY + 620;
+            }
+            if (gi_drawType == 0)
+            {
+                _g.DrawLine(Greenpen[1], iOutx, p_ptY, iIndx, iMi);
+                DXF_SignalLine(iOutx, p_ptY, iIndx, iMi, draw_DXFAdd);  //#6631
+            }
+
+            // gi_WiredAuto is set here for every draw type, but it is used in this method only
+            // when gi_drawType is 0.
+            gi_WiredAuto = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["WiredAuto"].ToString());//#6780
+
+            // D線の継ぎ線を描画
+            if (gi_drawType == 0)
+            {
+                drawAutoAdressLine(gi_WiredAuto);
+
+                // 見出し記号
+                draw_DXFAdd[0] = 3;     //#6631
+                // This value is a y coordinate, the vertical middle of the first unit.
+                int iHKx = gi_OutDrBiasY + (gi_Outdrheight / 2);
+                int iLDTx = gi_BiasX + gi_BiasIndrX;
+                iOutx = iLDTx - gi_LnBiasX;
+
+                for (int i = 0; i < g_dtViwIndr.Count; i++)
+                {
+                    draw_DXFAdd[2] = i;     //#6631
+                    p_ptY = gi_BiasY + (gi_PHeight * i);
+                    if (gi_HrFlag != 1)
+                    {
+
+                        // A jog is drawn only from the second indoor unit on, and only when a real
+                        // indoor unit follows. It links row i to row i − 1.
+                        if ((i != 0) && (HasRealIndoor_AfterMe(i)))
+                        {
+                            // Example: with iHKx 140, PHeight 100, LnBiasY 10 and i 2, the points
+                            // are 340, 330, 250 and 240, and 240 is row 1's middle.
+                            p_ptY = iHKx + (gi_PHeight * i);
+                            iMi = p_ptY - gi_LnBiasY;
+
+                            // A FutureFlag unit starts the jog vertically on iOutx instead of
+                            // diagonally from iLDTx. The same rule applies to the previous row at
+                            // the top end.
+                            if (g_IndrUnit[i].FutureFlag == 1)
+                            {
+                                _g.DrawLine(p_Pen, iOutx, p_ptY, iOutx, iMi);
+                                draw_DXFAdd[1] = 0;     //#6631
+                                DXF_SignalLine(iOutx, p_ptY, iOutx, iMi, draw_DXFAdd);  //#6631
+                            }
+                            else
+                            {
+                                _g.DrawLine(p_Pen, iLDTx, p_ptY, iOutx, iMi);
+                                draw_DXFAdd[1] = 0;     //#6631
+                                DXF_SignalLine(iLDTx, p_ptY, iOutx, iMi, draw_DXFAdd);  //#6631
+                            }
+
+                            p_ptY = iMi - (gi_PHeight - (gi_LnBiasY * 2));
+                            _g.DrawLine(p_Pen, iOutx, iMi, iOutx, p_ptY);
+                            // Only the vertical middle segment gets a per-row DXF tag, 500 + i.
+                            // The diagonal segments get 0.
+                            draw_DXFAdd[1] = 500 + i;     //#6631
+                            DXF_SignalLine(iOutx, iMi, iOutx, p_ptY, draw_DXFAdd);  //#6631
+
+                            iMi = p_ptY - gi_LnBiasY;
+
+                            if (g_IndrUnit[i - 1].FutureFlag == 1)
+                            {
+                                _g.DrawLine(p_Pen, iOutx, p_ptY, iOutx, iMi);
+                                draw_DXFAdd[1] = 0;     //#6631
+                                DXF_SignalLine(iOutx, p_ptY, iOutx, iMi, draw_DXFAdd);  //#6631
+                            }
+
+                            else
+                            {
+                                _g.DrawLine(p_Pen, iOutx, p_ptY, iLDTx, iMi);
+                                draw_DXFAdd[1] = 0;     //#6631
+                                DXF_SignalLine(iOutx, p_ptY, iLDTx, iMi, draw_DXFAdd);  //#6631
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private Brush g_DaishiBrush;
+
+        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.get_EachNozzle_Indoor).
+        /// <summary>
+        /// Returns the first and last indoor row of each of the four nozzles of the box at pi_idx.
+        /// </summary>
+        private _StEdIndx[] get_EachNozzle_Indoor(int pi_idx)
+        {
+            _StEdIndx[] ret;
+
+            ret = new _StEdIndx[4];
+            for (int i = 0; i < ret.Length; i++)
+            {
+                // -1 in strtIdx marks a nozzle with no indoor row, and the caller skips it.
+                ret[i].strtIdx = -1;
+                ret[i].endIdx = -1;
+            }
+
+            int capacity = g_RbUnit[pi_idx].CurrentDan;
+            for (int i = pi_idx; i < g_IndrUnit.Length; i++)
+            {
+                // The rows of one box must directly follow the box's own row. The scan stops at
+                // the first row linked to another box, and all ranges stay -1 if the box's own row
+                // is not linked to itself.
+                if (gi_RbCnnctIdx[i] != pi_idx)
+                    break;
+
+                for (int j = 0; j < ret.Length; j++)
+                {
+                    // NozzleNo 1 to 4 maps to A to D; any other number leaves the row out of every
+                    // range.
+                    if (g_RbUnit[i].NozzleNo == (j + 1))
+                    {
+                        if (ret[j].strtIdx == -1)
+                            ret[j].strtIdx = i;
+                        // The caller chains every row from strtIdx to endIdx, so the rows of one
+                        // nozzle are expected to be adjacent. A row of another nozzle lying
+                        // between them is walked by that chain too.
+                        ret[j].endIdx = i;
+                    }
+                }
+            }
+            return ret;
         }
 
     }
