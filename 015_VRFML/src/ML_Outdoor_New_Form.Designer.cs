@@ -403,14 +403,14 @@ namespace VRF_ML
                     dsgn_AddControl(new System.Windows.Forms.Label(), "lbl_SC_" + i.ToString());
                 }
             }
-            for (int i = 1; i <= 6; i++)
+            for (int i = 101; i <= 107; i++)
             {
                 if (this.Controls.Find("ulb_hi_" + i.ToString(), true).Length == 0)
                 {
                     dsgn_AddControl(new NewVRF.CustomTool.UnitLabel(), "ulb_hi_" + i.ToString());
                 }
             }
-            for (int i = 101; i <= 106; i++)
+            for (int i = 101; i <= 107; i++)
             {
                 if (this.Controls.Find("ulb_lng_" + i.ToString(), true).Length == 0)
                 {
@@ -422,6 +422,34 @@ namespace VRF_ML
                 if (this.Controls.Find("unitLabel" + i.ToString(), true).Length == 0)
                 {
                     dsgn_AddControl(new NewVRF.CustomTool.UnitLabel(), "unitLabel" + i.ToString());
+                }
+            }
+            for (int i = 1; i <= 80; i++)
+            {
+                if (this.Controls.Find("label" + i.ToString(), true).Length == 0)
+                {
+                    dsgn_AddControl(new System.Windows.Forms.Label(), "label" + i.ToString());
+                }
+            }
+            for (int i = 101; i <= 107; i++)
+            {
+                if (this.Controls.Find("lbl_class_" + i.ToString(), true).Length == 0)
+                {
+                    dsgn_AddControl(new System.Windows.Forms.Label(), "lbl_class_" + i.ToString());
+                }
+            }
+            for (int i = 101; i <= 107; i++)
+            {
+                if (this.Controls.Find("lbl_dia" + i.ToString(), true).Length == 0)
+                {
+                    dsgn_AddControl(new System.Windows.Forms.Label(), "lbl_dia" + i.ToString());
+                }
+            }
+            for (int i = 201; i <= 207; i++)
+            {
+                if (this.Controls.Find("lbl_btu" + i.ToString(), true).Length == 0)
+                {
+                    dsgn_AddControl(new System.Windows.Forms.Label(), "lbl_btu" + i.ToString());
                 }
             }
             this.AutoScroll = true;
