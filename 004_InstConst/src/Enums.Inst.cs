@@ -111,4 +111,19 @@ namespace Inst_Const
         RBUnit = 30005,
         FTU = 30010
     }
+
+    /// <summary>Material kinds of the power data (as Utils.enumMaterial_Kind_CC).</summary>
+    public enum enm_Material { Outdoor = 1, Indoor = 2, BranchBox = 3 }
+
+    /// <summary>Brand of the preference row (Preference.Brand).</summary>
+    public enum BRAND { PELVITIA = 0, GENERAL = 1 }
+
+    /// <summary>Power data kinds of Get_PowerLineInfo: 0 user default, 1 the project.</summary>
+    public enum DBKIND { USERDEFAULT = 0, FORESIG = 1 }
+
+    /// <summary>Database kinds of CommonModule.ChangeConnectMDB (0 this destination's database).</summary>
+    public static class stcLibrary
+    {
+        public enum MDB_KIND { CNTRYDB = 0, MLTDB = 1 }
+    }
 }

@@ -3,653 +3,618 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-
 using Inst_Const.CustomTool;
 using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Modure
 {
     /// <summary>
-    /// Builds the wiring-diagram controls (indoor units, remote controllers, option units, branch
-    /// boxes, network converters) on one PictureBox and writes the wiring choices back to the
-    /// outdoor data set. The arrays are supplied by the caller and must be sized before the Make_
-    /// methods fill them.
+    /// Builds the wiring view from g_dtViwIndr and the shared Utils tables. The views, arrays,
+    /// picture box and branch settings are set through the properties before Make_NewIndoorUnit
+    /// runs, and MakeWiringInfo and Change_IndoorUnit_ModelName read the units that method builds.
     /// </summary>
     public class CF_Wiring
     {
-        #region#### 定数宣言、プロパティ ####
-        private string gs_Y1Y2Y3 = "";      //Y1,Y2,Y3の取得値
-        private string gs_x1x2 = "";            //X1,X2の取得値
-        private string gs_x1x2_BDS = "";        //X1,X2の取得値（BDS配線）
-
+        private DataView g_dtViwIndr = null;
+        private DataView g_dtViwRcGr = null;
+        private IndoorWiredUnit[] g_IndrUnit;
+        /// <summary>
+        /// Indexed [remote slot 0 or 1, indoor index].
+        /// </summary>
+        private RemoconUnit[,] g_RCUnit;
+        private string gs_Y1Y2Y3 = "";
+        private string gs_x1x2 = "";
+        private BranchBox[] g_BranchBox;
+        private int[] gi_BranchType = null;
+        private PictureBox g_pictureBox1;
         private CheckBox g_checkBox3 = new CheckBox();
         private CheckBox g_checkBox1 = new CheckBox();
-
-        private DataView g_dtViwIndr;
-        private DataView g_dtViwRcGr;
-        private IndoorWiredUnit[] g_IndrUnit;
-        private RemoconUnit[,] g_RCUnit;
-        private BranchBox[] g_BranchBox;
-        private int[] gi_BranchType;
-        private PictureBox g_pictureBox1;
-        /// <summary>
-        /// Network units sit in g_NWUnit/g_NWRCUnit, which are indexed in the same order as
-        /// gLst_Network.
-        /// </summary>
-        private List<_IndrInfo[]> gl_IndrInfo;
-        /// <summary>
-        /// One-based number of the master branch box. It is compared with i + 1 against
-        /// gi_BranchType, so 0 means no box is master.
-        /// </summary>
-        private int gi_MstrBrnch;
-        /// <summary>
-        /// When this is 2, MakeWiringInfo stores the remote types as drawn and skips the
-        /// required-remote adjustment.
-        /// </summary>
-        private int gi_SmlMLFlag;
-
         private Evviren_ListView g_evviren_ListView1 = new Evviren_ListView();
-        public Evviren_ListView evviren_ListView { set { g_evviren_ListView1 = value; } get { return g_evviren_ListView1; } }
+        private List<_IndrInfo[]> gl_IndrInfo;                              // 野代銾育戈
 
+        /// <summary>
+        /// 1-based position of the master in gi_BranchType.
+        /// </summary>
+        private int gi_MstrBrnch;    // MstrBrBox は育＇の野代銾
 
-        public DataView DtViewIndr { set { g_dtViwIndr = value; } get { return g_dtViwIndr; } }
-        public DataView DtViewRcGr { set { g_dtViwRcGr = value; } get { return g_dtViwRcGr; } }
-
-        public IndoorWiredUnit[] IndoorUnits { set { g_IndrUnit = value; } get { return g_IndrUnit; } }
-        public RemoconUnit[,] RCUnits { set { g_RCUnit = value; } get { return g_RCUnit; } }
-
-
-
-        public BranchBox[] BranchBoxs { set { g_BranchBox = value; } get { return g_BranchBox; } }
-        public int[] BranchType { set { gi_BranchType = value; } }
-
-        public PictureBox pictureBox1 { set { g_pictureBox1 = value; } }
-
-
-        public CheckBox checkBox3 { set { g_checkBox3 = value; } get { return g_checkBox3; } }
-        public CheckBox checkBox1 { set { g_checkBox1 = value; } get { return g_checkBox1; } }
-
-
-        public List<_IndrInfo[]> IndoorInfo { set { gl_IndrInfo = value; } }
-        public int MasterBrnchBox { set { gi_MstrBrnch = value; } }
-
-        public string Y1Y2Y3 { set { gs_Y1Y2Y3 = value; } }    //2019.09.02 Add
-        public string x1x2 { set { gs_x1x2 = value; } }
-        public string BDS_x1x2 { set { gs_x1x2_BDS = value; } }
-
-        public int SimulMult { set { gi_SmlMLFlag = value; } }
-
-        private CommonModule CM = new CommonModule();
-
-        #endregion
-
-        #region #### ネットワーク用のプロパティ ####
-        
+        CommonModule CM = new CommonModule();
         DataAccess_Class DA = new DataAccess_Class();
 
-        //2024.05.10
-        private DataTable gdt_Network = new DataTable();
-        private DataTable gdt_NetworkDetail = new DataTable();  
         /// <summary>
-        /// Holds each network that at least one indoor unit is assigned to, once per row.
-        /// Make_NewIndoorUnit refills it, and Make_NewNetworkUnit builds one converter per entry.
+        /// 腔⺓⾪兜払
         /// </summary>
-        private List<DataRow> gLst_Network = new List<DataRow>();
-
-        private IndoorWiredUnit[] g_NWUnit;
-        private RemoconUnit[,] g_NWRCUnit;
-        
-        public List<DataRow> NetworkList
+        public Evviren_ListView evviren_ListView
         {
-            get { return gLst_Network; }
+            get { return g_evviren_ListView1; }
+            set { g_evviren_ListView1 = value; }
         }
 
-        public IndoorWiredUnit[] NetwrkUnit { set { g_NWUnit = value; } }
-        public RemoconUnit[,] NWRCUnits { set { g_NWRCUnit = value; } get { return g_NWRCUnit; } }
-
-        #endregion
-
-        #region#### MenuStrip_Image ####
-        //==================================================
-        //  Designer用
-        //　配線図PictureBoxのコントロールセットアップ
-        //　　MenuStrip_Image
-        //==================================================
-        public void MenuStrip_Image(ToolStrip tsBtn,
-                                    ToolStripButton tsBtn_Combine,
-                                    ToolStripButton tsBtn_Release,
-                                    ToolStripButton tsBtn_Delete,
-                                    ToolStrip tsBtn2,
-                                    ToolStripButton tsBtn_Undo,
-                                    ToolStripButton tsBtn_Do,
-                                    ToolStripButton tsBtn_Reset)
+        /// <summary>
+        /// 腔⺓峺協蒸ビュー押パラメーター
+        /// </summary>
+        public DataView DtViewIndr
         {
-            // Combine starts enabled on every call, so an earlier series cannot leave it disabled.
-            // Release is only ever switched off here.
+            get { return g_dtViwIndr; }
+            set { g_dtViwIndr = value; }
+        }
+
+        /// <summary>
+        /// RC 峺協蒸ビュー押パラメーター
+        /// </summary>
+        public DataView DtViewRcGr
+        {
+            get { return g_dtViwRcGr; }
+            set { g_dtViwRcGr = value; }
+        }
+
+        /// <summary>
+        /// 腔⺓峺協パラメーター
+        /// </summary>
+        public IndoorWiredUnit[] IndoorUnits
+        {
+            get { return g_IndrUnit; }
+            set { g_IndrUnit = value; }
+        }
+
+        /// <summary>
+        /// RC 峺協パラメーター
+        /// </summary>
+        public RemoconUnit[,] RCUnits
+        {
+            get { return g_RCUnit; }
+            set { g_RCUnit = value; }
+        }
+
+        /// <summary>
+        /// 野代銾⺓⾪兆出力パラメーター
+        /// </summary>
+        public BranchBox[] BranchBoxs
+        {
+            get { return g_BranchBox; }
+            set { g_BranchBox = value; }
+        }
+
+        /// <summary>
+        /// 野代銾⺓宎崔出力パラメーター
+        /// </summary>
+        public int[] BranchType
+        {
+            set { gi_BranchType = value; }
+        }
+
+        /// <summary>
+        /// PictureBox
+        /// </summary>
+        public PictureBox pictureBox1
+        {
+            set { g_pictureBox1 = value; }
+        }
+
+        /// <summary>
+        /// CheckBox(蒸宎⻌嶄⻌嶌)
+        /// </summary>
+        public CheckBox checkBox3
+        {
+            get { return g_checkBox3; }
+            set { g_checkBox3 = value; }
+        }
+
+        /// <summary>
+        /// CheckBox(尖貨)
+        /// </summary>
+        public CheckBox checkBox1
+        {
+            get { return g_checkBox1; }
+            set { g_checkBox1 = value; }
+        }
+
+        /// <summary>
+        /// 野代銾⺓方兆出力パラメーター
+        /// </summary>
+        public List<_IndrInfo[]> IndoorInfo
+        {
+            set { gl_IndrInfo = value; }
+        }
+
+        /// <summary>
+        /// Master野代銾⺓兜蔡嬬
+        /// </summary>
+        public int MasterBrnchBox
+        {
+            set { gi_MstrBrnch = value; }
+        }
+
+        /// <summary>
+        /// Y1Y2Y3
+        /// </summary>
+        public string Y1Y2Y3
+        {
+            set { gs_Y1Y2Y3 = value; }
+        }
+
+        /// <summary>
+        /// x1x2
+        /// </summary>
+        public string x1x2
+        {
+            set { gs_x1x2 = value; }
+        }
+
+        /// <summary>
+        /// 蒸嬬卿駄紐玖
+        /// </summary>
+        public void MenuStrip_Image(ToolStrip tsBtn, ToolStripButton tsBtn_Combine, ToolStripButton tsBtn_Release, ToolStripButton tsBtn_Delete,
+                                    ToolStrip tsBtn2, ToolStripButton tsBtn_Undo, ToolStripButton tsBtn_Do, ToolStripButton tsBtn_Reset)
+        {
+            //  Panel1 - ToolStrip 1
+            tsBtn.BackgroundImage = Resources.ResourceGif.base_toolbar;
+            tsBtn.BackgroundImageLayout = ImageLayout.Tile;
+
+            tsBtn_Combine.Image = Resources.ResourceGif.w_combine;
+            tsBtn_Combine.ImageScaling = ToolStripItemImageScaling.None;
+            tsBtn_Combine.ToolTipText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(187);  // 姥謹宎議
+
+            tsBtn_Release.Image = Resources.ResourceGif.w_release;
+            tsBtn_Release.ImageScaling = ToolStripItemImageScaling.None;
+            tsBtn_Release.ToolTipText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(188);  // 姥謹融茄
+
+            tsBtn_Delete.Image = Resources.ResourceGif.trash;
+            tsBtn_Delete.ImageScaling = ToolStripItemImageScaling.None;
+            tsBtn_Delete.ToolTipText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(189);   // 姥謹圻茄
+
+            // Panel1 - ToolStrip 2
+            tsBtn2.BackgroundImage = Resources.ResourceGif.base_toolbar;
+            tsBtn2.BackgroundImageLayout = ImageLayout.Tile;
+
+            tsBtn_Undo.Image = Resources.ResourceGif.Undo;
+            tsBtn_Undo.ImageScaling = ToolStripItemImageScaling.None;
+            tsBtn_Undo.ToolTipText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(160);     // 撹嚥定
+
+            tsBtn_Do.Image = Resources.ResourceGif._do;
+            tsBtn_Do.ImageScaling = ToolStripItemImageScaling.None;
+            tsBtn_Do.ToolTipText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(161);       // 曳嚥定
+
+            tsBtn_Reset.Image = Resources.ResourceGif.Reset;
+            tsBtn_Reset.ImageScaling = ToolStripItemImageScaling.None;
+            tsBtn_Reset.ToolTipText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(162);    // 尖塗定
+
+            // Combine is enabled first, so each call starts from the enabled state before the
+            // series flag is checked.
             tsBtn_Combine.Enabled = true;
 
-            //リモコン自動割付コントローラの場合の処理
-            DataTable dtSries = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Series(Utils._Series, "0");
-            if (dtSries.Rows.Count > 0)
+            DataTable dtSeries = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Series(Utils._Series, "0");
+            if (dtSeries.Rows.Count > 0)
             {
-                // A series with remote auto-assignment (RCGrdsFlg = 1) groups remotes itself, so
-                // manual combine and release are turned off.
-                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dtSries.Rows[0]["RCGrdsFlg"].ToString()) == 1)
+                // Only the first series row is read. A flag of 1 turns off Combine and Release,
+                // while Delete keeps its state.
+                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dtSeries.Rows[0]["RCGrdsFlg"].ToString()) == 1)    // NRCF定
                 {
                     tsBtn_Combine.Enabled = false;
                     tsBtn_Release.Enabled = false;
                 }
             }
         }
-        #endregion
-
-        //============================================================
-        // About Indoor UNIT
-        // Information of Network
-        // 
-        public void Make_NewNetworkUnit(Size p_NWSize)
-        {
-            for (int i = 0; i < gLst_Network.Count; i++)
-            {
-                g_NWUnit[i] = new IndoorWiredUnit(p_NWSize);
-                g_NWUnit[i].Series = Utils._Series;
-                g_NWUnit[i].Parent = g_pictureBox1;
-                g_NWUnit[i].ForeColor = System.Drawing.Color.Blue;
-
-                string ls_INDRModel = DA.Get_NetworkConvertor_Model(Properties.Resources.Series, gLst_Network[i]["CntrllrID"].ToString());
-                string ls_Name = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(201);
-
-                g_NWUnit[i].Text = ls_INDRModel;
-                // The display name is the language text plus the network's extension number.
-                g_NWUnit[i].IndoorName = ls_Name + gLst_Network[i]["NetW_ExtnNo"].ToString();
-
-                g_NWUnit[i].index = i;                                                                                          //ネットワーク番号
-
-                g_NWUnit[i].NetW_Index = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gLst_Network[i]["NetW_Index"].ToString());
-                g_NWUnit[i].INDR_Index = gLst_Network[i]["CntrllrID"].ToString();
-                // "-1" keeps a converter from being taken for a real indoor model.
-                g_NWUnit[i].INDR_Model = "-1";
-
-                g_NWUnit[i].Y1Y2Y3 = "K1,K2,K3";
-                g_NWUnit[i].x1x2 = "X1,X2";
-                g_NWUnit[i].str_LN = "Y1,Y2,Y3";
-                g_NWUnit[i].str_TopLeft = "";
-                // Only controller ID 22 gets a top-left L,N power terminal label.
-                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gLst_Network[i]["CntrllrID"].ToString()) == 22)
-                {
-                    g_NWUnit[i].str_TopLeft = "L,N";
-                }
-
-                int[] li_Type = new int[2];
-                li_Type[0] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gLst_Network[i]["RC1_Type"].ToString());
-                li_Type[1] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gLst_Network[i]["RC2_Type"].ToString());
-                g_NWUnit[i].RcType = li_Type;
-
-                for (int R = 0; R < 2; R++)
-                {
-                    g_NWRCUnit[R, i] = new RemoconUnit();
-                    g_NWRCUnit[R, i].Parent = g_pictureBox1;
-                    g_NWRCUnit[R, i].ForeColor = System.Drawing.Color.Blue;
-                    g_NWRCUnit[R, i].index = i;                                                                                 //ネットワーク番号
-                    g_NWRCUnit[R, i].subindex = R;
-                    g_NWRCUnit[R, i].INDR_Index = gLst_Network[i]["CntrllrID"].ToString();
-                    g_NWRCUnit[R, i].RCType = li_Type[R];
-
-                    // Remote type 0 means no remote in that slot, so the label is left blank and
-                    // no master lookup is made.
-                    if (li_Type[R] == 0)
-                    {
-                        g_NWRCUnit[R, i].Text = "";
-                        g_NWRCUnit[R, i].RCTypeName = "";
-                    }
-                    else
-                    {
-                        ModifyRCTypeOfRemoconUnit(g_NWRCUnit[R, i], li_Type[R]);
-                    }
-                }
-            }
-        }
 
         /// <summary>
-        /// Loads the network tables before anything else, because every indoor unit below looks up
-        /// its network in gdt_NetworkDetail. The list is cleared so that repeated calls do not
-        /// carry converters over from the previous outdoor unit.
+        /// 新腔<
         /// </summary>
         public void Make_NewIndoorUnit(bool pb_ClickEnable, Size p_IndrSize, Size p_BrnchSize)
         {
-            Get_NetworkData();              //2024.05.10
-
-            gLst_Network.Clear();
-
-            #region#### 分岐管BOXの初期化 ####
-            // gi_BranchType is indexed like g_BranchBox. A type of 0 means the slot is unused and
-            // its entry is left unbuilt.
+            // 野代銾<
             if (gi_BranchType != null)
             {
-                for (int i = 0; i < gi_BranchType.Length; i++)
+                // g_BranchBox must be at least as long as gi_BranchType. Slots whose type is 0 are
+                // left as they were.
+                for (int brcnt = 0; brcnt < gi_BranchType.Length; brcnt++)
                 {
-                    if (gi_BranchType[i] != 0)
+                    if (gi_BranchType[brcnt] != 0)
                     {
-                        g_BranchBox[i] = new BranchBox(gi_BranchType[i], p_BrnchSize);
-                        g_BranchBox[i].Parent = g_pictureBox1;
-                        g_BranchBox[i].ForeColor = System.Drawing.Color.Blue;
+                        g_BranchBox[brcnt] = new BranchBox(gi_BranchType[brcnt], p_BrnchSize);
+                        g_BranchBox[brcnt].Parent = g_pictureBox1;
+                        g_BranchBox[brcnt].ForeColor = Color.Blue;
 
-                        // gi_MstrBrnch is one-based, so box 3 matches i == 2.
-                        if (i == gi_MstrBrnch - 1)
+                        // 野代銾Type輝咎
+                        DataRow dr;
+                        // MasterBrnchBox is 1-based. A value of 0 or one past the array matches no
+                        // slot, and then every box is secondary.
+                        if (brcnt == (gi_MstrBrnch - 1))    //  Master野代銾
                         {
-                            g_BranchBox[i].PrimarySecondary = 1;         //1次分岐
-                            int li_BBxNos = GetBranchBoxNos();
-                            // The primary box gets one labelled output per additional box. With 2
-                            // boxes it gets Out1 only, and with 3 boxes it gets Out1 and Out2,
-                            // numbered 1 and 2.
-                            if (li_BBxNos >= 2)
-                            {
-                                string[] strArray = new string[] { "", "", "" };
-                                strArray[0] = "1.2.3"; //単相3線 
-                                strArray[1] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(477) + "1";
-                                strArray[2] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(257);
-                                g_BranchBox[i].BrnchBxOut1 = strArray;
+                            g_BranchBox[brcnt].PrimarySecondary = 1;     // 輝咎
 
-                                if (li_BBxNos == 3)
+                            // Output labels go on the master only. The first is set when two or
+                            // more boxes have a type, and the second only when exactly three do.
+                            int li = GetBranchBoxNos();  // ヱ腎議野代銾方⬤
+                            if (li >= 2)
+                            {
+                                String[] btn;
+
+                                btn = new String[] { "", "", "" };
+                                btn[0] = "1.2.3";
+                                btn[1] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(477) + "1";  //  返
+                                btn[2] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(257);    //  峺協
+                                g_BranchBox[brcnt].BrnchBxOut1 = btn;
+                                if (li == 3)
                                 {
-                                    string[] strArray2 = new string[] { "", "", "" };
-                                    strArray2[0] = "1.2.3"; //単相3線 
-                                    strArray2[1] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(477) + "2";
-                                    strArray2[2] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(257);
-                                    g_BranchBox[i].BrnchBxOut2 = strArray2;
+                                    btn = new String[] { "", "", "" };
+                                    btn[0] = "1.2.3";
+                                    btn[1] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(477) + "2";  //  返
+                                    btn[2] = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(257);    //  峺協
+                                    g_BranchBox[brcnt].BrnchBxOut2 = btn;
                                 }
                             }
                         }
-                        else
+                        else                                    //  Sub野代銾
                         {
-                            g_BranchBox[i].PrimarySecondary = 0;        //2次分岐
+                            g_BranchBox[brcnt].PrimarySecondary = 0;     //  蒸
                         }
-                        // Material kind 13 is the branch-box row, keyed by box type as the model
-                        // number with type number "0". With no matching row, the electrical fields
-                        // keep their defaults.
-                        DataRow ldr_power = get_Wiring_Project_Power(13, Utils._Series, "0", gi_BranchType[i].ToString());
-                        if (ldr_power != null)
-                        {
-                            g_BranchBox[i].CableSize = ldr_power["Cable_Size"].ToString();
-                            g_BranchBox[i].Breaker = ldr_power["MFA"].ToString();
-                            g_BranchBox[i].MCA = ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldr_power["MCA"].ToString());
 
-                            g_BranchBox[i].PuwerSupply = ldr_power["PS"].ToString();
+                        // Branch boxes are looked up with "0" as the type and the branch type as
+                        // the model. When no row is found, the power fields keep their defaults.
+                        dr = get_Wiring_Project_Power((int)enm_Material.BranchBox, Utils._Series, "0", gi_BranchType[brcnt].ToString());
+                        if (dr != null)
+                        {
+                            g_BranchBox[brcnt].CableSize = dr["Cable_Size"].ToString();
+                            g_BranchBox[brcnt].Breaker = dr["MFA"].ToString();
+                            g_BranchBox[brcnt].MCA = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr["MCA"].ToString());
+                            g_BranchBox[brcnt].PuwerSupply = dr["PS"].ToString();
                         }
                     }
                 }
             }
-            #endregion
-            #region#### 室内機の初期化 ####
+
+            // 峺協腔
             for (int i = 0; i < g_dtViwIndr.Count; i++)
             {
-                g_IndrUnit[i] = new IndoorWiredUnit(p_IndrSize);
-                g_IndrUnit[i].Series = Utils._Series;
+                // Rows beyond the unit array get no unit. g_RCUnit's second dimension must cover
+                // every unit built here.
+                if (i >= g_IndrUnit.Length)
+                {
+                    break;
+                }
+
+                g_IndrUnit[i] = new IndoorWiredUnit(p_IndrSize);        // IndoorWiredUnit惚旺廬仟埋撹
+                g_IndrUnit[i].Series = Utils._Series;                   // Series譜
                 g_IndrUnit[i].Parent = g_pictureBox1;
-                g_IndrUnit[i].ForeColor = System.Drawing.Color.Blue;
-                // AH-type units show the combined unit model. DX-kit units then overwrite that
-                // with the second element of the controller info, so the DX-kit check wins when
-                // both apply.
-                if (CM.Is_AH_Unit_Type(g_dtViwIndr[i]["INDR_Type"].ToString()) == true)
-                {
-                    g_IndrUnit[i].Text = g_dtViwIndr[i]["CUnt_Model"].ToString();
-                }
-                else
-                {
-                    g_IndrUnit[i].Text = g_dtViwIndr[i]["xModel"].ToString();
-                }
+                g_IndrUnit[i].ForeColor = Color.Blue;
+                g_IndrUnit[i].Text = g_dtViwIndr[i]["xModel"].ToString();
                 if (CM.Is_DxKit_Type(g_dtViwIndr[i]["INDR_Type"].ToString()) == true)
-                {
-                    List<string> lst = DA.Get_ControllerInfo(Utils._Series, g_dtViwIndr[i]["INDR_Model"].ToString());
-                    g_IndrUnit[i].Text = lst[1];
+                {   // 1:DXKIT
+                    // 腔卞填陣Controller峙<
+                    List<string> lis_Controller = DA.Get_ControllerInfo(Utils._Series, g_dtViwIndr[i]["INDR_Model"].ToString());
+                    // The controller name is the second list entry, so Get_ControllerInfo must
+                    // return at least two items.
+                    g_IndrUnit[i].Text = lis_Controller[1];
                 }
-
-                g_IndrUnit[i].index = i;
-                g_IndrUnit[i].IndoorName = g_dtViwIndr[i]["INDR_UName"].ToString();
-                g_IndrUnit[i].Address = g_dtViwIndr[i]["INDR_Comment"].ToString();
-                g_IndrUnit[i].INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["INDR_Type"].ToString());
-                g_IndrUnit[i].INDR_Index = g_dtViwIndr[i]["INDR_Index"].ToString();
-                g_IndrUnit[i].INDR_Model = g_dtViwIndr[i]["INDR_Model"].ToString();
-
-                g_IndrUnit[i].MCA = Convert.ToDouble(g_dtViwIndr[i]["MCA"].ToString());
-                g_IndrUnit[i].FutureFlag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["FutureFlag"].ToString());
-
-                // Types 30001 and 30002 look up power by their controller ID, used as both type
-                // and model number under material kind 3. All other types use kind 2 keyed by
-                // indoor type and model.
-                if (g_IndrUnit[i].INDR_Type == 30001
-                    || g_IndrUnit[i].INDR_Type == 30002
-                    )
+                g_IndrUnit[i].index = i;                                           // 腔⺓
+                g_IndrUnit[i].IndoorName = g_dtViwIndr[i]["INDR_UName"].ToString();  // 腔宎紗
+                g_IndrUnit[i].Address = g_dtViwIndr[i]["INDR_Comment"].ToString();  // 嚥岻
+                g_IndrUnit[i].INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["INDR_Type"].ToString());    // 腔宎崔
+                g_IndrUnit[i].INDR_Index = g_dtViwIndr[i]["INDR_Index"].ToString();  // 腔宎〃才
+                g_IndrUnit[i].INDR_Model = g_dtViwIndr[i]["INDR_Model"].ToString();  // 腔宖弌
+                g_IndrUnit[i].MCA = ClsSTC_GLB.STC_GLB.mgo_Dba.get_MCA(g_dtViwIndr[i]["INDR_Model"].ToString());  // MCAゼ朕
+                g_IndrUnit[i].FutureFlag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["FutureFlag"].ToString());  // 帶尖坿忖悶
+                if((g_IndrUnit[i].INDR_Type == 30001) || (g_IndrUnit[i].INDR_Type == 30002))    // 尖貨影隆苧議CHA、CHJ襖聞
                 {
-                    int li_CntrllrID = DA.Get_Indoor_CntrllrID(g_IndrUnit[i].INDR_Model);
-                    DataRow ldr_power = get_Wiring_Project_Power(3, Utils._Series, li_CntrllrID.ToString(), li_CntrllrID.ToString());
-                    if (ldr_power != null)
+                    // For these two types, the power row is keyed by the controller ID, used as
+                    // both type and model, not by the indoor type and model.
+                    int ConID = DA.Get_Indoor_CntrllrID(g_IndrUnit[i].INDR_Model);
+                    DataRow dr = get_Wiring_Project_Power((int)enm_Material.Controller, Utils._Series, ConID.ToString(), ConID.ToString());
+                    if (dr != null)
                     {
-                        g_IndrUnit[i].Breaker = ldr_power["MFA"].ToString();
-                        g_IndrUnit[i].CableSize = ldr_power["Cable_Size"].ToString();
-                        g_IndrUnit[i].PS = ldr_power["PS"].ToString();
+                        g_IndrUnit[i].Breaker = dr["MFA"].ToString();                           // 秒婢兆
+                        g_IndrUnit[i].CableSize = dr["Cable_Size"].ToString();                  // 秒婢肇
+                        g_IndrUnit[i].PS = dr["PS"].ToString();                                 // 秒婢賜憲
                     }
                     else
                     {
-                        g_IndrUnit[i].Breaker = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorBreaker(g_dtViwIndr[i]["INDR_Model"].ToString());
-                        g_IndrUnit[i].CableSize = "";
-                        g_IndrUnit[i].PS = "";
+                        // When no power row is found, the breaker comes from the model and the
+                        // cable size and power supply are blanked.
+                        g_IndrUnit[i].Breaker = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorBreaker(g_dtViwIndr[i]["INDR_Model"].ToString());  //  秒婢兆
+                        g_IndrUnit[i].CableSize = "";                                           // 秒婢芸邦
+                        g_IndrUnit[i].PS = "";                                                  // 秒婢賜憲
                     }
                 }
                 else
                 {
-                    DataRow ldr_power = get_Wiring_Project_Power(2, Utils._Series, g_dtViwIndr[i]["INDR_Type"].ToString(), g_dtViwIndr[i]["INDR_Model"].ToString());
-                    if (ldr_power != null)
+                    // All other types are looked up by indoor type and model, with the same
+                    // fallback as above.
+                    DataRow dr = get_Wiring_Project_Power((int)enm_Material.Indoor, Utils._Series, g_dtViwIndr[i]["INDR_Type"].ToString(), g_dtViwIndr[i]["INDR_Model"].ToString());
+                    if (dr != null)
                     {
-                        g_IndrUnit[i].Breaker = ldr_power["MFA"].ToString();
-                        g_IndrUnit[i].CableSize = ldr_power["Cable_Size"].ToString();
-                        g_IndrUnit[i].PS = ldr_power["PS"].ToString();
+                        g_IndrUnit[i].Breaker = dr["MFA"].ToString();                           // 秒婢兆
+                        g_IndrUnit[i].CableSize = dr["Cable_Size"].ToString();                  // 秒婢肇
+                        g_IndrUnit[i].PS = dr["PS"].ToString();                                 // 秒婢賜憲
                     }
                     else
                     {
-                        g_IndrUnit[i].Breaker = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorBreaker(g_dtViwIndr[i]["INDR_Model"].ToString());
-                        g_IndrUnit[i].CableSize = "";
-                        g_IndrUnit[i].PS = "";
+                        g_IndrUnit[i].Breaker = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorBreaker(g_dtViwIndr[i]["INDR_Model"].ToString());  //  秒婢兆
+                        g_IndrUnit[i].CableSize = "";                                           // 秒婢芸邦
+                        g_IndrUnit[i].PS = "";                                                  // 秒婢賜憲
                     }
                 }
-
-                // The terminal labels passed in through the Y1Y2Y3, x1x2 and BDS_x1x2 setters are
-                // applied only for the SN series. Other series keep the unit's own defaults.
-                if (Utils._Series == enm_Series.SN.ToString())
+                // Only the SN series carries the Y1Y2Y3 and x1x2 strings. Other series leave those
+                // unit values untouched.
+                if (Utils._Series ==enm_Series.SN.ToString())
                 {
-                    g_IndrUnit[i].Y1Y2Y3 = gs_Y1Y2Y3;
-                    g_IndrUnit[i].x1x2 = gs_x1x2;           //2019.09.02 Mod
-
-                    g_IndrUnit[i].BDS_x1x2 = gs_x1x2_BDS;
+                    g_IndrUnit[i].Y1Y2Y3 = gs_Y1Y2Y3;    // Y1Y2Y3
+                    g_IndrUnit[i].x1x2 = gs_x1x2;        // x1x2
                 }
 
-                int[] li_Type = new int[2];
-                li_Type[0] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["RC1_Type"].ToString());
-                li_Type[1] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["RC2_Type"].ToString());
-                g_IndrUnit[i].RcType = li_Type;
+                // Slot 0 comes from RC1_Type and slot 1 from RC2_Type. A type of 0 means an empty
+                // slot, and its remote text is cleared.
+                int[] RcType = new int[2];
+                RcType[0] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["RC1_Type"].ToString());   // RC仟埋⻌RC1_Type
+                RcType[1] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["RC2_Type"].ToString());   // RC巻埋⻌RC2_Type
+                g_IndrUnit[i].RcType = RcType;                                                      // RC宖弌忖悶
 
-                for (int R = 0; R < 2; R++)
+                // RC腔<(2倖菜秘)
+                for (int rccnt = 0; rccnt < 2; rccnt++)
                 {
-                    g_RCUnit[R, i] = new RemoconUnit();
-                    g_RCUnit[R, i].Parent = g_pictureBox1;
-                    g_RCUnit[R, i].ForeColor = System.Drawing.Color.Blue;
-                    g_RCUnit[R, i].index = i;
-                    g_RCUnit[R, i].subindex = R;
-                    g_RCUnit[R, i].INDR_Index = g_dtViwIndr[i]["INDR_Index"].ToString();
-                    g_RCUnit[R, i].RCType = li_Type[R];
-
-                    if (li_Type[R] == 0)
+                    // g_RCUnit is indexed [slot, indoor]. Both slots are created for every indoor,
+                    // even empty ones, so later loops read RCType without null checks.
+                    g_RCUnit[rccnt, i] = new RemoconUnit();
+                    g_RCUnit[rccnt, i].Parent = g_pictureBox1;
+                    g_RCUnit[rccnt, i].ForeColor = Color.Blue;
+                    g_RCUnit[rccnt, i].index = i;                   // 腔⺓
+                    g_RCUnit[rccnt, i].subindex = rccnt;            // 菜秘⺓(0,1)
+                    g_RCUnit[rccnt, i].INDR_Index = g_dtViwIndr[i]["INDR_Index"].ToString(); // 腔<
+                    g_RCUnit[rccnt, i].RCType = RcType[rccnt];      // RC宖弌忖悶
+                    if (RcType[rccnt] == 0)                         // RC議峺協彜蓑
                     {
-                        g_RCUnit[R, i].Text = "";
-                        g_RCUnit[R, i].RCTypeName = "";
+                        g_RCUnit[rccnt, i].Text = "";
+                        g_RCUnit[rccnt, i].RCTypeName = "";
                     }
                     else
                     {
-                        ModifyRCTypeOfRemoconUnit(g_RCUnit[R, i], li_Type[R]);
+                        ModifyRCTypeOfRemoconUnit(g_RCUnit[rccnt, i], RcType[rccnt]);
                     }
-                    g_RCUnit[R, i].Clicked_Enable = true;
+
+                    g_RCUnit[rccnt, i].Clicked_Enable = true;
                 }
 
-                // Image status: 0 normal, 4 discontinued model, 1 MA_Flag set. A non-zero stored
-                // status is kept as it is.
-                int li_Status = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["Indr_Status"].ToString());
-                if(li_Status == 0)
+                // 腔峺協彜蓑
+                int ind_status = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["Indr_Status"].ToString());
+                // A non-zero stored status is used as it is. Status 0 becomes 4 for a discontinued
+                // model, which is checked before MA_Flag, or 1 when MA_Flag is "1".
+                if (ind_status == 0)
                 {
-                    //販売終了チェック
-                    if(CM.Is_Sales_discontinuance(Utils._Series, 
-                                                    g_dtViwIndr[i]["INDR_Type"].ToString(), 
-                                                    g_dtViwIndr[i]["INDR_Model"].ToString())
-                        == -1)
+                    if (CM.Is_Sales_discontinuance(Utils._Series, g_dtViwIndr[i]["INDR_Type"].ToString(), g_dtViwIndr[i]["INDR_Model"].ToString()) == -1)
                     {
-                        li_Status = 4;
+                        ind_status = 4;
                     }
                     else if (g_dtViwIndr[i]["MA_Flag"].ToString() == "1")
                     {
-                        li_Status = 1;
+                        ind_status = 1;
                     }
                 }
-                g_IndrUnit[i].ImageControl = li_Status;    //2014/05/19
-
-
+                g_IndrUnit[i].ImageControl = ind_status;
                 g_IndrUnit[i].Clicked_Enable = pb_ClickEnable;
-                // Connection order is one-based, so indoor row i looks up remote group CnectOrder
-                // i + 1.
-                g_IndrUnit[i].RCGr = getRCGr(i + 1);
 
-                // A unit that belongs to a network is controlled through the converter. Both
-                // remote slots are drawn as none, but RcType on the indoor unit keeps the stored
-                // values.
-                g_IndrUnit[i].NetW_Index = CM.Get_Assigned_Network(g_IndrUnit[i].INDR_Index, gdt_NetworkDetail);
-                make_NetworkList(g_IndrUnit[i].NetW_Index);
-                if (g_IndrUnit[i].NetW_Index > 0)
-                {
-                    g_RCUnit[0, i].RCType = 0;
-                    g_RCUnit[1, i].RCType = 0;
-                }
-
-                g_IndrUnit[i].IndrKind = DA.Get_IndoorKind(g_dtViwIndr[i]["INDR_Model"].ToString()); //室内機種を取得  2024.05.08
-
-                g_IndrUnit[i].CUnt_Model = g_dtViwIndr[i]["CUnt_Model"].ToString();                 //室内機種を取得  2024.05.08
-                // Convert.ToInt32 throws on DBNull, so CUnt_PictNo must be present for every
-                // indoor row.
-                g_IndrUnit[i].CUnt_PictNo = Convert.ToInt32(g_dtViwIndr[i]["CUnt_PictNo"]);         //室内機種を取得  2024.05.08
+                // The RC group is found by the 1-based CnectOrder i + 1 and is 0 when no row
+                // matches.
+                g_IndrUnit[i].RCGr = getRCGr(i + 1);     // RC峺協蒸飖偬
             }
-            #endregion
         }
 
-        //====================================================================
-        // Make_New_RbUnits
-        // 
+        /// <summary>
+        /// 方兆出力パラメーター<
+        /// </summary>
         public RBPipeUnit[] Make_New_RbUnits(DataView p_dtViwConnect, DataView p_dtViwRbConnect)
         {
-            RBPipeUnit[] rg_RBPipeUnit;
-
-            rg_RBPipeUnit = new RBPipeUnit[g_dtViwIndr.Count];
-
-            for (int i = 0; i < g_dtViwIndr.Count; i++)
+            // RBPipeUnit惚旺廬仟埋撹
+            RBPipeUnit[] lrb_Units = new RBPipeUnit[g_dtViwIndr.Count];
+            for (int in1 = 0; in1 < g_dtViwIndr.Count; in1++)
             {
-                rg_RBPipeUnit[i] = new RBPipeUnit(i, 0);
-                CM.getRBDanInfo(i + 1, p_dtViwRbConnect, p_dtViwConnect, rg_RBPipeUnit[i]);
+                // One pipe unit is made per indoor row, and its CnectOrder is passed 1-based.
+                lrb_Units[in1] = new RBPipeUnit(in1, 0);
+                CM.getRBDanInfo(in1 + 1, p_dtViwRbConnect, p_dtViwConnect, lrb_Units[in1]);
             }
-
-            return rg_RBPipeUnit;
-
+            return lrb_Units;
         }
-
 
 
         /// <summary>
-        /// Sums indoor capacity per RB unit, counting only rows at the deepest stage (Dan) of their
-        /// own connection order. For example, if connection 1 has rows at Dan 1 and Dan 2, only its
-        /// Dan 2 row adds to the RB named in that row's DanInfo.
+        /// 方兆芸邦⺓⾪苧<
         /// </summary>
         public double[] get_RbCapa(int pi_RbNos, DataView p_dtViwConnect)
         {
-            double[] dblCapa = new double[pi_RbNos];
-            int[] li_Type = new int[pi_RbNos];
+            double[] rbCapacityArray;
+            int[] MaxDanArray;
+            DataTable dtTemp;
+            DataView objDataView;
 
-            DataTable dtConect = p_dtViwConnect.ToTable();
-            if (dtConect != null)
+            // 嬬堋
+            rbCapacityArray = new double[pi_RbNos];
+            MaxDanArray = new int[pi_RbNos];
+
+            dtTemp = p_dtViwConnect.ToTable();
+            if (dtTemp != null)
             {
-                for (int i = 0; i < pi_RbNos; i++)
+                // 嚥斤議DanInfo方兆出學弼泌編宥
+                for (int sort = 0; sort < pi_RbNos; sort++)
                 {
-                    li_Type[i] = 0;
-                    // A fresh view per RB keeps one filter from leaking into the next. Sorting Dan
-                    // DESC puts the highest stage first.
-                    DataView viw = new DataView(dtConect);
-                    viw.RowFilter = string.Format("CnectOrder = {0}", i + 1);
-                    viw.Sort = "Dan DESC";
-                    if (viw.Count > 0)
+                    // First pass finds the largest Dan per CnectOrder, which is 0 when that order
+                    // has no rows. A new view is made each pass because both the filter and the
+                    // sort change.
+                    MaxDanArray[sort] = 0;
+                    objDataView = new DataView(dtTemp);
+                    objDataView.RowFilter = string.Format("CnectOrder = {0}", sort + 1);
+                    objDataView.Sort = "Dan DESC";
+                    if (objDataView.Count > 0)
                     {
-                        li_Type[i] = STC_GLB.Cnvrt_int(0, viw[0]["Dan"].ToString());
+                        MaxDanArray[sort] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, objDataView[0]["Dan"].ToString());
                     }
                 }
-
-                for (int i = 0; i < pi_RbNos; i++)
+                // 嚥⾪
+                for (int in1 = 0; in1 < pi_RbNos; in1++)
                 {
-                    dblCapa[i] = 0d;
-                    // DanInfo is the one-based RB number that a row feeds, so RB i collects rows
-                    // where DanInfo = i + 1.
-                    DataRow[] ldr_Connect = dtConect.Select(string.Format(" DanInfo = {0}", i + 1));
-                    for (int j = 0; j < ldr_Connect.Length; j++)
+                    // Second pass groups rows by DanInfo, which is 1-based, so index in1 holds
+                    // DanInfo in1 + 1.
+                    rbCapacityArray[in1] = 0;
+                    DataRow[] objRws = dtTemp.Select(string.Format(" DanInfo = {0}", in1 + 1));
+                    for (int con1 = 0; con1 < objRws.Length; con1++)
                     {
-                        // CnectOrder is one-based and is turned into an index into li_Type. Rows
-                        // with Dan 0 are never counted.
-                        int li_CurIdx = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ldr_Connect[j]["CnectOrder"].ToString()) - 1;
-                        int li_CurRR = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ldr_Connect[j]["Dan"].ToString());
-                        if (li_CurRR > 0)
+                        int connnectOrder = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, objRws[con1]["CnectOrder"].ToString());
+                        int ld = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, objRws[con1]["Dan"].ToString());
+                        // A row counts only when its Dan is positive and equals the largest Dan
+                        // among rows with the same CnectOrder. CnectOrder must lie in 1..pi_RbNos
+                        // to index MaxDanArray. Example: if CnectOrder 1 has rows with Dan 1 and
+                        // Dan 2, only the Dan 2 row's Sum_INDR_ModelCD_Hor is added to its
+                        // DanInfo.
+                        if (ld > 0 && MaxDanArray[connnectOrder - 1] == ld)
                         {
-                            if(li_Type[li_CurIdx] == li_CurRR)      //2022.11.26 Add
-                            {
-                                dblCapa[i] += ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldr_Connect[j]["Sum_INDR_ModelCD_Hor"].ToString());
-                            }
+                            // CnectOrder寄⺓議Dan臥岷議時弘農峺協場催坪弼峺協芸邦輝咎
+                            rbCapacityArray[in1] = rbCapacityArray[in1] + ClsSTC_GLB.STC_GLB.Cnvrt_Double(objRws[con1]["Sum_INDR_ModelCD_Hor"].ToString());
                         }
                     }
                 }
             }
-
-            return dblCapa;
+            return rbCapacityArray;
         }
 
-        /// <summary>
-        /// Counts every row with SPInfo 10 for an RB, whatever its stage depth.
-        /// </summary>
-        public double[] get_RbCapa_Old(int pi_RbNos, DataView p_dtViwConnect)
-        {
-            double[] dblCapa = new double[pi_RbNos];
-
-            DataTable dtConect = p_dtViwConnect.ToTable();
-            if (dtConect != null)
-            {
-                for (int i = 0; i < pi_RbNos; i++)
-                {
-                    dblCapa[i] = 0d;
-                    DataRow[] ldr_Connect = dtConect.Select(string.Format(" DanInfo = {0} And SPInfo = 10", i + 1));
-                    for (int j = 0; j < ldr_Connect.Length; j++)
-                    {
-                        dblCapa[i] += ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldr_Connect[j]["Sum_INDR_ModelCD_Hor"].ToString());
-                    }
-                }
-            }
-
-            return dblCapa;
-        }
 
         /// <summary>
-        /// For each connection order with an SPInfo 10 row, returns the zero-based RB index taken
-        /// from the first match. Orders with no such row stay at 0, the same value as the first RB.
+        /// 壓泣方兆方兆秀紘⺓泣侭葎壓
         /// </summary>
         public int[] get_ConnectRbIdx(int pi_RbNos, DataView p_dtViwConnect)
         {
-            int[] li_Idx = new int[pi_RbNos];
+            int[] g_iRBcIndxry;
+            DataTable dtTemp;
 
-            DataTable dtConect = p_dtViwConnect.ToTable();
-            if (dtConect != null)
+            // 嬬堋
+            g_iRBcIndxry = new int[pi_RbNos];
+
+            dtTemp = p_dtViwConnect.ToTable();
+            if (dtTemp != null)
             {
-                for (int i = 0; i < pi_RbNos; i++)
+                // 寄 CnectOrder 滲嬉議編巒⺁窃侭葎壓
+                for (int in1 = 0; in1 < pi_RbNos; in1++)
                 {
-                    DataRow[] ldr_Connect = dtConect.Select(string.Format(" CnectOrder = {0} And SPInfo = 10", i + 1));
-                    if (ldr_Connect.Length > 0)
+                    // For each 1-based CnectOrder, this takes the zero-based DanInfo of the first
+                    // row with SPInfo = 10. Orders with no such row keep 0, the same value a match
+                    // on DanInfo 1 gives.
+                    DataRow[] objRws = dtTemp.Select(string.Format(" CnectOrder = {0} And SPInfo = 10", in1 + 1));
+                    if (objRws.Length > 0)
                     {
-                        li_Idx[i] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ldr_Connect[0]["DanInfo"].ToString()) - 1;
+                        g_iRBcIndxry[in1] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, objRws[0]["DanInfo"].ToString()) - 1;
                     }
                 }
             }
-            return li_Idx;
+            return g_iRBcIndxry;
         }
 
-        #region#### private ６つ ####
         /// <summary>
-        /// Counts branch slots whose type is non-zero. It is only used to decide how many outputs
-        /// the primary box shows.
+        /// 野代銾協方
         /// </summary>
-        private int GetBranchBoxNos()
+        int GetBranchBoxNos()
         {
-            int li_Count = 0;
-            for (int i = 0; i < gi_BranchType.Length; i++)
+            // Counts entries with a non-zero type. gi_BranchType must be non-null, and the only
+            // caller checks that first.
+            int li_BrnchCnt = 0;
+
+            for (int brcnt = 0; brcnt < gi_BranchType.Length; brcnt++)
             {
-                if (gi_BranchType[i] != 0)
+                if (gi_BranchType[brcnt] != 0)
                 {
-                    li_Count++;
+                    li_BrnchCnt = li_BrnchCnt + 1;  // 野代銾
                 }
             }
-            return li_Count;
+            return li_BrnchCnt;
         }
 
+
         /// <summary>
-        /// Returns the remote group of a one-based connection order, or 0 if the order is not in
-        /// the remote-group view.
+        /// RC峺協蒸ビュー押
         /// </summary>
-        private int getRCGr(int pi_Order)
+        int getRCGr(int pi_Order)
         {
-            int li_RCGrNo = 0;
-            DataTable dtRcT = g_dtViwRcGr.ToTable();
-            if (dtRcT != null)
+            int li_RetValue = 0;
+
+            DataTable dtTemp = g_dtViwRcGr.ToTable();
+            if (dtTemp != null)
             {
-                DataRow[] ldr_Rc = dtRcT.Select(string.Format("CnectOrder = {0}", pi_Order));
-                if (ldr_Rc.Length > 0)
+                // If CnectOrder repeats, the first matching row wins.
+                DataRow[] objRws = dtTemp.Select(string.Format("CnectOrder = {0}", pi_Order));
+                if (objRws.Length > 0)
                 {
-                    li_RCGrNo = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ldr_Rc[0]["RCGrNo"].ToString());
+                    li_RetValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, objRws[0]["RCGrNo"].ToString());
                 }
             }
-
-            return li_RCGrNo;
+            return li_RetValue;
         }
 
         /// <summary>
-        /// REMOCONUNITの種類を切り替える
+        /// RC峺協⺓⾪兆出力パラメーター云埀
         /// </summary>
-        /// <param name="WUnit"></param>
-        /// <param name="RcType"></param>
         public void ModifyRCTypeOfRemoconUnit(RemoconUnit WUnit, int RcType)
         {
-            // Sets the type, the brand-specific display name, the short type name and the line
-            // count. An unknown type blanks both names but still asks for the line count.
             WUnit.RCType = RcType;
 
-            DataTable dt = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName_S(RcType, Utils._Series);
-            if (dt.Rows.Count > 0)
+            DataTable dtTemp = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(RcType);
+            if (dtTemp.Rows.Count > 0)
             {
-                // Brand 0 uses RCName_F, brand 1 uses RCName_G, and any other value uses RCName_X.
-                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)   //2014/07/03    //2019.03.04
+                // The brand in the first preference row picks the name column: RCName_F for
+                // PELVITIA, RCName_G for GENERAL and RCName_X otherwise. An RC type with no row
+                // clears both names.
+                if(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)BRAND.PELVITIA)    // PELVITIA  ⓾?
                 {
-                    WUnit.Text = dt.Rows[0]["RCName_F"].ToString();     //2014/02/12
+                    WUnit.Text = dtTemp.Rows[0]["RCName_F"].ToString();
                 }
-                else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)       //2014/05/22
+                else if(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)BRAND.GENERAL)     // General
                 {
-                    WUnit.Text = dt.Rows[0]["RCName_G"].ToString();     //2014/02/12
+                    WUnit.Text = dtTemp.Rows[0]["RCName_G"].ToString();
                 }
                 else
                 {
-                    WUnit.Text = dt.Rows[0]["RCName_X"].ToString();     //2014/02/12
+                    WUnit.Text = dtTemp.Rows[0]["RCName_X"].ToString();
                 }
-
-                WUnit.RCTypeName = dt.Rows[0]["RCTypeStName"].ToString();       //2014/02/12
+                WUnit.RCTypeName = dtTemp.Rows[0]["RCTypeStName"].ToString();   // RC峺協宎紗
             }
             else
             {
-                WUnit.Text = "";        //2014/02/12
-                WUnit.RCTypeName = "";  //2014/02/12
+                WUnit.Text = "";
+                WUnit.RCTypeName = "";
             }
-
-            WUnit.LineNos = DA.Get_RC_LineNos(RcType.ToString()); //2015.10.05 Add
         }
 
+
+
         /// <summary>
-        /// Copies the outdoor unit's row into the shared current-outdoor row and sets the
-        /// auto-wiring and no-central-controller checkboxes from it. An unknown index leaves
-        /// everything unchanged.
+        /// _dtRowOutdoor云埀
         /// </summary>
         public void SetOutdoorInfo2_dtRowOutdoor(string ps_OtdrIdx)
         {
-            DataRow drFind = Utils._dstOutdoor.Tables[0].Rows.Find(new object[] { ps_OtdrIdx, Utils._Series });
-            if (drFind != null)
+            // The key order is outdoor index, then series, to match the primary key of Tables[0].
+            // When no row is found, _dtRowOutdoor and both check boxes stay unchanged.
+            DataRow dr = Utils._dstOutdoor.Tables[0].Rows.Find(new object[] { ps_OtdrIdx, Utils._Series });
+            if (dr != null)
             {
-                // ItemArray copies values into the existing row, so other holders of
-                // Utils._dtRowOutdoor see the new unit.
-                Utils._dtRowOutdoor.ItemArray = drFind.ItemArray;
+                // Copying ItemArray needs _dtRowOutdoor to have the same columns in the same
+                // order.
+                Utils._dtRowOutdoor.ItemArray = dr.ItemArray;
 
-                if (Utils._dtRowOutdoor["WiredAuto"].ToString() == "1")
+                // Only the value "1" checks a box, and any other value unchecks it.
+                if (Utils._dtRowOutdoor["WiredAuto"].ToString() == "1")     // 蒸宎⻌嶄⻌嶌
                 {
                     checkBox3.Checked = true;
                 }
@@ -658,7 +623,8 @@ namespace Inst_Const.Modure
                     checkBox3.Checked = false;
                 }
 
-                if (Utils._dtRowOutdoor["DelFlag"].ToString() == "1")
+                if (Utils._dtRowOutdoor["DelFlag"].ToString() == "1")       // 蒸峪
+
                 {
                     checkBox1.Checked = true;
                 }
@@ -669,79 +635,279 @@ namespace Inst_Const.Modure
             }
         }
 
-        #endregion
-
-        #region#### setOutdoor2Combo ####
-        //==================================================
-        //　RSB 5HP & RSB 8HP else  2014/02/07
-        //  ListView
-        //　リモコン配線
-        //  SetOutdoor2ListView
-        //　　配線図左画面の分岐コンボをセットアップ
-        //==================================================
-
+        /// <summary>
+        /// 蒸⺓paraデータ蒸峪噴⺓ListView-1押⽴購辛
+        /// </summary>
         public int setOutdoor2ListView()
         {
-            int li_Index = 0;
-            int idx = 0;
-            foreach(DataRow dr in Utils._dstOutdoor.Tables[0].Rows)
+            int li_RetValue = 0;
+            int li_Cnt = 0;
+
+            foreach (DataRow dr in Utils._dstOutdoor.Tables[0].Rows)
             {
-                ListViewItemEx lvi = new ListViewItemEx();
+                // 蒸峪
+                ListViewItemEx lv_item = new ListViewItemEx();
+                string str = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorModelName(dr["OutDR_Model"].ToString(),
+                                                                          ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
+                lv_item.Text = dr["Outdr_UName"].ToString() + " " + str;
 
-                string ls_Model = STC_GLB.mgo_Dba.Get_OutdoorModelName(dr["OutDR_Model"].ToString(),
-                    STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));      //2019.03.04
-
-                lvi.Text = dr["Outdr_UName"].ToString() + " " + ls_Model;
-
-                int li_Status = STC_GLB.Cnvrt_int(0, dr["Outdr_Status"].ToString());
-                // Status: 4 discontinued. Otherwise MA_Flag is used, overridden to 5 when the
-                // calculation is partial or has a permission rate. A non-zero stored status is
-                // kept.
-                if(li_Status == 0)
+                // A non-zero Outdr_Status is used as the image index directly. Status 0 becomes 4
+                // when the model is discontinued, otherwise MA_Flag, and a non-zero PercialFlg
+                // overrides that with 5.
+                int li_ImageControl = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Outdr_Status"].ToString());
+                if (li_ImageControl == 0)
                 {
-                    //販売終了チェック
-                    if (CM.Is_Outdoor_Sales_discontinuance(Utils._Series,
-                                                    dr["Outdr_Index"].ToString())
-                        == -1)
+                    if (CM.Is_Outdoor_Sales_discontinuance(Utils._Series, dr["Outdr_Index"].ToString()) == -1)
                     {
-                        li_Status = 4;
+                        li_ImageControl = 4;
                     }
-                    //計算状態チェック
                     else
                     {
-                        li_Status = STC_GLB.Cnvrt_int(0, dr["MA_Flag"].ToString());
-                        if((STC_GLB.Cnvrt_int(0, dr["PercialFlg"].ToString()) != 0)
-                            ||
-                            (STC_GLB.Cnvrt_Double(dr["PermissionRate"].ToString()) > 0)     //2020.06.12
-                            )
+                        li_ImageControl = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["MA_Flag"].ToString());       // Mark-AII?
+
+                        // F-GENERAL,X-GENERAL,CI⇒  什燕狛童
+                        if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["PercialFlg"].ToString()) != 0)             // 陋孀薩弼
                         {
-                            li_Status = 5;
+                            li_ImageControl = 5;
                         }
                     }
                 }
 
-                //保護フラグ
-                lvi.Tag = dr["PrtectFlag"].ToString() + li_Status.ToString();
-                lvi.ImageIndex = li_Status;
-                lvi.StateImageIndex = li_Status;
+                // The tag is PrtectFlag followed by the image code, so a flag of "1" and code 5
+                // give "15".
+                lv_item.Tag = dr["PrtectFlag"].ToString() + li_ImageControl.ToString();     // 苧贋拑爺殻尖  ?
+                lv_item.ImageIndex = li_ImageControl;                                       // 31 : 蒸、4:峺協飲宣
+                lv_item.StateImageIndex = li_ImageControl;                                  // 31 : 蒸、4:峺協飲宣
+                lv_item.ItemKey = dr["Outdr_Index"].ToString();
 
-                lvi.ItemKey = dr["Outdr_Index"].ToString();
+                g_evviren_ListView1.AddItem(lv_item);
 
-                g_evviren_ListView1.AddItem(lvi);
-
+                // 劔02侭套議証峽指洩撹
                 if (Utils._dtRowOutdoor["Outdr_Index"].ToString() == dr["Outdr_Index"].ToString())
                 {
-                    li_Index = idx;
+                    // This returns the list position of the current outdoor. When that outdoor is
+                    // not listed it stays 0, the same as the first item.
+                    li_RetValue = li_Cnt;
                 }
 
-                idx++;
+                li_Cnt = li_Cnt + 1;
             }
-            
-            g_evviren_ListView1.AddcheckBox = true;
 
-            return li_Index;
+            // Set after all items are added.
+            g_evviren_ListView1.AddcheckBox = true;    // 蒸⺓⾪巡向贋刈
+
+            return li_RetValue;
         }
 
+        /// <summary>
+        /// MakeWiringInfo
+        /// </summary>
+        public void MakeWiringInfo(string ps_Outdr_Index)
+        {
+            // 業塀恬方訳秘
+            foreach (DataRow dr in Utils._dstOutdoor.Tables[4].Select("Outdr_Index = " + ps_Outdr_Index))
+            {
+                // Old rows for this outdoor are deleted before new ones are added, so calling this
+                // again does not duplicate them. Select returns an array, so deleting inside the
+                // loop does not disturb it. ps_Outdr_Index is put into the filter unquoted.
+                dr.Delete();    // _Tables[4] - 蒸噴⺓圻茄輝咎
+            }
+
+            // The return comes after the delete, so a null indoor view still clears this outdoor's
+            // rows.
+            if (g_dtViwIndr == null)
+            {
+                return;
+            }
+
+            // 蒸噴⺓宖弌匯蛤壓變
+            for (int in1 = 0; in1 < g_dtViwIndr.Count; in1++)
+            {
+                // One row is written per indoor with a 1-based CnectOrder in view order.
+                // g_IndrUnit must already hold a unit for each row, as Make_NewIndoorUnit builds
+                // them.
+                DataRow dr = Utils._dstOutdoor.Tables[4].NewRow();
+
+                dr["Outdr_Index"] = ps_Outdr_Index;
+                dr["Series"] = Utils._Series;
+                dr["CnectOrder"] = in1 + 1;     // 蒸峺協匯
+                dr["RCGrNo"] = g_IndrUnit[in1].RCGr;     // RC峺協蒸⺓⾪
+
+                Utils._dstOutdoor.Tables[4].Rows.Add(dr);
+
+                // 変峺協⺓RC忖悶云埀
+                g_dtViwIndr[in1]["RC1_Type"] = g_IndrUnit[in1].RcType[0];
+                g_dtViwIndr[in1]["RC2_Type"] = g_IndrUnit[in1].RcType[1];
+
+                // RC購峺狛峪薩畠景魁
+                g_dtViwIndr[in1]["RC1_Type"] = CM.Add_Indispensable_Remocn(g_dtViwIndr[in1].Row);  // 忖悶貨值
+            }
+        }
+
+        /// <summary>
+        /// 腔宖弌才云埀
+        /// </summary>
+        public void Change_IndoorUnit_ModelName()
+        {
+            // The brand is read once per call. Every unit's text, including DX kit ones, becomes
+            // the brand model name. There is no length check here, so g_IndrUnit and g_RCUnit must
+            // cover every view row.
+            int li_Brand = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
+
+            for (int i = 0; i < g_dtViwIndr.Count; i++)
+            {
+                g_IndrUnit[i].Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorModelName(g_IndrUnit[i].INDR_Model, li_Brand);
+                g_IndrUnit[i].Redisplay();
+
+                //RC購嶄⺓
+                for (int RcNo = 0; RcNo < 2; RcNo++)
+                {
+                    if (g_RCUnit[RcNo, i].RCType == 0)  // RC議峺協彜蓑
+                    {
+                        g_RCUnit[RcNo, i].Text = "";
+                        g_RCUnit[RcNo, i].RCTypeName = "";
+                    }
+                    else
+                    {
+                        ModifyRCTypeOfRemoconUnit(g_RCUnit[RcNo, i], g_RCUnit[RcNo, i].RCType);
+                    }
+                }
+            }
+        }
+
+
+
+        /// <summary>
+        /// 協方吭象杰
+        /// </summary>
+        public void get_WiringConditionData()
+        {
+            // Everything up to the last line runs against the country database, and the previous
+            // kind is restored at the end.
+            int li_KindBefore = CM.Get_ConnectMDBKind();    //  恫刈DB暦
+            CM.ChangeConnectMDB((int)stcLibrary.MDB_KIND.CNTRYDB);   //  匯娼⻌
+
+            // Project_Power
+            Utils._dtProject_Power = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_PowerLineInfo((int)DBKIND.FORESIG);    //  FORESIG聞阻譜
+
+            // Power⻌Project_Power囚表腎遊甫天
+            Utils._dtProject_Power.PrimaryKey = new DataColumn[] { Utils._dtProject_Power.Columns["Material_Kind"],     // enmViring
+                                                                   Utils._dtProject_Power.Columns["Series"],            // "CITY MULTI"
+                                                                   Utils._dtProject_Power.Columns["MDB_Kind"],          // MDB_KIND
+                                                                   Utils._dtProject_Power.Columns["Type_No"],           // Type_No
+                                                                   Utils._dtProject_Power.Columns["Model_No"] };        // 0
+
+            // Total_Power
+            Utils._dtProject_TtlPower = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_TotalPowerLineInfo((int)DBKIND.FORESIG);    //  FORESIG聞阻譜
+
+            // ProjectTotal囚表腎遊甫天
+            Utils._dtProject_TtlPower.PrimaryKey = new DataColumn[] { Utils._dtProject_TtlPower.Columns["Series"],  // "CITY MULTI"
+                                                                      Utils._dtProject_TtlPower.Columns["Outdr_Type"] };    // 蒸嶄吶
+
+            // VRF_Node (DBKIND.FORESIG阻宥尖貨)
+            DataTable dtNode = ClsSTC_GLB.STC_GLB.mgo_Dba.get_VRF_NodeData("");
+            // Each call replaces any earlier VRF_Node DataSet with a new one.
+            Utils._dstVRFNode = new DataSet("VRF_Node");
+            Utils._dstVRFNode.Tables.Add(dtNode);
+
+            // VRF_Node囚表腎遊甫天
+            Utils._dstVRFNode.Tables[0].PrimaryKey = new DataColumn[] { Utils._dstVRFNode.Tables[0].Columns["VRF_Index"],
+                                                                        Utils._dstVRFNode.Tables[0].Columns["Series"],
+                                                                        Utils._dstVRFNode.Tables[0].Columns["Node_Index"],
+                                                                        Utils._dstVRFNode.Tables[0].Columns["Outdr_Index"] };
+
+            // 囚表腎遊呟玖方秀
+            foreach (DataColumn dcl in Utils._dstVRFNode.Tables[0].Columns)
+            {
+                dcl.AllowDBNull = true;
+            }
+
+            CM.ChangeConnectMDB(li_KindBefore); //  恫刈DB涅弼
+        }
+
+
+        /// <summary>
+        /// Project_DB喘Power俐旧強艶凪麿
+        /// </summary>
+        public DataRow get_Wiring_Project_Power(int pi_Material_Kind, string ps_Series, string ps_Type_No, string ps_Model_No)
+        {
+            int li_MDB_Kind;
+
+            li_MDB_Kind = Utils.Get_MDBKindOfSeries(ps_Series);
+
+            // Find needs a primary key whose column order matches the value order below. The key
+            // is rebuilt when it is missing or not five columns long, and only the length is
+            // checked.
+            DataColumn[] dcTemp = Utils._dtProject_Power.PrimaryKey;
+            if (dcTemp == null)
+            {
+                Utils._dtProject_Power.PrimaryKey = new DataColumn[] { Utils._dtProject_Power.Columns["Material_Kind"],     // enmViring
+                                                                      Utils._dtProject_Power.Columns["Series"],            // "CITY MULTI"
+                                                                      Utils._dtProject_Power.Columns["MDB_Kind"],          // MDB_KIND
+                                                                      Utils._dtProject_Power.Columns["Type_No"],           // Type_No
+                                                                      Utils._dtProject_Power.Columns["Model_No"] };        // 0
+            }
+            else if (dcTemp.Length != 5)
+            {
+                Utils._dtProject_Power.PrimaryKey = new DataColumn[] { Utils._dtProject_Power.Columns["Material_Kind"],     // enmViring
+                                                                      Utils._dtProject_Power.Columns["Series"],            // "CITY MULTI"
+                                                                      Utils._dtProject_Power.Columns["MDB_Kind"],          // MDB_KIND
+                                                                      Utils._dtProject_Power.Columns["Type_No"],           // Type_No
+                                                                      Utils._dtProject_Power.Columns["Model_No"] };        // 0
+            }
+
+            // Returns null when no row matches, and the callers fall back on that.
+            return Utils._dtProject_Power.Rows.Find(new object[] { pi_Material_Kind, ps_Series, li_MDB_Kind, ps_Type_No, ps_Model_No });
+        }
+
+        /// <summary>
+        /// Project_DB喘Total_Power俐旧強艶凪麿
+        /// </summary>
+        public DataRow get_Wiring_Project_TtlPower(string ps_Series, string ps_OutrType)
+        {
+            DataRow dr = null;
+
+            // The same key rule applies with two columns, series then outdoor type.
+            DataColumn[] dc = Utils._dtProject_TtlPower.PrimaryKey;
+            if (dc == null)
+            {
+                Utils._dtProject_TtlPower.PrimaryKey = new DataColumn[] { Utils._dtProject_TtlPower.Columns["Series"],      // "CITY MULTI"
+                                                                         Utils._dtProject_TtlPower.Columns["Outdr_Type"] }; // 蒸嶄吶
+            }
+            else if (dc.Length != 2)
+            {
+                Utils._dtProject_TtlPower.PrimaryKey = new DataColumn[] { Utils._dtProject_TtlPower.Columns["Series"],      // "CITY MULTI"
+                                                                         Utils._dtProject_TtlPower.Columns["Outdr_Type"] }; // 蒸嶄吶
+            }
+
+            dr = Utils._dtProject_TtlPower.Rows.Find(new object[] { ps_Series, ps_OutrType });
+            if (dr == null)
+            {
+                // Falls back to the series row with Outdr_Type 0, and returns null when neither
+                // row exists.
+                dr = Utils._dtProject_TtlPower.Rows.Find(new object[] { ps_Series, 0 });     // 峺協仟圻えみしか貧秘序んだん
+            }
+            return dr;
+        }
+
+        /// <summary>
+        /// 蒸OutDR_Model畠宖弌嶡方妬譜隈旧傍烏⺓
+        /// </summary>
+        public List<DataRow> get_Wiring_Outdoors(string ps_Series, string ps_Type_No, string ps_OutDR_Model)
+        {
+            List<DataRow> lst = new List<DataRow>();
+            // One entry per sub model, in the order the combination table returns them. An entry
+            // is null when its power row is missing.
+            foreach (DataRow dr in ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(ps_OutDR_Model).Rows)
+            {
+                lst.Add(get_Wiring_Project_Power((int)enm_Material.Outdoor, ps_Series, ps_Type_No, dr["OutDR_SubModel"].ToString()));
+            }
+            return lst;
+        }
+
+
+    
+        // From the installation drawing program (005 CF_Wiring), which this program's RC-group screen also calls.
         /// <summary>
         /// Lists the outdoor units of one VRF system, taken from level-1 nodes with an outdoor
         /// index, sorted by index. Returns the position of the current outdoor unit in the list, or
@@ -800,331 +966,5 @@ namespace Inst_Const.Modure
             return li_Index;
         }
 
-        #endregion
-        #region#### MakeMakeWiringInfo ####
-        //==================================================
-        //　設計書出力用
-        //  配線図フォーム -> 配線情報ファイル
-        //  配線情報ファイル　⇒配線情報ビュー
-        //　　配線情報ビューを作成する
-        //==================================================
-        public void MakeWiringInfo(string ps_Outdr_Index)    //2013/12/02
-        {
-            // 当該室外機を削除
-            DataRow[] ldr_Wiring = Utils._dstOutdoor.Tables[4].Select("Outdr_Index = " + ps_Outdr_Index);
-            // Existing rows are deleted first so that repeated saves do not duplicate them. This
-            // runs even when no indoor view is set, which leaves the unit with no wiring rows.
-            foreach (DataRow ldr in ldr_Wiring)
-            {
-                ldr.Delete();
-            }
-
-            if (g_dtViwIndr == null)
-            {
-                return;
-            }
-
-            // g_IndrUnit must line up with g_dtViwIndr row for row, and CnectOrder is stored
-            // one-based.
-            for (int i = 0; i < g_dtViwIndr.Count; i++)
-            {
-                DataRow ldr = Utils._dstOutdoor.Tables[4].NewRow();
-                ldr["Outdr_Index"] = ps_Outdr_Index;                    //室外機Index
-                ldr["Series"] = Utils._Series;
-                ldr["CnectOrder"] = i + 1;
-                ldr["RCGrNo"] = g_IndrUnit[i].RCGr;
-                Utils._dstOutdoor.Tables[4].Rows.Add(ldr);
-
-                g_dtViwIndr[i]["RC1_Type"] = g_IndrUnit[i].RcType[0];
-                g_dtViwIndr[i]["RC2_Type"] = g_IndrUnit[i].RcType[1];
-                if (gi_SmlMLFlag != 2)
-                {
-                    // Unless the flag is 2, RC1_Type is replaced by whatever
-                    // Add_Indispensable_Remocn returns for the row, so a type set by the user may
-                    // change on save.
-                    g_dtViwIndr[i]["RC1_Type"]
-                        = CM.Add_Indispensable_Remocn(g_dtViwIndr[i].Row);
-                }
-            }
-        }
-        #endregion
-
-        #region#### public ####
-        //==================================================
-        //　Designer用
-        //  Convertが切り替わったときに、インドアユニットの名称を切り替える
-        //　　ChangeIndoorUnitModelName
-        //==================================================
-        public void Change_IndoorUnit_ModelName()
-        {
-            int li_Brnd = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());    //2019.03.04
-
-            for (int i = 0; i < g_dtViwIndr.Count; i++)
-            {
-                g_IndrUnit[i].Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorModelName(g_IndrUnit[i].INDR_Model, li_Brnd);     //2014/02/12
-                g_IndrUnit[i].Redisplay();
-                for (int R = 0; R < 2; R++)
-                {
-                    if (g_RCUnit[R, i].RCType == 0)
-                    {
-                        g_RCUnit[R, i].Text = "";       //2014/02/12
-                        g_RCUnit[R, i].RCTypeName = ""; //2014/02/12
-                    }
-                    else
-                    {
-                        ModifyRCTypeOfRemoconUnit(g_RCUnit[R, i], g_RCUnit[R, i].RCType);
-                    }
-                }
-            }
-        }
-        
-        public void Disp_UserOptionInput(string ps_OtdrIdx)   //User Input RC Option
-        {
-        }
-        #endregion
-        #region #### get_WiringConditionData ####
-        //
-        // 形式　：　public Sub get_WiringConditionData()
-        // 　内容：　設定ファイルから、室外機情報をすべて取得する。
-        //           メモリー上に保存しておくことが目的。
-        //           モデルによらず一度に情報を取得する。
-        // 　引数：　’’
-        //
-        public void get_WiringConditionData()
-        {
-            // MDB固定
-            int li_MDBKind = CM.Get_ConnectMDBKind();
-            CM.ChangeConnectMDB(0);
-
-            //【設定室外機 / プロジェクト室外機 DB格納】
-            Utils._dtProject_Power = STC_GLB.mgo_Dba.Get_PowerLineInfo(1);
-
-            // The key order must match the Find calls in get_Wiring_Project_Power.
-            Utils._dtProject_Power.PrimaryKey = new DataColumn[] {
-                Utils._dtProject_Power.Columns["Material_Kind"],
-                Utils._dtProject_Power.Columns["Series"],
-                Utils._dtProject_Power.Columns["MDB_Kind"],
-                Utils._dtProject_Power.Columns["Type_No"],
-                Utils._dtProject_Power.Columns["Model_No"] };
-
-            //【設定室外機 / プロジェクト室外機 DB格納】
-            Utils._dtProject_TtlPower = STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(1);  //2013/06/28
-
-            Utils._dtProject_TtlPower.PrimaryKey = new DataColumn[] {
-                Utils._dtProject_TtlPower.Columns["Series"],
-                Utils._dtProject_TtlPower.Columns["Outdr_Type"] };
-            CM.ChangeConnectMDB(li_MDBKind);
-        }
-        #endregion
-        #region#### get_Wiring_Project_Power ####
-        //==================================================
-        //　Designer用
-        //  配線施工条件ファイルを読み込む
-        //　　Get_Wiring_Project_Power
-        //==================================================
-
-        //
-        // 形式　：　public dtRow　Get_Wiring_Project_Power()
-        // 　内容：　データベースを検索してキーに一致する行を返す
-        // 　引数：
-        //【入力】
-        //  pi_Material_Kind：材料種類
-        //  ps_Series: 室外機のシリーズ     Utils._Serie
-        //  ps_Type_No: 室外機の形式NO      0
-        //  ps_Model_No： 室外機のモデルNO
-        //【出力】
-        // 　返り値：　DataRow
-        public DataRow get_Wiring_Project_Power(int pi_Material_Kind, string ps_Series, string ps_Type_No, string ps_Model_No)
-        {
-            int li_MDBKind = Utils.Get_MDBKindOfSeries(ps_Series);
-
-            DataColumn[] dc = Utils._dtProject_Power.PrimaryKey;
-            // The key is rebuilt whenever it is missing or has a different shape, because Find
-            // needs the five values in exactly this column order.
-            if (dc == null)
-            {
-                Utils._dtProject_Power.PrimaryKey = new DataColumn[] {
-                    Utils._dtProject_Power.Columns["Material_Kind"],
-                    Utils._dtProject_Power.Columns["Series"],
-                    Utils._dtProject_Power.Columns["MDB_Kind"],
-                    Utils._dtProject_Power.Columns["Type_No"],
-                    Utils._dtProject_Power.Columns["Model_No"] };
-            }
-            else if (dc.Length != 5)
-            {
-                Utils._dtProject_Power.PrimaryKey = new DataColumn[] {
-                    Utils._dtProject_Power.Columns["Material_Kind"],
-                    Utils._dtProject_Power.Columns["Series"],
-                    Utils._dtProject_Power.Columns["MDB_Kind"],
-                    Utils._dtProject_Power.Columns["Type_No"],
-                    Utils._dtProject_Power.Columns["Model_No"] };
-            }
-
-            //PrimaryKeyを使ってRowを検索する
-            return Utils._dtProject_Power.Rows.Find(new object[] { pi_Material_Kind, ps_Series, li_MDBKind, ps_Type_No, ps_Model_No });
-        }
-
-        //
-        // 形式　：　public dtRow　Get_Wiring_Project_TtlPower()
-        // 　内容：　データベースを検索してキーに一致する行を返す
-        // 　引数：
-        //【入力】
-        //  ps_Series: 室外機のシリーズ     Utils._Serie
-        //  ps_OutrType: 室外機の種類 
-        //【出力】　返り値：　DataRow
-        public DataRow get_Wiring_Project_TtlPower(string ps_Series, string ps_OutrType)
-        {
-            DataRow dr = null;
-            DataColumn[] dc = Utils._dtProject_TtlPower.PrimaryKey;
-            if (dc == null)
-            {
-                Utils._dtProject_TtlPower.PrimaryKey = new DataColumn[] {
-                    Utils._dtProject_TtlPower.Columns["Series"],
-                    Utils._dtProject_TtlPower.Columns["Outdr_Type"] };
-            }
-            else if (dc.Length != 2)
-            {
-                Utils._dtProject_TtlPower.PrimaryKey = new DataColumn[] {
-                    Utils._dtProject_TtlPower.Columns["Series"],
-                    Utils._dtProject_TtlPower.Columns["Outdr_Type"] };
-            }
-
-            //PrimaryKeyを使ってRowを検索する
-            dr = Utils._dtProject_TtlPower.Rows.Find(new object[] { ps_Series, ps_OutrType });
-
-            if (dr == null)
-            {
-                //なければMultiの合計値で返す
-                dr = Utils._dtProject_TtlPower.Rows.Find(new object[] { ps_Series, 0 });
-            }
-            return dr;
-        }
-
-        //
-        // 形式　：　public List<DataRow>　Get_Wiring_Outdoors()
-        // 　内容：　データベースを検索してキーに一致する行を返す
-        // 　引数：
-        //【入力】
-        //  ps_Series: 室外機のシリーズ     Utils._Serie
-        //  ps_Type_No: 室外機の形式
-        //  ps_OutDR_Model：　モデル名
-        //【出力】
-        // 　返り値：　DataRow
-        public List<DataRow> get_Wiring_Outdoors(string ps_Series, string ps_Type_No, string ps_OutDR_Model)
-        {
-            List<DataRow> dr_Outdoor = new List<DataRow>();
-
-            foreach (DataRow dr in STC_GLB.mgo_Dba.Get_OutdoorCombineName_S(ps_OutDR_Model, ps_Series).Rows)
-            {
-                dr_Outdoor.Add(get_Wiring_Project_Power(1, ps_Series, ps_Type_No, dr["OutDR_SubModel"].ToString()));
-            }
-
-            return dr_Outdoor;
-        }
-
-        //
-        // 形式　：　public List<DataRow>　Get_Wiring_Outdoors_SN()
-        // 　内容：　データベースを検索してキーに一致する行を返す SN
-        // 　引数：
-        //【入力】
-        //  ps_Series: 室外機のシリーズ     Utils._Serie
-        //  ps_Type_No: 室外機の形式
-        //  ps_OutDR_Model：　モデル名
-        //【出力】
-        // 　返り値：　DataRow
-        public List<DataRow> get_Wiring_Outdoors_SN(string ps_Series, string ps_Type_No, string ps_OutDR_Model)
-        {
-            List<DataRow> dr_Outdoor = new List<DataRow>();
-
-            foreach (DataRow dr in STC_GLB.mgo_Dba.Get_OutdoorSpec_S(STC_GLB.Cnvrt_int(0, ps_OutDR_Model), ps_Series).Rows)
-            {
-                dr_Outdoor.Add(get_Wiring_Project_Power(1, ps_Series, ps_Type_No, dr["OutDR_Model"].ToString()));
-            }
-            return dr_Outdoor;
-        }
-
-        #endregion
-        #region#### 集中制御器フラグ更新 ####
-        //==================================================
-        //　集中制御器フラグ更新ボタン
-        //==================================================
-
-        public void Change_CentralControler(CheckBox p_checkBox, string ps_Outdr_Index)    //2013/12/02
-        {
-            // Checked means no central controller is used (DelFlag 1). Only the data row is
-            // changed, and nothing happens when the outdoor unit is not found.
-            DataRow drFind = Utils._dstOutdoor.Tables[0].Rows.Find(new object[] { ps_Outdr_Index, Utils._Series });
-
-            if (drFind != null)
-            {
-                if (p_checkBox.Checked)
-                {
-                    drFind["DelFlag"] = 1;          //使用なし
-                }
-                else
-                {
-                    drFind["DelFlag"] = 0;          //使用あり
-                }
-            }
-        }
-        #endregion
-
-        //==================================================================
-        private void Get_NetworkData()
-        {
-            DataAccessIF_Class ldba_IF = new DataAccessIF_Class();
-
-            // Loads the network header and detail tables for the current series, replacing any
-            // earlier ones.
-            gdt_Network = ldba_IF.Get_NetworkData(Utils._Series, 0);
-            gdt_NetworkDetail = ldba_IF.Get_NetworkDetailData(Utils._Series);
-        }
-        //==================================================================
-        //
-        private void make_NetworkList(int pi_NetW_Index)
-        {
-            // Index 0 means the unit is not on a network. Rows are compared by reference, so each
-            // network row is added once no matter how many indoors use it.
-            if (pi_NetW_Index > 0)
-            {
-                DataRow ldr_Netw = CM.Get_Assigned_Network(pi_NetW_Index, gdt_Network);
-
-                bool lb_Find = false;
-                for (int i = 0; i < gLst_Network.Count; i++)
-                {
-                    if (gLst_Network[i] == ldr_Netw)
-                    {
-                        lb_Find = true;
-                        break;
-                    }
-                }
-
-                if (lb_Find == false)
-                {
-                    gLst_Network.Add(ldr_Netw);
-                }
-            }
-        }
-
-
-        //==================================================================
-        // 0か１ => 0
-        //  Add 2024.05.15
-        // リモコンが無いインドアがあるかどうか...CSVを読む前のチェック...コントローラーの場合には、Zero可
-        public bool Just_Have_RC_Considering_Network()
-        {
-            bool lb_Result = false;
-
-            for (int i = 0; i < g_IndrUnit.Length; i++)
-            {
-                // ネットワークの場合には、ゼロでよい
-                if (g_IndrUnit[i].NetW_Index == 0 && g_IndrUnit[i].RcType[0] > 0)
-                {
-                    lb_Result = true;
-                    break;
-                }
-            }
-            return lb_Result;
-        }
-    }
+}
 }
