@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using NewVRF;
+using ClsSTC_GLB = NewVRF.ClsSTC_GLB;
+using ClsSTC_LOG = NewVRF.ClsSTC_LOG;
 using System.Data;
 using System.Threading;
 using System.IO;

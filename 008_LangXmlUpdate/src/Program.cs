@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using NewVRF;
+using ClsSTC_GLB = NewVRF.ClsSTC_GLB;
+using ClsSTC_LOG = NewVRF.ClsSTC_LOG;
 using System.Threading;
 using System.Data;
 using System.IO;

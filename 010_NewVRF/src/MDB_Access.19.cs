@@ -1593,5 +1593,22 @@ namespace NewVRF
                                        "M_HtExchngDefVolm", ps_CHKind, pd_Capa, pd_Capa);
             return ldt.Rows.Count == 0 ? 0 : ClsSTC_GLB.STC_GLB.Cnvrt_Double(ldt.Rows[0]["DefVolume"].ToString());
         }
+
+        /// <summary>
+        /// Empties the language table of the open MDB (the updater then reloads it from the
+        /// language files).
+        /// </summary>
+        public int Delete_M_Language()
+        {
+            return executeQuery("DELETE FROM M_Language");
+        }
+
+        /// <summary>
+        /// The final functions the updater runs after an update (FuncNbr, File_Name, Create_Day).
+        /// </summary>
+        public DataTable Get_M_FinalFunction()
+        {
+            return selectRows("SELECT * FROM M_FinalFunction ORDER BY FuncNbr", "M_FinalFunction");
+        }
     }
 }
