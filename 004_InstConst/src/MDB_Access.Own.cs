@@ -525,6 +525,11 @@ namespace Inst_Const
             return replaceRows("D_VRF_Address", "", pdt);
         }
 
+        public int DEL_INS_D_VRF_Address(DataView pdv)
+        {
+            return DEL_INS_D_VRF_Address(pdv.ToTable("D_VRF_Address"));
+        }
+
         /// <summary>Writes the addresses of one output item: its old rows are replaced by the view's rows.</summary>
         public int DEL_INS_D_Output_Address(DataView pdv, string ps_Item)
         {
@@ -621,7 +626,7 @@ namespace Inst_Const
             return insertRows("Preference", Utils._dtPrefernce);
         }
 
-        public int Ins_D_DXK_CnctUnt(int pi_INDR_Model, DataTable pdt)
+        public int Ins_D_DXK_CnctUnt(string ps_INDR_Model, DataTable pdt)
         {
             return insertRows("D_DXK_CnctUnt", pdt);
         }
@@ -646,9 +651,9 @@ namespace Inst_Const
             return executeRows("DELETE FROM D_OutdrOption" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : ""), values.ToArray());
         }
 
-        public int Delete_T_PipeLength_Nml(int pi_Outdr_Index, string ps_Series)
+        public int Delete_T_PipeLength_Nml(string ps_Outdr_Index, string ps_Series)
         {
-            return executeRows("DELETE FROM T_PipeLength_Nml WHERE Outdr_Index = ? AND Series = ?", pi_Outdr_Index, ps_Series);
+            return executeRows("DELETE FROM T_PipeLength_Nml WHERE Outdr_Index = ? AND Series = ?", STC_GLB.Cnvrt_int(0, ps_Outdr_Index), ps_Series);
         }
 
         public int Delete_D_BasicInfo(int pi_xIndex)
@@ -731,14 +736,14 @@ namespace Inst_Const
         }
 
         /// <summary>One drawing item of the wiring DXF output (T_DXF).</summary>
-        public int Ins_T_DXF(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, int pi_SeqNo, int pi_ItemKind,
-                             double[] pd_PosX, double[] pd_PosY, string[] ps_Data, int[] pi_Param)
+        public int Ins_T_DXF(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, long pl_SeqNo, int pi_ItemKind,
+                             double[] pd_PosX, double[] pd_PosY, string[] ps_Data, int[] pi_Param = null)
         {
             object[] values = new object[21];
             values[0] = STC_GLB.Cnvrt_int(0, ps_Outdr_Index);
             values[1] = ps_Series;
             values[2] = pi_DXFKind;
-            values[3] = pi_SeqNo;
+            values[3] = pl_SeqNo;
             values[4] = pi_ItemKind;
             for (int i = 0; i < 4; i++)
             {
@@ -805,6 +810,76 @@ namespace Inst_Const
         {
             MDB_Close();
             cnnect = null;
+        }
+
+        #endregion
+
+
+        #region Other forms of catalogue calls (as this program's callers make them)
+
+        public DataTable Get_Controller_Spec(int pi_CntrllrID)
+        {
+            return Get_Controller_Spec(Utils._Series, pi_CntrllrID);
+        }
+
+        /// <summary>Type name of an indoor model (the plain, not the summary, message).</summary>
+        public string Get_IndoorTypeDescription(string ps_Series, int pi_INDR_Type)
+        {
+            return Get_IndoorTypeDescription(0, ps_Series, pi_INDR_Type);
+        }
+
+        public DataTable Get_M_PipeSize_D(string ps_Series, double pd_INDR_ModelCD, int pi_OutDR_Type)
+        {
+            return Get_M_PipeSize_D(ps_Series, pd_INDR_ModelCD, pi_OutDR_Type, 0);
+        }
+
+        public DataTable Get_M_PipeSize_F_Hr(string ps_Series, double pd_INDR_ModelCD, int pi_OutDR_Type)
+        {
+            return Get_M_PipeSize_F_Hr(ps_Series, pd_INDR_ModelCD, pi_OutDR_Type, 0);
+        }
+
+        /// <summary>Saves the number of a controller with its protect flag.</summary>
+        public void UPD_D_Controllers(string ps_Series, int pi_CntrllrID, int pi_CntrllrNos, int pi_PrtctFlag)
+        {
+            Ins_ControllerInfo(pi_CntrllrID, pi_CntrllrNos, ps_Series, pi_PrtctFlag);
+        }
+
+        public DataTable get_M_Indoor_TCCapa_ML(string ps_OutDR_Model, int pi_CombinationNo)
+        {
+            return get_M_Indoor_TCCapa_ML(ps_OutDR_Model, pi_CombinationNo, 0);
+        }
+
+        public DataTable get_M_Indoor_HCCapa_ML(string ps_OutDR_Model, int pi_CombinationNo)
+        {
+            return get_M_Indoor_HCCapa_ML(ps_OutDR_Model, pi_CombinationNo, 0);
+        }
+
+        public DataTable Get_M_PipeSize_B(string ps_Series, int pi_HP, int pi_OutDR_Type, double pd_ActPLength)
+        {
+            return Get_M_PipeSize_B(0, ps_Series, pi_HP, pi_OutDR_Type, pd_ActPLength);
+        }
+
+        public DataTable Get_M_RCType()
+        {
+            return selectTable("M_RCType", "", "RC_Type");
+        }
+
+        /// <summary>RB units of the outdoor type and port count that take the capacity, of the shut-off valve kind.</summary>
+        public DataTable get_M_RbUnit(string ps_Series, string ps_OutDR_Type, int pi_NozzleNos, double pd_capa, int pi_Shut_Off_Valve_Flag)
+        {
+            DataTable ldt = get_M_RbUnit(ps_Series, ps_OutDR_Type, pi_NozzleNos, pd_capa);
+            if (ldt == null || !ldt.Columns.Contains("Shut_Off_Valve_Flag"))
+            {
+                return ldt;
+            }
+            DataView dv = new DataView(ldt);
+            dv.RowFilter = string.Format("Shut_Off_Valve_Flag = {0}", pi_Shut_Off_Valve_Flag);
+            return dv.ToTable(ldt.TableName);
+        }
+
+        public DataTable get_M_RbUnit(string ps_Series, int pi_OutDR_Type, int pi_NozzleNos, double pd_capa, int pi_Shut_Off_Valve_Flag)
+        {
+            return get_M_RbUnit(ps_Series, pi_OutDR_Type.ToString(), pi_NozzleNos, pd_capa, pi_Shut_Off_Valve_Flag);
         }
 
         #endregion

@@ -44,11 +44,6 @@ namespace Inst_Const
             return CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
         }
 
-        public static string PathCombine(string[] ps_Paths)
-        {
-            return Path.Combine(ps_Paths);
-        }
-
         public static string getDispItemPath()
         {
             return Path.Combine(UserAppDataPath, "DispItem.xml");
