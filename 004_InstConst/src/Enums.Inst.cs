@@ -126,4 +126,22 @@ namespace Inst_Const
     {
         public enum MDB_KIND { CNTRYDB = 0, MLTDB = 1 }
     }
+
+    /// <summary>Largest number of signal amplifiers of a VRF system.</summary>
+    public enum enm_SA_MaximumUnit { Outdoor = 32 }
+
+    /// <summary>Signal-flow count not set yet (shown as "-").</summary>
+    public enum enm_SA_SignalFlow { Init = -1 }
+
+    /// <summary>Kinds of the VRF systems list (D_VRF_System.VRF_Status of a VRF system).</summary>
+    public static class EnumCollection
+    {
+        public enum VRFSystem { VRF = 0 }
+    }
+
+    /// <summary>Which pipe of an RB changes size (RB unit copy of the design program).</summary>
+    public enum AdditinalPipeSize { DoesNotChange = 0, LiquidPipe = 2 }
+
+    /// <summary>Move mode of the signal amplifier list: SYSTEM moves whole segments.</summary>
+    public enum enm_Mode { SYSTEM = 0, SEGMENT = 1 }
 }

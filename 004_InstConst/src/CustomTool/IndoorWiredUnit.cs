@@ -164,9 +164,9 @@ namespace Inst_Const.CustomTool
                 gs_Series = value;
                 // J, FM and SN have no L/N label; other series show X1,X2 and L.N, or L1,L2 when
                 // the first preference row's Destination converts to 2.
-                if (gs_Series == Modure.enm_Series.J.ToString()) {  gs_x1x2 = "1(L).2(N).3";  gs_LN = ""; }
-                else if (gs_Series == Modure.enm_Series.FM.ToString()) {  gs_x1x2 = "1,2,3";    gs_LN = ""; }
-                else if (gs_Series == Modure.enm_Series.SN.ToString()) {  gs_x1x2 = "";         gs_LN = ""; }
+                if (gs_Series == enm_Series.J.ToString()) {  gs_x1x2 = "1(L).2(N).3";  gs_LN = ""; }
+                else if (gs_Series == enm_Series.FM.ToString()) {  gs_x1x2 = "1,2,3";    gs_LN = ""; }
+                else if (gs_Series == enm_Series.SN.ToString()) {  gs_x1x2 = "";         gs_LN = ""; }
                 else {
                     gs_x1x2 = "X1,X2"; 
                     gs_LN = "L.N";
@@ -308,7 +308,7 @@ namespace Inst_Const.CustomTool
                 string strX1X2 = gs_x1x2;
                 // Series J hides its power terminals, bottom left, in line mode 2; other series
                 // hide them in line mode 1.
-                if(gs_Series == Modure.enm_Series.J.ToString())	{
+                if(gs_Series == enm_Series.J.ToString())	{
                     if(gi_LineMode == 2)    { strX1X2 = ""; }
                 }else{
 		            if(gi_LineMode == 1)    { strX1X2 = "";     } 

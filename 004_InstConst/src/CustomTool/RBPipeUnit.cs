@@ -773,7 +773,7 @@ namespace Inst_Const.CustomTool
                         // 追加冷媒量
                         if (dt.Columns.Contains("Refrg_Add"))
                         {
-                            Refrg_Add = ClsSTC_GLB.STC_GLB.Cnvrt_Double(0d, rcDv[0]["Refrg_Add"].ToString());
+                            Refrg_Add = ClsSTC_GLB.STC_GLB.Cnvrt_Double(rcDv[0]["Refrg_Add"].ToString());
                         }
                         else
                         {

@@ -406,7 +406,7 @@ namespace Inst_Const.CustomTool
 			this.evviren_ListViewSeg.SA_Status = 0;
 			this.evviren_ListViewSeg.Size = new System.Drawing.Size(424, 180);
 			this.evviren_ListViewSeg.TabIndex = 91;
-			this.evviren_ListViewSeg.AfterItemeSelectd += new AfterItemSelectHandler(evviren_ListViewSeg_AfterItemeSelectd);
+			this.evviren_ListViewSeg.AfterItemeSelectd += new Evviren_ListView.AfterItemSelectHandler(evviren_ListViewSeg_AfterItemeSelectd);
 			this.evviren_ListViewSeg.DragDrop += new System.Windows.Forms.DragEventHandler(evviren_ListViewSeg_DragDrop);
 			this.evviren_ListViewSeg.DragEnter += new System.Windows.Forms.DragEventHandler(evviren_ListViewSeg_DragEnter);
 			this.evviren_ListViewSeg.Layout += new System.Windows.Forms.LayoutEventHandler(evviren_ListViewSeg_Layout);

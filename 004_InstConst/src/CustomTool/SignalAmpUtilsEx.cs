@@ -16,7 +16,7 @@ namespace Inst_Const.CustomTool
     /// SA_Segment and SA_Divide. SA_Divide 0 is the segment's own amplifier row, and values above 0
     /// are branch rows under that segment.
     /// </summary>
-    public class SignalAmpUtilsEx
+    public partial class SignalAmpUtilsEx
     {
         //***********************************************************
         // init setting

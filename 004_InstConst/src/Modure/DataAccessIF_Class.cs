@@ -183,7 +183,38 @@ namespace Inst_Const.Modure
             {
                 return pd_Default;
             }
-            return STC_GLB.Cnvrt_Double(pd_Default, pdt.Rows[0][ps_Column].ToString());
+            return STC_GLB.Cnvrt_Double(pdt.Rows[0][ps_Column].ToString());
         }
-    }
+            private static string[] OptionShortName(DataTable ldt)
+        {
+            string[] ls_Ret = new string[] { "", "", "", "", "", "", "", "" };
+            if (ldt.Rows.Count == 0)
+            {
+                return ls_Ret;
+            }
+            DataRow ldr = ldt.Rows[0];
+            bool lb_G = Utils._dtPrefernce != null && Utils._dtPrefernce.Rows.Count > 0
+                && STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0;
+            ls_Ret[0] = ldr["Message"].ToString();
+            ls_Ret[1] = ldr[lb_G ? "OPnName_G" : "OPnName_F"].ToString();
+            string[] ls_Cols = { "MCA", "MCA230", "Breaker", "Breaker230", "PS", "PS230" };
+            for (int i = 0; i < ls_Cols.Length; i++)
+            {
+                if (ldt.Columns.Contains(ls_Cols[i]))
+                {
+                    ls_Ret[i + 2] = ldr[ls_Cols[i]].ToString();
+                }
+            }
+            return ls_Ret;
+        }
+        private static int IntOf(DataTable pdt, string ps_Column, int pi_Default)
+        {
+            if (pdt == null || pdt.Rows.Count == 0 || !pdt.Columns.Contains(ps_Column))
+            {
+                return pi_Default;
+            }
+            return STC_GLB.Cnvrt_int(pi_Default, pdt.Rows[0][ps_Column].ToString());
+        }
+
+}
 }
