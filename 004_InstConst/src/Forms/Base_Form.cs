@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
+using Inst_Const.CustomTool;
 using static Inst_Const.ClsSTC_GLB;
 
 namespace Inst_Const.Forms
@@ -33,6 +36,17 @@ namespace Inst_Const.Forms
 
         protected StatusStrip stsStrip;
 
+        /// <summary>Screen number of the language table (M_Language_Map.DispNo) of this screen.</summary>
+        protected int DisplayNo;
+
+        /// <summary>Help page number of this screen (enum_HelpDispNo).</summary>
+        public int HelpDisplayNo;
+
+        /// <summary>The menu buttons at the top of every screen, by screen number (enum_InstDispNo).</summary>
+        private MnuBtnEx[] g_MenuBtn;
+
+        private Panel panel1;
+
         /// <summary>
         /// The content area of a screen, below its menu buttons; each screen adds its controls
         /// here.
@@ -61,11 +75,110 @@ namespace Inst_Const.Forms
             }
         }
 
+        /// <summary>Marks the menu button of the screen on display.</summary>
+        protected void ChangeMenuBtnBackColor(int pi_DispNo)
+        {
+            for (int i = 1; i < g_MenuBtn.Length; i++)
+            {
+                g_MenuBtn[i].BackColor = i == pi_DispNo ? Color.LightSkyBlue : SystemColors.Control;
+            }
+        }
+
+        /// <summary>Texts of the menu buttons, from the language table of the menu (screen 101).</summary>
+        protected void disp_Controls_Caption()
+        {
+            for (int i = 1; i < g_MenuBtn.Length; i++)
+            {
+                string text = STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Base, 1, 1, i);
+                if (text != "")
+                {
+                    g_MenuBtn[i].Text = text;
+                }
+            }
+        }
+
+        /// <summary>Shows another screen in place of this one.</summary>
+        private static void showScreen(Form p_Next)
+        {
+            if (_DispForm == p_Next)
+            {
+                return;
+            }
+            Form before = _DispForm;
+            _DispForm = p_Next;
+            p_Next.Show();
+            if (before != null && before != F10_VRF_System_List_Instance)
+            {
+                before.Close();
+            }
+            else if (before != null)
+            {
+                before.Hide();
+            }
+        }
+
+        private void menuBtn_Click(object sender, EventArgs e)
+        {
+            switch ((int)((Control)sender).Tag)
+            {
+                case (int)enum_InstDispNo.VRF_System:
+                    showScreen(F10_VRF_System_List_Instance);
+                    break;
+                case (int)enum_InstDispNo.Controller:
+                    F21_Controller_Set.ShowMiniForm("", "", "", "");
+                    break;
+                case (int)enum_InstDispNo.Etc:
+                    F31_Etc_Set.ShowMiniForm("", "", "", "");
+                    break;
+                case (int)enum_InstDispNo.View:
+                    showScreen(new F50_TransmissionLine());
+                    break;
+                case (int)enum_InstDispNo.Address:
+                    showScreen(new Controller_Form());
+                    break;
+            }
+        }
+
+        /// <summary>Ends the program and goes back to the launcher (Utils._Exit 1).</summary>
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Utils._Exit = 1;
+            Utils._CloseFlg = true;
+            ClsSTC_GLB.STC_GLB.mgf_mForm.Close();
+        }
+
         private void InitializeComponent()
         {
             this.stsStrip = new System.Windows.Forms.StatusStrip();
             this.panel2 = new System.Windows.Forms.Panel();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.SuspendLayout();
+            // 
+            // panel1: the menu buttons
+            // 
+            this.panel1.Location = new System.Drawing.Point(5, 5);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1005, 65);
+            string[] menuText = { "", "VRF system", "Controller", "Etc", "Transmission line", "Controllers" };
+            this.g_MenuBtn = new MnuBtnEx[menuText.Length];
+            for (int i = 1; i < menuText.Length; i++)
+            {
+                this.g_MenuBtn[i] = new MnuBtnEx();
+                this.g_MenuBtn[i].Name = "MenuBtn" + i;
+                this.g_MenuBtn[i].Tag = i;
+                this.g_MenuBtn[i].Text = menuText[i];
+                this.g_MenuBtn[i].Location = new System.Drawing.Point(5 + (i - 1) * 160, 12);
+                this.g_MenuBtn[i].Size = new System.Drawing.Size(150, 40);
+                this.g_MenuBtn[i].Click += new EventHandler(menuBtn_Click);
+                this.panel1.Controls.Add(this.g_MenuBtn[i]);
+            }
+            MnuBtnEx btnExit = new MnuBtnEx();
+            btnExit.Name = "btnExit";
+            btnExit.Text = "Exit";
+            btnExit.Location = new System.Drawing.Point(850, 12);
+            btnExit.Size = new System.Drawing.Size(150, 40);
+            btnExit.Click += new EventHandler(btnExit_Click);
+            this.panel1.Controls.Add(btnExit);
             // 
             // panel2
             // 
@@ -82,6 +195,7 @@ namespace Inst_Const.Forms
             // 
             // Base_Form
             // 
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.stsStrip);
             this.Name = "Base_Form";
