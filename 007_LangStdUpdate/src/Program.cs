@@ -78,7 +78,7 @@ namespace Lang_Std_Update
                 if(lods_StdDiffer.Tables.Count > 0)
                 {
                     DataTable ldt_StdDiffer = lods_StdDiffer.Tables[0].Copy();
-                    DataTable ldt_Std = new DataTable();
+                    DataTable ldt_Std = new DataTable("Language");
                     string lsPathStd = Utils.PathCombine(new string[] { sAppPath, "Language", Utils._StdLanguageXml });
                     if(File.Exists(lsPathStd))
                     {

@@ -47,7 +47,7 @@ namespace VRF_FTP_FinalFunction
                 // The index j is passed straight to ChangeMDB. This keeps each name in _MDBName
                 // tied to its database slot, and names with no .MDB file next to the executable
                 // are skipped.
-                if (File.Exists(Utils.PathCombine(Application.StartupPath, ls_MDBName[j] + ".MDB")))
+                if (File.Exists(Utils.PathCombine(Application.StartupPath, ls_MDBName[j] + ".mdb")))
                 {
                     STC_GLB.mgo_Ini.ChangeMDB(j);
                     STC_GLB.mgo_Dba.Delete_M_Language();
