@@ -7,7 +7,7 @@ namespace Inst_Output
     /// <summary>
     /// More of the output program's MDB_Access: the reads and deletes its drawing, recalculation and
     /// output code call and no file held, written from those callers. Values go to the SQL as ?
-    /// parameters (through NewVRF's MDB_Access helpers); an empty Series or index argument puts no
+    /// parameters (through NewVRF's MDB_Access selectRows / executeQuery); an empty Series or index argument puts no
     /// condition on that column. Each returns an empty table (or -1) after logging a failure.
     /// </summary>
     public partial class MDB_Access
@@ -16,10 +16,9 @@ namespace Inst_Output
         /// Reads ps_Table, narrowed by each column whose value is not "" and sorted by ps_Order
         /// (when not ""), as a table named after ps_Table.
         /// </summary>
-        private DataTable selectRows(string ps_Table, string ps_Order, string[] ps_Columns, params object[] po_Values)
+        private DataTable selectTable(string ps_Table, string ps_Order, string[] ps_Columns, params object[] po_Values)
         {
             DataTable rdt = new DataTable(ps_Table);
-            DataTable dt = null;
             string s_SQL = "SELECT * FROM " + ps_Table;
             List<object> lo_Values = new List<object>();
 
@@ -39,17 +38,11 @@ namespace Inst_Output
                     s_SQL += " ORDER BY " + ps_Order;
                 }
 
-                executeSelectQuery(s_SQL, ref dt, lo_Values.ToArray());
-                if (dt != null)
-                {
-                    rdt = dt.Copy();
-                    releaseDataTable(ref dt);
-                    rdt.TableName = ps_Table;
-                }
+                rdt = selectRows(s_SQL, ps_Table, lo_Values.ToArray());
             }
             catch (Exception exp)
             {
-                SubMessageOut((int)enmMsgKind.MK_Err, "selectRows(" + ps_Table + "): " + exp.Message.ToString());
+                SubMessageOut((int)enmMsgKind.MK_Err, "selectTable(" + ps_Table + "): " + exp.Message.ToString());
             }
             return rdt;
         }
@@ -57,17 +50,17 @@ namespace Inst_Output
         /// <summary>ps_Table の全件を ps_Order 順で取得</summary>
         public DataTable SEL_InstTable_ByParam(string ps_Table, string ps_Order)
         {
-            return selectRows(ps_Table, ps_Order, new string[0]);
+            return selectTable(ps_Table, ps_Order, new string[0]);
         }
 
         public DataTable Get_D_Outdoor()
         {
-            return selectRows("D_Outdoor", "Series, Outdr_Index", new string[0]);
+            return selectTable("D_Outdoor", "Series, Outdr_Index", new string[0]);
         }
 
         public DataTable Get_D_Indoor()
         {
-            return selectRows("D_Indoor", "Series, Outdr_Index, CnectOrder", new string[0]);
+            return selectTable("D_Indoor", "Series, Outdr_Index, CnectOrder", new string[0]);
         }
 
         /// <summary>D_Indoor の全件削除 (Room_MultiSet_Form writes the units anew).</summary>
@@ -85,24 +78,24 @@ namespace Inst_Output
         /// <summary>VRF の参照値 (RefNo, RefValue)</summary>
         public DataTable SEL_D_VRF_Reference()
         {
-            return selectRows("D_VRF_Reference", "RefNo", new string[0]);
+            return selectTable("D_VRF_Reference", "RefNo", new string[0]);
         }
 
         /// <summary>VRF システム (VRF_Index, Series, ...) of ps_Series, all series for "".</summary>
         public DataTable get_VRF_SystemData(string ps_Series)
         {
-            return selectRows("D_VRF_System", "Series, VRF_Index", new[] { "Series" }, ps_Series);
+            return selectTable("D_VRF_System", "Series, VRF_Index", new[] { "Series" }, ps_Series);
         }
 
         /// <summary>VRF ノード (VRF_Index, Series, Node_Index, Outdr_Index, ...) of ps_Series.</summary>
         public DataTable get_VRF_NodeData(string ps_Series)
         {
-            return selectRows("D_VRF_Node", "Series, VRF_Index, Node_Index", new[] { "Series" }, ps_Series);
+            return selectTable("D_VRF_Node", "Series, VRF_Index, Node_Index", new[] { "Series" }, ps_Series);
         }
 
         public DataTable Get_D_VRF_Address()
         {
-            return selectRows("D_VRF_Address", "", new string[0]);
+            return selectTable("D_VRF_Address", "", new string[0]);
         }
 
         /// <summary>
@@ -111,63 +104,63 @@ namespace Inst_Output
         /// </summary>
         public DataTable D_VRF_Excluded(string ps_Series, string ps_Optn_ID = "")
         {
-            return selectRows("D_VRF_Excluded", "", new[] { "Series", "Optn_ID" }, ps_Series, ps_Optn_ID);
+            return selectTable("D_VRF_Excluded", "", new[] { "Series", "Optn_ID" }, ps_Series, ps_Optn_ID);
         }
 
         /// <summary>ネットワーク (D_Network) of one network index.</summary>
         public DataTable Get_Network(string ps_Series, string ps_NetW_Index)
         {
-            return selectRows("D_Network", "NetW_Index", new[] { "Series", "NetW_Index" }, ps_Series, ps_NetW_Index);
+            return selectTable("D_Network", "NetW_Index", new[] { "Series", "NetW_Index" }, ps_Series, ps_NetW_Index);
         }
 
         /// <summary>The network (NetW_Index) whose detail connects the controller ps_ControllerX.</summary>
         public DataTable Get_NetworkIndex(string ps_Series, string ps_ControllerID, string ps_ControllerX)
         {
-            return selectRows("D_NetworkDetail", "NetW_Index", new[] { "Series", "InOutDr_Index" }, ps_Series, ps_ControllerX);
+            return selectTable("D_NetworkDetail", "NetW_Index", new[] { "Series", "InOutDr_Index" }, ps_Series, ps_ControllerX);
         }
 
         /// <summary>The ML outdoor model's specification (M_Outdoor_Mlt).</summary>
         public DataTable Get_OutdoorMlt_Spec(int pi_OutDR_Model)
         {
-            return selectRows("M_Outdoor_Mlt", "", new[] { "OutDR_Model" }, pi_OutDR_Model);
+            return selectTable("M_Outdoor_Mlt", "", new[] { "OutDR_Model" }, pi_OutDR_Model);
         }
 
         /// <summary>The picture file of the ML outdoor model ("" if it has none).</summary>
         public string Get_OutdoorMlt_Pict_FileName(string ps_OutDR_Model)
         {
-            DataTable dt = selectRows("M_Outdoor_Mlt", "", new[] { "OutDR_Model" }, ps_OutDR_Model);
+            DataTable dt = selectTable("M_Outdoor_Mlt", "", new[] { "OutDR_Model" }, ps_OutDR_Model);
             return dt.Rows.Count > 0 ? dt.Rows[0]["Pict_FileName"].ToString() : "";
         }
 
         /// <summary>The capacity code (ModelCD) of the indoor model, 0 if it has none.</summary>
         public double Get_IndoorMlt_ModelCD(string ps_INDR_Model)
         {
-            DataTable dt = selectRows("M_Indoor", "", new[] { "INDR_Model" }, ps_INDR_Model);
+            DataTable dt = selectTable("M_Indoor", "", new[] { "INDR_Model" }, ps_INDR_Model);
             return dt.Rows.Count > 0 ? ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt.Rows[0]["ModelCD"].ToString()) : 0;
         }
 
         /// <summary>The SN indoor connection terminals (y1y2y3, LN, param1) of the outdoor type.</summary>
         public DataTable Get_M_Indr_Connect_SN(string ps_Series, string ps_Outdr_Type)
         {
-            return selectRows("M_Indr_Connect_SN", "Select_Order", new[] { "Series", "OutDR_Type" }, ps_Series, ps_Outdr_Type);
+            return selectTable("M_Indr_Connect_SN", "Select_Order", new[] { "Series", "OutDR_Type" }, ps_Series, ps_Outdr_Type);
         }
 
         /// <summary>リモコン種別の一覧 (M_RCType in display order)</summary>
         public DataTable Get_RCTypeNameList()
         {
-            return selectRows("M_RCType", "DispOrder", new string[0]);
+            return selectTable("M_RCType", "DispOrder", new string[0]);
         }
 
         /// <summary>The indoor units of one type under one outdoor unit.</summary>
         public DataTable get_D_Indoor_Type(string ps_Series, string ps_Outdr_Index, string ps_INDR_Type)
         {
-            return selectRows("D_Indoor", "CnectOrder", new[] { "Series", "Outdr_Index", "INDR_Type" }, ps_Series, ps_Outdr_Index, ps_INDR_Type);
+            return selectTable("D_Indoor", "CnectOrder", new[] { "Series", "Outdr_Index", "INDR_Type" }, ps_Series, ps_Outdr_Index, ps_INDR_Type);
         }
 
         /// <summary>Signal amplifier settings (D_SA_Info) of ps_Series.</summary>
         public DataTable get_D_SA_InfoData(string ps_Series)
         {
-            return selectRows("D_SA_Info", "VRF_Index, SA_Segment", new[] { "Series" }, ps_Series);
+            return selectTable("D_SA_Info", "VRF_Index, SA_Segment", new[] { "Series" }, ps_Series);
         }
 
         /// <summary>
@@ -178,7 +171,6 @@ namespace Inst_Output
         public DataTable get_IndoorMlt_Data(string ps_Series, bool pb_FutureFlg, string ps_Sql_option)
         {
             DataTable rdt = new DataTable("D_Indoor");
-            DataTable dt = null;
             try
             {
                 string s_SQL = "SELECT * FROM D_Indoor WHERE Series = ?";
@@ -191,13 +183,7 @@ namespace Inst_Output
                     s_SQL += " And " + ps_Sql_option;
                 }
                 s_SQL += " ORDER BY Outdr_Index, CnectOrder";
-                executeSelectQuery(s_SQL, ref dt, ps_Series);
-                if (dt != null)
-                {
-                    rdt = dt.Copy();
-                    releaseDataTable(ref dt);
-                    rdt.TableName = "D_Indoor";
-                }
+                rdt = selectRows(s_SQL, "D_Indoor", ps_Series);
             }
             catch (Exception exp)
             {
@@ -209,7 +195,7 @@ namespace Inst_Output
         /// <summary>The option icon (Abbreviation, ...) of one icon number.</summary>
         public DataTable get_M_Option_Icon(string ps_Icon_No)
         {
-            return selectRows("M_Option_Icon", "", new[] { "Icon_No" }, ps_Icon_No);
+            return selectTable("M_Option_Icon", "", new[] { "Icon_No" }, ps_Icon_No);
         }
 
         /// <summary>
@@ -218,7 +204,7 @@ namespace Inst_Output
         /// </summary>
         public DataTable get_M_SW_Image(string ps_Series, string ps_ControllerID, string ps_Type, string ps_Model, string ps_HrFlag)
         {
-            return selectRows("M_SW_Image", "", new[] { "Series", "ControllerID", "Unit_Type", "Unit_Model", "HrFlag" },
+            return selectTable("M_SW_Image", "", new[] { "Series", "ControllerID", "Unit_Type", "Unit_Model", "HrFlag" },
                 ps_Series, ps_ControllerID, ps_Type, ps_Model, ps_HrFlag);
         }
 
@@ -228,7 +214,7 @@ namespace Inst_Output
         /// </summary>
         public DataTable get_M_VRF_Controller(string ps_Series, string ps_VRF_Index, string ps_Outdr_Index, string ps_Index, string ps_ControllerID)
         {
-            return selectRows("M_VRF_Controller", "ControllerNo",
+            return selectTable("M_VRF_Controller", "ControllerNo",
                 new[] { "Series", "VRF_Index", "OutdoorIndex", "Level3Index", "ControllerID" },
                 ps_Series, ps_VRF_Index, ps_Outdr_Index, ps_Index, ps_ControllerID);
         }
@@ -236,19 +222,19 @@ namespace Inst_Output
         /// <summary>The network converters of one VRF system.</summary>
         public DataTable get_NetConv_VRF_Controller(string ps_VRF_Index, string ps_NetConv_Index, string ps_Series)
         {
-            return selectRows("D_NetConv_VRF", "Connect_Index", new[] { "VRF_Index", "NetConv_Index", "Series" }, ps_VRF_Index, ps_NetConv_Index, ps_Series);
+            return selectTable("D_NetConv_VRF", "Connect_Index", new[] { "VRF_Index", "NetConv_Index", "Series" }, ps_VRF_Index, ps_NetConv_Index, ps_Series);
         }
 
         /// <summary>オプション (M_Option) of one option ID.</summary>
         public DataTable get_OptionData(int pi_Optn_ID)
         {
-            return selectRows("M_Option", "", new[] { "Optn_ID" }, pi_Optn_ID);
+            return selectTable("M_Option", "", new[] { "Optn_ID" }, pi_Optn_ID);
         }
 
         /// <summary>The controllers of ps_Series (Q_VRF_Controller), of one outdoor unit when given.</summary>
         public DataTable get_Q_VRF_Controller(string ps_Series, string ps_Outdr_Index)
         {
-            return selectRows("Q_VRF_Controller", "VRF_Index, ControllerNo", new[] { "Series", "OutdoorIndex" }, ps_Series, ps_Outdr_Index);
+            return selectTable("Q_VRF_Controller", "VRF_Index, ControllerNo", new[] { "Series", "OutdoorIndex" }, ps_Series, ps_Outdr_Index);
         }
 
         /// <summary>The controller kinds (ControllerID) in use, of one outdoor unit when given.</summary>
@@ -261,7 +247,7 @@ namespace Inst_Output
         /// <summary>The T_DXF records of one item kind of an outdoor unit's drawing.</summary>
         public DataTable get_T_DXF_Item(string ps_Outdr_Index, string ps_Series, int pi_DXFKind, int pi_ItemKind)
         {
-            return selectRows("T_DXF", "SeqNo", new[] { "Outdr_Index", "Series", "DXFKind", "ItemKind" },
+            return selectTable("T_DXF", "SeqNo", new[] { "Outdr_Index", "Series", "DXFKind", "ItemKind" },
                 ps_Outdr_Index, ps_Series, pi_DXFKind, pi_ItemKind);
         }
 
@@ -296,7 +282,7 @@ namespace Inst_Output
         /// </summary>
         public DataTable get_T_DXFGroup(int pi_DXFKind, string ps_Series, string ps_Outdr_Index)
         {
-            DataTable dt = selectRows("T_DXF", "Outdr_Index, Series", new[] { "DXFKind", "Series", "Outdr_Index" }, pi_DXFKind, ps_Series, ps_Outdr_Index);
+            DataTable dt = selectTable("T_DXF", "Outdr_Index, Series", new[] { "DXFKind", "Series", "Outdr_Index" }, pi_DXFKind, ps_Series, ps_Outdr_Index);
             return new DataView(dt).ToTable(true, "Outdr_Index", "Series");
         }
 
@@ -322,7 +308,7 @@ namespace Inst_Output
                     s_SQL += " And D_Indoor.Outdr_Index = ?";
                     lo_Values.Add(ps_Outdr_Index);
                 }
-                executeSelectQuery(s_SQL + " ORDER BY D_Indoor.Outdr_Index, D_Indoor.CnectOrder", ref dt, lo_Values.ToArray());
+                dt = selectRows(s_SQL + " ORDER BY D_Indoor.Outdr_Index, D_Indoor.CnectOrder", "D_Indoor", lo_Values.ToArray());
                 for (int i = 0; dt != null && i < dt.Rows.Count; i++)
                 {
                     po_outdoor_Index.Add(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[i]["Outdr_Index"].ToString()));
