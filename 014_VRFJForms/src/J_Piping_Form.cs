@@ -3,6 +3,7 @@ using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Forms;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -462,7 +463,7 @@ namespace VRF_J.Forms
                             // both at Length_std precision. A value past a limit by less than that
                             // precision therefore passes: at one decimal, 50.04 against 50 becomes
                             // 50.0 and is not flagged.
-                            if (_Unt.formatStdDegitRoundDown(enm_Preference.Length_std, g_IndrPipeLength[i]) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                            if (_Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, g_IndrPipeLength[i]) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                             {
                                 _bRtn = false;
 
@@ -477,7 +478,7 @@ namespace VRF_J.Forms
                         }
                         else
                         {
-                            if (_Unt.formatStdDegitRoundDown(enm_Preference.Length_std, STC_GLB.Cnvrt_Double(_drawP.IndoorUnits[i].PipeDLngth)) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                            if (_Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, STC_GLB.Cnvrt_Double(_drawP.IndoorUnits[i].PipeDLngth)) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                             {
                                 _bRtn = false;
 
@@ -492,7 +493,7 @@ namespace VRF_J.Forms
 
                 //배관 총길이
                 _dLimt = STC_GLB.Cnvrt_Double(_dtSpc.Rows[0]["Lmt_PipeLength_Total"].ToString());
-                if (_dLimt != 0d && _Unt.formatStdDegitRoundDown(enm_Preference.Length_std, gd_TtlPPLength) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                if (_dLimt != 0d && _Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, gd_TtlPPLength) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                 {
                     _bRtn = false;
                     STC_GLB.mgo_Dba.Ins_PpLengthErr(2, 1, 0, _dLimt.ToString());
@@ -518,7 +519,7 @@ namespace VRF_J.Forms
                     int _nIdxCnt = 0;
                     for (int i = 0; i < g_dtViwIndr.Count; i++)
                     {
-                        if (_Unt.formatStdDegitRoundDown(enm_Preference.Length_std, _OutrPLScorll + g_IndrPipeLength[i]) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                        if (_Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, _OutrPLScorll + g_IndrPipeLength[i]) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                         {
                             _bRtn = false;
 
@@ -549,7 +550,7 @@ namespace VRF_J.Forms
                     int _nIdxCnt = 0;
                     for (int i = 0; i < g_dtViwIndr.Count; i++)
                     {
-                        if (_Unt.formatStdDegitRoundUp(enm_Preference.Length_std, _OutrPLScorll + g_IndrPipeLength[i]) < _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                        if (_Unt.formatStdDegitRoundUp(enm_Preference.enm_Length, _OutrPLScorll + g_IndrPipeLength[i]) < _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                         {
                             _bRtn = false;
 
@@ -580,7 +581,7 @@ namespace VRF_J.Forms
                         // index _ntRow.
                         for (int j = 1; j <= _ntRow; j++)
                         {
-                            if (_Unt.formatStdDegitRoundDown(enm_Preference.Length_std, g_OutdrPipeLength[j]) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                            if (_Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, g_OutdrPipeLength[j]) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                             {
                                 _bRtn = false;
                                 _bErr = true;
@@ -600,13 +601,13 @@ namespace VRF_J.Forms
                 if (_dLimt != 0 && _ntRow == 3)
                 {
                     _OutrPLScorll = g_OutdrPipeLength[2] + g_OutdrPipeLength[4];
-                    if (_Unt.formatStdDegitRoundDown(enm_Preference.Length_std, _OutrPLScorll) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                    if (_Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, _OutrPLScorll) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                     {
                         _bRtn = false;
                         STC_GLB.mgo_Dba.Ins_PpLengthErr(6, 2, 2, _dLimt.ToString());
                     }
                     _OutrPLScorll = g_OutdrPipeLength[3] + g_OutdrPipeLength[4];
-                    if (_Unt.formatStdDegitRoundDown(enm_Preference.Length_std, _OutrPLScorll) > _Unt.formatstdDegitDouble(enm_Preference.Length_std, _dLimt))
+                    if (_Unt.formatStdDegitRoundDown(enm_Preference.enm_Length, _OutrPLScorll) > _Unt.formatstdDegitDouble(enm_Preference.enm_Length, _dLimt))
                     {
                         _bRtn = false;
                         STC_GLB.mgo_Dba.Ins_PpLengthErr(6, 2, 3, _dLimt.ToString());
@@ -628,8 +629,8 @@ namespace VRF_J.Forms
 
                 if (dg_CheckRefgBase > 0)
                 {
-                    _dLimt = _Unt.formatstdDegitDouble(enm_Preference.refri_code, _dLimt);
-                    _dRefg = _Unt.formatstdDegitDouble(enm_Preference.refri_code, _dRefg);
+                    _dLimt = _Unt.formatstdDegitDouble(enm_Preference.enm_Weight, _dLimt);
+                    _dRefg = _Unt.formatstdDegitDouble(enm_Preference.enm_Weight, _dRefg);
 
                     if (_dLimt > 0 && _dRefg > _dLimt)
                     {
@@ -1632,7 +1633,7 @@ namespace VRF_J.Forms
                 if (g_OutdrPipeLength.Count > 1)
                     _dMxLngth += g_OutdrPipeLength[1];                                                  // 실외기간 배관(두번째)
 
-                string _pFormat = _Unt.formatDegit(enm_Preference.Length_std, 0);                       //소숫점 1자리까지만 들어감
+                string _pFormat = _Unt.formatDegit(enm_Preference.enm_Length, 0);                       //소숫점 1자리까지만 들어감
                 _dMxLngth = STC_GLB.Cnvrt_Double(_dMxLngth.ToString(_pFormat));
 
                 // Stored only while the drawn unit is the selected one, so a diagram left from
@@ -1644,7 +1645,7 @@ namespace VRF_J.Forms
 
                 // A mismatch with the entered ActPLength at the same precision turns both labels
                 // red and sets the status message. A match keeps the green colour.
-                if (_Unt.formatstdDegitDouble(enm_Preference.Length_std, STC_GLB.Cnvrt_Double(gs_ActPLength)) != _dMxLngth)
+                if (_Unt.formatstdDegitDouble(enm_Preference.enm_Length, STC_GLB.Cnvrt_Double(gs_ActPLength)) != _dMxLngth)
                 {
                     _color = Color.Red;
                     string _msg = STC_GLB.mgo_Dba.Get_Language(209); //"상이함";
@@ -2193,7 +2194,7 @@ namespace VRF_J.Forms
 
         private void button2_Click(object sender, EventArgs e)
         {
-            if (Utils.ShowYesDialog(MessageType.AskAutoDisplay) == System.Windows.Forms.DialogResult.Yes)
+            if (Utils.ShowYesDialog(MessageType.ResetPipeLength) == System.Windows.Forms.DialogResult.Yes)
             {
                 Rest_PipeLength();
             }
@@ -2241,7 +2242,7 @@ namespace VRF_J.Forms
         // 배관길이 에러 그리드 표시
         private int disp_PPErrorGrid()
         {
-            gdt_PPError = STC_GLB.mgo_Dba.PipeLengthError;
+            gdt_PPError = STC_GLB.mgo_Dba.get_PipeLengthError();
             int _nRows = gdt_PPError.Rows.Count;
             if (_nRows > 0)
             {
@@ -2366,7 +2367,7 @@ namespace VRF_J.Forms
             // Written to the current row and to the master outdoor data for the same index.
             Utils._dtRowOutdoor["realActPLength"] = pd_MxLngth;
             _Cmmn.set_realActPLength2dstOutdoor(Utils._dtRowOutdoor["Outdr_Index"].ToString(), pd_MxLngth);
-            gCF_Piping.drawP_ActPLength = _drawP;       // 배관그림 클래스 전송
+            gCF_Piping.set_drawP_ActPLength(_drawP);       // 배관그림 클래스 전송
         }
         
         /// <summary>

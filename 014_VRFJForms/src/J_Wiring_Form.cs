@@ -8,6 +8,7 @@ using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Resources;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using NewVRF.Forms;
 
 namespace VRF_J.Forms

@@ -4,8 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using NewVRF.ClsSTC_GLB;
-using pCapa;
-using pMaterial;
 using NewVRF;
 using System.Windows.Forms;
 using ClosedXML.Excel;

@@ -5,10 +5,8 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.IO;
 
-using NewVRF.Create.Word;
-using NewVRF.MyExcel;
+using NewVRF;
 using NewVRF.Modure;
-using NewVRF.ClsExtensions;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
