@@ -144,4 +144,28 @@ namespace Inst_Const
 
     /// <summary>Move mode of the signal amplifier list: SYSTEM moves whole segments.</summary>
     public enum enm_Mode { SYSTEM = 0, SEGMENT = 1 }
+
+    /// <summary>Brands of the remote-controller names (Preference.Brand).</summary>
+    public static class modBrandName
+    {
+        public enum enBrand { Brilanix = 0, Drarivia = 1 }
+    }
+
+    /// <summary>RBinfo of the RB kinds (4-port and 1-port units).</summary>
+    public enum RBType { Rb1_Unit = 1, Rb4_Unit = 2 }
+
+    /// <summary>Port count of the 4-port RB.</summary>
+    public enum RBPort { Rb4_4Port = 4 }
+
+    /// <summary>Material kind of the outdoor options.</summary>
+    public enum MaterialKind { MATERIAL_KIND_OUTDOOR = 1 }
+
+    /// <summary>Rows of D_BasicInfo (xIndex).</summary>
+    public enum enm_D_Basic { PRNumber = 1 }
+
+    /// <summary>Capacity kinds of the refrigerant capacity tables: cooling, heating.</summary>
+    public enum STC_RFG { enmRFG_TC = 0, enmRFG_HC = 1 }
+
+    /// <summary>DXF output kinds; DX3D is the third drawing.</summary>
+    public enum DXF_DIM { DX3D = 3 }
 }

@@ -506,7 +506,7 @@ namespace Inst_Const
                 if (executeSelectQuery(sql_1, ref rows_1) > 0)
                 {
                     //国内
-                    if (emb == enm_Brand.PELTETIX)
+                    if (emb == enm_Brand.Pelvitia)
                     {
                         wstrOption_Name = rows_1.Rows[0]["OPnName_F"].ToString();
                     }

@@ -815,6 +815,47 @@ namespace Inst_Const
         #endregion
 
 
+        /// <summary>Adds the display quantity (xQrty, the quantity as text) to a material list.</summary>
+        private void AddxQrtyinMarerialList(DataTable pdt)
+        {
+            if (pdt == null || !pdt.Columns.Contains("Qrty") || pdt.Columns.Contains("xQrty"))
+            {
+                return;
+            }
+            pdt.Columns.Add("xQrty", typeof(string));
+            foreach (DataRow dr in pdt.Rows)
+            {
+                dr["xQrty"] = dr["Qrty"].ToString();
+            }
+        }
+
+        /// <summary>True when the database holds the table.</summary>
+        private bool exist_MDB_Table(string ps_Table)
+        {
+            try
+            {
+                if (!ensureOpen())
+                {
+                    return false;
+                }
+                using (OleDbCommand lo_Cmd = new OleDbCommand("SELECT * FROM " + ps_Table + " WHERE 1 = 0", cnnect))
+                {
+                    lo_Cmd.ExecuteReader().Close();
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public DataTable Get_D_OutdrOption(string ps_Series, string ps_Outdr_Index)
+        {
+            return selectRows("D_OutdrOption", "SELECT * FROM D_OutdrOption WHERE Series = ?" + (ps_Outdr_Index == "" ? "" : " AND Outdr_Index = ?"),
+                ps_Outdr_Index == "" ? new object[] { ps_Series } : new object[] { ps_Series, STC_GLB.Cnvrt_int(0, ps_Outdr_Index) });
+        }
+
         #region Other forms of catalogue calls (as this program's callers make them)
 
         public DataTable Get_Controller_Spec(int pi_CntrllrID)

@@ -349,7 +349,7 @@ namespace Inst_Const.Forms
             // button2
             // 
             this.button2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button2.BackgroundImage = Resources.btn_add1;
+            this.button2.BackgroundImage = Properties.Resources.btn_add1;
             this.button2.BackgroundImageLayout = ImageLayout.Stretch;
             this.button2.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.button2.ForeColor = Color.White;
@@ -363,7 +363,7 @@ namespace Inst_Const.Forms
             // button1
             // 
             this.button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button1.BackgroundImage = Resources.btn_cancel1;
+            this.button1.BackgroundImage = Properties.Resources.btn_cancel1;
             this.button1.BackgroundImageLayout = ImageLayout.Stretch;
             this.button1.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.button1.ForeColor = Color.White;

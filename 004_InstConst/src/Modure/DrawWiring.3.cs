@@ -538,7 +538,7 @@ namespace Inst_Const.Modure
                             DXF_Indoor(llg_PosX_Indr, llg_PosY_Indr, g_IndrUnit[li_Cnt].Width, g_IndrUnit[li_Cnt].Height, false);
 
                             Size fSize = g_IndrUnit[li_Cnt].IndrImgSize;
-                            Image Img = CM.get_IndoorPictureImage(g_IndrUnit[li_Cnt].INDR_Model);
+                            Img = CM.get_IndoorPictureImage(g_IndrUnit[li_Cnt].INDR_Model);
                             // No null check is made on this image, unlike in the other indoor
                             // drawing methods.
                             _g.DrawImage(Img, llg_PosX_Indr + 1, llg_PosY_Indr + 2, fSize.Width, fSize.Height);	// Draw IndoorUnit Image
