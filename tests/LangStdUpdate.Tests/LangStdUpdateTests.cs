@@ -1,0 +1,36 @@
+using System.Data;
+using System.IO;
+using VRF.Tests;
+using Xunit;
+
+namespace LangStdUpdate.Tests
+{
+    public class LangStdUpdateTests
+    {
+        [Fact]
+        public void TheDifferenceFileIsMergedIntoTheStandardFileWithTheDate()
+        {
+            string folder = ProgramRun.CopyOutput();
+
+            ProgramRun.Start(folder, "Lang_Std_Update.exe", "20261213 Language StdLanguageDiff.xml");
+
+            DataSet std = new DataSet();
+            std.ReadXml(Path.Combine(folder, "Language", "StdLanguage.xml"));
+            DataRow[] rows = std.Tables[0].Select("Msg_No = '2'");
+            Assert.Single(rows);
+            Assert.Equal("Outdoor Unit", rows[0]["Message"]);
+            Assert.Equal("20261213", rows[0]["UpdDay"]);
+            Assert.Equal("1", rows[0]["UpdKind"].ToString());
+        }
+
+        [Fact]
+        public void AFirstPathPartOtherThanLanguageChangesNothing()
+        {
+            string folder = ProgramRun.CopyOutput();
+
+            ProgramRun.Start(folder, "Lang_Std_Update.exe", "20261213 Lang StdLanguageDiff.xml");
+
+            Assert.False(File.Exists(Path.Combine(folder, "Language", "StdLanguage.xml")));
+        }
+    }
+}
