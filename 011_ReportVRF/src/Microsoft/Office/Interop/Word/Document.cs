@@ -1,0 +1,59 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Reflection;
+namespace Microsoft.Office.Interop.Word
+{
+	/// <summary>
+	/// Stand-in for Word's Document interface (added: the code names it and the first commit did not
+	/// hold it). Only the members that the code calls. As the other interfaces here, it is bound
+	/// by COM: without Word (as under Mono) the Application that hands it out cannot be created.
+	/// </summary>
+	[ComImport]
+	[Guid("0002096B-0000-0000-C000-000000000046")]
+	[CoClass(typeof(DocumentClass))]
+	public interface Document
+	{
+		/// <summary>
+		/// The whole main story; Content.End is the position after the last paragraph mark.
+		/// </summary>
+		Microsoft.Office.Interop.Word.Range Content
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// Saves under FileName in FileFormat (a WdSaveFormat); every argument is a ref variable
+		/// and Type.Missing keeps Word's default.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void SaveAs([Optional][MarshalAs(UnmanagedType.Struct)][In] ref object FileName, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object FileFormat, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object LockComments, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object Password, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object AddToRecentFiles, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object WritePassword, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object ReadOnlyRecommended, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object EmbedTrueTypeFonts, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveNativePictureFormat, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveFormsData, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveAsAOCELetter, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object Encoding, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object InsertLineBreaks, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object AllowSubstitutions, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object LineEnding, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object AddBiDiMarks);
+
+		/// <summary>
+		/// As SaveAs, with CompatibilityMode (a WdCompatibilityMode) last.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void SaveAs2([Optional][MarshalAs(UnmanagedType.Struct)][In] ref object FileName, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object FileFormat, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object LockComments, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object Password, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object AddToRecentFiles, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object WritePassword, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object ReadOnlyRecommended, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object EmbedTrueTypeFonts, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveNativePictureFormat, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveFormsData, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveAsAOCELetter, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object Encoding, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object InsertLineBreaks, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object AllowSubstitutions, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object LineEnding, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object AddBiDiMarks, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object CompatibilityMode);
+
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void Close([Optional][MarshalAs(UnmanagedType.Struct)][In] ref object SaveChanges, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object OriginalFormat, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object RouteDocument);
+
+		/// <summary>
+		/// Writes the document as PDF or XPS (ExportFormat) to OutputFileName.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void ExportAsFixedFormat([MarshalAs(UnmanagedType.BStr)][In] string OutputFileName, [In] WdExportFormat ExportFormat, [In] bool OpenAfterExport, [In] WdExportOptimizeFor OptimizeFor, [In] WdExportRange Range, [In] int From, [In] int To, [In] WdExportItem Item, [In] bool IncludeDocProps, [In] bool KeepIRM, [In] WdExportCreateBookmarks CreateBookmarks, [In] bool DocStructureTags, [In] bool BitmapMissingFonts, [In] bool UseISO19005_1, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object FixedFormatExtClassPtr);
+	}
+
+	/// <summary>
+	/// Word's document coclass, which `new Document()` creates (needs Word installed).
+	/// </summary>
+	[ComImport]
+	[Guid("00020906-0000-0000-C000-000000000046")]
+	[ClassInterface(ClassInterfaceType.None)]
+	public class DocumentClass
+	{
+	}
+}
