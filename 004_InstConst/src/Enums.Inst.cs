@@ -113,7 +113,7 @@ namespace Inst_Const
     }
 
     /// <summary>Material kinds of the power data (as Utils.enumMaterial_Kind_CC).</summary>
-    public enum enm_Material { Outdoor = 1, Indoor = 2, BranchBox = 3 }
+    public enum enm_Material { Outdoor = 1, Indoor = 2, BranchBox = 3, Controller = 6 }
 
     /// <summary>Brand of the preference row (Preference.Brand).</summary>
     public enum BRAND { PELVITIA = 0, GENERAL = 1 }
@@ -168,4 +168,23 @@ namespace Inst_Const
 
     /// <summary>DXF output kinds; DX3D is the third drawing.</summary>
     public enum DXF_DIM { DX3D = 3 }
+
+    // The kinds below are read by the code copied from the design program, with the values its
+    // callers give them there.
+    public enum enm_indrType { OAU_AHU = 30001, Fresh_4WAY = 30002 }
+
+    public enum enm_CrntInfo { FileNm_GET = 0, EdtTm_GET = 1 }
+
+    public enum enm_UnitSystem { ft = 1 }
+
+    public enum enm_OptionCategory { VA = 1 }
+
+    public enum enm_IndrStatus { Error = 2 }
+
+    public enum DispItemList { Capacity = 1, VOC_VentOverRate = 4, RefPiping = 9 }
+
+    public enum enm_ErrDefine { Common_Error = -1 }
+
+    /// <summary>Only_One mark of the UART option kind.</summary>
+    public enum enm_OnlyOne2 { UART = 2 }
 }

@@ -8,11 +8,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const
 {
@@ -3891,9 +3893,9 @@ namespace Inst_Const
 
             try
             {
-                // This needs at least one row in _dtPrefernce. Brand 0 selects the _F model names,
+                // This needs at least one row in Utils._dtPrefernce. Brand 0 selects the _F model names,
                 // and any other value selects the _G names.
-                int iBrand = STC_GLB.Cnvrt_int(0, _dtPrefernce.Rows[0]["Brand"].ToString());
+                int iBrand = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
 
                 // The current series is read from Q_VRF_Outdoor_Indoor and all other series from
                 // Q_VRF_Outdoor_Indoor_Mlt. Both halves must list the same columns in the same
@@ -6240,6 +6242,112 @@ Insert Into D_OutdrOption
 			}
 			return result;
 		}
+
+        /// <summary>
+        /// DB検索（MS_PERF.mdb）-　Get_M_Outdr_CalcCoeff
+        /// </summary>
+		public DataTable Get_M_Outdr_CalcCoeff( int pi_OutDR_Model, string ps_HC_Kind, double pd_TIn)
+        {
+            DataTable dt = null;
+            DataTable dtLoad = null;
+            string qry = "";
+            try
+            {
+                qry = "SELECT * FROM M_Outdr_CalcCoeff Where OutDR_Model = {0} And HC_Kind = {1} And TiWet <= {2} Order By TiWet Desc";
+                qry = string.Format(qry, pi_OutDR_Model, StringAdd(ps_HC_Kind),  Utils.ConvertDecimalSeparator(pd_TIn));
+                if (executeSelectQuery(qry, ref dtLoad) == 0)
+                {
+                    qry = "SELECT * FROM M_Outdr_CalcCoeff Where OutDR_Model = {0} And HC_Kind = {1} And TiWet <= {2} Order By TiWet Desc";
+                    qry = string.Format(qry, 0, StringAdd(ps_HC_Kind), Utils.ConvertDecimalSeparator(pd_TIn));
+                    executeSelectQuery(qry, ref dtLoad);
+                }
+                dt = dtLoad.Copy();
+                this.releaseDataTable(ref dtLoad);
+            }
+            catch (Exception e)
+            {
+                this.SubMessageOut(1, "Get_M_Outdr_CalcCoeff: " + e.Message.ToString());
+            }
+            return dt;
+        }
+
+        // 受熱不足率から加算倍率を取得
+        public double Get_M_RPSMAX_Pct(int pi_OutDR_Model, string HC_Kind, double pd_pct, int pi_TI_Class)
+        {
+            double kousu = 0.0;
+            DataTable Wrk = null;
+            string SQL = "";
+
+            // 現在の接続率の上下幅を取得
+            double[] DblCnct = { 0.0, 0.0 };
+            double[] DblPRSMAX = { 0.0, 0.0 };
+
+            try
+            {
+                // Sorting Connect_Pct descending puts the nearest row at or below pd_pct in
+                // Rows[0].
+                SQL = " SELECT * FROM M_RPSMAX_Pct WHERE Connect_Pct <= {0} And OutDR_Model = {1} And HC_Kind = {2} And TI_Class = {3} Order By Connect_Pct desc";
+                SQL = String.Format(SQL, Utils.ConvertDecimalSeparator(pd_pct), pi_OutDR_Model, StringAdd(HC_Kind), pi_TI_Class);
+                int lRecords = executeSelectQuery(SQL, ref Wrk);
+                // When the specific outdoor model has no rows, OutDR_Model = 0 is queried as a
+                // shared fallback. Each bound falls back on its own, so the lower and upper rows
+                // can come from different models.
+                if (lRecords == 0)
+                {
+                    SQL = " SELECT * FROM M_RPSMAX_Pct WHERE Connect_Pct <= {0} And OutDR_Model = {1} And HC_Kind = {2} And TI_Class = {3} Order By Connect_Pct desc";
+                    SQL = String.Format(SQL, Utils.ConvertDecimalSeparator(pd_pct), 0, StringAdd(HC_Kind), pi_TI_Class);
+                    lRecords = executeSelectQuery(SQL, ref Wrk);
+                }
+
+                if (lRecords > 0)
+                {
+                    DblCnct[0] = STC_GLB.Cnvrt_Double(Wrk.Rows[0]["Connect_Pct"].ToString());
+                    DblPRSMAX[0] = STC_GLB.Cnvrt_Double(Wrk.Rows[0]["PRSMAX0"].ToString());
+                }
+                else
+                {
+                    // -9999 tells the caller that pd_pct is below the smallest Connect_Pct in the
+                    // table. It is kept apart from the -999.0 that signals an exception.
+                    return -9999;
+                }
+
+                // Sorting ascending puts the nearest row at or above pd_pct first. When pd_pct
+                // equals a table value exactly, both bounds are the same row.
+                SQL = " SELECT * FROM M_RPSMAX_Pct WHERE Connect_Pct >= {0} And OutDR_Model = {1} And HC_Kind = {2} And TI_Class = {3} Order By Connect_Pct";
+                SQL = String.Format(SQL, Utils.ConvertDecimalSeparator(pd_pct), pi_OutDR_Model, StringAdd(HC_Kind), pi_TI_Class);
+                lRecords = executeSelectQuery(SQL, ref Wrk);
+                if (lRecords == 0)
+                {
+                    SQL = " SELECT * FROM M_RPSMAX_Pct WHERE Connect_Pct >= {0} And OutDR_Model = {1} And HC_Kind = {2} And TI_Class = {3} Order By Connect_Pct";
+                    SQL = String.Format(SQL, Utils.ConvertDecimalSeparator(pd_pct), 0, StringAdd(HC_Kind), pi_TI_Class);
+                    lRecords = executeSelectQuery(SQL, ref Wrk);
+                }
+
+                if (lRecords > 0)
+                {
+                    DblCnct[1] = STC_GLB.Cnvrt_Double(Wrk.Rows[0]["Connect_Pct"].ToString());
+                    DblPRSMAX[1] = STC_GLB.Cnvrt_Double(Wrk.Rows[0]["PRSMAX0"].ToString());
+                }
+                else
+                {
+                    // -9999 here means pd_pct is above the largest Connect_Pct in the table.
+                    return -9999;
+                }
+
+                releaseDataTable(ref Wrk);
+
+                // For example, rows at 100 and 110 holding 1.0 and 1.2, with pd_pct = 105, give
+                // the points (100, 1.0) and (110, 1.2) for the approximation.
+                kousu = STC_GLB.LineApproximation(DblCnct[0], DblCnct[1], DblPRSMAX[0], DblPRSMAX[1], pd_pct);
+            }
+            catch (Exception e)
+            {
+                SubMessageOut(1, "Get_M_RPSMAX_Pct: " + e.Message.ToString());
+                kousu = -999.0;
+            }
+
+            return kousu;
+        }
 
     }
 }

@@ -728,11 +728,18 @@ namespace Inst_Const
         public int UpInsert_M_Uoption_Middle(DataTable pdt) { return replaceRows("M_Uoption_Middle", "", pdt); }
         public int UpInsert_M_Uoption_Small(DataTable pdt) { return replaceRows("M_Uoption_Small", "", pdt); }
 
-        /// <summary>Keeps one held value of a kind (T_HoldData).</summary>
-        public int UpInsert_T_HoldData(int pi_HoldKind, string ps_Data)
+        /// <summary>Keeps the held values of a kind (T_HoldData Data1..Data3).</summary>
+        public int UpInsert_T_HoldData(int pi_HoldKind, string[] ps_Data)
         {
             executeRows("DELETE FROM T_HoldData WHERE HoldKind = ?", pi_HoldKind);
-            return executeRows("INSERT INTO T_HoldData (HoldKind, Data1) VALUES (?, ?)", pi_HoldKind, ps_Data);
+            return executeRows("INSERT INTO T_HoldData (HoldKind, Data1, Data2, Data3) VALUES (?, ?, ?, ?)", pi_HoldKind,
+                ps_Data.Length > 0 ? ps_Data[0] : "", ps_Data.Length > 1 ? ps_Data[1] : "", ps_Data.Length > 2 ? ps_Data[2] : "");
+        }
+
+        /// <summary>Adds one row of the estimate destinations (D_Estination).</summary>
+        private int Ins_D_Estination(int pi_Kind, DataRow pdr)
+        {
+            return insertRows("D_Estination", new DataRow[] { pdr });
         }
 
         /// <summary>One drawing item of the wiring DXF output (T_DXF).</summary>
@@ -839,8 +846,9 @@ namespace Inst_Const
                     return false;
                 }
                 using (OleDbCommand lo_Cmd = new OleDbCommand("SELECT * FROM " + ps_Table + " WHERE 1 = 0", cnnect))
+                using (OleDbDataAdapter lo_Adp = new OleDbDataAdapter(lo_Cmd))
                 {
-                    lo_Cmd.ExecuteReader().Close();
+                    lo_Adp.Fill(new DataTable());
                 }
                 return true;
             }

@@ -12,7 +12,7 @@ namespace Inst_Const.CustomTool
 	/// picture, model/name/address text, and terminal labels in three corners chosen by series,
 	/// line mode and future flag.
 	/// </summary>
-	public class IndoorWiredUnit : Control
+	public partial class IndoorWiredUnit : Control
 	{
         private Assembly g_asm = Assembly.GetExecutingAssembly();
 

@@ -8,11 +8,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const.Modure
 {
@@ -160,7 +162,7 @@ namespace Inst_Const.Modure
         /// <param name="pi_xIndex">DB内検出インデックス</param>
         /// <returns>Language名称</returns>
         public string Get_InverterChiller_Uname(int pi_xIndex) {
-            return Commons.STC_GLB.mgo_Dba.Get_Language(33, 1, 2, pi_xIndex);
+            return STC_GLB.mgo_Dba.Get_Language(33, 1, 2, pi_xIndex);
         }
 
         /// <summary>
@@ -277,7 +279,7 @@ namespace Inst_Const.Modure
         public void Set_EditTime_QuotationPrice() {
             if (Utils._dtProject.Rows.Count > 0) {
                 //経過時間
-                Utils._dtProject.Rows[0]["EditTime"] = Commons.STC_GLB.Cnvrt_Double(Utils._dtProject.Rows[0]["EditTime"].ToString()) + this.Get_EditTime_vrfmdb();
+                Utils._dtProject.Rows[0]["EditTime"] = STC_GLB.Cnvrt_Double(Utils._dtProject.Rows[0]["EditTime"].ToString()) + this.Get_EditTime_vrfmdb();
                 //見積金額（C,S）
                 Utils._dtProject.Rows[0]["QuotationPrice"] = this.Get_Total_EstinationPrice_vrfmdb();
             }

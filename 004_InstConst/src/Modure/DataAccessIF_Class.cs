@@ -216,5 +216,17 @@ namespace Inst_Const.Modure
             return STC_GLB.Cnvrt_int(pi_Default, pdt.Rows[0][ps_Column].ToString());
         }
 
+        /// <summary>
+        /// The options of the indoor model whose kind is marked Only_One with the value (e.g. the
+        /// UART kind).
+        /// </summary>
+        public DataTable Get_OptionKInd_OnlyOne_Data(string ps_Series, string ps_INDR_Model, int pi_Only_One)
+        {
+            return selectRows("SELECT M_Option.*, M_OptionKind.Only_One FROM (M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID)"
+                + " INNER JOIN M_OptionKind ON M_Option.Optn_Kind = M_OptionKind.Optn_Kind"
+                + " WHERE M_OPtionCntrl.Series = ? AND M_OPtionCntrl.INDR_Model = ? AND M_OptionKind.Only_One = ?", "M_Option",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_INDR_Model), pi_Only_One);
+        }
+
 }
 }

@@ -8,11 +8,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const.Modure
 {
@@ -90,7 +92,7 @@ namespace Inst_Const.Modure
             if (_dt.Rows.Count > 0)
             {
                 outValue = _dt.Rows[0]["CtrName_F"].ToString();
-                if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.G)
+                if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.General)
                 {
                     outValue = _dt.Rows[0]["CtrName_G"].ToString();
                 }
@@ -175,8 +177,8 @@ namespace Inst_Const.Modure
 
             // The coefficients only apply with more than four connected units or with the 18 or 20
             // ton capacities. Otherwise both stay 1.
-            if (pi_connectNos > 4 || pi_Outdoor_KindCapa == (int)enm_Capacity.C18ton ||
-                 pi_Outdoor_KindCapa == (int)enm_Capacity.C20ton)
+            if (pi_connectNos > 4 || pi_Outdoor_KindCapa == (int)(enm_Capacity)1 ||
+                 pi_Outdoor_KindCapa == (int)(enm_Capacity)2)
             {
                 int iItem_Kind = STC_GLB.Cnvrt_int(0, ps_INDR_Model);
                 DataTable _dtIn = STC_GLB.mgo_Dba.Get_IndoorSpec(iItem_Kind);
@@ -409,6 +411,22 @@ namespace Inst_Const.Modure
                 return _re;
             }
             return _re;
+        }
+
+        public bool Can_Connect_UART(string ps_Series, string ps_INDR_Model)
+        {
+            bool _bRet = false;
+
+            DataTable _dtLst = DIF.Get_OptionKInd_OnlyOne_Data(Utils._Series, ps_INDR_Model
+                                                                , (int)enm_OnlyOne2.UART);
+            // The UART option is available when the option table has a UART row for this model.
+            // The series argument is not used, and the current series is.
+            if (_dtLst != null && _dtLst.Rows.Count > 0)
+            {
+                _bRet = true;
+            }
+
+            return _bRet;
         }
 
     }

@@ -8,16 +8,18 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const.Modure
 {
     /// <summary>
-    /// State, set-up and drawing engine of the wiring drawing as the design program holds them (own copy, only what this program's wiring screen uses).
+    /// State and set-up of the wiring drawing as the design program holds them (own copy, only what this program's wiring code uses).
     /// </summary>
     public partial class DrawWiring
     {
@@ -2982,6 +2984,37 @@ namespace Inst_Const.Modure
                 }
             }
             return ret;
+        }
+
+        // From 006_InstOutput/src/Modure/DrawWiring.4.cs (Inst_Output, DrawWiring.get_RCGrRCNos).
+        /// <summary>
+        ///　指定したRCGrにあるRemocon台数を返すメソッド
+        /// </summary>
+        /// <param name="pi_RCGr"></param>
+        /// <returns></returns>
+        private int get_RCGrRCNos(int pi_RCGr)
+        {
+            int rcNos = 0;
+            //RC Grでdata View からIndoorを検索し、合計remocon台数をget
+            if (pi_RCGr > 0)
+            {
+                // Counts filled remote slots, zero to two per unit. Rows of dtViwIndoor and
+                // g_IndrUnit are read by the same index. A group of 0 or less gives 0.
+                for (int ii = 0; ii < this.dtViwIndoor.Count; ii++)
+                {
+                    if (g_IndrUnit[ii].RCGr == pi_RCGr)
+                    {
+                        for (int jj = 0; jj < 2; jj++)
+                        {
+                            if (g_IndrUnit[ii].RcType[jj] > 0)
+                            {
+                                rcNos++;
+                            }
+                        }
+                    }
+                }
+            }
+            return rcNos;
         }
 
     }

@@ -8,11 +8,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const.Modure
 {
@@ -2041,6 +2043,166 @@ namespace Inst_Const.Modure
             {
                 return AA;
             }
+        }
+
+        /// <summary>
+        /// calcRelativeHumidity
+        /// </summary>
+        /// <param name="pd_DB"></param>
+        /// <param name="pd_WB"></param>
+        /// <param name="pb_former"></param>
+        /// <returns></returns>
+        public double calcRelativeHumidity(double pd_DB, double pd_WB, bool pb_former = false)
+        {
+            //Former
+            double P, lambda, A, B, vP, vPb, diffTAbs;
+            // The former method uses Magnus constants in base 10 (7.5, 237.3) and a psychrometer
+            // constant of 0.0008 at 1013.25 hPa. The latter uses base e (17.67, 243.5) with a
+            // wet-bulb-dependent correction. The same inputs give slightly different results.
+            if (pb_former)
+            {
+                P = 1013.25;//Atmosphericpressure(hPa)
+                lambda = 0.0008;
+                A = 7.5;
+                B = 237.3;
+
+                // In the former method the depression is taken as an absolute value, so swapping
+                // DB and WB still lowers the vapour pressure. In the latter method diffT is
+                // signed.
+                diffTAbs = Math.Abs(pd_DB - pd_WB);
+
+                //Formula of Vaporpressure
+                vP = 6.11 * Math.Pow(10, ((A * pd_DB) / (B + pd_DB)));
+
+                vPb = 6.11 * Math.Pow(10, ((A * pd_WB) / (B + pd_WB)));
+                vPb -= lambda * P * diffTAbs;
+                // This guards the division. The relative humidity is 100 × actual ÷ saturation
+                // vapour pressure at the dry bulb, and the result is not clamped to the 0–100
+                // range.
+                if (vP == 0)
+                {
+                    return 0;
+                }
+
+                //Formula of RelativeHumidity
+                return (vPb / vP) * 100;
+            }
+
+            //Latter
+
+            double p0 = 1013.23876; //표준대기(기압)
+            double LambdaA = 0.00066; //건습구정수1
+            double LambdaB = 0.00115; //건습구정수2
+            double A_ = 17.67; //Magnus공식상수A
+            double B_ = 243.5; //Magnus공식상수B
+            double diffT = pd_DB - pd_WB;
+
+            //Formula of Vaporpressure
+            double vP_ = 6.112 * Math.Pow(Math.E, (A_ * pd_DB) / (B_ + pd_DB));
+
+            double vPb_ = 6.112 * Math.Pow(Math.E, (A_ * pd_WB) / (B_ + pd_WB));
+            vPb_ -= LambdaA * p0 * diffT * (1 + LambdaB * pd_WB);
+
+            if (vP_ == 0)
+            {
+                return 0;
+            }
+
+            //Formula of RelativeHumidity
+            return (vPb_ / vP_) * 100;
+        }
+
+        /// <summary>
+        /// CnvertDB2WBTemp
+        /// </summary>
+        /// <param name="pd_DB"></param>
+        /// <param name="pd_RH"></param>
+        /// <param name="pb_former"></param>
+        /// <returns></returns>
+        public double CnvertDB2WBTemp(double pd_DB, double pd_RH, bool pb_former = false)
+        {
+            double P, lambda, A, B;
+            double vP;
+            double vPb = 0.0;
+            double Tb = 0.0;
+            // The bisection brackets the wet bulb between absolute zero and the dry bulb. This
+            // relies on the wet-bulb vapour-pressure expression rising with Tb inside that range.
+            double offsetLower = -273.15;
+            double offsetUpper = pd_DB;
+
+            //Former
+            if (pb_former)
+            {
+                P = 1013.25;//Atmosphericpressure(hPa)
+                lambda = 0.0008;
+                A = 7.5;
+                B = 237.3;
+
+                //Formula of Vaporpressure
+                vP = 6.11 * Math.Pow(10, ((A * pd_DB) / (B + pd_DB)));
+                // Target: the actual vapour pressure is the saturation pressure at the dry bulb
+                // scaled by RH in percent. For example, 50 gives half the saturation pressure.
+                vP = vP * pd_RH / 100;
+
+                // At most 1000 halvings. If the 1e-7 tolerance is never met, the last midpoint is
+                // returned anyway.
+                for (int i = 0; i < 1000; i++)
+                {
+                    Tb = (offsetLower + offsetUpper) / 2;
+                    vPb = 6.11 * Math.Pow(10, ((A * Tb) / (B + Tb)));
+                    vPb -= lambda * P * (pd_DB - Tb);
+                    // If the expression at Tb is still below the target, the wet bulb must be
+                    // higher, so the lower bound moves up.
+                    if (vP > vPb)
+                    {
+                        offsetLower = Tb;
+                    }
+                    else
+                    {
+                        offsetUpper = Tb;
+                    }
+
+                    if (Math.Abs(vP - vPb) < 0.0000001)
+                    {
+                        break;
+                    }
+                }
+                return Tb;
+            }
+
+            //Latter
+            double p0 = 1013.23876; //표준대기(기압)
+            double LambdaA = 0.00066; //건습구정수1
+            double LambdaB = 0.00115; //건습구정수2
+            double A_ = 17.67; //Magnus공식상수A
+            double B_ = 243.5; //Magnus공식상수B
+
+            //Formula of Vaporpressure
+            double vP_ = 6.112 * Math.Pow(Math.E, (A_ * pd_DB) / (B_ + pd_DB));
+            // Same target as the former method, but using the base-e saturation curve.
+            vP_ = vP_ * pd_RH / 100;
+            double Tb_ = 0.0;
+            double vPb_ = 0.0;
+            for (int i = 0; i < 1000; i++)
+            {
+                Tb_ = (offsetLower + offsetUpper) / 2;
+                vPb_ = 6.112 * Math.Pow(Math.E, (A_ * Tb_) / (B_ + Tb_));
+                vPb_ -= LambdaA * p0 * (pd_DB - Tb_) * ((1 + LambdaB * Tb_));
+                if (vP_ > vPb_)
+                {
+                    offsetLower = Tb_;
+                }
+                else
+                {
+                    offsetUpper = Tb_;
+                }
+
+                if (Math.Abs(vP_ - vPb_) < 0.0000001)
+                {
+                    break;
+                }
+            }
+            return Tb_;
         }
 
     }

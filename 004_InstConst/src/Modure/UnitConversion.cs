@@ -8,11 +8,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const.Modure
 {
@@ -1236,7 +1238,7 @@ namespace Inst_Const.Modure
         {
           string wss_Val = ps_ModelName.Substring(ii,1);
 
-          if((STC_GLB.Cnvrt_int((int)STC_GLB.enm_ErrDefine.Common_Error,wss_Val)) >= 0)
+          if((STC_GLB.Cnvrt_int((int)enm_ErrDefine.Common_Error,wss_Val)) >= 0)
           {
             ls_model_name = ps_ModelName.Substring(0,ii + 1);
             break;
@@ -2680,13 +2682,13 @@ namespace Inst_Const.Modure
             int UnitCD = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_IndoorCondition]].ToString());
             switch (UnitCD)
             {
-                case (int)enm_IndoorCondition.RH:
+                case (int)enm_IndoorCondition.DBT_RH:
                     ps_Val1 = CnvertActTemperature(STC_GLB.Cnvrt_Double(ps_DBT)); 
                     ps_Val2 = humidity_format(ps_RH);
                     break;
 
 
-                case (int)enm_IndoorCondition.WBT:
+                case (int)enm_IndoorCondition.DBT_WBT:
 
                     double   dWBT;
 
@@ -2731,7 +2733,7 @@ namespace Inst_Const.Modure
                     break;
 
 
-                case (int)enm_IndoorCondition.DP:
+                case (int)enm_IndoorCondition.WBT_RH:
 
 
                     // The first output is the result of CnvertDB2WBTemp, in the display unit. The
@@ -3288,7 +3290,7 @@ namespace Inst_Const.Modure
 
                             // The Global brand preference swaps in the G name. Any other brand
                             // keeps the F name.
-                            if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Global)
+                            if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.General)
                                 dt.Rows[i]["xDXKit"] = dtIndoorInfo.Rows[0]["INDR_Name_G"];
 
                             cCapa = dtIndoorInfo.Rows[0]["C_Capa"].ToString();
@@ -3360,7 +3362,7 @@ namespace Inst_Const.Modure
                                 dt.Rows[i]["xCapaH"] = CnvertActCapacity(value);
                                 dt.Rows[i]["xModel"] = dtIndoorInfo.Rows[0]["INDR_Name_F"];
 
-                                if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Global)
+                                if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.General)
                                     dt.Rows[i]["xModel"] = dtIndoorInfo.Rows[0]["INDR_Name_G"];
 
                                 int nMA = STC_GLB.Cnvrt_int(0, dt.Rows[i]["MA_Flag"].ToString());
@@ -3855,7 +3857,7 @@ namespace Inst_Const.Modure
 
             // The digits come from the RH row of the indoor-condition preference whatever the
             // current mode.
-            string frmt = formatDegit(enm_Preference.enm_IndoorCondition, (int)enm_IndoorCondition.RH);
+            string frmt = formatDegit(enm_Preference.enm_IndoorCondition, (int)enm_IndoorCondition.DBT_RH);
 
             return wRH.ToString(frmt);
 

@@ -8,11 +8,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using static Inst_Const.ClsSTC_GLB;
+using static Inst_Const.ClsSTC_LOG;
 
 namespace Inst_Const.Modure
 {
@@ -106,7 +108,7 @@ namespace Inst_Const.Modure
             SaveFileDialog fdlg = new SaveFileDialog();
             fdlg.Filter = gs_Filter;
             fdlg.Title = STC_GLB.mgo_Dba.Get_Language(41); // "프로젝트 파일로 저장";
-            fdlg.InitialDirectory = _DataFolder;
+            fdlg.InitialDirectory = Utils._DataFolder;
             fdlg.RestoreDirectory = true;
             fdlg.OverwritePrompt = true;
             fdlg.CheckPathExists = true;
