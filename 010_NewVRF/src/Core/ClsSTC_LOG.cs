@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using GalraTra;
 
 namespace NewVRF.ClsSTC_LOG
@@ -34,6 +35,12 @@ namespace NewVRF.ClsSTC_LOG
             mclsLog.LogKeepDays = intKeepDays;
             mclsLog.PurgeFiles();
             mclsLog.Level = Lglevel;
+
+            // Logging writes its queue from a task of its own (Start flushes every few seconds);
+            // a background thread, so it ends with the program.
+            Thread lo_Writer = new Thread(mclsLog.Start);
+            lo_Writer.IsBackground = true;
+            lo_Writer.Start();
         }
         #endregion LogSetting
 
