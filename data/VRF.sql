@@ -280,6 +280,8 @@ CREATE TABLE D_Outdoor (
   [PipeInFlg] INT,
   [DispOrder] INT,
   [ActPLength] DOUBLE,
+  [WiredAuto] INT,
+  [ActualPipe] DOUBLE,
   [SerNo] INT,
   [RfgSysNo] INT,
   [AddFlg] INT,
@@ -293,7 +295,6 @@ CREATE TABLE D_Outdoor (
   [PercialFlg] INT,
   [Parcial_C] INT,
   [Parcial_H] INT,
-  [WiredAuto] INT,
   [HeightDiff] DOUBLE,
   [ActPLength_ft] DOUBLE,
   [HeightDiff_ft] DOUBLE,
@@ -371,7 +372,6 @@ CREATE TABLE D_OutdtIndrTotal (
 );
 CREATE TABLE D_Output_Address (
   [Item] TEXT COLLATE NOCASE,
-  [Address] TEXT COLLATE NOCASE,
   [No] INT
 );
 CREATE TABLE D_Powerboard (
@@ -386,8 +386,8 @@ CREATE TABLE D_Powerline (
 );
 CREATE TABLE D_Project (
   [xIndex] INT,
-  [NewPrjct] INT,
   [voltage] INT,
+  [NewPrjct] INT,
   [SysVersion] TEXT COLLATE NOCASE,
   [PRJ_Name] TEXT COLLATE NOCASE,
   [ManageNo] TEXT COLLATE NOCASE,
@@ -677,8 +677,8 @@ CREATE TABLE M_Controller (
   [DispOrder] INT
 );
 CREATE TABLE M_Controller_Mlt (
-  [CtrName_F] TEXT COLLATE NOCASE,
   [Series] TEXT COLLATE NOCASE,
+  [CtrName_F] TEXT COLLATE NOCASE,
   [CntrllrID] INT
 );
 CREATE TABLE M_Controller_Spec (
@@ -924,6 +924,12 @@ CREATE TABLE M_Help (
   [DispNo] INT,
   [LangKind] INT
 );
+CREATE TABLE M_HtExchngDefVolm (
+  [DefVolume] DOUBLE,
+  [CH_Kind] INT,
+  [Capa_Min] DOUBLE,
+  [Capa_Max] DOUBLE
+);
 CREATE TABLE M_HtExchngVolm (
   [HtExchng_Max] DOUBLE,
   [OutDR_Model] INT,
@@ -1129,6 +1135,12 @@ CREATE TABLE M_LeakageBreaker (
   [CnnctIndr_MaxNos] INT,
   [DisplayMember] TEXT COLLATE NOCASE
 );
+CREATE TABLE M_LeakPLen (
+  [LeakPLen] DOUBLE,
+  [Refg_Kind] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [PPDia] DOUBLE
+);
 CREATE TABLE M_MaterialList (
   [Material_Kind] INT,
   [ItemMsg_No] INT,
@@ -1202,7 +1214,8 @@ CREATE TABLE M_Option (
 CREATE TABLE M_OPtionCntrl (
   [INDR_Model] INT,
   [Series] TEXT COLLATE NOCASE,
-  [Optn_ID] INT
+  [Optn_ID] INT,
+  [Optn_Kind] INT
 );
 CREATE TABLE M_OPtionCntrl_excIndr (
   [Material_Kind] INT,
@@ -1606,6 +1619,7 @@ CREATE TABLE M_RCType (
   [DispOrder] INT,
   [Discon_Flg] INT,
   [LineNos] INT,
+  [RCTypeStName] TEXT COLLATE NOCASE,
   [no_Group] INT,
   [Only_One] INT,
   [DesignRC] INT,
