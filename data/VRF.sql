@@ -372,7 +372,15 @@ CREATE TABLE D_OutdtIndrTotal (
 );
 CREATE TABLE D_Output_Address (
   [Item] TEXT COLLATE NOCASE,
-  [No] INT
+  [No] INT,
+  [VRF_System] INT,
+  [Name] TEXT COLLATE NOCASE,
+  [Model] TEXT COLLATE NOCASE,
+  [Outdoor_M_S] TEXT COLLATE NOCASE,
+  [Floor] TEXT COLLATE NOCASE,
+  [Room] TEXT COLLATE NOCASE,
+  [Comment] TEXT COLLATE NOCASE,
+  [Address] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_Powerboard (
   [BoardIndex] INT
