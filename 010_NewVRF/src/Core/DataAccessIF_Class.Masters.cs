@@ -470,6 +470,86 @@ namespace NewVRF.Modure
         }
         #endregion
 
+        /// <summary>
+        /// The limit row (MAxNos) of the ML outdoor model for the group pi_Nos[1].
+        /// </summary>
+        public DataTable Get_Indoor_LimitNos_ML(string ps_Series, string ps_OutDR_Model, int[] pi_Nos)
+        {
+            return selectRows("SELECT * FROM M_Indoor_LimitNos_ML WHERE Series = ? AND OutDR_Model = ? AND GroupNO = ?", "M_Indoor_LimitNos_ML",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_OutDR_Model), pi_Nos != null && pi_Nos.Length > 1 ? pi_Nos[1] : 0);
+        }
+
+        /// <summary>
+        /// How many groups of the kind the ML outdoor model allows (M_Indoor_MaxLimitNos.MaxNos);
+        /// with no row the count is not limited.
+        /// </summary>
+        public int Get_Indoor_MaxLimitNos(string ps_Series, string ps_OutDR_Model, int pi_Kind)
+        {
+            DataTable ldt = selectRows("SELECT * FROM M_Indoor_MaxLimitNos WHERE Series = ? AND OutDR_Model = ? AND Kind = ?", "M_Indoor_MaxLimitNos",
+                ps_Series, STC_GLB.Cnvrt_int(0, ps_OutDR_Model), pi_Kind);
+            return IntOf(ldt, "MaxNos", int.MaxValue);
+        }
+
+        /// <summary>
+        /// The outdoor temperature range [min, max] of the ML outdoor model (kind 0 the outdoor
+        /// temperature, 1 the intermediate one); with no row the range is not limited.
+        /// </summary>
+        public double[] Get_OutdoorTempLimit_ML(int pi_Kind, string ps_OutDR_Model)
+        {
+            DataTable ldt = selectRows("SELECT * FROM M_OutdoorTempLimit_ML WHERE OutDR_Model = ? AND Kind = ?", "M_OutdoorTempLimit_ML",
+                STC_GLB.Cnvrt_int(0, ps_OutDR_Model), pi_Kind);
+            return new double[] { DoubleOf(ldt, "Temp_Min", double.MinValue), DoubleOf(ldt, "Temp_Max", double.MaxValue) };
+        }
+
+        /// <summary>
+        /// The MCA limits of the outdoor model bound to the combo box (ValueMember the PercialFlg,
+        /// DisplayMember the MCA); the number of entries comes back.
+        /// </summary>
+        public int Make_CombBox_MCALimit(ComboBox cmb, int pi_OutDR_Model)
+        {
+            DataTable ldt = selectRows("SELECT PercialFlg AS ValueMember, MCA AS DisplayMember FROM M_MCALimit WHERE OutDR_Model = ? ORDER BY PercialFlg", "M_MCALimit",
+                pi_OutDR_Model);
+            if (ldt.Columns.Contains("ValueMember"))
+            {
+                cmb.DataSource = ldt;
+                cmb.ValueMember = "ValueMember";
+                cmb.DisplayMember = "DisplayMember";
+            }
+            return ldt.Rows.Count;
+        }
+
+        /// <summary>
+        /// The series' first outdoor type in display order (0 when there is none).
+        /// </summary>
+        public int Get_OutDR_Type_Dispoder_One(string ps_Series)
+        {
+            DataTable ldt = selectRows("SELECT M_OutdrType.OutDR_Type FROM M_OutdrType INNER JOIN Q_OutdrTypeGr ON M_OutdrType.OutDR_Type = Q_OutdrTypeGr.OutDR_Type"
+                + " WHERE Q_OutdrTypeGr.Series = ? AND (M_OutdrType.Discon_Flg = 0 Or M_OutdrType.Discon_Flg Is Null) ORDER BY M_OutdrType.DispOrder", "M_OutdrType", ps_Series);
+            return IntOf(ldt, "OutDR_Type", 0);
+        }
+
+        /// <summary>
+        /// The networks of the series with their connected units (D_Network joined with
+        /// D_NetworkDetail), by network.
+        /// </summary>
+        public DataTable Get_D_Network_NettworkDetail(string ps_Series)
+        {
+            return selectRows("SELECT D_Network.NetW_Index, D_Network.NetW_ExtnNo, D_Network.CntrllrID, D_NetworkDetail.Cnct_Index, D_Network.Series"
+                + " FROM D_Network INNER JOIN D_NetworkDetail ON D_Network.Series = D_NetworkDetail.Series AND D_Network.NetW_Index = D_NetworkDetail.NetW_Index"
+                + " WHERE D_Network.Series = ? ORDER BY D_Network.NetW_Index, D_NetworkDetail.Cnct_Index", "D_Network", ps_Series);
+        }
+
+        /// <summary>
+        /// The drawn line of the signal kind (T_DXF_New) that runs through the point at the same
+        /// height, for the outdoor unit.
+        /// </summary>
+        public DataTable Get_TDXF_New_Pipe_SignalLine2RbMult(string ps_Outdr_Index, string ps_Series, int pi_PosX, int pi_PosY, int pi_DXFKind)
+        {
+            return selectRows("SELECT * FROM T_DXF_New WHERE Outdr_Index = ? AND Series = ? AND DXFKind = ? AND PosY_1 = ? AND PosX_1 <= ? AND PosX_2 >= ?"
+                + " ORDER BY SeqNo", "T_DXF_New",
+                STC_GLB.Cnvrt_int(0, ps_Outdr_Index), ps_Series, pi_DXFKind, pi_PosY, pi_PosX, pi_PosX);
+        }
+
         #region 乾湿球(ML,SN 室外機グループ)
         /// <summary>
         /// The dry/wet-bulb group of the outdoor model (M_DWC_Group.GroupNO); with no model, any
