@@ -300,7 +300,8 @@ namespace NewVRF.Forms
             this.Activated += new System.EventHandler(this.Menu_Form_Activated);
             // Mono raises no Activated for this first form when no window manager gives it the
             // focus; Shown runs the same start once (gb_InitFlg), and Activated then finds it done.
-            this.Shown += new System.EventHandler(this.Menu_Form_Activated);
+            // It is posted to the message loop, as Activated is, so its errors reach ThreadException.
+            this.Shown += (s, e) => this.BeginInvoke(new System.EventHandler(this.Menu_Form_Activated), s, e);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Menu_Form_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
