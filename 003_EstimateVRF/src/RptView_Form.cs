@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
 using GrapeCity.ActiveReports.Export.Excel.Section;
 

@@ -39,6 +39,7 @@ namespace NewVRF
 		notselectModel,     // Model未選択時
         PipingError,               // 配管図入力エラー
         HiLowLimitErrorTemp,       // リミットオーバー（多数居室用）
+        PDFエラー,                 // 帳票の出力エラー (Estimate_VRF)
 
     }
 }

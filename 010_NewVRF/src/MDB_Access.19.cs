@@ -1595,6 +1595,13 @@ namespace NewVRF
         }
 
         /// <summary>
+        /// The estimate's display items and header/footer as the estimate screen holds them for
+        /// its preview (Estimate_VRF reads them).
+        /// </summary>
+        public DataTable D_Est_DispInfo;
+        public DataTable D_Est_Header_Footer;
+
+        /// <summary>
         /// Empties the language table of the open MDB (the updater then reloads it from the
         /// language files).
         /// </summary>
