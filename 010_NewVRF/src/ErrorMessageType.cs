@@ -40,6 +40,9 @@ namespace NewVRF
         PipingError,               // 配管図入力エラー
         HiLowLimitErrorTemp,       // リミットオーバー（多数居室用）
         PDFエラー,                 // 帳票の出力エラー (Estimate_VRF)
+        XMLFileFormatNGMSG,        // プロジェクトファイルの形式が不正 (VRF_FM)
+        XMLFileVersionNGMSG,       // プロジェクトファイルとMDBのバージョン不一致 (VRF_FM)
+        FailureReadingInXML,       // プロジェクトファイルの読込み失敗 (VRF_FM)
 
     }
 }

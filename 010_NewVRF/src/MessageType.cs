@@ -15,6 +15,7 @@ namespace NewVRF
         ChangeInputType,    // 入力方式
 		PrjDataChange,		// 2020/6/13 プロジェクトファイルの項目変更メッセージ
 		ShiftPiping,		// 2020/12/5 配管図階層移動メッセージ
+		XMLFileCancel,		// 終了時、プロジェクトファイルに保存する? (はい/いいえ/キャンセル)
 
     }
 }

@@ -97,6 +97,7 @@ namespace NewVRF
         Others = 5,
         Licence_FAQ =6,
         DeleteHist =7,
+        Faq = 8,    // FAQフォルダ名 (VRF_FM)
     }
 
     /// <summary>

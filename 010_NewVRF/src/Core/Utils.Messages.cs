@@ -55,6 +55,9 @@ namespace NewVRF
                 case ErrorMessageType.notselectType: ls_Msg = "Select the type."; break;
                 case ErrorMessageType.notselectModel: ls_Msg = "Select the model."; break;
                 case ErrorMessageType.PipingError: ls_Msg = "The piping input has an error. {0}"; break;
+                case ErrorMessageType.XMLFileFormatNGMSG: ls_Msg = "The format of the project file is not correct."; break;
+                case ErrorMessageType.XMLFileVersionNGMSG: ls_Msg = "The version of the project file does not match the database. ({0})"; break;
+                case ErrorMessageType.FailureReadingInXML: ls_Msg = "The project file could not be read."; break;
                 default: ls_Msg = "{0}"; break;
             }
             object[] lo_Args = new object[Math.Max(ps_Args == null ? 0 : ps_Args.Length, 3)];
@@ -84,6 +87,7 @@ namespace NewVRF
                 case MessageType.ChangeInputType: return "Change the input method?";
                 case MessageType.PrjDataChange: return "The items of the project file have changed.";
                 case MessageType.ShiftPiping: return "Move the piping drawing to the other level?";
+                case MessageType.XMLFileCancel: return "The project has changed. Save it to the project file?";
                 default: return pe_Type.ToString();
             }
         }
