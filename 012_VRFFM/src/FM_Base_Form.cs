@@ -1,6 +1,7 @@
 using NewVRF;
 using NewVRF.Forms;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using System;
 using System.Data;
 using System.Drawing;
@@ -313,7 +314,7 @@ namespace VRF_FM
 		{
 			CommonModule commonModule = new CommonModule();
 			int[] array = new int[2];
-			bool flag = commonModule.Get_DisplaySize(FM_Base_Form._DispForm, ref array);
+			bool flag = commonModule.Get_DisplaySize(FM_Base_Form._DispForm, out array);
 			if (pb_frced)
 			{
 				flag = true;

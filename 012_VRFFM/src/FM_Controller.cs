@@ -2,7 +2,7 @@ using NewVRF;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using static NewVRF.ClsSTC_GLB;
+using NewVRF.ClsSTC_GLB;
 namespace VRF_FM //VRF F/M
 {
     public class FM_Controller
@@ -23,8 +23,8 @@ namespace VRF_FM //VRF F/M
         public void InitializeControl(int pi_Kind)
         {
             ///여기	Controller DB 미리 저장하게 한다.
-            STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series);
-            int[] ln = STC_GLB.mgo_Dba.get_AllIndoorNos($"{Utils._Series}");
+            STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, false);
+            int ln = STC_GLB.mgo_Dba.get_AllIndoorNos($"{Utils._Series}", "");
             DataTable Dt = STC_GLB.mgo_Dba.Get_ControllerMS($"{Utils._Series}");      //원격제어기 갯수.. 
             for (int i = 0; i < Dt.Rows.Count; i++)
             {
@@ -64,7 +64,7 @@ namespace VRF_FM //VRF F/M
             foreach (Control el in loc_Ctl)
             {
                 // Controls are matched by their type name as text.
-                if (el.GetType().Name == enm_Control.FJ_ControllerUnit.ToString())
+                if (el.GetType().Name == enm_Control.FM_ControllerUnit.ToString())
                 {
                     (el as FM_ControllerUnit).reDispSpec();    //여기하면 에러남		(주의)반드시 DB저장한 후에 실행할 것
                 }

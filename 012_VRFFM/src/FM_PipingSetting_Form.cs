@@ -7,6 +7,7 @@ using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using VRF_FM.Resources;
 
 namespace VRF_FM

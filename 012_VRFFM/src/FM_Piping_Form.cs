@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using NewVRF.Forms;
 using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 using NewVRF.CustomTool;
 using NewVRF.ClsSTC_GLB;
 using VRF_FM.Resources;
@@ -425,8 +426,8 @@ namespace VRF_FM
                             // Minimum check: the measured length is rounded up and must still
                             // reach the limit; rounding up keeps a value just under the limit by
                             // less than the display precision from being flagged.
-                            double ld_MaxPipeLength = uc.formatStdDegitRoundUp(enm_Preference._Length, g_IndrPPList[0].MainPP );
-                            if (ld_MaxPipeLength < uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                            double ld_MaxPipeLength = uc.formatStdDegitRoundUp(enm_Preference.enm_Length, g_IndrPPList[0].MainPP );
+                            if (ld_MaxPipeLength < uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                             {
                                 lb_Ret = false;
                                 STC_GLB.mgo_Dba.Ins_PpLengthErr(9, 2, 0, ld_v.ToString());
@@ -438,7 +439,7 @@ namespace VRF_FM
                         if (g_OutdrPipeLength.Count > 0)
                         {
                             // 최장배관은 본배관 길이와 최장 실내기와의 길이를 합산하여야 한다.
-                            if (uc.formatStdDegitRoundUp(enm_Preference._Length, g_OutdrPipeLength[0]) < uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                            if (uc.formatStdDegitRoundUp(enm_Preference.enm_Length, g_OutdrPipeLength[0]) < uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                             {
                                 lb_Ret = false;
                                 STC_GLB.mgo_Dba.Ins_PpLengthErr(9, 2, 0, ld_v.ToString());
@@ -451,7 +452,7 @@ namespace VRF_FM
                 {
                     // Maximum check: the measured length is rounded down before comparing, so a
                     // value over the limit only by less than the display precision is not flagged.
-                    if (uc.formatStdDegitRoundDown(enm_Preference._Length, gd_TtlPPLength) > uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                    if (uc.formatStdDegitRoundDown(enm_Preference.enm_Length, gd_TtlPPLength) > uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                     {
                         lb_Ret = false;
                         STC_GLB.mgo_Dba.Ins_PpLengthErr(2, 1, gi_MaxPlengthIndrIdx, ld_v.ToString());
@@ -474,7 +475,7 @@ namespace VRF_FM
                     liCount = 0;
                     for (int idx = 0; idx < g_dtViwIndr.Count; idx++)
                     {
-                        if (uc.formatStdDegitRoundDown(enm_Preference._Length, ld_PLength + g_IndrPipeLength[idx]) > uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                        if (uc.formatStdDegitRoundDown(enm_Preference.enm_Length, ld_PLength + g_IndrPipeLength[idx]) > uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                         {
                             lb_Ret = false;
                             liCount++;
@@ -509,7 +510,7 @@ namespace VRF_FM
                                 // they are shifted down by one to index g_IndrPPList.
                                 if (li_IdrIdx > 0)
                                 {
-                                    if (uc.formatStdDegitRoundUp( enm_Preference._Length, g_IndrPPList[li_IdrIdx - 1].CrntPP ) < uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                                    if (uc.formatStdDegitRoundUp( enm_Preference.enm_Length, g_IndrPPList[li_IdrIdx - 1].CrntPP ) < uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                                     {
                                         lb_Ret = false;
                                         liCount++;
@@ -520,7 +521,7 @@ namespace VRF_FM
                                             break;
                                         STC_GLB.mgo_Dba.Ins_PpLengthErr(11, 1, li_IdrIdx - 1, ld_v.ToString());
                                     }
-                                    if (uc.formatStdDegitRoundDown(enm_Preference._Length, g_IndrPPList[li_IdrIdx - 1].CrntPP ) > uc.formatstdDegitDouble(enm_Preference._Length, ld_max))
+                                    if (uc.formatStdDegitRoundDown(enm_Preference.enm_Length, g_IndrPPList[li_IdrIdx - 1].CrntPP ) > uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_max))
                                     {
                                         lb_Ret = false;
                                         liCount++;
@@ -544,7 +545,7 @@ namespace VRF_FM
                     {
                         ld_PLength = ld_PLength + g_OutdrPipeLength[0];
                     }
-                    if (uc.formatStdDegitRoundDown(enm_Preference._Length, ld_PLength) > uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                    if (uc.formatStdDegitRoundDown(enm_Preference.enm_Length, ld_PLength) > uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                     {
                         lb_Ret = false;
                         STC_GLB.mgo_Dba.Ins_PpLengthErr(10, 2, 1, ld_v.ToString());
@@ -572,7 +573,7 @@ namespace VRF_FM
                             }
                         }
                     }
-                    if (uc.formatStdDegitRoundDown(enm_Preference._Length, ld_PLength) > uc.formatstdDegitDouble(enm_Preference._Length, ld_v))
+                    if (uc.formatStdDegitRoundDown(enm_Preference.enm_Length, ld_PLength) > uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                     {
                         lb_Ret = false;
                         STC_GLB.mgo_Dba.Ins_PpLengthErr(13, 1, 1, ld_v.ToString());
@@ -597,8 +598,8 @@ namespace VRF_FM
                 // value; both sides are first rounded to the charge display precision.
                 if (dg_CheckRefgBase > 0)
                 {
-                    ld_v = uc.formatstdDegitDouble(enm_Preference._Charge_1, ld_v);
-                    ld_RefgFuct = uc.formatstdDegitDouble(enm_Preference._Charge_1, ld_RefgFuct);
+                    ld_v = uc.formatstdDegitDouble(enm_Preference.enm_Weight, ld_v);
+                    ld_RefgFuct = uc.formatstdDegitDouble(enm_Preference.enm_Weight, ld_RefgFuct);
 
                     if (ld_v > 0 && ld_RefgFuct > ld_v)
                     {
@@ -1597,7 +1598,7 @@ namespace VRF_FM
                 this.lbl_ActPLengthAct.Text = uc.CnvertActLemgth(ld_PplengthHi, false) + ls;
                 // A mismatch between the entered actual length and the computed value turns both
                 // labels red and shows the status message.
-                if (uc.formatstdDegitDouble(enm_Preference._Length, STC_GLB.Cnvrt_Double(gs_ActPLength)) != ld_PLength1)
+                if (uc.formatstdDegitDouble(enm_Preference.enm_Length, STC_GLB.Cnvrt_Double(gs_ActPLength)) != ld_PLength1)
                 {
                     tMainColor = Color.Red;
                     String ls_msg = STC_GLB.mgo_Dba.Get_Language(209);
@@ -2172,7 +2173,7 @@ namespace VRF_FM
 
         private void button2_Click(object sender, EventArgs e)
         {
-            if (Utils.ShowYesDialog(MessageType._ResetPLength) == DialogResult.Yes)
+            if (Utils.ShowYesDialog(MessageType.ResetPipeLength) == DialogResult.Yes)
             {
                 Rest_PipeLength();
             }
@@ -2211,7 +2212,7 @@ namespace VRF_FM
 
         private int disp_PPErrorGrid()
         {
-            gdt_PPError = STC_GLB.mgo_Dba.PipeLengthError;
+            gdt_PPError = STC_GLB.mgo_Dba.get_PipeLengthError();
             int li_RowCount = gdt_PPError.Rows.Count;
             if (li_RowCount > 0)
             {
@@ -2377,7 +2378,7 @@ namespace VRF_FM
             CommonModule cm = new CommonModule();
             Utils._dtRowOutdoor["realActPLength"] = pd_MxLngth;
             cm.set_realActPLength2dstOutdoor(Utils._dtRowOutdoor["Outdr_Index"].ToString(), pd_MxLngth);
-            gCF_Piping.drawP_ActPLength = _drawP;
+            gCF_Piping.set_drawP_ActPLength(_drawP);
         }
 
         private void PipeLengthChange()

@@ -26,7 +26,7 @@ namespace VRF_FM
             // here.
             if (args.Length == 0)
             {
-                MessageBox.Show("Please start from the DesignSimulator.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Please start from the DesignSimulator.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             else
@@ -43,10 +43,10 @@ namespace VRF_FM
             bool newmutex;
             // Holding the named mutex for the life of the process marks this copy as running; a
             // second launch sees newmutex false and exits before creating any window.
-            _mutex = new System.Threading.Mutex(true, Resources.APP_NAME, out newmutex);
+            _mutex = new System.Threading.Mutex(true, Properties.Resources.APP_NAME, out newmutex);
             if (newmutex == false)
             {
-                MessageBox.Show("A multiple running is not possible.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);                
+                MessageBox.Show("A multiple running is not possible.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);                
 
                 return;
             }

@@ -14,6 +14,61 @@ namespace NewVRF.Modure
     {
         #region PipeLength
 
+        /// <summary>
+        /// pi_Kind 0 stores an outdoor-unit length; pi_idx is 1-based, except that the pair (2, 1)
+        /// maps to slot 3. Example: pi_idx 1 maps to slot 0, and (2, 1) maps to slot 3.
+        /// </summary>
+        public void Set_PipeLength(int pi_Kind, int pi_idx, int pi_dan, string ps_Length)
+        {
+            if (pi_Kind == 0)
+            {
+                int lb_idx;
+                //실외기 배관 세관장
+                //실외기
+                if (pi_idx == 2 && pi_dan == 1)
+                {
+                    lb_idx = 3;
+                }
+                else {
+                    lb_idx = pi_idx - 1;
+                }
+                g_outdrPLength[lb_idx] = ps_Length;
+                disp_OudrPPLength(lb_idx);                
+            }
+            else
+            {//실내기 세관장
+
+                // With a header at stage 1 the valid stage ranges shift: stages from Count + 1 up
+                // are the unit's own end pipe, and stages up to Count - 1 are branch pipes.
+                // Without a header, Count splits the two.
+                int bb = g_IndrUnit[pi_idx].DanGrNo.Count;
+                int b02 = g_IndrUnit[pi_idx].DanGrNo.Count;
+                if (HasHeader(g_IndrUnit[pi_idx], 1))
+                {
+                    bb = g_IndrUnit[pi_idx].DanGrNo.Count + 1;
+                    b02 = g_IndrUnit[pi_idx].DanGrNo.Count - 1;
+                }
+
+                if (bb <= pi_dan)
+                {
+                    g_IndrUnit[pi_idx].PipeDLngth = ps_Length;
+                    //배관 세관장 값 Display
+                    disp_CurrentPPLength(pi_idx);                    
+                }
+                else if (b02 >= pi_dan )
+                {
+                    // A branch length is kept only when that stage's diameter label was placed (X
+                    // > 0), since its display is anchored there; otherwise the input is dropped.
+                    if( g_IndrUnit[pi_idx].PipeDiameter[pi_dan][0].X >0)
+                    {
+                        g_IndrUnit[pi_idx].PipeCLength[pi_dan] = ps_Length;
+                        //배관 세관장 값 Display
+                        disp_PCLength(pi_idx , pi_dan);
+                    }                    
+                }
+            }
+        }
+
         //内部基配管入力
         public void Set_PipeLength_V2(int pi_Kind, int pi_idx, int pi_dan, string ps_Length, int pi_PosX, int pi_PosY)
         {
