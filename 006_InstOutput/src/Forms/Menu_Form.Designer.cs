@@ -59,6 +59,9 @@ namespace Inst_Output.Forms
             Name = "Menu_Form";
             Load += new System.EventHandler(Menu_Form_Load);
             Activated += new System.EventHandler(Menu_Form_Activated);
+            // Mono raises no Activated for this first form when no window manager gives it the focus;
+            // Shown runs the same start once (gb_InitFlg); Activated then finds it done.
+            Shown += new System.EventHandler(Menu_Form_Activated);
             FormClosed += new System.Windows.Forms.FormClosedEventHandler(Menu_Form_FormClosed);
             ResumeLayout(false);
             PerformLayout();
