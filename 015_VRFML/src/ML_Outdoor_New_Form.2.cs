@@ -610,7 +610,7 @@ namespace VRF_ML
                     case 35:
                     case 36:
                     case 37:
-                        lenmPreference = enm_Preference.TemperatureDifferent;
+                        lenmPreference = enm_Preference.enm_Temperature;
                         li_MessageIndex = 0;
                         break;
                     case 33:

@@ -443,7 +443,7 @@ namespace VRF_ML
                     case 1:
                     case 2:
                     case 5:
-                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.g_ud1Val, i_PipeType, i);
+                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.enm_Temperature, i_PipeType, i);
                         break;
 
                     case 3:
@@ -458,7 +458,7 @@ namespace VRF_ML
                     case 12:
                     case 14:
                     case 17:
-                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.g_ud2Val, i_PipeType, 101);
+                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.enm_Length, i_PipeType, 101);
                         break;
                     case 7:
                     case 9:
@@ -466,13 +466,13 @@ namespace VRF_ML
                     case 13:
                     case 15:
                     case 18:
-                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.g_ud2Val, i_PipeType, 102);
+                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.enm_Length, i_PipeType, 102);
                         break;
 
                     case 16:
                     case 19:
                     case 20:
-                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.g_ud2Val, i_PipeType, 103);
+                        m_objNmTxtDigit.Do_DigitFormat(NewVRF.enm_Preference.enm_Length, i_PipeType, 103);
                         break;
                 }
 

@@ -330,7 +330,7 @@ namespace VRF_SN
 
                 // The aperture ratio is formatted with the digit count from the Aperture
                 // preference, at least 2 by the argument passed.
-                string format = UC.formatDegit(enm_Preference.Aperture,2);
+                string format = UC.formatDegit(enm_Preference.eum_Pct,2);
 
                 string t_v = STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["Aperture_Ratio"].ToString()).ToString(format);
                 NumericTextBox(13).Text = t_v;

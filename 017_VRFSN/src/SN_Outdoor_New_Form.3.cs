@@ -411,7 +411,7 @@ public partial class SN_Outdoor_New_Form : Form
 		Utils._dtRowIndoor["Aperture_Ratio"] = DBNull.Value;
 		if (double.TryParse(this.NumericTextBox(13).Text, out num))
 		{
-			string format = this.UC.formatDegit(enm_Preference.lenth3, 2);
+			string format = this.UC.formatDegit(enm_Preference.eum_Pct, 2);
 			string value = STC_GLB.Cnvrt_Double(this.NumericTextBox(13).Text).ToString(format);
 			Utils._dtRowIndoor["Aperture_Ratio"] = value;
 		}
@@ -511,7 +511,7 @@ public partial class SN_Outdoor_New_Form : Form
 	{
 		CF_Outdoor_New cf_Outdoor_New = new CF_Outdoor_New();
 		int methodKind = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[6]].ToString());
-		int decimalPlace = this.UC.decimalDegit(enm_Preference.Output, methodKind);
+		int decimalPlace = this.UC.decimalDegit(enm_Preference.enm_Capacity, methodKind);
 		// Required and actual values are rounded to the same output precision before comparing.
 		// This way values that show as equal stay black. For example, with 2 places, 12.344
 		// required and 12.336 actual both become 12.34, so the label is not red.
@@ -571,18 +571,18 @@ public partial class SN_Outdoor_New_Form : Form
 	private void disp_IndrIcon()
 	{
 		ImageClass imageClass = new ImageClass();
-		this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.NulImag);
+		this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.Normal);
 		// The icon checks run in priority order: status 2 first, then manual selection, then
 		// discontinuance. When none applies, the blank image set above stays.
 		if (Utils._dtRowIndoor["Indr_Status"].ToString() == "2")
 		{
-			this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.LowEff2015);
+			this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.Error);
 		}
 		else
 		{
 			if (Utils._dtRowIndoor["MA_Flag"].ToString() == "1")
 			{
-				this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.ExObject);
+				this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.Manual);
 			}
 			else
 			{
@@ -591,7 +591,7 @@ public partial class SN_Outdoor_New_Form : Form
 				// image.
 				if (num == -1)
 				{
-					this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.DisCont);
+					this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.Discon);
 				}
 			}
 		}
