@@ -2975,6 +2975,8 @@ namespace Inst_Output.Forms
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Load += new System.EventHandler(this.PipingRecalc_Form_Load);
             this.Activated += new System.EventHandler(this.PipingRecalc_Form_Activated);
+            // Mono raises no Activated without a window manager; Shown runs the same first start (guarded by the flag).
+            this.Shown += new System.EventHandler(this.PipingRecalc_Form_Activated);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -112,6 +112,8 @@ namespace Inst_Output.Forms
 
             Load += new EventHandler(Room_MultiSet_Form_Load);
             Activated += new EventHandler(Room_MultiSet_Form_Activated);
+            // Mono raises no Activated without a window manager; Shown runs the same first start (guarded by the flag).
+            Shown += new EventHandler(Room_MultiSet_Form_Activated);
             FormClosing += new FormClosingEventHandler(Room_MultiSet_Form_FormClosing);
             // All three buttons share one handler, which picks the action by control name.
             this.button1.Click += new System.EventHandler(this.button_Click);
