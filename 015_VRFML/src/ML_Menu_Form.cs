@@ -150,7 +150,7 @@ namespace VRF_ML
                 else
                 {
                     // The message shows the resource path as given, not the combined full path.
-                    Utils.ShowErrorMessage(ErrorMessageType.PrgCallFailed , path);
+                    Utils.ShowErrorMessage(ErrorMessageType.NotExistProgram , path);
                 }
 
             }
@@ -177,7 +177,7 @@ namespace VRF_ML
                 }
                 else
                 {
-                    Utils.ShowErrorMessage(ErrorMessageType.PrgCallFailed, path);
+                    Utils.ShowErrorMessage(ErrorMessageType.NotExistProgram, path);
                 }
 
             }
@@ -219,7 +219,7 @@ namespace VRF_ML
                     }
                     else
                     {
-                        Utils.ShowErrorMessage(ErrorMessageType.PrgCallFailed ,path);
+                        Utils.ShowErrorMessage(ErrorMessageType.NotExistProgram ,path);
                     }
                 }
             }

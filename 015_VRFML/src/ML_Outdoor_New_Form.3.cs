@@ -289,7 +289,7 @@ namespace VRF_ML
             if (txt_Name.Text.Trim() == "")
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(9);      //名称
-                errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
             }
@@ -302,7 +302,7 @@ namespace VRF_ML
                 if (b_RC == false)
                 {
                     errMsg = STC_GLB.mgo_Dba.Get_Language(45);      // 外気温
-                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                     return false;
                 }
@@ -312,7 +312,7 @@ namespace VRF_ML
             if (combType.SelectedItem == null)
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(642);      // With this combination of models, proper refrigerant piping cannot be connected. Select another models.
-                errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                 return false;
             }
@@ -383,7 +383,7 @@ namespace VRF_ML
                             if (textBox_Name(i + 1).Text == "")
                             {
                                 errMsg = STC_GLB.mgo_Dba.Get_Language(9);      // 機器名称
-                                errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                                errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                                 STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                 return false;
                             }
@@ -397,7 +397,7 @@ namespace VRF_ML
                                 if (NumericTextBox(6 + 2 * i + ii).Text.Trim() == "")
                                 {
                                     errMsg = STC_GLB.mgo_Dba.Get_Language(176);      // 主管分岐前 ?????????????
-                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                     return false;
                                 }
@@ -407,7 +407,7 @@ namespace VRF_ML
                                     if (dPVAL < 0)
                                     {
                                         errMsg = STC_GLB.mgo_Dba.Get_Language(176);      // 主管分岐前
-                                        errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                                        errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                                         STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                         return false;
                                     }
@@ -416,7 +416,7 @@ namespace VRF_ML
                                 if (dLEVAL < 0)
                                 {
                                     errMsg = STC_GLB.mgo_Dba.Get_Language(130);      // 分岐後
-                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                     return false;
                                 }
@@ -427,7 +427,7 @@ namespace VRF_ML
                                 if (b_RC == false)
                                 {
                                     errMsg = STC_GLB.mgo_Dba.Get_Language(176);      // 主管分岐前
-                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                     return false;
                                 }
@@ -435,7 +435,7 @@ namespace VRF_ML
                                 if (b_RC == false)
                                 {
                                     errMsg = STC_GLB.mgo_Dba.Get_Language(130);      // 分岐後
-                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.must, new string[] { errMsg });
+                                    errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
                                     STC_GLB.StsStrp_NG(stsStrip, errMsg);
                                     return false;
                                 }

@@ -141,7 +141,7 @@ namespace VRF_SN
                 }
                 else
                 {
-                    Utils.ShowErrorMessage(NewVRF.ErrorMessageType.FailnamePrgIsNotFound, temp);
+                    Utils.ShowErrorMessage(NewVRF.ErrorMessageType.NotExistProgram, temp);
                 }
             }
             //「フリー見積もり」へボタンをクリックした場合
@@ -167,7 +167,7 @@ namespace VRF_SN
                 }
                 else
                 {
-                    Utils.ShowErrorMessage(NewVRF.ErrorMessageType.FailnamePrgIsNotFound, temp);
+                    Utils.ShowErrorMessage(NewVRF.ErrorMessageType.NotExistProgram, temp);
                 }
             }
             else
@@ -177,7 +177,7 @@ namespace VRF_SN
                 {
                     // Yes writes the history file, No closes without saving, and Cancel opens the
                     // menu program without saving.
-                    DialogResult result = Utils.ShowYesNoCancrlDialog(NewVRF.MessageType.Question_Save_ConnectSubMaster);
+                    DialogResult result = Utils.ShowYesNoCancrlDialog(NewVRF.MessageType.XMLFileCancel);
                     if (result == DialogResult.Yes)
                     {
                         //入力履歴ファイルの書き込み処理
@@ -203,7 +203,7 @@ namespace VRF_SN
                         }
                         else
                         {
-                            Utils.ShowErrorMessage(NewVRF.ErrorMessageType.FailnamePrgIsNotFound, temp);
+                            Utils.ShowErrorMessage(NewVRF.ErrorMessageType.NotExistProgram, temp);
                         }
                     }
                 }

@@ -92,7 +92,7 @@ public partial class SN_Outdoor_New_Form : Form
 		if (this.txt_Name.Text.Trim() == "")
 		{
 			text = STC_GLB.mgo_Dba.Get_Language(9);
-			text = Utils.get_ErrorMessage(ErrorMessageType.RequiredMessage, new string[]
+			text = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[]
 			{
 				text
 			});
@@ -114,7 +114,7 @@ public partial class SN_Outdoor_New_Form : Form
 				if (!STC_GLB.Isnumeric(this.NumericTextBox(i).Text))
 				{
 					text = STC_GLB.mgo_Dba.Get_Language(45);
-					text = Utils.get_ErrorMessage(ErrorMessageType.NotNumberMessage, new string[]
+					text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 					{
 						text
 					});
@@ -131,7 +131,7 @@ public partial class SN_Outdoor_New_Form : Form
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(9).Text))
 			{
 				text = STC_GLB.mgo_Dba.Get_Language(20);
-				text = Utils.get_ErrorMessage(ErrorMessageType.NotNumberMessage, new string[]
+				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
 					text
 				});
@@ -141,7 +141,7 @@ public partial class SN_Outdoor_New_Form : Form
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(10).Text))
 			{
 				text = STC_GLB.mgo_Dba.Get_Language(21);
-				text = Utils.get_ErrorMessage(ErrorMessageType.NotNumberMessage, new string[]
+				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
 					text
 				});
@@ -166,7 +166,7 @@ public partial class SN_Outdoor_New_Form : Form
 			if (this.UC.ft2m(this.NumericTextBox(12).Text) < 0.0)
 			{
 				text = STC_GLB.mgo_Dba.Get_Language(130);
-				text = Utils.get_ErrorMessage(ErrorMessageType.NotNumberMessage, new string[]
+				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
 					text
 				});
@@ -179,7 +179,7 @@ public partial class SN_Outdoor_New_Form : Form
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(11).Text))
 			{
 				text = STC_GLB.mgo_Dba.Get_Language(129);
-				text = Utils.get_ErrorMessage(ErrorMessageType.NotNumberMessage, new string[]
+				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
 					text
 				});
@@ -189,7 +189,7 @@ public partial class SN_Outdoor_New_Form : Form
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(12).Text))
 			{
 				text = STC_GLB.mgo_Dba.Get_Language(130);
-				text = Utils.get_ErrorMessage(ErrorMessageType.NotNumberMessage, new string[]
+				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
 					text
 				});

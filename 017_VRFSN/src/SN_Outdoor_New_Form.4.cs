@@ -45,7 +45,7 @@ namespace VRF_SN
                 // only in its hidden decimals therefore still passes.
                 if ((num3 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, num) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num3)))
                 {
-                    msg = Utils.get_ErrorMessage(ErrorMessageType.ValueInRangeErr, new string[] { 
+                    msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { 
                         this.UC.CnvertActLemgth(num4, false), this.UC.CnvertActLemgth(num3, false)
                      });
                     this.NumericTextBox(11).set_errorProvider = msg;
@@ -60,7 +60,7 @@ namespace VRF_SN
                 }
                 if ((num3 > 0.0) && (this.UC.formatStdDegitRoundUp(enm_Preference.enm_Length, num) < this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num4)))
                 {
-                    msg = Utils.get_ErrorMessage(ErrorMessageType.ValueInRangeErr, new string[] { 
+                    msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { 
                         this.UC.CnvertActLemgth(num4, false), this.UC.CnvertActLemgth(num3, false)
                      });
                     this.NumericTextBox(11).set_errorProvider = msg;
@@ -76,7 +76,7 @@ namespace VRF_SN
                 double num5 = STC_GLB.Cnvrt_Double(table.Rows[0]["Lmt_PipeHL"].ToString());
                 if ((num5 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, num2) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num5)))
                 {
-                    msg = Utils.get_ErrorMessage(ErrorMessageType.ValueInRangeErr, new string[] { "0", this.UC.CnvertActLemgth(num5, false) });
+                    msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { "0", this.UC.CnvertActLemgth(num5, false) });
                     this.NumericTextBox(12).set_errorProvider = msg;
                     STC_GLB.StsStrp_NG(this.stsStrip, msg);
                     if (pb_focus)
@@ -609,7 +609,7 @@ namespace VRF_SN
                     string[] strArray = new string[1];
                     string str = STC_GLB.mgo_Dba.Get_Language(0x628);
                     strArray[0] = str;
-                    str = Utils.get_ErrorMessage(ErrorMessageType.IsNaN, strArray);
+                    str = Utils.get_ErrorMessage(ErrorMessageType.FormatError, strArray);
                     STC_GLB.StsStrp_NG(this.stsStrip, str);
                     this.NumericTextBox(13).set_errorProvider = str;
                     this.NumericTextBox(13).Focus();
