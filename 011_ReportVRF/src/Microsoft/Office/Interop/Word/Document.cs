@@ -5,12 +5,12 @@ using System.Reflection;
 namespace Microsoft.Office.Interop.Word
 {
 	/// <summary>
-	/// Stand-in for Word's Document interface (added: the code names it and the first commit did not
-	/// hold it). Only the members that the code calls. As the other interfaces here, it is bound
-	/// by COM: without Word (as under Mono) the Application that hands it out cannot be created.
+	/// Word's Document interface (added: the code names it and the first commit did not hold it),
+	/// with only the members that the code calls. `new Document()` makes the stand-in DocumentClass
+	/// (StandIn.cs).
 	/// </summary>
 	[ComImport]
-	[Guid("0002096B-0000-0000-C000-000000000046")]
+	[Guid("904B9967-8846-4D2D-9543-2D2D560B85BF")]
 	[CoClass(typeof(DocumentClass))]
 	public interface Document
 	{
@@ -23,6 +23,20 @@ namespace Microsoft.Office.Interop.Word
 			[return: MarshalAs(UnmanagedType.Interface)]
 			get;
 		}
+
+		Microsoft.Office.Interop.Word.Sections Sections
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// The part of the main story from character position Start up to End.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		Microsoft.Office.Interop.Word.Range Range([Optional][MarshalAs(UnmanagedType.Struct)][In] ref object Start, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object End);
 
 		/// <summary>
 		/// Saves under FileName in FileFormat (a WdSaveFormat); every argument is a ref variable
@@ -45,15 +59,5 @@ namespace Microsoft.Office.Interop.Word
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void ExportAsFixedFormat([MarshalAs(UnmanagedType.BStr)][In] string OutputFileName, [In] WdExportFormat ExportFormat, [In] bool OpenAfterExport, [In] WdExportOptimizeFor OptimizeFor, [In] WdExportRange Range, [In] int From, [In] int To, [In] WdExportItem Item, [In] bool IncludeDocProps, [In] bool KeepIRM, [In] WdExportCreateBookmarks CreateBookmarks, [In] bool DocStructureTags, [In] bool BitmapMissingFonts, [In] bool UseISO19005_1, [Optional][MarshalAs(UnmanagedType.Struct)][In] ref object FixedFormatExtClassPtr);
-	}
-
-	/// <summary>
-	/// Word's document coclass, which `new Document()` creates (needs Word installed).
-	/// </summary>
-	[ComImport]
-	[Guid("00020906-0000-0000-C000-000000000046")]
-	[ClassInterface(ClassInterfaceType.None)]
-	public class DocumentClass
-	{
 	}
 }

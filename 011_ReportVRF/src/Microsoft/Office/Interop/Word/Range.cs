@@ -36,5 +36,42 @@ namespace Microsoft.Office.Interop.Word
 			[DispId(4)]
 			set;
 		}
+
+		Microsoft.Office.Interop.Word.Paragraphs Paragraphs
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		Microsoft.Office.Interop.Word.Fields Fields
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		Microsoft.Office.Interop.Word.Font Font
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		Microsoft.Office.Interop.Word.ParagraphFormat ParagraphFormat
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void set_Style([Optional][MarshalAs(UnmanagedType.Struct)][In] ref object prop);
+
+		/// <summary>
+		/// Adds a paragraph mark after the range.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void InsertParagraphAfter();
 	}
 }

@@ -44,5 +44,21 @@ namespace Microsoft.Office.Interop.Word
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[DispId(123)]
 		void InsertFile([MarshalAs(UnmanagedType.BStr)][In] string FileName, [Optional][In][MarshalAs(UnmanagedType.Struct)] ref object Range, [Optional][In][MarshalAs(UnmanagedType.Struct)] ref object ConfirmConversions, [Optional][In][MarshalAs(UnmanagedType.Struct)] ref object Link, [Optional][In][MarshalAs(UnmanagedType.Struct)] ref object Attachment);
+
+		/// <summary>
+		/// Unit wdStory moves the selection to the start of the document.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		int HomeKey([Optional][In][MarshalAs(UnmanagedType.Struct)] ref object Unit, [Optional][In][MarshalAs(UnmanagedType.Struct)] ref object Extend);
+
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		void Collapse([Optional][In][MarshalAs(UnmanagedType.Struct)] ref object Direction);
+
+		Microsoft.Office.Interop.Word.InlineShapes InlineShapes
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
 	}
 }
