@@ -250,8 +250,8 @@ CREATE TABLE D_Network (
   [Series] TEXT COLLATE NOCASE,
   [NetW_Index] INT,
   [NetW_ExtnNo] INT,
-  [NetW_Status] INT,
   [CntrllrID] INT,
+  [NetW_Status] INT,
   [RC1_Type] INT,
   [RC2_Type] INT,
   [CentralController] DOUBLE,
@@ -1025,6 +1025,11 @@ CREATE TABLE M_Indoor_LimitNos_ML (
   [GroupNO] INT,
   [MAxNos] INT
 );
+CREATE TABLE M_Indoor_MaxLimitNos (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Model] INT,
+  [Kind] INT
+);
 CREATE TABLE M_Indoor_TCCapa_ML (
   [OutDR_Model] INT,
   [CombinationNo] INT,
@@ -1158,7 +1163,8 @@ CREATE TABLE M_MaterialList (
 );
 CREATE TABLE M_MCALimit (
   [PercialFlg] INT,
-  [MCA] DOUBLE
+  [MCA] DOUBLE,
+  [OutDR_Model] INT
 );
 CREATE TABLE M_MDBDistrict (
   [District] INT,
@@ -1320,6 +1326,10 @@ CREATE TABLE M_Outdoor_Mlt (
 );
 CREATE TABLE M_Outdoor_TCCapa_J (
   [OutDR_Model] INT
+);
+CREATE TABLE M_OutdoorTempLimit_ML (
+  [OutDR_Model] INT,
+  [Kind] INT
 );
 CREATE TABLE M_Outdr_CalcCoeff (
   [OutDR_Model] INT,
@@ -1936,7 +1946,12 @@ CREATE TABLE T_DXF (
 CREATE TABLE T_DXF_New (
   [Outdr_Index] INT,
   [Series] TEXT COLLATE NOCASE,
-  [DXFKind] INT
+  [DXFKind] INT,
+  [PosY_1] INT,
+  [PosX_1] INT,
+  [PosX_2] INT,
+  [SeqNo] INT,
+  [ItemKind] INT
 );
 CREATE TABLE T_HoldData (
   [HoldKind] INT,
