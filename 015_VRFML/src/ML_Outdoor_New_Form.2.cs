@@ -24,7 +24,7 @@ namespace VRF_ML
             {
                 combType.SelectedValue = li_NewIndex;
                 
-                Utils.ShowOKDialog(MessageType.Info, "517");
+                Utils.ShowInfoMessage(517);
                 Utils._dtRowOutdoor["Outdr_Type"] = li_NewIndex;
                 return;
             }
@@ -35,14 +35,14 @@ namespace VRF_ML
                 ///콤보 Discon값 선택.
                 combType_SelectedIndexChanged(combType, null);
                 
-                Utils.ShowOKDialog(MessageType.Info, "517");
+                Utils.ShowInfoMessage(517);
                 return;
             }
             if (isAvarableIndoor_Discon() == true)
             {///콤보 Discon값 선택.
                 combType_SelectedIndexChanged(combType, null);
                 
-                Utils.ShowOKDialog(MessageType.Info, "517");
+                Utils.ShowInfoMessage(517);
                 return;
             }
         }

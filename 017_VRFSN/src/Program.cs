@@ -19,7 +19,7 @@ namespace VRF_SN
         [STAThread]
         static void Main(string[] args)
         {
-            Utils._PrjKind = enmPrjKind.SN;
+            Utils._PrjKind = Consts.E_PRJ_KIND.DESIGN;
             Utils._argFolder = "";
 
             // The first argument is the only input read; any further arguments are ignored.

@@ -228,7 +228,7 @@ namespace VRF_SN
         #region MDBへの接続処理
         private void MltConnectMDB()
         {
-            string mdbName = new NewVRF.Modure.CommonModule().Get_MDBName((int)NewVRF.MDBType.MutliSeries);
+            string mdbName = new NewVRF.Modure.CommonModule().Get_MDBName((int)Utils.enmMDB_Kind.MLT);
             STC_GLB.mgo_Ini.mgs_Access = Path.Combine(Application.StartupPath, mdbName);
             // Only the path is set and the open connection is closed; no connection is opened
             // here.
@@ -239,7 +239,7 @@ namespace VRF_SN
         {
             // The connection is closed first and then the path is changed to the master database.
             STC_GLB.mgo_Dba.MDB_Close();
-            string mdbName = new NewVRF.Modure.CommonModule().Get_MDBName((int)NewVRF.MDBType.MultiMaster);
+            string mdbName = new NewVRF.Modure.CommonModule().Get_MDBName((int)Utils.enmMDB_Kind.VRF);
             STC_GLB.mgo_Ini.mgs_Access = Path.Combine(Application.StartupPath, mdbName);
         }
         #endregion
