@@ -1,0 +1,37 @@
+using System;
+using System.Windows.Forms;
+using Estimate_VRF.Properties;
+
+namespace Estimate_VRF
+{
+    /// <summary>
+    /// 見積分析のメニュー画面: opens the estimate screen with the program's modification level and
+    /// closes when it closes.
+    /// </summary>
+    public class Menu_Form : System.Windows.Forms.Form
+    {
+        /// <summary>プログラム修正度</summary>
+        private int gi_ModifyLevel;
+
+        public Menu_Form(int pi_ModifyLevel)
+        {
+            gi_ModifyLevel = pi_ModifyLevel;
+            this.Text = Resources.APP_NAME;
+
+            //----- ユーザーイベント登録 -----
+            this.Shown += new EventHandler(Menu_Form_Shown);
+        }
+
+        /// <summary>
+        /// 見積画面を開く
+        /// </summary>
+        void Menu_Form_Shown(object sender, EventArgs e)
+        {
+            using (Estm_Form frm = new Estm_Form(gi_ModifyLevel))
+            {
+                frm.ShowDialog(this);
+            }
+            Close();
+        }
+    }
+}
