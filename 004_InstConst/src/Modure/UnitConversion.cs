@@ -2855,80 +2855,80 @@ namespace Inst_Const.Modure
                     wDt.Rows[i]["xTemp_C"] = CnvertActTemperature(wdouble);
                 }
                 else
-                    wDt.Rows[i]["xTemp_C"] = null;
+                    wDt.Rows[i]["xTemp_C"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Temp_H"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xTemp_H"] = CnvertActTemperature(wdouble);
                 }
-                else wDt.Rows[i]["xTemp_H"] = null;
+                else wDt.Rows[i]["xTemp_H"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["ActCapa_C"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xActCapa_C"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xActCapa_C"] = null;
+                else wDt.Rows[i]["xActCapa_C"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["ActCapa_H"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xActCapa_H"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xActCapa_H"] = null;
+                else wDt.Rows[i]["xActCapa_H"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["ActCapa_SC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xActCapa_SC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xActCapa_SC"] = null;
+                else wDt.Rows[i]["xActCapa_SC"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Rer_TC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xRer_TC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xRer_TC"] = null;
+                else wDt.Rows[i]["xRer_TC"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Rer_SC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xRer_SC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xRer_SC"] = null;
+                else wDt.Rows[i]["xRer_SC"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Rer_HC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xRer_HC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xRer_HC"] = null;
+                else wDt.Rows[i]["xRer_HC"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["IndrTemp_C"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xIndrTemp_C"] = CnvertActTemperature(wdouble);
                 }
                 else
-                    wDt.Rows[i]["xIndrTemp_C"] = null;
+                    wDt.Rows[i]["xIndrTemp_C"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["IndrTemp_H"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xIndrTemp_H"] = CnvertActTemperature(wdouble);
                 }
-                else wDt.Rows[i]["xIndrTemp_H"] = null;
+                else wDt.Rows[i]["xIndrTemp_H"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Act_IndrTC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xAct_IndrTC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xAct_IndrTC"] = null;
+                else wDt.Rows[i]["xAct_IndrTC"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Act_IndrSC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xAct_IndrSC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xAct_IndrSC"] = null;
+                else wDt.Rows[i]["xAct_IndrSC"] = DBNull.Value;
 
                 if (double.TryParse(wDt.Rows[i]["Act_IndrHC"].ToString(), out wdouble))
                 {
                     wDt.Rows[i]["xAct_IndrHC"] = CnvertActCapacity(wdouble);
                 }
-                else wDt.Rows[i]["xAct_IndrHC"] = null;
+                else wDt.Rows[i]["xAct_IndrHC"] = DBNull.Value;
 
 
 
@@ -2952,80 +2952,80 @@ namespace Inst_Const.Modure
                     Utils._dtRowOutdoor["xTemp_C"] = CnvertActTemperature(wdouble);
                 }
                 else
-                    Utils._dtRowOutdoor["xTemp_C"] = null;
+                    Utils._dtRowOutdoor["xTemp_C"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Temp_H"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xTemp_H"] = CnvertActTemperature(wdouble);
                 }
-                else Utils._dtRowOutdoor["xTemp_H"] = null;
+                else Utils._dtRowOutdoor["xTemp_H"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["ActCapa_C"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xActCapa_C"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xActCapa_C"] = null;
+                else Utils._dtRowOutdoor["xActCapa_C"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["ActCapa_H"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xActCapa_H"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xActCapa_H"] = null;
+                else Utils._dtRowOutdoor["xActCapa_H"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["ActCapa_SC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xActCapa_SC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xActCapa_SC"] = null;
+                else Utils._dtRowOutdoor["xActCapa_SC"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Rer_TC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xRer_TC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xRer_TC"] = null;
+                else Utils._dtRowOutdoor["xRer_TC"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Rer_SC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xRer_SC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xRer_SC"] = null;
+                else Utils._dtRowOutdoor["xRer_SC"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Rer_HC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xRer_HC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xRer_HC"] = null;
+                else Utils._dtRowOutdoor["xRer_HC"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["IndrTemp_C"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xIndrTemp_C"] = CnvertActTemperature(wdouble);
                 }
                 else
-                    Utils._dtRowOutdoor["xIndrTemp_C"] = null;
+                    Utils._dtRowOutdoor["xIndrTemp_C"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["IndrTemp_H"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xIndrTemp_H"] = CnvertActTemperature(wdouble);
                 }
-                else Utils._dtRowOutdoor["xIndrTemp_H"] = null;
+                else Utils._dtRowOutdoor["xIndrTemp_H"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Act_IndrTC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xAct_IndrTC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xAct_IndrTC"] = null;
+                else Utils._dtRowOutdoor["xAct_IndrTC"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Act_IndrSC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xAct_IndrSC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xAct_IndrSC"] = null;
+                else Utils._dtRowOutdoor["xAct_IndrSC"] = DBNull.Value;
 
                 if (double.TryParse(Utils._dtRowOutdoor["Act_IndrHC"].ToString(), out wdouble))
                 {
                     Utils._dtRowOutdoor["xAct_IndrHC"] = CnvertActCapacity(wdouble);
                 }
-                else Utils._dtRowOutdoor["xAct_IndrHC"] = null;
+                else Utils._dtRowOutdoor["xAct_IndrHC"] = DBNull.Value;
             }
 
             Cursor.Current = Utils.WaitCursol(false);
@@ -3213,7 +3213,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        dt.Rows[i]["xRqTC"] = null;
+                        dt.Rows[i]["xRqTC"] = DBNull.Value;
                     }
                     if (double.TryParse(dt.Rows[i]["Act_TC"].ToString(), out value) == true)
                     {
@@ -3221,7 +3221,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        dt.Rows[i]["xTC"] = null;
+                        dt.Rows[i]["xTC"] = DBNull.Value;
                     }
                     // For this type both sensible capacity columns are always blank, whatever
                     // Req_SC and Act_SC hold.
@@ -3238,7 +3238,7 @@ namespace Inst_Const.Modure
                         }
                         else
                         {
-                            dt.Rows[i]["xRqSC"] = null;
+                            dt.Rows[i]["xRqSC"] = DBNull.Value;
                         }
                         if (double.TryParse(dt.Rows[i]["Act_SC"].ToString(), out value) == true)
                         {
@@ -3246,7 +3246,7 @@ namespace Inst_Const.Modure
                         }
                         else
                         {
-                            dt.Rows[i]["xSC"] = null;
+                            dt.Rows[i]["xSC"] = DBNull.Value;
                         }
                     }
                     if (double.TryParse(dt.Rows[i]["Req_HC"].ToString(), out value) == true)
@@ -3255,7 +3255,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        dt.Rows[i]["xRqHC"] = null;
+                        dt.Rows[i]["xRqHC"] = DBNull.Value;
                     }
                     if (double.TryParse(dt.Rows[i]["Act_HC"].ToString(), out value) == true)
                     {
@@ -3263,13 +3263,13 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        dt.Rows[i]["xHC"] = null;
+                        dt.Rows[i]["xHC"] = DBNull.Value;
                     }
                     // Both columns are cleared first, so a row that matches neither branch below,
                     // or whose spec lookup returns no rows, never keeps capacities from an earlier
                     // run.
-                    dt.Rows[i]["xCapaC"] = null;
-                    dt.Rows[i]["xCapaH"] = null;
+                    dt.Rows[i]["xCapaC"] = DBNull.Value;
+                    dt.Rows[i]["xCapaH"] = DBNull.Value;
                     if (commonModule.Is_DxKit_Type(dt.Rows[i]["INDR_Type"].ToString()))
                     {
                         // STC_GLB.Cnvrt_Double is given 0 as its default in the int calls here, so an
@@ -3325,19 +3325,19 @@ namespace Inst_Const.Modure
                         // sensible columns. Any other value keeps both.
                         if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 1)
                         {
-                            dt.Rows[i]["xTempH"] = null;
-                            dt.Rows[i]["xRqHC"] = null;
-                            dt.Rows[i]["xHC"] = null;
-                            dt.Rows[i]["xCapaH"] = null;
+                            dt.Rows[i]["xTempH"] = DBNull.Value;
+                            dt.Rows[i]["xRqHC"] = DBNull.Value;
+                            dt.Rows[i]["xHC"] = DBNull.Value;
+                            dt.Rows[i]["xCapaH"] = DBNull.Value;
                         }
                         else if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 2)
                         {
-                            dt.Rows[i]["xTempC"] = null;
-                            dt.Rows[i]["xRqTC"] = null;
-                            dt.Rows[i]["xTC"] = null;
-                            dt.Rows[i]["xCapaC"] = null;
-                            dt.Rows[i]["xRqSC"] = null;
-                            dt.Rows[i]["xSC"] = null;
+                            dt.Rows[i]["xTempC"] = DBNull.Value;
+                            dt.Rows[i]["xRqTC"] = DBNull.Value;
+                            dt.Rows[i]["xTC"] = DBNull.Value;
+                            dt.Rows[i]["xCapaC"] = DBNull.Value;
+                            dt.Rows[i]["xRqSC"] = DBNull.Value;
+                            dt.Rows[i]["xSC"] = DBNull.Value;
                         }
                     }
                     else
@@ -3393,9 +3393,9 @@ namespace Inst_Const.Modure
                     //ConnectedOutdoor_CHFlag
                     if (dif.get_ConnectedOutdoor_CHFlag(dt.Rows[i]["Series"].ToString(), dt.Rows[i]["Outdr_Index"].ToString()) == 1)
                     {
-                        dt.Rows[i]["xTempH"] = null;
-                        dt.Rows[i]["xRqHC"] = null;
-                        dt.Rows[i]["xHC"] = null;
+                        dt.Rows[i]["xTempH"] = DBNull.Value;
+                        dt.Rows[i]["xRqHC"] = DBNull.Value;
+                        dt.Rows[i]["xHC"] = DBNull.Value;
                     }
 
                     if (double.TryParse(dt.Rows[i]["AirFlow"].ToString(), out value) == true)
@@ -3404,7 +3404,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        dt.Rows[i]["xAirFlow"] = null;
+                        dt.Rows[i]["xAirFlow"] = DBNull.Value;
                     }
 
                     // The icon is only computed when empty, so an icon already set on the row is
@@ -3435,7 +3435,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        dt.Rows[i]["xPressure"] = null;
+                        dt.Rows[i]["xPressure"] = DBNull.Value;
                     }
 
                     // Heat exchanger volume, flow range and discharge temperatures are filled only
@@ -3460,11 +3460,11 @@ namespace Inst_Const.Modure
                             // blanks the cooling side.
                             if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 1)
                             {
-                                dt.Rows[i]["xInsideTmp_H"] = null;
+                                dt.Rows[i]["xInsideTmp_H"] = DBNull.Value;
                             }
                             else if (STC_GLB.Cnvrt_int(0, dt.Rows[i]["CHFlag"].ToString()) == 2)
                             {
-                                dt.Rows[i]["xInsideTmp_C"] = null;
+                                dt.Rows[i]["xInsideTmp_C"] = DBNull.Value;
                             }
                         }
                         else
@@ -3536,7 +3536,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xRqTC"] = null;
+                        Utils._dtRowIndoor["xRqTC"] = DBNull.Value;
                     }
                     if (double.TryParse(Utils._dtRowIndoor["Act_TC"].ToString(), out value) == true)
                     {
@@ -3544,7 +3544,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xTC"] = null;
+                        Utils._dtRowIndoor["xTC"] = DBNull.Value;
                     }
                     // Sensible capacity is converted for every type here, without the blanking
                     // used for the table rows.
@@ -3554,7 +3554,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xRqSC"] = null;
+                        Utils._dtRowIndoor["xRqSC"] = DBNull.Value;
                     }
                     if (double.TryParse(Utils._dtRowIndoor["Act_SC"].ToString(), out value) == true)
                     {
@@ -3562,7 +3562,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xSC"] = null;
+                        Utils._dtRowIndoor["xSC"] = DBNull.Value;
                     }
                     if (double.TryParse(Utils._dtRowIndoor["Req_HC"].ToString(), out value) == true)
                     {
@@ -3570,7 +3570,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xRqHC"] = null;
+                        Utils._dtRowIndoor["xRqHC"] = DBNull.Value;
                     }
                     if (double.TryParse(Utils._dtRowIndoor["Act_HC"].ToString(), out value) == true)
                     {
@@ -3578,10 +3578,10 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xHC"] = null;
+                        Utils._dtRowIndoor["xHC"] = DBNull.Value;
                     }
-                    Utils._dtRowIndoor["xCapaC"] = null;
-                    Utils._dtRowIndoor["xCapaH"] = null;
+                    Utils._dtRowIndoor["xCapaC"] = DBNull.Value;
+                    Utils._dtRowIndoor["xCapaH"] = DBNull.Value;
 
                     // Only the capacity columns are refreshed for the selected row. Model names,
                     // icons and pipe sizes are not set here.
@@ -3607,9 +3607,9 @@ namespace Inst_Const.Modure
                     //ConnectedOutdoor_CHFlag 겹치로 다시한번적용
                     if (dif.get_ConnectedOutdoor_CHFlag(Utils._dtRowIndoor["Series"].ToString(), Utils._dtRowIndoor["Outdr_Index"].ToString()) == 1)
                     {
-                        Utils._dtRowIndoor["xTempH"] = null;
-                        Utils._dtRowIndoor["xRqHC"] = null;
-                        Utils._dtRowIndoor["xHC"] = null;
+                        Utils._dtRowIndoor["xTempH"] = DBNull.Value;
+                        Utils._dtRowIndoor["xRqHC"] = DBNull.Value;
+                        Utils._dtRowIndoor["xHC"] = DBNull.Value;
                     }
 
                     if (double.TryParse(Utils._dtRowIndoor["AirFlow"].ToString(), out value) == true)
@@ -3618,7 +3618,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xAirFlow"] = null;
+                        Utils._dtRowIndoor["xAirFlow"] = DBNull.Value;
                     }
 
                     if (double.TryParse(Utils._dtRowIndoor["Pressure"].ToString(), out value) == true)
@@ -3627,7 +3627,7 @@ namespace Inst_Const.Modure
                     }
                     else
                     {
-                        Utils._dtRowIndoor["xPressure"] = null;
+                        Utils._dtRowIndoor["xPressure"] = DBNull.Value;
                     }
 
                     if (Utils._Series == enm_Series.V2.ToString())
