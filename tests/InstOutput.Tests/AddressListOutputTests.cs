@@ -54,7 +54,7 @@ namespace InstOutput.Tests
                 IXLWorksheet ws = wb.Worksheet("Address List");
                 // Row 3 holds the column names of D_Output_Address, row 4 the first address row.
                 Assert.Equal("Item", ws.Cell(3, 1).GetString());
-                Assert.Equal("1-02-3-04", ws.Cell(4, 2).GetString());
+                Assert.Equal("Outdoor", ws.Cell(4, 1).GetString());
                 // With 3 data columns, the four parts go to columns 4 to 7, kept as text.
                 Assert.Equal(new[] { "1", "02", "3", "04" },
                     new[] { ws.Cell(4, 4).GetString(), ws.Cell(4, 5).GetString(), ws.Cell(4, 6).GetString(), ws.Cell(4, 7).GetString() });
