@@ -166,7 +166,7 @@ namespace NewVRF.Modure
             indrDelClass.HeatReconery = pi_HrFlag;
             indrDelClass.Dtbl_Indoor = dtVIndoor.ToTable();
             indrDelClass.Dtbl_Connect = dtVJConnect.ToTable();
-            indrDelClass.Dtbl_RbConnect = dtVRbConnect.ToTable();
+            indrDelClass.Dtbl_RbConnect = dtVRbConnect?.ToTable();
 
             indrDelClass.Check_DanGroupe();
 
