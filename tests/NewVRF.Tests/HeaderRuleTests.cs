@@ -11,8 +11,13 @@ namespace NewVRF.Tests
     /// runs it): a header group needs at least 3 units, more than 6 take the super header (type 2),
     /// and a group whose capacity no header model of the sample M_Header fits ("@@@") loses it.
     /// </summary>
-    public class HeaderRuleTests
+    public class HeaderRuleTests : System.IDisposable
     {
+        public void Dispose()
+        {
+            SampleProject.Close();
+        }
+
         public HeaderRuleTests()
         {
             SampleProject.Open();

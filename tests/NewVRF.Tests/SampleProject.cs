@@ -27,6 +27,12 @@ namespace NewVRF.Tests
             Utils._Series = enm_Series.J.ToString();
         }
 
+        public static void Close()
+        {
+            STC_GLB.mgo_Dba.MDB_Close();
+            File.Delete(STC_GLB.mgo_Ini.mgs_Access);
+        }
+
         /// <summary>
         /// The outdoor and indoor data sets with the tables' shapes as XMLFileAccess loads them
         /// from the (empty) project tables: Outdoor 0 units, 1 connections, 2-4 pipes and wiring,
