@@ -30,8 +30,22 @@ namespace VRF_FM
         private void Indoor_Form_Load(object sender, EventArgs e)
         {
             this.disp_Controls_Caption();
-            this.ChangeMenuBtnBackColor(this.DisplayNo);
+            this.WatchDisplayStatus();
             this.specialLabel();
+        }
+
+        /// <summary>
+        /// As the design program's indoor screen: the piping, wiring, controller and report
+        /// screens (3 to 6) open only when an indoor unit is connected to an outdoor unit.
+        /// </summary>
+        private void WatchDisplayStatus()
+        {
+            int stsVal = Utils.IsExistPipingSystem();
+            Utils._displayStatus[3] = stsVal;
+            Utils._displayStatus[4] = stsVal;
+            Utils._displayStatus[5] = stsVal;
+            Utils._displayStatus[6] = stsVal;
+            this.ChangeMenuBtnBackColor(this.DisplayNo);
         }
 
         /// <summary>
