@@ -79,8 +79,7 @@ namespace DesignSimulator
             Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
             XML.read_UserDefaultXML();
             // As XMLFileAccess.ReadXML_File() does after its file dialog: the project file is
-            // remembered, then read through the work folder into the database. That also sets
-            // Utils._argFolder, the folder the design program is started with.
+            // remembered, then read through the work folder into the database.
             new DataAccess_Class().Set_ProjectFolder(fgl_path);
             int ret = XML.ReadXML_File(fgl_path);
             if (ret != 0 && ret != 0x61)
@@ -89,6 +88,10 @@ namespace DesignSimulator
                 return;
             }
 
+            // The design program is handed the project's own folder rather than the work folder the
+            // read left in Utils._argFolder: it saves there (WriteXML_File) and hands it back to
+            // this program, whose project list empties the work folder.
+            Utils._argFolder = Path.GetDirectoryName(fgl_path);
             if (Start_DesignProgram(Get_ProjectSeries())) this.Close();
         }
 
