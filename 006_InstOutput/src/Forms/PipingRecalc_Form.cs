@@ -384,7 +384,7 @@ namespace Inst_Output.Forms
             // Airflow is calculated from the stored values before the table is converted to
             // display units.
             Calc_Indoor_FlowRate_HL(g_wdtInnr);
-            UC.indoorDatatableUnitChange_Simple(g_wdtInnr);
+            UC.indoorDatatableUnitChange_Simple(g_wdtInnr, g_wdtOutr);
             IncreasePGB();
 
             g_wdtConn = ClsSTC_GLB.STC_GLB.mgo_Dba.get_DanInfo_Report(Utils._Series);
@@ -424,7 +424,7 @@ namespace Inst_Output.Forms
             IncreasePGB();
             ClsSTC_GLB.STC_GLB.mgo_Dba.make_T_Option(Utils._Series);
             IncreasePGB();
-            g_wdtTOutdoor = UC.Make_TOutdoorTable(g_wdtOutr, Utils._Series);
+            g_wdtTOutdoor = UC.Make_TOutdoorTable(g_wdtOutr, Utils._Series, g_wdtInnr);
             IncreasePGB();
 
             // Connection info is copied into Utils._dstOutdoor and written back only when DBSetFlg
@@ -807,7 +807,7 @@ namespace Inst_Output.Forms
                     g_IndrUnit[j].PipeDLngth = cf.get_PipeDlength(iCnectOrder, g_dtViwIndrPP);
                     int index = 0;
                     g_IndrUnit[j].PipeCLength = cf.get_PipeHeight_ML(iCnectOrder, g_dtViwIndrPP, out index);
-                    g_IndrUnit[j].CrtPPDiameter = cf.make_pipeDiaInfo(index, g_dtViwIndr[j]["INDR_Model"].ToString());
+                    g_IndrUnit[j].CrtPPDiameter = cf.make_pipeDiaInfo(index, g_dtViwIndr[j]["INDR_Model"].ToString(), pdtRowOutr["OutDR_Type"].ToString(), pdtRowOutr["Outdr_Model"].ToString(), pdtRowOutr["Position"].ToString());
                 }
                 else
                 {

@@ -111,7 +111,7 @@ namespace Inst_Output.Forms
             gdt_PipeLength = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Sum_T_PipeLength(gdtRowOutr["Outdr_Index"].ToString(), Utils._Series);
 
             //Total refrigerant charge calculation
-            double ld_TotalRefg = gCF_Piping.Calc_RefrigerantCharge(gdtRowOutr["Outdr_Index"].ToString(), gdtRowOutr["Outdr_Model"].ToString());
+            double ld_TotalRefg = gCF_Piping.Calc_RefrigerantCharge(gdtRowOutr["Outdr_Index"].ToString(), gdtRowOutr["Outdr_Model"].ToString(), ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gdtRowOutr["stopNos"].ToString()));
             // TotalRefg always exposes the standard-pipe charge, even when the slim pass runs.
             gd_CalcTotalRefg = ld_TotalRefg;
 
@@ -129,7 +129,7 @@ namespace Inst_Output.Forms
                 gdt_PipeLength_Slim = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Sum_T_PipeLength(gdtRowOutr["Outdr_Index"].ToString(), Utils._Series);
 
                 //Total refrigerant charge calculation
-                double ld_TotalRefg_Slim = gCF_Piping.Calc_RefrigerantCharge(gdtRowOutr["Outdr_Index"].ToString(), gdtRowOutr["Outdr_Model"].ToString());
+                double ld_TotalRefg_Slim = gCF_Piping.Calc_RefrigerantCharge(gdtRowOutr["Outdr_Index"].ToString(), gdtRowOutr["Outdr_Model"].ToString(), ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gdtRowOutr["stopNos"].ToString()));
 
                 Set_DispDatatable(ld_TotalRefg, ld_TotalRefg_Slim);
 

@@ -102,6 +102,16 @@ namespace NewVRF.CustomTool
             }
         }
         /// <summary>
+        /// 1:Primary
+        /// </summary>
+        public bool IsPrimary
+        {
+            get
+            {
+                return gi_PrimSec == 1;
+            }
+        }
+        /// <summary>
         /// 1차/2차 냉매배관
         /// </summary>
         public string Primary_Secondary

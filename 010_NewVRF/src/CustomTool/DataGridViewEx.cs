@@ -229,7 +229,7 @@ namespace NewVRF.CustomTool
     /// <summary>
     /// 建立可顯示Cell 顯示文字及小圖的控件Column
     /// </summary>
-    class DataGridViewIndoorColumn : DataGridViewColumn
+    public class DataGridViewIndoorColumn : DataGridViewColumn
     {
         /// <summary>
         /// 此欄所需顯示圖片

@@ -50,6 +50,8 @@ namespace NewVRF.CustomTool
 		private string g_Address = "";
         //Indoor Index string
 		private string g_INDR_Index = "";
+        //Outdoor Index string
+        private string gs_Outdr_Index = "";
         //Indoor Controller Kit Model / Controller Model
 		private string g_INDR_Model = "";
 		private bool pressed = false;
@@ -230,6 +232,19 @@ namespace NewVRF.CustomTool
 				}
 			}
 		}
+
+        /// <summary>Outdoor Index String </summary>
+        public String Outdr_Index
+        {
+            get
+            {
+                return gs_Outdr_Index;
+            }
+            set
+            {
+                gs_Outdr_Index = value;
+            }
+        }
 
         /// <summary>Indoor Index String </summary>
         public String INDR_Index

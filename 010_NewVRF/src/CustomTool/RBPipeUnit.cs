@@ -390,6 +390,93 @@ namespace NewVRF.CustomTool
             get { return g_SupportedPortMerge; }
         }
 
+        // 配線図描画用(Inst_Output)
+        private int gi_CnectOrder;
+        private int gi_RBNozzleNos;
+        private int gi_NozzleNoEx;
+        private int gi_NozzleLineDraw;
+        private int gi_DrawIndoorCount;
+        private int gi_SA_Segment;
+        private int gi_SA_Divide;
+        private int gi_SA_Draw;
+        private int gi_Draw_Order;
+        private int gi_Draw_Dan;
+        private int gi_RBDrawIndex;
+        private string gs_RBNode_UName = "";
+
+        /// <summary>接続順番</summary>
+        public int CnectOrder
+        {
+            get { return gi_CnectOrder; }
+            set { gi_CnectOrder = value; }
+        }
+        /// <summary>RBのノズル数</summary>
+        public int RBNozzleNos
+        {
+            get { return gi_RBNozzleNos; }
+            set { gi_RBNozzleNos = value; }
+        }
+        /// <summary>配線図のノズル番地</summary>
+        public int NozzleNoEx
+        {
+            get { return gi_NozzleNoEx; }
+            set { gi_NozzleNoEx = value; }
+        }
+        /// <summary>ノズル線描画済み(1)</summary>
+        public int NozzleLineDraw
+        {
+            get { return gi_NozzleLineDraw; }
+            set { gi_NozzleLineDraw = value; }
+        }
+        /// <summary>描画した室内機台数</summary>
+        public int DrawIndoorCount
+        {
+            get { return gi_DrawIndoorCount; }
+            set { gi_DrawIndoorCount = value; }
+        }
+        /// <summary>SAセグメント</summary>
+        public int SA_Segment
+        {
+            get { return gi_SA_Segment; }
+            set { gi_SA_Segment = value; }
+        }
+        /// <summary>SA分割</summary>
+        public int SA_Divide
+        {
+            get { return gi_SA_Divide; }
+            set { gi_SA_Divide = value; }
+        }
+        /// <summary>SA描画済み(1)</summary>
+        public int SA_Draw
+        {
+            get { return gi_SA_Draw; }
+            set { gi_SA_Draw = value; }
+        }
+        /// <summary>配線図の描画位置</summary>
+        public int Draw_Order
+        {
+            get { return gi_Draw_Order; }
+            set { gi_Draw_Order = value; }
+        }
+        /// <summary>配線図の描画段</summary>
+        public int Draw_Dan
+        {
+            get { return gi_Draw_Dan; }
+            set { gi_Draw_Dan = value; }
+        }
+        /// <summary>線で描くRBの描画番地(-1:描かない)</summary>
+        public int RBDrawIndex
+        {
+            get { return gi_RBDrawIndex; }
+            set { gi_RBDrawIndex = value; }
+        }
+        /// <summary>RBノード名</summary>
+        public string RBNode_UName
+        {
+            get { return gs_RBNode_UName; }
+            set { gs_RBNode_UName = value; }
+        }
+
         #endregion
 
         #region 配管図座標データの初期値を設定する
