@@ -580,7 +580,8 @@ namespace NewVRF
         vN_DXK_InHeat = 30002
     }
 
-    public enum enm_FileAttribute { CreationTime, LastAccessTime, LastWriteTime }
+    /// <summary>Kinds of CommonModule.9's file time lookup, as its doc numbers them (1 created, 2 accessed, 3 written).</summary>
+    public enum enm_FileAttribute { CreationTime = 1, LastAccessTime, LastWriteTime }
 
     /// <summary>V3Flag values of the outdoor connection kinds that need the pressure sensor kit (none of the code's
     /// values 1-10 is named so; placed after them).</summary>
