@@ -55,10 +55,10 @@ namespace InstOutput.Tests
                 // Row 3 holds the column names of D_Output_Address, row 4 the first address row.
                 Assert.Equal("Item", ws.Cell(3, 1).GetString());
                 Assert.Equal("Outdoor", ws.Cell(4, 1).GetString());
-                // With 3 data columns, the four parts go to columns 4 to 7, kept as text.
+                // After the 10 data columns of D_Output_Address, the four parts go to columns 11 to 14, kept as text.
                 Assert.Equal(new[] { "1", "02", "3", "04" },
-                    new[] { ws.Cell(4, 4).GetString(), ws.Cell(4, 5).GetString(), ws.Cell(4, 6).GetString(), ws.Cell(4, 7).GetString() });
-                Assert.Equal("@", ws.Cell(4, 5).Style.NumberFormat.Format);
+                    new[] { ws.Cell(4, 11).GetString(), ws.Cell(4, 12).GetString(), ws.Cell(4, 13).GetString(), ws.Cell(4, 14).GetString() });
+                Assert.Equal("@", ws.Cell(4, 12).Style.NumberFormat.Format);
             }
         }
     }
