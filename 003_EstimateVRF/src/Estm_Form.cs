@@ -84,9 +84,23 @@ namespace Estimate_VRF
             }
 
             gdtViw_Est[0] = new DataView(gdtb_EstRefrg);
-            gdtViw_Est[1] = new DataView(STC_GLB.mgo_Dba.get_D_Estination_Material_Material1());
-            gdtViw_Est[2] = new DataView(STC_GLB.mgo_Dba.get_D_Estination_Material_Material2());
+            gdtViw_Est[1] = new DataView(add_OutdrIndex(STC_GLB.mgo_Dba.get_D_Estination_Material_Material1()));
+            gdtViw_Est[2] = new DataView(add_OutdrIndex(STC_GLB.mgo_Dba.get_D_Estination_Material_Material2()));
             gdtViw_Est[3] = new DataView(STC_GLB.mgo_Dba.get_D_Estination_tag3());
+        }
+
+        /// <summary>
+        /// The grouped material lines hold no outdoor index: they get Outdr_Index 0 (the report's
+        /// group key reads it from every view).
+        /// </summary>
+        private DataTable add_OutdrIndex(DataTable pdt_Material)
+        {
+            pdt_Material.Columns.Add("Outdr_Index", typeof(int));
+            foreach (DataRow dr in pdt_Material.Rows)
+            {
+                dr["Outdr_Index"] = 0;
+            }
+            return pdt_Material;
         }
 
         /// <summary>

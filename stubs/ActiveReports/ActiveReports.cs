@@ -86,6 +86,7 @@ namespace GrapeCity.ActiveReports.Viewer.Win
             }
             grid.Dock = DockStyle.Fill;
             grid.ReadOnly = true;
+            grid.AllowUserToAddRows = false;
             Controls.Add(grid);
             Controls.Add(Toolbar.ToolStrip);
         }
