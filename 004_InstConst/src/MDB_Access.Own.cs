@@ -797,19 +797,41 @@ namespace Inst_Const
             return li_Ret;
         }
 
+        /// <summary>
+        /// Writes the working data of a series (outdoor and indoor units with their options) into
+        /// the database now connected, in place of that series' rows.
+        /// </summary>
         public int ReplaceDataTable2MDB(string ps_Series)
         {
-            return SaveData2MDB(ps_Series, true);
+            int li_Ret = 0;
+            if (Utils._dstOutdoor.Tables.Count > 0)
+            {
+                li_Ret += Ins_Outdoor(ps_Series, Utils._dstOutdoor.Tables[0]);
+            }
+            if (Utils._dstIndoor.Tables.Count > 0)
+            {
+                li_Ret += Ins_Indoor(ps_Series, Utils._dstIndoor.Tables[0]);
+            }
+            if (Utils._dstIndoor.Tables.Count > 1)
+            {
+                li_Ret += Ins_IndoorOption(ps_Series, Utils._dstIndoor.Tables[1]);
+            }
+            return li_Ret;
         }
 
+        /// <summary>Writes the master tables read by XMLFileAccess.Read_MasterTableMDB (languages, user-default power lines).</summary>
         public int ReplaceMasterTable2MDB()
         {
-            return 0;
+            return insertRows("M_Language", Utils._dtLanguage)
+                + insertRows("M_Userdefault_Power", Utils._dtUserdefault_Power)
+                + insertRows("M_Userdefault_TtlPower", Utils._dtUserdefault_TtlPower);
         }
 
+        /// <summary>Empties the master tables ReplaceMasterTable2MDB writes.</summary>
         public int Delete_MasterTable()
         {
-            return 0;
+            return executeRows("DELETE FROM M_Language") + executeRows("DELETE FROM M_Userdefault_Power")
+                + executeRows("DELETE FROM M_Userdefault_TtlPower");
         }
 
         /// <summary>Closes the connection and drops the cached tables, before another database is used.</summary>
