@@ -61,5 +61,26 @@ namespace InstOutput.Tests
                 Assert.Equal("@", ws.Cell(4, 12).Style.NumberFormat.Format);
             }
         }
+
+        [Fact]
+        public void ATwoPartAddressGoesByItsItemAndABlankItemKeepsTheOneAbove()
+        {
+            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Output_Address ([Item], [Address], [No]) VALUES ('RB', '5-6', 1)");
+            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Output_Address ([Item], [Address], [No]) VALUES ('', '7-8', 2)");
+            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Output_Address ([Item], [Address], [No]) VALUES ('Indoor', '3-4', 3)");
+
+            new OfficeClass().OutputAddressList(xlsxPath);
+
+            using (XLWorkbook wb = new XLWorkbook(xlsxPath))
+            {
+                IXLWorksheet ws = wb.Worksheet("Address List");
+                // An RB item's two parts go to columns 18-19 (10 data columns + 7), also on the row
+                // with a blank item below it; any other item's to columns 20-21.
+                Assert.Equal("5|6", ws.Cell(4, 18).GetString() + "|" + ws.Cell(4, 19).GetString());
+                Assert.Equal("7|8", ws.Cell(5, 18).GetString() + "|" + ws.Cell(5, 19).GetString());
+                Assert.Equal("3|4", ws.Cell(6, 20).GetString() + "|" + ws.Cell(6, 21).GetString());
+                Assert.Equal("", ws.Cell(6, 18).GetString());
+            }
+        }
     }
 }
