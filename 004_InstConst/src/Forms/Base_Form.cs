@@ -125,10 +125,10 @@ namespace Inst_Const.Forms
                     showScreen(F10_VRF_System_List_Instance);
                     break;
                 case (int)enum_InstDispNo.Controller:
-                    F21_Controller_Set.ShowMiniForm("", "", "", "");
+                    showControllerSet((int)enum_FormIndex.Controller, 1);
                     break;
                 case (int)enum_InstDispNo.Etc:
-                    F31_Etc_Set.ShowMiniForm("", "", "", "");
+                    showControllerSet((int)enum_FormIndex.Etc, 2);
                     break;
                 case (int)enum_InstDispNo.View:
                     showScreen(new F50_TransmissionLine());
@@ -136,6 +136,28 @@ namespace Inst_Const.Forms
                 case (int)enum_InstDispNo.Address:
                     showScreen(new Controller_Form());
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Opens the setting of the first controller of a kind (1 controllers, 2 others) with the
+        /// arguments F21_Controller_Set takes: screen index, controller ID, type and model.
+        /// </summary>
+        private static void showControllerSet(int pi_FormIndex, int pi_Kind)
+        {
+            System.Data.DataTable dt = STC_GLB.mgo_Dba.Get_VRF_Controller_Etc(pi_Kind);
+            if (dt.Rows.Count == 0 || !dt.Columns.Contains("CntrllrID"))
+            {
+                return;
+            }
+            string type = dt.Columns.Contains("Abbreviation") ? dt.Rows[0]["Abbreviation"].ToString() : "";
+            if (pi_FormIndex == (int)enum_FormIndex.Etc)
+            {
+                F31_Etc_Set.ShowMiniForm(pi_FormIndex.ToString(), dt.Rows[0]["CntrllrID"].ToString(), type, "");
+            }
+            else
+            {
+                F21_Controller_Set.ShowMiniForm(pi_FormIndex.ToString(), dt.Rows[0]["CntrllrID"].ToString(), type, "");
             }
         }
 
