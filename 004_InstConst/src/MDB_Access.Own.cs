@@ -316,17 +316,17 @@ namespace Inst_Const
 
         /// <summary>
         /// Controller masters of the installation screens (M_VRF_Controller): 0 all, otherwise the
-        /// rows of that controller kind.
+        /// rows of that screen (FormIndex 1 controllers, 2 the other devices).
         /// </summary>
         public DataTable Get_VRF_Controller_Etc(int pi_Kind)
         {
             DataTable ldt = selectTable("M_VRF_Controller", "", "");
-            if (pi_Kind == 0 || !ldt.Columns.Contains("Kind"))
+            if (pi_Kind == 0 || !ldt.Columns.Contains("FormIndex"))
             {
                 return ldt;
             }
             DataView dv = new DataView(ldt);
-            dv.RowFilter = string.Format("Kind = {0}", pi_Kind);
+            dv.RowFilter = string.Format("FormIndex = {0}", pi_Kind);
             return dv.ToTable("M_VRF_Controller");
         }
 
