@@ -140,6 +140,7 @@ CREATE TABLE D_Estination (
   [Discount_Rate] DOUBLE,
   [Tax] DOUBLE,
   [disp_Series] TEXT COLLATE NOCASE,
+  [DispOrder] INT,
   [Piping] INT
 );
 CREATE TABLE D_Floor (
@@ -1840,6 +1841,12 @@ CREATE TABLE M_Userdefault (
   [Outdr_Temp_H] DOUBLE,
   [Outdr_Temp_HF] DOUBLE,
   [Safety_fuctor] DOUBLE
+);
+CREATE TABLE M_Userdefault_Power (
+  xIndex INT
+);
+CREATE TABLE M_Userdefault_TtlPower (
+  xIndex INT
 );
 CREATE TABLE M_VRF_AddressLegend (
   [Head] INT,
