@@ -43,6 +43,12 @@ namespace NewVRF
         XMLFileFormatNGMSG,        // プロジェクトファイルの形式が不正 (VRF_FM)
         XMLFileVersionNGMSG,       // プロジェクトファイルとMDBのバージョン不一致 (VRF_FM)
         FailureReadingInXML,       // プロジェクトファイルの読込み失敗 (VRF_FM)
+        LowOutdoorTConnected,      // 低外気温で接続不可 (VRF_ML)
+        OutdoorTypesConnectedToMaster,       // 親機に接続できない室外機 (VRF_ML)
+        AdjustIndoorTemperatureInSMModel,    // 室内温度の調整 (VRF_ML)
+        OutdoorTypesConnectedToIndoorUnits,  // 室内機を接続できない室外機 (VRF_ML)
+        ReCheckCooling,            // 冷房の再確認 (VRF_SN)
+        BiggerThenZero1,           // 0より大きい値 (VRF_SN)
 
     }
 }

@@ -1602,6 +1602,19 @@ namespace NewVRF
         public DataTable D_Est_Header_Footer;
 
         /// <summary>
+        /// The work table of the ML indoor choices: emptied, then filled with one model code a row.
+        /// </summary>
+        public int Delete_T_MLConnect()
+        {
+            return executeQuery("DELETE FROM T_MLConnect");
+        }
+
+        public int Ins_T_MLConnect(decimal pd_INDR_ModelCD)
+        {
+            return executeQuery("INSERT INTO T_MLConnect (INDR_ModelCD) VALUES (?)", pd_INDR_ModelCD);
+        }
+
+        /// <summary>
         /// Empties the language table of the open MDB (the updater then reloads it from the
         /// language files).
         /// </summary>

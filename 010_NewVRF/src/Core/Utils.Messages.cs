@@ -58,6 +58,12 @@ namespace NewVRF
                 case ErrorMessageType.XMLFileFormatNGMSG: ls_Msg = "The format of the project file is not correct."; break;
                 case ErrorMessageType.XMLFileVersionNGMSG: ls_Msg = "The version of the project file does not match the database. ({0})"; break;
                 case ErrorMessageType.FailureReadingInXML: ls_Msg = "The project file could not be read."; break;
+                case ErrorMessageType.LowOutdoorTConnected: ls_Msg = "The outdoor temperature is too low for this connection."; break;
+                case ErrorMessageType.OutdoorTypesConnectedToMaster: ls_Msg = "This outdoor unit cannot be connected to the master unit."; break;
+                case ErrorMessageType.AdjustIndoorTemperatureInSMModel: ls_Msg = "Adjust the indoor temperature of this model."; break;
+                case ErrorMessageType.OutdoorTypesConnectedToIndoorUnits: ls_Msg = "The indoor unit cannot be connected to this outdoor unit."; break;
+                case ErrorMessageType.ReCheckCooling: ls_Msg = "Cooling and heating cannot both be 0."; break;
+                case ErrorMessageType.BiggerThenZero1: ls_Msg = "{0} must be greater than 0."; break;
                 default: ls_Msg = "{0}"; break;
             }
             object[] lo_Args = new object[Math.Max(ps_Args == null ? 0 : ps_Args.Length, 3)];

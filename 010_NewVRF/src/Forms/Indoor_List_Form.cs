@@ -34,10 +34,24 @@ namespace NewVRF.Forms
             set { gi_Value = value; }
         }
 
+        /// <summary>
+        /// Mode 3 (SN): the outdoor type, indoor type and refrigerant the indoor models are listed
+        /// for, and the outdoor model and rows the caller hands on.
+        /// </summary>
+        public string OutdrType { get; set; }
+        public string INDR_Type { get; set; }
+        public string Refg_Kind { get; set; }
+        public DataRow dtRowOutdoor { get; set; }
+        public DataTable Ddbl_Indoor { get; set; }
+        public bool Manual { get; set; }
+        public int OutDR_Model { get; set; }
+
         private void Indoor_List_Form_Load(object sender, EventArgs e)
         {
             ComboBox lcmb = new ComboBox();
-            DataTable ldt = STC_GLB.mgo_Dba.Make_CombBox(lcmb, 1, new string[] { Utils._Series });
+            DataTable ldt = gi_Mode == 3
+                ? STC_GLB.mgo_Dba.Make_CombBox(lcmb, 14, new string[] { Utils._Series, Refg_Kind, OutdrType, INDR_Type })
+                : STC_GLB.mgo_Dba.Make_CombBox(lcmb, 1, new string[] { Utils._Series });
             if (ldt == null) return;
             listBox1.DisplayMember = "DisplayMember";
             listBox1.ValueMember = "ValueMember";
