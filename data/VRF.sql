@@ -6,17 +6,17 @@
 -- INT, DOUBLE, TEXT (compared without case, as Jet does) and BIT (Yes/No, read as Boolean).
 -- Made into the .mdb-named files by data/VRF.targets (or: sqlite3 bin/VRF.mdb < data/VRF.sql).
 
-CREATE TABLE D_BasicInfo (
-  [xIndex] INT,
-  [Use_OtherCmpny_Data] DOUBLE,
-  [Use_OtherCmpny_Sim] DOUBLE
-);
+CREATE TABLE D_BasicInfo ([xIndex] INT, [Master_Info] INT, [Use_OtherCmpny_Data] INT, [Use_OtherCmpny_Sim] INT, [Tax_Div] INT, [Delivery_Pos] TEXT COLLATE NOCASE, [Delivery_date] TEXT COLLATE NOCASE, [Payment_Condition] TEXT COLLATE NOCASE, [Expiry_Date] TEXT COLLATE NOCASE, [Remarks] TEXT COLLATE NOCASE, [Tax_rate] DOUBLE, [Rounding] INT, [LCID] INT, [Decimal_PointNumber] INT, [Inputformat] INT, [cmp_Name] TEXT COLLATE NOCASE, [cmp_ZipCode] TEXT COLLATE NOCASE, [cmp_Address] TEXT COLLATE NOCASE, [cmp_Phone] TEXT COLLATE NOCASE, [cmp_Fax] TEXT COLLATE NOCASE, [cmp_url] TEXT COLLATE NOCASE, [Logo_Path] TEXT COLLATE NOCASE, [Discount_Limit] DOUBLE, [Discount_Limit_Lock] INT, [OutdrSepaName] INT, [Currency_No] INT, [Remarks2] TEXT COLLATE NOCASE, [Remarks3] TEXT COLLATE NOCASE);
 CREATE TABLE D_ConnectInfo (
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Index] INT,
   [Sum_INDR_ModelCD_Hor] DOUBLE,
   [CnectOrder] INT,
-  [Dan] INT
+  [Dan] INT,
+  [DanInfo] INT,
+  [HdrInfo] INT,
+  [SPInfo] INT,
+  [Sum_INDR_ModelCD_Ver] DOUBLE
 );
 CREATE TABLE D_ConnectRBInfo (
   [Outdr_Index] INT,
@@ -69,9 +69,7 @@ CREATE TABLE D_DXK_CnctUnt (
   [Sp_High] DOUBLE,
   [Power] DOUBLE
 );
-CREATE TABLE D_Est_DispInfo (
-  [ItemNo] INT
-);
+CREATE TABLE D_Est_DispInfo ([ItemNo] INT, [Mainte_disp] INT, [Estimete_disp] INT, [Estimete_Out] INT, [Remarks] TEXT COLLATE NOCASE, [Lock] INT);
 CREATE TABLE D_Est_Header_Footer (
   xIndex INT
 );
@@ -171,15 +169,6 @@ CREATE TABLE D_Indoor (
   [INDR_Comment] TEXT COLLATE NOCASE,
   [Indr_Status] INT,
   [MA_Flag] INT,
-  [xTempC] TEXT COLLATE NOCASE,
-  [xTmp_C] DOUBLE,
-  [xRH_TmH] DOUBLE,
-  [xRqTC] DOUBLE,
-  [xRqSC] DOUBLE,
-  [xTempH] DOUBLE,
-  [xRqHC] DOUBLE,
-  [xAirFlow] DOUBLE,
-  [xPressure] DOUBLE,
   [Temp_H] DOUBLE,
   [Temp_C] DOUBLE,
   [RHumidity] DOUBLE,
@@ -189,35 +178,19 @@ CREATE TABLE D_Indoor (
   [AirFlow] DOUBLE,
   [Pressure] DOUBLE,
   [Aperture_Ratio] DOUBLE,
-  [xCapaC] DOUBLE,
-  [xCapaH] DOUBLE,
   [Rer_TC] DOUBLE,
   [Rer_HC] DOUBLE,
   [Act_TC] DOUBLE,
   [Act_SC] DOUBLE,
   [Act_HC] DOUBLE,
-  [xTC] DOUBLE,
-  [xSC] DOUBLE,
-  [xHC] DOUBLE,
-  [xDXK_HtExchng] DOUBLE,
   [DXK_HtExchng] DOUBLE,
-  [xFlow] TEXT COLLATE NOCASE,
-  [xInsideTmp_H] TEXT COLLATE NOCASE,
   [Idx_Inside_H] INT,
-  [xInsideTmp_C] TEXT COLLATE NOCASE,
   [Discg_DBT_C] DOUBLE,
   [Discg_WBT_C] DOUBLE,
   [Discg_DBT_H] DOUBLE,
-  [xModel] TEXT COLLATE NOCASE,
   [Idx_Inside_C] INT,
   [Level_ID] INT,
-  [CUnt_Model] TEXT COLLATE NOCASE,
-  [xxCapaC] TEXT COLLATE NOCASE,
-  [xxRqTC] TEXT COLLATE NOCASE,
-  [xxRqSC] TEXT COLLATE NOCASE,
-  [xxCapaH] TEXT COLLATE NOCASE,
-  [xxTempH] TEXT COLLATE NOCASE,
-  [xxRqHC] TEXT COLLATE NOCASE
+  [CUnt_Model] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_IndoorPipe (
   [Series] TEXT COLLATE NOCASE,
@@ -289,10 +262,7 @@ CREATE TABLE D_Outdoor (
   [ModFlg] INT,
   [xTypeName] TEXT COLLATE NOCASE,
   [xRC1] TEXT COLLATE NOCASE,
-  [xActPLength] DOUBLE,
-  [xHeightDiff] DOUBLE,
   [MA_Flag] INT,
-  [xModelName] TEXT COLLATE NOCASE,
   [PercialFlg] INT,
   [Parcial_C] INT,
   [Parcial_H] INT,
@@ -310,22 +280,10 @@ CREATE TABLE D_Outdoor (
   [PermissionRate] DOUBLE,
   [ActConnect] DOUBLE,
   [Connect] DOUBLE,
-  [xRer_TC] TEXT COLLATE NOCASE,
-  [xRer_HC] DOUBLE,
-  [xActCapa_C] TEXT COLLATE NOCASE,
-  [xActCapa_H] TEXT COLLATE NOCASE,
-  [xAct_IndrTC] TEXT COLLATE NOCASE,
-  [xAct_IndrHC] TEXT COLLATE NOCASE,
-  [xTemp_C] TEXT COLLATE NOCASE,
-  [xTemp_H] TEXT COLLATE NOCASE,
-  [xIndrTemp_C] TEXT COLLATE NOCASE,
-  [xIndrTemp_H] TEXT COLLATE NOCASE,
   [Temp_C] DOUBLE,
   [PrtectFlag] INT,
   [PermissionKind] INT,
   [Temp_H] DOUBLE,
-  [xActCapa_SC] TEXT COLLATE NOCASE,
-  [xAct_IndrSC] TEXT COLLATE NOCASE,
   [OAU_CntPct] DOUBLE,
   [Shut_Off_Valve_Kind] INT,
   [IndoorParcial_C] DOUBLE,
@@ -337,7 +295,6 @@ CREATE TABLE D_Outdoor (
   [ActCapa_SC] DOUBLE,
   [ActCapa_H] DOUBLE,
   [stopNos] INT,
-  [xRer_SC] TEXT COLLATE NOCASE,
   [IndrTemp_C] DOUBLE,
   [IndrTemp_H] DOUBLE,
   [Act_IndrTC] DOUBLE,
@@ -421,7 +378,16 @@ CREATE TABLE D_Project_Power (
   [UseFlg] INT,
   [Material_Kind] INT,
   [Series] TEXT COLLATE NOCASE,
-  [Model_No] TEXT COLLATE NOCASE
+  [Type_No] INT,
+  [Model_No] TEXT COLLATE NOCASE,
+  [Cable_Size] TEXT,
+  [Cable_Size2] TEXT,
+  [MFA] DOUBLE,
+  [MFA2] DOUBLE,
+  [PS] TEXT,
+  [PS2] TEXT,
+  [MCA] DOUBLE,
+  [MCA2] DOUBLE
 );
 CREATE TABLE D_Room (
   [FloorIndex] INT,
@@ -744,7 +710,28 @@ CREATE TABLE M_Default_OutdoorType (
 CREATE TABLE M_Default_Preference (
   [xIndex] INT,
   [PermissionRate] DOUBLE,
-  [Press] INT
+  [Press] INT,
+  [Language] INT DEFAULT 0,
+  [Destination] INT DEFAULT 0,
+  [Brand] INT DEFAULT 0,
+  [Temperature] INT DEFAULT 0,
+  [Airflow] INT DEFAULT 0,
+  [Length] INT DEFAULT 0,
+  [Capacity] INT DEFAULT 0,
+  [Dimension] INT DEFAULT 0,
+  [IndoorCondition] INT DEFAULT 0,
+  [Piping] INT DEFAULT 0,
+  [Weight] INT DEFAULT 0,
+  [FlowPress] INT DEFAULT 0,
+  [Sound] INT DEFAULT 0,
+  [Amp] INT DEFAULT 0,
+  [Pct] INT DEFAULT 0,
+  [Nos] INT DEFAULT 0,
+  [DWBT] INT DEFAULT 0,
+  [Power] INT DEFAULT 0,
+  [Volume] INT DEFAULT 0,
+  [Altitude] INT DEFAULT 0,
+  [AshraeUse] INT DEFAULT 0
 );
 CREATE TABLE M_Defrosting_Coefficient (
   [WBTemp] DOUBLE,
@@ -1843,10 +1830,82 @@ CREATE TABLE M_Userdefault (
   [Safety_fuctor] DOUBLE
 );
 CREATE TABLE M_Userdefault_Power (
-  xIndex INT
+  [UseFlg] INT,
+  [Material_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Type_No] INT,
+  [Model_No] TEXT COLLATE NOCASE,
+  [Cable_Size] TEXT,
+  [Cable_Size2] TEXT,
+  [MFA] DOUBLE,
+  [MFA2] DOUBLE,
+  [PS] TEXT,
+  [PS2] TEXT,
+  [MCA] DOUBLE,
+  [MCA2] DOUBLE
 );
 CREATE TABLE M_Userdefault_TtlPower (
-  xIndex INT
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Type] INT,
+  [tp_Voltage] TEXT,
+  [tp_Voltage2] TEXT,
+  [tp_Breaker] TEXT,
+  [tp_Breaker2] TEXT,
+  [tp_MaxMCA] DOUBLE,
+  [tp_MaxMCA2] DOUBLE,
+  [tp_Current_Leakage] TEXT,
+  [tp_Current_Leakage2] TEXT,
+  [Cable_Size1] TEXT,
+  [Cable_Size1_2] TEXT,
+  [Cable_Size2] TEXT,
+  [Cable_Size2_2] TEXT
+);
+CREATE TABLE M_User_ModfyPower (
+  [UseFlg] INT,
+  [Material_Kind] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Type_No] INT,
+  [Model_No] TEXT COLLATE NOCASE,
+  [Cable_Size] TEXT,
+  [Cable_Size2] TEXT,
+  [MFA] DOUBLE,
+  [MFA2] DOUBLE,
+  [PS] TEXT,
+  [PS2] TEXT,
+  [MCA] DOUBLE,
+  [MCA2] DOUBLE
+);
+CREATE TABLE D_Project_TtlPower (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Type] INT,
+  [tp_Voltage] TEXT,
+  [tp_Voltage2] TEXT,
+  [tp_Breaker] TEXT,
+  [tp_Breaker2] TEXT,
+  [tp_MaxMCA] DOUBLE,
+  [tp_MaxMCA2] DOUBLE,
+  [tp_Current_Leakage] TEXT,
+  [tp_Current_Leakage2] TEXT,
+  [Cable_Size1] TEXT,
+  [Cable_Size1_2] TEXT,
+  [Cable_Size2] TEXT,
+  [Cable_Size2_2] TEXT
+);
+CREATE TABLE M_User_ModfyTtlPower (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Type] INT,
+  [tp_Voltage] TEXT,
+  [tp_Voltage2] TEXT,
+  [tp_Breaker] TEXT,
+  [tp_Breaker2] TEXT,
+  [tp_MaxMCA] DOUBLE,
+  [tp_MaxMCA2] DOUBLE,
+  [tp_Current_Leakage] TEXT,
+  [tp_Current_Leakage2] TEXT,
+  [Cable_Size1] TEXT,
+  [Cable_Size1_2] TEXT,
+  [Cable_Size2] TEXT,
+  [Cable_Size2_2] TEXT
 );
 CREATE TABLE M_VRF_AddressLegend (
   [Head] INT,
@@ -2259,3 +2318,10 @@ INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (1, 'D_VRF_System');
 INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (2, 'D_VRF_Node');
 INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (3, 'D_VRF_Controller');
 INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (4, 'D_Outdoor_VRF');
+INSERT INTO D_Est_DispInfo VALUES (1,1,1,1,'',1),(2,1,1,1,'',1),(3,1,1,1,'',0),(4,1,1,1,'',0),(5,1,1,1,'',0),(6,1,1,1,'',0),(7,1,1,1,'',0),(8,1,1,1,'',0),(101,1,1,1,'',0),(102,1,1,1,'',0),(103,1,1,1,'',0);
+INSERT INTO D_BasicInfo VALUES (1,0,0,0,0,'','','','','',0,0,2057,0,0,'','','','','','','',100,0,0,0,'','');
+INSERT INTO D_Estination (Series, MDB_Kind, Material_Kind, Unit_ID, Outdr_Index, Quantity, Price, Discount_amount, Model_Name, Type_Name, Custun_Code, Family_Name, Remarks, Unit_Price, Discount_Rate, Tax, disp_Series, Piping) VALUES
+ ('J',0,1,'OU1',1,1,5000,0,'Outdoor unit 1','Outdoor','','','',5000,0,0,'J',0),
+ ('J',0,2,'IU1',1,2,2400,0,'Indoor unit 1','Cassette','','','',1200,0,0,'J',0),
+ ('J',0,5,'RC1',0,1,150,0,'Remote controller','Controller','','','',150,0,0,'J',0),
+ ('J',0,-1,'TTL',0,1,7550,0,'Total','','','','',0,0,0,'J',0);
