@@ -29,7 +29,7 @@ namespace Inst_Draw.Module
     /// 2 error and 3 alarm (enum_Status).
     /// </summary>
     public enum Enum_Draw_Status { Normal = enum_Status.Normal, ReDrawing = 1, Error = enum_Status.Error }
-    public enum enm_DrawStatus { Error = enum_Status.Error, Warning = enum_Status.Alarm }
+    public enum enm_DrawStatus { New = enum_Status.Normal, Error = enum_Status.Error, Warning = enum_Status.Alarm, ZW_Header = 10 }
     public enum enum_Draw_Status { GL_Circuit = 6 }
 
     /// <summary>Error level written to sValue2 of a check item.</summary>

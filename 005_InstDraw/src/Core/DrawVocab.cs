@@ -61,7 +61,7 @@ namespace Inst_Draw.Module
     }
 
     /// <summary>Kind numbers the item picking and the pipe-length labels of DrawClass switch on (0: no kind chosen).</summary>
-    public static class enm_DrawKind
+    public static partial class enm_DrawKind
     {
         public const int DefKind = 0;
         public const int Line = 1;
