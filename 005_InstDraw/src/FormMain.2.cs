@@ -456,7 +456,7 @@ namespace Inst_Draw
                     string lpIniFile = System.AppDomain.CurrentDomain.BaseDirectory + Common.gs_iniFileName;
                     // The chosen folder is remembered in the ini file as the next default, with a
                     // trailing backslash.
-                    WritePrivateProfileString("PATH", "Excel_FILE", ps_filePath + "\\", lpIniFile);
+                    Common.WritePrivateProfileString("PATH", "Excel_FILE", ps_filePath + "\\", lpIniFile);
 
                     string file_new = ps_filePath + "\\" + pictureName + ".png";
                     img = pictureBox1.Image;
@@ -514,7 +514,7 @@ namespace Inst_Draw
                 string ps_filePath = Path.GetDirectoryName(ps_ImageFilePath);
                 string ps_fileName = Path.GetFileName(ps_ImageFilePath);
                 string lpIniFile = System.AppDomain.CurrentDomain.BaseDirectory + Common.gs_iniFileName;
-                WritePrivateProfileString("PATH", "IMAGE_FILE", ps_filePath + "\\", lpIniFile);
+                Common.WritePrivateProfileString("PATH", "IMAGE_FILE", ps_filePath + "\\", lpIniFile);
 
                 string EXT = Path.GetExtension(ps_ImageFilePath);
                 // A PDF is first rendered to page images. Only a single-page result is accepted as

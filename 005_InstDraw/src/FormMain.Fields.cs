@@ -45,7 +45,7 @@ namespace Inst_Draw
         private int _lineWidth = 1;
 
         /// <summary>The drawing row the mouse picked on the layout.</summary>
-        private DataRow dRow_DrawItem;
+        private DataRowView dRow_DrawItem;
 
         /// <summary>Buttons of the category panels by name, with the handler each one runs.</summary>
         private Dictionary<string, ButtonMethodDelegate> buttonMethodDictionary = new Dictionary<string, ButtonMethodDelegate>();

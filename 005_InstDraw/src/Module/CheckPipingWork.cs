@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Inst_Draw.Module.ClsSTC_GLB;
 using CF_Piping = NewVRF.Modure.CF_Piping;
 using DataAccess_Class = NewVRF.Modure.DataAccess_Class;
+using DataAccessIF_Class = NewVRF.Modure.DataAccessIF_Class;
 using UnitConversion = NewVRF.Modure.UnitConversion;
 using _TtlIndrModelCD = NewVRF._TtlIndrModelCD;
 using UnitCapaChange_Piping = NewVRF.Modure.UnitCapaChange_Piping;

@@ -21,6 +21,24 @@ namespace NewVRF.Forms
         }
 
         /// <summary>
+        /// 処理名 and the number of steps the bar runs to (the installation drawing's callers:
+        /// null leaves the title empty).
+        /// </summary>
+        public ProgressBar_Form(string ps_Title, int pi_Maximum) : this()
+        {
+            if (ps_Title != null) this.Title = ps_Title;
+            this.progressBar1.Maximum = Math.Max(1, pi_Maximum);
+        }
+
+        /// <summary>
+        /// 進捗を１つ進める (the name the installation drawing's checks call it by)
+        /// </summary>
+        public void PerformStep()
+        {
+            IncreasePGB();
+        }
+
+        /// <summary>
         /// 処理名
         /// </summary>
         public string Title

@@ -288,7 +288,7 @@ namespace NewVRF.Modure
         /// standard capacity units. Connection percentage scales the input capacity of each unit.
         /// The row's TC_Coeff and HC_Coeff are applied once to the totals.
         /// </summary>
-        private void CalcOutdoorActualCapa(int pi_OutDR_Type, DataRow wdtRowMS,
+        public void CalcOutdoorActualCapa(int pi_OutDR_Type, DataRow wdtRowMS,
                                       double cnctPct, double real_cnctPct, double Dbt_Outdr_C, double Wbt_Outdr_H,
                                       double Wbt_Indr_C, double Dbt_Indr_H, out double Act_TC, out double Act_HC, int pi_MaxCntr = 0)
         {

@@ -506,7 +506,7 @@ namespace NewVRF.Modure
             return Success;
         }
 
-        private List<double> CalcTotalCapacity(DataTable pdt_Indoor, int pi_OutdrType, DataRow pdr_Outdoor)
+        public List<double> CalcTotalCapacity(DataTable pdt_Indoor, int pi_OutdrType, DataRow pdr_Outdoor)
         {
             UnitConversion UC = new UnitConversion();
             List<double> ld_ResltVal = new List<double>();
