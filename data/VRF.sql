@@ -2118,7 +2118,8 @@ CREATE TABLE T_TotalizationUnit (
   [Material_kind] INT,
   [model_id] TEXT COLLATE NOCASE,
   [qty] DOUBLE,
-  [proinfo] TEXT COLLATE NOCASE
+  [proinfo] TEXT COLLATE NOCASE,
+  [unit] TEXT COLLATE NOCASE
 );
 CREATE TABLE T_UnitErr (
   [Msg_No] INT,

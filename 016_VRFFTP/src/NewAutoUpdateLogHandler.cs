@@ -1213,7 +1213,8 @@ namespace VRF_FTP
         /// </summary>
         private string GetGregorianDate(DateTime date)
         {
-            CultureInfo middleEasternRegionSpecificCulture = new CultureInfo("en-001");
+            // Mono knows no "en-001" culture; the invariant culture writes this format the same way.
+            CultureInfo middleEasternRegionSpecificCulture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
             middleEasternRegionSpecificCulture.DateTimeFormat.Calendar = new GregorianCalendar();
 
             return date.ToString("yyyy/MM/dd", middleEasternRegionSpecificCulture);
