@@ -20,11 +20,14 @@ namespace Inst_Draw
         private DrawUnit _DrawU;
 
         /// <summary>Paper size in mm by [A3 0 / A4 1, portrait 0 / landscape 1, width 0 / height 1].</summary>
-        private static readonly double[,,] PictSizeDirect = new double[2, 2, 2]
+        internal static readonly double[,,] PictSizeDirect = new double[2, 2, 2]
         {
             { { 297, 420 }, { 420, 297 } },
             { { 210, 297 }, { 297, 210 } },
         };
+
+        /// <summary>Output resolutions (dpi) of Fine, Normal and Basic.</summary>
+        internal static readonly double[] PictResolution = new double[] { 300, 200, 100 };
 
         /// <summary>
         /// The start of the drawing screen: the panel buttons' handlers, the units of the project,
@@ -44,9 +47,9 @@ namespace Inst_Draw
             setLanguage2Control();
 
             dictResolution.Clear();
-            dictResolution.Add("Fine", 300);
-            dictResolution.Add("Normal", 200);
-            dictResolution.Add("Basic", 100);
+            dictResolution.Add("Fine", PictResolution[0]);
+            dictResolution.Add("Normal", PictResolution[1]);
+            dictResolution.Add("Basic", PictResolution[2]);
             radioButton_A3.Checked = Common.gi_Pict_Size == 0;
             radioButton_A4.Checked = Common.gi_Pict_Size != 0;
             radioButton_Port.Checked = Common.gi_Pict_Direction == 0;

@@ -461,9 +461,9 @@ namespace Inst_Draw.Module
         }
 
         /// <summary>
-        /// Draws the placed units of the selected floor: their picture (the actual-size picture when
-        /// pb_Actual), a frame around the units of the active system, and the model name when
-        /// pb_Model.
+        /// Draws the placed units of the selected floor (pi_Mode 0 all, 1 only those of the active
+        /// system): their picture (the actual-size picture when pb_Actual), a frame around the units
+        /// of the active system, and the model name when pb_Model.
         /// </summary>
         public void drawDrawUnit(Graphics g, Dictionary<string, int> dictUnitImage, ImageList imageListDraw, double pd_Zoom, TabControl tabControl_Layout,
             int pi_Mode, bool pb_Model, bool pb_Actual, Dictionary<string, Image> dictActualImage)
@@ -490,6 +490,8 @@ namespace Inst_Draw.Module
                 for (int i = 0; i < dv.Count; i++)
                 {
                     DataRowView row = dv[i];
+                    bool active = row["Series"].ToString() == activeSeries && Convert.ToInt32(row["Outdoor_Index"]) == activeOutdoor;
+                    if (pi_Mode == 1 && activeOutdoor != -1 && !active) continue;
                     Rectangle rect = new Rectangle(
                         Convert.ToInt32(Convert.ToDouble(row["X_St"]) * pd_Zoom),
                         Convert.ToInt32(Convert.ToDouble(row["Y_St"]) * pd_Zoom),
@@ -511,8 +513,7 @@ namespace Inst_Draw.Module
                         g.FillRectangle(Brushes.White, rect);
                         g.DrawRectangle(Pens.Black, rect);
                     }
-                    if (row["Series"].ToString() == activeSeries && Convert.ToInt32(row["Outdoor_Index"]) == activeOutdoor)
-                        g.DrawRectangle(framePen, rect);
+                    if (active) g.DrawRectangle(framePen, rect);
                     string text = pb_Model && row["sValue2"].ToString() != "" ? row["sValue2"].ToString() : row["sValue3"].ToString();
                     g.DrawString(text, font, Brushes.Black, rect.Left, rect.Bottom + 1);
                 }
