@@ -138,7 +138,6 @@ CREATE TABLE D_Estination (
   [Discount_Rate] DOUBLE,
   [Tax] DOUBLE,
   [disp_Series] TEXT COLLATE NOCASE,
-  [DispOrder] INT,
   [Piping] INT
 );
 CREATE TABLE D_Floor (
@@ -190,7 +189,8 @@ CREATE TABLE D_Indoor (
   [Discg_DBT_H] DOUBLE,
   [Idx_Inside_C] INT,
   [Level_ID] INT,
-  [CUnt_Model] TEXT COLLATE NOCASE
+  [CUnt_Model] TEXT COLLATE NOCASE,
+  [PercialFlg] INT
 );
 CREATE TABLE D_IndoorPipe (
   [Series] TEXT COLLATE NOCASE,
@@ -301,7 +301,10 @@ CREATE TABLE D_Outdoor (
   [Act_IndrSC] DOUBLE,
   [Act_IndrHC] DOUBLE,
   [PC_Coeff] DOUBLE,
-  [PH_Coeff] DOUBLE
+  [PH_Coeff] DOUBLE,
+  [Rer_IndrTC] DOUBLE,
+  [Rer_IndrSC] DOUBLE,
+  [Rer_IndrHC] DOUBLE
 );
 CREATE TABLE D_Outdoor_VRF (
   [Outdr_Index] INT,
@@ -524,7 +527,11 @@ CREATE TABLE D_Wired (
 );
 CREATE TABLE M_AirFlow_Coeff (
   [INDR_Model] INT,
-  [Level_ID] INT
+  [Level_ID] INT,
+  [AirFlow] DOUBLE,
+  [Sound] DOUBLE,
+  [AirFlow_Coeff_C] DOUBLE,
+  [AirFlow_Coeff_H] DOUBLE
 );
 CREATE TABLE M_AirFlow_Level (
   [Msg_No] INT,
@@ -649,7 +656,8 @@ CREATE TABLE M_Controller (
   [Dimention_inch] TEXT COLLATE NOCASE,
   [Weight] INT,
   [AutoCalc] DOUBLE,
-  [DispOrder] INT
+  [DispOrder] INT,
+  [FormatKind] INT
 );
 CREATE TABLE M_Controller_Mlt (
   [Series] TEXT COLLATE NOCASE,
@@ -705,7 +713,8 @@ CREATE TABLE M_Default_OutdoorType (
   [Connect_To] DOUBLE,
   [ActPLength] DOUBLE,
   [HeightDiff] DOUBLE,
-  [OtBPLength] DOUBLE
+  [OtBPLength] DOUBLE,
+  [Connect_Step] INT
 );
 CREATE TABLE M_Default_Preference (
   [xIndex] INT,
@@ -750,14 +759,14 @@ CREATE TABLE M_Demand (
 );
 CREATE TABLE M_Digit (
   [PrefKind] INT,
-  [Unit_CD] TEXT COLLATE NOCASE,
+  [Unit_CD] INT,
   [xLength] INT,
   [DecimalDigit] INT
 );
 CREATE TABLE M_Digit_MaxMin (
   [xIndex] INT,
-  [Unit_CD] TEXT COLLATE NOCASE,
-  [SubUnit_CD] TEXT COLLATE NOCASE,
+  [Unit_CD] INT,
+  [SubUnit_CD] INT,
   [MaxValue] DOUBLE,
   [MinValue] DOUBLE,
   [DispNo] INT,
@@ -868,6 +877,14 @@ CREATE TABLE M_FloorItem_Visible (
 CREATE TABLE M_FtCnvrtM (
   [Unit_m] DOUBLE,
   [Unit_Ft] DOUBLE
+);
+CREATE TABLE M_HCCapaCoeff (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Dbt] DOUBLE,
+  [OutDR_Wbt] DOUBLE,
+  [Coeff] DOUBLE
 );
 CREATE TABLE M_HCCapaCoeff2 (
   [Series] TEXT COLLATE NOCASE,
@@ -1298,7 +1315,8 @@ CREATE TABLE M_Outdoor (
   [Graph_FileName] TEXT COLLATE NOCASE,
   [DXL_FLName_3D] TEXT COLLATE NOCASE,
   [DXL_FLName_3DG] TEXT COLLATE NOCASE,
-  [Piping] INT
+  [Piping] INT,
+  [Lmt_IndrNos] INT
 );
 CREATE TABLE M_Outdoor_change (
   [voltage] INT,
@@ -1372,7 +1390,11 @@ CREATE TABLE M_OutdrType (
   [InternalUpdates] DOUBLE,
   [HrFlag] INT,
   [RefCoefIU] DOUBLE,
-  [ChkOnIndr] INT
+  [ChkOnIndr] INT,
+  [CHFlag] INT,
+  [V3Flag] INT,
+  [Table_Flag] INT,
+  [Rb_VcntPort_MaxNos] INT
 );
 CREATE TABLE M_OutdrType_OneAllow (
   [Series] TEXT COLLATE NOCASE,
@@ -2222,8 +2244,8 @@ INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES 
 INSERT INTO M_MenuButton (Btn_Index, Pos_Nbr, Brand, Dst_Zone) VALUES (1, 1, 0, 0);
 INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('J', 35, 7, 100);
 INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('J', 0, 0, 33, 60, 0, 27, 20);
-INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, ActPLength, HeightDiff, OtBPLength) VALUES ('J', 0, 50, 130, 7.5, 0, 0);
-INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, ActPLength, HeightDiff, OtBPLength) VALUES ('J', 1, 50, 130, 7.5, 0, 0);
+INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, Connect_Step, ActPLength, HeightDiff, OtBPLength) VALUES ('J', 0, 50, 130, 10, 7.5, 0, 0);
+INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, Connect_Step, ActPLength, HeightDiff, OtBPLength) VALUES ('J', 1, 50, 130, 10, 7.5, 0, 0);
 INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
   VALUES ('J', 1, 0, 0, 130, 43, 24, 27, 0);
 

@@ -744,7 +744,8 @@ namespace NewVRF
     /// <summary>Numbers of Options_Form's button{N} (1 cancel, 2 OK, 3 reset images, as CM.button_Image gives them).</summary>
     public enum Button_State { Cancel = 1, Assign = 2, Reset = 3 }
 
-    public enum enm_xText { DataStatus, Priorityl }
+    /// <summary>M_DataStatus kinds, as the launcher's project list reads them (1 status, 2 priority).</summary>
+    public enum enm_xText { DataStatus = 1, Priorityl }
 
     public enum enm_brand { UtHotWatar = 1 }
 

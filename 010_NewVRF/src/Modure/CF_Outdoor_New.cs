@@ -398,7 +398,7 @@ namespace NewVRF.Modure
         {
             DataTable dt_Default = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Outdoor(Utils._Series);
             // Selects the series default; the table must have at least one row.
-            g_combPct.SelectedValue = dt_Default.Rows[0]["Connect"].ToString();
+            g_combPct.SelectedValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt_Default.Rows[0]["Connect"].ToString());
         }
        
         /// <summary>

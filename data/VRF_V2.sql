@@ -1,0 +1,96 @@
+-- Sample rows for series V2 (the design program NewVRF runs as series V2) and the rows every
+-- series shares (district zones, data status, number formats). Loaded after VRF.sql.
+-- V2: refrigerant R410A, outdoor type 11 (heat pump), three outdoor units (8, 10, 12 HP),
+-- four indoor units of two types (21 four-way cassette, 22 wall mounted), their pipe sizes,
+-- branch kits, one option, two controllers and one remote controller type.
+
+-- District 0 zone 0, every brand; project list status (kind 1) and priority (kind 2).
+INSERT INTO M_Dst_Zone (District, Dst_Zone, Brand, Msg_No, COP2Flag, LogoFlag, PRT_Limitation) VALUES (0, 0, 0, 1000, 0, 0, 0);
+INSERT INTO M_DataStatus (Msg_No, Kind, xNo) VALUES (8590, 1, 0), (8591, 1, 1), (8592, 1, 2), (8593, 2, 0), (8594, 2, 1), (8595, 2, 2);
+
+-- Number formats (PrefKind as enm_Preference: 3 temperature, 4 airflow, 5 length, 6 capacity,
+-- 8 indoor condition, 10 weight, 12 pressure, 15 percent) for units 0 and 1.
+INSERT INTO M_Digit (PrefKind, Unit_CD, xLength, DecimalDigit) VALUES
+ (3, 0, 5, 1), (3, 1, 5, 1), (4, 0, 6, 0), (4, 1, 6, 0), (4, 2, 6, 0), (5, 0, 5, 1), (5, 1, 5, 0), (6, 0, 6, 1), (6, 1, 7, 0), (6, 2, 6, 1),
+ (8, 0, 5, 1), (8, 1, 5, 1), (10, 0, 6, 1), (10, 1, 6, 1), (12, 0, 5, 0), (12, 1, 5, 2), (15, 0, 3, 0), (15, 1, 3, 0), (15, 2, 3, 0);
+-- Limits: indoor screen (1, 2): 1 indoor temperature, 2 humidity / wet bulb, 3, 4 and 7
+-- capacities; outdoor screen (2, 2): 1, 2 temperatures, 3, 4 lengths, 5 percent; the relative
+-- humidity and temperature limits of the indoor conditions (1, 1..3).
+INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
+ (1, 2, 1, 0, -1, 40, 0), (1, 2, 1, 1, -1, 104, 32), (1, 2, 2, 0, -1, 100, 0), (1, 2, 2, 1, -1, 100, 0),
+ (1, 2, 3, 0, -1, 999.9, 0), (1, 2, 3, 1, -1, 999999, 0), (1, 2, 4, 0, -1, 999.9, 0), (1, 2, 4, 1, -1, 999999, 0),
+ (1, 2, 7, 0, -1, 999.9, 0), (1, 2, 7, 1, -1, 999999, 0),
+ (2, 2, 1, 0, -1, 52, -25), (2, 2, 1, 1, -1, 125, -13), (2, 2, 2, 0, -1, 52, -25), (2, 2, 2, 1, -1, 125, -13),
+ (2, 2, 3, 0, -1, 1000, 0), (2, 2, 3, 1, -1, 3280, 0), (2, 2, 4, 0, -1, 110, 0), (2, 2, 4, 1, -1, 360, 0), (2, 2, 5, 0, -1, 130, 50),
+ (1, 1, 1, 0, 0, 40, 0), (1, 1, 2, 0, 0, 100, 0), (1, 1, 1, 2, 0, 40, 0), (1, 2, 1, 2, 0, 40, 0), (1, 3, 1, 0, 0, 40, 0), (1, 3, 2, 0, 0, 100, 0);
+
+INSERT INTO M_Language (Msg_No, Message) VALUES (8501, 'V2 series'), (8511, 'Heat pump V2'), (8521, '4-way cassette'), (8522, 'Wall mounted'),
+ (8531, 'Panel'), (8541, 'Wired remote controller'), (8542, 'Central controller'),
+ (8590, 'New'), (8591, 'In progress'), (8592, 'Completed'), (8593, 'Low'), (8594, 'Normal'), (8595, 'High');
+
+-- Series V2 and its outdoor type 11.
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('V2', 8501, 0, 0, 0), ('V2', 8501, 0, 11, 0);
+INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'V2', 8501, 'V2.png');
+INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('V2', 35, 7, 100);
+INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('V2', 0, 0, 33, 60, 0, 27, 20);
+INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, Connect_Step, ActPLength, HeightDiff, OtBPLength) VALUES ('V2', 11, 50, 130, 10, 7.5, 0, 0);
+INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
+  VALUES ('V2', 11, 0, 0, 130, 43, 24, 27, 0);
+
+-- Outdoor units
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
+  VALUES (11, 8511, 8511, 0, 0, 1, 'R410A', 'Heat pump V2', 'Heat pump V2', 0, 0, 0, 0, 0, 0);
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos) VALUES
+ (2501, 'V2-080', 'V2-080G', 'V2-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-080.png', 'V2-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'V2-080.png', 5.7, 5.9, 0.2, 0.2, 13),
+ (2502, 'V2-100', 'V2-100G', 'V2-100X', 0, 10, 0, 29, 40, '3N~ 380-415V 50Hz', '10', 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-100.png', 'V2-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'V2-100.png', 7.8, 7.9, 0.2, 0.2, 16),
+ (2503, 'V2-120', 'V2-120G', 'V2-120X', 0, 12, 0, 33, 40, '3N~ 380-415V 50Hz', '10', 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'V2-120.png', 'V2-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'V2-120.png', 9.9, 9.9, 0.3, 0.3, 20);
+INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('V2', 2501, 11, 1), ('V2', 2502, 11, 2), ('V2', 2503, 11, 3);
+INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (2501, 1, 2501), (2502, 1, 2502), (2503, 1, 2503);
+-- Heating capacity coefficient by connection ratio, indoor dry bulb and outdoor wet bulb.
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff) VALUES
+ ('V2', 0, 50, 15, -20, 0.62), ('V2', 0, 50, 27, -20, 0.58), ('V2', 0, 50, 15, 6, 1.0), ('V2', 0, 50, 27, 6, 0.96), ('V2', 0, 50, 15, 15, 1.06), ('V2', 0, 50, 27, 15, 1.02),
+ ('V2', 0, 100, 15, -20, 0.60), ('V2', 0, 100, 27, -20, 0.56), ('V2', 0, 100, 15, 6, 1.0), ('V2', 0, 100, 27, 6, 0.95), ('V2', 0, 100, 15, 15, 1.05), ('V2', 0, 100, 27, 15, 1.0),
+ ('V2', 0, 130, 15, -20, 0.58), ('V2', 0, 130, 27, -20, 0.54), ('V2', 0, 130, 15, 6, 1.0), ('V2', 0, 130, 27, 6, 0.94), ('V2', 0, 130, 15, 15, 1.04), ('V2', 0, 130, 27, 15, 0.99);
+
+-- Indoor units
+INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
+  INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
+ (21, 'V2', 8521, 8521, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette', '4-way cassette', 1, 21, 0, 0, 0, 1, 0),
+ (22, 'V2', 8522, 8522, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 21, 0, 0, 0, 2, 0);
+INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
+ (2011, 28, 'V2-4WC-28', 'V2-4WC-28G', 'V2-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0, 0.1),
+ (2012, 56, 'V2-4WC-56', 'V2-4WC-56G', 'V2-4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 1, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0, 0.1),
+ (2021, 22, 'V2-WM-22', 'V2-WM-22G', 'V2-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 1, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
+ (2022, 36, 'V2-WM-36', 'V2-WM-36G', 'V2-WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 1, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0, 0.1);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('V2', 21, 2011, 1), ('V2', 21, 2012, 2), ('V2', 22, 2021, 1), ('V2', 22, 2022, 2);
+-- Airflow and sound per fan level (level 0: the unit's rated step).
+INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES
+ (2011, 0, 13, 33, 1, 1), (2012, 0, 19, 38, 1, 1), (2021, 0, 9, 36, 1, 1), (2022, 0, 12, 40, 1, 1);
+
+-- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code
+-- (C), to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
+ ('V2', 8, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X'),
+ ('V2', 10, 11, 9.52, 22.2, 0, 0.375, 0.875, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X'),
+ ('V2', 12, 11, 12.7, 25.4, 0, 0.5, 1.0, 0, 'V2-BK-3', 'V2-BK-3G', 'V2-BK-3X');
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength) VALUES ('V2', 11, 90);
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
+ ('V2', 0, 11, 9.52, 15.88, 0, 0.375, 0.625, 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X', 'V2-BK3-1', 'V2-BK3-1G', 'V2-BK3-1X'),
+ ('V2', 160, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X', 'V2-BK3-2', 'V2-BK3-2G', 'V2-BK3-2X'),
+ ('V2', 280, 11, 12.7, 25.4, 0, 0.5, 1.0, 0, 'V2-BK-3', 'V2-BK-3G', 'V2-BK-3X', 'V2-BK3-3', 'V2-BK3-3G', 'V2-BK3-3X');
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('V2', 0, 11, 0, 6.35, 12.7, 0), ('V2', 45, 11, 0, 9.52, 15.88, 0);
+INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'V2', 6.35, 0.022), ('R410A', 'V2', 9.52, 0.059), ('R410A', 'V2', 12.7, 0.12), ('R410A', 'V2', 15.88, 0.18);
+INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Model_G, Hdr_Model_X, Hdr3_Model_F, Hdr3_Model_G, Hdr3_Model_X, RCA, Breaker, Dia_LN, PS, DXL_FLName, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES
+ ('V2', 1, 0, 0, 'V2-HD-4', 'V2-HD-4G', 'V2-HD-4X', 'V2-HD3-4', 'V2-HD3-4G', 'V2-HD3-4X', 0, 0, 0, 0, 'HD-4.dxf', 9.52, 19.05, 0),
+ ('V2', 2, 0, 0, 'V2-HD-8', 'V2-HD-8G', 'V2-HD-8X', 'V2-HD3-8', 'V2-HD3-8G', 'V2-HD3-8X', 0, 0, 0, 0, 'HD-8.dxf', 12.7, 25.4, 0);
+
+-- Options and controllers
+INSERT INTO M_OptionKind (Optn_Kind, Msg_No, DispOrder, R32Safe) VALUES (21, 8531, 2, 0);
+INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F, OPnName_G, OPnName_X) VALUES (21, 2301, 'V2-PN-1', 'V2-PN-1G', 'V2-PN-1X');
+INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID, Optn_Kind) VALUES ('V2', 2011, 2301, 21), ('V2', 2012, 2301, 21);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind) VALUES
+ ('V2', 1, 8541, 8541, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0),
+ ('V2', 2, 8542, 8542, 'V2-CC-1', 'V2-CC-1G', 'V2-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0);
+INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
+  VALUES (21, 8541, 8541, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 2, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
+INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('V2', 21, 21, 1), ('V2', 21, 22, 1);
