@@ -43,10 +43,52 @@ CREATE TABLE D_DrawCheckList (
   xIndex INT
 );
 CREATE TABLE D_DrawItem (
+  [Layer] INT,
   [FloorIndex] INT,
+  [RoomIndex] INT,
   [ItemIndex] INT,
+  [UndoLinkIndex] INT,
+  [RedoLinkIndex] INT,
   [Kind] INT,
-  [Outdoor_Index] INT
+  [ObjectID] INT,
+  [DrawStatus] INT,
+  [Detail] INT,
+  [Delete] INT,
+  [Select] INT,
+  [X_St] INT,
+  [Y_St] INT,
+  [X_Ed] INT,
+  [Y_Ed] INT,
+  [Width] DOUBLE,
+  [Height] DOUBLE,
+  [LineColorIdx] INT,
+  [LineWidthIdx] INT,
+  [LineStyleIdx] INT,
+  [FillColorIdx] INT,
+  [FillStyleIdx] INT,
+  [Transparency] INT,
+  [Angle] DOUBLE,
+  [Pre_X_St] INT,
+  [Pre_Y_St] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdoor_Index] INT,
+  [UnitInfo1] INT,
+  [UnitInfo2] INT,
+  [HrFlag] INT,
+  [fValue1] DOUBLE,
+  [fValue2] DOUBLE,
+  [fValue3] DOUBLE,
+  [iValue1] INT,
+  [iValue2] INT,
+  [iValue3] INT,
+  [sValue1] TEXT COLLATE NOCASE,
+  [sValue2] TEXT COLLATE NOCASE,
+  [sValue3] TEXT COLLATE NOCASE,
+  [From_FloorIndex] INT,
+  [From_ItemIndex] INT,
+  [To_FloorIndex] INT,
+  [To_ItemIndex] INT,
+  [PointCount] INT
 );
 CREATE TABLE D_DrawText (
   [FloorIndex] INT,
@@ -148,7 +190,18 @@ CREATE TABLE D_Floor (
   [LowestUnder] INT
 );
 CREATE TABLE D_FloorDraw (
-  [FloorIndex] INT
+  [FloorIndex] INT,
+  [FloorName] TEXT COLLATE NOCASE,
+  [FloorImageFile] TEXT COLLATE NOCASE,
+  [LabelFileName] TEXT COLLATE NOCASE,
+  [Ceiling_Height] DOUBLE,
+  [Floor_Height] DOUBLE,
+  [Picture_Size] INT,
+  [Picture_Direction] INT,
+  [Picture_Resolution] INT,
+  [Rotate_Angle] INT,
+  [Floor_Scale] DOUBLE,
+  [Floor_Zoom] DOUBLE
 );
 CREATE TABLE D_Indoor (
   [Outdr_Index] INT,
@@ -409,9 +462,24 @@ CREATE TABLE D_Room (
   [RHumidity] DOUBLE
 );
 CREATE TABLE D_RoomDraw (
-  [Dimension] INT,
   [FloorIndex] INT,
-  [RoomIndex] INT
+  [RoomIndex] INT,
+  [RoomName] TEXT COLLATE NOCASE,
+  [Area] DOUBLE,
+  [SafetyZone] DOUBLE,
+  [Height] DOUBLE,
+  [H0] DOUBLE,
+  [ShutoffDeviceHeight] DOUBLE,
+  [Dimension] DOUBLE,
+  [Length] DOUBLE,
+  [Width] DOUBLE,
+  [Temp_C] DOUBLE,
+  [Temp_H] DOUBLE,
+  [RHumidity] DOUBLE,
+  [Rq_TC] DOUBLE,
+  [Rq_SC] DOUBLE,
+  [Rq_HC] DOUBLE,
+  [ASPP] DOUBLE
 );
 CREATE TABLE D_RoomIndoor (
   [INDR_Index] INT,
