@@ -21,7 +21,6 @@ namespace Inst_Draw.Module
         public const string ExcelFileName = "Inst_Draw.xlsx";
         public const string PdfFileName = "Inst_Draw.pdf";
 
-        private readonly Form owner;
         private readonly string folder;
 
         public bool isOutputExcel;
@@ -36,9 +35,9 @@ namespace Inst_Draw.Module
         public ImageList imageListDraw;
         public Dictionary<string, Image> dictActualImage = new Dictionary<string, Image>();
 
+        /// <summary>The output of the drawing screen po_Form into the folder ps_Folder.</summary>
         public OutputReport(FormMain po_Form, string ps_Folder)
         {
-            owner = po_Form;
             folder = ps_Folder;
         }
 
