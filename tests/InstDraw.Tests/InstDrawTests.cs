@@ -50,6 +50,8 @@ namespace InstDraw.Tests
             Utils._dt_D_FloorDraw.Rows.Add(f);
             Common.Floor_SelectedIndex = 1;
             Common.gd_Zoom = 1;
+            // The floor holds no drawn figures: only the units are drawn.
+            for (int layer = 0; layer < Common.gi_DisplayLayer.Length; layer++) Common.gi_DisplayLayer[layer] = 0;
         }
 
         [Fact]
@@ -66,6 +68,7 @@ namespace InstDraw.Tests
             // which are dropped on the floor.
             DrawUnit drawUnit = new DrawUnit();
             drawUnit.initialize_tabControl_Layout(tabs, images, dictUnitImage);
+            tabs.SelectedIndex = 0;
             Assert.Equal("J", tabs.TabPages[0].Text);
             drawUnit.change_listView_Outdoor(drawUnit.get_Active_ListView(tabs), tree, dictUnitImage);
             drawUnit.TreeViewItem2DrawItem(new Point(100, 100), tree.Nodes[0], 32, new Dictionary<string, Image>());
