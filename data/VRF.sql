@@ -42,6 +42,24 @@ CREATE TABLE D_DrawCheckItem (
 CREATE TABLE D_DrawCheckList (
   xIndex INT
 );
+CREATE TABLE D_DrawImage (
+  [Layer] INT,
+  [FloorIndex] INT,
+  [RoomIndex] INT,
+  [ItemIndex] INT,
+  [Kind] INT,
+  [Delete] INT,
+  [ImageType] INT,
+  [X_St] INT,
+  [Y_St] INT,
+  [Image_File] TEXT COLLATE NOCASE,
+  [Image_Ratio] DOUBLE,
+  [Org_Width] DOUBLE,
+  [Org_Height] DOUBLE,
+  [RotateNo] INT,
+  [RotateImage_File] TEXT COLLATE NOCASE,
+  [Zoom_Ratio] DOUBLE
+);
 CREATE TABLE D_DrawItem (
   [Layer] INT,
   [FloorIndex] INT,
@@ -90,10 +108,35 @@ CREATE TABLE D_DrawItem (
   [To_ItemIndex] INT,
   [PointCount] INT
 );
-CREATE TABLE D_DrawText (
+CREATE TABLE D_DrawPolygon (
+  [Layer] INT,
   [FloorIndex] INT,
+  [RoomIndex] INT,
   [ItemIndex] INT,
-  [Kind] INT
+  [Kind] INT,
+  [Delete] INT,
+  [PointCount] INT,
+  [Zahyo] TEXT COLLATE NOCASE
+);
+CREATE TABLE D_DrawText (
+  [Layer] INT,
+  [FloorIndex] INT,
+  [RoomIndex] INT,
+  [ItemIndex] INT,
+  [Kind] INT,
+  [Delete] INT,
+  [Text] TEXT COLLATE NOCASE,
+  [Text_X_St] INT,
+  [Text_Y_St] INT,
+  [Text_Width] DOUBLE,
+  [Text_Height] DOUBLE,
+  [Text_FrameColor] INT,
+  [Text_FrameStyle] INT,
+  [Text_ColorIndex] INT,
+  [Text_Alignment] INT,
+  [Font_Name] TEXT COLLATE NOCASE,
+  [Font_Size] DOUBLE,
+  [Font_Style] INT
 );
 CREATE TABLE D_DXK_CnctUnt (
   [INDR_Index] INT,
@@ -404,7 +447,23 @@ CREATE TABLE D_Powerbreaker (
   [BreakerIndex] INT
 );
 CREATE TABLE D_Powerline (
-  xIndex INT
+  [Layer] INT,
+  [FloorIndex] INT,
+  [RoomIndex] INT,
+  [ItemIndex] INT,
+  [Kind] INT,
+  [BoardIndex] INT,
+  [BreakerIndex] INT
+);
+CREATE TABLE D_Preference (
+  [xIndex] INT,
+  [Ceiling_Height] TEXT COLLATE NOCASE,
+  [Floor_Height] TEXT COLLATE NOCASE,
+  [Grid_Use] INT,
+  [Grid_Width] INT,
+  [Picture_Size] INT,
+  [Picture_Direction] INT,
+  [Picture_Resolution] INT
 );
 CREATE TABLE D_Project (
   [xIndex] INT,
@@ -865,6 +924,13 @@ CREATE TABLE M_DRW_Limit (
 );
 CREATE TABLE M_DRW_Limit_Exception (
   xIndex INT
+);
+CREATE TABLE M_DRW_ProjectInst_List (
+  [TableName] TEXT COLLATE NOCASE,
+  [FileName] TEXT COLLATE NOCASE,
+  [Order] TEXT COLLATE NOCASE,
+  [ImportFlag] INT,
+  [ExportFlag] INT
 );
 CREATE TABLE M_Dry_WetTemp (
   [HC_Kind] INT,

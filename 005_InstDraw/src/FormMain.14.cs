@@ -444,7 +444,7 @@ namespace Inst_Draw
             string CtrName_Str = STC_GLB.Cnvrt_int(0, _dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enmSystemBrand.Conventional ? "CtrName_F" : "CtrName_G";
             string CtrName = _DrawU.getControllerInfo(_DrawU.dView_M_Controller, ControllerIndex, CtrName_Str);
 
-            string dret = Inst_Draw.Forms.F21_Controller_Set.ShowMiniForm(
+            string dret = Inst_Const.Forms.F21_Controller_Set.ShowMiniForm(
                 FormIndex_Str, ControllerIndex_Str, FormIndex_int, CtrModel, CtrName);
 
             f_Option.Visible = tmpVisibled;

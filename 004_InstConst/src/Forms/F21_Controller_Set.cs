@@ -20,7 +20,7 @@ namespace Inst_Const.Forms
     /// controller, 2 touch panel and BACnet, 3 group remote controller, 4 signal amplifier. Any
     /// other value only hides the system selector.
     /// </summary>
-    public class F21_Controller_Set : Form
+    public partial class F21_Controller_Set : Form
     {
         // ---------------------------------------------------------------------
         // INSTANCIATION
