@@ -99,7 +99,7 @@ namespace VRF_ML
         private DataTable gdt_IndoorCopy = Utils._dstIndoor.Tables[0].Copy();
         private DataTable gdt_IndoorPP = Utils._dstOutdoor.Tables[3].Clone();
         private DataTable gdt_IndoorPPCopy = Utils._dstOutdoor.Tables[3].Copy();
-        private DataTable[] gdt_RoomIndoors = new DataTable[6];
+        private DataTable[] gdt_RoomIndoors = { new DataTable(), new DataTable(), new DataTable(), new DataTable(), new DataTable(), new DataTable() };
         private int gi_CombinationNo;
         private int gi_ImportMode;
         private int gi_LdOutdr_Type;
@@ -382,21 +382,21 @@ namespace VRF_ML
                     dsgn_AddControl(new System.Windows.Forms.TableLayoutPanel(), "tableLayoutPanel_in" + i.ToString());
                 }
             }
-            for (int i = 1; i <= 6; i++)
+            for (int i = 101; i <= 106; i++)
             {
                 if (this.Controls.Find("lbl_TC_" + i.ToString(), true).Length == 0)
                 {
                     dsgn_AddControl(new System.Windows.Forms.Label(), "lbl_TC_" + i.ToString());
                 }
             }
-            for (int i = 1; i <= 6; i++)
+            for (int i = 101; i <= 106; i++)
             {
                 if (this.Controls.Find("lbl_HC_" + i.ToString(), true).Length == 0)
                 {
                     dsgn_AddControl(new System.Windows.Forms.Label(), "lbl_HC_" + i.ToString());
                 }
             }
-            for (int i = 1; i <= 6; i++)
+            for (int i = 101; i <= 106; i++)
             {
                 if (this.Controls.Find("lbl_SC_" + i.ToString(), true).Length == 0)
                 {
