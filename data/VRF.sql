@@ -730,7 +730,13 @@ CREATE TABLE M_Connect_Low (
   [LowLimit] DOUBLE
 );
 CREATE TABLE M_Connectin_Default (
-  [OutDR_Model] INT
+  [OutDR_Model] INT,
+  [INDR_Model_R1] INT,
+  [INDR_Model_R2] INT,
+  [INDR_Model_R3] INT,
+  [INDR_Model_R4] INT,
+  [INDR_Model_R5] INT,
+  [INDR_Model_R6] INT
 );
 CREATE TABLE M_Connectin_NG (
   [Series] TEXT COLLATE NOCASE,
@@ -753,7 +759,13 @@ CREATE TABLE M_Connectin_Pattern (
   [EachPipe_Min] DOUBLE,
   [TotalPipe_Max] DOUBLE,
   [TotalPipe_Min] DOUBLE,
-  [Combination_NG] TEXT COLLATE NOCASE
+  [Combination_NG] TEXT COLLATE NOCASE,
+  [Port_R1] INT,
+  [Port_R2] INT,
+  [Port_R3] INT,
+  [Port_R4] INT,
+  [Port_R5] INT,
+  [Port_R6] INT
 );
 CREATE TABLE M_Connectin_Simulation (
   [OutDR_Model] INT,
@@ -1146,7 +1158,13 @@ CREATE TABLE M_Indoor_HCCapa_ML (
   [COP] DOUBLE,
   [COP2] DOUBLE,
   [Rated_MCA] DOUBLE,
-  [Rated_Capa] DOUBLE
+  [Rated_Capa] DOUBLE,
+  [HC_Capa_R1] DOUBLE,
+  [HC_Capa_R2] DOUBLE,
+  [HC_Capa_R3] DOUBLE,
+  [HC_Capa_R4] DOUBLE,
+  [HC_Capa_R5] DOUBLE,
+  [HC_Capa_R6] DOUBLE
 );
 CREATE TABLE M_Indoor_HCCapa_SN (
   [INDR_Tmp] DOUBLE,
@@ -1176,7 +1194,13 @@ CREATE TABLE M_Indoor_TCCapa_ML (
   [EER] DOUBLE,
   [EER2] DOUBLE,
   [Rated_MCA] DOUBLE,
-  [Rated_Capa] DOUBLE
+  [Rated_Capa] DOUBLE,
+  [TC_Capa_R1] DOUBLE,
+  [TC_Capa_R2] DOUBLE,
+  [TC_Capa_R3] DOUBLE,
+  [TC_Capa_R4] DOUBLE,
+  [TC_Capa_R5] DOUBLE,
+  [TC_Capa_R6] DOUBLE
 );
 CREATE TABLE M_Indoor_TCCapa_SN (
   [INDR_Tmp] DOUBLE,
@@ -1466,6 +1490,23 @@ CREATE TABLE M_Outdoor_Mlt (
 );
 CREATE TABLE M_Outdoor_TCCapa_J (
   [OutDR_Model] INT
+);
+CREATE TABLE M_Outdoor_HCCapa_ML (
+  [OutDR_Model] INT,
+  [CombinationNo] INT,
+  [ML_Kind] INT,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
+);
+CREATE TABLE M_Outdoor_TCCapa_ML (
+  [OutDR_Model] INT,
+  [CombinationNo] INT,
+  [ML_Kind] INT,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE,
+  [SC_Capa] DOUBLE
 );
 CREATE TABLE M_OutdoorTempLimit_ML (
   [OutDR_Model] INT,
