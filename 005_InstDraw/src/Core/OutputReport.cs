@@ -246,7 +246,7 @@ namespace Inst_Draw.Module
             return unique;
         }
 
-        /// <summary>A page per floor (landscape A4): the floor's name, its drawing fitted to the page, then its unit list.</summary>
+        /// <summary>A page per floor (landscape A4): the floor's name, its drawing fitted above its unit list.</summary>
         private static void WritePdf(List<FloorOutput> floors, string path)
         {
             using (FileStream fs = new FileStream(path, FileMode.Create))
@@ -261,7 +261,9 @@ namespace Inst_Draw.Module
                     first = false;
                     pdf.Add(new iTextSharp.text.Paragraph(f.Name));
                     iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(Png(f.Picture));
-                    img.ScaleToFit(pdf.PageSize.Width - 40, pdf.PageSize.Height - 80);
+                    // The drawing takes the room the title and the unit list (about 18 pt a row) leave.
+                    float listHeight = 18f * (f.Units.Rows.Count + 1) + 40f;
+                    img.ScaleToFit(pdf.PageSize.Width - 40, Math.Max(100f, pdf.PageSize.Height - 80 - listHeight));
                     pdf.Add(img);
                     iTextSharp.text.pdf.PdfPTable table = new iTextSharp.text.pdf.PdfPTable(f.Units.Columns.Count);
                     table.WidthPercentage = 100;
