@@ -9,7 +9,7 @@ namespace Inst_Draw.Module
     /// Work on the drawing tables held in memory (Utils._dt_D_xxx): removing and updating the rows
     /// a filter selects, and reading the project's XML files into the database.
     /// </summary>
-    public class DrawData_Class
+    public partial class DrawData_Class
     {
         /// <summary>Removes the rows the filter selects.</summary>
         public void DeleteSelectRows(DataTable pdt_Table, string ps_Filter)

@@ -31,11 +31,11 @@ namespace NewVRF.Forms
         }
 
         /// <summary>
-        /// 進捗を１つ進める (the name the installation drawing's checks call it by)
+        /// 進捗を pi_Steps 進める (the name the installation drawing's checks call it by)
         /// </summary>
-        public void PerformStep()
+        public void PerformStep(int pi_Steps)
         {
-            IncreasePGB();
+            for (int i = 0; i < pi_Steps; i++) IncreasePGB();
         }
 
         /// <summary>
