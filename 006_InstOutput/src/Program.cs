@@ -23,6 +23,9 @@ namespace Inst_Output
         {
             // Set before anything else runs, so later code sees this project number.
             Utils._PrjKind = 0;     // この作業のプロジェクト番号を指定
+            // The design program starts this one with the project folder (and its series): the
+            // folder is what Menu_Form hands back to the program it starts on closing.
+            if (args.Length > 0) Utils._argFolder = args[0];
             // バグトラップ用
             Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
             // Catches exceptions on threads other than the UI thread. Exceptions on the forms

@@ -1,8 +1,8 @@
 // STAND-IN for Microsoft Word (outside code): what `new Application()` and `new Document()` make where no Word is
 // installed (Mono). It keeps each document as text in memory (paragraph marks \r, page and section breaks \f,
 // pictures and page-number fields as marks) and writes it itself: SaveAs/SaveAs2 an RTF document (a file opened
-// from RTF and left unchanged is written back as it was), ExportAsFixedFormat a PDF of the text.
-// Word's layout, styles, fonts and colours are not rebuilt; pictures go into the RTF output only.
+// from RTF and left unchanged is written back as it was), ExportAsFixedFormat a PDF of the text and pictures.
+// Word's layout, styles, fonts and colours are not rebuilt; a picture is kept as its PNG data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,6 +31,8 @@ namespace Microsoft.Office.Interop.Word
 		internal DocumentClass Active;
 
 		public string Name { get { return "Microsoft Word"; } }
+		/// <summary>The stand-in saves, merges and exports PDF as Word 2010 and later do.</summary>
+		public string Version { get { return "16.0"; } }
 		public Documents Documents { get { return docs; } }
 		public Selection Selection { get { return sel; } }
 		public bool Visible { get; set; }
@@ -102,7 +104,8 @@ namespace Microsoft.Office.Interop.Word
 		internal readonly StoryText body = new StoryText();
 		internal readonly StoryText header = new StoryText();
 		internal readonly StoryText footer = new StoryText();
-		internal readonly List<string> pictures = new List<string>();
+		/// <summary>The PNG data of the pictures, in the order of their marks.</summary>
+		internal readonly List<byte[]> pictures = new List<byte[]>();
 		/// <summary>The RTF file the document was opened from, written back as it was while the text is unchanged.</summary>
 		internal byte[] original;
 
@@ -115,7 +118,7 @@ namespace Microsoft.Office.Interop.Word
 			if (head == "{\\rtf")
 			{
 				original = bytes;
-				body.Text.Append(RtfText.ToText(Encoding.GetEncoding(28591).GetString(bytes)));
+				body.Text.Append(RtfText.ToText(Encoding.GetEncoding(28591).GetString(bytes), pictures));
 			}
 			else if (head.StartsWith("PK"))
 			{
@@ -187,7 +190,7 @@ namespace Microsoft.Office.Interop.Word
 
 		public void ExportAsFixedFormat(string OutputFileName, WdExportFormat ExportFormat, bool OpenAfterExport, WdExportOptimizeFor OptimizeFor, WdExportRange Range, int From, int To, WdExportItem Item, bool IncludeDocProps, bool KeepIRM, WdExportCreateBookmarks CreateBookmarks, bool DocStructureTags, bool BitmapMissingFonts, bool UseISO19005_1, ref object FixedFormatExtClassPtr)
 		{
-			PdfText.Write(OutputFileName, header.Text.ToString(), body.Text.ToString(), footer.Text.ToString());
+			PdfText.Write(OutputFileName, header.Text.ToString(), body.Text.ToString(), footer.Text.ToString(), pictures);
 		}
 
 		internal string ToRtf()
@@ -233,17 +236,25 @@ namespace Microsoft.Office.Interop.Word
 			return sb.ToString();
 		}
 
-		static string RtfPicture(string path)
+		/// <summary>A picture file as PNG data (Word keeps the picture in the document).</summary>
+		internal static byte[] PngData(string path)
 		{
-			if (!File.Exists(path)) return "";
 			using (Image img = Image.FromFile(path))
 			using (MemoryStream ms = new MemoryStream())
 			{
 				img.Save(ms, ImageFormat.Png);
+				return ms.ToArray();
+			}
+		}
+
+		static string RtfPicture(byte[] png)
+		{
+			using (Image img = Image.FromStream(new MemoryStream(png)))
+			{
 				StringBuilder sb = new StringBuilder();
 				// Size in twips at 96 dpi (15 twips a pixel).
 				sb.AppendFormat(CultureInfo.InvariantCulture, "{{\\pict\\pngblip\\picw{0}\\pich{1}\\picwgoal{2}\\pichgoal{3}\r\n", img.Width, img.Height, img.Width * 15, img.Height * 15);
-				byte[] b = ms.ToArray();
+				byte[] b = png;
 				for (int i = 0; i < b.Length; i++)
 				{
 					sb.Append(b[i].ToString("x2"));
@@ -426,7 +437,7 @@ namespace Microsoft.Office.Interop.Word
 		public InlineShape AddPicture(string FileName, ref object LinkToFile, ref object SaveWithDocument, ref object Range)
 		{
 			int first = CountPictures(Doc.body.Text.ToString(0, Math.Max(0, Math.Min(pos, Doc.body.Text.Length))));
-			Doc.pictures.Insert(first, FileName);
+			Doc.pictures.Insert(first, DocumentClass.PngData(FileName));
 			Insert(DocumentClass.PictureMark.ToString());
 			return this;
 		}
@@ -439,14 +450,21 @@ namespace Microsoft.Office.Interop.Word
 		}
 	}
 
-	/// <summary>The text of an RTF file: groups of fonts, colours, styles, information and pictures are left out.</summary>
+	/// <summary>
+	/// The text of an RTF file: groups of fonts, colours, styles and information are left out; a PNG or
+	/// JPEG picture becomes a picture mark, its data added to pictures (when given).
+	/// </summary>
 	public static class RtfText
 	{
-		public static string ToText(string rtf)
+		public static string ToText(string rtf, List<byte[]> pictures = null)
 		{
 			StringBuilder sb = new StringBuilder();
 			Stack<bool> skip = new Stack<bool>();
 			bool skipping = false;
+			// The picture group being read: its depth, its hex data and whether it is PNG or JPEG.
+			int pictDepth = -1;
+			StringBuilder pictHex = new StringBuilder();
+			bool pictKept = false;
 			int uc = 1;
 			int dropNext = 0;
 			Encoding cp = Encoding.GetEncoding(1252);
@@ -454,10 +472,27 @@ namespace Microsoft.Office.Interop.Word
 			{
 				char c = rtf[i];
 				if (c == '{') { skip.Push(skipping); continue; }
-				if (c == '}') { skipping = skip.Count > 0 ? skip.Pop() : false; continue; }
+				if (c == '}')
+				{
+					if (pictDepth == skip.Count)
+					{
+						// A picture in a skipped group (another form of one shown elsewhere) is left out.
+						if (pictKept && pictures != null && !(skip.Count > 0 && skip.Peek()))
+						{
+							byte[] data = new byte[pictHex.Length / 2];
+							for (int h = 0; h < data.Length; h++) data[h] = Convert.ToByte(pictHex.ToString(h * 2, 2), 16);
+							pictures.Add(data);
+							sb.Append(DocumentClass.PictureMark);
+						}
+						pictDepth = -1;
+					}
+					skipping = skip.Count > 0 ? skip.Pop() : false;
+					continue;
+				}
 				if (c == '\r' || c == '\n') continue;
 				if (c != '\\')
 				{
+					if (pictDepth == skip.Count && Uri.IsHexDigit(c)) pictHex.Append(c);
 					if (dropNext > 0) { dropNext--; continue; }
 					if (!skipping) sb.Append(c);
 					continue;
@@ -488,7 +523,16 @@ namespace Microsoft.Office.Interop.Word
 				if (word.Length == 0) continue;
 				switch (word)
 				{
-					case "fonttbl": case "colortbl": case "stylesheet": case "info": case "pict": case "header": case "footer":
+					case "pict":
+						skipping = true;
+						pictDepth = skip.Count;
+						pictHex.Length = 0;
+						pictKept = false;
+						break;
+					case "pngblip": case "jpegblip":
+						pictKept = true;
+						break;
+					case "fonttbl": case "colortbl": case "stylesheet": case "info": case "header": case "footer":
 					case "headerl": case "headerr": case "footerl": case "footerr": case "object":
 						skipping = true; break;
 					case "par": case "line": case "row": if (!skipping) sb.Append('\r'); break;
@@ -509,53 +553,125 @@ namespace Microsoft.Office.Interop.Word
 		}
 	}
 
-	/// <summary>A PDF of plain text: A4 pages of Helvetica lines, a new page at each page break.</summary>
+	/// <summary>
+	/// A PDF of text and pictures: A4 pages of Helvetica lines, a new page at each page break; a picture
+	/// (as JPEG) fits the page width, on the next page when the rest of the page is too short.
+	/// </summary>
 	public static class PdfText
 	{
-		const int LinesPerPage = 60;
 		const int CharsPerLine = 95;
+		const int Top = 800;
+		const int Bottom = 50;
+		const int LineHeight = 11;
+		const int Width = 495;
 
-		public static void Write(string path, string header, string body, string footer)
+		/// <summary>A line of text or a picture on a page: its text or picture number, its lower edge, its size.</summary>
+		class Item { public string Text; public int Picture = -1; public float Y, W, H; }
+
+		public static void Write(string path, string header, string body, string footer, List<byte[]> pictures = null)
 		{
-			List<List<string>> pages = new List<List<string>>();
-			List<string> page = new List<string>();
+			string head = Strip(header).Trim();
+			int top = head.Length > 0 ? Top - 2 * LineHeight : Top;
+			List<Size> sizes = new List<Size>();
+			if (pictures != null)
+			{
+				foreach (byte[] png in pictures)
+				{
+					using (Image img = Image.FromStream(new MemoryStream(png))) sizes.Add(img.Size);
+				}
+			}
+			List<List<Item>> pages = new List<List<Item>>();
+			List<Item> page = new List<Item>();
 			pages.Add(page);
+			float y = top;
+			int pic = 0;
 			foreach (string para in body.Replace("\t", "    ").Split('\r'))
 			{
 				string[] parts = para.Split('\f');
 				for (int p = 0; p < parts.Length; p++)
 				{
-					if (p > 0) { page = new List<string>(); pages.Add(page); }
-					string rest = parts[p].Replace(DocumentClass.PictureMark.ToString(), "").Replace(DocumentClass.PageFieldMark.ToString(), "");
-					do
+					if (p > 0) { page = new List<Item>(); pages.Add(page); y = top; }
+					string[] runs = parts[p].Replace(DocumentClass.PageFieldMark.ToString(), "").Split(DocumentClass.PictureMark);
+					for (int r = 0; r < runs.Length; r++)
 					{
-						if (page.Count >= LinesPerPage) { page = new List<string>(); pages.Add(page); }
-						page.Add(rest.Length > CharsPerLine ? rest.Substring(0, CharsPerLine) : rest);
-						rest = rest.Length > CharsPerLine ? rest.Substring(CharsPerLine) : "";
-					} while (rest.Length > 0);
+						if (r > 0 && pic < sizes.Count)
+						{
+							// A picture at 96 dpi (0.75 point a pixel), smaller to fit the page.
+							float scale = Math.Min(0.75f, Math.Min((float)Width / sizes[pic].Width, (float)(top - Bottom) / sizes[pic].Height));
+							float w = sizes[pic].Width * scale, h = sizes[pic].Height * scale;
+							if (y - h < Bottom && page.Count > 0) { page = new List<Item>(); pages.Add(page); y = top; }
+							y -= h;
+							page.Add(new Item { Picture = pic, Y = y, W = w, H = h });
+						}
+						if (r > 0) pic++;
+						string rest = runs[r];
+						if (rest.Length == 0 && runs.Length > 1) continue;
+						do
+						{
+							if (y - LineHeight < Bottom) { page = new List<Item>(); pages.Add(page); y = top; }
+							y -= LineHeight;
+							page.Add(new Item { Text = rest.Length > CharsPerLine ? rest.Substring(0, CharsPerLine) : rest, Y = y });
+							rest = rest.Length > CharsPerLine ? rest.Substring(CharsPerLine) : "";
+						} while (rest.Length > 0);
+					}
 				}
 			}
-			List<string> objs = new List<string>();
-			// 1 catalog, 2 pages, 3 font, then page and content pairs.
+			Encoding enc = Encoding.GetEncoding(1252);
+			List<byte[]> objs = new List<byte[]>();
+			// 1 catalog, 2 pages, 3 font, then page and content pairs, then one image a picture.
+			int firstImage = 4 + pages.Count * 2;
 			StringBuilder kids = new StringBuilder();
 			for (int i = 0; i < pages.Count; i++) kids.Append(4 + i * 2).Append(" 0 R ");
-			objs.Add("<< /Type /Catalog /Pages 2 0 R >>");
-			objs.Add("<< /Type /Pages /Kids [" + kids + "] /Count " + pages.Count + " >>");
-			objs.Add("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>");
+			StringBuilder images = new StringBuilder();
+			for (int i = 0; i < sizes.Count; i++) images.Append("/Im").Append(i).Append(' ').Append(firstImage + i).Append(" 0 R ");
+			objs.Add(enc.GetBytes("<< /Type /Catalog /Pages 2 0 R >>"));
+			objs.Add(enc.GetBytes("<< /Type /Pages /Kids [" + kids + "] /Count " + pages.Count + " >>"));
+			objs.Add(enc.GetBytes("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"));
 			for (int i = 0; i < pages.Count; i++)
 			{
-				StringBuilder s = new StringBuilder("BT /F1 9 Tf 11 TL 50 800 Td\n");
-				string head = Strip(header).Trim();
-				if (head.Length > 0) s.Append('(').Append(Esc(head)).Append(") Tj T* T*\n");
-				foreach (string line in pages[i]) s.Append('(').Append(Esc(line)).Append(") Tj T*\n");
-				s.Append("ET\n");
+				StringBuilder s = new StringBuilder();
+				if (head.Length > 0) s.Append("BT /F1 9 Tf 50 " + (Top - LineHeight) + " Td (").Append(Esc(head)).Append(") Tj ET\n");
+				foreach (Item item in pages[i])
+				{
+					if (item.Picture >= 0)
+					{
+						s.Append(string.Format(CultureInfo.InvariantCulture, "q {0:0.##} 0 0 {1:0.##} 50 {2:0.##} cm /Im{3} Do Q\n", item.W, item.H, item.Y, item.Picture));
+					}
+					else
+					{
+						s.Append(string.Format(CultureInfo.InvariantCulture, "BT /F1 9 Tf 50 {0:0.##} Td (", item.Y)).Append(Esc(item.Text)).Append(") Tj ET\n");
+					}
+				}
 				string foot = Strip(footer).Replace(DocumentClass.PageFieldMark.ToString(), (i + 1).ToString(CultureInfo.InvariantCulture)).Trim();
 				if (foot.Length > 0) s.Append("BT /F1 9 Tf 280 30 Td (").Append(Esc(foot)).Append(") Tj ET\n");
 				string content = s.ToString();
-				objs.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (5 + i * 2) + " 0 R >>");
-				objs.Add("<< /Length " + Encoding.GetEncoding(1252).GetByteCount(content) + " >>\nstream\n" + content + "endstream");
+				objs.Add(enc.GetBytes("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> /XObject << " + images + ">> >> /Contents " + (5 + i * 2) + " 0 R >>"));
+				objs.Add(enc.GetBytes("<< /Length " + enc.GetByteCount(content) + " >>\nstream\n" + content + "endstream"));
 			}
-			Encoding enc = Encoding.GetEncoding(1252);
+			for (int i = 0; i < sizes.Count; i++)
+			{
+				byte[] jpeg;
+				using (Image img = Image.FromStream(new MemoryStream(pictures[i])))
+				using (Bitmap rgb = new Bitmap(img.Width, img.Height))
+				using (MemoryStream ms = new MemoryStream())
+				{
+					using (Graphics g = Graphics.FromImage(rgb))
+					{
+						g.Clear(Color.White);
+						g.DrawImage(img, 0, 0, img.Width, img.Height);
+					}
+					rgb.Save(ms, ImageFormat.Jpeg);
+					jpeg = ms.ToArray();
+				}
+				MemoryStream obj = new MemoryStream();
+				byte[] b = enc.GetBytes("<< /Type /XObject /Subtype /Image /Width " + sizes[i].Width + " /Height " + sizes[i].Height
+					+ " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length " + jpeg.Length + " >>\nstream\n");
+				obj.Write(b, 0, b.Length);
+				obj.Write(jpeg, 0, jpeg.Length);
+				b = enc.GetBytes("\nendstream");
+				obj.Write(b, 0, b.Length);
+				objs.Add(obj.ToArray());
+			}
 			using (FileStream fs = new FileStream(path, FileMode.Create))
 			{
 				List<long> offsets = new List<long>();
@@ -564,7 +680,10 @@ namespace Microsoft.Office.Interop.Word
 				for (int i = 0; i < objs.Count; i++)
 				{
 					offsets.Add(fs.Position);
-					b = enc.GetBytes((i + 1) + " 0 obj\n" + objs[i] + "\nendobj\n");
+					b = enc.GetBytes((i + 1) + " 0 obj\n");
+					fs.Write(b, 0, b.Length);
+					fs.Write(objs[i], 0, objs[i].Length);
+					b = enc.GetBytes("\nendobj\n");
 					fs.Write(b, 0, b.Length);
 				}
 				long xref = fs.Position;

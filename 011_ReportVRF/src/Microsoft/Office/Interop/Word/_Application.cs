@@ -42,6 +42,16 @@ namespace Microsoft.Office.Interop.Word
 			get;
 		}
 
+		/// <summary>Word's version number ("14.0" for Word 2010).</summary>
+		[DispId(24)]
+		string Version
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			[DispId(24)]
+			get;
+		}
+
 		/// <summary>
 		/// Setting Visible to false keeps Word's window hidden while documents are merged and
 		/// exported.
