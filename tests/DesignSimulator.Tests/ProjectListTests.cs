@@ -67,6 +67,8 @@ namespace DesignSimulator.Tests
             {
                 frm.Show();
                 Assert.Null(shown);
+                // The button texts come from the language table (screen 10, group 12).
+                Assert.Equal("Project list", Find<Button>(frm, "button12").Text);
                 // The folder's files are listed (both), then the project list is built from them.
                 Assert.Equal(2, Find<ListView>(frm, "listView1").Items.Count);
                 Find<Button>(frm, "button12").PerformClick();
