@@ -37,6 +37,7 @@ namespace VRF_ML
             for (int i = 1; i <= gi_MxIndooNos; i++)
             {
                 IndrTypecombBox(i).SelectedIndexChanged += new EventHandler(this.comboBox_type_in_SelectedIndexChanged);
+                IndrModelcombBox(i).SelectedIndexChanged += new EventHandler(this.comboBox_model_in_SelectedIndexChanged);
             }
             combType.SelectedIndexChanged += new EventHandler(this.combType_SelectedIndexChanged);
             combModel.SelectedIndexChanged += new EventHandler(this.combModel_SelectedIndexChanged);
@@ -52,6 +53,21 @@ namespace VRF_ML
         {
             ComboBox cbox = (ComboBox)sender;
             make_IndoorModel_Comb(IndrModelcombBox(STC_GLB.Cnvrt_int(0, Utils.getNumeric(cbox.Name))));
+        }
+
+        /// <summary>
+        /// 室内機機種の選択: the slot's class (lbl_btu2nn, read by the simulations) and its
+        /// picture and pipe sizes follow the model; skipped while the form fills the combos.
+        /// </summary>
+        private void comboBox_model_in_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ComboBox cbox = (ComboBox)sender;
+            if (gb_setingModel || cbox.SelectedItem == null)
+            {
+                return;
+            }
+            Label_BTUClass(200 + STC_GLB.Cnvrt_int(0, Utils.getNumeric(cbox.Name))).Text = get_BTUClass(cbox, 0).ToString();
+            dispIndoorSpec(cbox);
         }
 
         /// <summary>

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using NewVRF;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
+using Utils = NewVRF.Utils;
+using VRF_ML;
+using Xunit;
+
+namespace VRFML.Tests
+{
+    /// <summary>
+    /// The ML outdoor selection (ML_Outdoor_New_Form, its Simulation button) on the sample
+    /// catalogue: ML-050 opens with its default connection (ML-WM-22 and ML-WM-28, combination 4),
+    /// and the outdoor capacity at the entered temperatures is shared to the rooms by the
+    /// combination's shares (2.2 : 2.8).
+    /// </summary>
+    public class OutdoorSimulationTests : IDisposable
+    {
+        private readonly string copy;
+
+        public OutdoorSimulationTests()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            DataSet pref = new DataSet();
+            pref.ReadXml(Path.Combine(dir, "Preference.xml"));
+            Utils._dtPrefernce = pref.Tables[0].Copy();
+            copy = Path.Combine(Path.GetTempPath(), "VRFML.Tests_" + Guid.NewGuid().ToString("N") + ".mdb");
+            File.Copy(Path.Combine(dir, "MLT_EU.mdb"), copy);
+            STC_GLB.mgo_Dba.MDB_Close();
+            STC_GLB.mgo_Ini.mgs_Access = copy;
+            Utils._Series = "ML";
+            Utils._Refrigerant = "R410A";
+            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+            // As VRF_ML's start (ML_Menu_Form) reads them, the user defaults from the catalogue.
+            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
+            Utils.initUserDefault();
+            XMLFileAccess xml = new XMLFileAccess();
+            Utils._dtDispItem = xml.ReadDispItem();
+            xml.initStaticValue(false);
+        }
+
+        public void Dispose()
+        {
+            STC_GLB.mgo_Dba.MDB_Close();
+            File.Delete(copy);
+        }
+
+        private static string Text(Form form, string name)
+        {
+            return form.Controls.Find(name, true)[0].Text;
+        }
+
+        [Fact]
+        public void TheOutdoorCapacityIsSharedToTheRoomsOfItsCombination()
+        {
+            using (ML_Outdoor_New_Form form = new ML_Outdoor_New_Form(0, new List<string>()))
+            {
+                form.Show();
+                ((Button)form.Controls.Find("button3", true)[0]).PerformClick();
+
+                double outdoor = STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["ActCapa_C"].ToString());
+                double room1 = STC_GLB.Cnvrt_Double(Text(form, "lbl_TC_101"));
+                double room2 = STC_GLB.Cnvrt_Double(Text(form, "lbl_TC_102"));
+                Assert.InRange(outdoor, 4.0, 5.75);
+                Assert.Equal(2.2 / 2.8, room1 / room2, 1);
+                Assert.Equal("--", Text(form, "lbl_TC_103"));
+            }
+        }
+    }
+}
