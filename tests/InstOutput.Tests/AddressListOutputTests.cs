@@ -11,6 +11,7 @@ namespace InstOutput.Tests
     /// The Excel address list of the output program (OfficeClass.OutputAddressList) written from a
     /// copy of the sample database and read back with ClosedXML.
     /// </summary>
+    [Collection("The output program's database")]
     public class AddressListOutputTests : IDisposable
     {
         private readonly string dbPath;

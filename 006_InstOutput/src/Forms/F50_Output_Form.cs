@@ -239,6 +239,12 @@ namespace Inst_Output.Forms
             return false;
         }
 
+        private bool IsWiringChecked()
+        {
+            return IsItemChecked(enum_Output_Node.RefriTrans) || IsItemChecked(enum_Output_Node.RefriPower)
+                || IsItemChecked(enum_Output_Node.RefriTransPower) || IsItemChecked(enum_Output_Node.WiringVRF);
+        }
+
         /// <summary>
         /// Checks the items of the tree (the user's choice, or a caller's).
         /// </summary>
@@ -256,7 +262,8 @@ namespace Inst_Output.Forms
 
         /// <summary>
         /// Takes the screen's choice into the output settings of Utils. False (after a message)
-        /// when no folder, no series, no medium or no item is chosen, or the folder is not made.
+        /// when no folder, no medium or no item is chosen, no series for a wiring item, or the
+        /// folder is not made.
         /// </summary>
         public bool set_OutputSetting()
         {
@@ -291,7 +298,7 @@ namespace Inst_Output.Forms
             {
                 lb_Item |= IsItemChecked(le_Node);
             }
-            if (li_Series == 0)
+            if (li_Series == 0 && IsWiringChecked())
             {
                 Utils.ShowErrorMessage(ErrorMessageType.noSelectError, groupBox1.Text);
                 return false;
@@ -328,9 +335,7 @@ namespace Inst_Output.Forms
                 CM.ChangeConnectMDB(li_Conn);
             }
 
-            bool lb_Wiring = IsItemChecked(enum_Output_Node.RefriTrans) || IsItemChecked(enum_Output_Node.RefriPower)
-                || IsItemChecked(enum_Output_Node.RefriTransPower) || IsItemChecked(enum_Output_Node.WiringVRF);
-            if (lb_Wiring && (Utils._Output_Media & ((int)enum_Output_Media.Word | (int)enum_Output_Media.PDF)) != 0)
+            if (IsWiringChecked() && (Utils._Output_Media & ((int)enum_Output_Media.Word | (int)enum_Output_Media.PDF)) != 0)
             {
                 Output_Wiring();
             }
