@@ -1169,7 +1169,9 @@ CREATE TABLE M_Indoor_HCCapa_ML (
 CREATE TABLE M_Indoor_HCCapa_SN (
   [INDR_Tmp] DOUBLE,
   [OutDR_Tmp] DOUBLE,
-  [HC_Capa] DOUBLE
+  [HC_Capa] DOUBLE,
+  [INDR_Model] INT,
+  [OutDR_Model] INT
 );
 CREATE TABLE M_Indoor_LimitNos (
   [Series] TEXT COLLATE NOCASE,
@@ -1206,7 +1208,9 @@ CREATE TABLE M_Indoor_TCCapa_SN (
   [INDR_Tmp] DOUBLE,
   [OutDR_Tmp] DOUBLE,
   [TC_Capa] DOUBLE,
-  [SC_Capa] DOUBLE
+  [SC_Capa] DOUBLE,
+  [INDR_Model] INT,
+  [OutDR_Model] INT
 );
 CREATE TABLE M_IndoorCapa_Ptrn_ML (
   [Kind] INT,
@@ -1226,7 +1230,10 @@ CREATE TABLE M_Indr_Connect_SN (
   [INDR_Model] INT,
   [OutDR_Model] INT,
   [Select_Order] INT,
-  [param2] INT
+  [param2] INT,
+  [C_Capa] DOUBLE,
+  [SC_Capa] DOUBLE,
+  [H_Capa] DOUBLE
 );
 CREATE TABLE M_Indr_NoCnct_Outdr (
   [Series] TEXT COLLATE NOCASE,

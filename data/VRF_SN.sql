@@ -1,0 +1,55 @@
+-- Sample rows for series SN (VRF_SN.exe): refrigerant R410A, outdoor type 41 (single split heat
+-- pump), outdoor unit 4501 (SN-080) and two four-way cassettes (4011 class 28, 4012 class 36)
+-- that connect to it one to one, with their capacities by temperature, refrigerant, controllers.
+INSERT INTO M_Language (Msg_No, Message) VALUES (8701, 'SN series'), (8711, 'Split heat pump SN'), (8721, '4-way cassette SN'),
+ (8741, 'SN remote controller'), (8742, 'SN central controller');
+
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('SN', 8701, 3, 0, 0), ('SN', 8701, 3, 41, 0);
+INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'SN', 8701, 'SN.png');
+INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('SN', 35, 7, 100);
+INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('SN', 0, 0, 33, 60, 0, 27, 20);
+INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, Connect_Step, ActPLength, HeightDiff, OtBPLength) VALUES ('SN', 41, 50, 130, 10, 7.5, 0, 0);
+INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
+  VALUES ('SN', 41, 0, 0, 130, 43, 24, 27, 0);
+
+-- Outdoor unit (the selection lists it under its type and under model 0, the "any" row).
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
+  VALUES (41, 8711, 8711, 0, 0, 1, 'R410A', 'Split heat pump SN', 'Split heat pump SN', 0, 0, 0, 0, 1, 0);
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos) VALUES
+ (4501, 'SN-080', 'SN-080G', 'SN-080X', 0, 1, 0, 10, 16, '1~ 220-240V 50Hz', '2.5', 16, 38, 1.1, 3.7, 4.1, 3.7, 4.1, '600x800x300', '23-5/8x31-1/2x11-7/8', 'SN-080.png', 'SN-080.dxf', 3.6, 4.0, 3.6, 4.0, 10, 10, 0, 0, 30, 30, 30, 15, 3, 15, 0, 50, 130, 50, 1, 12.7, 6.35, 0.5, 0.25, 'SN-080.png', 1.0, 1.0, 0.1, 0.1, 1);
+INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('SN', 4501, 41, 1), ('SN', 0, 41, 0);
+INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (4501, 1, 4501);
+
+-- Indoor units and the outdoor unit each connects to, with the pair's rated capacities.
+INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
+  INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
+ (41, 'SN', 8721, 8721, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette SN', '4-way cassette SN', 1, 41, 0, 0, 0, 1, 0);
+INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
+ (4011, 28, 'SN-4WC-28', 'SN-4WC-28G', 'SN-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 1, 0.1),
+ (4012, 36, 'SN-4WC-36', 'SN-4WC-36G', 'SN-4WC-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 15, 10, 35, 28, 0.06, 1, 0.3, 15, 1, 0, 15, 12.7, 6.35, 0.5, 0.25, '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1);
+INSERT INTO M_Indr_Select_SN (Series, INDR_Type, INDR_Model, OutDR_Type, Refg_Kind, Select_Order) VALUES ('SN', 41, 4011, 41, 'R410A', 1), ('SN', 41, 4012, 41, 'R410A', 2);
+INSERT INTO M_Indr_Connect_SN (Series, INDR_Model, OutDR_Model, Select_Order, param2, C_Capa, SC_Capa, H_Capa) VALUES
+ ('SN', 4011, 4501, 1, 0, 2.8, 2.1, 3.2), ('SN', 4012, 4501, 1, 0, 3.6, 2.7, 4.0);
+INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 13, 33, 1, 1), (4012, 0, 15, 35, 1, 1);
+-- Capacity of each pair by indoor (wet bulb cooling, dry bulb heating) and outdoor temperature.
+INSERT INTO M_Indoor_TCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.C_Capa * t.k, 2), ROUND(c.SC_Capa * t.k, 2)
+ FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t
+ WHERE c.Series = 'SN';
+INSERT INTO M_Indoor_HCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.H_Capa * t.k, 2)
+ FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -20 AS o, 0.70 AS k UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t
+ WHERE c.Series = 'SN';
+INSERT INTO M_PLengthCoeff_SN (Series, OutDR_Model, HC_Kind, PHeight, PLength, PCoeff)
+ SELECT 'SN', 4501, k.hc, h.h, l.l, ROUND(1 - l.l * 0.002 - ABS(h.h) * 0.002, 3)
+ FROM (SELECT 'C' AS hc UNION ALL SELECT 'H') k, (SELECT -15 AS h UNION ALL SELECT 0 UNION ALL SELECT 15) h, (SELECT 0 AS l UNION ALL SELECT 15 UNION ALL SELECT 30) l;
+INSERT INTO M_Refrigent_SN (Refg_Kind, Series, OutDR_Model, DispOrder, Refrg_Add, Plength, xindex) VALUES
+ ('R410A', 'SN', 4501, 1, 0, 0, 1), ('R410A', 'SN', 4501, 2, 0, 15, 2), ('R410A', 'SN', 4501, 3, 0.3, 30, 3);
+
+-- Controllers
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind) VALUES
+ ('SN', 1, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0),
+ ('SN', 2, 8742, 8742, 'SN-CC-1', 'SN-CC-1G', 'SN-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0);
+INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
+  VALUES (41, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 4, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
+INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('SN', 41, 41, 1);
