@@ -958,7 +958,8 @@ CREATE TABLE M_Dst_Zone (
   [Msg_No] INT,
   [COP2Flag] INT,
   [LogoFlag] INT,
-  [PRT_Limitation] INT
+  [PRT_Limitation] INT,
+  [SN_Ref] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_DWC_Group (
   [Series] TEXT COLLATE NOCASE,
