@@ -497,7 +497,7 @@ namespace NewVRF
         /// </summary>
         public static int IsExistPipingSystem()
         {
-            if (_dstOutdoor == null || _dstOutdoor.Tables.Count == 0 || _dstIndoor == null || _dstIndoor.Tables.Count == 0)
+            if (_dstIndoor == null || _dstIndoor.Tables.Count == 0)
             {
                 return 0;
             }

@@ -184,7 +184,7 @@ namespace NewVRF.CustomTool
             // but no text, so the text can be drawn after the image instead.
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, "", errorText, cellStyle, advancedBorderStyle, paintParts);
             DataGridViewIndoorColumn column = ((DataGridViewIndoorColumn)OwningColumn);
-            Font font = column.InheritedStyle.Font;
+            Font font = cellStyle.Font;
 
             // One column object serves every cell, so the row index must be set before getImage to
             // pick up this row's picture.

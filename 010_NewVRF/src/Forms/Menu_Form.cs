@@ -300,8 +300,13 @@ namespace NewVRF.Forms
             this.Activated += new System.EventHandler(this.Menu_Form_Activated);
             // Mono raises no Activated for this first form when no window manager gives it the
             // focus; Shown runs the same start once (gb_InitFlg), and Activated then finds it done.
-            // It is posted to the message loop, as Activated is, so its errors reach ThreadException.
-            this.Shown += (s, e) => this.BeginInvoke(new System.EventHandler(this.Menu_Form_Activated), s, e);
+            // It is posted to the message loop, as Activated is; Mono keeps an error of a posted call
+            // for EndInvoke, so it is handed to ThreadException here.
+            this.Shown += (s, e) => this.BeginInvoke(new System.Action(() =>
+            {
+                try { this.Menu_Form_Activated(s, e); }
+                catch (System.Exception ex) { System.Windows.Forms.Application.OnThreadException(ex); }
+            }));
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Menu_Form_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
