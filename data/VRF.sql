@@ -981,7 +981,19 @@ CREATE TABLE M_DXK_CnctUnt (
   [INDR_Type] INT,
   [C_Capa] DOUBLE,
   [H_Capa] DOUBLE,
-  [SerNo] INT
+  [SC_Capa] DOUBLE,
+  [FanAirFlow_H] DOUBLE,
+  [FanAirFlow_L] DOUBLE,
+  [Sp_Low] DOUBLE,
+  [Sp_High] DOUBLE,
+  [Sound_L] DOUBLE,
+  [Sound_H] DOUBLE,
+  [MCA] DOUBLE,
+  [Power] DOUBLE,
+  [Dimention_W] TEXT COLLATE NOCASE,
+  [Dimention_H] TEXT COLLATE NOCASE,
+  [Dimention_L] TEXT COLLATE NOCASE,
+  [Weight] DOUBLE
 );
 CREATE TABLE M_DXK_PictureFile (
   [Series] TEXT COLLATE NOCASE,

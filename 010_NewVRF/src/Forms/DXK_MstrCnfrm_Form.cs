@@ -1,25 +1,30 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
     /// DXキット マスター登録確認
-    /// Lists the kit's items as "label  value unit" lines by item number. How the kit is then
-    /// registered as a master is not held in this code, so the dialog offers only Close (Cancel).
+    /// Lists the kit's items as "label  value unit" lines by item number (labels 21..41, values
+    /// 13..27 and units as DXK_New_Form hands them over). OK registers the kit as a master row of
+    /// M_DXK_CnctUnt under the next IndexID, the values taken back into the standard units in
+    /// the columns DXK_New_Form reads a master row from (Clear_MasterNmericTxt); the caller then
+    /// rebuilds its kit list.
     /// </summary>
-    public class DXK_MstrCnfrm_Form : Form
+    public class DXK_MstrCnfrm_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private TextBox textBox1;
-        private Button button1;
+        private TextBox textBox1 = new TextBox { Location = new Point(8, 8), Size = new Size(360, 300), Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
         private SortedDictionary<int, string[]> g_Items = new SortedDictionary<int, string[]>();
         private int gi_DXKind;
 
-        public DXK_MstrCnfrm_Form()
+        public DXK_MstrCnfrm_Form() : base(new Size(376, 350))
         {
-            InitializeComponent();
+            Controls.Add(textBox1);
             this.Load += new EventHandler(this.DXK_MstrCnfrm_Form_Load);
         }
 
@@ -65,52 +70,42 @@ namespace NewVRF.Forms
             textBox1.Lines = ll_Lines.ToArray();
         }
 
-        protected override void Dispose(bool disposing)
+        private string Value(enm_ControlsNoOfRatedData pe_No)
         {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+            return Item((int)pe_No)[1];
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.textBox1 = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // textBox1
-            // 
-            this.textBox1.Location = new System.Drawing.Point(8, 8);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.textBox1.Size = new System.Drawing.Size(360, 300);
-            this.textBox1.TabIndex = 0;
-            // 
-            // button1
-            // 
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(8, 316);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(86, 26);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Close";
-            // 
-            // DXK_MstrCnfrm_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(376, 350);
-            this.Controls.Add(this.textBox1);
-            this.Controls.Add(this.button1);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Name = "DXK_MstrCnfrm_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            UnitConversion UC = new UnitConversion();
+            DataTable ldt_Master = STC_GLB.mgo_Dba.Get_M_DXK_CnctUnt();
+            int li_Index = 0;
+            foreach (DataRow dr in ldt_Master.Rows)
+            {
+                li_Index = Math.Max(li_Index, STC_GLB.Cnvrt_int(0, dr["IndexID"].ToString()));
+            }
+            DataTable ldt_New = ldt_Master.Clone();
+            DataRow ldr = ldt_New.NewRow();
+            ldr["IndexID"] = li_Index + 1;
+            ldr["DXK_ModelName"] = ModelName;
+            ldr["INDR_Type"] = gi_DXKind;
+            ldr["C_Capa"] = UC.CnvertStdCapacity(Item(13)[1]);
+            ldr["H_Capa"] = UC.CnvertStdCapacity(Item(15)[1]);
+            ldr["SC_Capa"] = UC.CnvertStdCapacity(Value(enm_ControlsNoOfRatedData.NmTxt_SC));
+            ldr["FanAirFlow_H"] = UC.CnvertStdFlow(Value(enm_ControlsNoOfRatedData.NmTxt_InnerFanAirflowH));
+            ldr["FanAirFlow_L"] = UC.CnvertStdFlow(Value(enm_ControlsNoOfRatedData.NmTxt_InnerFanAirflowL));
+            ldr["Sp_Low"] = UC.CnvertStdPressure(Value(enm_ControlsNoOfRatedData.NmTxt_ExPressure_Max));
+            ldr["Sp_High"] = UC.CnvertStdPressure(Value(enm_ControlsNoOfRatedData.NmTxt_ExPressure_Min));
+            ldr["Sound_L"] = STC_GLB.Cnvrt_Double(Value(enm_ControlsNoOfRatedData.NmTxt_SoundPressure_Max));
+            ldr["Sound_H"] = STC_GLB.Cnvrt_Double(Value(enm_ControlsNoOfRatedData.NmTxt_SoundPressure_Min));
+            ldr["MCA"] = STC_GLB.Cnvrt_Double(Value(enm_ControlsNoOfRatedData.NmTxt_MCA));
+            ldr["Power"] = STC_GLB.Cnvrt_Double(Value(enm_ControlsNoOfRatedData.NmTxt_InputPower));
+            ldr["Dimention_W"] = UC.CnvertStdDimension(Value(enm_ControlsNoOfRatedData.NmTxt_Width));
+            ldr["Dimention_H"] = UC.CnvertStdDimension(Value(enm_ControlsNoOfRatedData.NmTxt_Height));
+            ldr["Dimention_L"] = UC.CnvertStdDimension(Value(enm_ControlsNoOfRatedData.NmTxt_Depth));
+            ldr["Weight"] = UC.CnvertStdWeight(Value(enm_ControlsNoOfRatedData.NmTxt_Weighr));
+            ldt_New.Rows.Add(ldr);
+            return STC_GLB.mgo_Dba.Ins_M_DXK_CnctUnt(ldt_New) >= 0;
         }
     }
 }

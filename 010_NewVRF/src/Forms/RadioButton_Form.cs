@@ -1,23 +1,33 @@
 using System;
-using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace NewVRF.Forms
 {
     /// <summary>
-    /// 分岐ユニットのポート結合
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// 分岐ユニット ポート数選択
+    /// The port counts of a multi-port branch unit (4, 8, 12) for the branch boxes clicked on
+    /// the piping drawing: each is offered only when DrawPiping.Avalable_Rb8Multi finds the
+    /// selected indoor units fit it. OK gives PortNos and whether that unit merges ports
+    /// (SupportedPortMerge).
     /// </summary>
-    public class RadioButton_Form : Form
+    public class RadioButton_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
+        private static readonly int[] gi_Ports = { 4, 8, 12 };
+        private RadioButton[] g_Radio = new RadioButton[gi_Ports.Length];
+        private bool[] gb_Merge = new bool[gi_Ports.Length];
         private Label label1;
-        private Button button1;
 
-        public RadioButton_Form(int pi_Kind)
+        public RadioButton_Form(int pi_Kind) : base(new Size(300, 170))
         {
-            InitializeComponent();
+            Text = "RB";
+            label1 = AddLabel("", 12, 12, 276);
+            for (int i = 0; i < gi_Ports.Length; i++)
+            {
+                g_Radio[i] = new RadioButton { Text = gi_Ports[i] + " ports", Location = new Point(24, 40 + i * 26), AutoSize = true, Enabled = false };
+                Controls.Add(g_Radio[i]);
+            }
+            Load += RadioButton_Form_Load;
         }
 
         public NewVRF.Modure.DrawPiping DrawPiping { get; set; }
@@ -26,51 +36,35 @@ namespace NewVRF.Forms
 
         public bool SupportedPortMerge { get; set; }
 
-        protected override void Dispose(bool disposing)
+        private void RadioButton_Form_Load(object sender, EventArgs e)
         {
-            if (disposing && (components != null))
+            int li_Invalid;
+            int li_RbNos = DrawPiping.Serch_selected_RbNos(out li_Invalid);
+            label1.Text = li_RbNos + " indoor units";
+            btn_OK.Enabled = false;
+            for (int i = 0; i < gi_Ports.Length; i++)
             {
-                components.Dispose();
+                g_Radio[i].Enabled = DrawPiping.Avalable_Rb8Multi(gi_Ports[i], li_RbNos, out gb_Merge[i]);
+                if (g_Radio[i].Enabled && !btn_OK.Enabled)
+                {
+                    g_Radio[i].Checked = true;
+                }
+                btn_OK.Enabled = btn_OK.Enabled || g_Radio[i].Enabled;
             }
-            base.Dispose(disposing);
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // RadioButton_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "RadioButton_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "RadioButton";
-            this.ResumeLayout(false);
+            for (int i = 0; i < gi_Ports.Length; i++)
+            {
+                if (g_Radio[i].Checked)
+                {
+                    PortNos = gi_Ports[i];
+                    SupportedPortMerge = gb_Merge[i];
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }

@@ -1,72 +1,65 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
     /// フォルダ選択
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// The project folders of the launcher's folder list (FolderInfo.XML in the preference's
+    /// RootDir: dirIndex, prentIndex, dirName) as a tree; OK gives the chosen folder's dirIndex as
+    /// Selected_FolderIndex, under which the save registers the project.
     /// </summary>
-    public class SelectFolder_Form : Form
+    public class SelectFolder_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private TreeView treeView1 = new TreeView { Location = new Point(12, 12), Size = new Size(396, 240), HideSelection = false };
 
         public SelectFolder_Form()
         {
-            InitializeComponent();
+            Text = "Folder";
+            Controls.Add(treeView1);
+            Load += SelectFolder_Form_Load;
         }
 
         public int Selected_FolderIndex { get; set; }
 
-        protected override void Dispose(bool disposing)
+        private void SelectFolder_Form_Load(object sender, EventArgs e)
         {
-            if (disposing && (components != null))
+            DataTable ldt_Folder = new XMLFileAccess().ReadXML_FolderInfo(Utils._dtPrefernce.Rows[0]["RootDir"].ToString());
+            if (ldt_Folder != null)
             {
-                components.Dispose();
+                Add_Nodes(treeView1.Nodes, ldt_Folder, 0);
             }
-            base.Dispose(disposing);
+            treeView1.ExpandAll();
+            if (treeView1.Nodes.Count > 0)
+            {
+                treeView1.SelectedNode = treeView1.Nodes[0];
+            }
+            btn_OK.Enabled = treeView1.Nodes.Count > 0;
         }
 
-        private void InitializeComponent()
+        /// <summary>The folders whose parent is pi_Parent, each with its own subfolders.</summary>
+        private void Add_Nodes(TreeNodeCollection p_Nodes, DataTable pdt_Folder, int pi_Parent)
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // SelectFolder_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "SelectFolder_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "SelectFolder";
-            this.ResumeLayout(false);
+            foreach (DataRow dr in pdt_Folder.Select("prentIndex = " + pi_Parent, "dirIndex"))
+            {
+                TreeNode node = p_Nodes.Add(dr["dirName"].ToString());
+                node.Tag = (int)dr["dirIndex"];
+                Add_Nodes(node.Nodes, pdt_Folder, (int)dr["dirIndex"]);
+            }
+        }
+
+        protected override bool Apply()
+        {
+            if (treeView1.SelectedNode == null)
+            {
+                return false;
+            }
+            Selected_FolderIndex = (int)treeView1.SelectedNode.Tag;
+            return true;
         }
     }
 }
