@@ -552,14 +552,34 @@ CREATE TABLE D_SA_Info (
   [Series] TEXT COLLATE NOCASE,
   [SA_Segment] INT,
   [SA_Divide] INT,
-  [CntrllrID] INT
+  [CntrllrID] INT,
+  [SA_Uname] TEXT COLLATE NOCASE,
+  [CtrName_F] TEXT COLLATE NOCASE,
+  [CtrName_G] TEXT COLLATE NOCASE,
+  [CtrName_X] TEXT COLLATE NOCASE,
+  [CntrllrNos] INT,
+  [SA_Comment] TEXT COLLATE NOCASE,
+  [SA_Status] INT
 );
 CREATE TABLE D_SA_Node (
   [SA_Segment] INT,
   [SA_Seqno] INT,
   [Series] TEXT COLLATE NOCASE,
   [VRF_Index] INT,
-  [SA_Divide] INT
+  [SA_Divide] INT,
+  [CntrllrID] INT,
+  [Outdr_Index] INT,
+  [Outdr_Type] INT,
+  [CnectOrder] INT,
+  [Node_Index] INT,
+  [Node_Kind] TEXT COLLATE NOCASE,
+  [Node_Uname] TEXT COLLATE NOCASE,
+  [Parent_Node_Uname] TEXT COLLATE NOCASE,
+  [Node_Name_F] TEXT COLLATE NOCASE,
+  [Node_Name_G] TEXT COLLATE NOCASE,
+  [Node_Name_X] TEXT COLLATE NOCASE,
+  [Unit_Count] INT,
+  [Node_Status] INT
 );
 CREATE TABLE D_SA_Set (
   [xIndex] INT,
@@ -801,7 +821,14 @@ CREATE TABLE M_Controller (
 CREATE TABLE M_Controller_Mlt (
   [Series] TEXT COLLATE NOCASE,
   [CtrName_F] TEXT COLLATE NOCASE,
-  [CntrllrID] INT
+  [CntrllrID] INT,
+  [CtrName_G] TEXT COLLATE NOCASE,
+  [CtrName_X] TEXT COLLATE NOCASE,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [AccessoryID] INT,
+  [AccessoryID2] INT,
+  [AccessoryID3] INT,
+  [AccessoryID4] INT
 );
 CREATE TABLE M_Controller_Spec (
   [Msg_No] INT,
@@ -1905,6 +1932,16 @@ CREATE TABLE M_RPSMAX_Pct (
   [TI_Class] INT,
   [PRSMAX0] DOUBLE
 );
+CREATE TABLE M_SA_Info (
+  [Series] TEXT COLLATE NOCASE,
+  [SA_Segment] INT,
+  [SA_Type] INT,
+  [CntrllrID] INT,
+  [CtrName_F] TEXT COLLATE NOCASE,
+  [CtrName_G] TEXT COLLATE NOCASE,
+  [CtrName_X] TEXT COLLATE NOCASE,
+  [SA_Uname] TEXT COLLATE NOCASE
+);
 CREATE TABLE M_Series (
   [Series] TEXT COLLATE NOCASE,
   [MsgNo] INT,
@@ -2133,12 +2170,25 @@ CREATE TABLE M_VRF_Clear (
   [TableNo] INT
 );
 CREATE TABLE M_VRF_Controller (
-  xIndex INT
+  [FormIndex] INT,
+  [CntrllrID] INT,
+  [DispOrder] INT,
+  [Abbreviation] TEXT COLLATE NOCASE,
+  [PatternNo] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [ControllerNo] INT,
+  [Prefix] TEXT COLLATE NOCASE,
+  [ControllerName] TEXT COLLATE NOCASE,
+  [VRF_Max] INT,
+  [OutdoorMax] INT,
+  [IndoorMax] INT,
+  [ImageIconNo] INT,
+  [CntrllrID_Model] INT
 );
 CREATE TABLE M_VRF_Copy (
   [mdbName] TEXT COLLATE NOCASE,
   [TableName] TEXT COLLATE NOCASE,
-  [TableKey] INT,
+  [TableKey] TEXT COLLATE NOCASE,
   [DestTableName] TEXT COLLATE NOCASE,
   [TableNo] INT
 );
@@ -2382,7 +2432,10 @@ CREATE VIEW Q_PipeLngthErr AS
   GROUP BY D_Outdoor.Outdr_Index, D_Outdoor.Series, D_Outdoor.Outdr_UName, M_Outdoor.Lmt_PipeLength_Total
   HAVING M_Outdoor.Lmt_PipeLength_Total > 0 AND Sum(T_PipeLength.Plength) > M_Outdoor.Lmt_PipeLength_Total;
 CREATE VIEW Q_VRF_Controller AS
-  SELECT * FROM D_VRF_Controller;
+  SELECT D_VRF_Controller.*, M_VRF_Controller.Prefix, M_VRF_Controller.ControllerName, M_Controller_Mlt.CtrName_F AS CtrlName,
+         M_Controller_Mlt.CtrName_F AS [M_Controller.CtrName_F], M_Controller_Mlt.CtrName_G AS [M_Controller.CtrName_G]
+  FROM (D_VRF_Controller LEFT JOIN M_VRF_Controller ON M_VRF_Controller.FormIndex = D_VRF_Controller.FormIndex AND M_VRF_Controller.CntrllrID = D_VRF_Controller.ControllerID)
+       LEFT JOIN M_Controller_Mlt ON M_Controller_Mlt.Series = M_VRF_Controller.Series AND M_Controller_Mlt.CntrllrID = M_VRF_Controller.CntrllrID;
 CREATE VIEW Q_VRF_Outdoor_Indoor AS
   SELECT D_VRF_Node.VRF_Index, D_Outdoor.Series, D_Outdoor.Outdr_Index, D_Outdoor.Outdr_UName, M_Outdoor.OutDR_Name_F, M_Outdoor.OutDR_Name_G,
          D_Indoor.INDR_Index, D_Indoor.INDR_UName, M_Indoor.INDR_Name_F, M_Indoor.INDR_Name_G, D_Floor.FloorName, D_Room.RoomName, D_Indoor.INDR_Comment,

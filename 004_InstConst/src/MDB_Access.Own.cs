@@ -230,14 +230,19 @@ namespace Inst_Const
             return selectTable("D_SA_Set", ps_Where, "xIndex");
         }
 
+        /// <summary>The indoor units with their model names (M_Indoor).</summary>
         public DataTable Get_D_Indoor()
         {
-            return selectTable("D_Indoor", "", "Series, INDR_Index");
+            return selectRows("D_Indoor", "SELECT D_Indoor.*, M_Indoor.INDR_Name_F AS INDR_Name, M_Indoor.INDR_Name_F, M_Indoor.INDR_Name_G, M_Indoor.INDR_Name_X "
+                + "FROM D_Indoor LEFT JOIN M_Indoor ON M_Indoor.INDR_Model = D_Indoor.INDR_Model ORDER BY D_Indoor.Series, D_Indoor.INDR_Index");
         }
 
+        /// <summary>The outdoor units with their model names (M_Outdoor) and the heat recovery flag of their type (M_OutdrType).</summary>
         public DataTable Get_D_Outdoor()
         {
-            return selectTable("D_Outdoor", "", "Series, Outdr_Index");
+            return selectRows("D_Outdoor", "SELECT D_Outdoor.*, M_Outdoor.OutDR_Name_F AS OutDR_Name, M_Outdoor.OutDR_Name_F, M_Outdoor.OutDR_Name_G, "
+                + "M_Outdoor.OutDR_Name_X, M_OutdrType.HrFlag FROM (D_Outdoor LEFT JOIN M_Outdoor ON M_Outdoor.OutDR_Model = D_Outdoor.Outdr_Model) "
+                + "LEFT JOIN M_OutdrType ON M_OutdrType.OutDR_Type = D_Outdoor.Outdr_Type ORDER BY D_Outdoor.Series, D_Outdoor.Outdr_Index");
         }
 
         public DataTable get_D_Floor(int pi_FloorIndex)
@@ -297,10 +302,15 @@ namespace Inst_Const
             return selectTable("Q_VRF_Controller", ps_Where, "");
         }
 
-        /// <summary>Outdoor/indoor units of the VRF systems (Q_VRF_Outdoor_Indoor).</summary>
+        /// <summary>
+        /// The units a combined outdoor model is made of (M_Outdr_Comb, one row a unit by Conpo_No),
+        /// with the model name (ModelMS) and horse power of each unit.
+        /// </summary>
         public DataTable Get_VRF_OutdoorMS(string ps_Where)
         {
-            return selectTable("Q_VRF_Outdoor_Indoor", ps_Where, "");
+            return selectRows("M_Outdr_Comb", "SELECT M_Outdr_Comb.OutDR_Model, M_Outdr_Comb.Conpo_No, M_Outdr_Comb.OutDR_SubModel, M_Outdoor.OutDR_Name_F AS ModelMS, "
+                + "M_Outdoor.HP FROM M_Outdr_Comb LEFT JOIN M_Outdoor ON M_Outdoor.OutDR_Model = M_Outdr_Comb.OutDR_SubModel"
+                + (string.IsNullOrEmpty(ps_Where) ? "" : " WHERE " + ps_Where) + " ORDER BY M_Outdr_Comb.OutDR_Model, M_Outdr_Comb.Conpo_No");
         }
 
         public DataTable Get_VRF_Equipment()
@@ -320,20 +330,22 @@ namespace Inst_Const
         /// </summary>
         public DataTable Get_VRF_Controller_Etc(int pi_Kind)
         {
-            DataTable ldt = selectTable("M_VRF_Controller", "", "");
-            if (pi_Kind == 0 || !ldt.Columns.Contains("FormIndex"))
+            if (pi_Kind == 0)
             {
-                return ldt;
+                return selectTable("M_VRF_Controller", "", "FormIndex, DispOrder");
             }
-            DataView dv = new DataView(ldt);
-            dv.RowFilter = string.Format("FormIndex = {0}", pi_Kind);
-            return dv.ToTable("M_VRF_Controller");
+            return selectRows("M_VRF_Controller", "SELECT * FROM M_VRF_Controller WHERE FormIndex = ? ORDER BY DispOrder", pi_Kind);
         }
 
-        /// <summary>Controllers of the catalogue with their series (M_Controller_Mlt).</summary>
+        /// <summary>
+        /// Controllers of the catalogue of this series (M_Controller_Mlt) with the number of each
+        /// that the project holds (D_Controllers.CntrllrNos, 0 when none).
+        /// </summary>
         public DataTable Get_MD_Controller()
         {
-            return selectTable("M_Controller_Mlt", "", "Series, CntrllrID");
+            return selectRows("M_Controller_Mlt", "SELECT M_Controller_Mlt.*, IFNULL(D_Controllers.CntrllrNos, 0) AS CntrllrNos FROM M_Controller_Mlt "
+                + "LEFT JOIN D_Controllers ON D_Controllers.Series = M_Controller_Mlt.Series AND D_Controllers.CntrllrID = M_Controller_Mlt.CntrllrID "
+                + "WHERE M_Controller_Mlt.Series = ? ORDER BY M_Controller_Mlt.CntrllrID", Utils._Series);
         }
 
         public DataTable Get_M_VRF_ProjectInst_List()
@@ -357,15 +369,15 @@ namespace Inst_Const
             return selectTable("M_Controller", ps_Where, "CntrllrID");
         }
 
-        /// <summary>Signal amplifier masters of a series (M_Controller rows).</summary>
+        /// <summary>Signal amplifier masters of a series by segment and wire type (M_SA_Info).</summary>
         public DataTable get_M_SA_Info(string ps_Series)
         {
-            return selectRows("M_Controller_Mlt", "SELECT * FROM M_Controller_Mlt WHERE Series = ?", ps_Series);
+            return selectRows("M_SA_Info", "SELECT * FROM M_SA_Info WHERE Series = ? ORDER BY SA_Type, SA_Segment", ps_Series);
         }
 
         public DataTable get_M_SA_Info_Controller(string ps_Series)
         {
-            return selectRows("M_Controller_Mlt", "SELECT * FROM M_Controller_Mlt WHERE Series = ?", ps_Series);
+            return get_M_SA_Info(ps_Series);
         }
 
         #endregion

@@ -13,6 +13,9 @@ namespace Inst_Const.Forms
         /// </summary>
         private void InitializeComponentPart5()
         {
+            // The list of units in no system, below its title (label1), beside the system groups.
+            this.dgv_SystemList.Location = new Point(551, 103);
+            this.dgv_SystemList.Size = new Size(430, 452);
             this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(1015, 710);
             this.Name = "F10_VRF_System_List";

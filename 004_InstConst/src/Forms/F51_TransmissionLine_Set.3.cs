@@ -17,7 +17,9 @@ namespace Inst_Const.Forms
         // "VRF" セット部作成
         private void Format_DGV_VRFList()
         {
-            // Clearing first lets this method run again without adding the columns twice.
+            // Clearing first lets this method run again without adding the columns twice. The rows
+            // go first: .NET drops them with the columns, Mono's Columns.Clear fails while they remain.
+            dtg_VRF_List.Rows.Clear();
             dtg_VRF_List.Columns.Clear();
             dtg_VRF_List.RowTemplate.Height = 40;
             dtg_VRF_List.AllowUserToResizeColumns = false; // マウスドラッグによるカラム幅調整を抑止

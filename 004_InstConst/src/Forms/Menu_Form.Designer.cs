@@ -61,8 +61,6 @@ namespace Inst_Const.Forms
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Menu_Form";
             this.Activated += new System.EventHandler(this.Menu_Form_Activated);
-            // Mono raises no Activated without a window manager; Shown runs the same first-activation work (guarded by gb_InitFlg).
-            this.Shown += new System.EventHandler(this.Menu_Form_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Menu_Form_FormClosed);
             this.Load += new System.EventHandler(this.Menu_Form_Load);
             this.ResumeLayout(false);
