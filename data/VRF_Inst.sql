@@ -7,14 +7,14 @@ INSERT INTO M_VRF_Controller (FormIndex, CntrllrID, DispOrder, Abbreviation, Pat
  (2, 30, 1, 'SA', 4, 'V2', 3, 'SA', 'Signal amplifier', 1, 8, 64, 7, 30),
  (2, 31, 2, 'BAC', 2, 'V2', 4, 'BAC', 'BACnet gateway', 1, 16, 128, 9, 31);
 INSERT INTO M_Controller_Mlt (Series, CntrllrID, CtrName_F, CtrName_G, CtrName_X, Pict_FileName, AccessoryID, AccessoryID2, AccessoryID3, AccessoryID4) VALUES
- ('V2', 2, 'CC-1', 'CC-1G', 'CC-1X', 'CC-1.png', 0, 0, 0, 0),
- ('V2', 3, 'TS-1', 'TS-1G', 'TS-1X', 'TS-1.png', 0, 0, 0, 0),
- ('V2', 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA-1.png', 0, 0, 0, 0),
- ('V2', 31, 'BAC-1', 'BAC-1G', 'BAC-1X', 'BAC-1.png', 0, 0, 0, 0);
+ ('V2', 2, 'V2-CC-1', 'V2-CC-1G', 'V2-CC-1X', 'CC-1.png', 0, 0, 0, 0),
+ ('V2', 3, 'V2-TS-1', 'V2-TS-1G', 'V2-TS-1X', 'TS-1.png', 0, 0, 0, 0),
+ ('V2', 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA-1.png', 0, 0, 0, 0),
+ ('V2', 31, 'V2-BAC-1', 'V2-BAC-1G', 'V2-BAC-1X', 'BAC-1.png', 0, 0, 0, 0);
 INSERT INTO M_SA_Info (Series, SA_Segment, SA_Type, CntrllrID, CtrName_F, CtrName_G, CtrName_X, SA_Uname) VALUES
- ('V2', 1, 1, 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA'),
- ('V2', 2, 1, 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA'),
- ('V2', 3, 1, 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA'),
- ('V2', 1, 2, 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA'),
- ('V2', 2, 2, 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA'),
- ('V2', 3, 2, 30, 'SA-1', 'SA-1G', 'SA-1X', 'SA');
+ ('V2', 1, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
+ ('V2', 2, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
+ ('V2', 3, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
+ ('V2', 1, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
+ ('V2', 2, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
+ ('V2', 3, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA');
