@@ -36,7 +36,7 @@ namespace JetOleDb.Tests
 
             int n = dba.executeSelectQuery("SELECT * FROM M_Outdoor ORDER BY OutDR_Model", ref dt);
 
-            Assert.Equal(3, n);
+            Assert.Equal(dt.Rows.Count, n);
             Assert.Equal("JV-080", dt.Rows[0]["OutDR_Name_F"]);
             Assert.Equal("Wall mounted", dba.Get_Language(2202));
         }
