@@ -42,6 +42,13 @@ CREATE TABLE D_DrawCheckItem (
 CREATE TABLE D_DrawCheckList (
   xIndex INT
 );
+CREATE TABLE D_DrawCheckMaterials (
+  [Series] TEXT COLLATE NOCASE,
+  [Outdoor_Index] INT,
+  [Kind] INT,
+  [Nos] INT,
+  [Length] DOUBLE
+);
 CREATE TABLE D_DrawImage (
   [Layer] INT,
   [FloorIndex] INT,
@@ -513,7 +520,6 @@ CREATE TABLE D_Room (
   [Height] DOUBLE,
   [H0] DOUBLE,
   [ShutoffDeviceHeight] DOUBLE,
-  [Dimension] INT,
   [Length] INT,
   [Width] DOUBLE,
   [Temp_C] DOUBLE,

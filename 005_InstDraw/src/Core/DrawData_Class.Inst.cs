@@ -305,15 +305,44 @@ namespace Inst_Draw.Module
         }
 
         /// <summary>
-        /// Takes in the drawing items as the check has marked and written them (D_DrawItem), so
-        /// the drawing shows the check's results.
+        /// The materials of the checked drawing (D_DrawCheckMaterials, emptied at start): for each
+        /// series, outdoor unit and kind of the layout's live items as the check has written them
+        /// (D_DrawItem), how many there are and the length they add up to (pipes and wires).
         /// </summary>
         public void Refresh_D_DrawCheckMaterials()
         {
-            DataTable items = ClsSTC_GLB.STC_GLB.mgo_Dba.get_D_DrawItem("", "", "");
-            items.PrimaryKey = new DataColumn[] { items.Columns["Layer"], items.Columns["FloorIndex"], items.Columns["RoomIndex"], items.Columns["ItemIndex"] };
-            items.TableName = "D_DrawItem";
-            Utils._dt_D_DrawItem = items;
+            MDB_Access dba = ClsSTC_GLB.STC_GLB.mgo_Dba;
+            DataTable materials = dba.SEL_InstTable_ByParam("D_DrawCheckMaterials", "");
+            if (materials == null) return;
+            materials.Clear();
+            DataTable items = dba.get_D_DrawItem(LayoutLayer.ToString(), "", "");
+            Dictionary<string, DataRow> byKey = new Dictionary<string, DataRow>();
+            foreach (DataRow item in items.Select("Delete=0 AND Kind<>" + (int)enum_Draw_Kind.Label))
+            {
+                string series = item["Series"].ToString();
+                int outdoor = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, item["Outdoor_Index"].ToString());
+                int kind = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, item["Kind"].ToString());
+                string key = series + "|" + outdoor + "|" + kind;
+                DataRow row;
+                if (!byKey.TryGetValue(key, out row))
+                {
+                    row = materials.NewRow();
+                    row["Series"] = series;
+                    row["Outdoor_Index"] = outdoor;
+                    row["Kind"] = kind;
+                    row["Nos"] = 0;
+                    row["Length"] = 0.0;
+                    materials.Rows.Add(row);
+                    byKey.Add(key, row);
+                }
+                row["Nos"] = Convert.ToInt32(row["Nos"]) + 1;
+                if (kind == (int)enum_Draw_Kind.Piping || kind == (int)enum_Draw_Kind.Wiring)
+                {
+                    row["Length"] = Convert.ToDouble(row["Length"]) + ClsSTC_GLB.STC_GLB.Cnvrt_Double(item["fValue1"].ToString());
+                }
+            }
+            materials.TableName = "D_DrawCheckMaterials";
+            dba.DEL_INS_D_DRW_Table(materials);
         }
 
         /// <summary>
