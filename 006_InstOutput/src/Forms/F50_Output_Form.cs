@@ -351,6 +351,7 @@ namespace Inst_Output.Forms
         private void Output_Wiring()
         {
             string ls_Series = Utils._Series;
+            Inst_MDB2DataSet();
             using (PipingRecalc_Form lfrm = new PipingRecalc_Form())
             {
                 lfrm.UnitImageList = imageList1;
@@ -408,6 +409,53 @@ namespace Inst_Output.Forms
             }
             Utils._Series = ls_Series;
             CM.ChangeConnectMDB(CM.Get_MDBKindFromSeries(ls_Series));
+        }
+
+        /// <summary>
+        /// The project's construction settings that the wiring drawing reads from Utils (its
+        /// segments and nodes, the outdoor units' and converters' systems, the signal amplifiers,
+        /// the RB connections, the RB models, the indoor units and the address list), read from
+        /// the project database as the construction program keeps them, and the model names of
+        /// the indoor units. PipingRecalc_Form's
+        /// drawing takes its views of them when it is made.
+        /// </summary>
+        private void Inst_MDB2DataSet()
+        {
+            CM.ChangeConnectMDB(0);
+            Utils._dstSA_Node = new DataSet("D_SA_Node");
+            Utils._dstSA_Node.Tables.Add(STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_SA_Node", "VRF_Index, SA_Seqno"));
+            Utils._dstOutdoorVRF = new DataSet("D_Outdoor_VRF");
+            Utils._dstOutdoorVRF.Tables.Add(STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_Outdoor_VRF", ""));
+            Utils._dstNetConvVRF = new DataSet("D_NetConv_VRF");
+            Utils._dstNetConvVRF.Tables.Add(STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_NetConv_VRF", ""));
+            Utils._dstD_SA_Info = new DataSet("D_SA_Info");
+            Utils._dstD_SA_Info.Tables.Add(STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_SA_Info", ""));
+            Utils._dstD_ConnectRBInfo = new DataSet("D_ConnectRBInfo");
+            Utils._dstD_ConnectRBInfo.Tables.Add(STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_ConnectRBInfo", ""));
+            Utils._dstM_RbUnit = new DataSet("M_RbUnit");
+            Utils._dstM_RbUnit.Tables.Add(STC_GLB.mgo_Dba.SEL_InstTable_ByParam("M_RbUnit", ""));
+            // The indoor units with their model's MCA, which the power line drawing prints.
+            Utils.dTbl_D_Indoor = STC_GLB.mgo_Dba.Get_D_Indoor();
+            Utils.dTbl_D_Indoor.Columns.Add("MCA", typeof(double));
+            foreach (DataRow lRow in Utils.dTbl_D_Indoor.Rows)
+            {
+                lRow["MCA"] = STC_GLB.mgo_Dba.get_MCA(lRow["INDR_Model"].ToString());
+            }
+            Utils.dTbl_D_Output_Address = STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_Output_Address", "[No]");
+            // The catalogue names (F, G) of the loaded indoor units, which the unit lists print.
+            DataTable ldt_Indr = Utils._dstIndoor.Tables[0];
+            if (!ldt_Indr.Columns.Contains("xINDR_Name_F"))
+            {
+                ldt_Indr.Columns.Add("xINDR_Name_F", typeof(string));
+                ldt_Indr.Columns.Add("xINDR_Name_G", typeof(string));
+            }
+            foreach (DataRow lRow in ldt_Indr.Rows)
+            {
+                DataTable ldt_Spec = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, lRow["INDR_Model"].ToString()));
+                if (ldt_Spec.Rows.Count == 0) continue;
+                lRow["xINDR_Name_F"] = ldt_Spec.Rows[0]["INDR_Name_F"];
+                lRow["xINDR_Name_G"] = ldt_Spec.Rows[0]["INDR_Name_G"];
+            }
         }
         #endregion
     }
