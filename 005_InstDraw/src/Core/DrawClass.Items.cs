@@ -62,6 +62,46 @@ namespace Inst_Draw.Module
                 row[field.Name] = value ?? (object)DBNull.Value;
             }
             if (isNew) dt.Rows.Add(row);
+            if (DrawItem._ZahyoList != null) Set_D_DrawPolygon(DrawItem);
+        }
+
+        /// <summary>
+        /// Keeps the route of an item (its points, "x,y;x,y;...") in its row of the polygon table
+        /// (Utils._dt_D_DrawPolygon), so that a pipe, wire or polygon is read back with its points.
+        /// </summary>
+        private static void Set_D_DrawPolygon(_DrawItem DrawItem)
+        {
+            DataTable dt = Utils._dt_D_DrawPolygon;
+            if (dt == null || !dt.Columns.Contains("Zahyo")) return;
+            DataRow[] rows = dt.Select(string.Format("Layer={0} AND FloorIndex={1} AND RoomIndex={2} AND ItemIndex={3}", DrawItem.Layer, DrawItem.FloorIndex, DrawItem.RoomIndex, DrawItem.ItemIndex));
+            DataRow row = rows.Length > 0 ? rows[0] : dt.NewRow();
+            string[] points = new string[DrawItem._ZahyoList.Count];
+            for (int i = 0; i < points.Length; i++) points[i] = DrawItem._ZahyoList[i].x + "," + DrawItem._ZahyoList[i].y;
+            row["Layer"] = DrawItem.Layer;
+            row["FloorIndex"] = DrawItem.FloorIndex;
+            row["RoomIndex"] = DrawItem.RoomIndex;
+            row["ItemIndex"] = DrawItem.ItemIndex;
+            row["Kind"] = DrawItem.Kind;
+            row["Delete"] = DrawItem.Delete;
+            row["PointCount"] = points.Length;
+            row["Zahyo"] = string.Join(";", points);
+            if (rows.Length == 0) dt.Rows.Add(row);
+        }
+
+        /// <summary>The route of an item from the polygon table (null when it keeps none).</summary>
+        private static System.Collections.Generic.List<_Zahyo> get_DrawPolygon(_DrawItem DrawItem)
+        {
+            DataTable dt = Utils._dt_D_DrawPolygon;
+            if (dt == null || !dt.Columns.Contains("Zahyo")) return null;
+            DataRow[] rows = dt.Select(string.Format("Layer={0} AND FloorIndex={1} AND RoomIndex={2} AND ItemIndex={3}", DrawItem.Layer, DrawItem.FloorIndex, DrawItem.RoomIndex, DrawItem.ItemIndex));
+            if (rows.Length == 0) return null;
+            System.Collections.Generic.List<_Zahyo> list = new System.Collections.Generic.List<_Zahyo>();
+            foreach (string point in rows[0]["Zahyo"].ToString().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] xy = point.Split(',');
+                list.Add(new _Zahyo { x = Convert.ToInt32(xy[0]), y = Convert.ToInt32(xy[1]) });
+            }
+            return list;
         }
 
         /// <summary>
@@ -128,7 +168,10 @@ namespace Inst_Draw.Module
                 }
                 field.SetValue(boxed, Convert.ChangeType(value, field.FieldType));
             }
-            return (_DrawItem)boxed;
+            _DrawItem item = (_DrawItem)boxed;
+            item._ZahyoList = get_DrawPolygon(item);
+            get_DrawText(item, out item._TextInfo);
+            return item;
         }
     }
 }
