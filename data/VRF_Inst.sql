@@ -4,9 +4,11 @@
 INSERT INTO M_VRF_Controller (FormIndex, CntrllrID, DispOrder, Abbreviation, PatternNo, Series, ControllerNo, Prefix, ControllerName, VRF_Max, OutdoorMax, IndoorMax, ImageIconNo, CntrllrID_Model) VALUES
  (1, 2, 1, 'CC', 1, 'V2', 1, 'CC', 'Central controller', 4, 0, 64, 5, 2),
  (1, 3, 2, 'TS', 2, 'V2', 2, 'TS', 'Touch screen', 1, 8, 64, 3, 3),
+ (1, 1, 3, 'RC', 3, 'V2', 5, 'RC', 'Group remote controller', 1, 8, 16, 6, 1),
  (2, 30, 1, 'SA', 4, 'V2', 3, 'SA', 'Signal amplifier', 1, 8, 64, 7, 30),
  (2, 31, 2, 'BAC', 2, 'V2', 4, 'BAC', 'BACnet gateway', 1, 16, 128, 9, 31);
 INSERT INTO M_Controller_Mlt (Series, CntrllrID, CtrName_F, CtrName_G, CtrName_X, Pict_FileName, AccessoryID, AccessoryID2, AccessoryID3, AccessoryID4) VALUES
+ ('V2', 1, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 'RC-W1.png', 0, 0, 0, 0),
  ('V2', 2, 'V2-CC-1', 'V2-CC-1G', 'V2-CC-1X', 'CC-1.png', 0, 0, 0, 0),
  ('V2', 3, 'V2-TS-1', 'V2-TS-1G', 'V2-TS-1X', 'TS-1.png', 0, 0, 0, 0),
  ('V2', 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA-1.png', 0, 0, 0, 0),

@@ -7,7 +7,7 @@ namespace Inst_Const
 {
     /// <summary>
     /// The unit icons of the lists and drawings. Each family holds one image per status, indexed
-    /// by enm_ImageIcon (Normal, Manual, Error, Alarm, Discon); the int overloads take a status
+    /// by enm_ImageIcon (Normal, Manual, Error, Alarm, Discon; outdoor units also Parcial); the int overloads take a status
     /// and, for status 0, the auto (MA) index instead.
     /// </summary>
     public class ImageClass
@@ -34,7 +34,7 @@ namespace Inst_Const
         {
             IndrIcon = new Bitmap[] { bmp(ResourceGif.Indr_Normal), bmp(ResourceGif.Indr_Manual), bmp(ResourceGif.Indr_Err), bmp(ResourceGif.Indr_Alarm), bmp(ResourceGif.Indr_Discon) };
             FtrIndrIcon = new Bitmap[] { bmp(ResourceGif.Ftu_Normal), bmp(ResourceGif.Ftu_Mark), bmp(ResourceGif.Ftu_Err), bmp(ResourceGif.Ftu_Normal), bmp(ResourceGif.Ftu_Discon) };
-            OutdrIcon = new Bitmap[] { bmp(ResourceGif.Outdr_Normal), bmp(ResourceGif.Outdr_Manual), bmp(ResourceGif.Outdr_Err), bmp(ResourceGif.Outdr_Alarm), bmp(ResourceGif.Outdr_Discon) };
+            OutdrIcon = new Bitmap[] { bmp(ResourceGif.Outdr_Normal), bmp(ResourceGif.Outdr_Manual), bmp(ResourceGif.Outdr_Err), bmp(ResourceGif.Outdr_Alarm), bmp(ResourceGif.Outdr_Discon), bmp(ResourceGif.Outer_Parcial) };
             OAUIcon = new Bitmap[] { bmp(ResourceGif.OAU_Mark), bmp(ResourceGif.OAU_Manual), bmp(ResourceGif.OAU_Err), bmp(ResourceGif.OAU_Mark), bmp(ResourceGif.OAU_Discon) };
             DXKIcon = new Bitmap[] { bmp(ResourceGif.DXKit), bmp(ResourceGif.DXK_Manual), bmp(ResourceGif.DXK_Err), bmp(ResourceGif.DXKit), bmp(ResourceGif.DXK_Discon) };
             DXKOAUIcon = new Bitmap[] { bmp(ResourceGif.DXKit), bmp(ResourceGif.DXKOAU_Manual), bmp(ResourceGif.DXKOAU_Err), bmp(ResourceGif.DXKit), bmp(ResourceGif.DXKOAU_Discon) };

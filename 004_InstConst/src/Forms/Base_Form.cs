@@ -125,10 +125,10 @@ namespace Inst_Const.Forms
                     showScreen(F10_VRF_System_List_Instance);
                     break;
                 case (int)enum_InstDispNo.Controller:
-                    showControllerSet((int)enum_FormIndex.Controller, 1);
+                    showControllerSet((Control)sender, (int)enum_FormIndex.Controller, 1);
                     break;
                 case (int)enum_InstDispNo.Etc:
-                    showControllerSet((int)enum_FormIndex.Etc, 2);
+                    showControllerSet((Control)sender, (int)enum_FormIndex.Etc, 2);
                     break;
                 case (int)enum_InstDispNo.View:
                     showScreen(new F50_TransmissionLine());
@@ -140,25 +140,30 @@ namespace Inst_Const.Forms
         }
 
         /// <summary>
-        /// Opens the setting of the first controller of a kind (1 controllers, 2 others) with the
-        /// arguments F21_Controller_Set takes: screen index, controller ID, type and model.
+        /// Lists the controllers of a kind (1 controllers, 2 others: the M_VRF_Controller rows of that
+        /// FormIndex) under the button; the one chosen opens its setting with the arguments
+        /// F21_Controller_Set takes: screen index, controller ID, type and model.
         /// </summary>
-        private static void showControllerSet(int pi_FormIndex, int pi_Kind)
+        private static void showControllerSet(Control p_Button, int pi_FormIndex, int pi_Kind)
         {
-            System.Data.DataTable dt = STC_GLB.mgo_Dba.Get_VRF_Controller_Etc(pi_Kind);
-            if (dt.Rows.Count == 0 || !dt.Columns.Contains("CntrllrID"))
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (System.Data.DataRow dr in STC_GLB.mgo_Dba.Get_VRF_Controller_Etc(pi_Kind).Rows)
             {
-                return;
+                string id = dr["CntrllrID"].ToString();
+                string type = dr["Abbreviation"].ToString();
+                menu.Items.Add(type + " " + dr["ControllerName"], null, (s, e) =>
+                {
+                    if (pi_FormIndex == (int)enum_FormIndex.Etc)
+                    {
+                        F31_Etc_Set.ShowMiniForm(pi_FormIndex.ToString(), id, type, "");
+                    }
+                    else
+                    {
+                        F21_Controller_Set.ShowMiniForm(pi_FormIndex.ToString(), id, type, "");
+                    }
+                });
             }
-            string type = dt.Columns.Contains("Abbreviation") ? dt.Rows[0]["Abbreviation"].ToString() : "";
-            if (pi_FormIndex == (int)enum_FormIndex.Etc)
-            {
-                F31_Etc_Set.ShowMiniForm(pi_FormIndex.ToString(), dt.Rows[0]["CntrllrID"].ToString(), type, "");
-            }
-            else
-            {
-                F21_Controller_Set.ShowMiniForm(pi_FormIndex.ToString(), dt.Rows[0]["CntrllrID"].ToString(), type, "");
-            }
+            menu.Show(p_Button, new Point(0, p_Button.Height));
         }
 
         /// <summary>Ends the program and goes back to the launcher (Utils._Exit 1).</summary>
