@@ -1544,7 +1544,7 @@ CREATE TABLE M_Outdoor_HCCapa_J (
   [OutDR_Model] INT
 );
 CREATE TABLE M_Outdoor_Mlt (
-  xIndex INT
+  [OutDR_Model] INT
 );
 CREATE TABLE M_Outdoor_TCCapa_J (
   [OutDR_Model] INT
@@ -1660,7 +1660,14 @@ CREATE TABLE M_PipeSize_A (
 CREATE TABLE M_PipeSize_B (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Type] INT,
-  [ActPLength] DOUBLE
+  [ActPLength] DOUBLE,
+  [HP] INT
+);
+CREATE TABLE M_PipeSize_B_up (
+  [Series] TEXT COLLATE NOCASE,
+  [OutDR_Type] INT,
+  [ActPLength] DOUBLE,
+  [HP] INT
 );
 CREATE TABLE M_PipeSize_C (
   [SP_Model_F] TEXT COLLATE NOCASE,
@@ -1708,6 +1715,18 @@ CREATE TABLE M_PipeSize_D (
   [Th_PPDia_Liquid] DOUBLE,
   [PPDia_Dsc] DOUBLE
 );
+CREATE TABLE M_PipeSize_D_ML (
+  [Series] TEXT COLLATE NOCASE,
+  [INDR_ModelCD] DOUBLE,
+  [OutDR_Type] INT,
+  [Kind] INT,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid] DOUBLE,
+  [Th_Magnification] DOUBLE,
+  [Th_PPDia_Gas] DOUBLE,
+  [Th_PPDia_Liquid] DOUBLE,
+  [PPDia_Dsc] DOUBLE
+);
 CREATE TABLE M_PipeSize_D_Hr (
   [Series] TEXT COLLATE NOCASE,
   [INDR_ModelCD] DOUBLE,
@@ -1717,7 +1736,8 @@ CREATE TABLE M_PipeSize_D_SN (
   [Series] TEXT COLLATE NOCASE,
   [Refg_Kind] TEXT COLLATE NOCASE,
   [INDR_ModelCD] DOUBLE,
-  [OutDR_Type] INT
+  [OutDR_Type] INT,
+  [PPDia_Gas] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_DML (
   [Series] TEXT COLLATE NOCASE,
@@ -1788,7 +1808,8 @@ CREATE TABLE M_PipeSize_L (
   [PPDia_Gas] DOUBLE,
   [Lmt_PipeLength_Total] DOUBLE,
   [Lmt_PipeLength_b] DOUBLE,
-  [Refg_Coeff] DOUBLE
+  [Refg_Coeff] DOUBLE,
+  [xindex] INT
 );
 CREATE TABLE M_PLengthCoeff (
   [PHeight] DOUBLE,
