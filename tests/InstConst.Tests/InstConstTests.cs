@@ -1,25 +1,108 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Inst_Const;
 using Inst_Const.CustomTool;
+using Inst_Const.Forms;
+using Inst_Const.Modure;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace InstConst.Tests
 {
     public class InstConstTests
     {
-        /// <summary>The program's data access on a copy of the sample database, with its log in a temporary folder.</summary>
-        private static MDB_Access OpenSample()
+        /// <summary>
+        /// The program's data access on a copy of the sample database, with its log in a temporary
+        /// folder; the design program's database (VRF_EU.mdb) beside it holds the SQL given.
+        /// </summary>
+        private static MDB_Access OpenSample(string ps_DesignSql = "")
         {
             string dir = Path.Combine(Path.GetTempPath(), "instconst-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string db = Path.Combine(dir, "INST_EU.mdb");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "INST_EU.mdb"), db);
+            string design = Path.Combine(dir, "VRF_EU.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VRF_EU.mdb"), design);
+            using (SqliteConnection cn = new SqliteConnection("Data Source=" + design))
+            using (SqliteCommand cmd = new SqliteCommand(ps_DesignSql + ";", cn))
+            {
+                cn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            Utils._argFolder = dir;
             ClsSTC_LOG.STC_LOG.LogSetting(dir, "InstConst", 1, ClsLogOutput.DEBUG);
             ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = db;
             ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
             return ClsSTC_GLB.STC_GLB.mgo_Dba;
+        }
+
+        [Fact]
+        public void DesignProjectIsCopiedAndItsOutdoorUnitsMakeTheSystemListed()
+        {
+            // A V2 project as the design program leaves it in its database: two outdoor units, three indoor units.
+            OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0), (2, 'V2', 'OU-2', 0, 2502, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011), (1, 'V2', 21, 2, 2, 'IU-2', 2012), (2, 'V2', 22, 3, 1, 'IU-3', 2021)");
+
+            // The user's settings (Config.xml of the user's application data, here under the test's folder).
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
+
+            // The menu copies the project when made, and builds the systems and shows their list when activated.
+            Menu_Form menu = new Menu_Form();
+            try
+            {
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+
+                DataRow system = Assert.Single(Utils._dstVRFsystem.Tables[0].Rows.Cast<DataRow>());
+                Assert.Equal("V2", system["Series"]);
+                Assert.Equal(new[] { "OU-1 V2-080", "OU-2 V2-100" }, Utils._dstVRFNode.Tables[0].Rows.Cast<DataRow>()
+                    .Where(r => r["Node_Kind"].ToString() == "Outdoor").Select(r => r["Outdr_UName"] + " " + r["OutDR_Name_F"]).ToArray());
+                Assert.True(Base_Form.F10_VRF_System_List_Instance.Visible);
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ControllerNodeOfATransmissionLineIsNamedByItsMaster()
+        {
+            MDB_Access dba = OpenSample();
+            dba.DEL_INS_D_VRF_Table(SampleController(dba, 1, 2, 1), 1, 0);
+            Utils._Series = "V2";
+            Utils._dtbl_D_SA_Node = dba.SEL_InstTable_ByParam("D_SA_Node", "", "");
+
+            // The line's key holds the system and the controller ID * 10 + its number.
+            int seqNo = 1;
+            XMLFileAccess.setCtrl2SA_Node(new KeyValuePair<string, int>("C-1-21", 0), new DataView(dba.Get_VRF_Controller("")), ref seqNo, 1);
+
+            DataRow node = Assert.Single(Utils._dtbl_D_SA_Node.Rows.Cast<DataRow>());
+            Assert.Equal("CC", node["Node_Kind"]);
+            Assert.Equal("Central controller 1", node["Node_Uname"]);
+            Assert.Equal("V2-CC-1", node["Node_Name_F"]);
+            Assert.Equal(2, seqNo);
+        }
+
+        /// <summary>A controller instance (D_VRF_Controller row) placed on a system.</summary>
+        private static DataTable SampleController(MDB_Access dba, int pi_VRF_Index, int pi_ControllerID, int pi_ControllerX)
+        {
+            DataTable dt = dba.SEL_InstTable_ByParam("D_VRF_Controller", "", "");
+            DataRow dr = dt.NewRow();
+            dr["FormIndex"] = 1;
+            dr["ControllerNo"] = 1;
+            dr["ControllerID"] = pi_ControllerID;
+            dr["ControllerX"] = pi_ControllerX;
+            dr["VRF_Index"] = pi_VRF_Index;
+            dr["Series"] = "V2";
+            dt.Rows.Add(dr);
+            return dt;
         }
 
         [Fact]
