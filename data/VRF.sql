@@ -299,7 +299,9 @@ CREATE TABLE D_IndoorPipe (
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Index] INT,
   [Dan] INT,
-  [Plength] DOUBLE
+  [Plength] DOUBLE,
+  [CnectOrder] INT,
+  [Plength_ft] DOUBLE
 );
 CREATE TABLE D_IndoorPipe_DX (
   [Series] TEXT COLLATE NOCASE,
@@ -417,7 +419,12 @@ CREATE TABLE D_Outdoor_VRF (
 );
 CREATE TABLE D_OutdoorPipe (
   [Series] TEXT COLLATE NOCASE,
-  [Outdr_Index] INT
+  [Outdr_Index] INT,
+  [CnectOrder] INT,
+  [PlengthA] DOUBLE,
+  [PlengthB] DOUBLE,
+  [PlengthA_ft] DOUBLE,
+  [PlengthB_ft] DOUBLE
 );
 CREATE TABLE D_OutdrOption (
   [Series] TEXT COLLATE NOCASE,

@@ -342,6 +342,20 @@ namespace VRF_ML
                     dsgn_AddControl(new System.Windows.Forms.GroupBox(), "groupBox" + i.ToString());
                 }
             }
+            // Each slot's three height radio buttons (3i+1..3i+3: above, level, below) stand in
+            // that slot's height group (groupBox6..10, 17 for the sixth slot), so each slot keeps
+            // its own choice.
+            for (int i = 0; i < 6; i++)
+            {
+                GroupBox heightBox = Grbox(i < 5 ? i + 6 : 17);
+                for (int j = 1; j <= 3; j++)
+                {
+                    RadioButton heightButton = RadioButton(3 * i + j);
+                    heightButton.Location = new System.Drawing.Point(2 + (j - 1) * 39, 2);
+                    heightButton.Size = new System.Drawing.Size(38, 18);
+                    heightBox.Controls.Add(heightButton);
+                }
+            }
             for (int i = 1; i <= 6; i++)
             {
                 if (this.Controls.Find("comboBox_type_in" + i.ToString(), true).Length == 0)
