@@ -9,5 +9,4 @@ INSERT INTO M_DRW_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
 INSERT INTO M_DRW_ProjectInst_List (TableName, FileName, [Order], ImportFlag, ExportFlag) VALUES ('D_DrawText', 'Draw_D_DrawText', 'Layer, FloorIndex, RoomIndex, ItemIndex', 1, 1);
 INSERT INTO M_DRW_ProjectInst_List (TableName, FileName, [Order], ImportFlag, ExportFlag) VALUES ('D_DrawImage', 'Draw_D_DrawImage', 'Layer, FloorIndex, RoomIndex, ItemIndex', 1, 1);
 INSERT INTO M_DRW_ProjectInst_List (TableName, FileName, [Order], ImportFlag, ExportFlag) VALUES ('D_DrawPolygon', 'Draw_D_DrawPolygon', 'Layer, FloorIndex, RoomIndex, ItemIndex', 1, 1);
-INSERT INTO M_DRW_ProjectInst_List (TableName, FileName, [Order], ImportFlag, ExportFlag) VALUES ('D_VRF_System', 'Inst_D_VRF_System', 'VRF_Index, Series', 1, 0);
 INSERT INTO M_DRW_ProjectInst_List (TableName, FileName, [Order], ImportFlag, ExportFlag) VALUES ('D_Powerline', 'Draw_D_Wire', 'BoardIndex, BreakerIndex', 0, 0);
