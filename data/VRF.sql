@@ -649,7 +649,9 @@ CREATE TABLE D_VRF_Controller (
   [IsCheck] INT
 );
 CREATE TABLE D_VRF_Excluded (
-  xIndex INT
+  xIndex INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Optn_ID] INT
 );
 CREATE TABLE D_VRF_Node (
   [VRF_Index] INT,
