@@ -416,8 +416,7 @@ namespace Inst_Output.Forms
         /// segments and nodes, the outdoor units' and converters' systems, the signal amplifiers,
         /// the RB connections, the RB models, the indoor units and the address list), read from
         /// the project database as the construction program keeps them, and the model names of
-        /// the indoor units. PipingRecalc_Form's
-        /// drawing takes its views of them when it is made.
+        /// the indoor units. PipingRecalc_Form's drawing takes its views of them when it is made.
         /// </summary>
         private void Inst_MDB2DataSet()
         {
