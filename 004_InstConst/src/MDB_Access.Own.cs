@@ -313,9 +313,28 @@ namespace Inst_Const
                 + (string.IsNullOrEmpty(ps_Where) ? "" : " WHERE " + ps_Where) + " ORDER BY M_Outdr_Comb.OutDR_Model, M_Outdr_Comb.Conpo_No");
         }
 
+        /// <summary>
+        /// The outdoor units of the systems with their indoor units, as the address list reads them
+        /// (O_No, Outdoor, OutdoorModel, I_No, Indoor, IndoorModel, floor and room, node, RC group);
+        /// the model names of the brand of the preference (0: _F, else _G).
+        /// </summary>
         public DataTable Get_VRF_Equipment()
         {
-            return selectTable("Q_VRF_Outdoor_Indoor", "", "");
+            string n = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0 ? "F" : "G";
+            return selectRows("Q_VRF_Outdoor_Indoor", "SELECT D_VRF_Node.VRF_Index, D_Outdoor.Series, D_Outdoor.Outdr_Index AS O_No, D_Outdoor.Outdr_UName AS Outdoor, "
+                + "M_Outdoor.OutDR_Name_" + n + " AS OutdoorModel, D_Outdoor.Outdr_Model, D_Outdoor.Outdr_Comment AS O_Commnet, D_Indoor.INDR_Index AS I_No, "
+                + "D_Indoor.INDR_UName AS Indoor, M_Indoor.INDR_Name_" + n + " AS IndoorModel, D_Indoor.INDR_Model, D_Indoor.INDR_Type, D_Indoor.CUnt_Model, "
+                + "D_Indoor.INDR_Comment AS I_Comment, D_Floor.FloorName AS Floor, D_RoomIndoor.FloorIndex, D_Room.RoomName AS Room, D_RoomIndoor.RoomIndex, "
+                + "D_VRF_Node.Node_Index, D_VRF_Node.Node_Kind, D_VRF_Node.NetConv_Index, D_NetConv_VRF.Convertor_Name, D_Indoor.CnectOrder, D_Indoor.RC1_Type, "
+                + "D_Indoor.RC2_Type, D_Wired.RCGrNo "
+                + "FROM ((((((((D_Outdoor INNER JOIN D_Indoor ON D_Indoor.Series = D_Outdoor.Series AND D_Indoor.Outdr_Index = D_Outdoor.Outdr_Index) "
+                + "LEFT JOIN M_Outdoor ON D_Outdoor.Outdr_Model = M_Outdoor.OutDR_Model) LEFT JOIN M_Indoor ON D_Indoor.INDR_Model = M_Indoor.INDR_Model) "
+                + "LEFT JOIN D_RoomIndoor ON D_RoomIndoor.Series = D_Indoor.Series AND D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index) "
+                + "LEFT JOIN D_Floor ON D_Floor.FloorIndex = D_RoomIndoor.FloorIndex) "
+                + "LEFT JOIN D_Room ON D_Room.FloorIndex = D_RoomIndoor.FloorIndex AND D_Room.RoomIndex = D_RoomIndoor.RoomIndex) "
+                + "LEFT JOIN D_VRF_Node ON D_VRF_Node.Series = D_Outdoor.Series AND D_VRF_Node.Outdr_Index = D_Outdoor.Outdr_Index) "
+                + "LEFT JOIN D_NetConv_VRF ON D_NetConv_VRF.VRF_Index = D_VRF_Node.VRF_Index AND D_NetConv_VRF.NetConv_Index = D_VRF_Node.NetConv_Index) "
+                + "LEFT JOIN D_Wired ON D_Wired.Series = D_Indoor.Series AND D_Wired.Outdr_Index = D_Indoor.Outdr_Index AND D_Wired.CnectOrder = D_Indoor.CnectOrder");
         }
 
         /// <summary>Signal amplifiers of the VRF systems (D_SA_Info).</summary>
