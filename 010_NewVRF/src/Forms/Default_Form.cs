@@ -1,70 +1,77 @@
 using System;
-using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
 
 namespace NewVRF.Forms
 {
     /// <summary>
     /// 既定値設定
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// The design defaults of the user defaults (Utils._dtUserDefault) that new indoor units, OA
+    /// units and outdoor units start from: indoor and outdoor temperatures, OA unit air and the
+    /// safety factor. Temperatures are edited in the preference's unit (the *F columns for °F).
+    /// OK writes the user default file (Utils.WriteUserDefault).
     /// </summary>
-    public class Default_Form : Form
+    public class Default_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
-
-        public Default_Form()
+        /// <summary>Label, Celsius column, Fahrenheit column (same as Celsius when not a temperature).</summary>
+        private static readonly string[,] gs_Items =
         {
-            InitializeComponent();
-        }
+            { "Indoor cooling temperature", "Indr_Temp_C", "Indr_Temp_CF" },
+            { "Indoor heating temperature", "Indr_Temp_H", "Indr_Temp_HF" },
+            { "Outdoor cooling temperature", "Outdr_Temp_C", "Outdr_Temp_CF" },
+            { "Outdoor heating temperature", "Outdr_Temp_H", "Outdr_Temp_HF" },
+            { "OA unit cooling DBT", "OAU_DBT_C", "OAU_DBT_CF" },
+            { "OA unit cooling RH", "OAU_RH_C", "OAU_RH_C" },
+            { "OA unit heating DBT", "OAU_DBT_H", "OAU_DBT_HF" },
+            { "Safety factor", "Safety_fuctor", "Safety_fuctor" },
+        };
+        private TextBox[] txt_Value = new TextBox[gs_Items.GetLength(0)];
+        private bool gb_F;
 
-        protected override void Dispose(bool disposing)
+        public Default_Form() : base(new Size(380, 60 + 28 * 8))
         {
-            if (disposing && (components != null))
+            Text = "Default";
+            gb_F = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Temperature"].ToString()) == 1;
+            for (int i = 0; i < txt_Value.Length; i++)
             {
-                components.Dispose();
+                string ls_Unit = gs_Items[i, 1] == gs_Items[i, 2] ? (i == 5 ? "%" : "") : Utils._Unit_temp[gb_F ? 1 : 0];
+                AddLabel(gs_Items[i, 0], 12, 12 + i * 28, 190);
+                txt_Value[i] = new TextBox { Location = new Point(210, 12 + i * 28), Width = 90, TextAlign = HorizontalAlignment.Right };
+                Controls.Add(txt_Value[i]);
+                AddLabel(ls_Unit, 306, 12 + i * 28);
             }
-            base.Dispose(disposing);
+            Load += (s, e) =>
+            {
+                for (int i = 0; i < txt_Value.Length; i++)
+                {
+                    txt_Value[i].Text = Utils._dtUserDefault.Rows[0][Column(i)].ToString();
+                }
+            };
         }
 
-        private void InitializeComponent()
+        private string Column(int i)
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // Default_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "Default_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Default";
-            this.ResumeLayout(false);
+            return gs_Items[i, gb_F ? 2 : 1];
+        }
+
+        protected override bool Apply()
+        {
+            double[] ld_Val = new double[txt_Value.Length];
+            for (int i = 0; i < txt_Value.Length; i++)
+            {
+                if (!double.TryParse(txt_Value[i].Text, out ld_Val[i]))
+                {
+                    txt_Value[i].Focus();
+                    return false;
+                }
+            }
+            for (int i = 0; i < txt_Value.Length; i++)
+            {
+                Utils._dtUserDefault.Rows[0][Column(i)] = ld_Val[i];
+            }
+            Utils.WriteUserDefault();
+            return true;
         }
     }
 }

@@ -1,70 +1,50 @@
 using System;
-using System.Data;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
     /// 帳票ヘッダー作成
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// The header of the printed documents (Header.rtf beside the programs): the brand's header
+    /// or the blank one, kept per brand in the header image configuration (ImageKind 0 brand,
+    /// 1 blank) as CommonModule reads it. OK stores the kind and makes Header.rtf from it; the
+    /// current header is shown below.
     /// </summary>
-    public class Make_Header_Form : Form
+    public class Make_Header_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private RadioButton rdo_Brand = new RadioButton { Text = "Brand header", Location = new Point(12, 12), AutoSize = true };
+        private RadioButton rdo_Blank = new RadioButton { Text = "Blank header", Location = new Point(200, 12), AutoSize = true };
+        private RichTextBox rtb_Header = new RichTextBox { Location = new Point(12, 44), Size = new Size(456, 200), ReadOnly = true };
+        private CommonModule CM = new CommonModule();
+        private int gi_Brand;
 
-        public Make_Header_Form()
+        public Make_Header_Form() : base(new Size(480, 300))
         {
-            InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
+            Text = "Header";
+            Controls.AddRange(new Control[] { rdo_Brand, rdo_Blank, rtb_Header });
+            gi_Brand = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
+            Load += (s, e) =>
             {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+                rdo_Blank.Checked = CM.get_BrandHeader_ImageKind(gi_Brand) == 1;
+                rdo_Brand.Checked = !rdo_Blank.Checked;
+                string ls_Header = Utils.PathCombine(new string[] { Application.StartupPath, Utils._Header_Rtf });
+                if (File.Exists(ls_Header))
+                {
+                    rtb_Header.LoadFile(ls_Header);
+                }
+            };
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // Make_Header_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "Make_Header_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Make_Header";
-            this.ResumeLayout(false);
+            CM.set_HeaderImageKind(gi_Brand, rdo_Blank.Checked ? 1 : 0);
+            CM.CopyBrandLogo2HeaderLogo(gi_Brand);
+            CM.Set_Empty_HeaderFile();
+            return true;
         }
     }
 }

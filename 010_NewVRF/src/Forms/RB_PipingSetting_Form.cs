@@ -1,23 +1,42 @@
 using System;
-using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.CustomTool;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
     /// 分岐ユニット配管設定
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// The ports of a multi-port branch unit (4 ports here, more in RB_PipingSetting8_Form): one
+    /// line for each of the pi_ConnectedIndrNumber indoor units from the branch unit's index, with
+    /// the port (RBPipeUnit.NozzleNo) it is piped to. OK, when no two units share a port (a large
+    /// unit takes the ports CommonModule.Get_Occupacy_Ports gives), writes the ports into RbUnits;
+    /// the callers then take IndoorUnits and RbUnits back.
     /// </summary>
-    public class RB_PipingSetting_Form : Form
+    public class RB_PipingSetting_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private int gi_PortNos;
+        private RBPipeUnit g_RbUnit;
+        private int gi_IndrNos;
+        private ComboBox[] comb_Port;
+        private Label lbl_Message;
 
         public RB_PipingSetting_Form(int pi_Kind, NewVRF.CustomTool.RBPipeUnit p_RbUnit, int pi_ConnectedIndrNumber)
+            : this(pi_Kind, 4, p_RbUnit, pi_ConnectedIndrNumber)
         {
-            InitializeComponent();
+        }
+
+        protected RB_PipingSetting_Form(int pi_Kind, int pi_PortNos, RBPipeUnit p_RbUnit, int pi_ConnectedIndrNumber)
+            : base(new Size(360, 80 + 28 * Math.Max(1, pi_ConnectedIndrNumber)))
+        {
+            Text = "RB " + pi_PortNos + " ports";
+            gi_PortNos = pi_PortNos;
+            g_RbUnit = p_RbUnit;
+            gi_IndrNos = Math.Max(0, pi_ConnectedIndrNumber);
+            lbl_Message = AddLabel("", 12, 16 + 28 * gi_IndrNos, 330);
+            lbl_Message.ForeColor = Color.Red;
+            Load += RB_PipingSetting_Form_Load;
         }
 
         public NewVRF.CustomTool.IndoorPipeUnit[] IndoorUnits { get; set; }
@@ -30,51 +49,47 @@ namespace NewVRF.Forms
 
         public int CallerForm { get; set; }
 
-        protected override void Dispose(bool disposing)
+        private void RB_PipingSetting_Form_Load(object sender, EventArgs e)
         {
-            if (disposing && (components != null))
+            gi_IndrNos = Math.Min(gi_IndrNos, RbUnits.Length - g_RbUnit.index);
+            comb_Port = new ComboBox[gi_IndrNos];
+            for (int i = 0; i < gi_IndrNos; i++)
             {
-                components.Dispose();
+                int li_Idx = g_RbUnit.index + i;
+                AddLabel(IndoorUnits[li_Idx].IndoorName + "  " + IndoorUnits[li_Idx].INDR_ModelCD, 12, 12 + 28 * i, 220);
+                comb_Port[i] = new ComboBox { Location = new Point(240, 12 + 28 * i), Width = 80, DropDownStyle = ComboBoxStyle.DropDownList };
+                for (int p = 1; p <= gi_PortNos; p++)
+                {
+                    comb_Port[i].Items.Add(p);
+                }
+                int li_Nozzle = RbUnits[li_Idx].NozzleNo;
+                comb_Port[i].SelectedIndex = li_Nozzle >= 1 && li_Nozzle <= gi_PortNos ? li_Nozzle - 1 : Math.Min(i, gi_PortNos - 1);
+                Controls.Add(comb_Port[i]);
             }
-            base.Dispose(disposing);
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // RB_PipingSetting_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "RB_PipingSetting_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "RB_PipingSetting";
-            this.ResumeLayout(false);
+            CommonModule CM = new CommonModule();
+            int[] li_Used = new int[gi_PortNos];
+            for (int i = 0; i < gi_IndrNos; i++)
+            {
+                int[] li_Occupy = CM.Get_Occupacy_Ports(gi_PortNos, comb_Port[i].SelectedIndex, IndoorUnits[g_RbUnit.index + i].INDR_ModelCD,
+                    Utils._dtRowOutdoor["OutDR_Type"].ToString(), Utils.GetRbUnitShutOffValveFlag(Utils._dtRowOutdoor));
+                for (int p = li_Occupy[0]; p <= li_Occupy[1]; p++)
+                {
+                    if (p < 0 || p >= gi_PortNos || li_Used[p]++ > 0)
+                    {
+                        lbl_Message.Text = "Port " + (p + 1) + " is taken twice.";
+                        return false;
+                    }
+                }
+            }
+            for (int i = 0; i < gi_IndrNos; i++)
+            {
+                RbUnits[g_RbUnit.index + i].NozzleNo = comb_Port[i].SelectedIndex + 1;
+            }
+            return true;
         }
     }
 }

@@ -1,70 +1,66 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
-    /// ユーザーオプション
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// ユーザーオプション設定
+    /// The user option master of one company block (kind 1: large numbers 1..10, the own
+    /// systems; kind 2: 11..20, the other company's systems, as CommonModule.Mandatry_UserOption
+    /// numbers them): the middle and small groups and the options with their mandatory and
+    /// discontinued flags. OK stores the edited rows (M_Uoption_Middle / _Small / M_Uoption) and
+    /// the user option file that is read back at the start.
     /// </summary>
-    public class UserOption_Form : Form
+    public class UserOption_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private int gi_Cumpany;
+        private TabControl tabControl1 = new TabControl { Location = new Point(8, 8), Size = new Size(664, 380) };
+        private DataGridView[] g_Grid = new DataGridView[3];
+        private DataTable[] g_Table = new DataTable[3];
 
-        public UserOption_Form(int pi_Kind)
+        public UserOption_Form(int pi_Kind) : base(new Size(680, 430))
         {
-            InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
+            gi_Cumpany = (pi_Kind - 1) * 10 + 1;
+            Text = "User option " + pi_Kind;
+            Controls.Add(tabControl1);
+            string[] ls_Tabs = { "Middle group", "Small group", "Options" };
+            for (int i = 0; i < g_Grid.Length; i++)
             {
-                components.Dispose();
+                TabPage tab = new TabPage(ls_Tabs[i]);
+                g_Grid[i] = new DataGridView { Dock = DockStyle.Fill, AllowUserToDeleteRows = false };
+                g_Grid[i].DefaultValuesNeeded += (s, e) => e.Row.Cells["Uoption_LNo"].Value = gi_Cumpany;
+                tab.Controls.Add(g_Grid[i]);
+                tabControl1.TabPages.Add(tab);
             }
-            base.Dispose(disposing);
+            Load += UserOption_Form_Load;
         }
 
-        private void InitializeComponent()
+        private void UserOption_Form_Load(object sender, EventArgs e)
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // UserOption_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "UserOption_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "UserOption";
-            this.ResumeLayout(false);
+            g_Table[0] = STC_GLB.mgo_Dba.Get_M_Uoption_Middle_Cumpany(gi_Cumpany);
+            g_Table[1] = STC_GLB.mgo_Dba.Get_M_Uoption_Small_Cumpany(gi_Cumpany);
+            g_Table[2] = STC_GLB.mgo_Dba.Get_M_Uoption_Cumpany(gi_Cumpany);
+            for (int i = 0; i < g_Grid.Length; i++)
+            {
+                g_Grid[i].DataSource = g_Table[i];
+            }
+        }
+
+        protected override bool Apply()
+        {
+            foreach (DataGridView dgv in g_Grid)
+            {
+                dgv.EndEdit();
+            }
+            STC_GLB.mgo_Dba.UpInsert_M_Uoption_Middle(g_Table[0].GetChanges());
+            STC_GLB.mgo_Dba.UpInsert_M_Uoption_Small(g_Table[1].GetChanges());
+            STC_GLB.mgo_Dba.UpInsert_M_Uoption(g_Table[2].GetChanges());
+            new XMLFileAccess().WriteXML_UserOption();
+            return true;
         }
     }
 }

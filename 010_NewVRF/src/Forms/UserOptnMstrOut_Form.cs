@@ -1,70 +1,46 @@
 using System;
-using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
-    /// ユーザーオプション マスター出力
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// ユーザーオプションマスター出力
+    /// Writes the user option master of one company block (1: the own systems, 11: the other
+    /// company's, as UserOption_Form edits them) to a file that another installation reads in
+    /// (XMLFileAccess.WriteXML_UserOption(company, file)).
     /// </summary>
-    public class UserOptnMstrOut_Form : Form
+    public class UserOptnMstrOut_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private RadioButton rdo_Own = new RadioButton { Text = "User option 1", Location = new Point(12, 12), AutoSize = true, Checked = true };
+        private RadioButton rdo_Other = new RadioButton { Text = "User option 2", Location = new Point(200, 12), AutoSize = true };
+        private TextBox txt_File = new TextBox { Location = new Point(12, 44), Width = 360 };
+        private Button btn_File = new Button { Text = "...", Location = new Point(380, 43), Size = new Size(28, 22) };
 
-        public UserOptnMstrOut_Form()
+        public UserOptnMstrOut_Form() : base(new Size(420, 120))
         {
-            InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
+            Text = "User option output";
+            Controls.AddRange(new Control[] { rdo_Own, rdo_Other, txt_File, btn_File });
+            btn_File.Click += (s, e) =>
             {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+                using (SaveFileDialog dlg = new SaveFileDialog { Filter = "XML|*.xml", FileName = "UserOption.xml" })
+                {
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        txt_File.Text = dlg.FileName;
+                    }
+                }
+            };
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // UserOptnMstrOut_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "UserOptnMstrOut_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "UserOptnMstrOut";
-            this.ResumeLayout(false);
+            if (txt_File.Text.Trim() == "")
+            {
+                return false;
+            }
+            return new XMLFileAccess().WriteXML_UserOption(rdo_Own.Checked ? 1 : 11, txt_File.Text.Trim());
         }
     }
 }
