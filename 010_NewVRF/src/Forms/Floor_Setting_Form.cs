@@ -1,74 +1,94 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
-    /// 階設定
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// フロア登録
+    /// The project's floors (D_Floor: name, ceiling and floor heights in the preference's length
+    /// unit, and for R32 whether it is the lowest underground floor). Floors can be added and
+    /// renamed; a floor keeps its FloorIndex, since its rooms hang on it. OK stores the floors,
+    /// and CF_RoomSetting then rebuilds its floor list and rooms.
     /// </summary>
-    public class Floor_Setting_Form : Form
+    public class Floor_Setting_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private DataGridView dtg_Floor = new DataGridView { Location = new Point(8, 8), Size = new Size(504, 300), AllowUserToDeleteRows = false, RowHeadersVisible = false };
+        private DataTable gdt_Floor;
+        private UnitConversion UC = new UnitConversion();
 
-        public Floor_Setting_Form()
+        public Floor_Setting_Form() : base(new Size(520, 356))
         {
-            InitializeComponent();
+            Text = STC_GLB.mgo_Dba.Get_Language(1002) != "" ? STC_GLB.mgo_Dba.Get_Language(1002) : "Floor";
+            Controls.Add(dtg_Floor);
+            Load += Floor_Setting_Form_Load;
         }
 
         public bool gb_r32 { get; set; }
 
         public bool gb_US { get; set; }
 
-        protected override void Dispose(bool disposing)
+        private void Floor_Setting_Form_Load(object sender, EventArgs e)
         {
-            if (disposing && (components != null))
+            DataTable ldt = STC_GLB.mgo_Dba.get_D_Floor(0);
+            gdt_Floor = new DataTable("D_Floor");
+            gdt_Floor.Columns.Add("FloorIndex", typeof(int));
+            gdt_Floor.Columns.Add("FloorName", typeof(string));
+            gdt_Floor.Columns.Add("Ceilling_Height", typeof(string));
+            gdt_Floor.Columns.Add("Floor_Height", typeof(string));
+            gdt_Floor.Columns.Add("LowestUnder", typeof(bool));
+            foreach (DataRow dr in ldt.Rows)
             {
-                components.Dispose();
+                gdt_Floor.Rows.Add(dr["FloorIndex"], dr["FloorName"],
+                    UC.CnvertActLemgth(STC_GLB.Cnvrt_Double(dr["Ceilling_Height"].ToString())),
+                    UC.CnvertActLemgth(STC_GLB.Cnvrt_Double(dr["Floor_Height"].ToString())),
+                    STC_GLB.Cnvrt_int(0, dr["LowestUnder"].ToString()) == 1);
             }
-            base.Dispose(disposing);
+            gdt_Floor.TableNewRow += (s, ev) =>
+            {
+                int li_Max = 0;
+                foreach (DataRow dr in gdt_Floor.Rows)
+                {
+                    li_Max = Math.Max(li_Max, STC_GLB.Cnvrt_int(0, dr["FloorIndex"].ToString()));
+                }
+                ev.Row["FloorIndex"] = li_Max + 1;
+                ev.Row["FloorName"] = (li_Max + 1) + "F";
+                ev.Row["LowestUnder"] = false;
+            };
+            dtg_Floor.DataSource = gdt_Floor;
+            dtg_Floor.Columns["FloorIndex"].Visible = false;
+            dtg_Floor.Columns["LowestUnder"].Visible = gb_r32;
+            string ls_Unit = Utils.Get_stringUnit(5, STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+            dtg_Floor.Columns["FloorName"].HeaderText = "Floor";
+            dtg_Floor.Columns["FloorName"].Width = 160;
+            dtg_Floor.Columns["Ceilling_Height"].HeaderText = "Ceiling height (" + ls_Unit + ")";
+            dtg_Floor.Columns["Floor_Height"].HeaderText = "Floor height (" + ls_Unit + ")";
+            dtg_Floor.Columns["LowestUnder"].HeaderText = "Lowest underground";
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // Floor_Setting_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "Floor_Setting_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Floor_Setting";
-            this.ResumeLayout(false);
+            dtg_Floor.EndEdit();
+            DataTable ldt = new DataTable("D_Floor");
+            foreach (string ls_Col in new string[] { "FloorIndex", "FloorName", "Ceilling_Height", "Floor_Height", "LowestUnder" })
+            {
+                ldt.Columns.Add(ls_Col, ls_Col == "FloorName" ? typeof(string) : typeof(double));
+            }
+            foreach (DataRow dr in gdt_Floor.Rows)
+            {
+                if (dr.RowState == DataRowState.Deleted || dr["FloorName"].ToString().Trim() == "")
+                {
+                    continue;
+                }
+                ldt.Rows.Add(dr["FloorIndex"], dr["FloorName"].ToString().Trim(),
+                    UC.CnvertStdLemgth(dr["Ceilling_Height"].ToString()), UC.CnvertStdLemgth(dr["Floor_Height"].ToString()),
+                    dr["LowestUnder"] is bool && (bool)dr["LowestUnder"] ? 1 : 0);
+            }
+            STC_GLB.mgo_Dba.Delete_mdbTable("D_Floor");
+            return STC_GLB.mgo_Dba.Ins_D_Floor(ldt) >= 0;
         }
     }
 }

@@ -1,27 +1,53 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.CustomTool;
+using NewVRF.Modure;
 
 namespace NewVRF.Forms
 {
     /// <summary>
-    /// 居室設定
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
-    /// only Close (Cancel) and the callers' OK branch does not run.
+    /// 部屋設定
+    /// The project's rooms by floor, on CF_RoomSetting (the grid, its checks and the IEC data):
+    /// rooms are added, removed and edited, floors through Floor_Setting_Form, and the rooms of
+    /// the indoor unit are ticked. OK saves the rooms and gives RoomIndoor (the ticked rooms, the
+    /// links of a new unit, which the caller saves with it; an existing unit's links are stored
+    /// here) and RoomTemp (cooling temperature, humidity and heating temperature of the first
+    /// ticked room, when the temperature box is ticked; else empty texts).
     /// </summary>
-    public class Room_Setting_Form : Form
+    public class Room_Setting_Form : OKCancel_Form
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button button1;
+        private CF_RoomSetting gCF_Room = new CF_RoomSetting();
+        private ComboBox comb_Floor = new ComboBox { Location = new Point(60, 10), Width = 180, DropDownStyle = ComboBoxStyle.DropDownList };
+        private Button btn_Floor = new Button { Text = "Floor...", Location = new Point(250, 9), Size = new Size(80, 24) };
+        private Button btn_AddRoom = new Button { Text = "Add room", Location = new Point(340, 9), Size = new Size(90, 24) };
+        private Button btn_Remove = new Button { Text = "Remove room", Location = new Point(440, 9), Size = new Size(100, 24) };
+        private DataGridViewEx dtg_Room = new DataGridViewEx { Location = new Point(8, 40), Size = new Size(864, 380), AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
+        private CheckBox chk_Temp = new CheckBox { Text = "Room temperature to the indoor unit", Location = new Point(12, 432), AutoSize = true, Checked = true };
 
-        public Room_Setting_Form()
+        public Room_Setting_Form() : base(new Size(880, 470))
         {
-            InitializeComponent();
+            Text = "Room";
+            tempChkBx = true;
+            Controls.AddRange(new Control[] { comb_Floor, btn_Floor, btn_AddRoom, btn_Remove, dtg_Room, chk_Temp });
+            AddLabel("Floor", 12, 10);
+            RoomTemp = new string[] { "", "", "" };
+            Load += Room_Setting_Form_Load;
+            comb_Floor.SelectedIndexChanged += (s, e) => gCF_Room.FloorCombBox_SelectIndexChange();
+            btn_AddRoom.Click += (s, e) => gCF_Room.Add_Room();
+            btn_Remove.Click += (s, e) => gCF_Room.Remove_Room();
+            btn_Floor.Click += (s, e) => gCF_Room.Disp_FloorSetting(true);
+            dtg_Room.CellValidated += gCF_Room.CF_RoomSetting_CellValidated;
+            dtg_Room.EditingControlShowing += gCF_Room.CF_RoomSetting_EditingControlShowing;
+            dtg_Room.CellValueChanged += gCF_Room.CF_RoomSetting_CellValueChanged;
+            dtg_Room.CurrentCellDirtyStateChanged += (s, e) => dtg_Room.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         public string Series { get; set; }
 
+        /// <summary>Whether the temperature box is offered (the DX kit of kind 0 and the indoor units).</summary>
         public bool tempChkBx { get; set; }
 
         public int IndoorIndex { get; set; }
@@ -30,51 +56,54 @@ namespace NewVRF.Forms
 
         public String[] RoomTemp { get; set; }
 
-        protected override void Dispose(bool disposing)
+        private void Room_Setting_Form_Load(object sender, EventArgs e)
         {
-            if (disposing && (components != null))
+            chk_Temp.Visible = tempChkBx;
+            if (IndoorIndex > 0)
             {
-                components.Dispose();
+                RoomIndoor = STC_GLB.mgo_Dba.get_D_RoomIndoor(0, 0, Series, IndoorIndex);
             }
-            base.Dispose(disposing);
+            if (RoomIndoor == null || !RoomIndoor.Columns.Contains("FloorIndex"))
+            {
+                RoomIndoor = STC_GLB.mgo_Dba.get_D_RoomIndoor(0, 0, Series, -1).Clone();
+            }
+            gCF_Room.DataGridViewEX = dtg_Room;
+            gCF_Room.Comb_Floor = comb_Floor;
+            gCF_Room.Btn_AddRoom = btn_AddRoom;
+            gCF_Room.Btn_Remove = btn_Remove;
+            gCF_Room.SelColmVisbl = true;
+            gCF_Room.RoomIndoor = RoomIndoor;
+            gCF_Room.format_RoomDataGridView();
+            gCF_Room.make_FloorComb();
+            gCF_Room.Load_RoomInfo();
+            gCF_Room.FloorCombBox_SelectIndexChange();
         }
 
-        private void InitializeComponent()
+        protected override bool Apply()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 104);
-            this.Controls.Add(this.label1);
-            // 
-            // button1
-            // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(12, 128);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 26);
-            this.button1.Text = "Close";
-            this.Controls.Add(this.button1);
-            // 
-            // Room_Setting_Form
-            // 
-            this.CancelButton = this.button1;
-            this.ClientSize = new System.Drawing.Size(324, 166);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "Room_Setting_Form";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Room_Setting";
-            this.ResumeLayout(false);
+            dtg_Room.EndEdit();
+            RoomTemp = chk_Temp.Visible && chk_Temp.Checked ? gCF_Room.get_Selected_Temp() : new string[] { "", "", "" };
+            DataTable ldt_Room = gCF_Room.RoomData;
+            RoomIndoor.Rows.Clear();
+            foreach (DataRow dr in ldt_Room.Rows)
+            {
+                if (STC_GLB.Cnvrt_int(0, dr["slct"].ToString()) == 1 && STC_GLB.Cnvrt_int(0, dr["Delflg"].ToString()) == 0)
+                {
+                    DataRow ldr = RoomIndoor.NewRow();
+                    ldr["INDR_Index"] = IndoorIndex;
+                    ldr["Series"] = Series;
+                    ldr["FloorIndex"] = dr["FloorIndex"];
+                    ldr["RoomIndex"] = dr["RoomIndex"];
+                    RoomIndoor.Rows.Add(ldr);
+                }
+            }
+            gCF_Room.Save_RoomData();
+            if (IndoorIndex > 0)
+            {
+                STC_GLB.mgo_Dba.Delete_D_RoomIndoor_Indoor(Series, IndoorIndex.ToString());
+                STC_GLB.mgo_Dba.Ins_D_RoomIndoor_Indoor(RoomIndoor);
+            }
+            return true;
         }
     }
 }
