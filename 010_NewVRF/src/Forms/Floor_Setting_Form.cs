@@ -72,6 +72,7 @@ namespace NewVRF.Forms
         protected override bool Apply()
         {
             dtg_Floor.EndEdit();
+            dtg_Floor.BindingContext[gdt_Floor].EndCurrentEdit();
             DataTable ldt = new DataTable("D_Floor");
             foreach (string ls_Col in new string[] { "FloorIndex", "FloorName", "Ceilling_Height", "Floor_Height", "LowestUnder" })
             {

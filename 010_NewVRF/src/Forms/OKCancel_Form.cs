@@ -44,6 +44,20 @@ namespace NewVRF.Forms
             return true;
         }
 
+        /// <summary>
+        /// The number typed in the box: its text, which Mono takes into Value only when the box
+        /// is left, bounded by the box's limits.
+        /// </summary>
+        protected static int NumValue(NumericUpDown p_Num)
+        {
+            decimal ld_Val;
+            if (decimal.TryParse(p_Num.Text, out ld_Val))
+            {
+                p_Num.Value = Math.Max(p_Num.Minimum, Math.Min(p_Num.Maximum, ld_Val));
+            }
+            return (int)p_Num.Value;
+        }
+
         /// <summary>A label at the given place.</summary>
         protected Label AddLabel(string ps_Text, int x, int y, int pi_Width = 0)
         {

@@ -83,10 +83,10 @@ namespace NewVRF.Forms
         protected override bool Apply()
         {
             OutdoordtRow["PercialFlg"] = rdo_Indoor.Checked ? 2 : 1;
-            OutdoordtRow["Parcial_C"] = (int)num_C.Value;
-            OutdoordtRow["Parcial_H"] = (int)num_H.Value;
-            OutdoordtRow["IndoorParcial_C"] = (int)num_IndrC.Value;
-            OutdoordtRow["IndoorParcial_H"] = (int)num_IndrH.Value;
+            OutdoordtRow["Parcial_C"] = NumValue(num_C);
+            OutdoordtRow["Parcial_H"] = NumValue(num_H);
+            OutdoordtRow["IndoorParcial_C"] = NumValue(num_IndrC);
+            OutdoordtRow["IndoorParcial_H"] = NumValue(num_IndrH);
             for (int i = 0; i < lst_Indoor.Items.Count; i++)
             {
                 ((IndoorItem)lst_Indoor.Items[i]).Row["PercialFlg"] = rdo_Indoor.Checked && lst_Indoor.GetItemChecked(i) ? 1 : 0;

@@ -82,6 +82,10 @@ namespace NewVRF.Forms
         protected override bool Apply()
         {
             dtg_Room.EndEdit();
+            if (dtg_Room.DataSource != null)
+            {
+                dtg_Room.BindingContext[dtg_Room.DataSource].EndCurrentEdit();
+            }
             RoomTemp = chk_Temp.Visible && chk_Temp.Checked ? gCF_Room.get_Selected_Temp() : new string[] { "", "", "" };
             DataTable ldt_Room = gCF_Room.RoomData;
             RoomIndoor.Rows.Clear();

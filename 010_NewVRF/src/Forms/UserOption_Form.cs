@@ -11,31 +11,42 @@ namespace NewVRF.Forms
     /// ユーザーオプション設定
     /// The user option master of one company block (kind 1: large numbers 1..10, the own
     /// systems; kind 2: 11..20, the other company's systems, as CommonModule.Mandatry_UserOption
-    /// numbers them): the middle and small groups and the options with their mandatory and
-    /// discontinued flags. OK stores the edited rows (M_Uoption_Middle / _Small / M_Uoption) and
-    /// the user option file that is read back at the start.
+    /// numbers them): the middle groups, the small groups and the options with their mandatory
+    /// and discontinued flags. A line is chosen in the list or typed by its numbers below and set
+    /// with its text; OK stores the rows set (M_Uoption_Middle / _Small / M_Uoption) and the user
+    /// option file that is read back at the start.
     /// </summary>
     public class UserOption_Form : OKCancel_Form
     {
+        private static readonly string[] gs_MsgCols = { "Option_MMsg", "Option_SMsg", "Option_Msg" };
+        private static readonly string[] gs_Keys = { "Uoption_LNo", "Uoption_MNo", "Uoption_SNo", "Uoption_No" };
         private int gi_Cumpany;
-        private TabControl tabControl1 = new TabControl { Location = new Point(8, 8), Size = new Size(664, 380) };
-        private DataGridView[] g_Grid = new DataGridView[3];
         private DataTable[] g_Table = new DataTable[3];
+        private ComboBox comb_Kind = new ComboBox { Location = new Point(12, 12), Width = 160, DropDownStyle = ComboBoxStyle.DropDownList };
+        private DataGridView dtg_List = new DataGridView { Location = new Point(12, 40), Size = new Size(656, 250), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
+        private NumericUpDown[] num_Key = new NumericUpDown[4];
+        private TextBox txt_Msg = new TextBox { Location = new Point(12, 330), Width = 400 };
+        private CheckBox chk_Mandatory = new CheckBox { Text = "Mandatory", Location = new Point(420, 330), AutoSize = true };
+        private CheckBox chk_Discon = new CheckBox { Text = "Discontinued", Location = new Point(520, 330), AutoSize = true };
+        private Button btn_Set = new Button { Text = "Set", Location = new Point(12, 360), Size = new Size(86, 26) };
 
-        public UserOption_Form(int pi_Kind) : base(new Size(680, 430))
+        public UserOption_Form(int pi_Kind) : base(new Size(680, 440))
         {
             gi_Cumpany = (pi_Kind - 1) * 10 + 1;
             Text = "User option " + pi_Kind;
-            Controls.Add(tabControl1);
-            string[] ls_Tabs = { "Middle group", "Small group", "Options" };
-            for (int i = 0; i < g_Grid.Length; i++)
+            comb_Kind.Items.AddRange(new object[] { "Middle group", "Small group", "Option" });
+            Controls.AddRange(new Control[] { comb_Kind, dtg_List, txt_Msg, chk_Mandatory, chk_Discon, btn_Set });
+            for (int i = 0; i < num_Key.Length; i++)
             {
-                TabPage tab = new TabPage(ls_Tabs[i]);
-                g_Grid[i] = new DataGridView { Dock = DockStyle.Fill, AllowUserToDeleteRows = false };
-                g_Grid[i].DefaultValuesNeeded += (s, e) => e.Row.Cells["Uoption_LNo"].Value = gi_Cumpany;
-                tab.Controls.Add(g_Grid[i]);
-                tabControl1.TabPages.Add(tab);
+                AddLabel(gs_Keys[i].Substring(8), 12 + i * 120, 300);
+                num_Key[i] = new NumericUpDown { Location = new Point(52 + i * 120, 300), Width = 60, Maximum = 999 };
+                Controls.Add(num_Key[i]);
             }
+            num_Key[0].Minimum = gi_Cumpany;
+            num_Key[0].Maximum = gi_Cumpany + 9;
+            comb_Kind.SelectedIndexChanged += (s, e) => Disp_Kind();
+            dtg_List.SelectionChanged += (s, e) => Disp_Row();
+            btn_Set.Click += (s, e) => Set_Row();
             Load += UserOption_Form_Load;
         }
 
@@ -44,18 +55,72 @@ namespace NewVRF.Forms
             g_Table[0] = STC_GLB.mgo_Dba.Get_M_Uoption_Middle_Cumpany(gi_Cumpany);
             g_Table[1] = STC_GLB.mgo_Dba.Get_M_Uoption_Small_Cumpany(gi_Cumpany);
             g_Table[2] = STC_GLB.mgo_Dba.Get_M_Uoption_Cumpany(gi_Cumpany);
-            for (int i = 0; i < g_Grid.Length; i++)
+            comb_Kind.SelectedIndex = 0;
+        }
+
+        private int Kind
+        {
+            get { return comb_Kind.SelectedIndex; }
+        }
+
+        private void Disp_Kind()
+        {
+            dtg_List.DataSource = g_Table[Kind];
+            for (int i = 0; i < num_Key.Length; i++)
             {
-                g_Grid[i].DataSource = g_Table[i];
+                num_Key[i].Enabled = i <= Kind + 1;
+            }
+            chk_Mandatory.Enabled = chk_Discon.Enabled = Kind == 2;
+        }
+
+        private void Disp_Row()
+        {
+            if (dtg_List.CurrentRow == null || !(dtg_List.CurrentRow.DataBoundItem is DataRowView))
+            {
+                return;
+            }
+            DataRow dr = ((DataRowView)dtg_List.CurrentRow.DataBoundItem).Row;
+            for (int i = 0; i <= Kind + 1; i++)
+            {
+                num_Key[i].Value = Math.Max(num_Key[i].Minimum, Math.Min(num_Key[i].Maximum, STC_GLB.Cnvrt_int(0, dr[gs_Keys[i]].ToString())));
+            }
+            txt_Msg.Text = dr[gs_MsgCols[Kind]].ToString();
+            if (Kind == 2)
+            {
+                chk_Mandatory.Checked = STC_GLB.Cnvrt_int(0, dr["Mondatory"].ToString()) == 1;
+                chk_Discon.Checked = STC_GLB.Cnvrt_int(0, dr["Discon_Flg"].ToString()) == 1;
+            }
+        }
+
+        /// <summary>The typed line replaces the line of the same numbers, or is added.</summary>
+        private void Set_Row()
+        {
+            DataTable ldt = g_Table[Kind];
+            string ls_Where = "";
+            for (int i = 0; i <= Kind + 1; i++)
+            {
+                ls_Where += (i == 0 ? "" : " And ") + gs_Keys[i] + " = " + NumValue(num_Key[i]);
+            }
+            DataRow[] drs = ldt.Select(ls_Where);
+            DataRow dr = drs.Length > 0 ? drs[0] : ldt.NewRow();
+            for (int i = 0; i <= Kind + 1; i++)
+            {
+                dr[gs_Keys[i]] = NumValue(num_Key[i]);
+            }
+            dr[gs_MsgCols[Kind]] = txt_Msg.Text;
+            if (Kind == 2)
+            {
+                dr["Mondatory"] = chk_Mandatory.Checked ? 1 : 0;
+                dr["Discon_Flg"] = chk_Discon.Checked ? 1 : 0;
+            }
+            if (drs.Length == 0)
+            {
+                ldt.Rows.Add(dr);
             }
         }
 
         protected override bool Apply()
         {
-            foreach (DataGridView dgv in g_Grid)
-            {
-                dgv.EndEdit();
-            }
             STC_GLB.mgo_Dba.UpInsert_M_Uoption_Middle(g_Table[0].GetChanges());
             STC_GLB.mgo_Dba.UpInsert_M_Uoption_Small(g_Table[1].GetChanges());
             STC_GLB.mgo_Dba.UpInsert_M_Uoption(g_Table[2].GetChanges());
