@@ -194,17 +194,20 @@ namespace VRF_FM
     }
 
     /// <summary>
-    /// Screen 6 (report output). Leaving it clears the outdoor index of the shared row (the
-    /// shell's Closing_Form).
+    /// Screen 6 (report): the design program's report body (NewVRF's Report_Panel on CF_Report:
+    /// project labels, outdoor list, report kinds and grid), worked out for the F/M series.
+    /// Leaving it clears the outdoor index of the shared row (the shell's Closing_Form).
     /// </summary>
     public class FM_Report_Form : FM_Base_Form
     {
-        private Label label1;
+        private NewVRF.Forms.Report_Panel g_Report;
 
         public FM_Report_Form()
         {
-            InitializeComponent();
             this.DisplayNo = 6;
+            this.g_Report = new NewVRF.Forms.Report_Panel { Dock = DockStyle.Fill };
+            this.panel2.Controls.Add(this.g_Report);
+            this.Name = "FM_Report_Form";
             this.Load += new EventHandler(this.Report_Form_Load);
         }
 
@@ -212,27 +215,7 @@ namespace VRF_FM
         {
             this.disp_Controls_Caption();
             this.ChangeMenuBtnBackColor(this.DisplayNo);
-            this.label1.Text = "   " + NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(this.DisplayNo, 0, 1, 1);
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.panel2.SuspendLayout();
-            this.SuspendLayout();
-            this.panel2.Controls.Add(this.label1);
-            this.label1.AutoSize = true;
-            this.label1.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new Point(39, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(61, 18);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Report";
-            this.Name = "FM_Report_Form";
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            this.g_Report.Disp_Report();
         }
     }
 }
