@@ -1,3 +1,4 @@
+using Inst_Draw.Forms;
 using Inst_Draw.Module;
 using Inst_Draw.Module.ClsSTC_GLB;
 using Ionic.Zip;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Inst_Draw.Module;
 using Inst_Draw.Properties;
 using ClsSTC_GLB = Inst_Draw.Module.ClsSTC_GLB;
+using MultiSelectTreeview = Inst_Const.CustomTool.MultiSelectTreeview;
 
 namespace Inst_Draw
 {

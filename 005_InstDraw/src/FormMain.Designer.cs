@@ -174,7 +174,7 @@ namespace Inst_Draw
             this.tabPage_Output = new System.Windows.Forms.TabPage();
             this.tabPage_Room = new System.Windows.Forms.TabPage();
             this.textBoxString = new System.Windows.Forms.TextBox();
-            this.treeView_Unit = new System.Windows.Forms.TreeView();
+            this.treeView_Unit = new Inst_Const.CustomTool.MultiSelectTreeview();
             this.viewMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.webBrowser1 = new System.Windows.Forms.WebBrowser();
             this.SuspendLayout();
@@ -1019,7 +1019,7 @@ namespace Inst_Draw
         private System.Windows.Forms.TabPage tabPage_Output;
         private System.Windows.Forms.TabPage tabPage_Room;
         private System.Windows.Forms.TextBox textBoxString;
-        private System.Windows.Forms.TreeView treeView_Unit;
+        private Inst_Const.CustomTool.MultiSelectTreeview treeView_Unit;
         private System.Windows.Forms.ToolStripMenuItem viewMenu;
         private System.Windows.Forms.WebBrowser webBrowser1;
     }

@@ -44,6 +44,7 @@ namespace Inst_Draw
             }
 
             _DrawU = new DrawUnit();
+            initializePanels();
             setLanguage2Control();
 
             dictResolution.Clear();
