@@ -286,8 +286,8 @@ namespace NewVRF.Forms
 			}
 			aryReturn[0] = 1; //0: no use, 1: use
 			aryReturn[1] = numDigit.MaxLength;
-			aryReturn[2] = numDigit.maxVal;
-			aryReturn[3] = numDigit.minVal;
+			aryReturn[2] = (double)numDigit.maxVal;
+			aryReturn[3] = (double)numDigit.minVal;
 
 			// Pressure (5) and airflow (6) are turned off when this indoor type fails
 			// Chcke_Valid_AirFlow.
@@ -325,8 +325,8 @@ namespace NewVRF.Forms
 
 			aryReturn[0] = 1; //0: no use, 1: use
 			aryReturn[1] = numDigit.MaxLength;
-			aryReturn[2] = numDigit.maxVal;
-			aryReturn[3] = numDigit.minVal;
+			aryReturn[2] = (double)numDigit.maxVal;
+			aryReturn[3] = (double)numDigit.minVal;
 
 			return aryReturn;
 		}
@@ -357,8 +357,8 @@ namespace NewVRF.Forms
 
 			aryReturn[0] = 1; //0: no use, 1: use
 			aryReturn[1] = numDigit.MaxLength;
-			aryReturn[2] = numDigit.maxVal;
-			aryReturn[3] = numDigit.minVal;
+			aryReturn[2] = (double)numDigit.maxVal;
+			aryReturn[3] = (double)numDigit.minVal;
 
 			return aryReturn;
 		}
@@ -393,8 +393,8 @@ namespace NewVRF.Forms
 				}
 				aryReturn[0] = 1; //0: no use, 1: use
 				aryReturn[1] = numDigit.MaxLength;
-				aryReturn[2] = numDigit.maxVal;
-				aryReturn[3] = numDigit.minVal;
+				aryReturn[2] = (double)numDigit.maxVal;
+				aryReturn[3] = (double)numDigit.minVal;
 			}
 
 			return aryReturn;
@@ -437,8 +437,8 @@ namespace NewVRF.Forms
 			numDigit.Do_DigitFormat(p_enm, pi_OutDR_Type, pi_Idx);
 			aryReturn[0] = 1; //0: no use, 1: use
 			aryReturn[1] = numDigit.MaxLength;
-			aryReturn[2] = numDigit.maxVal;
-			aryReturn[3] = numDigit.minVal;
+			aryReturn[2] = (double)numDigit.maxVal;
+			aryReturn[3] = (double)numDigit.minVal;
 
 			return aryReturn;
 		}
@@ -470,8 +470,8 @@ namespace NewVRF.Forms
 			numDigit.Do_DigitFormat(enm_Preference.enm_Length, ni_Nbr, 4); //4: enm_NbrHiLow
 			aryReturn[0] = 1; //0: no use, 1: use
 			aryReturn[1] = 4; //no use
-			aryReturn[3] = numDigit.minVal;
-			aryReturn[2] = numDigit.maxVal;
+			aryReturn[3] = (double)numDigit.minVal;
+			aryReturn[2] = (double)numDigit.maxVal;
 
 			return aryReturn;
 		}
@@ -538,8 +538,8 @@ namespace NewVRF.Forms
 			} else {
 				aryReturn[0] = 1; //0: no use, 1: use
 				aryReturn[1] = numDigit.MaxLength;
-				aryReturn[2] = numDigit.maxVal;
-				aryReturn[3] = numDigit.minVal;
+				aryReturn[2] = (double)numDigit.maxVal;
+				aryReturn[3] = (double)numDigit.minVal;
 				// Airflow and pressure are turned off when AirFlow_Control rejects this indoor
 				// type.
 				if (pi_Nbr == 9 || pi_Nbr == 10) {
