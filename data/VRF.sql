@@ -836,7 +836,12 @@ CREATE TABLE M_Controller (
   [Weight] INT,
   [AutoCalc] DOUBLE,
   [DispOrder] INT,
-  [FormatKind] INT
+  [FormatKind] INT,
+  [AccessoryID] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [xLength] INT,
+  [MaxValue] DOUBLE,
+  [MinValue] DOUBLE
 );
 CREATE TABLE M_Controller_Mlt (
   [Series] TEXT COLLATE NOCASE,
@@ -1927,6 +1932,16 @@ CREATE TABLE M_RCTypeCntrl (
   [RC_Type] INT,
   [INDR_Type] INT,
   [Default] INT
+);
+CREATE TABLE M_Reducer (
+  [xIndex] INT,
+  [Kind] INT,
+  [Disp_Char] TEXT COLLATE NOCASE,
+  [Dia_PP] TEXT COLLATE NOCASE,
+  [Dia_Unit] TEXT COLLATE NOCASE,
+  [Dia_PP_ft] TEXT COLLATE NOCASE,
+  [Dia_Unit_ft] TEXT COLLATE NOCASE,
+  [Piping] INT
 );
 CREATE TABLE M_ReducerKit (
   [Optn_ID] INT,

@@ -70,15 +70,15 @@ INSERT INTO M_PLengthCoeff_ML (Series, OutDR_Model, INDR_ModelCD, HC_Kind, PHeig
       (SELECT -15 AS h UNION ALL SELECT 0 UNION ALL SELECT 15) h, (SELECT 0 AS l UNION ALL SELECT 25 UNION ALL SELECT 50) l;
 
 -- Piping: the pipe of each port by the unit's class, refrigerant by the piping length.
-INSERT INTO M_PipeSize_DML (Series, OutDR_Type, OutDR_Model, CombinationNo, TtlINDR_ModelCD, Refg_Coeff, PPDia_Liquid, PPDia_Gas, PPDia_Liquid_ft, PPDia_Gas_ft) VALUES
- ('ML', 31, 3501, 0, 22, 0.02, 6.35, 9.52, 0.25, 0.375), ('ML', 31, 3501, 0, 28, 0.02, 6.35, 9.52, 0.25, 0.375);
+INSERT INTO M_PipeSize_DML (Series, OutDR_Type, OutDR_Model, CombinationNo, TtlINDR_ModelCD, Refg_Coeff, PPDia_Liquid, PPDia_Gas, PPDia_Liquid_ft, PPDia_Gas_ft)
+ SELECT 'ML', 31, 3501, CombinationNo, c.cd, 0.02, 6.35, 9.52, 0.25, 0.375 FROM M_Connectin_Pattern, (SELECT 22 AS cd UNION ALL SELECT 28) c WHERE OutDR_Model = 3501;
 INSERT INTO M_Refrigent_ML (Series, Refg_Kind, OutDR_Type, OutDR_Model, CombinationNo, Plength, Refrg_Add)
  SELECT 'ML', 'R410A', 31, 3501, CombinationNo, p.l, p.r FROM M_Connectin_Pattern, (SELECT 0 AS l, 0 AS r UNION ALL SELECT 30, 0 UNION ALL SELECT 300, 5.4) p WHERE OutDR_Model = 3501;
 
 -- Controllers
-INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind) VALUES
- ('ML', 1, 8641, 8641, 'ML-RC-W1', 'ML-RC-W1G', 'ML-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0),
- ('ML', 2, 8642, 8642, 'ML-CC-1', 'ML-CC-1G', 'ML-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue) VALUES
+ ('ML', 4, 8641, 8641, 'ML-RC-W1', 'ML-RC-W1G', 'ML-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
+ ('ML', 7, 8642, 8642, 'ML-CC-1', 'ML-CC-1G', 'ML-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (31, 8641, 8641, 'ML-RC-W1', 'ML-RC-W1G', 'ML-RC-W1X', 3, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('ML', 31, 31, 1);

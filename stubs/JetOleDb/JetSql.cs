@@ -15,6 +15,9 @@ namespace System.Data.OleDb
 
         private static readonly Regex DerivedTable = new Regex(@"\[\s*(SELECT\b[^\]]*)\]\.", RegexOptions.IgnoreCase);
 
+        // Access reads a bracketed [Table.Column] as that table's column.
+        private static readonly Regex QualifiedName = new Regex(@"\[(\w+)\.(\w+)\]");
+
         private static readonly Regex DeleteStar = new Regex(@"^(\s*DELETE)\s+\*\s+(FROM\b)", RegexOptions.IgnoreCase);
 
         private static readonly Regex JoinedUpdate = new Regex(
@@ -45,6 +48,7 @@ namespace System.Data.OleDb
             sql.Append(KeywordName.Replace(accessSql.Substring(pos), "[$1]"));
 
             string text = DerivedTable.Replace(sql.ToString(), "($1)");
+            text = QualifiedName.Replace(text, "[$1].[$2]");
             text = DeleteStar.Replace(text, "$1 $2");
 
             // UPDATE A JOIN B ON c SET A.x = e WHERE w  ->  UPDATE A SET x = e FROM B WHERE (c) AND (w).

@@ -176,10 +176,6 @@ namespace NewVRF.CustomTool
                     {
                         wb_Ok = false;
                     }
-                    if (g_Kind == InputCheckedKind.Mod2 && wd_Val % 2 != 0)
-                    {
-                        wb_Ok = false;
-                    }
                     break;
                 default:
                     wb_Ok = Regex.IsMatch(ws_Text, g_AllowMinus ? @"^-?[0-9]*\.?[0-9]*$" : @"^[0-9]*\.?[0-9]*$")
