@@ -1209,7 +1209,13 @@ CREATE TABLE M_Indoor (
   [DXF_No] INT,
   [DXL_FLName_3D] TEXT COLLATE NOCASE,
   [DXL_FLName_3DG] TEXT COLLATE NOCASE,
-  [DXL_FLName_2DG] TEXT COLLATE NOCASE
+  [DXL_FLName_2DG] TEXT COLLATE NOCASE,
+  [Dimention] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Indoor_Mlt (
+  [INDR_Model] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [Dimention] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Indoor_change (
   [voltage] INT,
@@ -1558,7 +1564,12 @@ CREATE TABLE M_Outdoor_HCCapa_J (
   [OutDR_Model] INT
 );
 CREATE TABLE M_Outdoor_Mlt (
-  [OutDR_Model] INT
+  [OutDR_Model] INT,
+  [Pict_FileName] TEXT COLLATE NOCASE,
+  [Dimention] TEXT COLLATE NOCASE,
+  [Lmt_PipeLength_a] DOUBLE,
+  [Lmt_PipeLength_Total] DOUBLE,
+  [Lmt_PipeHL] DOUBLE
 );
 CREATE TABLE M_Outdoor_TCCapa_J (
   [OutDR_Model] INT
@@ -1751,7 +1762,8 @@ CREATE TABLE M_PipeSize_D_SN (
   [Refg_Kind] TEXT COLLATE NOCASE,
   [INDR_ModelCD] DOUBLE,
   [OutDR_Type] INT,
-  [PPDia_Gas] TEXT COLLATE NOCASE
+  [PPDia_Gas] TEXT COLLATE NOCASE,
+  [PPDia_Liquid] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_DML (
   [Series] TEXT COLLATE NOCASE,

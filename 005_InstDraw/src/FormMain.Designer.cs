@@ -133,6 +133,7 @@ namespace Inst_Draw
             this.moveToFront_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.naviStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.optionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.panel_Left = new System.Windows.Forms.Panel();
             this.panel_Left3 = new System.Windows.Forms.Panel();
             this.panel_Room5 = new System.Windows.Forms.Panel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -643,8 +644,13 @@ namespace Inst_Draw
             this.panel_Left3.Controls.Add(this.label_LeftPanel);
             this.panel_Left3.Controls.Add(this.pictureBoxNavi);
             this.panel_Left3.Controls.Add(this.button_Menu);
+            // The left pane holds the category panel (panel_Left3, which initializeLayout docks to fill it).
             this.panel_Left3.Dock = System.Windows.Forms.DockStyle.Left;
             this.panel_Left3.Width = 300;
+            this.panel_Left.Controls.Add(this.panel_Left3);
+            this.panel_Left.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panel_Left.Width = 300;
+            this.panel_Left.Name = "panel_Left";
             this.pictureBox1.Location = new System.Drawing.Point(0, 0);
             this.pictureBox1.Size = new System.Drawing.Size(1189, 841);
             this.pictureBox1.BackColor = System.Drawing.Color.White;
@@ -863,7 +869,7 @@ namespace Inst_Draw
             this.Name = "FormMain";
             this.Text = "Inst_Draw";
             this.Controls.Add(this.PanelPicture);
-            this.Controls.Add(this.panel_Left3);
+            this.Controls.Add(this.panel_Left);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.ResumeLayout(false);
@@ -978,6 +984,7 @@ namespace Inst_Draw
         private System.Windows.Forms.ToolStripMenuItem moveToFront_ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem naviStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem optionToolStripMenuItem;
+        private System.Windows.Forms.Panel panel_Left;
         private System.Windows.Forms.Panel panel_Left3;
         private System.Windows.Forms.Panel panel_Room5;
         private System.Windows.Forms.PictureBox pictureBox1;

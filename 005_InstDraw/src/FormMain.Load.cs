@@ -74,9 +74,13 @@ namespace Inst_Draw
             tabControl_Category_SelectedIndexChanged(tabControl_Category, EventArgs.Empty);
         }
 
-        /// <summary>One tab per floor of the drawing (D_FloorDraw), its Tag the FloorIndex.</summary>
+        /// <summary>
+        /// One tab per floor of the drawing (D_FloorDraw), its Tag the FloorIndex; the change of
+        /// floor is not handled while the tabs are made (the screen is not set up yet).
+        /// </summary>
         private void initializeFloorTabs()
         {
+            tabControl_Floor.Selecting -= new TabControlCancelEventHandler(tabControl_Floor_SelectedIndexChanged);
             tabControl_Floor.TabPages.Clear();
             foreach (DataRow row in Utils._dt_D_FloorDraw.Rows)
             {
@@ -84,6 +88,7 @@ namespace Inst_Draw
                 page.Tag = Convert.ToInt32(row["FloorIndex"]);
                 tabControl_Floor.TabPages.Add(page);
             }
+            tabControl_Floor.Selecting += new TabControlCancelEventHandler(tabControl_Floor_SelectedIndexChanged);
         }
 
         /// <summary>A category page chosen: its drawing layer, its tools and its room list.</summary>

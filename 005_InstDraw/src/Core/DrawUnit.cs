@@ -49,7 +49,7 @@ namespace Inst_Draw.Module
         }
 
         #region layout lists
-        /// <summary>One page per series of the project's outdoor units, each with the list of its systems.</summary>
+        /// <summary>One page per series of the project's outdoor units, each with the list of its systems (one empty page without units).</summary>
         public void initialize_tabControl_Layout(TabControl tabControl_Layout, ImageList imageListView, Dictionary<string, int> dictUnitImage)
         {
             tabControl_Layout.TabPages.Clear();
@@ -61,6 +61,8 @@ namespace Inst_Draw.Module
                 string s = dView_D_Outdoor[i]["Series"].ToString();
                 if (!series.Contains(s)) series.Add(s);
             }
+            // A project without outdoor units still has its (empty) page, the page the drawing reads its layer from.
+            if (series.Count == 0) series.Add("VRF");
             foreach (string s in series)
             {
                 TabPage page = new TabPage(s);
@@ -87,8 +89,8 @@ namespace Inst_Draw.Module
         /// <summary>The list view of the selected page of the layout tabs (null when there is none).</summary>
         public ListView get_Active_ListView(TabControl tabControl_Layout)
         {
+            if (tabControl_Layout.SelectedIndex < 0 || tabControl_Layout.SelectedIndex >= tabControl_Layout.TabCount) return null;
             TabPage page = tabControl_Layout.SelectedTab;
-            if (page == null) return null;
             foreach (Control control in page.Controls)
             {
                 if (control is ListView) return (ListView)control;
@@ -99,8 +101,8 @@ namespace Inst_Draw.Module
         /// <summary>The selected node of the tree on the selected page of the wiring tabs (null when there is none).</summary>
         public TreeNode get_Active_TreeNode(TabControl tabControl_Wiring)
         {
+            if (tabControl_Wiring.SelectedIndex < 0 || tabControl_Wiring.SelectedIndex >= tabControl_Wiring.TabCount) return null;
             TabPage page = tabControl_Wiring.SelectedTab;
-            if (page == null) return null;
             foreach (Control control in page.Controls)
             {
                 if (control is TreeView) return ((TreeView)control).SelectedNode;
