@@ -18,6 +18,7 @@ namespace Inst_Draw
         protected FlowLayoutPanel panel_Buttons = new FlowLayoutPanel();
         protected Button button_OK = new Button();
         protected Button button_Cancel = new Button();
+        private TableLayoutPanel table_Root = new TableLayoutPanel();
 
         protected DrawDialog_Form()
         {
@@ -26,16 +27,14 @@ namespace Inst_Draw
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            Padding = new Padding(8);
-
             table_Fields.AutoSize = true;
             table_Fields.ColumnCount = 2;
-            table_Fields.Dock = DockStyle.Top;
             panel_Buttons.AutoSize = true;
             panel_Buttons.FlowDirection = FlowDirection.RightToLeft;
-            panel_Buttons.Dock = DockStyle.Bottom;
+            panel_Buttons.Anchor = AnchorStyles.Right;
+            table_Root.AutoSize = true;
+            table_Root.ColumnCount = 1;
+            table_Root.Location = new Point(8, 8);
             button_OK.Name = "button_OK";
             button_OK.Text = Lang(29, 1);
             button_Cancel.Name = "button_Cancel";
@@ -44,10 +43,19 @@ namespace Inst_Draw
             button_OK.Click += (s, e) => { if (Commit()) { DialogResult = DialogResult.OK; Close(); } };
             panel_Buttons.Controls.Add(button_Cancel);
             panel_Buttons.Controls.Add(button_OK);
-            Controls.Add(table_Fields);
-            Controls.Add(panel_Buttons);
+            table_Root.Controls.Add(table_Fields);
+            table_Root.Controls.Add(panel_Buttons);
+            Controls.Add(table_Root);
             AcceptButton = button_OK;
             CancelButton = button_Cancel;
+        }
+
+        /// <summary>The dialog fits its fields and buttons (the subclasses add their fields before).</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            Size size = table_Root.PreferredSize;
+            ClientSize = new Size(size.Width + 16, size.Height + 16);
+            base.OnLoad(e);
         }
 
         /// <summary>Takes the entries; false keeps the dialog open.</summary>
