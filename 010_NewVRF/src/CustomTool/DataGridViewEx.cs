@@ -208,12 +208,12 @@ namespace NewVRF.CustomTool
             PointF textLocation = new PointF(Convert.ToSingle(1 + _imgWidth + 4), (cellBounds.Height - textSize.Height) / 2);
 
             // Determine Brush color based on selection.
-            Color brushColor = column.InheritedStyle.ForeColor;
+            Color brushColor = cellStyle.ForeColor;
             // Selected cells use the selection fore colour so the text stays readable on the
             // highlight.
             if ((cellState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
-                brushColor = column.InheritedStyle.SelectionForeColor;
+                brushColor = cellStyle.SelectionForeColor;
             }
 
             using (SolidBrush brush = new SolidBrush(brushColor))
