@@ -5087,6 +5087,13 @@ namespace NewVRF.Forms
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Load += new System.EventHandler(this.PipingRecalc_Form_Load);
 			this.Activated += new System.EventHandler(this.PipingRecalc_Form_Activated);
+			// Mono raises no Activated for a dialog when no window manager gives it the focus;
+			// Shown runs the same work once (gb_InitFlg), posted as Activated is.
+			this.Shown += (s, e) => this.BeginInvoke(new System.Action(() =>
+			{
+				try { this.PipingRecalc_Form_Activated(s, e); }
+				catch (System.Exception ex) { System.Windows.Forms.Application.OnThreadException(ex); }
+			}));
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
