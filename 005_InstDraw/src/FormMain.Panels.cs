@@ -20,7 +20,8 @@ namespace Inst_Draw
         /// <summary>
         /// Makes the tool windows, owned by the drawing screen. The View and Edit menu items show
         /// and hide their window by their check; a window the user closes takes its check off.
-        /// The power line window closed gives the lists it locked back.
+        /// The power line window closed gives the lists it locked back; the power wiring's
+        /// buttons show with the power line process.
         /// </summary>
         private void initializePanels()
         {
@@ -47,6 +48,12 @@ namespace Inst_Draw
                 panel.VisibleChanged += (s, e) => { if (!panel.Visible && panel != f_Navigation) item.Checked = false; };
                 panel.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) item.Checked = false; };
             }
+            // The power wiring's buttons stand on the layout page while power lines are drawn.
+            radioButton_W_Power.CheckedChanged += (s, e) =>
+            {
+                foreach (Button button in new Button[] { button_Layout_PowerBoard, button_Layout_Breaker, button_Layout_DispositionBoard, button_Layout_PowerLine, button_Layout_SettingView })
+                    button.Visible = radioButton_W_Power.Checked;
+            };
             f_Powerline.VisibleChanged += (s, e) =>
             {
                 if (!f_Powerline.Visible && f_Powerline.Set_View != (int)ENUM_POWERLINE_SETTING.Set_View) hide_f_Powerline(true);

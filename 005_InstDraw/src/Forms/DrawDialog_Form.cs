@@ -83,6 +83,13 @@ namespace Inst_Draw
             return p_Control;
         }
 
+        /// <summary>Adds a control as wide as the dialog below the fields.</summary>
+        protected void AddWide(Control p_Control)
+        {
+            table_Root.Controls.Add(p_Control);
+            table_Root.Controls.SetChildIndex(p_Control, table_Root.Controls.Count - 2);
+        }
+
         /// <summary>A list of the drawing's colours (the indexes DrawClass.get_Color knows), the index selected.</summary>
         internal static ComboBox NewColorCombo(int pi_Selected)
         {

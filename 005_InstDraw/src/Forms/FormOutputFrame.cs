@@ -41,8 +41,7 @@ namespace Inst_Draw.Forms
                     dataGridView_Floor[c, i].Value = col.Items[Math.Max(0, Math.Min(col.Items.Count - 1, value))];
                 }
             }
-            table_Fields.Controls.Add(dataGridView_Floor);
-            table_Fields.SetColumnSpan(dataGridView_Floor, 2);
+            AddWide(dataGridView_Floor);
         }
 
         private static string Text_(int pi_Kind, int pi_Group, int pi_Pos)

@@ -46,8 +46,7 @@ namespace Inst_Draw
             dataGridView_Room.Width = 620;
             dataGridView_Room.Height = 220;
             dataGridView_Room.DataSource = rooms;
-            table_Fields.Controls.Add(dataGridView_Room);
-            table_Fields.SetColumnSpan(dataGridView_Room, 2);
+            AddWide(dataGridView_Room);
             base.OnLoad(e);
             dataGridView_Room.Columns["RoomIndex"].ReadOnly = true;
             for (int i = 0; i < RoomColumns.Length; i++)
