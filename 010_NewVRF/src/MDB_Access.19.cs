@@ -1235,11 +1235,17 @@ namespace NewVRF
 
         /// <summary>
         /// Writes the series' working data into the connected database (the multi database
-        /// when copying), in place of the series' rows there.
+        /// when copying), in place of the series' rows there, with the series' controller counts
+        /// (Utils._dtControllers) that the controller screen keeps in the database.
         /// </summary>
         public int ReplaceDataTable2MDB(string ps_Series)
         {
-            return SaveData2MDB(ps_Series, false);
+            int li_Ret = SaveData2MDB(ps_Series, false);
+            if (insertRows("D_Controllers", ps_Series, Utils._dtControllers) < 0)
+            {
+                li_Ret = -1;
+            }
+            return li_Ret;
         }
 
         /// <summary>

@@ -61,7 +61,6 @@ namespace NewVRF.Forms
             }
             this.progressBar1.PerformStep();
             this.Refresh();
-            Application.DoEvents();
         }
 
         protected override void Dispose(bool disposing)
