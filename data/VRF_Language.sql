@@ -171,7 +171,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (824, 'Multi unit');
 INSERT INTO M_Language (Msg_No, Message) VALUES (825, 'Pipe length');
 INSERT INTO M_Language (Msg_No, Message) VALUES (826, '(No port name)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (843, 'Option');
-INSERT INTO M_Language (Msg_No, Message) VALUES (845, 'The outdoor temperature is out of range.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (845, 'Enter a value greater than 0.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (856, 'Not selected');
 INSERT INTO M_Language (Msg_No, Message) VALUES (870, 'DX kit model');
 INSERT INTO M_Language (Msg_No, Message) VALUES (875, 'Capacity');
@@ -205,7 +205,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (945, 'Configure the indoor unit
 INSERT INTO M_Language (Msg_No, Message) VALUES (946, 'Configure within the connectable capacity ({0}).');
 INSERT INTO M_Language (Msg_No, Message) VALUES (947, 'The capacity range is not correct.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (948, 'Indoor-outdoor communication wire');
-INSERT INTO M_Language (Msg_No, Message) VALUES (969, 'The air flow is out of range.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (969, 'There is no connectable capacity range.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (970, 'Number');
 INSERT INTO M_Language (Msg_No, Message) VALUES (971, 'Liquid pipe');
 INSERT INTO M_Language (Msg_No, Message) VALUES (972, 'Gas pipe');
