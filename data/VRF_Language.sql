@@ -141,7 +141,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (605, 'The series of the outdoor
 INSERT INTO M_Language (Msg_No, Message) VALUES (606, 'The piping and wiring will be reset.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (610, 'The number of remote controllers is not correct.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (611, 'The individual setting (interlock / individual power supply) is not correct.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (612, 'Group {0} has a wiring error.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (612, 'Up to {0} remote controllers can be connected to one group.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (615, 'The branch pipe cannot be placed here.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (616, 'The cooling-only setting of the front units cannot be changed.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (617, 'The cooling setting of the front units cannot be changed.');
@@ -256,8 +256,8 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (1282, 'Do you want to continue?
 INSERT INTO M_Language (Msg_No, Message) VALUES (1283, 'The Excel file could not be imported.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1284, 'Show the indoor units in list order');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1285, 'The zone of the project file is not available for this brand and district. The zone is set to the default.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (1312, 'The total pipe length is out of range.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (1313, 'The maximum pipe length difference within the same distribution is out of range.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (1312, 'The total pipe length is out of the range ({0}).');
+INSERT INTO M_Language (Msg_No, Message) VALUES (1313, 'The maximum pipe length difference within the same distribution exceeds {0}.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1314, 'Transmission line');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1315, 'Power line');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1343, 'The design data has an error. Check the screens.');
@@ -344,8 +344,8 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (1998, 'Transmission line of VRF
 INSERT INTO M_Language (Msg_No, Message) VALUES (1999, 'Controller connection of VRF system {0}');
 INSERT INTO M_Language (Msg_No, Message) VALUES (2077, 'Line');
 INSERT INTO M_Language (Msg_No, Message) VALUES (2131, 'Line numbers');
-INSERT INTO M_Language (Msg_No, Message) VALUES (2221, 'The main pipe length is out of the setting range.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (2222, 'The main pipe length exceeds the limit.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2221, 'The main pipe length is out of the setting range ({0}).');
+INSERT INTO M_Language (Msg_No, Message) VALUES (2222, 'The main pipe length exceeds {0}.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (2223, 'The outdoor temperature is out of the setting range. (Set between {0} and {1}.)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (2224, 'The outdoor temperature (intermediate) is out of the setting range. (Set between {0} and {1}.)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (2291, 'Saving the project file. ');
@@ -384,7 +384,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (3130, 'The refrigerant amount e
 INSERT INTO M_Language (Msg_No, Message) VALUES (3135, 'No measure is required.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3136, 'Ventilation is required.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3137, 'Safety measures are required.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (3139, '{0} or more');
+INSERT INTO M_Language (Msg_No, Message) VALUES (3139, '{0} {1} or more');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3141, 'Not required');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3142, 'Installation height');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3150, 'Room');
@@ -403,7 +403,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (3164, 'Check the shut-off valve
 INSERT INTO M_Language (Msg_No, Message) VALUES (3165, 'Only one leak sensor can be set for one unit.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3166, 'The unit has no built-in leak sensor. Add a leak sensor.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3167, 'Up to five leak sensors can be set.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (3169, 'Required');
+INSERT INTO M_Language (Msg_No, Message) VALUES (3169, '{0} {1} or more');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3170, 'Refrigerant concentration limit of the room');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3172, 'An alarm is required.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (3173, 'Ventilation is required.');
@@ -749,7 +749,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (60307, 'Signal amplifier');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60308, 'The program is already running.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60309, 'There is no VRF system in the project. Make the design in the design program first.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60310, 'There is a system with no registered units.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (60311, '{0}: enter a whole number.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (60311, 'Enter a whole number.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60312, '{0}: too many decimal places.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60313, 'Enter a value between {0} and {1}.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60314, '{0} is required.');
