@@ -34,8 +34,9 @@ namespace Inst_Draw.Forms
         public FormPowerline()
         {
             Size = new Size(480, 320);
+            StartPosition = FormStartPosition.CenterParent;
             button_Save.Click += button_Save_Click;
-            button_Close.Click += (s, e) => { DialogResult = DialogResult.Cancel; Hide(); };
+            button_Close.Click += (s, e) => End(DialogResult.Cancel);
             panel_Buttons.Controls.Add(button_Close);
             panel_Buttons.Controls.Add(button_Save);
             dataGridView_Breaker.Name = "dataGridView_Breaker";
@@ -150,8 +151,7 @@ namespace Inst_Draw.Forms
                 Common.gd_Breaker = (double)num_Breaker.Value;
                 Common.gd_LimitMCA = (double)num_LimitMCA.Value;
                 Common.setIniFilePreference();
-                DialogResult = DialogResult.OK;
-                Hide();
+                End(DialogResult.OK);
                 return;
             }
             DataTable lines = Utils._dt_D_Powerline;
@@ -171,8 +171,14 @@ namespace Inst_Draw.Forms
                 line["BreakerIndex"] = breakerIndex;
                 lines.Rows.Add(line);
             }
-            DialogResult = DialogResult.OK;
-            Hide();
+            End(DialogResult.OK);
+        }
+
+        /// <summary>Ends the dialog with the result, or hides the window when it is not a dialog.</summary>
+        private void End(DialogResult p_Result)
+        {
+            if (Modal) DialogResult = p_Result;
+            else Hide();
         }
     }
 }
