@@ -1422,3 +1422,20 @@ INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, Unit
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (199, 2, 1, 9, 60370, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (199, 2, 1, 10, 60371, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (199, 2, 1, 11, 60372, 0, 0);
+-- The indoor screen's tool tips and unit kind labels (ENM_Language from 61001, in its order).
+INSERT INTO M_Language (Msg_No, Message) VALUES (61001, 'New OAU connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61002, 'Modify OAU connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61003, 'Copy OAU connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61004, 'Delete OAU connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61005, 'New DX kit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61006, 'Modify DX kit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61007, 'Copy DX kit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61008, 'Delete DX kit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61009, 'New future unit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61010, 'Modify future unit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61011, 'Copy future unit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61012, 'Delete future unit connection');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61013, 'OAU unit');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61014, 'DX indoor unit');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61015, 'DX indoor outside air unit');
+INSERT INTO M_Language (Msg_No, Message) VALUES (61016, 'AHU unit');

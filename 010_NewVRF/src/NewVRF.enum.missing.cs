@@ -113,13 +113,16 @@ namespace NewVRF
     public enum AplException { appErr = 1 }
 
     /// <summary>Msg_No of M_Language; add/modify/copy/delete are 150/152/153/154 as Outdoor_Form's toolbar reads them.</summary>
+    /// <summary>Message numbers of the indoor screen's tool tips and unit kind labels: BTN026-029 as 006's
+    /// numeric copy names them; the OAU, DX kit and future unit ones and the SUB001 labels have rows of their own
+    /// from 61001 (data/VRF_Language.sql).</summary>
     public enum ENM_Language
     {
         BTN026 = 150,
         BTN027 = 152,
         BTN028 = 153,
         BTN029 = 154,
-        BTN054 = 0,
+        BTN054 = 61001,
         BTN053,
         BTN055,
         BTN056,
