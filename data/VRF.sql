@@ -383,7 +383,7 @@ CREATE TABLE D_Outdoor (
   [PrtectFlag] INT,
   [PermissionKind] INT,
   [Temp_H] DOUBLE,
-  [OAU_CntPct] DOUBLE,
+  [OAU_CntPct] TEXT COLLATE NOCASE,
   [Shut_Off_Valve_Kind] INT,
   [IndoorParcial_C] DOUBLE,
   [IndoorParcial_H] DOUBLE,
@@ -930,7 +930,7 @@ CREATE TABLE M_Default_Preference (
 CREATE TABLE M_Defrosting_Coefficient (
   [WBTemp] DOUBLE,
   [Defrost_Coeff] DOUBLE,
-  [HC_Kind] INT,
+  [HC_Kind] TEXT COLLATE NOCASE,
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Type] INT
 );
@@ -991,7 +991,7 @@ CREATE TABLE M_DRW_ProjectInst_List (
   [ExportFlag] INT
 );
 CREATE TABLE M_Dry_WetTemp (
-  [HC_Kind] INT,
+  [HC_Kind] TEXT COLLATE NOCASE,
   [DBTemp] DOUBLE,
   [WBTemp] DOUBLE,
   [Series] TEXT COLLATE NOCASE,
@@ -1546,13 +1546,22 @@ CREATE TABLE M_Outdoor (
   [DXL_FLName_3D] TEXT COLLATE NOCASE,
   [DXL_FLName_3DG] TEXT COLLATE NOCASE,
   [Piping] INT,
-  [Lmt_IndrNos] INT
+  [Lmt_IndrNos] INT,
+  [TC_Coeff] DOUBLE,
+  [HC_Coeff] DOUBLE
 );
 CREATE TABLE M_Outdoor_change (
   [voltage] INT,
   [OutDR_Model] INT,
   [MCA] DOUBLE,
   [PS] TEXT COLLATE NOCASE
+);
+CREATE TABLE M_Outdoor_HCCapa (
+  [OutDR_Model] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_HCCapa_J (
   [OutDR_Model] INT
@@ -1564,6 +1573,13 @@ CREATE TABLE M_Outdoor_Mlt (
   [Lmt_PipeLength_a] DOUBLE,
   [Lmt_PipeLength_Total] DOUBLE,
   [Lmt_PipeHL] DOUBLE
+);
+CREATE TABLE M_Outdoor_TCCapa (
+  [OutDR_Model] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_TCCapa_J (
   [OutDR_Model] INT
@@ -1646,7 +1662,11 @@ CREATE TABLE M_OutdrType (
   [CHFlag] INT,
   [V3Flag] INT,
   [Table_Flag] INT,
-  [Rb_VcntPort_MaxNos] INT
+  [Rb_VcntPort_MaxNos] INT,
+  [Alt_OutDR_Type] INT,
+  [DXF_No] INT,
+  [SameGroup] INT,
+  [Temp_Less] DOUBLE
 );
 CREATE TABLE M_OutdrType_OneAllow (
   [Series] TEXT COLLATE NOCASE,

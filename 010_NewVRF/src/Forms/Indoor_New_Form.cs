@@ -1206,6 +1206,7 @@ namespace NewVRF.Forms
 			this.groupBox4.Size = new System.Drawing.Size(220, 32);
 			this.groupBox4.TabIndex = 30;
 			this.groupBox4.TabStop = false;
+			this.groupBox4.Visible = false;
 			this.nmTextBox5.CheckedKind = NewVRF.CustomTool.NmTextBox.InputCheckedKind.Integer;
 			this.nmTextBox5.CheckedTiming = NewVRF.CustomTool.NmTextBox.InputCheckedTiming.Validating;
 			this.nmTextBox5.CurrencyValue = 0;
