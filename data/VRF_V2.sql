@@ -134,9 +134,9 @@ INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Mod
 INSERT INTO M_OptionKind (Optn_Kind, Msg_No, DispOrder, R32Safe) VALUES (21, 8531, 2, 0);
 INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F, OPnName_G, OPnName_X) VALUES (21, 2301, 'V2-PN-1', 'V2-PN-1G', 'V2-PN-1X');
 INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID, Optn_Kind) VALUES ('V2', 2011, 2301, 21), ('V2', 2012, 2301, 21);
-INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind) VALUES
- ('V2', 1, 8541, 8541, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0),
- ('V2', 2, 8542, 8542, 'V2-CC-1', 'V2-CC-1G', 'V2-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue) VALUES
+ ('V2', 1, 8541, 8541, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
+ ('V2', 2, 8542, 8542, 'V2-CC-1', 'V2-CC-1G', 'V2-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 2, 64, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (21, 8541, 8541, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 2, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('V2', 21, 21, 1), ('V2', 21, 22, 1);
