@@ -74,6 +74,8 @@ namespace Inst_Draw
             this.button_Layout_Redo = new System.Windows.Forms.Button();
             this.button_Layout_Scale = new System.Windows.Forms.Button();
             this.button_Layout_Undo = new System.Windows.Forms.Button();
+            this.button_Room_F_Color = new System.Windows.Forms.Button();
+            this.button_Draw_F_Color = new System.Windows.Forms.Button();
             this.button_Layout_PowerBoard = new System.Windows.Forms.Button();
             this.button_Layout_Breaker = new System.Windows.Forms.Button();
             this.button_Layout_DispositionBoard = new System.Windows.Forms.Button();
@@ -565,6 +567,16 @@ namespace Inst_Draw
             this.button_Layout_Undo.Size = new System.Drawing.Size(130, 26);
             this.button_Layout_Undo.Text = "Layout Undo";
             this.tabPage_Layout.Controls.Add(this.button_Layout_Undo);
+            this.button_Room_F_Color.Location = new System.Drawing.Point(6, 270);
+            this.button_Room_F_Color.Size = new System.Drawing.Size(130, 26);
+            this.button_Room_F_Color.Text = "Font colour";
+            this.button_Room_F_Color.Name = "button_Room_F_Color";
+            this.panel_Room5.Controls.Add(this.button_Room_F_Color);
+            this.button_Draw_F_Color.Location = new System.Drawing.Point(140, 246);
+            this.button_Draw_F_Color.Size = new System.Drawing.Size(130, 26);
+            this.button_Draw_F_Color.Text = "Font colour";
+            this.button_Draw_F_Color.Name = "button_Draw_F_Color";
+            this.tabPage_Drawing.Controls.Add(this.button_Draw_F_Color);
             this.button_Layout_PowerBoard.Location = new System.Drawing.Point(6, 452);
             this.button_Layout_PowerBoard.Size = new System.Drawing.Size(130, 26);
             this.button_Layout_PowerBoard.Text = "Power board";
@@ -960,6 +972,8 @@ namespace Inst_Draw
         private System.Windows.Forms.Button button_Layout_Redo;
         private System.Windows.Forms.Button button_Layout_Scale;
         private System.Windows.Forms.Button button_Layout_Undo;
+        private System.Windows.Forms.Button button_Room_F_Color;
+        private System.Windows.Forms.Button button_Draw_F_Color;
         private System.Windows.Forms.Button button_Layout_PowerBoard;
         private System.Windows.Forms.Button button_Layout_Breaker;
         private System.Windows.Forms.Button button_Layout_DispositionBoard;

@@ -54,7 +54,7 @@ namespace Inst_Draw
         protected override void OnLoad(EventArgs e)
         {
             Size size = table_Root.PreferredSize;
-            ClientSize = new Size(size.Width + 16, size.Height + 16);
+            ClientSize = new Size(size.Width + 24, size.Height + 24);
             base.OnLoad(e);
         }
 
