@@ -43,8 +43,9 @@ INSERT INTO M_Indoor_HCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, HC
 INSERT INTO M_PLengthCoeff_SN (Series, OutDR_Model, HC_Kind, PHeight, PLength, PCoeff)
  SELECT 'SN', 4501, k.hc, h.h, l.l, ROUND(1 - l.l * 0.002 - ABS(h.h) * 0.002, 3)
  FROM (SELECT 'C' AS hc UNION ALL SELECT 'H') k, (SELECT -15 AS h UNION ALL SELECT 0 UNION ALL SELECT 15) h, (SELECT 0 AS l UNION ALL SELECT 15 UNION ALL SELECT 30) l;
-INSERT INTO M_Refrigent_SN (Refg_Kind, Series, OutDR_Model, DispOrder, Refrg_Add, Plength, xindex) VALUES
- ('R410A', 'SN', 4501, 1, 0, 0, 1), ('R410A', 'SN', 4501, 2, 0, 15, 2), ('R410A', 'SN', 4501, 3, 0.3, 30, 3);
+-- The refrigerants the SN screen offers (OutDR_Model 0), then SN-080's additional charge by pipe length.
+INSERT INTO M_Refrigent_SN (Refg_Kind, Series, OutDR_Model, DispOrder, Refrg_Add, Plength, xindex) VALUES ('R410A', 'SN', 0, 1, 0, 0, 0),
+ ('R410A', 'SN', 4501, 1, 0, 0, 0), ('R410A', 'SN', 4501, 2, 0, 15, 0), ('R410A', 'SN', 4501, 3, 0.3, 30, 0);
 
 -- Controllers
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue) VALUES
