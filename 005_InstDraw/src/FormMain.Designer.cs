@@ -678,6 +678,8 @@ namespace Inst_Draw
             this.label_LeftPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.label_LeftPanel.Height = 20;
             this.comboBoxZoom.Dock = System.Windows.Forms.DockStyle.Top;
+            // Zoom steps in percent, ascending (the first and last are the limits the zoom box accepts).
+            this.comboBoxZoom.Items.AddRange(new object[] { "10", "25", "50", "75", "100", "150", "200", "300", "400" });
             this.btn_Fullscreen.Dock = System.Windows.Forms.DockStyle.Top;
             this.btn_Fullscreen.Text = "Fullscreen";
             this.pictureBoxNavi.Dock = System.Windows.Forms.DockStyle.Bottom;
