@@ -86,9 +86,11 @@ namespace Inst_Draw.Module
         general = 164,
         simpleLine = 165,
         SpecialLine = 166,
-        powerboard = 167,
-        powerLINE = 168,
-        DispositionBoard = 169,
+        // The modes of placing power boards and of drawing power lines are the draw modes 20 and
+        // 21 the board list and the breaker list compare; a placed board is an item of Kind 66.
+        powerboard = 20,
+        powerLINE = 21,
+        DispositionBoard = 66,
         electricMeter = 170,
         Powerboard = 171,
         SECEquipment = 172,

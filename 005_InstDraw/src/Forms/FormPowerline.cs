@@ -106,7 +106,7 @@ namespace Inst_Draw.Forms
             foreach (DataRow row in Utils._dt_D_DrawItem_Work.Rows)
             {
                 int kind = Convert.ToInt32(row["Kind"]);
-                if (kind == (int)ENUM_DRAW_MODE.DispositionBoard || kind == 66) continue;
+                if (kind == (int)ENUM_DRAW_MODE.DispositionBoard) continue;
                 string series = row["Series"].ToString();
                 int outdoor = Convert.ToInt32(row["Outdoor_Index"]);
                 double mca = 0;
@@ -160,7 +160,7 @@ namespace Inst_Draw.Forms
             foreach (DataRow row in Utils._dt_D_DrawItem_Work.Rows)
             {
                 int kind = Convert.ToInt32(row["Kind"]);
-                if (kind == (int)ENUM_DRAW_MODE.DispositionBoard || kind == 66) continue;
+                if (kind == (int)ENUM_DRAW_MODE.DispositionBoard) continue;
                 DataRow line = lines.NewRow();
                 line["Layer"] = row["Layer"];
                 line["FloorIndex"] = row["FloorIndex"];
