@@ -1,7 +1,10 @@
 // The F/M screens that FM_Base_Form switches between (dispCntrol 1, 2, 4, 6) and that no file of
 // this part holds, written from FM_Base_Form's calls: each is an FM_Base_Form (the shell's
-// instance properties reach its menu items), with its screen title and the members the shell
-// calls. The piping screen (3) is FM_Piping_Form, the controller screen (5) FM_Controller_Form.
+// instance properties reach its menu items) with the members the shell calls. The indoor,
+// outdoor and wiring screens are NewVRF's screens of the same number, whose series branches
+// (Utils._Series FM) stand in the dialogs and drawings they open: each shows in this shell's work
+// area (FM_Screen.Show). The piping screen (3) is FM_Piping_Form, the controller screen (5)
+// FM_Controller_Form.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,26 +15,50 @@ using Utils = NewVRF.Utils;
 namespace VRF_FM
 {
     /// <summary>
-    /// Screen 1 (indoor units).
+    /// NewVRF's design screens shown in an F/M screen's work area (panel2): the NewVRF screen's own
+    /// menu row is hidden, as this shell's buttons switch the screens.
+    /// </summary>
+    internal static class FM_Screen
+    {
+        /// <summary>
+        /// Hosts and shows the screen after the shell's own captions are done (the shell's
+        /// caption walk knows its own control types only). NewVRF's screens place themselves
+        /// after NewVRF.Forms.Base_Form._DispForm on Load.
+        /// </summary>
+        public static void Show(Panel p_Panel, Form p_Screen)
+        {
+            p_Screen.TopLevel = false;
+            p_Screen.FormBorderStyle = FormBorderStyle.None;
+            p_Screen.Dock = DockStyle.Fill;
+            foreach (Control row in p_Screen.Controls.Find("panel1", false))
+            {
+                row.Visible = false;
+            }
+            p_Panel.Controls.Add(p_Screen);
+            NewVRF.Forms.Base_Form._DispForm = p_Screen;
+            p_Screen.Show();
+        }
+    }
+
+    /// <summary>
+    /// Screen 1 (indoor units): NewVRF's indoor screen.
     /// </summary>
     public class FM_Indoor_Form : FM_Base_Form
     {
-        private Label label1;
-
-        private CF_Indoor gCF_Indoor = new CF_Indoor();
+        private NewVRF.Forms.Indoor_Form gScreen = new NewVRF.Forms.Indoor_Form();
 
         public FM_Indoor_Form()
         {
-            InitializeComponent();
             this.DisplayNo = 1;
+            this.Name = "FM_Indoor_Form";
             this.Load += new EventHandler(this.Indoor_Form_Load);
         }
 
         private void Indoor_Form_Load(object sender, EventArgs e)
         {
             this.disp_Controls_Caption();
+            FM_Screen.Show(this.panel2, this.gScreen);
             this.WatchDisplayStatus();
-            this.specialLabel();
         }
 
         /// <summary>
@@ -53,51 +80,32 @@ namespace VRF_FM
         /// </summary>
         public void specialLabel()
         {
-            this.gCF_Indoor.specialLabel(this.label1);
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.panel2.SuspendLayout();
-            this.SuspendLayout();
-            this.panel2.Controls.Add(this.label1);
-            this.label1.AutoSize = true;
-            this.label1.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new Point(39, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(61, 18);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Indoor";
-            this.Name = "FM_Indoor_Form";
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            this.gScreen.specialLabel();
         }
     }
 
     /// <summary>
-    /// Screen 2 (outdoor units). The shell raises Prefarence_Changed on this screen without a
-    /// null check, so the screen holds a handler.
+    /// Screen 2 (outdoor units): NewVRF's outdoor screen. The shell raises Prefarence_Changed on
+    /// this screen without a null check, so the screen holds a handler.
     /// </summary>
     public class FM_Outdoor_Form : FM_Base_Form
     {
-        private Label label1;
+        private NewVRF.Forms.Outdoor_Form gScreen = new NewVRF.Forms.Outdoor_Form();
 
         public FM_Outdoor_Form()
         {
-            InitializeComponent();
             this.DisplayNo = 2;
+            this.Name = "FM_Outdoor_Form";
             this.Load += new EventHandler(this.Outdoor_Form_Load);
             this.Prefarence_Changed += new NewVRF.Forms.PrefarenceEventHandler(this.Outdoor_Form_Prefarence_Changed);
+            this.FormClosing += new FormClosingEventHandler(this.Outdoor_Form_FormClosing);
         }
 
         private void Outdoor_Form_Load(object sender, EventArgs e)
         {
             this.disp_Controls_Caption();
+            FM_Screen.Show(this.panel2, this.gScreen);
             this.ChangeMenuBtnBackColor(this.DisplayNo);
-            this.OutDoorSpecialLabel();
         }
 
         private void Outdoor_Form_Prefarence_Changed(object sender, EventArgs e)
@@ -106,90 +114,59 @@ namespace VRF_FM
         }
 
         /// <summary>
+        /// Leaving the screen keeps the tree's order of the outdoor units, as the design program's
+        /// shell does.
+        /// </summary>
+        private void Outdoor_Form_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            this.gScreen.FormClosingProsess();
+        }
+
+        /// <summary>
         /// The screen title, in the current language.
         /// </summary>
         public void OutDoorSpecialLabel()
         {
-            string chngDisp3 = NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(2, 1, 1, 1);
-            this.label1.Text = "   " + chngDisp3;
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.panel2.SuspendLayout();
-            this.SuspendLayout();
-            this.panel2.Controls.Add(this.label1);
-            this.label1.AutoSize = true;
-            this.label1.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new Point(39, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(61, 18);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Outdoor";
-            this.Name = "FM_Outdoor_Form";
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            this.gScreen.OutDoorSpecialLabel();
         }
     }
 
     /// <summary>
-    /// Screen 4 (wiring).
+    /// Screen 4 (wiring): NewVRF's wiring screen (its F/M drawing is DrawWiring's FM branch).
     /// </summary>
     public class FM_Wiring_Form : FM_Base_Form
     {
-        private Label label1;
+        private NewVRF.Forms.Wiring_Form gScreen = new NewVRF.Forms.Wiring_Form();
 
         public FM_Wiring_Form()
         {
-            InitializeComponent();
             this.DisplayNo = 4;
+            this.Name = "FM_Wiring_Form";
             this.Load += new EventHandler(this.Wiring_Form_Load);
         }
 
         private void Wiring_Form_Load(object sender, EventArgs e)
         {
-            this.redispWiring();
+            this.disp_Controls_Caption();
+            FM_Screen.Show(this.panel2, this.gScreen);
             this.ChangeMenuBtnBackColor(this.DisplayNo);
         }
 
         /// <summary>
-        /// Redisplays the screen's captions after the preference changed.
+        /// Redisplays the screen after the preference changed.
         /// </summary>
         public void redispWiring()
         {
-            this.disp_Controls_Caption();
-            this.label1.Text = "   " + NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(this.DisplayNo, 0, 1, 1);
+            this.gScreen.redispWiring();
         }
 
         /// <summary>
-        /// Leaving the screen: the wiring held in the shared tables is saved with the project data.
+        /// Leaving the screen: the wiring is made into the working data, as the design program's
+        /// shell does.
         /// </summary>
         public void FormClosingProsess()
         {
-            NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, false);
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.panel2.SuspendLayout();
-            this.SuspendLayout();
-            this.panel2.Controls.Add(this.label1);
-            this.label1.AutoSize = true;
-            this.label1.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.label1.Location = new Point(39, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(61, 18);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Wiring";
-            this.Name = "FM_Wiring_Form";
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            this.gScreen.FormClosingProsess(false);
         }
     }
 
