@@ -1216,6 +1216,12 @@ CREATE TABLE M_Indoor_change (
   [INDR_Model] INT,
   [MCA] DOUBLE
 );
+CREATE TABLE M_Indoor_HCCapa_FM (
+  [INDR_Model] INT,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
+);
 CREATE TABLE M_Indoor_HCCapa_ML (
   [OutDR_Model] INT,
   [CombinationNo] INT,
@@ -1253,6 +1259,13 @@ CREATE TABLE M_Indoor_MaxLimitNos (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Model] INT,
   [Kind] INT
+);
+CREATE TABLE M_Indoor_TCCapa_FM (
+  [INDR_Model] INT,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE,
+  [SC_Capa] DOUBLE
 );
 CREATE TABLE M_Indoor_TCCapa_ML (
   [OutDR_Model] INT,
@@ -1548,7 +1561,11 @@ CREATE TABLE M_Outdoor (
   [Piping] INT,
   [Lmt_IndrNos] INT,
   [TC_Coeff] DOUBLE,
-  [HC_Coeff] DOUBLE
+  [HC_Coeff] DOUBLE,
+  [Lmt_PipeLength_Max] DOUBLE,
+  [Lmt_PipeLength_Max_cde] DOUBLE,
+  [Lmt_PipeLength_Max_df] DOUBLE,
+  [Refrg_Add] DOUBLE
 );
 CREATE TABLE M_Outdoor_change (
   [voltage] INT,
@@ -1563,8 +1580,22 @@ CREATE TABLE M_Outdoor_HCCapa (
   [OutDR_Tmp] DOUBLE,
   [HC_Capa] DOUBLE
 );
+CREATE TABLE M_Outdoor_HCCapa_FM (
+  [OutDR_Model] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
+);
 CREATE TABLE M_Outdoor_HCCapa_J (
   [OutDR_Model] INT
+);
+CREATE TABLE M_Outdoor_TCCapa_FM (
+  [OutDR_Model] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_Mlt (
   [OutDR_Model] INT,
@@ -1700,7 +1731,11 @@ CREATE TABLE M_PipeSize_B (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Type] INT,
   [ActPLength] DOUBLE,
-  [HP] INT
+  [HP] INT,
+  [PPDia_Liquid] DOUBLE,
+  [PPDia_Gas] DOUBLE,
+  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas_ft] DOUBLE
 );
 CREATE TABLE M_PipeSize_B_up (
   [Series] TEXT COLLATE NOCASE,
