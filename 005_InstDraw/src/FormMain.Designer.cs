@@ -74,6 +74,7 @@ namespace Inst_Draw
             this.button_Layout_Redo = new System.Windows.Forms.Button();
             this.button_Layout_Scale = new System.Windows.Forms.Button();
             this.button_Layout_Undo = new System.Windows.Forms.Button();
+            this.button_Base_Import = new System.Windows.Forms.Button();
             this.button_Room_F_Color = new System.Windows.Forms.Button();
             this.button_Draw_F_Color = new System.Windows.Forms.Button();
             this.button_Layout_PowerBoard = new System.Windows.Forms.Button();
@@ -293,6 +294,11 @@ namespace Inst_Draw
             this.button_Base_Rotation.Size = new System.Drawing.Size(130, 26);
             this.button_Base_Rotation.Text = "Base Rotation";
             this.tabPage_Base.Controls.Add(this.button_Base_Rotation);
+            this.button_Base_Import.Location = new System.Drawing.Point(140, 284);
+            this.button_Base_Import.Size = new System.Drawing.Size(130, 26);
+            this.button_Base_Import.Text = "Import";
+            this.button_Base_Import.Name = "button_Base_Import";
+            this.tabPage_Base.Controls.Add(this.button_Base_Import);
             this.button_Base_Save.Location = new System.Drawing.Point(140, 284);
             this.button_Base_Save.Size = new System.Drawing.Size(130, 26);
             this.button_Base_Save.Text = "Base Save";
@@ -974,6 +980,7 @@ namespace Inst_Draw
         private System.Windows.Forms.Button button_Layout_Redo;
         private System.Windows.Forms.Button button_Layout_Scale;
         private System.Windows.Forms.Button button_Layout_Undo;
+        private System.Windows.Forms.Button button_Base_Import;
         private System.Windows.Forms.Button button_Room_F_Color;
         private System.Windows.Forms.Button button_Draw_F_Color;
         private System.Windows.Forms.Button button_Layout_PowerBoard;

@@ -28,9 +28,11 @@ namespace Inst_Draw
         /// <summary>Draws the small drawing and the frame of the part the panel shows.</summary>
         public void DrawNavigation()
         {
-            if (prop_Image == null || prop_Panel == null || pictureBox_Navi.Width <= 0 || pictureBox_Navi.Height <= 0) return;
-            scale = Math.Min((float)pictureBox_Navi.Width / prop_Image.Width, (float)pictureBox_Navi.Height / prop_Image.Height);
-            Bitmap bmp = new Bitmap(pictureBox_Navi.Width, pictureBox_Navi.Height);
+            // The window's client area: the picture box may not be laid out yet when it is first shown.
+            Size area = ClientSize;
+            if (prop_Image == null || prop_Panel == null || area.Width <= 0 || area.Height <= 0) return;
+            scale = Math.Min((float)area.Width / prop_Image.Width, (float)area.Height / prop_Image.Height);
+            Bitmap bmp = new Bitmap(area.Width, area.Height);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.White);
