@@ -19,7 +19,8 @@ namespace Inst_Draw
 
         /// <summary>
         /// Makes the tool windows, owned by the drawing screen. The View and Edit menu items show
-        /// and hide their window by their check; a window the user closes takes its check off.
+        /// and hide their window by their check, which follows the window (the navigator's
+        /// only when the user closes it, as the drawing hides it while there is nothing to scroll).
         /// The power line window closed gives the lists it locked back; the power wiring's
         /// buttons show with the power line process.
         /// </summary>
@@ -37,7 +38,7 @@ namespace Inst_Draw
             for (int i = 0; i < panels.Length; i++)
             {
                 panels[i].Owner = this;
-                panels[i].Location = new System.Drawing.Point(Right - panels[i].Width - 40, Top + 120 + 30 * i);
+                panels[i].Location = new System.Drawing.Point(Right - panels[i].Width - 40 - 30 * i, Top + 120 + 30 * i);
             }
             ToolStripMenuItem[] items = { categoryToolStripMenuItem, naviStripMenuItem, refrigerantToolStripMenuItem, optionToolStripMenuItem, legendToolStripMenuItem };
             for (int i = 0; i < items.Length; i++)
@@ -45,7 +46,7 @@ namespace Inst_Draw
                 Form panel = panels[i];
                 ToolStripMenuItem item = items[i];
                 item.CheckOnClick = true;
-                panel.VisibleChanged += (s, e) => { if (!panel.Visible && panel != f_Navigation) item.Checked = false; };
+                panel.VisibleChanged += (s, e) => { if (panel != f_Navigation) item.Checked = panel.Visible; };
                 panel.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) item.Checked = false; };
             }
             // The power wiring's buttons stand on the layout page while power lines are drawn.
