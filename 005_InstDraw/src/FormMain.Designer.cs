@@ -319,6 +319,12 @@ namespace Inst_Draw
             this.tabPage_Base.Controls.Add(this.groupBox_Floor);
             this.dataGridView_Room.Location = new System.Drawing.Point(6, 6);
             this.dataGridView_Room.Size = new System.Drawing.Size(268, 160);
+            // The rooms of the floor as the code fills and reads them: FloorIndex, RoomIndex, RoomName and the door mark.
+            this.dataGridView_Room.Columns.Add("FloorIndex", "Floor");
+            this.dataGridView_Room.Columns.Add("RoomIndex", "No.");
+            this.dataGridView_Room.Columns.Add("RoomName", "Room");
+            this.dataGridView_Room.Columns.Add("Door", "Door");
+            this.dataGridView_Room.AllowUserToAddRows = false;
             this.tabPage_Room.Controls.Add(this.dataGridView_Room);
             this.button_Room_Add.Location = new System.Drawing.Point(0, 0);
             this.button_Room_Add.Size = new System.Drawing.Size(130, 26);
