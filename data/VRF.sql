@@ -2420,7 +2420,7 @@ CREATE TABLE T_IndoorInfo (
 CREATE TABLE T_MaterialDetail (
   [Material_Kind] INT,
   [UnitCD] INT,
-  [ModelCD] DOUBLE,
+  [ModelCD] TEXT COLLATE NOCASE,
   [Quantity] DOUBLE,
   [TypeNo] INT,
   [SortSingle] DOUBLE,
@@ -2432,11 +2432,11 @@ CREATE TABLE T_MaterialDetail (
 CREATE TABLE T_MaterialList (
   [Material_Kind] INT,
   [DispOrder] INT,
-  [ModelCD] DOUBLE,
+  [ModelCD] TEXT COLLATE NOCASE,
   [Series] TEXT COLLATE NOCASE,
   [UnitCD] INT,
   [Quantity] DOUBLE,
-  [Type] INT,
+  [Type] TEXT COLLATE NOCASE,
   [TypeNo] INT,
   [Dimention] TEXT COLLATE NOCASE,
   [Weight] INT
@@ -2446,12 +2446,12 @@ CREATE TABLE T_MLConnect (
 );
 CREATE TABLE T_Option (
   [Material_Kind] INT,
-  [ModelCD] DOUBLE,
+  [ModelCD] TEXT COLLATE NOCASE,
   [Series] TEXT COLLATE NOCASE,
   [Outdr_Index] INT,
   [Quantity] DOUBLE,
   [INDR_Index] INT,
-  [Type] INT,
+  [Type] TEXT COLLATE NOCASE,
   [Indoor] TEXT COLLATE NOCASE,
   [TypeNo] INT
 );

@@ -349,8 +349,10 @@ namespace NewVRF
         }
 
         /// <summary>
-        /// Adds the display column xQty (read by the report grid and the Word report) holding each
-        /// line's Quantity.
+        /// The display columns of a material or option list as the report reads them: xQty (the
+        /// quantity as text), xModel (the model name kept in ModelCD), Item (the kind's name of
+        /// M_MaterialList) and xPpDia (a pipe's diameter, read as get_BranchiKitKinds reads it,
+        /// so pipes sort by size; other kinds 100000, after the pipes).
         /// </summary>
         public void AddxQrtyinMarerialList(DataTable p_dtTbl)
         {
@@ -358,13 +360,38 @@ namespace NewVRF
             {
                 return;
             }
-            if (!p_dtTbl.Columns.Contains("xQty"))
+            foreach (string ls_Col in new string[] { "xQty", "xModel", "Item" })
             {
-                p_dtTbl.Columns.Add("xQty", typeof(string));
+                if (!p_dtTbl.Columns.Contains(ls_Col))
+                {
+                    p_dtTbl.Columns.Add(ls_Col, typeof(string));
+                }
             }
+            if (!p_dtTbl.Columns.Contains("xPpDia"))
+            {
+                p_dtTbl.Columns.Add("xPpDia", typeof(double));
+            }
+            NewVRF.Modure.UnitConversion lo_UC = new NewVRF.Modure.UnitConversion();
             foreach (DataRow dr in p_dtTbl.Rows)
             {
                 dr["xQty"] = dr["Quantity"].ToString();
+                dr["xModel"] = dr["ModelCD"].ToString();
+                string ls_Item;
+                get_MaterialListMsg(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Material_Kind"].ToString()), out ls_Item);
+                dr["Item"] = ls_Item;
+                double ld_Dia = 100000d;
+                if (dr["Material_Kind"].ToString() == "5")
+                {
+                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Piping"].ToString()) != 0)
+                    {
+                        ld_Dia = lo_UC.fraction2decimal(dr["ModelCD"].ToString());
+                    }
+                    else if (!double.TryParse(dr["ModelCD"].ToString(), out ld_Dia))
+                    {
+                        ld_Dia = 0;
+                    }
+                }
+                dr["xPpDia"] = ld_Dia;
             }
         }
 
