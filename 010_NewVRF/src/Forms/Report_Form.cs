@@ -79,6 +79,8 @@ namespace NewVRF.Forms
             lfrm_Recalc.ShowDialog(this);
 
             DataTable ldt_Material = STC_GLB.mgo_Dba.get_Report_MaterialList();
+            Blank_MissingPicture(lfrm_Recalc.InnrInfo);
+            Blank_MissingPicture(lfrm_Recalc.T_Outdoor);
             gCF_Report.DtblOutdoor = lfrm_Recalc.OutrInfo;
             gCF_Report.DtblIndoor = lfrm_Recalc.InnrInfo;
             gCF_Report.DtblRptOutdoor = lfrm_Recalc.T_Outdoor;
@@ -91,6 +93,25 @@ namespace NewVRF.Forms
             gCF_Report.setOutdoor2ListView();
             gCF_Report.SelectItem = evviren_ListView1.selectedItemData ?? new ListViewItemEx();
             comb_Report.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// A unit without a picture file gets a blank picture: Mono's image cell cannot draw an
+        /// empty (DBNull) value.
+        /// </summary>
+        private static void Blank_MissingPicture(DataTable pdt)
+        {
+            if (pdt == null || !pdt.Columns.Contains("xPicture"))
+            {
+                return;
+            }
+            foreach (DataRow dr in pdt.Rows)
+            {
+                if (dr["xPicture"] == DBNull.Value)
+                {
+                    dr["xPicture"] = new Bitmap(1, 1);
+                }
+            }
         }
 
         private void Change_Report(int pi_ReportNo)
