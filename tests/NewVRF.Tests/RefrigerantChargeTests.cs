@@ -26,8 +26,8 @@ namespace NewVRF.Tests
             if (STC_GLB.mgo_Dba.executeSelectQuery("SELECT * FROM M_Outdoor WHERE OutDR_Model = 102", ref dt) > 0 && !dt.Columns.Contains("Refrg_Add"))
             {
                 STC_GLB.mgo_Dba.executeQuery("ALTER TABLE M_Outdoor ADD COLUMN Refrg_Add DOUBLE");
-                STC_GLB.mgo_Dba.executeQuery("UPDATE M_Outdoor SET Refrg_Add = 0.5 WHERE OutDR_Model = 102");
             }
+            STC_GLB.mgo_Dba.executeQuery("UPDATE M_Outdoor SET Refrg_Add = 0.5 WHERE OutDR_Model = 102");
             SampleProject.LoadDataSets();
             SampleProject.AddOutdoor(1, 102, "R410A");
             Utils._Refrigerant = "R410A";
