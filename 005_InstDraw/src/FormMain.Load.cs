@@ -285,26 +285,10 @@ namespace Inst_Draw
         #endregion
 
         #region mouse
-        /// <summary>
-        /// The mouse moves over a drawing picture: the position is shown and a figure under way
-        /// follows it; a placed unit picked on the layout page is dragged with the left button.
-        /// </summary>
+        /// <summary>The mouse moves over a drawing picture: the position is shown and a figure under way follows it.</summary>
         private void pictureBox_MouseMove(object sender, MouseEventArgs e)
         {
             toolbox_MouseMove(sender, e);
-            if (dRow_DrawItem != null && e.Button == MouseButtons.Left && Common.gi_DrawMode == (int)DrawMode.Input)
-            {
-                int w = _rectPoints[3].X - _rectPoints[0].X;
-                int h = _rectPoints[3].Y - _rectPoints[0].Y;
-                Point p0 = new Point(e.X - w / 2, e.Y - h / 2);
-                setXY2RectPoints(p0.X, p0.Y, 0);
-                setXY2RectPoints(p0.X + w, p0.Y, 1);
-                setXY2RectPoints(p0.X, p0.Y + h, 2);
-                setXY2RectPoints(p0.X + w, p0.Y + h, 3);
-                _rotateCent = new Point(e.X, e.Y);
-                _DrawU.UpdateDrawUnit(dRow_DrawItem, p0);
-                RedrawAll(false);
-            }
         }
 
         /// <summary>A double click ends the polygon, continuous line, pipe or wire being drawn.</summary>
