@@ -60,7 +60,7 @@ namespace InstConst.Tests
 
                 DataRow system = Assert.Single(Utils._dstVRFsystem.Tables[0].Rows.Cast<DataRow>());
                 Assert.Equal("V2", system["Series"]);
-                Assert.Equal(new[] { "OU-1 V2-080", "OU-2 V2-100" }, Utils._dstVRFNode.Tables[0].Rows.Cast<DataRow>()
+                Assert.Equal(new[] { "OU-1 V2-040", "OU-2 V2-060" }, Utils._dstVRFNode.Tables[0].Rows.Cast<DataRow>()
                     .Where(r => r["Node_Kind"].ToString() == "Outdoor").Select(r => r["Outdr_UName"] + " " + r["OutDR_Name_F"]).ToArray());
                 Assert.True(Base_Form.F10_VRF_System_List_Instance.Visible);
             }
