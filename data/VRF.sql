@@ -37,10 +37,24 @@ CREATE TABLE D_CurrentInfo (
   [Dbl_Item] DOUBLE
 );
 CREATE TABLE D_DrawCheckItem (
-  xIndex INT
+  [VRF_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [CheckCategory] INT,
+  [CheckKind] INT,
+  [CheckNo] INT,
+  [CheckItem] TEXT,
+  [Limit] DOUBLE,
+  [Calculated] DOUBLE,
+  [Status] INT
 );
 CREATE TABLE D_DrawCheckList (
-  xIndex INT
+  [VRF_Index] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [Outdr_Index] INT,
+  [Status_P] INT,
+  [Status_WT] INT,
+  [Status_WP] INT
 );
 CREATE TABLE D_DrawCheckMaterials (
   [Series] TEXT COLLATE NOCASE,

@@ -69,17 +69,27 @@ namespace Inst_Draw.Module
                 page.Tag = LayoutLayer;
                 ListView lView = new ListView();
                 lView.Dock = DockStyle.Fill;
-                lView.View = View.List;
+                lView.View = View.Details;
+                lView.HeaderStyle = ColumnHeaderStyle.None;
+                // Column 0 is the key "series|outdoor index" the layout check reads (only its picture
+                // shows), then the name, the model, the indoor units and "placed/total" (sub-item 4).
+                foreach (int width in new int[] { 20, 90, 70, 25, 40 }) lView.Columns.Add("", width);
                 lView.MultiSelect = false;
                 lView.HideSelection = false;
                 lView.SmallImageList = imageListView;
                 dView_D_Outdoor.RowFilter = "Series=" + Utils.StringAdd(s);
                 for (int i = 0; i < dView_D_Outdoor.Count; i++)
                 {
-                    ListViewItem item = new ListViewItem(dView_D_Outdoor[i]["Outdr_UName"].ToString(), ImgRadioOFF);
-                    item.Tag = string.Format("0|{0}|{1}", s, dView_D_Outdoor[i]["Outdr_Index"]);
+                    object index = dView_D_Outdoor[i]["Outdr_Index"];
+                    DataRowView model = ModelRow(dView_M_Outdoor, "OutDR_Model", dView_D_Outdoor[i]["Outdr_Model"]);
+                    dView_D_Indoor.RowFilter = string.Format("Series={0} AND Outdr_Index={1}", Utils.StringAdd(s), index);
+                    ListViewItem item = new ListViewItem(new string[] { s + "|" + index, dView_D_Outdoor[i]["Outdr_UName"].ToString(),
+                        model == null ? "" : model["OutDR_Name_F"].ToString(), dView_D_Indoor.Count.ToString(), "" }, ImgRadioOFF);
+                    item.Tag = string.Format("0|{0}|{1}", s, index);
+                    SetPlacedCount(item);
                     lView.Items.Add(item);
                 }
+                dView_D_Indoor.RowFilter = "";
                 page.Controls.Add(lView);
                 tabControl_Layout.TabPages.Add(page);
             }
@@ -204,7 +214,8 @@ namespace Inst_Draw.Module
                     foreach (ListViewItem item in ((ListView)control).Items)
                     {
                         string[] tag = item.Tag.ToString().Split('|');
-                        TreeNode sysNode = new TreeNode(item.Text, ImgRadioOFF, ImgRadioON);
+                        SetPlacedCount(item);
+                        TreeNode sysNode = new TreeNode(item.SubItems[1].Text, ImgRadioOFF, ImgRadioON);
                         sysNode.Tag = item.Tag;
                         DataView placed = new DataView(Utils._dt_D_DrawItem);
                         placed.RowFilter = string.Format("Layer={0} AND Series={1} AND Outdoor_Index={2} AND Delete=0 AND (Kind={3} OR Kind={4})",
@@ -564,6 +575,15 @@ namespace Inst_Draw.Module
             if (Utils._dt_D_DrawItem == null) return false;
             return Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND Kind={1} AND Series={2} AND Outdoor_Index={3} AND ObjectID={4} AND Delete=0",
                 LayoutLayer, kind, Utils.StringAdd(series), outdoorIndex, unitIndex)).Length > 0;
+        }
+
+        /// <summary>Sub-item 4 of a system's list item: its outdoor and indoor units placed on the floors / all of them.</summary>
+        private static void SetPlacedCount(ListViewItem item)
+        {
+            string[] tag = item.Tag.ToString().Split('|');
+            int placed = Utils._dt_D_DrawItem == null ? 0 : Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND Series={1} AND Outdoor_Index={2} AND Delete=0 AND (Kind={3} OR Kind={4})",
+                LayoutLayer, Utils.StringAdd(tag[1]), tag[2], (int)enum_Draw_Kind.Outdoor, (int)enum_Draw_Kind.Indoor)).Length;
+            item.SubItems[4].Text = placed + "/" + (1 + Convert.ToInt32(item.SubItems[3].Text));
         }
 
         private static DataRowView ModelRow(DataView dView_Model, string column, object model)
