@@ -114,6 +114,8 @@ namespace Inst_Draw
             for (int i = 0; i < _rectOffset.Count; i++) _rectOffset[i] = Point.Empty;
             for (int i = 0; i < _rectResize.Count; i++) _rectResize[i] = Point.Empty;
             for (int i = 0; i < _lockPt.Length; i++) _lockPt[i] = 0;
+            // A new figure is drawn from the press point: its start corner stays, the opposite one follows the mouse (setResize2XY).
+            _lockPt[(int)ENUM_REC_POINT.StPosi] = (int)ENUM_LOCK_POINT.Lock;
             _rotateCent = Point.Empty;
             _rotateMove = Point.Empty;
             _angle = 0;
