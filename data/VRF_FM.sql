@@ -1,5 +1,5 @@
 -- Sample rows for series FM (VRF_FM.exe): refrigerant R410A, outdoor type 51 (multi heat pump with
--- branch boxes), outdoor unit 5501 (FM-080, 8 HP) and two wall mounted indoor units (5011 class
+-- branch boxes), outdoor unit 5501 (FM-040, 4 HP) and two wall mounted indoor units (5011 class
 -- 25, 5012 class 35), their capacities by temperature, pipe sizes, branch boxes, refrigerant,
 -- pipe length coefficients, controllers.
 INSERT INTO M_Language (Msg_No, Message) VALUES (8801, 'FM series'), (8811, 'Multi heat pump FM'), (8821, 'Wall mounted FM'),
@@ -17,15 +17,31 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, DXF_No)
   VALUES (51, 8811, 8811, 0, 0, 1, 'R410A', 'Multi heat pump FM', 'Multi heat pump FM', 0, 0, 0, 0, 1, 0, 1);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, Lmt_PipeLength_Max, Lmt_PipeLength_Max_cde, Lmt_PipeLength_Max_df, Refrg_Add) VALUES
- (5501, 'FM-080', 'FM-080G', 'FM-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 180, 5.5, 3.8, 4.1, 3.8, 4.1, '1500x1000x380', '59x39-3/8x15', 'FM-080.png', 'FM-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 30, 75, 145, 45, 30, 3, 30, 0, 50, 130, 50, 8, 19.05, 9.52, 0.75, 0.375, 'FM-080.png', 5.9, 6.1, 0.2, 0.2, 8, 75, 15, 15, 3.0);
+ (5501, 'FM-040', 'FM-040G', 'FM-040X', 0, 4, 0, 16, 20, '1~ 220-240V 50Hz', '4', 20, 100, 3.5, 3.9, 4.2, 3.9, 4.2, '1000x940x360', '39-3/8x37x14-1/8', 'FM-040.png', 'FM-040.dxf', 11.2, 12.5, 11.2, 12.5, 16, 16, 0, 30, 75, 145, 45, 30, 3, 30, 0, 50, 130, 50, 8, 19.05, 9.52, 0.75, 0.375, 'FM-040.png', 2.9, 3.0, 0.1, 0.1, 8, 75, 15, 15, 3.0);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('FM', 5501, 51, 1);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (5501, 1, 5501);
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT 5501, p.a, t.i, t.o, ROUND(11.2 * p.k * t.k, 2)
+ FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 100, 1.0 UNION ALL SELECT 130, 1.05) p,
+      (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t;
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT 5501, p.a, t.i, t.o, ROUND(12.5 * p.k * t.k, 2)
+ FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 100, 1.0 UNION ALL SELECT 130, 1.05) p,
+      (SELECT 10 AS i, -20 AS o, 0.70 AS k UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t;
+-- Defrost factor of the heating capacity by outdoor wet bulb; heating capacity coefficient by
+-- connection ratio, indoor dry bulb and outdoor wet bulb.
+INSERT INTO M_Defrosting_Coefficient (HC_Kind, WBTemp, Defrost_Coeff, Series, OutDR_Type) VALUES
+ ('H', -25, 0.95, 'FM', 51), ('H', -7, 0.9, 'FM', 51), ('H', -1, 0.87, 'FM', 51), ('H', 3, 0.93, 'FM', 51), ('H', 6, 1, 'FM', 51), ('H', 25, 1, 'FM', 51);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT 'FM', 51, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff FROM (SELECT 50 AS ABL_Pct UNION ALL SELECT 100 UNION ALL SELECT 130) a,
+  (SELECT 15 AS INDR_Dbt, -20 AS OutDR_Wbt, 0.60 AS Coeff UNION ALL SELECT 27, -20, 0.56 UNION ALL SELECT 15, 6, 1.0 UNION ALL SELECT 27, 6, 0.95
+   UNION ALL SELECT 15, 15, 1.05 UNION ALL SELECT 27, 15, 1.0) c;
 INSERT INTO M_Outdoor_TCCapa_FM (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
- SELECT 5501, p.a, t.i, t.o, ROUND(22.4 * p.k * t.k, 2)
+ SELECT 5501, p.a, t.i, t.o, ROUND(11.2 * p.k * t.k, 2)
  FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 130, 1.05) p,
       (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t;
 INSERT INTO M_Outdoor_HCCapa_FM (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
- SELECT 5501, p.a, t.i, t.o, ROUND(25.0 * p.k * t.k, 2)
+ SELECT 5501, p.a, t.i, t.o, ROUND(12.5 * p.k * t.k, 2)
  FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 130, 1.05) p,
       (SELECT 10 AS i, -20 AS o, 0.70 AS k UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t;
 
@@ -52,8 +68,8 @@ INSERT INTO M_Indoor_HCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
 -- (header info 2, 3 ports; 102, 103 the master box); capacity change by pipe length (main,
 -- branch); refrigerant per metre of liquid pipe.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
- ('FM', 8, 51, 9.52, 19.05, 0, 0.375, 0.75, 0, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X');
-INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Liquid_ft, PPDia_Gas_ft) VALUES ('FM', 51, 0, 8, 9.52, 19.05, 0.375, 0.75), ('FM', 51, 40, 8, 12.7, 22.2, 0.5, 0.875);
+ ('FM', 4, 51, 9.52, 15.88, 0, 0.375, 0.625, 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X');
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Liquid_ft, PPDia_Gas_ft) VALUES ('FM', 51, 0, 4, 9.52, 15.88, 0.375, 0.625), ('FM', 51, 40, 4, 9.52, 19.05, 0.375, 0.75);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
  ('FM', 0, 51, 9.52, 15.88, 0, 0.375, 0.625, 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X', 'FM-BK3-1', 'FM-BK3-1G', 'FM-BK3-1X'),
  ('FM', 160, 51, 9.52, 19.05, 0, 0.375, 0.75, 0, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X', 'FM-BK3-2', 'FM-BK3-2G', 'FM-BK3-2X');
