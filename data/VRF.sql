@@ -540,7 +540,12 @@ CREATE TABLE D_Room (
   [Width] DOUBLE,
   [Temp_C] DOUBLE,
   [Temp_H] DOUBLE,
-  [RHumidity] DOUBLE
+  [RHumidity] DOUBLE,
+  [Volume] DOUBLE,
+  [Rq_TC] DOUBLE,
+  [Rq_SC] DOUBLE,
+  [Rq_HC] DOUBLE,
+  [ASPP] DOUBLE
 );
 CREATE TABLE D_RoomDraw (
   [FloorIndex] INT,

@@ -10,8 +10,9 @@ namespace NewVRF.Forms
     /// <summary>
     /// フロア登録
     /// The project's floors (D_Floor: name, ceiling and floor heights in the preference's length
-    /// unit, and for R32 whether it is the lowest underground floor). Floors can be added and
-    /// renamed; a floor keeps its FloorIndex, since its rooms hang on it. OK stores the floors,
+    /// unit, and for R32 whether it is the lowest underground floor). Floors can be added (a named
+    /// new line takes the next FloorIndex) and renamed; a floor keeps its FloorIndex, since its
+    /// rooms hang on it. OK stores the floors,
     /// and CF_RoomSetting then rebuilds its floor list and rooms.
     /// </summary>
     public class Floor_Setting_Form : OKCancel_Form
@@ -47,17 +48,6 @@ namespace NewVRF.Forms
                     UC.CnvertActLemgth(STC_GLB.Cnvrt_Double(dr["Floor_Height"].ToString())),
                     STC_GLB.Cnvrt_int(0, dr["LowestUnder"].ToString()) == 1);
             }
-            gdt_Floor.TableNewRow += (s, ev) =>
-            {
-                int li_Max = 0;
-                foreach (DataRow dr in gdt_Floor.Rows)
-                {
-                    li_Max = Math.Max(li_Max, STC_GLB.Cnvrt_int(0, dr["FloorIndex"].ToString()));
-                }
-                ev.Row["FloorIndex"] = li_Max + 1;
-                ev.Row["FloorName"] = (li_Max + 1) + "F";
-                ev.Row["LowestUnder"] = false;
-            };
             dtg_Floor.DataSource = gdt_Floor;
             dtg_Floor.Columns["FloorIndex"].Visible = false;
             dtg_Floor.Columns["LowestUnder"].Visible = gb_r32;
@@ -78,11 +68,21 @@ namespace NewVRF.Forms
             {
                 ldt.Columns.Add(ls_Col, ls_Col == "FloorName" ? typeof(string) : typeof(double));
             }
+            int li_Max = 0;
+            foreach (DataRow dr in gdt_Floor.Rows)
+            {
+                li_Max = Math.Max(li_Max, STC_GLB.Cnvrt_int(0, dr["FloorIndex"].ToString()));
+            }
             foreach (DataRow dr in gdt_Floor.Rows)
             {
                 if (dr.RowState == DataRowState.Deleted || dr["FloorName"].ToString().Trim() == "")
                 {
                     continue;
+                }
+                // A new floor takes the next index.
+                if (dr["FloorIndex"] == DBNull.Value)
+                {
+                    dr["FloorIndex"] = ++li_Max;
                 }
                 ldt.Rows.Add(dr["FloorIndex"], dr["FloorName"].ToString().Trim(),
                     UC.CnvertStdLemgth(dr["Ceilling_Height"].ToString()), UC.CnvertStdLemgth(dr["Floor_Height"].ToString()),

@@ -74,6 +74,10 @@ namespace NewVRF.Forms
             gCF_Room.SelColmVisbl = true;
             gCF_Room.RoomIndoor = RoomIndoor;
             gCF_Room.format_RoomDataGridView();
+            // The tick column is bound to the whole-number slct (1 ticked).
+            DataGridViewCheckBoxColumn lo_Slct = (DataGridViewCheckBoxColumn)dtg_Room.Columns["slct"];
+            lo_Slct.TrueValue = 1;
+            lo_Slct.FalseValue = 0;
             gCF_Room.make_FloorComb();
             gCF_Room.Load_RoomInfo();
             gCF_Room.FloorCombBox_SelectIndexChange();

@@ -983,10 +983,11 @@ namespace NewVRF.Modure
             linkColumn.DataPropertyName = "xOutdr_Indexes";
             linkColumn.Width = 120;
             linkColumn.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            // Added before its link behaviour is set: Mono's setter reaches the column's grid.
+            dtgv_Room.Columns.Add(linkColumn);
             linkColumn.LinkBehavior = LinkBehavior.HoverUnderline;
             linkColumn.ReadOnly = true;
             linkColumn.Visible = false;
-            dtgv_Room.Columns.Add(linkColumn);
 
             textColumn = new DataGridViewTextBoxColumn();
             textColumn.DataPropertyName = "Outdr_Indexes";
