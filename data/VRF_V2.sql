@@ -101,14 +101,14 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
  (21, 'V2', 8521, 8521, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette', '4-way cassette', 1, 21, 0, 0, 0, 1, 0),
  (22, 'V2', 8522, 8522, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 21, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (2011, 28, 'V2-4WC-28', 'V2-4WC-28G', 'V2-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0, 0.1),
- (2012, 56, 'V2-4WC-56', 'V2-4WC-56G', 'V2-4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 1, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0, 0.1),
- (2021, 22, 'V2-WM-22', 'V2-WM-22G', 'V2-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 1, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
- (2022, 36, 'V2-WM-36', 'V2-WM-36G', 'V2-WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 1, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0, 0.1);
+ (2011, 28, 'V2-4WC-28', 'V2-4WC-28G', 'V2-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 780, 540, 33, 27, 50, 1, 0.3, 15, 1, 0, 780, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0, 0.1),
+ (2012, 56, 'V2-4WC-56', 'V2-4WC-56G', 'V2-4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 1140, 780, 38, 30, 80, 1, 0.5, 15, 1, 0, 1140, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0, 0.1),
+ (2021, 22, 'V2-WM-22', 'V2-WM-22G', 'V2-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
+ (2022, 36, 'V2-WM-36', 'V2-WM-36G', 'V2-WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 720, 480, 40, 31, 40, 1, 0.3, 15, 1, 0, 720, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('V2', 21, 2011, 1), ('V2', 21, 2012, 2), ('V2', 22, 2021, 1), ('V2', 22, 2022, 2);
--- Airflow and sound per fan level (level 0: the unit's rated step).
+-- Airflow (m3/h) and sound per fan level (level 0: the unit's rated step).
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES
- (2011, 0, 13, 33, 1, 1), (2012, 0, 19, 38, 1, 1), (2021, 0, 9, 36, 1, 1), (2022, 0, 12, 40, 1, 1);
+ (2011, 0, 780, 33, 1, 1), (2012, 0, 1140, 38, 1, 1), (2021, 0, 540, 36, 1, 1), (2022, 0, 720, 40, 1, 1);
 
 -- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code
 -- (C), to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.
