@@ -2799,7 +2799,7 @@ INSERT INTO M_VRF_Clear (TableNo, TableName) VALUES (4, 'D_Outdoor_VRF');
 INSERT INTO D_Est_DispInfo VALUES (1,1,1,1,'',1),(2,1,1,1,'',1),(3,1,1,1,'',0),(4,1,1,1,'',0),(5,1,1,1,'',0),(6,1,1,1,'',0),(7,1,1,1,'',0),(8,1,1,1,'',0),(101,1,1,1,'',0),(102,1,1,1,'',0),(103,1,1,1,'',0);
 INSERT INTO D_BasicInfo VALUES (1,0,0,0,0,'','','','','',0,0,2057,0,0,'','','','','','','',100,0,0,0,'','');
 INSERT INTO D_Estination (Series, MDB_Kind, Material_Kind, Unit_ID, Outdr_Index, Quantity, Price, Discount_amount, Model_Name, Type_Name, Custun_Code, Family_Name, Remarks, Unit_Price, Discount_Rate, Tax, disp_Series, Piping) VALUES
- ('J',0,1,'OU1',1,1,5000,0,'Outdoor unit 1','Outdoor','','','',5000,0,0,'J',0),
- ('J',0,2,'IU1',1,2,2400,0,'Indoor unit 1','Cassette','','','',1200,0,0,'J',0),
- ('J',0,5,'RC1',0,1,150,0,'Remote controller','Controller','','','',150,0,0,'J',0),
- ('J',0,-1,'TTL',0,1,7550,0,'Total','','','','',0,0,0,'J',0);
+ ('V2',0,1,'2501',1,1,5000,0,'V2-040','Heat pump V2','','','',5000,0,0,'V2',0),
+ ('V2',0,2,'2012',1,2,2400,0,'V2-4WC-56','4-way cassette','','','',1200,0,0,'V2',0),
+ ('V2',0,5,'21',0,2,300,0,'V2-RC-W1','Wired remote controller','','','',150,0,0,'V2',0),
+ ('V2',0,-1,'TTL',0,1,7700,0,'Total','','','','',0,0,0,'V2',0);
