@@ -251,11 +251,12 @@ namespace NewVRF.Modure
         }
 
         /// <summary>
-        /// The indoor types of the series with their names (Message), in display order.
+        /// The indoor types of the series with their names (Message; ModelName_F / _G by brand), in
+        /// display order.
         /// </summary>
         public DataTable Get_IndoorTypeList(string ps_Series)
         {
-            return selectRows("SELECT M_IndrType.*, M_Language.Message FROM (Q_IndrTypeGr INNER JOIN M_IndrType ON Q_IndrTypeGr.Series = M_IndrType.Series AND Q_IndrTypeGr.INDR_Type = M_IndrType.INDR_Type)"
+            return selectRows("SELECT M_IndrType.*, M_IndrType.INDR_TypeName_F AS ModelName_F, M_IndrType.INDR_TypeName_G AS ModelName_G, M_Language.Message FROM (Q_IndrTypeGr INNER JOIN M_IndrType ON Q_IndrTypeGr.Series = M_IndrType.Series AND Q_IndrTypeGr.INDR_Type = M_IndrType.INDR_Type)"
                 + " LEFT JOIN M_Language ON M_IndrType.Msg_No = M_Language.Msg_No WHERE Q_IndrTypeGr.Series = ? ORDER BY M_IndrType.DispOrder", "M_IndrType", ps_Series);
         }
 
