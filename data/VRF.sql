@@ -1754,7 +1754,9 @@ CREATE TABLE M_PipeSize_B (
   [PPDia_Liquid] DOUBLE,
   [PPDia_Gas] DOUBLE,
   [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE
+  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Dsc_ft] DOUBLE
 );
 CREATE TABLE M_PipeSize_B_up (
   [Series] TEXT COLLATE NOCASE,
