@@ -1,0 +1,106 @@
+using System.Data;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
+using Xunit;
+
+namespace NewVRF.Tests
+{
+    /// <summary>
+    /// The design program's V2 jobs on the sample catalogue (data/VRF_V2.sql): the outdoor unit
+    /// selected for connected indoor units with its capacity from the catalogue's tables, and the
+    /// lists the outdoor and option screens read.
+    /// </summary>
+    public class V2CatalogueTests : System.IDisposable
+    {
+        public V2CatalogueTests()
+        {
+            SampleProject.Open();
+            Utils._Series = enm_Series.V2.ToString();
+            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+        }
+
+        public void Dispose()
+        {
+            SampleProject.Close();
+        }
+
+        /// <summary>
+        /// The V2 sample project's system: two 4-way cassettes asking 5 and 3.5 kW on one outdoor
+        /// unit of type 11, as the outdoor screen hands them to the selection.
+        /// </summary>
+        private static DataRow SampleSystem(out DataTable pdt_Indoor)
+        {
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, Refrigerant, MA_Flag, PercialFlg, PermissionRate, PermissionKind,"
+                + " Connect, Temp_C, Temp_H, ActPLength, HeightDiff, Position) VALUES (1, 'V2', 'OU1', 0, 0, 11, 'R410A', 0, 0, 0, 0, 100, 35, 7, 8, 0, 1)");
+            for (int i = 1; i <= 2; i++)
+            {
+                STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, FutureFlag, MA_Flag, CHFlag,"
+                    + " Temp_C, RHumidity, Temp_H, Req_TC, Req_SC, Req_HC, Level_ID) VALUES (1, 'V2', 21, " + i + ", " + i + ", 'IU" + i + "', 0, 0, 0, 0, 27, 49.2, 20, "
+                    + (i == 1 ? "5" : "3.5") + ", 0, " + (i == 1 ? "5" : "3.5") + ", 0)");
+            }
+            SampleProject.LoadDataSets();
+            UnitConversion uc = new UnitConversion();
+            uc.indoorDatatableUnitChange();
+            uc.OutdoorDatatableUnitChange();
+            pdt_Indoor = Utils._dstIndoor.Tables[0].Copy();
+            return Utils._dstOutdoor.Tables[0].Rows[0];
+        }
+
+        [Fact]
+        public void TheSmallestOutdoorUnitCarryingTheIndoorUnitsIsSelectedWithItsTableCapacity()
+        {
+            DataTable ldt_Indoor;
+            DataRow ldr_Outdoor = SampleSystem(out ldt_Indoor);
+
+            new Outdoor_Capa_Class().OutdoorSystemizedCalc(ldr_Outdoor, ref ldt_Indoor);
+
+            // Both cassettes become V2-4WC-56 (5.6 kW), 11.2 kW on V2-040 (11.2 kW rated): 100 %.
+            Assert.Equal("0", ldr_Outdoor["Outdr_Status"].ToString());
+            Assert.Equal(2501, STC_GLB.Cnvrt_int(0, ldr_Outdoor["Outdr_Model"].ToString()));
+            Assert.Equal(100.0, STC_GLB.Cnvrt_Double(ldr_Outdoor["ActConnect"].ToString()), 1);
+            foreach (DataRow dr in ldt_Indoor.Rows)
+            {
+                Assert.Equal(2012, STC_GLB.Cnvrt_int(0, dr["INDR_Model"].ToString()));
+            }
+            // M_Outdoor_TCCapa at 100 %, indoor 19.5 °C WB, outdoor 35 °C DB, times the pipe factor.
+            Assert.InRange(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_C"].ToString()), 11.0, 11.6);
+            Assert.InRange(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_H"].ToString()), 11.8, 12.6);
+        }
+
+        [Fact]
+        public void TheOutdoorScreenSelectsTheSeriesDefaultConnectionRatio()
+        {
+            // The ratio list as the outdoor screen builds it: whole numbers 50..130 %.
+            DataTable ldt = new DataTable();
+            ldt.Columns.Add("ValueMember", typeof(int));
+            ldt.Columns.Add("DisplayMember", typeof(string));
+            for (int i = 50; i <= 130; i += 10)
+            {
+                ldt.Rows.Add(i, i + "%");
+            }
+            using (System.Windows.Forms.Form frm = new System.Windows.Forms.Form())
+            {
+                System.Windows.Forms.ComboBox cmb = new System.Windows.Forms.ComboBox();
+                frm.Controls.Add(cmb);
+                STC_GLB.mgo_Dba.ConbBoxData(cmb, ldt);
+                CF_Outdoor_New cf = new CF_Outdoor_New();
+                cf.CombPct = cmb;
+
+                cf.set_default_percent();
+
+                // M_Default_Outdoor.Connect of V2.
+                Assert.Equal(100, cmb.SelectedValue);
+            }
+        }
+
+        [Fact]
+        public void TheOptionListReadsTheIndoorTypesModelNames()
+        {
+            DataTable ldt = new DataAccessIF_Class().Get_IndoorTypeList(Utils._Series);
+
+            DataRow[] ldr = ldt.Select("INDR_Type = 21");
+            Assert.Single(ldr);
+            Assert.Equal("4-way cassette", ldr[0]["ModelName_F"].ToString());
+        }
+    }
+}
