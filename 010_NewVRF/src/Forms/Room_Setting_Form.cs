@@ -43,6 +43,15 @@ namespace NewVRF.Forms
             dtg_Room.EditingControlShowing += gCF_Room.CF_RoomSetting_EditingControlShowing;
             dtg_Room.CellValueChanged += gCF_Room.CF_RoomSetting_CellValueChanged;
             dtg_Room.CurrentCellDirtyStateChanged += (s, e) => dtg_Room.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            dtg_Room.CellContentClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && dtg_Room.Columns[e.ColumnIndex].Name == "slct" && dtg_Room.Rows[e.RowIndex].DataBoundItem is DataRowView)
+                {
+                    DataRow dr = ((DataRowView)dtg_Room.Rows[e.RowIndex].DataBoundItem).Row;
+                    dr["slct"] = STC_GLB.Cnvrt_int(0, dr["slct"].ToString()) == 1 ? 0 : 1;
+                    dtg_Room.InvalidateCell(e.ColumnIndex, e.RowIndex);
+                }
+            };
         }
 
         public string Series { get; set; }
@@ -74,10 +83,12 @@ namespace NewVRF.Forms
             gCF_Room.SelColmVisbl = true;
             gCF_Room.RoomIndoor = RoomIndoor;
             gCF_Room.format_RoomDataGridView();
-            // The tick column is bound to the whole-number slct (1 ticked).
+            // The tick column is bound to the whole-number slct (1 ticked); a click turns it over
+            // here, as Mono's check cell does not take a click on an edit-on-enter grid.
             DataGridViewCheckBoxColumn lo_Slct = (DataGridViewCheckBoxColumn)dtg_Room.Columns["slct"];
             lo_Slct.TrueValue = 1;
             lo_Slct.FalseValue = 0;
+            lo_Slct.ReadOnly = true;
             gCF_Room.make_FloorComb();
             gCF_Room.Load_RoomInfo();
             gCF_Room.FloorCombBox_SelectIndexChange();
