@@ -997,7 +997,17 @@ CREATE TABLE M_DRW_Explanatory (
   xIndex INT
 );
 CREATE TABLE M_DRW_Limit (
-  xIndex INT
+  [Series] TEXT COLLATE NOCASE,
+  [Type] TEXT COLLATE NOCASE,
+  [HrFlag] INT,
+  [V3Flag] INT,
+  [GroupNo] INT,
+  [CheckCategory] INT,
+  [CheckKind] INT,
+  [CheckNo] INT,
+  [CheckMethod] INT,
+  [Limit] DOUBLE,
+  [CheckItem] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_DRW_Limit_Exception (
   xIndex INT

@@ -70,7 +70,7 @@ namespace InstDraw.Tests
         {
             OpenSample();
             MDB_Access dba = STC_GLB.mgo_Dba;
-            DataTable outdoor = dba.Get_D_Outdoor();
+            DataTable outdoor = dba.SEL_InstTable_ByParam("D_Outdoor", "");
             DataRow o = outdoor.NewRow();
             o["Series"] = "J"; o["Outdr_Index"] = 1; o["Outdr_Model"] = 101;
             outdoor.Rows.Add(o);

@@ -198,7 +198,8 @@ namespace Inst_Draw.Module
         {
             change_listView_Outdoor(get_Active_ListView(tabControl_Layout), treeView_Unit, dictUnitImage);
 
-            int selectedWiring = tabControl_Wiring.SelectedIndex;
+            // The two tab controls show the same page; Mono deselects both while the wiring pages are made anew.
+            int selectedWiring = tabControl_Layout.SelectedIndex;
             tabControl_Wiring.TabPages.Clear();
             foreach (TabPage layoutPage in tabControl_Layout.TabPages)
             {
@@ -233,7 +234,7 @@ namespace Inst_Draw.Module
                 page.Controls.Add(tree);
                 tabControl_Wiring.TabPages.Add(page);
             }
-            if (selectedWiring >= 0 && selectedWiring < tabControl_Wiring.TabCount) tabControl_Wiring.SelectedIndex = selectedWiring;
+            if (selectedWiring >= 0 && selectedWiring < tabControl_Wiring.TabCount) tabControl_Wiring.SelectedIndex = tabControl_Layout.SelectedIndex = selectedWiring;
         }
         #endregion
 

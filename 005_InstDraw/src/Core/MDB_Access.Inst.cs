@@ -21,7 +21,7 @@ namespace Inst_Draw
             DataTable dt = null;
             try
             {
-                string strQR = "SELECT * FROM [" + ps_Table + "]";
+                string strQR = "SELECT * FROM [" + ps_Table.Trim() + "]";
                 if (!string.IsNullOrEmpty(ps_OrderBy)) strQR += " ORDER BY " + ps_OrderBy;
                 executeSelectQuery(strQR, ref dt);
                 dt.TableName = ps_Table;
@@ -103,7 +103,12 @@ namespace Inst_Draw
         /// <summary>The project's outdoor units (D_Outdoor) by series and outdoor number.</summary>
         public DataTable Get_D_Outdoor()
         {
-            return SEL_InstTable_ByParam("D_Outdoor", "Series, Outdr_Index");
+            // With its outdoor type's heat recovery and V3 flags and message number, which the layout check reads.
+            DataTable dt = null;
+            executeSelectQuery("SELECT D_Outdoor.*, M_OutdrType.HrFlag, M_OutdrType.V3Flag, M_OutdrType.Msg_No FROM D_Outdoor LEFT JOIN M_OutdrType"
+                + " ON M_OutdrType.OutDR_Type = D_Outdoor.Outdr_Type ORDER BY D_Outdoor.Series, D_Outdoor.Outdr_Index", ref dt);
+            dt.TableName = "D_Outdoor";
+            return dt;
         }
 
         /// <summary>The project's indoor units (D_Indoor) by series, outdoor number and indoor number.</summary>
@@ -140,7 +145,7 @@ namespace Inst_Draw
                     where.Add("[" + ps_Columns[i] + "] = ?");
                     cmd.Parameters.AddWithValue("@" + ps_Columns[i], ps_Values[i]);
                 }
-                string strQR = "SELECT * FROM [" + ps_Table + "]";
+                string strQR = "SELECT * FROM [" + ps_Table.Trim() + "]";
                 if (where.Count > 0) strQR += " WHERE " + string.Join(" AND ", where.ToArray());
                 if (!string.IsNullOrEmpty(ps_OrderBy)) strQR += " ORDER BY " + ps_OrderBy;
                 cmd.CommandText = strQR;
