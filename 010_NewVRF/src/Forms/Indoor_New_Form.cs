@@ -644,6 +644,8 @@ namespace NewVRF.Forms
 					gCF_Indoor_New.set_AirFlowDefault();
 				}
 				make_ModelComb();
+				// The remote controllers the type takes, as the other indoor dialogs list them.
+				new DataAccessIF_Class().Make_RCCombBox_DidtZone(combRC, new string[] { Utils._Series, gi_INDR_Type.ToString(), "0" }, false);
 			}
 		}
 
