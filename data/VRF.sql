@@ -475,7 +475,11 @@ CREATE TABLE D_Powerline (
   [ItemIndex] INT,
   [Kind] INT,
   [BoardIndex] INT,
-  [BreakerIndex] INT
+  [BreakerIndex] INT,
+  [Series] TEXT COLLATE NOCASE,
+  [OutdoorIndex] INT,
+  [UnitInfo1] INT,
+  [UnitInfo2] INT
 );
 CREATE TABLE D_Preference (
   [xIndex] INT,

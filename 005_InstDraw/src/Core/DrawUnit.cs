@@ -363,6 +363,8 @@ namespace Inst_Draw.Module
             Common._DrawItem item = NewUnitItem(c, kind, unitIndex, pi_Width);
             item.Series = series;
             item.Outdoor_Index = outdoorIndex;
+            // The layout check finds a placed indoor unit's D_Indoor row by its UnitInfo1.
+            if (kind == (int)enum_Draw_Kind.Indoor) item.UnitInfo1 = unitIndex;
             item.sValue3 = node.Text;
             if (model != null)
             {

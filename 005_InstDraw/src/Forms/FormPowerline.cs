@@ -169,6 +169,11 @@ namespace Inst_Draw.Forms
                 line["Kind"] = kind;
                 line["BoardIndex"] = boardIndex;
                 line["BreakerIndex"] = breakerIndex;
+                // The unit's system and number, by which the layout check finds its power line.
+                line["Series"] = row["Series"];
+                line["OutdoorIndex"] = row["Outdoor_Index"];
+                line["UnitInfo1"] = row["UnitInfo1"];
+                line["UnitInfo2"] = row["UnitInfo2"];
                 lines.Rows.Add(line);
             }
             End(DialogResult.OK);
