@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Inst_Draw;
@@ -103,6 +105,31 @@ namespace InstDraw.Tests
             iTextSharp.text.pdf.PdfReader pdf = new iTextSharp.text.pdf.PdfReader(Path.Combine(dir, OutputReport.PdfFileName));
             Assert.Equal(1, pdf.NumberOfPages);
             pdf.Close();
+        }
+    
+        [Fact]
+        public void TheLayoutListTellsTheCheckWhenASystemsUnitsAreAllPlaced()
+        {
+            OpenSample();
+            SampleProject();
+            TabControl tabs = new TabControl();
+            TreeView tree = new TreeView();
+            Dictionary<string, int> dictUnitImage = new Dictionary<string, int>();
+            DrawUnit drawUnit = new DrawUnit();
+            drawUnit.initialize_tabControl_Layout(tabs, new ImageList(), dictUnitImage);
+            tabs.SelectedIndex = 0;
+            ListViewItem system = drawUnit.get_Active_ListView(tabs).Items[0];
+            // The check reads the item's text as "series|outdoor index" and runs only on a system whose units are all placed.
+            Assert.Equal("J|1", system.Text);
+            object check = FormatterServices.GetUninitializedObject(typeof(Inst_Draw.Module.CheckPipingWiring));
+            MethodInfo allPlaced = check.GetType().GetMethod("IsDispositionCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.False((bool)allPlaced.Invoke(check, new object[] { system }));
+
+            drawUnit.change_listView_Outdoor(drawUnit.get_Active_ListView(tabs), tree, dictUnitImage);
+            drawUnit.TreeViewItem2DrawItem(new Point(100, 100), tree.Nodes[0], 32, new Dictionary<string, Image>());
+            drawUnit.TreeViewItem2DrawItem(new Point(100, 200), tree.Nodes[0].Nodes[0], 32, new Dictionary<string, Image>());
+            drawUnit.refreah_tabControl_Layout(tabs, tree, new TabControl(), dictUnitImage);
+            Assert.True((bool)allPlaced.Invoke(check, new object[] { system }));
         }
     }
 }
