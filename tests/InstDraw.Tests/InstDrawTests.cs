@@ -106,7 +106,7 @@ namespace InstDraw.Tests
             Assert.Equal(1, pdf.NumberOfPages);
             pdf.Close();
         }
-    
+
         [Fact]
         public void TheLayoutListTellsTheCheckWhenASystemsUnitsAreAllPlaced()
         {
