@@ -1,5 +1,6 @@
 // Stand-in for Microsoft Jet OLE DB (System.Data.OleDb): hands on to SQLite through Mono.Data.Sqlite.
 // Only the members the suite's code calls.
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -32,6 +33,10 @@ namespace System.Data.OleDb
                 using (SqliteCommand cmd = SelectCommand.CreateSqliteCommand())
                 using (SqliteDataAdapter adapter = new SqliteDataAdapter(cmd))
                 {
+                    if (dataTable.Columns.Count == 0 && Regex.IsMatch(SelectCommand.CommandText, @"^\s*SELECT\s+\*\s+FROM\b.*\sJOIN\s", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+                    {
+                        return FillJoin(cmd, dataTable);
+                    }
                     return adapter.Fill(dataTable);
                 }
             }
@@ -41,6 +46,35 @@ namespace System.Data.OleDb
                 {
                     connection.Close();
                 }
+            }
+        }
+
+        /// <summary>
+        /// The rows of a "SELECT * FROM ... JOIN ..." into a new table: as Jet does, a column name
+        /// that several of the joined tables give is named "Table.Column" (D_DrawItem.Layer,
+        /// D_DrawText.Layer).
+        /// </summary>
+        private static int FillJoin(SqliteCommand cmd, DataTable dataTable)
+        {
+            using (SqliteDataReader reader = cmd.ExecuteReader())
+            {
+                DataTable schema = reader.GetSchemaTable();
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    string name = reader.GetName(i);
+                    int same = 0;
+                    for (int j = 0; j < reader.FieldCount; j++) if (string.Equals(reader.GetName(j), name, StringComparison.OrdinalIgnoreCase)) same++;
+                    dataTable.Columns.Add(same > 1 ? schema.Rows[i]["BaseTableName"] + "." + name : name, reader.GetFieldType(i));
+                }
+                int rows = 0;
+                object[] values = new object[reader.FieldCount];
+                while (reader.Read())
+                {
+                    reader.GetValues(values);
+                    dataTable.LoadDataRow(values, true);
+                    rows++;
+                }
+                return rows;
             }
         }
 
