@@ -60,6 +60,8 @@ public partial class SN_Outdoor_New_Form : Form
 			text = ((DataRowView)this.comb_RC.SelectedItem)["ValueMember"].ToString();
 		}
 		Utils._dtRowIndoor["RC1_Type"] = text;
+		// An SN indoor unit has one remote controller; RC2_Type 0 is none (the project load reads it).
+		Utils._dtRowIndoor["RC2_Type"] = 0;
 		this.gi_RC1 = STC_GLB.Cnvrt_int(0, text);
 		
 		Utils._dtRowIndoor["INDR_UName"] = this.txt_Name_Indr.Text;
