@@ -17,12 +17,12 @@ namespace NewVRF.Forms
     public class AHU_Graph_Form : Form
     {
         private Chart chart1 = new Chart { Dock = DockStyle.Fill };
-        private Button button1 = new Button { Text = "Close", Dock = DockStyle.Bottom, Height = 28, DialogResult = DialogResult.Cancel };
+        private Button button1 = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60205), Dock = DockStyle.Bottom, Height = 28, DialogResult = DialogResult.Cancel };
 
         public AHU_Graph_Form()
         {
             ClientSize = new Size(640, 440);
-            Text = "AHU";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60115);
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             CancelButton = button1;
@@ -36,8 +36,8 @@ namespace NewVRF.Forms
         private void AHU_Graph_Form_Load(object sender, EventArgs e)
         {
             ChartArea area = new ChartArea("Capacity");
-            area.AxisX.Title = "Outdoor temperature (°C)";
-            area.AxisY.Title = "Capacity (kW)";
+            area.AxisX.Title = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(127) + " (" + Utils._Unit_temp[0] + ")";
+            area.AxisY.Title = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(136) + " (kW)";
             chart1.ChartAreas.Add(area);
             chart1.Legends.Add(new Legend("Legend"));
 
@@ -52,8 +52,8 @@ namespace NewVRF.Forms
             {
                 string ls_Indoor = dr["INDR_Model"].ToString();
                 string ls_Name = STC_GLB.mgo_Dba.Get_IndoorModelName(ls_Indoor, STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
-                Series lo_Cool = new Series((ls_Name != "" ? ls_Name : ls_Indoor) + " cooling") { ChartType = SeriesChartType.Line, ChartArea = "Capacity", BorderWidth = 2 };
-                Series lo_Heat = new Series((ls_Name != "" ? ls_Name : ls_Indoor) + " heating") { ChartType = SeriesChartType.Line, ChartArea = "Capacity", BorderWidth = 2, BorderDashStyle = ChartDashStyle.Dash };
+                Series lo_Cool = new Series((ls_Name != "" ? ls_Name : ls_Indoor) + " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(6)) { ChartType = SeriesChartType.Line, ChartArea = "Capacity", BorderWidth = 2 };
+                Series lo_Heat = new Series((ls_Name != "" ? ls_Name : ls_Indoor) + " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7)) { ChartType = SeriesChartType.Line, ChartArea = "Capacity", BorderWidth = 2, BorderDashStyle = ChartDashStyle.Dash };
                 for (int li_Out = -20; li_Out <= 50; li_Out += 5)
                 {
                     double ld_TC, ld_SC, ld_HC;

@@ -23,7 +23,7 @@ namespace NewVRF.Forms
 
         public Floor_Setting_Form() : base(new Size(520, 356))
         {
-            Text = STC_GLB.mgo_Dba.Get_Language(1002) != "" ? STC_GLB.mgo_Dba.Get_Language(1002) : "Floor";
+            Text = STC_GLB.mgo_Dba.Get_Language(1002);
             Controls.Add(dtg_Floor);
             Load += Floor_Setting_Form_Load;
         }
@@ -52,11 +52,11 @@ namespace NewVRF.Forms
             dtg_Floor.Columns["FloorIndex"].Visible = false;
             dtg_Floor.Columns["LowestUnder"].Visible = gb_r32;
             string ls_Unit = Utils.Get_stringUnit(5, STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Length"].ToString()));
-            dtg_Floor.Columns["FloorName"].HeaderText = "Floor";
+            dtg_Floor.Columns["FloorName"].HeaderText = STC_GLB.mgo_Dba.Get_Language(60080);
             dtg_Floor.Columns["FloorName"].Width = 160;
-            dtg_Floor.Columns["Ceilling_Height"].HeaderText = "Ceiling height (" + ls_Unit + ")";
-            dtg_Floor.Columns["Floor_Height"].HeaderText = "Floor height (" + ls_Unit + ")";
-            dtg_Floor.Columns["LowestUnder"].HeaderText = "Lowest underground";
+            dtg_Floor.Columns["Ceilling_Height"].HeaderText = STC_GLB.mgo_Dba.Get_Language(3590) + " (" + ls_Unit + ")";
+            dtg_Floor.Columns["Floor_Height"].HeaderText = STC_GLB.mgo_Dba.Get_Language(68005) + " (" + ls_Unit + ")";
+            dtg_Floor.Columns["LowestUnder"].HeaderText = STC_GLB.mgo_Dba.Get_Language(7025);
         }
 
         protected override bool Apply()

@@ -16,15 +16,15 @@ namespace NewVRF.Forms
     /// </summary>
     public class Make_Header_Form : OKCancel_Form
     {
-        private RadioButton rdo_Brand = new RadioButton { Text = "Brand header", Location = new Point(12, 12), AutoSize = true };
-        private RadioButton rdo_Blank = new RadioButton { Text = "Blank header", Location = new Point(200, 12), AutoSize = true };
+        private RadioButton rdo_Brand = new RadioButton { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7014), Location = new Point(12, 12), AutoSize = true };
+        private RadioButton rdo_Blank = new RadioButton { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7015), Location = new Point(200, 12), AutoSize = true };
         private RichTextBox rtb_Header = new RichTextBox { Location = new Point(12, 44), Size = new Size(456, 200), ReadOnly = true };
         private CommonModule CM = new CommonModule();
         private int gi_Brand;
 
         public Make_Header_Form() : base(new Size(480, 300))
         {
-            Text = "Header";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7016);
             Controls.AddRange(new Control[] { rdo_Brand, rdo_Blank, rtb_Header });
             gi_Brand = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
             Load += (s, e) =>

@@ -10,8 +10,8 @@ namespace NewVRF.Forms
     /// </summary>
     public class OKCancel_Form : Form
     {
-        protected Button btn_OK = new Button { Text = "OK", Size = new Size(86, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, Name = "btn_OK" };
-        protected Button btn_Cancel = new Button { Text = "Cancel", Size = new Size(86, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.Cancel, Name = "btn_Cancel" };
+        protected Button btn_OK = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60156), Size = new Size(86, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, Name = "btn_OK" };
+        protected Button btn_Cancel = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60111), Size = new Size(86, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.Cancel, Name = "btn_Cancel" };
 
         public OKCancel_Form() : this(new Size(420, 300)) { }
 

@@ -15,8 +15,8 @@ namespace NewVRF.Forms
     /// </summary>
     public class Parcial_Form : OKCancel_Form
     {
-        private RadioButton rdo_Outdoor = new RadioButton { Text = "Outdoor unit", Location = new Point(12, 12), AutoSize = true };
-        private RadioButton rdo_Indoor = new RadioButton { Text = "Indoor units", Location = new Point(12, 72), AutoSize = true };
+        private RadioButton rdo_Outdoor = new RadioButton { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(28), Location = new Point(12, 12), AutoSize = true };
+        private RadioButton rdo_Indoor = new RadioButton { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60188), Location = new Point(12, 72), AutoSize = true };
         private NumericUpDown num_C = new NumericUpDown { Location = new Point(140, 40), Width = 60, Maximum = 100 };
         private NumericUpDown num_H = new NumericUpDown { Location = new Point(300, 40), Width = 60, Maximum = 100 };
         private NumericUpDown num_IndrC = new NumericUpDown { Location = new Point(140, 100), Width = 60, Maximum = 100 };
@@ -25,15 +25,15 @@ namespace NewVRF.Forms
 
         public Parcial_Form() : base(new Size(480, 380))
         {
-            Text = "Partial load";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60145);
             Controls.AddRange(new Control[] { rdo_Outdoor, rdo_Indoor, num_C, num_H, num_IndrC, num_IndrH, lst_Indoor });
             string ls_Pct = Utils.Get_stringUnit(15, 0, 0);
-            AddLabel("Cooling", 70, 40);
-            AddLabel("Heating", 230, 40);
+            AddLabel(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(6), 70, 40);
+            AddLabel(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7), 230, 40);
             AddLabel(ls_Pct, 204, 40);
             AddLabel(ls_Pct, 364, 40);
-            AddLabel("Cooling", 70, 100);
-            AddLabel("Heating", 230, 100);
+            AddLabel(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(6), 70, 100);
+            AddLabel(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7), 230, 100);
             AddLabel(ls_Pct, 204, 100);
             AddLabel(ls_Pct, 364, 100);
             rdo_Outdoor.CheckedChanged += (s, e) => Enable_Controls();

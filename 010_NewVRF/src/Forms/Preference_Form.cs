@@ -21,22 +21,24 @@ namespace NewVRF.Forms
         /// <summary>The unit items of tab 0, as enm_Preference / Utils._strPref number them.</summary>
         private static readonly int[] gi_UnitPrefs = { 3, 4, 5, 6, 7, 8, 9, 10, 12 };
         private TabControl tabControl1 = new TabControl { Location = new Point(8, 8), Size = new Size(404, 340) };
-        private GroupBox groupBox1 = new GroupBox { Text = "Units", Location = new Point(8, 40), Size = new Size(380, 260) };
+        private GroupBox groupBox1 = new GroupBox { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7001), Location = new Point(8, 40), Size = new Size(380, 260) };
         private ComboBox comb_Language = new ComboBox { Location = new Point(140, 10), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
         private ComboBox[] comb_Unit = new ComboBox[gi_UnitPrefs.Length];
         private static readonly string[] gs_Kinds = { "Indoor", "Outdoor", "OAU", "DX", "AHU", "FutureUnit" };
         private TextBox[] txt_Name = new TextBox[gs_Kinds.Length];
+        /// <summary>The language rows of the kinds' labels.</summary>
+        private static readonly int[] gi_KindMsgs = { 478, 30, 60112, 60049, 60115, 60114 };
         private CheckBox[] chk_Use = new CheckBox[gs_Kinds.Length];
         private ComboBox comb_District = new ComboBox { Location = new Point(100, 16), Width = 260, DropDownStyle = ComboBoxStyle.DropDownList };
 
         public Preference_Form() : base(new Size(420, 390))
         {
-            Text = "Preference";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(68003);
             Controls.Add(tabControl1);
-            TabPage tab0 = new TabPage("Units"), tab1 = new TabPage("Names"), tab2 = new TabPage("District");
+            TabPage tab0 = new TabPage(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7001)), tab1 = new TabPage(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7002)), tab2 = new TabPage(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(464));
             tabControl1.TabPages.AddRange(new TabPage[] { tab0, tab1, tab2 });
 
-            tab0.Controls.Add(new Label { Text = "Language", Location = new Point(12, 13), AutoSize = true });
+            tab0.Controls.Add(new Label { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7003), Location = new Point(12, 13), AutoSize = true });
             tab0.Controls.Add(comb_Language);
             tab0.Controls.Add(groupBox1);
             for (int i = 0; i < gi_UnitPrefs.Length; i++)
@@ -52,17 +54,17 @@ namespace NewVRF.Forms
 
             for (int i = 0; i < gs_Kinds.Length; i++)
             {
-                tab1.Controls.Add(new Label { Text = gs_Kinds[i], Location = new Point(12, 15 + i * 30), AutoSize = true });
+                tab1.Controls.Add(new Label { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(gi_KindMsgs[i]), Location = new Point(12, 15 + i * 30), AutoSize = true });
                 txt_Name[i] = new TextBox { Location = new Point(100, 12 + i * 30), Width = 120, MaxLength = 10 };
                 tab1.Controls.Add(txt_Name[i]);
                 if (i >= 2)
                 {
-                    chk_Use[i] = new CheckBox { Text = "Use", Location = new Point(240, 12 + i * 30), AutoSize = true };
+                    chk_Use[i] = new CheckBox { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7004), Location = new Point(240, 12 + i * 30), AutoSize = true };
                     tab1.Controls.Add(chk_Use[i]);
                 }
             }
 
-            tab2.Controls.Add(new Label { Text = "District", Location = new Point(12, 19), AutoSize = true });
+            tab2.Controls.Add(new Label { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(464), Location = new Point(12, 19), AutoSize = true });
             tab2.Controls.Add(comb_District);
             Load += Preference_Form_Load;
         }

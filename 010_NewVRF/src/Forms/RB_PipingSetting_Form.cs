@@ -30,7 +30,7 @@ namespace NewVRF.Forms
         protected RB_PipingSetting_Form(int pi_Kind, int pi_PortNos, RBPipeUnit p_RbUnit, int pi_ConnectedIndrNumber)
             : base(new Size(360, 80 + 28 * Math.Max(1, pi_ConnectedIndrNumber)))
         {
-            Text = "RB " + pi_PortNos + " ports";
+            Text = string.Format(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7037), pi_PortNos);
             gi_PortNos = pi_PortNos;
             g_RbUnit = p_RbUnit;
             gi_IndrNos = Math.Max(0, pi_ConnectedIndrNumber);
@@ -80,7 +80,7 @@ namespace NewVRF.Forms
                 {
                     if (p < 0 || p >= gi_PortNos || li_Used[p]++ > 0)
                     {
-                        lbl_Message.Text = "Port " + (p + 1) + " is taken twice.";
+                        lbl_Message.Text = string.Format(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7038), p + 1);
                         return false;
                     }
                 }

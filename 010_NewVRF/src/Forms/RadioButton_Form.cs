@@ -20,7 +20,7 @@ namespace NewVRF.Forms
 
         public RadioButton_Form(int pi_Kind) : base(new Size(300, 170))
         {
-            Text = "RB";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7030);
             label1 = AddLabel("", 12, 12, 276);
             for (int i = 0; i < gi_Ports.Length; i++)
             {

@@ -36,9 +36,6 @@ namespace NewVRF.Forms
     /// </summary>
     public class Report_Panel : Panel
     {
-        /// <summary>CF_Report's report numbers 1..7, in the order of the kind list.</summary>
-        private static readonly string[] gs_Kinds = { "Material list", "Indoor units", "Outdoor units", "Options", "Controllers", "User options", "User options (outdoor unit)" };
-
         private CF_Report gCF_Report = new CF_Report();
         private Label lbl_Project = new Label { Location = new Point(8, 8), AutoSize = true, Font = new Font("Arial", 11.25F, FontStyle.Bold) };
         private Label lbl_MngNo = new Label { Location = new Point(8, 32), AutoSize = true };
@@ -49,10 +46,10 @@ namespace NewVRF.Forms
         public Report_Panel()
         {
             Controls.AddRange(new Control[] { lbl_Project, lbl_MngNo, evviren_ListView1, comb_Report, dtg_Report });
-            for (int i = 0; i < gs_Kinds.Length; i++)
+            // CF_Report's report numbers 1..7, in the order of the kind list.
+            for (int i = 0; i < 7; i++)
             {
-                string ls_Text = STC_GLB.mgo_Dba.Get_Language((int)enm_DispNo.Report_Form, 1, 1, i + 1);
-                comb_Report.Items.Add(ls_Text != "" ? ls_Text : gs_Kinds[i]);
+                comb_Report.Items.Add(STC_GLB.mgo_Dba.Get_Language((int)enm_DispNo.Report_Form, 1, 1, i + 1));
             }
             gCF_Report.DataGridViewEX = dtg_Report;
             gCF_Report.Evviren_ListView = evviren_ListView1;

@@ -21,18 +21,18 @@ namespace NewVRF.Forms
     {
         private CF_RoomSetting gCF_Room = new CF_RoomSetting();
         private ComboBox comb_Floor = new ComboBox { Location = new Point(60, 10), Width = 180, DropDownStyle = ComboBoxStyle.DropDownList };
-        private Button btn_Floor = new Button { Text = "Floor...", Location = new Point(250, 9), Size = new Size(80, 24) };
-        private Button btn_AddRoom = new Button { Text = "Add room", Location = new Point(340, 9), Size = new Size(90, 24) };
-        private Button btn_Remove = new Button { Text = "Remove room", Location = new Point(440, 9), Size = new Size(100, 24) };
+        private Button btn_Floor = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7026), Location = new Point(250, 9), Size = new Size(80, 24) };
+        private Button btn_AddRoom = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7027), Location = new Point(340, 9), Size = new Size(90, 24) };
+        private Button btn_Remove = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7028), Location = new Point(440, 9), Size = new Size(100, 24) };
         private DataGridViewEx dtg_Room = new DataGridViewEx { Location = new Point(8, 40), Size = new Size(864, 380), AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
-        private CheckBox chk_Temp = new CheckBox { Text = "Room temperature to the indoor unit", Location = new Point(12, 432), AutoSize = true, Checked = true };
+        private CheckBox chk_Temp = new CheckBox { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7029), Location = new Point(12, 432), AutoSize = true, Checked = true };
 
         public Room_Setting_Form() : base(new Size(880, 470))
         {
-            Text = "Room";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(228);
             tempChkBx = true;
             Controls.AddRange(new Control[] { comb_Floor, btn_Floor, btn_AddRoom, btn_Remove, dtg_Room, chk_Temp });
-            AddLabel("Floor", 12, 10);
+            AddLabel(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60080), 12, 10);
             RoomTemp = new string[] { "", "", "" };
             Load += Room_Setting_Form_Load;
             comb_Floor.SelectedIndexChanged += (s, e) => gCF_Room.FloorCombBox_SelectIndexChange();

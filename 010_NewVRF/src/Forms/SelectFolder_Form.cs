@@ -19,7 +19,7 @@ namespace NewVRF.Forms
 
         public SelectFolder_Form()
         {
-            Text = "Folder";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7031);
             Controls.Add(treeView1);
             Load += SelectFolder_Form_Load;
         }

@@ -26,15 +26,15 @@ namespace NewVRF.Forms
         private DataGridView dtg_List = new DataGridView { Location = new Point(12, 40), Size = new Size(656, 250), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
         private NumericUpDown[] num_Key = new NumericUpDown[4];
         private TextBox txt_Msg = new TextBox { Location = new Point(12, 330), Width = 400 };
-        private CheckBox chk_Mandatory = new CheckBox { Text = "Mandatory", Location = new Point(420, 330), AutoSize = true };
-        private CheckBox chk_Discon = new CheckBox { Text = "Discontinued", Location = new Point(520, 330), AutoSize = true };
-        private Button btn_Set = new Button { Text = "Set", Location = new Point(12, 360), Size = new Size(86, 26) };
+        private CheckBox chk_Mandatory = new CheckBox { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7017), Location = new Point(420, 330), AutoSize = true };
+        private CheckBox chk_Discon = new CheckBox { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7018), Location = new Point(520, 330), AutoSize = true };
+        private Button btn_Set = new Button { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(60194), Location = new Point(12, 360), Size = new Size(86, 26) };
 
         public UserOption_Form(int pi_Kind) : base(new Size(680, 440))
         {
             gi_Cumpany = (pi_Kind - 1) * 10 + 1;
-            Text = "User option " + pi_Kind;
-            comb_Kind.Items.AddRange(new object[] { "Middle group", "Small group", "Option" });
+            Text = string.Format(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7019), pi_Kind);
+            comb_Kind.Items.AddRange(new object[] { ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7020), ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7021), ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(38) });
             Controls.AddRange(new Control[] { comb_Kind, dtg_List, txt_Msg, chk_Mandatory, chk_Discon, btn_Set });
             for (int i = 0; i < num_Key.Length; i++)
             {

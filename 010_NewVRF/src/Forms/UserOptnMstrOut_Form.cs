@@ -13,14 +13,14 @@ namespace NewVRF.Forms
     /// </summary>
     public class UserOptnMstrOut_Form : OKCancel_Form
     {
-        private RadioButton rdo_Own = new RadioButton { Text = "User option 1", Location = new Point(12, 12), AutoSize = true, Checked = true };
-        private RadioButton rdo_Other = new RadioButton { Text = "User option 2", Location = new Point(200, 12), AutoSize = true };
+        private RadioButton rdo_Own = new RadioButton { Text = string.Format(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7019), 1), Location = new Point(12, 12), AutoSize = true, Checked = true };
+        private RadioButton rdo_Other = new RadioButton { Text = string.Format(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7019), 2), Location = new Point(200, 12), AutoSize = true };
         private TextBox txt_File = new TextBox { Location = new Point(12, 44), Width = 360 };
         private Button btn_File = new Button { Text = "...", Location = new Point(380, 43), Size = new Size(28, 22) };
 
         public UserOptnMstrOut_Form() : base(new Size(420, 120))
         {
-            Text = "User option output";
+            Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7024);
             Controls.AddRange(new Control[] { rdo_Own, rdo_Other, txt_File, btn_File });
             btn_File.Click += (s, e) =>
             {
