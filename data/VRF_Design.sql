@@ -86,3 +86,7 @@ INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, Unit
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 8, 12, 60274, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 8, 13, 7046, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 8, 14, 7047, 0, 0);
+-- M_Digit_MaxMin: the piping screen's pipe length box (PipeLength_Form, display 3, group 2, item 1)
+-- in metres and in feet.
+INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
+ (3, 2, 1, 0, -1, 300, 0), (3, 2, 1, 1, -1, 980, 0);
