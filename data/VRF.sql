@@ -319,7 +319,12 @@ CREATE TABLE D_IndoorPipe (
 );
 CREATE TABLE D_IndoorPipe_DX (
   [Series] TEXT COLLATE NOCASE,
-  [Outdr_Index] INT
+  [Outdr_Index] INT,
+  [CnectOrder] INT,
+  [Plength_1] DOUBLE,
+  [Plength_2] DOUBLE,
+  [Plength_3] DOUBLE,
+  [Plength_4] DOUBLE
 );
 CREATE TABLE D_IndoorRBPipe (
   [Series] TEXT COLLATE NOCASE

@@ -64,7 +64,9 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (7045, 'Apply');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7046, 'DX kit (indoor unit)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7047, 'DX kit (outdoor unit)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7048, 'Import from Excel');
--- M_Language_Map: the report kinds (display 6, kind 1, group 1, CF_Report's report numbers).
+-- M_Language_Map: the report screen's title (display 6, kind 0) and its kinds (kind 1, group 1, CF_Report's
+-- report numbers).
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 0, 1, 1, 60083, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 1, 1, 1, 7041, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 1, 1, 2, 60188, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 1, 1, 3, 60197, 0, 0);
