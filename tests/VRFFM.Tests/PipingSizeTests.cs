@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Text.RegularExpressions;
+using NewVRF;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
+using Utils = NewVRF.Utils;
+using Xunit;
+
+namespace VRFFM.Tests
+{
+    /// <summary>
+    /// The F/M piping of the FM sample project (001_DesignSimulator/sample/FM_Sample_Project.fgl) on the
+    /// sample catalogue, as FM_Piping_Form draws it: its connection rows put both wall mounted units
+    /// (class 25 and 35) on one master box of two ports (FM_BranchInfo), which is BB-102 on the
+    /// 9.52 x 15.88 mm pipe of their total class (DrawPiping.Make_Header_PipeDia, M_Header / M_PipeSize_C).
+    /// </summary>
+    public class PipingSizeTests : IDisposable
+    {
+        private readonly string copy;
+
+        public PipingSizeTests()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            DataSet pref = new DataSet();
+            pref.ReadXml(Path.Combine(dir, "Preference.xml"));
+            Utils._dtPrefernce = pref.Tables[0].Copy();
+            copy = Path.Combine(Path.GetTempPath(), "VRFFM.Tests_" + Guid.NewGuid().ToString("N") + ".mdb");
+            File.Copy(Path.Combine(dir, "VRF_EU.mdb"), copy);
+            STC_GLB.mgo_Dba.MDB_Close();
+            STC_GLB.mgo_Ini.mgs_Access = copy;
+            Utils._Series = "FM";
+        }
+
+        public void Dispose()
+        {
+            STC_GLB.mgo_Dba.MDB_Close();
+            File.Delete(copy);
+        }
+
+        /// <summary>The table of the sample project's part (each part is one XML document of the file).</summary>
+        private static DataTable SampleTable(string name)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            string text = File.ReadAllText(Path.Combine(dir, "001_DesignSimulator", "sample", "FM_Sample_Project.fgl"));
+            foreach (string part in Regex.Split(text, @"(?=<\?xml )"))
+            {
+                if (!part.Contains("<" + name + ">")) continue;
+                DataSet ds = new DataSet();
+                ds.ReadXml(new StringReader(part));
+                return ds.Tables[name];
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheUnitsHangOnTheMasterBoxOfItsTotalClassPipe()
+        {
+            DataTable indoor = SampleTable("D_Indoor");
+            indoor.Columns.Add("xModel");
+            DataView indoors = new DataView(indoor, "", "CnectOrder", DataViewRowState.CurrentRows);
+            FM_BranchInfo branch = new FM_BranchInfo();
+            branch.dtViwIndoor = indoors;
+            branch.dtViwConnect = new DataView(SampleTable("D_ConnectInfo"));
+            int[] boxType;
+            List<_IndrInfo[]> boxes;
+
+            Assert.Equal(1, branch.Make_FMConectInfo2BranchInfo(out boxType, out boxes));
+            Assert.Equal(2, boxType[0]);
+            Assert.Equal("2", boxes[0][0].INDR_Index);
+            Assert.Equal("1", boxes[0][1].INDR_Index);
+
+            DataTable outdoor = SampleTable("D_Outdoor");
+            outdoor.Columns.Add("OutDR_Type");
+            outdoor.Rows[0]["OutDR_Type"] = outdoor.Rows[0]["Outdr_Type"];
+            Utils._dtRowOutdoor = outdoor.Rows[0];
+            // The main pipe's sizes that bound the box pipe, as the piping screen reads them first.
+            new CommonModule().get_PipeDiaOfPipeB("FM", outdoor.Rows[0]["Outdr_Model"].ToString(), 0);
+            DrawPiping draw = new DrawPiping();
+            draw.Series = "FM";
+            _PipeDia box = draw.Make_Header_PipeDia(100 + boxType[0], 25 + 35);
+            Assert.Equal("BB-102", box.SP_Model);
+            Assert.Equal("9.52", box.Dia_Liquid);
+            Assert.Equal("15.88", box.Dia_Gas);
+        }
+    }
+}
