@@ -103,7 +103,8 @@ namespace NewVRF
 
         /// <summary>
         /// Inserts every row of p_Tbl into ps_Table. With a Series, that series' rows are removed
-        /// from ps_Table first, so the table then holds the given rows for it.
+        /// from ps_Table first, so the table then holds the given rows for it; an empty Series (a
+        /// whole project read from its file) removes the rows of every series, null none.
         /// </summary>
         private int insertRows(string ps_Table, string ps_Series, DataTable p_Tbl)
         {
@@ -112,7 +113,7 @@ namespace NewVRF
             {
                 return 0;
             }
-            if (ps_Series != null && ps_Series != "")
+            if (ps_Series != null)
             {
                 if (deleteRows(ps_Table, new string[] { "Series" }, ps_Series) < 0)
                 {
@@ -153,25 +154,25 @@ namespace NewVRF
 
         public int Ins_D_DXK_CnctUnt(string ps_Series, DataTable p_dtTbl) { return insertRows("D_DXK_CnctUnt", ps_Series, p_dtTbl); }
 
-        public int Ins_Controllers(DataTable p_dtTbl) { return insertRows("D_Controllers", "", p_dtTbl); }
+        public int Ins_Controllers(DataTable p_dtTbl) { return insertRows("D_Controllers", null, p_dtTbl); }
 
-        public int Ins_D_Est_Header_Footer(DataTable p_dtTbl) { return insertRows("D_Est_Header_Footer", "", p_dtTbl); }
+        public int Ins_D_Est_Header_Footer(DataTable p_dtTbl) { return insertRows("D_Est_Header_Footer", null, p_dtTbl); }
 
-        public int Ins_D_Floor(DataTable p_dtTbl) { return insertRows("D_Floor", "", p_dtTbl); }
+        public int Ins_D_Floor(DataTable p_dtTbl) { return insertRows("D_Floor", null, p_dtTbl); }
 
-        public int Ins_D_Room(DataTable p_dtTbl) { return insertRows("D_Room", "", p_dtTbl); }
+        public int Ins_D_Room(DataTable p_dtTbl) { return insertRows("D_Room", null, p_dtTbl); }
 
-        public int Ins_D_RoomIndoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", "", p_dtTbl); }
+        public int Ins_D_RoomIndoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", null, p_dtTbl); }
 
-        public int Ins_D_RoomIndoor_Indoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", "", p_dtTbl); }
+        public int Ins_D_RoomIndoor_Indoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", null, p_dtTbl); }
 
-        public int Ins_D_UpdateInfo(DataTable p_dtTbl) { return insertRows("D_Update", "", p_dtTbl); }
+        public int Ins_D_UpdateInfo(DataTable p_dtTbl) { return insertRows("D_Update", null, p_dtTbl); }
 
-        public int Ins_Project(DataTable p_dtTbl) { return insertRows("D_Project", "", p_dtTbl); }
+        public int Ins_Project(DataTable p_dtTbl) { return insertRows("D_Project", null, p_dtTbl); }
 
-        public int Ins_Language(DataTable p_dtTbl) { return insertRows("M_Language", "", p_dtTbl); }
+        public int Ins_Language(DataTable p_dtTbl) { return insertRows("M_Language", null, p_dtTbl); }
 
-        public int Ins_M_DXK_CnctUnt(DataTable p_dtTbl) { return insertRows("M_DXK_CnctUnt", "", p_dtTbl); }
+        public int Ins_M_DXK_CnctUnt(DataTable p_dtTbl) { return insertRows("M_DXK_CnctUnt", null, p_dtTbl); }
 
         public int Ins_D_Est_Out_PWD(DataRow p_dtRow) { return insertRow("D_Est_Out_PWD", p_dtRow); }
 
@@ -597,11 +598,11 @@ namespace NewVRF
             return li_Ret;
         }
 
-        public int Ins_M_Uoption(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption", "", p_dtTbl); }
+        public int Ins_M_Uoption(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption", null, p_dtTbl); }
 
-        public int Ins_M_Uoption_Middle(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption_Middle", "", p_dtTbl); }
+        public int Ins_M_Uoption_Middle(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption_Middle", null, p_dtTbl); }
 
-        public int Ins_M_Uoption_Small(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption_Small", "", p_dtTbl); }
+        public int Ins_M_Uoption_Small(DataTable p_dtTbl, bool pb_Flg) { return insertRows("M_Uoption_Small", null, p_dtTbl); }
 
         public int UpInsert_M_Uoption(DataTable p_dtTbl) { return upInsertRows("M_Uoption", new string[] { "Uoption_LNo", "Uoption_MNo", "Uoption_SNo", "Uoption_No" }, p_dtTbl); }
 
@@ -755,7 +756,7 @@ namespace NewVRF
             {
                 executeQuery("DELETE FROM D_ShutOff WHERE Outdr_Index = ?", pi_Outdr_Index);
             }
-            return insertRows("D_ShutOff", "", p_dtTbl);
+            return insertRows("D_ShutOff", null, p_dtTbl);
         }
 
         public DataTable Get_D_OutdrIndrTotalDistances(bool pb_All, string ps_Outdr_Index)
@@ -784,7 +785,7 @@ namespace NewVRF
             {
                 executeQuery("DELETE FROM D_OutdtIndrTotal");
             }
-            return insertRows("D_OutdtIndrTotal", "", p_dtTbl);
+            return insertRows("D_OutdtIndrTotal", null, p_dtTbl);
         }
 
         // ---- pipe lengths and indoor models ----
@@ -857,10 +858,10 @@ namespace NewVRF
             {
                 executeQuery("DELETE FROM D_UserOption");
             }
-            return insertRows("D_UserOption", "", p_dtTbl);
+            return insertRows("D_UserOption", null, p_dtTbl);
         }
 
-        public int Ins_T_Outdoor(DataTable p_dtTbl, string ps_Series) { return insertRows("T_Outdoor", "", p_dtTbl); }
+        public int Ins_T_Outdoor(DataTable p_dtTbl, string ps_Series) { return insertRows("T_Outdoor", null, p_dtTbl); }
 
         // ---- estimate tables, operators, networks ----
 
@@ -923,7 +924,7 @@ namespace NewVRF
             {
                 return -1;
             }
-            return insertRows("Preference", "", Utils._dtPrefernce);
+            return insertRows("Preference", null, Utils._dtPrefernce);
         }
 
         /// <summary>
@@ -1204,7 +1205,7 @@ namespace NewVRF
             {
                 return -1;
             }
-            return insertRows(ls_Tbl, "", p_dtTbl);
+            return insertRows(ls_Tbl, null, p_dtTbl);
         }
 
         /// <summary>
@@ -1218,7 +1219,7 @@ namespace NewVRF
             {
                 return -1;
             }
-            return insertRows(ls_Tbl, "", p_dtTbl);
+            return insertRows(ls_Tbl, null, p_dtTbl);
         }
 
         /// <summary>
@@ -1252,7 +1253,7 @@ namespace NewVRF
             }
             if (pb_All && Utils._dtProject != null)
             {
-                if (executeQuery("DELETE FROM D_Project") < 0 || insertRows("D_Project", "", Utils._dtProject) < 0)
+                if (executeQuery("DELETE FROM D_Project") < 0 || insertRows("D_Project", null, Utils._dtProject) < 0)
                 {
                     li_Ret = -1;
                 }
@@ -1322,9 +1323,9 @@ namespace NewVRF
         public int ReplaceMasterTable2MDB()
         {
             int li_Ret = 0;
-            if (insertRows("M_Language", "", Utils._dtLanguage) < 0) li_Ret = -1;
-            if (insertRows("M_Userdefault_Power", "", Utils._dtUserdefault_Power) < 0) li_Ret = -1;
-            if (insertRows("M_Userdefault_TtlPower", "", Utils._dtUserdefault_TtlPower) < 0) li_Ret = -1;
+            if (insertRows("M_Language", null, Utils._dtLanguage) < 0) li_Ret = -1;
+            if (insertRows("M_Userdefault_Power", null, Utils._dtUserdefault_Power) < 0) li_Ret = -1;
+            if (insertRows("M_Userdefault_TtlPower", null, Utils._dtUserdefault_TtlPower) < 0) li_Ret = -1;
             return li_Ret;
         }
 
@@ -1414,7 +1415,7 @@ namespace NewVRF
                              dr["PipeDia"].ToString(), StdPipeDia(dr["PipeDia"].ToString()),
                              ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr["Sum_Plength"].ToString()), pd_CalcTotalRefg);
             }
-            return insertRows("T_PipeLength_Nml", "", ldt);
+            return insertRows("T_PipeLength_Nml", null, ldt);
         }
 
         /// <summary>
@@ -1541,7 +1542,7 @@ namespace NewVRF
             {
                 return -1;
             }
-            return insertRows("T_Outdoor_Parcial", "", pdt_Parcial);
+            return insertRows("T_Outdoor_Parcial", null, pdt_Parcial);
         }
         /// <summary>
         /// The diameter in the standard unit (mm) as a number, from the text in the user's
