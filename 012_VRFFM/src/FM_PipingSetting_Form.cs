@@ -380,6 +380,17 @@ namespace VRF_FM
                 var ws = g_dtViwIndr[i]["CnectOrder"].ToString();
                 ii = false;
                 var ib = bm.FirstIndoor(ws, out ii, out ii2);
+                // A unit in no branch box yet (its system has no box rows before the first setting)
+                // waits in the not-assigned area.
+                if (ib == 0)
+                {
+                    var wk = g_IndrInfo;
+                    g_IndrInfo = new _IndrInfo[1];
+                    Set_IndrInfo(0, g_dtViwIndr[i]);
+                    Set_Indoor4NotAssign();
+                    g_IndrInfo = wk;
+                    continue;
+                }
                 if (iIndoIndex != ib)
                 {
                     // Stored before set_BunryukiMasterRDB, which reads gi_BranchType[iDan] to pick
@@ -400,8 +411,9 @@ namespace VRF_FM
                 iCnt++;
                 iIndoIndex = ib;
             }
-            // The last box has no following change, so it is flushed here.
-            Set_BranchEquipment_Indoor(iDan);
+            // The last box has no following change, so it is flushed here (when there is one).
+            if (iDan > 0)
+                Set_BranchEquipment_Indoor(iDan);
             return bm.MaxDan;
         }
 
