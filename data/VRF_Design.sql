@@ -8,16 +8,16 @@ INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_En
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (3, 60195, 0, 3, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (4, 2401, 0, 4, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (5, 60104, 0, 5, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (6, 602, 0, 6, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (7, 602, 0, 7, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (8, 602, 0, 8, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (6, 7049, 0, 6, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (7, 7050, 0, 7, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (8, 7016, 0, 8, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (9, 38, 0, 9, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (10, 38, 0, 10, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (11, 60127, 0, 11, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (12, 201, 0, 12, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (13, 602, 0, 13, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (17, 602, 0, 17, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (18, 602, 0, 18, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (13, 7051, 0, 13, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (17, 7052, 0, 17, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (18, 7053, 0, 18, 1);
 -- M_Language: the texts of the dialogs written from their callers (OKCancel_Form and the forms on it,
 -- the report screen's kinds); texts that other rows already hold are read under those rows' numbers.
 INSERT INTO M_Language (Msg_No, Message) VALUES (7001, 'Units');
@@ -64,6 +64,11 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (7045, 'Apply');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7046, 'DX kit (indoor unit)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7047, 'DX kit (outdoor unit)');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7048, 'Import from Excel');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7049, 'Branch kit');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7050, 'Branch pipe');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7051, 'Branch box');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7052, 'Reducer');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7053, 'Tee');
 -- M_Language_Map: the report screen's title (display 6, kind 0) and its kinds (kind 1, group 1, CF_Report's
 -- report numbers).
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 0, 1, 1, 60083, 0, 0);

@@ -116,7 +116,9 @@ INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia
  ('V2', 4, 11, 9.52, 15.88, 0, 0.375, 0.625, 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X'),
  ('V2', 6, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X'),
  ('V2', 8, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X');
-INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength) VALUES ('V2', 11, 90);
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES
+ ('V2', 11, 0, 4, 9.52, 15.88, 0, 0.375, 0.625, 0), ('V2', 11, 90, 4, 9.52, 19.05, 0, 0.375, 0.75, 0),
+ ('V2', 11, 0, 6, 9.52, 19.05, 0, 0.375, 0.75, 0), ('V2', 11, 90, 6, 9.52, 22.22, 0, 0.375, 0.875, 0);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
  ('V2', 0, 11, 9.52, 15.88, 0, 0.375, 0.625, 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X', 'V2-BK3-1', 'V2-BK3-1G', 'V2-BK3-1X'),
  ('V2', 160, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X', 'V2-BK3-2', 'V2-BK3-2G', 'V2-BK3-2X'),
