@@ -1242,7 +1242,10 @@ CREATE TABLE M_Indoor (
   [DXL_FLName_3D] TEXT COLLATE NOCASE,
   [DXL_FLName_3DG] TEXT COLLATE NOCASE,
   [DXL_FLName_2DG] TEXT COLLATE NOCASE,
-  [Dimention] TEXT COLLATE NOCASE
+  [Dimention] TEXT COLLATE NOCASE,
+  [Dimention_inch] TEXT COLLATE NOCASE,
+  [Weight] DOUBLE,
+  [Rated_MCA] DOUBLE
 );
 CREATE TABLE M_Indoor_Mlt (
   [INDR_Model] INT,
@@ -1778,7 +1781,28 @@ CREATE TABLE M_PipeSize_B (
   [PPDia_Liquid_ft] DOUBLE,
   [PPDia_Gas_ft] DOUBLE,
   [PPDia_Dsc] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE
+  [PPDia_Dsc_ft] DOUBLE,
+  [Th_PPDia_Liquid] DOUBLE,
+  [Th_PPDia_Gas] DOUBLE,
+  [Th_PPDia_Dsc] DOUBLE,
+  [Th_PPDia_Liquid_ft] DOUBLE,
+  [Th_PPDia_Gas_ft] DOUBLE,
+  [Th_PPDia_Dsc_ft] DOUBLE,
+  [SP_UpModelCD] DOUBLE,
+  [SP_UpModelCD_D] DOUBLE,
+  [SP_Model_F] TEXT COLLATE NOCASE,
+  [SP_Model_G] TEXT COLLATE NOCASE,
+  [SP_Model_X] TEXT COLLATE NOCASE,
+  [SP3_Model_F] TEXT COLLATE NOCASE,
+  [SP3_Model_G] TEXT COLLATE NOCASE,
+  [SP3_Model_X] TEXT COLLATE NOCASE,
+  [SP_UpModel_F] TEXT COLLATE NOCASE,
+  [SP_UpModel_G] TEXT COLLATE NOCASE,
+  [SP3_UpModel_F] TEXT COLLATE NOCASE,
+  [SP3_UpModel_G] TEXT COLLATE NOCASE,
+  [Indr1stBrn_Reducer] TEXT COLLATE NOCASE,
+  [Outdr1_Reducer] TEXT COLLATE NOCASE,
+  [OutdrBrn_Reducer] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_B_up (
   [Series] TEXT COLLATE NOCASE,
