@@ -1439,3 +1439,14 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (61013, 'OAU unit');
 INSERT INTO M_Language (Msg_No, Message) VALUES (61014, 'DX indoor unit');
 INSERT INTO M_Language (Msg_No, Message) VALUES (61015, 'DX indoor outside air unit');
 INSERT INTO M_Language (Msg_No, Message) VALUES (61016, 'AHU unit');
+-- The launcher's opening screen (Opening_Form, screen 10 group 11): its title line and buttons.
+INSERT INTO M_Language (Msg_No, Message) VALUES (63401, 'Project');
+INSERT INTO M_Language (Msg_No, Message) VALUES (63402, 'Estimate');
+INSERT INTO M_Language (Msg_No, Message) VALUES (63403, 'Construction');
+INSERT INTO M_Language (Msg_No, Message) VALUES (63404, 'VRF design');
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 1, 11, 2, 63404, 0, 0);
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 11, 1, 63401, 0, 0);
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 11, 2, 60035, 0, 0);
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 11, 3, 63402, 0, 0);
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 11, 4, 63403, 0, 0);
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 11, 5, 60045, 0, 0);

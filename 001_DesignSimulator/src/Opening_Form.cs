@@ -17,22 +17,32 @@ namespace DesignSimulator
     /// The suite's opening screen: it leads to the project list (Project_Management_Form), reads
     /// the chosen project file into the work folder and starts the design program of the
     /// project's series with that folder. The design programs start this program again with the
-    /// folder when they are left (Menu_Form, Utils._Exit 1).
+    /// folder when they are left (Menu_Form, Utils._Exit 1). It also starts the estimate
+    /// (Estimate_VRF) and the installation programs (Inst_Const, Inst_Draw) on the project the
+    /// database holds; they too start this program again when they end.
     /// </summary>
     public class Opening_Form : Form
     {
         private XMLFileAccess XML = new XMLFileAccess();
+        private CommonModule CM = new CommonModule();
+        /// <summary>The opening screen's texts in the language table (screen 10, as the project list's).</summary>
+        private int gi_DispNo = 10;
+        private int gi_GrNo = 11;
 
         private System.ComponentModel.IContainer components = null;
         private Label label1;
         private Label label2;
         private Button button1;
         private Button button2;
+        private Button button3;
+        private Button button4;
+        private Button button5;
 
         public Opening_Form()
         {
             InitializeComponent();
             Utils.ReadConfig();
+            CM.disp_Controls_Caption_Common(this, gi_DispNo, gi_GrNo, false);
 
             this.Text = Properties.Resources.APP_NAME;
             label1.Text = Properties.Resources.APP_NAME;
@@ -47,6 +57,9 @@ namespace DesignSimulator
 
             button1.Click += new EventHandler(Button_Click);
             button2.Click += new EventHandler(Button_Click);
+            button3.Click += new EventHandler(Button_Click);
+            button4.Click += new EventHandler(Button_Click);
+            button5.Click += new EventHandler(Button_Click);
         }
 
         private void Button_Click(object sender, EventArgs e)
@@ -59,6 +72,17 @@ namespace DesignSimulator
                     break;
                 case "button2": // Exit
                     this.Close();
+                    break;
+                // Estimate_VRF takes one argument, the modification level (0); the installation
+                // programs take none. Each works on the project that Load put into the database.
+                case "button3": // Estimate
+                    if (Start_Program(Properties.Resources.Prg_Estimate, "0")) this.Close();
+                    break;
+                case "button4": // Construction
+                    if (Start_Program(Properties.Resources.Prg_InstConst, "")) this.Close();
+                    break;
+                case "button5": // Drawing
+                    if (Start_Program(Properties.Resources.Prg_InstDraw, "")) this.Close();
                     break;
             }
         }
@@ -118,13 +142,22 @@ namespace DesignSimulator
             else if (ps_Series == enm_Series.ML.ToString()) goExeFilePath = Properties.Resources.Prg_ML;
             else if (ps_Series == enm_Series.SN.ToString()) goExeFilePath = Properties.Resources.Prg_SN;
 
-            string linkPath = Utils.PathCombine(Application.StartupPath, goExeFilePath);
+            return Start_Program(goExeFilePath, Utils._argFolder);
+        }
+
+        /// <summary>
+        /// Starts the program from the programs' folder with the argument; false, with the
+        /// message, when it is not there.
+        /// </summary>
+        private bool Start_Program(string ps_ExeFile, string ps_Arg)
+        {
+            string linkPath = Utils.PathCombine(Application.StartupPath, ps_ExeFile);
             if (File.Exists(linkPath))
             {
-                Process.Start(linkPath, Utils._argFolder);
+                Process.Start(linkPath, ps_Arg);
                 return true;
             }
-            Utils.ShowErrorMessage(ErrorMessageType.NotExistProgram, goExeFilePath);
+            Utils.ShowErrorMessage(ErrorMessageType.NotExistProgram, ps_ExeFile);
             return false;
         }
 
@@ -143,13 +176,16 @@ namespace DesignSimulator
             this.label2 = new Label();
             this.button1 = new Button();
             this.button2 = new Button();
+            this.button3 = new Button();
+            this.button4 = new Button();
+            this.button5 = new Button();
             this.SuspendLayout();
             // label1
             this.label1.Font = new Font("Arial", 24F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.label1.ForeColor = Color.White;
             this.label1.Location = new Point(20, 30);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(440, 45);
+            this.label1.Size = new Size(500, 45);
             this.label1.TabIndex = 0;
             this.label1.TextAlign = ContentAlignment.MiddleCenter;
             // label2
@@ -157,7 +193,7 @@ namespace DesignSimulator
             this.label2.ForeColor = Color.White;
             this.label2.Location = new Point(20, 80);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(440, 25);
+            this.label2.Size = new Size(500, 25);
             this.label2.TabIndex = 1;
             this.label2.Text = "VRF design";
             this.label2.TextAlign = ContentAlignment.MiddleCenter;
@@ -165,7 +201,7 @@ namespace DesignSimulator
             this.button1.BackgroundImage = global::DesignSimulator.Properties.Resources.ButtonBase;
             this.button1.BackgroundImageLayout = ImageLayout.Stretch;
             this.button1.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new Point(80, 140);
+            this.button1.Location = new Point(24, 130);
             this.button1.Name = "button1";
             this.button1.Size = new Size(156, 35);
             this.button1.TabIndex = 2;
@@ -175,21 +211,54 @@ namespace DesignSimulator
             this.button2.BackgroundImage = global::DesignSimulator.Properties.Resources.ButtonBase;
             this.button2.BackgroundImageLayout = ImageLayout.Stretch;
             this.button2.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.button2.Location = new Point(250, 140);
+            this.button2.Location = new Point(360, 175);
             this.button2.Name = "button2";
             this.button2.Size = new Size(156, 35);
-            this.button2.TabIndex = 3;
+            this.button2.TabIndex = 6;
             this.button2.Text = "Exit";
             this.button2.UseVisualStyleBackColor = true;
+            // button3
+            this.button3.BackgroundImage = global::DesignSimulator.Properties.Resources.ButtonBase;
+            this.button3.BackgroundImageLayout = ImageLayout.Stretch;
+            this.button3.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.button3.Location = new Point(192, 130);
+            this.button3.Name = "button3";
+            this.button3.Size = new Size(156, 35);
+            this.button3.TabIndex = 3;
+            this.button3.Text = "Estimate";
+            this.button3.UseVisualStyleBackColor = true;
+            // button4
+            this.button4.BackgroundImage = global::DesignSimulator.Properties.Resources.ButtonBase;
+            this.button4.BackgroundImageLayout = ImageLayout.Stretch;
+            this.button4.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.button4.Location = new Point(360, 130);
+            this.button4.Name = "button4";
+            this.button4.Size = new Size(156, 35);
+            this.button4.TabIndex = 4;
+            this.button4.Text = "Construction";
+            this.button4.UseVisualStyleBackColor = true;
+            // button5
+            this.button5.BackgroundImage = global::DesignSimulator.Properties.Resources.ButtonBase;
+            this.button5.BackgroundImageLayout = ImageLayout.Stretch;
+            this.button5.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.button5.Location = new Point(24, 175);
+            this.button5.Name = "button5";
+            this.button5.Size = new Size(156, 35);
+            this.button5.TabIndex = 5;
+            this.button5.Text = "Drawing";
+            this.button5.UseVisualStyleBackColor = true;
             // Opening_Form
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(0, 84, 147);
-            this.ClientSize = new Size(480, 210);
+            this.ClientSize = new Size(540, 240);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button2);
+            this.Controls.Add(this.button3);
+            this.Controls.Add(this.button4);
+            this.Controls.Add(this.button5);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "Opening_Form";

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using Estimate_VRF.Properties;
 
@@ -6,7 +8,7 @@ namespace Estimate_VRF
 {
     /// <summary>
     /// 見積分析のメニュー画面: opens the estimate screen with the program's modification level and
-    /// closes when it closes.
+    /// closes when it closes, starting the suite's launcher again (the program is started from it).
     /// </summary>
     public class Menu_Form : System.Windows.Forms.Form
     {
@@ -31,7 +33,20 @@ namespace Estimate_VRF
             {
                 frm.ShowDialog(this);
             }
+            exec_DesignSimulator();
             Close();
+        }
+
+        /// <summary>
+        /// DesignSimulator.exe beside this program, as the installation drawing starts it on exit.
+        /// </summary>
+        private void exec_DesignSimulator()
+        {
+            string path = Path.Combine(Application.StartupPath, "DesignSimulator.exe");
+            if (File.Exists(path))
+            {
+                Process.Start(path);
+            }
         }
     }
 }

@@ -10,7 +10,8 @@ namespace DesignSimulator.Tests
     /// <summary>
     /// The launcher's project list (Project_Management_Form) over a folder the test makes: the
     /// form opens at the folder last used, lists its project files with the details read from
-    /// each file, and Load hands the chosen project back.
+    /// each file, and Load hands the chosen project back. The opening screen (Opening_Form)
+    /// starts the estimate program.
     /// </summary>
     public class ProjectListTests : IDisposable
     {
@@ -88,6 +89,33 @@ namespace DesignSimulator.Tests
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
                 Assert.Equal("Sample_Project", frm.Selected_FileName);
                 Assert.True(File.Exists(Path.Combine(frm.FullPath, frm.Selected_FileName + ".fgl")));
+            }
+        }
+
+        [Fact]
+        public void TheEstimateButtonStartsEstimateVRFWithLevel0AndTheLauncherEnds()
+        {
+            // In Estimate_VRF's place beside the program (the test host's folder), a program that
+            // writes the arguments it is started with beside itself.
+            string program = Path.Combine(Application.StartupPath, "Estimate_VRF.exe");
+            string given = program + ".args";
+            File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > \"$0.args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
+            try
+            {
+                Opening_Form frm = new Opening_Form();
+                frm.Show();
+                Find<Button>(frm, "button3").PerformClick();
+                Assert.True(frm.IsDisposed);
+
+                for (int i = 0; i < 100 && !File.Exists(given); i++) System.Threading.Thread.Sleep(100);
+                System.Threading.Thread.Sleep(200);
+                Assert.Equal("0", File.ReadAllText(given).Trim());
+            }
+            finally
+            {
+                File.Delete(program);
+                File.Delete(given);
             }
         }
 

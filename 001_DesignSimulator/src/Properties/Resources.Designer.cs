@@ -62,6 +62,24 @@ namespace DesignSimulator.Properties {
             }
         }
         
+        internal static string Prg_Estimate {
+            get {
+                return ResourceManager.GetString("Prg_Estimate", resourceCulture);
+            }
+        }
+        
+        internal static string Prg_InstConst {
+            get {
+                return ResourceManager.GetString("Prg_InstConst", resourceCulture);
+            }
+        }
+        
+        internal static string Prg_InstDraw {
+            get {
+                return ResourceManager.GetString("Prg_InstDraw", resourceCulture);
+            }
+        }
+        
         internal static System.Drawing.Bitmap folder_delete {
             get {
                 return ((System.Drawing.Bitmap)(ResourceManager.GetObject("folder_delete", resourceCulture)));
