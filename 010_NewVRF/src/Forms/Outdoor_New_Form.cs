@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -3212,8 +3212,10 @@ namespace NewVRF.Forms
 
                 wdt_View = CM.MakeDtView_Connect(gi_OutdrIdx.ToString());
                 this.gdt_Connect = wdt_View.ToTable();
+                // Series without the RB connection table (F/M) get no view: no RB rows, as
+                // Delete_DanRbConnectInfo leaves them without heat recovery.
                 wdt_View = CM.MakeDtView_RbConnect(gi_OutdrIdx.ToString());
-                this.gdt_RbConnect = wdt_View.ToTable();
+                this.gdt_RbConnect = wdt_View == null ? null : wdt_View.ToTable();
                 wdt_View = CM.MakeDtView_PPLengthInner(gi_OutdrIdx.ToString());
                 this.gdt_IndoorPP = wdt_View.ToTable();
                 wdt_View = CM.MakeDtView_PPLength_Dx(gi_OutdrIdx.ToString());

@@ -946,9 +946,9 @@ namespace NewVRF.Modure
             {
                 dtViwOutdoor[i].Delete();
             }
-            //室外機とボックスの接続
+            //室外機とボックスの接続 (none for a series without the RB connection table)
             dtViwOutdoor = MakeDtView_RbConnect(ps_OtdrIdx);
-            for (int i = dtViwOutdoor.Count - 1; 0 <= i; i += -1)
+            for (int i = dtViwOutdoor == null ? -1 : dtViwOutdoor.Count - 1; 0 <= i; i += -1)
             {
                 dtViwOutdoor[i].Delete();
             }
