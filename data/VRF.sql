@@ -2520,7 +2520,8 @@ CREATE TABLE T_Option (
   [INDR_Index] INT,
   [Type] TEXT COLLATE NOCASE,
   [Indoor] TEXT COLLATE NOCASE,
-  [TypeNo] INT
+  [TypeNo] INT,
+  [CnectOrder] INT
 );
 CREATE TABLE T_Outdoor (
   [Conpo_No] INT,
@@ -2776,13 +2777,13 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg)
   VALUES (2, 'J', 2202, 2202, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 1, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (201, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
+  VALUES (201, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 101, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (202, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 1, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
+  VALUES (202, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 101, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (211, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 1, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
+  VALUES (211, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 101, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (212, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 1, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
+  VALUES (212, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 101, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 201, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 202, 2);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 211, 1);
@@ -2823,9 +2824,9 @@ INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F, OPnName_G, OPnName_X) VALUE
 INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 201, 301);
 INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 202, 301);
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
-  VALUES ('J', 1, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1);
+  VALUES ('J', 101, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1);
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
-  VALUES ('J', 2, 2402, 2402, 'CC-1', 'CC-1G', 'CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2);
+  VALUES ('J', 102, 2402, 2402, 'CC-1', 'CC-1G', 'CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (1, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 1, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('J', 1, 1, 1);

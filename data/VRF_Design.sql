@@ -5,7 +5,7 @@
 -- the report's material list joins its lines to these kinds.
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (1, 28, 0, 1, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (2, 215, 0, 2, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (3, 60195, 0, 3, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (3, 60199, 0, 3, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (4, 2401, 0, 4, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (5, 60104, 0, 5, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (6, 7049, 0, 6, 1);
@@ -13,8 +13,8 @@ INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_En
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (8, 7016, 0, 8, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (9, 38, 0, 9, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (10, 38, 0, 10, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (11, 60127, 0, 11, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (12, 201, 0, 12, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (11, 60167, 0, 11, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (12, 60200, 0, 12, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (13, 7051, 0, 13, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (17, 7052, 0, 17, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (18, 7053, 0, 18, 1);
