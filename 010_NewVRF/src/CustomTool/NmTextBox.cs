@@ -10,7 +10,9 @@ namespace NewVRF.CustomTool
     /// 数値入力テキストボックス
     /// Checks the typed text by CheckedKind when CheckedTiming comes, within MinValue..MaxValue
     /// when UsedLimit is on; the result is left in Utils._errorMessage ("" when the text is good)
-    /// and AfterInput is raised.
+    /// and AfterInput is raised. A text that fails gives way to the last good one, so the caller
+    /// never reads it; a changed text is checked at the latest when the box loses the focus (also
+    /// to another window, where no Validating comes).
     /// </summary>
     public class NmTextBox : TextBox
     {
@@ -44,6 +46,8 @@ namespace NewVRF.CustomTool
         private bool g_isModified = false;
         private decimal g_CurrencyValue = 0;
         private string g_EnterText = "";
+        private string g_GoodText = "";
+        private bool g_Checked = true;
         private ErrorProvider g_errProvider = new ErrorProvider();
 
         public event EventHandler AfterInput;
@@ -240,7 +244,16 @@ namespace NewVRF.CustomTool
         private void Do_InputCheck()
         {
             string ws_Msg;
-            InputCheck(out ws_Msg);
+            if (InputCheck(out ws_Msg))
+            {
+                g_GoodText = this.Text;
+            }
+            else
+            {
+                this.Text = g_GoodText;
+                g_isModified = this.Text != g_EnterText;
+            }
+            g_Checked = true;
             Utils._errorMessage = ws_Msg;
             g_errProvider.SetError(this, ws_Msg);
             if (AfterInput != null)
@@ -252,6 +265,7 @@ namespace NewVRF.CustomTool
         protected override void OnEnter(EventArgs e)
         {
             g_EnterText = this.Text;
+            g_GoodText = this.Text;
             g_isModified = false;
             base.OnEnter(e);
         }
@@ -261,6 +275,7 @@ namespace NewVRF.CustomTool
             if (this.Focused && this.Text != g_EnterText)
             {
                 g_isModified = true;
+                g_Checked = false;
             }
             base.OnTextChanged(e);
         }
@@ -276,7 +291,7 @@ namespace NewVRF.CustomTool
 
         protected override void OnLostFocus(EventArgs e)
         {
-            if (g_Timing == InputCheckedTiming.LostFocus)
+            if (g_Timing == InputCheckedTiming.LostFocus || !g_Checked)
             {
                 Do_InputCheck();
             }

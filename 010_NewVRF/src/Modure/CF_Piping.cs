@@ -413,13 +413,13 @@ namespace NewVRF.Modure
                 else if (iErrKind == (int)ErrKind.RefrigerantAmountAdd)
                 {
                     string pipLimit = unitCls.CnvertActWeight(STC_GLB.Cnvrt_Double(row["PPLimit"].ToString()))
-                        + Utils.getUnitDescription((int)enm_Preference.enm_Weight, int.Parse(Utils._dtPrefernce.Rows[0]["Weight"].ToString()));
+                        + Utils.getUnitDescription((int)enm_PrefGroup.Weight, int.Parse(Utils._dtPrefernce.Rows[0]["Weight"].ToString()));
                     currMess = String.Format(row["Message"].ToString(), pipLimit);
                 }
                 else
                 {
                     string pipLimit = unitCls.CnvertActLemgth(STC_GLB.Cnvrt_Double(row["PPLimit"].ToString()), false)
-                        + Utils.getUnitDescription((int)enm_Preference.enm_Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+                        + Utils.getUnitDescription((int)enm_PrefGroup.Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
                     //행의 필드에 데이타 적용.
                     currMess = String.Format(row["Message"].ToString(), pipLimit);
                 }

@@ -345,7 +345,7 @@ namespace NewVRF.Modure
                         sLngth = STC_GLB.Cnvrt_Double(sLngth).ToString(valu1);
                     }
                 }
-                sLngth += Utils.getUnitDescription((int)enm_Preference.enm_Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+                sLngth += Utils.getUnitDescription((int)enm_PrefGroup.Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 
                 sz = _g.MeasureString(sLngth, g_fntX);
                 xx = g_IndrUnit[idx].PipePosXY.X - (int)sz.Width;
@@ -392,7 +392,7 @@ namespace NewVRF.Modure
                         sLngth = STC_GLB.Cnvrt_Double(sLngth).ToString(valu1);
                     }
                 }
-                sLngth += Utils.getUnitDescription((int)enm_Preference.enm_Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+                sLngth += Utils.getUnitDescription((int)enm_PrefGroup.Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 
                 sz = _g.MeasureString(sLngth, g_fntX);
                 xx = g_IndrUnit[idx].PipePosXY.X - (int)sz.Width;
@@ -455,7 +455,7 @@ namespace NewVRF.Modure
                             sLngth = STC_GLB.Cnvrt_Double(sLngth).ToString(valu1);
                         }
                     }
-                    sLngth += Utils.getUnitDescription((int)enm_Preference.enm_Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+                    sLngth += Utils.getUnitDescription((int)enm_PrefGroup.Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 
                     sz = _g.MeasureString(sLngth, g_fntX);
                     xx = g_IndrUnit[idx].PipeDiameter[dan][0].X - (int)sz.Width;
@@ -517,7 +517,7 @@ namespace NewVRF.Modure
                         sLngth = STC_GLB.Cnvrt_Double(sLngth).ToString(valu1);
                     }
                 }
-                sLngth += Utils.getUnitDescription((int)enm_Preference.enm_Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+                sLngth += Utils.getUnitDescription((int)enm_PrefGroup.Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 
                 sz = _g.MeasureString(sLngth, g_fntX);
                 xx = g_OutrPPos[pi_idx].X - (int)sz.Width;
@@ -574,7 +574,7 @@ namespace NewVRF.Modure
                             txt = STC_GLB.Cnvrt_Double(txt).ToString(valu1);
                         }
                     }
-                    txt += Utils.getUnitDescription((int)enm_Preference.enm_Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+                    txt += Utils.getUnitDescription((int)enm_PrefGroup.Length, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 
                     sz = _g.MeasureString(txt, g_fntX);
                     switch (i)

@@ -1224,7 +1224,7 @@ namespace NewVRF.Modure
         {
             // The label follows the user's preferred unit, not the standard unit.
             int user_unit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[4]].ToString());
-            return Utils.getUnitDescription((int)enm_Preference.enm_Airflow, user_unit);
+            return Utils.getUnitDescription((int)enm_PrefGroup.Airflow, user_unit);
         }
 
 
@@ -1840,7 +1840,7 @@ namespace NewVRF.Modure
         {
             // The label follows the user's preferred length unit.
             int user_unit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[5]].ToString());
-            return Utils.getUnitDescription((int)enm_Preference.enm_Length, user_unit);
+            return Utils.getUnitDescription((int)enm_PrefGroup.Length, user_unit);
         }
 
 
