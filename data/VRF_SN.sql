@@ -1,7 +1,8 @@
 -- Sample rows for series SN (VRF_SN.exe): refrigerant R410A, outdoor type 41 (single split heat
 -- pump), outdoor unit 4501 (SN-080) and two four-way cassettes (4011 class 28, 4012 class 36)
--- that connect to it one to one, with their capacities by temperature, refrigerant, controllers.
-INSERT INTO M_Language (Msg_No, Message) VALUES (8701, 'SN series'), (8711, 'Split heat pump SN'), (8721, '4-way cassette SN'),
+-- and an AHU kit (4013, indoor type 0x7535, whose selection offers the capacity graph) that
+-- connect to it one to one, with their capacities by temperature, refrigerant, controllers.
+INSERT INTO M_Language (Msg_No, Message) VALUES (8701, 'SN series'), (8711, 'Split heat pump SN'), (8721, '4-way cassette SN'), (8722, 'AHU kit SN'),
  (8741, 'SN remote controller'), (8742, 'SN central controller');
 
 INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('SN', 8701, 3, 0, 0), ('SN', 8701, 3, 41, 0);
@@ -23,14 +24,16 @@ INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (4501, 1
 -- Indoor units and the outdoor unit each connects to, with the pair's rated capacities.
 INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
- (41, 'SN', 8721, 8721, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette SN', '4-way cassette SN', 1, 41, 0, 0, 0, 1, 0);
+ (41, 'SN', 8721, 8721, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette SN', '4-way cassette SN', 1, 41, 0, 0, 0, 1, 0),
+ (30005, 'SN', 8722, 8722, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 2, 'R410A', 0, 'AHU kit SN', 'AHU kit SN', 1, 41, 0, 0, 0, 1, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
  (4011, 28, 'SN-4WC-28', 'SN-4WC-28G', 'SN-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 1, 0.1),
- (4012, 36, 'SN-4WC-36', 'SN-4WC-36G', 'SN-4WC-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 15, 10, 35, 28, 0.06, 1, 0.3, 15, 1, 0, 15, 12.7, 6.35, 0.5, 0.25, '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1);
-INSERT INTO M_Indr_Select_SN (Series, INDR_Type, INDR_Model, OutDR_Type, Refg_Kind, Select_Order) VALUES ('SN', 41, 4011, 41, 'R410A', 1), ('SN', 41, 4012, 41, 'R410A', 2);
+ (4012, 36, 'SN-4WC-36', 'SN-4WC-36G', 'SN-4WC-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 15, 10, 35, 28, 0.06, 1, 0.3, 15, 1, 0, 15, 12.7, 6.35, 0.5, 0.25, '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1),
+ (4013, 36, 'SN-AHU-36', 'SN-AHU-36G', 'SN-AHU-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 15, 10, 35, 28, 0.06, 1, 0.3, 15, 1, 0, 15, 12.7, 6.35, 0.5, 0.25, '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1);
+INSERT INTO M_Indr_Select_SN (Series, INDR_Type, INDR_Model, OutDR_Type, Refg_Kind, Select_Order) VALUES ('SN', 41, 4011, 41, 'R410A', 1), ('SN', 41, 4012, 41, 'R410A', 2), ('SN', 30005, 4013, 41, 'R410A', 3);
 INSERT INTO M_Indr_Connect_SN (Series, INDR_Model, OutDR_Model, Select_Order, param2, C_Capa, SC_Capa, H_Capa) VALUES
- ('SN', 4011, 4501, 1, 0, 2.8, 2.1, 3.2), ('SN', 4012, 4501, 1, 0, 3.6, 2.7, 4.0);
-INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 13, 33, 1, 1), (4012, 0, 15, 35, 1, 1);
+ ('SN', 4011, 4501, 1, 0, 2.8, 2.1, 3.2), ('SN', 4012, 4501, 1, 0, 3.6, 2.7, 4.0), ('SN', 4013, 4501, 1, 0, 3.6, 2.7, 4.0);
+INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 13, 33, 1, 1), (4012, 0, 15, 35, 1, 1), (4013, 0, 15, 35, 1, 1);
 -- Capacity of each pair by indoor (wet bulb cooling, dry bulb heating) and outdoor temperature.
 INSERT INTO M_Indoor_TCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.C_Capa * t.k, 2), ROUND(c.SC_Capa * t.k, 2)
@@ -53,7 +56,7 @@ INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrNa
  ('SN', 7, 8742, 8742, 'SN-CC-1', 'SN-CC-1G', 'SN-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (41, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 4, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
-INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('SN', 41, 41, 1);
+INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('SN', 41, 41, 1), ('SN', 41, 30005, 1);
 
 -- Number limits of the SN selection screen (33, 2): 1..3 capacities, 4 indoor temperature,
 -- 5 humidity, 6..8 temperatures, 9 airflow, 10 static pressure, 11, 12 lengths, 13 percent.

@@ -755,7 +755,7 @@ namespace VRF_SN {
             this.lbl_Psize.Name = "lbl_Psize";
             this.lbl_Psize.Size = new Size(33, 14);
             this.lbl_Psize.TabIndex = 77;
-            this.lbl_Psize.Text = "home";
+            this.lbl_Psize.Text = "";
             //
             // unitLabel11
             //
@@ -783,7 +783,7 @@ namespace VRF_SN {
             //
             this.label20.AutoSize = true;
             this.label20.Font = new Font("Arial", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.label20.Location = new Point(10, 82);
+            this.label20.Location = new Point(10, 12);
             this.label20.Name = "label20";
             this.label20.Size = new Size(116, 14);
             this.label20.TabIndex = 87;
