@@ -971,10 +971,12 @@ namespace NewVRF.Forms
                         {
                             String indrIdx = dgvRow.Cells["INDR_Index"].Value.ToString();
                             // Options and DX kit connection records are removed before the grid
-                            // row, while the unit index is still read from that row.
+                            // row, while the unit index is still read from that row. The row is
+                            // deleted in the bound view (Mono's grid drops only its own row on
+                            // Rows.Remove, and the unit came back).
                             this.gCF_Indoor.delIndrOption(indrIdx);
                             ClsSTC_GLB.STC_GLB.mgo_Dba.Delete_D_DXK_CnctUnt(Utils._Series, indrIdx);
-                            dtg_Indr.Rows.Remove(dgvRow);
+                            ((DataRowView)dgvRow.DataBoundItem).Delete();
                             this.gCF_Indoor.Remove_RoomIndoor_NewIndoor(Utils._Series, indrIdx);
                         }
                     }

@@ -93,6 +93,9 @@ namespace NewVRF.Forms
             // screen open only on the first activation.
             if (gb_InitFlg == true)
             {
+                // Cleared first: the start below pumps messages (DoEvents), and an Activated or
+                // Shown arriving then must not load the tables again under the opened screen.
+                gb_InitFlg = false;
                 // This form stays hidden once the start screen is shown.
                 this.Hide();
                 XMLFileAccess lo_File = new XMLFileAccess();
