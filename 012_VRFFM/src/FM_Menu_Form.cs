@@ -61,6 +61,10 @@ namespace VRF_FM
             // work to the first activation only.
             if (gb_InitFlg) // 最初に1回だけ実行する
             {
+                // Under a window manager Shown and Activated both come, and the start's own
+                // windows activate this form again before its end: the start runs once.
+                gb_InitFlg = false;
+
                 // ■■■ フォーム非表示 ■■■
                 this.Hide();
 

@@ -34,6 +34,14 @@ namespace VRF_FM
             {
                 row.Visible = false;
             }
+            // The screen keeps its size as the next screen's window size (Utils._frmWidth /
+            // _frmHeight): hosted, the window's size stays the one kept.
+            p_Screen.Resize += delegate
+            {
+                Form shell = p_Panel.FindForm();
+                Utils._frmWidth = shell.Width;
+                Utils._frmHeight = shell.Height;
+            };
             p_Panel.Controls.Add(p_Screen);
             NewVRF.Forms.Base_Form._DispForm = p_Screen;
             p_Screen.Show();
@@ -183,7 +191,6 @@ namespace VRF_FM
         {
             this.DisplayNo = 6;
             this.g_Report = new NewVRF.Forms.Report_Panel { Dock = DockStyle.Fill };
-            this.panel2.Controls.Add(this.g_Report);
             this.Name = "FM_Report_Form";
             this.Load += new EventHandler(this.Report_Form_Load);
         }
@@ -191,6 +198,8 @@ namespace VRF_FM
         private void Report_Form_Load(object sender, EventArgs e)
         {
             this.disp_Controls_Caption();
+            // Added after the shell's caption walk, which knows its own control types only.
+            this.panel2.Controls.Add(this.g_Report);
             this.ChangeMenuBtnBackColor(this.DisplayNo);
             this.g_Report.Disp_Report();
         }

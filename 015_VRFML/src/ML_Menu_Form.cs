@@ -59,6 +59,10 @@ namespace VRF_ML
             // work to the first activation only.
             if (gb_InitFlg) // 最初に1回だけ実行する
             {
+                // Under a window manager Shown and Activated both come, and the start's own
+                // windows activate this form again before its end: the start runs once.
+                gb_InitFlg = false;
+
                 // ■■■ フォーム非表示 ■■■
                 this.Hide();
 
