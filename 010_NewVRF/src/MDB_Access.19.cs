@@ -103,22 +103,23 @@ namespace NewVRF
 
         /// <summary>
         /// Inserts every row of p_Tbl into ps_Table. With a Series, that series' rows are removed
-        /// from ps_Table first, so the table then holds the given rows for it; an empty Series (a
-        /// whole project read from its file) removes the rows of every series, null none.
+        /// from ps_Table first, so the table then holds the given rows for it (none when p_Tbl is
+        /// null); an empty Series (a whole project read from its file) removes the rows of every
+        /// series, null none.
         /// </summary>
         private int insertRows(string ps_Table, string ps_Series, DataTable p_Tbl)
         {
             int li_Ret = 0;
-            if (p_Tbl == null)
-            {
-                return 0;
-            }
             if (ps_Series != null)
             {
                 if (deleteRows(ps_Table, new string[] { "Series" }, ps_Series) < 0)
                 {
                     return -1;
                 }
+            }
+            if (p_Tbl == null)
+            {
+                return 0;
             }
             foreach (DataRow dr in p_Tbl.Rows)
             {
@@ -154,21 +155,21 @@ namespace NewVRF
 
         public int Ins_D_DXK_CnctUnt(string ps_Series, DataTable p_dtTbl) { return insertRows("D_DXK_CnctUnt", ps_Series, p_dtTbl); }
 
-        public int Ins_Controllers(DataTable p_dtTbl) { return insertRows("D_Controllers", null, p_dtTbl); }
+        public int Ins_Controllers(DataTable p_dtTbl) { return insertRows("D_Controllers", "", p_dtTbl); }
 
-        public int Ins_D_Est_Header_Footer(DataTable p_dtTbl) { return insertRows("D_Est_Header_Footer", null, p_dtTbl); }
+        public int Ins_D_Est_Header_Footer(DataTable p_dtTbl) { return insertRows("D_Est_Header_Footer", "", p_dtTbl); }
 
-        public int Ins_D_Floor(DataTable p_dtTbl) { return insertRows("D_Floor", null, p_dtTbl); }
+        public int Ins_D_Floor(DataTable p_dtTbl) { return insertRows("D_Floor", "", p_dtTbl); }
 
-        public int Ins_D_Room(DataTable p_dtTbl) { return insertRows("D_Room", null, p_dtTbl); }
+        public int Ins_D_Room(DataTable p_dtTbl) { return insertRows("D_Room", "", p_dtTbl); }
 
-        public int Ins_D_RoomIndoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", null, p_dtTbl); }
+        public int Ins_D_RoomIndoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", "", p_dtTbl); }
 
         public int Ins_D_RoomIndoor_Indoor(DataTable p_dtTbl) { return insertRows("D_RoomIndoor", null, p_dtTbl); }
 
-        public int Ins_D_UpdateInfo(DataTable p_dtTbl) { return insertRows("D_Update", null, p_dtTbl); }
+        public int Ins_D_UpdateInfo(DataTable p_dtTbl) { return insertRows("D_Update", "", p_dtTbl); }
 
-        public int Ins_Project(DataTable p_dtTbl) { return insertRows("D_Project", null, p_dtTbl); }
+        public int Ins_Project(DataTable p_dtTbl) { return insertRows("D_Project", "", p_dtTbl); }
 
         public int Ins_Language(DataTable p_dtTbl) { return insertRows("M_Language", null, p_dtTbl); }
 
@@ -264,14 +265,15 @@ namespace NewVRF
         public int Delete_D_UserOption(string ps_Series, string ps_Outdr_Index, int pi_Kind) { return Delete_D_UserOption(ps_Series, ps_Outdr_Index); }
 
         /// <summary>
-        /// Deletes each estimate line of the table from D_Estination by its key.
+        /// Deletes each estimate line of the table from D_Estination by its key; null deletes
+        /// them all (a project being loaded replaces the estimate).
         /// </summary>
         public int Delete_D_Estination(DataTable p_dttbl)
         {
             int li_Ret = 0;
             if (p_dttbl == null)
             {
-                return 0;
+                return executeQuery("DELETE FROM D_Estination");
             }
             foreach (DataRow dtRow in p_dttbl.Rows)
             {
