@@ -71,16 +71,16 @@ namespace NewVRF.Forms
             foreach (Button lo_Btn in new Button[] { this.button11, this.button5, this.button8 })
             {
                 lo_Btn.Location = new Point(li_X, 6);
-                lo_Btn.Width = 70;
-                li_X += 76;
+                lo_Btn.Width = 54;
+                li_X += 58;
                 this.panel1.Controls.Add(lo_Btn);
             }
             foreach (Button lo_Btn in new Button[] { this.button7, this.button6 })
             {
                 lo_Btn.Location = new Point(li_X, 6);
-                lo_Btn.Size = new Size(28, 28);
-                lo_Btn.BackgroundImageLayout = ImageLayout.Zoom;
-                li_X += 34;
+                lo_Btn.Size = new Size(54, 28);
+                lo_Btn.BackgroundImageLayout = ImageLayout.Stretch;
+                li_X += 58;
                 this.panel1.Controls.Add(lo_Btn);
             }
             // 
