@@ -92,3 +92,8 @@ INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrNa
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (51, 8841, 8841, 'FM-RC-W1', 'FM-RC-W1G', 'FM-RC-W1X', 5, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('FM', 51, 51, 1);
+
+-- The F/M piping screen's pipe length box (PipeLength_Form as FM_Piping_Form opens it, display 13,
+-- group 2, item 1) in metres and in feet.
+INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
+ (13, 2, 1, 0, -1, 300, 0), (13, 2, 1, 1, -1, 980, 0);

@@ -243,7 +243,7 @@ namespace VRF_FM
             this.lbl_RefrigirantMass.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(105)))), ((int)(((byte)(69)))));
             this.lbl_RefrigirantMass.Location = new System.Drawing.Point(8, 172);
             this.lbl_RefrigirantMass.Name = "lbl_RefrigirantMass";
-            this.lbl_RefrigirantMass.Size = new System.Drawing.Size(130, 13);
+            this.lbl_RefrigirantMass.Size = new System.Drawing.Size(130, 14);
             this.lbl_RefrigirantMass.TabIndex = 20;
             this.lbl_RefrigirantMass.Text = "home";
             this.lbl_RefrigirantMass.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -254,7 +254,7 @@ namespace VRF_FM
             this.lbl_ActPLengthAct.ForeColor = System.Drawing.Color.Blue;
             this.lbl_ActPLengthAct.Location = new System.Drawing.Point(30, 81);
             this.lbl_ActPLengthAct.Name = "lbl_ActPLengthAct";
-            this.lbl_ActPLengthAct.Size = new System.Drawing.Size(108, 13);
+            this.lbl_ActPLengthAct.Size = new System.Drawing.Size(108, 14);
             this.lbl_ActPLengthAct.TabIndex = 19;
             this.lbl_ActPLengthAct.Text = "home";
             this.lbl_ActPLengthAct.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -265,7 +265,7 @@ namespace VRF_FM
             this.lbl_Refrigirant.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(105)))), ((int)(((byte)(69)))));
             this.lbl_Refrigirant.Location = new System.Drawing.Point(9, 140);
             this.lbl_Refrigirant.Name = "lbl_Refrigirant";
-            this.lbl_Refrigirant.Size = new System.Drawing.Size(130, 13);
+            this.lbl_Refrigirant.Size = new System.Drawing.Size(130, 14);
             this.lbl_Refrigirant.TabIndex = 18;
             this.lbl_Refrigirant.Text = "home";
             this.lbl_Refrigirant.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -286,7 +286,7 @@ namespace VRF_FM
             this.lbl_TtalPLength.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(105)))), ((int)(((byte)(69)))));
             this.lbl_TtalPLength.Location = new System.Drawing.Point(29, 111);
             this.lbl_TtalPLength.Name = "lbl_TtalPLength";
-            this.lbl_TtalPLength.Size = new System.Drawing.Size(108, 13);
+            this.lbl_TtalPLength.Size = new System.Drawing.Size(108, 14);
             this.lbl_TtalPLength.TabIndex = 16;
             this.lbl_TtalPLength.Text = "home";
             this.lbl_TtalPLength.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -307,7 +307,7 @@ namespace VRF_FM
             this.lbl_ActPLength.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(105)))), ((int)(((byte)(69)))));
             this.lbl_ActPLength.Location = new System.Drawing.Point(29, 67);
             this.lbl_ActPLength.Name = "lbl_ActPLength";
-            this.lbl_ActPLength.Size = new System.Drawing.Size(108, 13);
+            this.lbl_ActPLength.Size = new System.Drawing.Size(108, 14);
             this.lbl_ActPLength.TabIndex = 14;
             this.lbl_ActPLength.Text = "home";
             this.lbl_ActPLength.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -329,7 +329,7 @@ namespace VRF_FM
             this.lbl_HeightDiff.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(105)))), ((int)(((byte)(69)))));
             this.lbl_HeightDiff.Location = new System.Drawing.Point(29, 51);
             this.lbl_HeightDiff.Name = "lbl_HeightDiff";
-            this.lbl_HeightDiff.Size = new System.Drawing.Size(108, 13);
+            this.lbl_HeightDiff.Size = new System.Drawing.Size(108, 14);
             this.lbl_HeightDiff.TabIndex = 12;
             this.lbl_HeightDiff.Text = "home";
             this.lbl_HeightDiff.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
