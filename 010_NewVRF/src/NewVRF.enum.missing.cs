@@ -34,11 +34,12 @@ namespace NewVRF
         enm_DataLoop = 11
     }
 
-    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Indoor formats them (1, 2 condition, 3, 4, 7 capacity, 5 press, 6 airflow, 8 temperature).</summary>
+    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Indoor formats them (1, 2 condition, 3, 4, 7 capacity, 5 press, 6 airflow, 8 temperature);
+    /// the check loops from enm_DefaultData, the first field, to enm_DataLoop.</summary>
     public enum enm_Ref_Indoor
     {
-        enm_DefaultData,
-        enm_TrTemp,
+        enm_DefaultData = 1,
+        enm_TrTemp = 1,
         enm_TrRh,
         enm_CoolR10,
         enm_SHR,
@@ -68,11 +69,12 @@ namespace NewVRF
         enm_DataLoop
     }
 
-    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Outdoor formats them (5 unused).</summary>
+    /// <summary>Field numbers as get_NumericTextBoxMaxMin_Outdoor formats them (5 unused); the check loops from
+    /// enm_DefaultData, the first field, to enm_DataLoop.</summary>
     public enum enm_Ref_Outdoor
     {
-        enm_DefaultData,
-        enm_DBTemp,
+        enm_DefaultData = 1,
+        enm_DBTemp = 1,
         enm_DefrostSP,
         enm_PipeLength,
         enm_HeightDiff,

@@ -679,8 +679,9 @@ namespace NewVRF.Forms
                 // only then is PercialFlg set to 1. Any other combination is an error.
                 if (Low_Parcl == 0 && Hi_Parcl == 0)
                 {
-                    dtg_Outdoor.Rows[i].Cells[L_rg].Value = "";
-                    dtg_Outdoor.Rows[i].Cells[H_rg].Value = "";
+                    // Emptied as DBNull: the bound columns hold whole numbers and take no "".
+                    dtg_Outdoor.Rows[i].Cells[L_rg].Value = DBNull.Value;
+                    dtg_Outdoor.Rows[i].Cells[H_rg].Value = DBNull.Value;
                     dtg_Outdoor.Rows[i].Cells["PercialFlg"].Value = 0;
                     dtg_Outdoor.Rows[i].Cells[L_rg].Style.BackColor = System.Drawing.Color.Empty;
                     dtg_Outdoor.Rows[i].Cells[H_rg].Style.BackColor = System.Drawing.Color.Empty;

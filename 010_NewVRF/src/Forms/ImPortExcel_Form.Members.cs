@@ -137,7 +137,8 @@ namespace NewVRF.Forms
         /// <summary>
         /// The outdoor list: refrigerant system number, name, comment, refrigerant, type and model
         /// (chosen from the unit list), outdoor temperatures, connection ratio, pipe length,
-        /// height difference and the installation position (combo on the hidden Position).
+        /// height difference, the installation position (combo on the hidden Position) and the
+        /// partial load of cooling and heating (Parcial_C / Parcial_H, which the check reads).
         /// </summary>
         private void Dgv_format_Outdoor()
         {
@@ -165,6 +166,8 @@ namespace NewVRF.Forms
             TempColCbo.Width = 150;
             dtg_Outdoor.Columns.Add(TempColCbo);
             Add_GridColumn(dtg_Outdoor, "xHeightDiff", 80, false, true, true);
+            Add_GridColumn(dtg_Outdoor, "Parcial_C", 80, false, true, true);
+            Add_GridColumn(dtg_Outdoor, "Parcial_H", 80, false, true, true);
             foreach (string ls_Col in new string[] { "Series", "Outdr_Index", "Outdr_Type", "Outdr_Model", "Position", "PercialFlg", "MA_Flag", "AddFlg", "ModFlg" })
             {
                 Add_GridColumn(dtg_Outdoor, ls_Col, 40, true, false);
