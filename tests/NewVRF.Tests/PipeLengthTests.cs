@@ -1,0 +1,53 @@
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
+using NewVRF.CustomTool;
+using NewVRF.Forms;
+using Xunit;
+
+namespace NewVRF.Tests
+{
+    /// <summary>
+    /// The piping screen's pipe length box (PipeLength_Form, limits 0 to 300 m of the sample's
+    /// display 3 group 2): a length over the limit is refused and the box keeps its last good one.
+    /// </summary>
+    public class PipeLengthTests : System.IDisposable
+    {
+        public PipeLengthTests()
+        {
+            SampleProject.Open();
+            Utils._Series = enm_Series.V2.ToString();
+        }
+
+        public void Dispose()
+        {
+            SampleProject.Close();
+        }
+
+        private static void Enter(NmTextBox box, string ps_Text)
+        {
+            typeof(NmTextBox).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { System.EventArgs.Empty });
+            box.Text = ps_Text;
+            typeof(NmTextBox).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new CancelEventArgs() });
+        }
+
+        [Fact]
+        public void ALengthOverTheLimitIsNotHandedOn()
+        {
+            using (PipeLength_Form frm = new PipeLength_Form())
+            {
+                frm.init_others(3);
+                NmTextBox box = (NmTextBox)typeof(PipeLength_Form).GetField("nmTextBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+                Label err = (Label)typeof(PipeLength_Form).GetField("lbl_Err", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+
+                Enter(box, "15");
+                Assert.Equal("15.0", frm.txt_Length);
+                Assert.Equal("", err.Text);
+
+                Enter(box, "400");
+                Assert.Equal("15.0", frm.txt_Length);
+                Assert.Contains("300", err.Text);
+            }
+        }
+    }
+}
