@@ -67,6 +67,8 @@ namespace VRF_FM
 
 		protected Button Mnubtn_Mnyu;
 
+		protected Button Mnubtn_Output;
+
 		protected StatusStrip stsStrip;
 
 		private NewVRF.CustomTool.MnuBtnEx Mnubtn6;
@@ -534,6 +536,7 @@ namespace VRF_FM
 				}
 			}
 			this.Mnubtn_Mnyu.Text = NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(98, 5, 2, 7);
+			this.Mnubtn_Output.Text = NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(98, 5, 2, 8);
 		}
 
 		private void Mnubtn_Click(object sender, EventArgs e)
@@ -574,6 +577,11 @@ namespace VRF_FM
 			Utils._Exit = 2;
 			base.Close();
 			NewVRF.ClsSTC_GLB.STC_GLB.mgf_mForm.Close();
+		}
+
+		private void Mnubtn_Output_Click(object sender, EventArgs e)
+		{
+			this.OpuputBtn_Click();
 		}
 
 		/// <summary>
@@ -1069,6 +1077,7 @@ namespace VRF_FM
 			this.Mnubtn2 = new NewVRF.CustomTool.MnuBtnEx();
 			this.Mnubtn1 = new NewVRF.CustomTool.MnuBtnEx();
 			this.Mnubtn_Mnyu = new Button();
+			this.Mnubtn_Output = new Button();
 			this.lbl_District = new Label();
 			this.fAQToolStripMenuItem = new ToolStripMenuItem();
 			this.stsStrip.SuspendLayout();
@@ -1228,6 +1237,7 @@ namespace VRF_FM
 			this.panel1.Controls.Add(this.Mnubtn2);
 			this.panel1.Controls.Add(this.Mnubtn1);
 			this.panel1.Controls.Add(this.Mnubtn_Mnyu);
+			this.panel1.Controls.Add(this.Mnubtn_Output);
 			this.panel1.Dock = DockStyle.Top;
 			this.panel1.Font = new Font("MS UI Gothic", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
 			this.panel1.Location = new Point(0, 24);
@@ -1236,7 +1246,7 @@ namespace VRF_FM
 			this.panel1.TabIndex = 5;
 			this.Mnubtn6.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.Mnubtn6.ForeColor = Color.White;
-			this.Mnubtn6.Location = new Point(762, 4);
+			this.Mnubtn6.Location = new Point(717, 4);
 			this.Mnubtn6.Name = "Mnubtn6";
 			this.Mnubtn6.Size = new Size(136, 26);
 			this.Mnubtn6.TabIndex = 12;
@@ -1244,7 +1254,7 @@ namespace VRF_FM
 			this.Mnubtn6.Click += new EventHandler(this.Mnubtn_Click);
 			this.Mnubtn5.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.Mnubtn5.ForeColor = Color.White;
-			this.Mnubtn5.Location = new Point(611, 4);
+			this.Mnubtn5.Location = new Point(575, 4);
 			this.Mnubtn5.Name = "Mnubtn5";
 			this.Mnubtn5.Size = new Size(136, 26);
 			this.Mnubtn5.TabIndex = 11;
@@ -1252,7 +1262,7 @@ namespace VRF_FM
 			this.Mnubtn5.Click += new EventHandler(this.Mnubtn_Click);
 			this.Mnubtn4.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.Mnubtn4.ForeColor = Color.White;
-			this.Mnubtn4.Location = new Point(460, 4);
+			this.Mnubtn4.Location = new Point(433, 4);
 			this.Mnubtn4.Name = "Mnubtn4";
 			this.Mnubtn4.Size = new Size(136, 26);
 			this.Mnubtn4.TabIndex = 10;
@@ -1260,7 +1270,7 @@ namespace VRF_FM
 			this.Mnubtn4.Click += new EventHandler(this.Mnubtn_Click);
 			this.Mnubtn3.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.Mnubtn3.ForeColor = Color.White;
-			this.Mnubtn3.Location = new Point(309, 4);
+			this.Mnubtn3.Location = new Point(291, 4);
 			this.Mnubtn3.Name = "Mnubtn3";
 			this.Mnubtn3.Size = new Size(136, 26);
 			this.Mnubtn3.TabIndex = 9;
@@ -1268,7 +1278,7 @@ namespace VRF_FM
 			this.Mnubtn3.Click += new EventHandler(this.Mnubtn_Click);
 			this.Mnubtn2.Font = new Font("Arial", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.Mnubtn2.ForeColor = Color.White;
-			this.Mnubtn2.Location = new Point(158, 4);
+			this.Mnubtn2.Location = new Point(149, 4);
 			this.Mnubtn2.Name = "Mnubtn2";
 			this.Mnubtn2.Size = new Size(136, 26);
 			this.Mnubtn2.TabIndex = 8;
@@ -1293,6 +1303,14 @@ namespace VRF_FM
 			this.Mnubtn_Mnyu.TabIndex = 6;
 			this.Mnubtn_Mnyu.UseVisualStyleBackColor = true;
 			this.Mnubtn_Mnyu.Click += new EventHandler(this.Mnubtn_Mnyu_Click);
+			this.Mnubtn_Output.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			this.Mnubtn_Output.Font = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.Mnubtn_Output.Location = new Point(861, 4);
+			this.Mnubtn_Output.Name = "Mnubtn_Output";
+			this.Mnubtn_Output.Size = new Size(69, 24);
+			this.Mnubtn_Output.TabIndex = 13;
+			this.Mnubtn_Output.UseVisualStyleBackColor = true;
+			this.Mnubtn_Output.Click += new EventHandler(this.Mnubtn_Output_Click);
 			this.lbl_District.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.lbl_District.AutoSize = true;
 			this.lbl_District.BackColor = Color.FromArgb(237, 241, 244);

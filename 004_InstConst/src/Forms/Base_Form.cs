@@ -45,6 +45,9 @@ namespace Inst_Const.Forms
         /// <summary>The menu buttons at the top of every screen, by screen number (enum_InstDispNo).</summary>
         private MnuBtnEx[] g_MenuBtn;
 
+        /// <summary>The output button beside Exit: ends the program for the output program.</summary>
+        private MnuBtnEx btnOutput;
+
         private Panel panel1;
 
         /// <summary>
@@ -94,6 +97,11 @@ namespace Inst_Const.Forms
                 {
                     g_MenuBtn[i].Text = text;
                 }
+            }
+            string output = STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Base, 1, 1, g_MenuBtn.Length);
+            if (output != "")
+            {
+                btnOutput.Text = output;
             }
         }
 
@@ -174,6 +182,14 @@ namespace Inst_Const.Forms
             ClsSTC_GLB.STC_GLB.mgf_mForm.Close();
         }
 
+        /// <summary>Ends the program and starts the output program on the project (Utils._Exit 2).</summary>
+        private void btnOutput_Click(object sender, EventArgs e)
+        {
+            Utils._Exit = 2;
+            Utils._CloseFlg = true;
+            ClsSTC_GLB.STC_GLB.mgf_mForm.Close();
+        }
+
         private void InitializeComponent()
         {
             this.stsStrip = new System.Windows.Forms.StatusStrip();
@@ -199,11 +215,18 @@ namespace Inst_Const.Forms
                 this.g_MenuBtn[i].Click += new EventHandler(menuBtn_Click);
                 this.panel1.Controls.Add(this.g_MenuBtn[i]);
             }
+            this.btnOutput = new MnuBtnEx();
+            this.btnOutput.Name = "btnOutput";
+            this.btnOutput.Text = "Output";
+            this.btnOutput.Location = new System.Drawing.Point(805, 12);
+            this.btnOutput.Size = new System.Drawing.Size(95, 40);
+            this.btnOutput.Click += new EventHandler(btnOutput_Click);
+            this.panel1.Controls.Add(this.btnOutput);
             MnuBtnEx btnExit = new MnuBtnEx();
             btnExit.Name = "btnExit";
             btnExit.Text = "Exit";
-            btnExit.Location = new System.Drawing.Point(850, 12);
-            btnExit.Size = new System.Drawing.Size(150, 40);
+            btnExit.Location = new System.Drawing.Point(905, 12);
+            btnExit.Size = new System.Drawing.Size(95, 40);
             btnExit.Click += new EventHandler(btnExit_Click);
             this.panel1.Controls.Add(btnExit);
             // 
