@@ -51,10 +51,10 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
  (51, 'FM', 8821, 8821, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 1, 'R410A', 0, 'Wall mounted FM', 'Wall mounted FM', 1, 51, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (5011, 25, 'FM-WM-25', 'FM-WM-25G', 'FM-WM-25X', 0, 0, 0, 2.5, 3.2, 1.9, 2.0, 3.2, 2.5, 4.0, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 1, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-25.png', 'WM-25.dxf', 0, 0, 1, 0.1),
- (5012, 35, 'FM-WM-35', 'FM-WM-35G', 'FM-WM-35X', 0, 0, 0, 3.5, 4.2, 2.6, 2.8, 4.4, 3.4, 5.2, 11, 8, 39, 31, 0.04, 1, 0.3, 15, 1, 0, 11, 12.7, 6.35, 0.5, 0.25, 'WM-35.png', 'WM-35.dxf', 0, 0, 1, 0.1);
+ (5011, 25, 'FM-WM-25', 'FM-WM-25G', 'FM-WM-25X', 0, 0, 0, 2.5, 3.2, 1.9, 2.0, 3.2, 2.5, 4.0, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, 0.5, 0.25, 'WM-25.png', 'WM-25.dxf', 0, 0, 1, 0.1),
+ (5012, 35, 'FM-WM-35', 'FM-WM-35G', 'FM-WM-35X', 0, 0, 0, 3.5, 4.2, 2.6, 2.8, 4.4, 3.4, 5.2, 660, 480, 39, 31, 40, 1, 0.3, 15, 1, 0, 660, 12.7, 6.35, 0.5, 0.25, 'WM-35.png', 'WM-35.dxf', 0, 0, 1, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('FM', 51, 5011, 1), ('FM', 51, 5012, 2);
-INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (5011, 0, 9, 36, 1, 1), (5012, 0, 11, 39, 1, 1);
+INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (5011, 0, 540, 36, 1, 1), (5012, 0, 660, 39, 1, 1);
 INSERT INTO M_Indoor_TCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT INDR_Model, t.i, t.o, ROUND(C_Capa * t.k, 2), ROUND(SC_Capa * t.k, 2) FROM M_Indoor,
   (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t

@@ -26,10 +26,10 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
  (31, 'ML', 8621, 8621, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 1, 'R410A', 0, 'Wall mounted ML', 'Wall mounted ML', 1, 31, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (3011, 22, 'ML-WM-22', 'ML-WM-22G', 'ML-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 1, 0, 9, 9.52, 6.35, 0.375, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
- (3012, 28, 'ML-WM-28', 'ML-WM-28G', 'ML-WM-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 10, 7, 38, 30, 0.03, 1, 0.2, 15, 1, 0, 10, 9.52, 6.35, 0.375, 0.25, 'WM-28.png', 'WM-28.dxf', 0, 0, 0, 0.1);
+ (3011, 22, 'ML-WM-22', 'ML-WM-22G', 'ML-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 9.52, 6.35, 0.375, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
+ (3012, 28, 'ML-WM-28', 'ML-WM-28G', 'ML-WM-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 600, 420, 38, 30, 30, 1, 0.2, 15, 1, 0, 600, 9.52, 6.35, 0.375, 0.25, 'WM-28.png', 'WM-28.dxf', 0, 0, 0, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('ML', 31, 3011, 1), ('ML', 31, 3012, 2);
-INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (3011, 0, 9, 36, 1, 1), (3012, 0, 10, 38, 1, 1);
+INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (3011, 0, 540, 36, 1, 1), (3012, 0, 600, 38, 1, 1);
 
 -- Port combinations of ML-050 (indoor classes in ascending order, unused ports 0), the default
 -- (two units on ports A and B) and each combination's capacity shares per port.

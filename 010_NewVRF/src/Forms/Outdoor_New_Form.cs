@@ -3019,13 +3019,16 @@ namespace NewVRF.Forms
         /// </summary>
         private void disp_Owner_errMsg(string ps_Msg)
         {
-            if (Owner.Name == "Outdoor_Form")
+            // A screen shown inside another program's window (F/M) is not the owner, that window
+            // is: the message goes to the screen shown.
+            Form owner = Owner is Base_Form ? Owner : Base_Form._DispForm;
+            if (owner.Name == "Outdoor_Form")
             {
-                ((Outdoor_Form)Owner).set_stsMessage = ps_Msg;
+                ((Outdoor_Form)owner).set_stsMessage = ps_Msg;
             }
-            else if (Owner.Name == "Piping_Form")
+            else if (owner.Name == "Piping_Form")
             {
-                ((Piping_Form)Owner).set_stsMessage = ps_Msg;
+                ((Piping_Form)owner).set_stsMessage = ps_Msg;
             }
         }
 
