@@ -20,3 +20,44 @@ INSERT INTO M_SA_Info (Series, SA_Segment, SA_Type, CntrllrID, CtrName_F, CtrNam
  ('V2', 1, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
  ('V2', 2, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
  ('V2', 3, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA');
+-- The saved addresses as the address setting writes them (DataAccess_Class.update_D_VRF_Address:
+-- key and address parts as text, the system, item, model) and its update mode's check reads them.
+DROP TABLE D_VRF_Address;
+CREATE TABLE D_VRF_Address (
+  [AddressKey] TEXT COLLATE NOCASE,
+  [Class] INT,
+  [VRF_Index] INT,
+  [OutdoorIndex] INT,
+  [OutIn_Index] INT,
+  [Address1] TEXT COLLATE NOCASE,
+  [Address2] TEXT COLLATE NOCASE,
+  [Address3] TEXT COLLATE NOCASE,
+  [Address4] TEXT COLLATE NOCASE,
+  [Series] TEXT COLLATE NOCASE,
+  [Item] TEXT COLLATE NOCASE,
+  [Name] TEXT COLLATE NOCASE,
+  [ModelNo] INT,
+  [Model] TEXT COLLATE NOCASE,
+  [OutdoorMS] TEXT COLLATE NOCASE
+);
+-- The construction settings the program writes into the project's installation folder on exit
+-- (FileName.XML, ExportFlag) and reads back in update mode (ImportFlag); Inst_Output reads them too.
+CREATE TABLE M_VRF_ProjectInst_List (
+  [TableName] TEXT COLLATE NOCASE,
+  [FileName] TEXT COLLATE NOCASE,
+  [Order] TEXT COLLATE NOCASE,
+  [ImportFlag] INT,
+  [ExportFlag] INT
+);
+INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, ExportFlag) VALUES
+ ('D_VRF_System', 'Inst_D_VRF_System', 'VRF_Index, Series', 1, 1),
+ ('D_VRF_Node', 'Inst_D_VRF_Node', 'VRF_Index, Series, Node_Index', 1, 1),
+ ('D_Outdoor_VRF', 'Inst_D_Outdoor_VRF', 'VRF_Index, Series, Outdr_Index', 1, 1),
+ ('D_NetConv_VRF', 'Inst_D_NetConv_VRF', 'VRF_Index, Series, Connect_Index', 1, 1),
+ ('D_VRF_Controller', 'Inst_D_VRF_Controller', 'FormIndex, ControllerNo', 1, 1),
+ ('D_VRF_Address', 'Inst_D_VRF_Address', 'Class, AddressKey', 1, 1),
+ ('D_VRF_Reference', 'Inst_D_VRF_Reference', 'RefNo', 1, 1),
+ ('D_SA_Set', 'Inst_D_SA_Set', 'xIndex', 1, 1),
+ ('D_SA_Info', 'Inst_D_SA_Info', 'VRF_Index, SA_Segment, SA_Divide', 1, 1),
+ ('D_SA_Node', 'Inst_D_SA_Node', 'VRF_Index, SA_Seqno', 1, 1),
+ ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1);

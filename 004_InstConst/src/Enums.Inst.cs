@@ -19,8 +19,11 @@ namespace Inst_Const
     /// <summary>Language screens (M_Language_Map.DispNo) of the system list.</summary>
     public enum scrLanguage { SCR_F10_VRF_SYSTEM_LIST = 110, MESSAGE = 199 }
 
-    /// <summary>Transmission wiring of the signal amplifiers.</summary>
-    public enum enm_SAConfig { LegacyWire = 0, NewWire = 1, UniversalWire = 2 }
+    /// <summary>
+    /// Transmission wiring of the signal amplifiers, the SA_Type of D_SA_Info and M_SA_Info: 1 with
+    /// the automatic address's control unit, 3 the SF amplifiers; 0 stands for "not given".
+    /// </summary>
+    public enum enm_SAConfig { NewWire = 1, LegacyWire = 2, UniversalWire = 3 }
 
     /// <summary>Address classes of the address table (as enum_AddressSetClass).</summary>
     public enum enum_Table_Class { Address_Outdoor = 1, Address_Indoor = 2, Address_Rb = 3 }

@@ -337,10 +337,16 @@ namespace Inst_Const
                 + "LEFT JOIN D_Wired ON D_Wired.Series = D_Indoor.Series AND D_Wired.Outdr_Index = D_Indoor.Outdr_Index AND D_Wired.CnectOrder = D_Indoor.CnectOrder");
         }
 
-        /// <summary>Signal amplifiers of the VRF systems (D_SA_Info).</summary>
+        /// <summary>
+        /// Signal amplifiers of the VRF systems (D_SA_Info) with the model name of the brand of the
+        /// preference as CtrName, which the address list reads.
+        /// </summary>
         public DataTable Get_VRF_SignalAmp(string ps_Where)
         {
-            return selectTable("D_SA_Info", ps_Where, "VRF_Index, SA_Segment, SA_Divide");
+            string n = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0 ? "F" : "G";
+            DataTable dt = selectTable("D_SA_Info", ps_Where, "VRF_Index, SA_Segment, SA_Divide");
+            dt.Columns.Add("CtrName", typeof(string), "CtrName_" + n);
+            return dt;
         }
 
         /// <summary>
@@ -369,7 +375,7 @@ namespace Inst_Const
 
         public DataTable Get_M_VRF_ProjectInst_List()
         {
-            return selectTable("M_VRF_Copy", "", "TableNo");
+            return selectTable("M_VRF_ProjectInst_List", "", "");
         }
 
         public DataTable Get_MasterData(string ps_Table)

@@ -53,6 +53,27 @@ namespace Inst_Output
             return selectTable(ps_Table, ps_Order, new string[0]);
         }
 
+        /// <summary>
+        /// Replaces the rows of the table pdt is named after by the rows of pdt (its columns by
+        /// name); an empty pdt empties the table.
+        /// </summary>
+        public int DEL_INS_D_VRF_Table(DataTable pdt)
+        {
+            int li_Ret = executeQuery("DELETE FROM " + pdt.TableName);
+            List<string> ls_Cols = new List<string>();
+            foreach (DataColumn lCol in pdt.Columns)
+            {
+                ls_Cols.Add("[" + lCol.ColumnName + "]");
+            }
+            string s_SQL = "INSERT INTO " + pdt.TableName + " (" + string.Join(", ", ls_Cols) + ") VALUES ("
+                + string.Join(", ", ls_Cols.ConvertAll(c => "?")) + ")";
+            foreach (DataRow lRow in pdt.Rows)
+            {
+                if (executeQuery(s_SQL, lRow.ItemArray) < 0) li_Ret = -1;
+            }
+            return li_Ret;
+        }
+
         public DataTable Get_D_Outdoor()
         {
             return selectTable("D_Outdoor", "Series, Outdr_Index", new string[0]);

@@ -1,10 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Inst_Output;
 using Inst_Output.Forms;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace InstOutput.Tests
@@ -76,6 +78,51 @@ namespace InstOutput.Tests
                 IXLWorksheet ws = wb.Worksheet("Address List");
                 Assert.Equal("Outdoor", ws.Cell(4, 1).GetString());
                 Assert.Equal("1-02-3-04", ws.Cell(4, 10).GetString());
+            }
+        }
+
+        [Fact]
+        public void TheSettingsInstConstSavesAreWhatTheOutputScreenReads()
+        {
+            // Inst_Const's database (the sample's schema) holding a transmission line node and an address.
+            string instDb = Path.Combine(outDir, "INST_EU.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VRF.mdb"), instDb);
+            using (SqliteConnection cn = new SqliteConnection("Data Source=" + instDb))
+            using (SqliteCommand cmd = new SqliteCommand("INSERT INTO D_SA_Node (VRF_Index, Series, SA_Segment, SA_Seqno, Node_Kind, Node_Uname) VALUES (1, 'V2', 1, 1, 'Outdoor', 'OU1');"
+                + "INSERT INTO D_Output_Address ([Item], [Name], [Model], [Address]) VALUES ('Outdoor(V2)', 'OU1', 'V2-040', '00-0-0-1')", cn))
+            {
+                cn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            Inst_Const.ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = instDb;
+            Inst_Const.ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+
+            // Inst_Const leaves them in the installation folder beside the programs when it closes;
+            // the output screen reads them when it opens.
+            string instFolder = Inst_Const.Utils.getProjectInstFolderPath();
+            try
+            {
+                new Inst_Const.Modure.XMLFileAccess().Write_ProjectInst_XMl(instFolder);
+                using (F50_Output_Form form = new F50_Output_Form())
+                {
+                    form.Show();
+                    form.SetItemChecked(enum_Output_Node.Address_list, true);
+                    Assert.True(form.set_OutputSetting());
+                    form.Output_Run();
+                }
+            }
+            finally
+            {
+                Directory.Delete(instFolder, true);
+            }
+
+            DataRow node = Assert.Single(ClsSTC_GLB.STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_SA_Node", "").Rows.Cast<DataRow>());
+            Assert.Equal("OU1", node["Node_Uname"]);
+            using (XLWorkbook wb = new XLWorkbook(Path.Combine(outDir, "AddressList_.xlsx")))
+            {
+                IXLWorksheet ws = wb.Worksheet("Address List");
+                Assert.Equal("OU1", ws.Cell(4, 4).GetString());
+                Assert.Equal("00-0-0-1", ws.Cell(4, 10).GetString());
             }
         }
     }

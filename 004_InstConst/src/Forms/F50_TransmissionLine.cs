@@ -79,6 +79,7 @@ namespace Inst_Const.Forms
             //表示文言取得
             this.radioButton_Trans.Text = STC_GLB.mgo_Dba.Get_Language(1605);
             this.buttonTransmission.Text = STC_GLB.mgo_Dba.Get_Language(1605);
+            this.Text = this.buttonTransmission.Text;
 
             string text = STC_GLB.mgo_Dba.Get_Language(1645);//コントローラ情報
 

@@ -98,6 +98,10 @@ namespace Inst_Const.Forms
         /// <remarks></remarks>
         private void Menu_Form_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The session's settings go to the project's installation files first, where the
+            // next start (update mode), the project file and Inst_Output read them.
+            new XMLFileAccess().Write_ProjectInst_XMl(Utils.getProjectInstFolderPath());
+
             // _Exit 1, and Cancel on the save prompt, both start the Prg_Menu program with the
             // project folder. _Exit 2 starts Prg_Output. Any other value with _Status at 0 or
             // below closes without starting anything.

@@ -437,6 +437,8 @@ namespace Inst_Const.Modure
                     // Select(...)[0] throws if no system row has this VRF_Index.
                     dRow_VRFsystem = Utils._dstVRFsystem.Tables[0].Select("VRF_Index = " + pi_VRF_Index.ToString())[0];
                 }
+                // The system's setting row of this order (sort mode 1), as OrderOutdoorAfterIndoor adds its own.
+                addSaSetRow(iVRF_Index, 0, 1);
                 
                 dView_VRFNode.RowFilter = string.Format("VRF_Index={0} AND Series={1}", iVRF_Index, Utils.StringAdd(enm_Series.V2.ToString()));
                 dView_VRFNode.Sort = "Node_Index";

@@ -163,6 +163,26 @@ namespace Inst_Const.Modure
             return rtp_b;
         }
 
+        /// <summary>
+        /// Writes the construction settings into the project's installation folder: each table of
+        /// the list of the program's files (M_VRF_ProjectInst_List) whose ExportFlag is set, as
+        /// FileName.XML, which this program's update mode, the design program's project file and
+        /// Inst_Output read back.
+        /// </summary>
+        public void Write_ProjectInst_XMl(string ps_Fldrpath)
+        {
+            Directory.CreateDirectory(ps_Fldrpath);
+            DataView DTviw = new DataView(STC_GLB.mgo_Dba.Get_M_VRF_ProjectInst_List());
+            for (int i = 0; i < DTviw.Count; i++)
+            {
+                if (Convert.ToInt32(DTviw[i]["ExportFlag"]) != 0)
+                {
+                    DataTable DTbl = STC_GLB.mgo_Dba.SEL_InstTable_ByParam(DTviw[i]["TableName"].ToString(), DTviw[i]["Order"].ToString());
+                    DTbl.WriteXml(Path.Combine(ps_Fldrpath, DTviw[i]["FileName"] + ".XML"));
+                }
+            }
+        }
+
         private bool gb_PowerDvd = false;        // 2017-01-03, DVD 전력 파일 저장/읽기
 
         private bool gb_XmlErr = false;

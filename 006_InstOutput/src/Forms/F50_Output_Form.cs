@@ -36,6 +36,7 @@ namespace Inst_Output.Forms
         #region イベント
         private void F50_Output_Form_Load(object sender, EventArgs e)
         {
+            Inst_XML2MDB(Path.Combine(Application.StartupPath, Utils._InstFldr));
             disp_Controls_Caption();
             make_SeriesTable();
             make_SeriesCheckBox();
@@ -409,6 +410,30 @@ namespace Inst_Output.Forms
             }
             Utils._Series = ls_Series;
             CM.ChangeConnectMDB(CM.Get_MDBKindFromSeries(ls_Series));
+        }
+
+        /// <summary>
+        /// The construction settings that Inst_Const leaves in the project's installation folder
+        /// (the files of M_VRF_ProjectInst_List that its update mode imports), read into the
+        /// project database, where the address list and the wiring read them. A file that holds
+        /// no table empties its table; a missing file leaves it as it is.
+        /// </summary>
+        public void Inst_XML2MDB(string ps_Folder)
+        {
+            CM.ChangeConnectMDB(0);
+            foreach (DataRow lRow in STC_GLB.mgo_Dba.SEL_InstTable_ByParam("M_VRF_ProjectInst_List", "").Rows)
+            {
+                string ls_Path = Path.Combine(ps_Folder, lRow["FileName"] + ".XML");
+                if (STC_GLB.Cnvrt_int(0, lRow["ImportFlag"].ToString()) == 0 || !File.Exists(ls_Path))
+                {
+                    continue;
+                }
+                DataSet lds = new DataSet();
+                lds.ReadXml(ls_Path);
+                DataTable ldt = lds.Tables.Count > 0 ? lds.Tables[0] : new DataTable();
+                ldt.TableName = lRow["TableName"].ToString();
+                STC_GLB.mgo_Dba.DEL_INS_D_VRF_Table(ldt);
+            }
         }
 
         /// <summary>
