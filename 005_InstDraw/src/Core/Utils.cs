@@ -16,8 +16,8 @@ namespace Inst_Draw.Module
     public class Utils
     {
         #region << settings (ini) >>
-        /// <summary>Display number of the language texts (M_Language_Map.DispNo).</summary>
-        public static int _Lang_DispNo = 1;
+        /// <summary>Display number of this program's language texts (M_Language_Map.DispNo), its own (data/VRF_drawc.sql).</summary>
+        public static int _Lang_DispNo = 150;
         /// <summary>Display number and series of the help file.</summary>
         public static int _Help_DispNo = 1;
         public static string _Help_Series = "";

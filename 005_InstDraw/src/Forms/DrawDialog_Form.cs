@@ -70,6 +70,22 @@ namespace Inst_Draw
             return STC_GLB.mgo_Dba.Get_Language(Utils._Lang_DispNo, 2, pi_Group, pi_Pos);
         }
 
+        /// <summary>
+        /// True with the number of a box that must hold one above 0; else the suite's number box
+        /// message for the item, and the box takes the focus.
+        /// </summary>
+        protected static bool IsPositive(TextBox p_Box, string ps_Item, out double pd_Value)
+        {
+            if (!double.TryParse(p_Box.Text, out pd_Value))
+                Utils.ShowErrorMessage(NewVRF.Utils.get_ErrorMessage(NewVRF.ErrorMessageType.FormatNotCorrect, ps_Item));
+            else if (pd_Value <= 0)
+                Utils.ShowErrorMessage(NewVRF.Utils.get_ErrorMessage(NewVRF.ErrorMessageType.BiggerThenZero1, ps_Item));
+            else
+                return true;
+            p_Box.Focus();
+            return false;
+        }
+
         /// <summary>Adds a row of a label and its control to the fields.</summary>
         protected T AddRow<T>(string ps_Label, T p_Control) where T : Control
         {

@@ -41,6 +41,8 @@ namespace Inst_Draw.Forms
             split.Panel1.Controls.Add(dataGridView_List);
             split.Panel2.Controls.Add(dataGridView_Item);
             Controls.Add(split);
+            dataGridView_List.DataBindingComplete += dataGridView_DataBindingComplete;
+            dataGridView_Item.DataBindingComplete += dataGridView_DataBindingComplete;
             dataGridView_List.DataSource = STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_DrawCheckList", "");
             dataGridView_Item.DataSource = STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_DrawCheckItem", "");
             Common.CheckList_dgv = dataGridView_List;
@@ -49,6 +51,19 @@ namespace Inst_Draw.Forms
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             // The check list is made anew for each check, so closing it ends it.
+        }
+
+        /// <summary>The columns of the two lists, whose headers are the texts of positions 2 on.</summary>
+        private static readonly string[] Columns = { "VRF_Index", "Series", "Outdr_Index", "Status_P", "Status_WT", "Status_WP",
+            "CheckCategory", "CheckKind", "CheckNo", "CheckItem", "Limit", "Calculated", "Status" };
+
+        private void dataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewColumn column in ((DataGridView)sender).Columns)
+            {
+                int i = Array.IndexOf(Columns, column.DataPropertyName);
+                if (i >= 0) column.HeaderText = DrawDialog_Form.Lang(Group, i + 2);
+            }
         }
 
         /// <summary>The statuses as OK / NG / "-" (not checked), NG in red.</summary>

@@ -47,8 +47,7 @@ namespace Inst_Draw
         protected override bool Commit()
         {
             double ceiling, floor;
-            if (!double.TryParse(textBox_Ceiling.Text, out ceiling) || ceiling <= 0) { textBox_Ceiling.Focus(); return false; }
-            if (!double.TryParse(textBox_Floor.Text, out floor) || floor <= 0) { textBox_Floor.Focus(); return false; }
+            if (!IsPositive(textBox_Ceiling, Lang(Group, 2), out ceiling) || !IsPositive(textBox_Floor, Lang(Group, 3), out floor)) return false;
 
             Common.gs_Ceiling_Height = textBox_Ceiling.Text;
             Common.gs_Floor_Height = textBox_Floor.Text;

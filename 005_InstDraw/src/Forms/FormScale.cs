@@ -33,7 +33,7 @@ namespace Inst_Draw
         protected override bool Commit()
         {
             double length;
-            if (!double.TryParse(textBox_Length.Text, out length) || length <= 0) { textBox_Length.Focus(); return false; }
+            if (!IsPositive(textBox_Length, Lang(Group, 3), out length)) return false;
             prop_Length = Common.gi_Unit_Height == 0 ? length : new UnitConversion().ft2m(textBox_Length.Text);
             return true;
         }
