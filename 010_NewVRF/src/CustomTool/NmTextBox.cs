@@ -11,8 +11,8 @@ namespace NewVRF.CustomTool
     /// Checks the typed text by CheckedKind when CheckedTiming comes, within MinValue..MaxValue
     /// when UsedLimit is on; the result is left in Utils._errorMessage ("" when the text is good)
     /// and AfterInput is raised. A text that fails gives way to the last good one, so the caller
-    /// never reads it; a changed text is checked at the latest when the box loses the focus (also
-    /// to another window, where no Validating comes).
+    /// never reads it; a text the user typed is checked at the latest when the box loses the focus
+    /// (also to another window, where no Validating comes).
     /// </summary>
     public class NmTextBox : TextBox
     {
@@ -275,9 +275,23 @@ namespace NewVRF.CustomTool
             if (this.Focused && this.Text != g_EnterText)
             {
                 g_isModified = true;
-                g_Checked = false;
             }
             base.OnTextChanged(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            g_Checked = false;
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+            {
+                g_Checked = false;
+            }
+            base.OnKeyDown(e);
         }
 
         protected override void OnValidating(CancelEventArgs e)
