@@ -523,13 +523,13 @@ namespace VRF_ML {
 						// height difference, and 1 and 2 are branch pipes.
 						DataRow[] array = this.gdt_Indoor.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString()}));
 						if (array.Length != 0) {
-							comboBox.SelectedValue = array[0]["INDR_Type"].ToString();
+							comboBox.SelectedValue = STC_GLB.Cnvrt_int(0, array[0]["INDR_Type"].ToString());
 							// In import modes other than 0 the type-change handler is called by
 							// hand, so the model list is filled before the model is set.
 							if (this.gi_ImportMode != 0) {
 								this.comboBox_type_in_SelectedIndexChanged(comboBox, null);
 							}
-							this.IndrModelcombBox(i + 1).SelectedValue = array[0]["INDR_Model"].ToString();
+							this.IndrModelcombBox(i + 1).SelectedValue = STC_GLB.Cnvrt_int(0, array[0]["INDR_Model"].ToString());
 							this.textBox_Name(i + 1).Text = array[0]["INDR_UName"].ToString();
 							this.textBox_comment(i + 1).Text = array[0]["INDR_Comment"].ToString();
 							DataRow[] array2 = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = -1"}));
