@@ -188,20 +188,39 @@ namespace VRF_ML
         private System.Windows.Forms.PictureBox pcbx_Unit;
         private System.Windows.Forms.PictureBox pcbx_Indoor;
 
-        // Place of the next control made by InitializeComponent
-        private int gi_dsgnPos;
-
-        private void dsgn_AddControl(System.Windows.Forms.Control pc_Ctrl, string ps_Name)
+        /// <summary>
+        /// A caption label "label{no}" (its text comes from the language rows, display 2, in
+        /// disp_Controls_Caption and disp_special_Label); a header is bold.
+        /// </summary>
+        private System.Windows.Forms.Label dsgn_Caption(int pi_No, int x, int y, int w, bool pb_Header)
         {
-            pc_Ctrl.Name = ps_Name;
-            if (pc_Ctrl is System.Windows.Forms.Label || pc_Ctrl is System.Windows.Forms.ButtonBase)
-            {
-                pc_Ctrl.Text = ps_Name;
-            }
-            pc_Ctrl.Location = new System.Drawing.Point(330 + (gi_dsgnPos % 5) * 132, 8 + (gi_dsgnPos / 5) * 26);
-            pc_Ctrl.Size = new System.Drawing.Size(128, 22);
-            this.panel2.Controls.Add(pc_Ctrl);
-            gi_dsgnPos++;
+            System.Windows.Forms.Label lbl = new System.Windows.Forms.Label();
+            lbl.Name = "label" + pi_No.ToString();
+            lbl.Location = new System.Drawing.Point(x, y);
+            lbl.Size = new System.Drawing.Size(w, 17);
+            lbl.Font = new System.Drawing.Font("Arial", pb_Header ? 9.75F : 8.25F, System.Drawing.FontStyle.Bold);
+            this.panel2.Controls.Add(lbl);
+            return lbl;
+        }
+
+        /// <summary>A value label: blue text beside its caption.</summary>
+        private void dsgn_Value(System.Windows.Forms.Label pc_Lbl, string ps_Name, int x, int y, int w)
+        {
+            pc_Lbl.Name = ps_Name;
+            pc_Lbl.Location = new System.Drawing.Point(x, y);
+            pc_Lbl.Size = new System.Drawing.Size(w, 17);
+            pc_Lbl.ForeColor = System.Drawing.Color.Blue;
+            this.panel2.Controls.Add(pc_Lbl);
+        }
+
+        /// <summary>A row of a cooling and a heating value under one caption.</summary>
+        private void dsgn_Pair(int pi_No, int pi_CoolNo, System.Windows.Forms.Label pc_Cool, string ps_Cool, System.Windows.Forms.Label pc_Heat, string ps_Heat, int y)
+        {
+            dsgn_Caption(pi_No, 330, y, 130, false);
+            dsgn_Caption(pi_CoolNo, 462, y, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
+            dsgn_Value(pc_Cool, ps_Cool, 518, y, 66);
+            dsgn_Caption(pi_CoolNo + 1, 586, y, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
+            dsgn_Value(pc_Heat, ps_Heat, 642, y, 56);
         }
 
         private void InitializeComponent()
@@ -239,52 +258,83 @@ namespace VRF_ML
             this.lbl_ReqHC = new System.Windows.Forms.Label();
             this.pcbx_Unit = new System.Windows.Forms.PictureBox();
             this.pcbx_Indoor = new System.Windows.Forms.PictureBox();
-            this.SuspendLayout();
-            dsgn_AddControl(this.button1, "button1");
-            dsgn_AddControl(this.lbl_Name, "lbl_Name");
-            dsgn_AddControl(this.lbl_Comment, "lbl_Comment");
-            dsgn_AddControl(this.lbl_Refrigerant, "lbl_Refrigerant");
-            dsgn_AddControl(this.lbl_Type, "lbl_Type");
-            dsgn_AddControl(this.lbl_Model, "lbl_Model");
-            dsgn_AddControl(this.SpecLabel, "SpecLabel");
-            dsgn_AddControl(this.lbl_outrName_model, "lbl_outrName_model");
-            dsgn_AddControl(this.lbl_Comb_act, "lbl_Comb_act");
-            dsgn_AddControl(this.lbl_Comb_Max, "lbl_Comb_Max");
-            dsgn_AddControl(this.lbl_Capa_C, "lbl_Capa_C");
-            dsgn_AddControl(this.lbl_Capa_H, "lbl_Capa_H");
-            dsgn_AddControl(this.lbl_ActCapa_C, "lbl_ActCapa_C");
-            dsgn_AddControl(this.lbl_ActCapa_H, "lbl_ActCapa_H");
-            dsgn_AddControl(this.lbl_IndrNos, "lbl_IndrNos");
-            dsgn_AddControl(this.TotalCapacityLabel, "TotalCapacityLabel");
-            dsgn_AddControl(this.HeatingCapacityLabel, "HeatingCapacityLabel");
-            dsgn_AddControl(this.lbl_OutTmp_C, "lbl_OutTmp_C");
-            dsgn_AddControl(this.lbl_OutTmp_H, "lbl_OutTmp_H");
-            dsgn_AddControl(this.lbl_InTmp_C, "lbl_InTmp_C");
-            dsgn_AddControl(this.lbl_InTmp_H, "lbl_InTmp_H");
-            dsgn_AddControl(this.lbl_pLength, "lbl_pLength");
-            dsgn_AddControl(this.lbl_pHeight, "lbl_pHeight");
-            dsgn_AddControl(this.lbl_IndrName, "lbl_IndrName");
-            dsgn_AddControl(this.lbl_IndrComment, "lbl_IndrComment");
-            dsgn_AddControl(this.lbl_IndrType, "lbl_IndrType");
-            dsgn_AddControl(this.lbl_IndrModel, "lbl_IndrModel");
-            dsgn_AddControl(this.lbl_ReqTC, "lbl_ReqTC");
-            dsgn_AddControl(this.lbl_ActTC, "lbl_ActTC");
-            dsgn_AddControl(this.lbl_ReqSC, "lbl_ReqSC");
-            dsgn_AddControl(this.lbl_ReqHC, "lbl_ReqHC");
-            dsgn_AddControl(this.pcbx_Unit, "pcbx_Unit");
-            dsgn_AddControl(this.pcbx_Indoor, "pcbx_Indoor");
-            for (int i = 27; i <= 54; i++)
-            {
-                if (this.Controls.Find("label" + i.ToString(), true).Length == 0)
-                {
-                    dsgn_AddControl(new System.Windows.Forms.Label(), "label" + i.ToString());
-                }
-            }
             this.evviren_TreeView1 = new NewVRF.CustomTool.Evviren_TreeView();
+            this.SuspendLayout();
+
+            // The tree of outdoor units and their indoor units, and the button that opens the
+            // selected (or a new) outdoor unit's simulation.
             this.evviren_TreeView1.Name = "evviren_TreeView1";
             this.evviren_TreeView1.Location = new System.Drawing.Point(8, 8);
-            this.evviren_TreeView1.Size = new System.Drawing.Size(310, 570);
+            this.evviren_TreeView1.Size = new System.Drawing.Size(310, 620);
             this.panel2.Controls.Add(this.evviren_TreeView1);
+            this.button1.Name = "button1";
+            this.button1.Location = new System.Drawing.Point(330, 8);
+            this.button1.Size = new System.Drawing.Size(150, 26);
+            this.panel2.Controls.Add(this.button1);
+
+            // The outdoor unit (header 30 with its name and model) and its values.
+            dsgn_Caption(30, 330, 44, 120, true);
+            dsgn_Value(this.lbl_outrName_model, "lbl_outrName_model", 462, 45, 236);
+            dsgn_Caption(2, 330, 66, 130, false);
+            dsgn_Value(this.lbl_Name, "lbl_Name", 462, 66, 236);
+            dsgn_Caption(3, 330, 86, 130, false);
+            dsgn_Value(this.lbl_Comment, "lbl_Comment", 462, 86, 236);
+            dsgn_Caption(4, 330, 106, 130, false);
+            dsgn_Value(this.lbl_Refrigerant, "lbl_Refrigerant", 462, 106, 236);
+            dsgn_Caption(5, 330, 126, 130, false);
+            dsgn_Value(this.lbl_Type, "lbl_Type", 462, 126, 236);
+            dsgn_Caption(6, 330, 146, 130, false);
+            dsgn_Value(this.lbl_Model, "lbl_Model", 462, 146, 236);
+            dsgn_Caption(7, 330, 166, 130, false);
+            dsgn_Value(this.SpecLabel, "SpecLabel", 462, 166, 236);
+            // Connection ratio (33) actual (9) and maximum (10).
+            dsgn_Caption(33, 330, 186, 130, false);
+            dsgn_Caption(9, 462, 186, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
+            dsgn_Value(this.lbl_Comb_act, "lbl_Comb_act", 518, 186, 66);
+            dsgn_Caption(10, 586, 186, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
+            dsgn_Value(this.lbl_Comb_Max, "lbl_Comb_Max", 642, 186, 56);
+            dsgn_Pair(11, 12, this.lbl_Capa_C, "lbl_Capa_C", this.lbl_Capa_H, "lbl_Capa_H", 206);
+            dsgn_Pair(14, 15, this.lbl_ActCapa_C, "lbl_ActCapa_C", this.lbl_ActCapa_H, "lbl_ActCapa_H", 226);
+            dsgn_Caption(50, 330, 246, 130, false);
+            dsgn_Value(this.lbl_IndrNos, "lbl_IndrNos", 462, 246, 66);
+            dsgn_Pair(51, 19, this.TotalCapacityLabel, "TotalCapacityLabel", this.HeatingCapacityLabel, "HeatingCapacityLabel", 266);
+            dsgn_Pair(21, 22, this.lbl_OutTmp_C, "lbl_OutTmp_C", this.lbl_OutTmp_H, "lbl_OutTmp_H", 286);
+            dsgn_Pair(24, 25, this.lbl_InTmp_C, "lbl_InTmp_C", this.lbl_InTmp_H, "lbl_InTmp_H", 306);
+            // Piping (header 32): actual pipe length (27) and height difference (28).
+            dsgn_Caption(32, 330, 336, 120, true);
+            dsgn_Caption(27, 330, 358, 290, false);
+            dsgn_Value(this.lbl_pLength, "lbl_pLength", 622, 358, 76);
+            dsgn_Caption(28, 330, 378, 290, false);
+            dsgn_Value(this.lbl_pHeight, "lbl_pHeight", 622, 378, 76);
+
+            // The picture of the unit selected, and the indoor unit (header 31) when an indoor
+            // unit is selected.
+            this.pcbx_Unit.Name = "pcbx_Unit";
+            this.pcbx_Unit.Location = new System.Drawing.Point(720, 44);
+            this.pcbx_Unit.Size = new System.Drawing.Size(160, 110);
+            this.panel2.Controls.Add(this.pcbx_Unit);
+            dsgn_Caption(31, 720, 170, 120, true);
+            this.pcbx_Indoor.Name = "pcbx_Indoor";
+            this.pcbx_Indoor.Location = new System.Drawing.Point(846, 168);
+            this.pcbx_Indoor.Size = new System.Drawing.Size(20, 20);
+            this.panel2.Controls.Add(this.pcbx_Indoor);
+            System.Windows.Forms.Label[] indoor = { this.lbl_IndrName, this.lbl_IndrComment, this.lbl_IndrType, this.lbl_IndrModel, this.lbl_ReqTC, this.lbl_ActTC, this.lbl_ReqSC, this.lbl_ReqHC };
+            string[] indoorNames = { "lbl_IndrName", "lbl_IndrComment", "lbl_IndrType", "lbl_IndrModel", "lbl_ReqTC", "lbl_ActTC", "lbl_ReqSC", "lbl_ReqHC" };
+            for (int i = 0; i < indoor.Length; i++)
+            {
+                dsgn_Caption(56 + i, 720, 194 + i * 20, 100, false);
+                dsgn_Value(indoor[i], indoorNames[i], 822, 194 + i * 20, 176);
+            }
+
+            // The captions of each port's cooling, sensible and heating (35..49, 52..54) that
+            // disp_special_Label writes; this screen shows no port values, so they are not shown.
+            for (int i = 35; i <= 54; i++)
+            {
+                if (i != 50 && i != 51)
+                {
+                    dsgn_Caption(i, 0, 0, 0, false).Visible = false;
+                }
+            }
             this.panel2.AutoScroll = true;
             this.Name = "ML_Outdoor_Form";
             this.ResumeLayout(false);

@@ -1075,7 +1075,7 @@ namespace VRF_ML
 			lbl_RefrigirantMass.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_RefrigirantMass.Location = new System.Drawing.Point(8, 172);
 			lbl_RefrigirantMass.Name = "lbl_RefrigirantMass";
-			lbl_RefrigirantMass.Size = new System.Drawing.Size(130, 13);
+			lbl_RefrigirantMass.Size = new System.Drawing.Size(130, 14);
 			lbl_RefrigirantMass.TabIndex = 20;
 			lbl_RefrigirantMass.Text = "home";
 			lbl_RefrigirantMass.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1083,7 +1083,7 @@ namespace VRF_ML
 			lbl_ActPLengthAct.ForeColor = System.Drawing.Color.Blue;
 			lbl_ActPLengthAct.Location = new System.Drawing.Point(30, 81);
 			lbl_ActPLengthAct.Name = "lbl_ActPLengthAct";
-			lbl_ActPLengthAct.Size = new System.Drawing.Size(108, 13);
+			lbl_ActPLengthAct.Size = new System.Drawing.Size(108, 14);
 			lbl_ActPLengthAct.TabIndex = 19;
 			lbl_ActPLengthAct.Text = "home";
 			lbl_ActPLengthAct.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1092,7 +1092,7 @@ namespace VRF_ML
 			lbl_Refrigirant.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_Refrigirant.Location = new System.Drawing.Point(9, 140);
 			lbl_Refrigirant.Name = "lbl_Refrigirant";
-			lbl_Refrigirant.Size = new System.Drawing.Size(130, 13);
+			lbl_Refrigirant.Size = new System.Drawing.Size(130, 14);
 			lbl_Refrigirant.TabIndex = 18;
 			lbl_Refrigirant.Text = "home";
 			lbl_Refrigirant.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1107,7 +1107,7 @@ namespace VRF_ML
 			lbl_TtalPLength.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_TtalPLength.Location = new System.Drawing.Point(29, 111);
 			lbl_TtalPLength.Name = "lbl_TtalPLength";
-			lbl_TtalPLength.Size = new System.Drawing.Size(108, 13);
+			lbl_TtalPLength.Size = new System.Drawing.Size(108, 14);
 			lbl_TtalPLength.TabIndex = 16;
 			lbl_TtalPLength.Text = "home";
 			lbl_TtalPLength.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1122,7 +1122,7 @@ namespace VRF_ML
 			lbl_ActPLength.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_ActPLength.Location = new System.Drawing.Point(29, 67);
 			lbl_ActPLength.Name = "lbl_ActPLength";
-			lbl_ActPLength.Size = new System.Drawing.Size(108, 13);
+			lbl_ActPLength.Size = new System.Drawing.Size(108, 14);
 			lbl_ActPLength.TabIndex = 14;
 			lbl_ActPLength.Text = "home";
 			lbl_ActPLength.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1139,7 +1139,7 @@ namespace VRF_ML
 			lbl_HeightDiff.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_HeightDiff.Location = new System.Drawing.Point(29, 51);
 			lbl_HeightDiff.Name = "lbl_HeightDiff";
-			lbl_HeightDiff.Size = new System.Drawing.Size(108, 13);
+			lbl_HeightDiff.Size = new System.Drawing.Size(108, 14);
 			lbl_HeightDiff.TabIndex = 12;
 			lbl_HeightDiff.Text = "home";
 			lbl_HeightDiff.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
