@@ -439,6 +439,9 @@ namespace NewVRF.Forms
                     // not compared.
                     lvi.Checked = HasItem(lvi.Tag.ToString());
                     this.lvOption.Items.Add(lvi);
+                    // Mono raises no ItemChecked for an item added checked, as Windows does; the
+                    // chosen options' grid is filled there.
+                    if (lvi.Checked) lvOption_ItemChecked(lvOption, new ItemCheckedEventArgs(lvi));
                 }
             }
 
@@ -490,6 +493,7 @@ namespace NewVRF.Forms
                 lvi.Checked = HasItem_Outdoor(lvi.Tag.ToString());
 
                 this.lvOption.Items.Add(lvi);
+                if (lvi.Checked) lvOption_ItemChecked(lvOption, new ItemCheckedEventArgs(lvi));
             }
 
             if (gd_OutdrOptionMod.Rows.Count == 0)
@@ -536,6 +540,7 @@ namespace NewVRF.Forms
                 lvi.Checked = HasItem_OtherUnit(lvi.Tag.ToString());
 
                 this.lvOption.Items.Add(lvi);
+                if (lvi.Checked) lvOption_ItemChecked(lvOption, new ItemCheckedEventArgs(lvi));
             }
 
             // The null test comes first so that Rows is not read on a missing table. A null table

@@ -564,13 +564,12 @@ namespace NewVRF.Forms
             // Out-of-range indexes, such as the -1 of a first selection, are ignored.
             if (pi_Idx < 0 | pi_Idx >= dgv.Rows.Count) return;
             string ColrText = dgv.Rows[pi_Idx].Cells["Button"].Value.ToString();
-            // The cell is replaced with a new button cell so that this row alone gets the colour.
+            // The row's own button cell gets the colour, so this row alone is coloured.
             // Column text is off so the row's own label is kept.
-            DataGridViewButtonCell btnMaker = new DataGridViewButtonCell();
+            DataGridViewButtonCell btnMaker = (DataGridViewButtonCell)dgv.Rows[pi_Idx].Cells["Button"];
             btnMaker.UseColumnTextForButtonValue = false;
             btnMaker.Style.BackColor = pc_Colr;
             btnMaker.Value = ColrText;
-            dgv.Rows[pi_Idx].Cells["Button"] = btnMaker;
         }
 
         /// <summary>

@@ -692,13 +692,12 @@ namespace NewVRF.Forms
             {
 
 
-                // A new button cell per row lets each button show its own text instead of the
-                // column's shared text.
-                DataGridViewButtonCell btnCell = new DataGridViewButtonCell();
+                // Each row's button cell shows its own text instead of the column's shared text; the
+                // cell is changed in place (Mono's Cells[name] = cell inserts, shifting the others).
+                DataGridViewButtonCell btnCell = (DataGridViewButtonCell)dtGV_Indoor.Rows[i].Cells["Button"];
                 btnCell.UseColumnTextForButtonValue = false;
                 btnCell.Value = dtGV_Indoor.Rows[i].Cells["INDR_UName"].Value.ToString() + " " +
                     dtGV_Indoor.Rows[i].Cells["xModel"].Value.ToString();
-                dtGV_Indoor.Rows[i].Cells["Button"] = btnCell;
             }
 
             // Requires an existing selection; gi_odrIdx is applied only when it is a valid row
@@ -723,10 +722,9 @@ namespace NewVRF.Forms
         {
             for (int i = 0; i < dtGV_Outdoor.RowCount; i++)
             {
-                DataGridViewButtonCell btnCell = new DataGridViewButtonCell();
+                DataGridViewButtonCell btnCell = (DataGridViewButtonCell)dtGV_Outdoor.Rows[i].Cells["Button"];
                 btnCell.UseColumnTextForButtonValue = false;
                 btnCell.Value = dtGV_Outdoor.Rows[i].Cells["xModel"].Value.ToString();
-                dtGV_Outdoor.Rows[i].Cells["Button"] = btnCell;
             }
         }
 
@@ -734,10 +732,9 @@ namespace NewVRF.Forms
         {
             for (int i = 0; i < dtGV_Others.RowCount; i++)
             {
-                DataGridViewButtonCell btnCell = new DataGridViewButtonCell();
+                DataGridViewButtonCell btnCell = (DataGridViewButtonCell)dtGV_Others.Rows[i].Cells["Button"];
                 btnCell.UseColumnTextForButtonValue = false;
                 btnCell.Value = dtGV_Others.Rows[i].Cells["xModel"].Value.ToString();
-                dtGV_Others.Rows[i].Cells["Button"] = btnCell;
             }
         }
 
