@@ -2211,10 +2211,7 @@ CREATE TABLE M_Uoption (
   [Uoption_No] INT,
   [Mondatory] DOUBLE,
   [Discon_Flg] INT,
-  [Option_Msg] TEXT COLLATE NOCASE,
-  [Series] TEXT COLLATE NOCASE,
-  [Outdr_Index] INT,
-  [Nos] INT
+  [Option_Msg] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_Uoption_Large (
   [Uoption_LNo] INT,

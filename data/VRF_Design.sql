@@ -97,3 +97,9 @@ INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, Unit
 -- in metres and in feet.
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (3, 2, 1, 0, -1, 300, 0), (3, 2, 1, 1, -1, 980, 0);
+-- The user options of an outdoor system (UserOption_InputForm, kind 2: large number 2): one middle
+-- group with two small groups and their options, none mandatory.
+INSERT INTO M_Uoption_Middle (Uoption_LNo, Uoption_MNo, Option_MMsg) VALUES (2, 1, 'Installation work');
+INSERT INTO M_Uoption_Small (Uoption_LNo, Uoption_MNo, Uoption_SNo, Option_SMsg) VALUES (2, 1, 1, 'Drain'), (2, 1, 2, 'Electrical work');
+INSERT INTO M_Uoption (Uoption_LNo, Uoption_MNo, Uoption_SNo, Uoption_No, Mondatory, Discon_Flg, Option_Msg) VALUES
+ (2, 1, 1, 1, 0, 0, 'Drain pump kit'), (2, 1, 1, 2, 0, 0, 'Drain hose 5 m'), (2, 1, 2, 1, 0, 0, 'Power supply breaker');
