@@ -103,3 +103,6 @@ INSERT INTO M_Uoption_Middle (Uoption_LNo, Uoption_MNo, Option_MMsg) VALUES (2, 
 INSERT INTO M_Uoption_Small (Uoption_LNo, Uoption_MNo, Uoption_SNo, Option_SMsg) VALUES (2, 1, 1, 'Drain'), (2, 1, 2, 'Electrical work');
 INSERT INTO M_Uoption (Uoption_LNo, Uoption_MNo, Uoption_SNo, Uoption_No, Mondatory, Discon_Flg, Option_Msg) VALUES
  (2, 1, 1, 1, 0, 0, 'Drain pump kit'), (2, 1, 1, 2, 0, 0, 'Drain hose 5 m'), (2, 1, 2, 1, 0, 0, 'Power supply breaker');
+-- Licence_Form kind 3 (CommonModule.Disp_InstIF_Alarm): the installed data differs from the design.
+INSERT INTO M_Language (Msg_No, Message) VALUES (7054, 'The installation data differs from this design (an indoor or outdoor unit or an RB connection has changed). The installation data has been deleted: make the installation settings again.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7055, 'Installation data');
