@@ -90,6 +90,35 @@ namespace InstConst.Tests
             Assert.Equal(2, seqNo);
         }
 
+        [Fact]
+        public void AControllerOnTheLineIsAnotherUnitOfItsSegment()
+        {
+            MDB_Access dba = OpenSample();
+            Utils._dstD_ConnectRBInfo = new DataSet();
+            Utils._dstD_ConnectRBInfo.Tables.Add(dba.SEL_InstTable_ByParam("D_ConnectRBInfo", "", ""));
+            Utils._dtbl_D_SA_Info = dba.SEL_InstTable_ByParam("D_SA_Info", "", "");
+            DataRow info = Utils._dtbl_D_SA_Info.Rows.Add();
+            info["VRF_Index"] = 1; info["SA_Segment"] = 1; info["SA_Divide"] = 0; info["SA_Type"] = 2; info["SA_Status"] = 0;
+            // The line of system 1 as F51 lays it out: the outdoor unit, its two indoor units and
+            // a central controller (no outdoor unit of its own).
+            Utils._dtbl_D_SA_Node = dba.SEL_InstTable_ByParam("D_SA_Node", "", "");
+            string[,] nodes = { { "1", "0", "Outdoor", "OU1" }, { "1", "1", "Indoor", "IU1" }, { "1", "2", "Indoor", "IU2" }, { "0", "0", "CC", "Central controller 1" } };
+            for (int i = 0; i < nodes.GetLength(0); i++)
+            {
+                DataRow node = Utils._dtbl_D_SA_Node.Rows.Add();
+                node["VRF_Index"] = 1; node["SA_Segment"] = 1; node["SA_Divide"] = 0; node["Node_Index"] = i + 1; node["Unit_Count"] = 1; node["Node_Status"] = 0;
+                node["Outdr_Index"] = nodes[i, 0]; node["CnectOrder"] = nodes[i, 1]; node["Node_Kind"] = nodes[i, 2]; node["Node_Uname"] = node["Node_Name_G"] = nodes[i, 3];
+            }
+
+            SignalAmpSegmentUnitEx segment = new SignalAmpSegmentUnitEx { bSerial = true };
+            SignalAmpUtilsEx.DispSegmentUnit(segment, info);
+
+            Assert.Equal(1, segment.OutdoorCount);
+            Assert.Equal(2, segment.IndoorCount);
+            Assert.Equal(1, segment.EtcCount);
+            Assert.Equal(4, segment.SumCount);
+        }
+
         /// <summary>A controller instance (D_VRF_Controller row) placed on a system.</summary>
         private static DataTable SampleController(MDB_Access dba, int pi_VRF_Index, int pi_ControllerID, int pi_ControllerX)
         {

@@ -607,6 +607,13 @@ namespace Inst_Const.CustomTool
             {
                 nextOutdr_Index = Convert.ToInt32(dvD_SA_Node[i]["Outdr_Index"].ToString());
                 nextCnectOrder = Convert.ToInt32(dvD_SA_Node[i]["CnectOrder"].ToString());
+                // A node of no outdoor unit (a controller, a network convertor) is another node
+                // by its unit count; it has no connection of its own to look up.
+                if (nextOutdr_Index == 0)
+                {
+                    etcCount += Convert.ToInt32(dvD_SA_Node[i]["Unit_Count"].ToString());
+                    continue;
+                }
                 // Rows are sorted by Outdr_Index and CnectOrder, so several nodes on one
                 // connection come in a row. Only the first node of each pair is looked up. The
                 // rest are skipped, and the current pair is still carried forward.
