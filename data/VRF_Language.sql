@@ -729,7 +729,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (60287, 'n:1 converter');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60288, 'VRF systems');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60289, 'No.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60290, 'Outdoor unit name');
-INSERT INTO M_Language (Msg_No, Message) VALUES (60291, 'Reading the project. Please wait.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (60291, 'The address setting of the project''s units is mixed or has changed. Choose automatic or manual addresses.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60292, 'Controller settings');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60293, 'controller settings');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60294, 'VRF indoor units');
