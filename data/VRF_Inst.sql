@@ -61,3 +61,13 @@ INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
  ('D_SA_Info', 'Inst_D_SA_Info', 'VRF_Index, SA_Segment, SA_Divide', 1, 1),
  ('D_SA_Node', 'Inst_D_SA_Node', 'VRF_Index, SA_Seqno', 1, 1),
  ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1);
+-- The held data as the design programs write it (DataAccess_Class.Set_ProjectFolder: kind 1, Data1
+-- the path of the last project file), which the launcher reads to open its project list there and to
+-- hand Inst_Const the project's folder.
+DROP TABLE T_HoldData;
+CREATE TABLE T_HoldData (
+  [HoldKind] INT,
+  [Data1] TEXT COLLATE NOCASE,
+  [Data2] TEXT COLLATE NOCASE,
+  [Data3] TEXT COLLATE NOCASE
+);

@@ -47,6 +47,14 @@ namespace DesignSimulator
             this.Text = Properties.Resources.APP_NAME;
             label1.Text = Properties.Resources.APP_NAME;
 
+            // The last project file, as the design programs and Load hold it in the database
+            // (Set_ProjectFolder: T_HoldData kind 1): the project list opens at its folder, which
+            // is handed on to the programs started from here.
+            DataTable dt_Hold = null;
+            STC_GLB.mgo_Dba.executeSelectQuery("SELECT HoldKind, Data1 FROM T_HoldData", ref dt_Hold);
+            foreach (DataRow dr in dt_Hold.Select("HoldKind = 1")) Utils._PrjFullPath = dr["Data1"].ToString();
+            if (Utils._PrjFullPath != "") Utils._argFolder = Path.GetDirectoryName(Utils._PrjFullPath);
+
             // Started again by a design program: its folder is the one handed on from now on, and
             // the project list opens there when no project was opened before.
             if (Utils._Status == Consts.E_STATUS.E_STATUS_NORMAL)
@@ -73,13 +81,14 @@ namespace DesignSimulator
                 case "button2": // Exit
                     this.Close();
                     break;
-                // Estimate_VRF takes one argument, the modification level (0); the installation
-                // programs take none. Each works on the project that Load put into the database.
+                // Estimate_VRF takes one argument, the modification level (0), Inst_Const the
+                // project's folder (it hands it on to Inst_Output and back here), Inst_Draw none.
+                // Each works on the project that Load put into the database.
                 case "button3": // Estimate
                     if (Start_Program(Properties.Resources.Prg_Estimate, "0")) this.Close();
                     break;
                 case "button4": // Construction
-                    if (Start_Program(Properties.Resources.Prg_InstConst, "")) this.Close();
+                    if (Start_Program(Properties.Resources.Prg_InstConst, Utils._argFolder)) this.Close();
                     break;
                 case "button5": // Drawing
                     if (Start_Program(Properties.Resources.Prg_InstDraw, "")) this.Close();

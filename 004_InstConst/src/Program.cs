@@ -25,6 +25,8 @@ namespace Inst_Const
         {
             Utils._PrjKind = 0;
             Utils._argFolder = "Evviren";
+            // The launcher hands on the project's folder, as it does to the design programs.
+            if (args.Length > 0) Utils._argFolder = args[0];
             MDB_Access.DeleteLogFile(null);
 
             // 親プロセスがDesignSimulatorかどうかを判定する処理を追加

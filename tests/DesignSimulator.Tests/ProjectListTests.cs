@@ -120,6 +120,39 @@ namespace DesignSimulator.Tests
         }
 
         [Fact]
+        public void TheLauncherOpensAtTheHeldProjectAndHandsItsFolderToInstConst()
+        {
+            // The design programs hold the last project file in the database (T_HoldData kind 1).
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample_Project.fgl"), Path.Combine(folder, "Sample_Project.fgl"));
+            NewVRF.Utils._PrjFullPath = "";
+            NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.UpInsert_T_HoldData(1, new[] { Path.Combine(folder, "Sample_Project.fgl") });
+            string program = Path.Combine(Application.StartupPath, "Inst_Const.exe");
+            string given = program + ".args";
+            File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > \"$0.args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
+            try
+            {
+                Opening_Form frm = new Opening_Form();
+                frm.Show();
+                using (Project_Management_Form list = new Project_Management_Form())
+                {
+                    list.Show();
+                    Assert.Single(Find<ListView>(list, "listView1").Items);
+                }
+                Find<Button>(frm, "button4").PerformClick();
+
+                for (int i = 0; i < 100 && !File.Exists(given); i++) System.Threading.Thread.Sleep(100);
+                System.Threading.Thread.Sleep(200);
+                Assert.Equal(folder, File.ReadAllText(given).Trim());
+            }
+            finally
+            {
+                File.Delete(program);
+                File.Delete(given);
+            }
+        }
+
+        [Fact]
         public void AFileThatIsNotAProjectIsLeftOutAndLoadKeepsTheListOpen()
         {
             File.WriteAllText(Path.Combine(folder, "Broken.fgl"), "Project.XML\r\n");
