@@ -117,7 +117,7 @@ namespace NewVRF.Forms
             // 
             this.evviren_ListView1.Location = new System.Drawing.Point(1, 3);
             this.evviren_ListView1.Name = "evviren_ListView1";
-            this.evviren_ListView1.Size = new System.Drawing.Size(174, 196);
+            this.evviren_ListView1.Size = new System.Drawing.Size(174, 138);
             this.evviren_ListView1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)));
             this.evviren_ListView1.Font = new System.Drawing.Font("Arial", 8.25F);
@@ -125,7 +125,7 @@ namespace NewVRF.Forms
             // 
             // groupBox1
             // 
-            this.groupBox1.Location = new System.Drawing.Point(5, 202);
+            this.groupBox1.Location = new System.Drawing.Point(5, 144);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(170, 58);
             this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
@@ -148,7 +148,7 @@ namespace NewVRF.Forms
             // 
             // groupBox2
             // 
-            this.groupBox2.Location = new System.Drawing.Point(5, 262);
+            this.groupBox2.Location = new System.Drawing.Point(5, 204);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(170, 40);
             this.groupBox2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
@@ -163,9 +163,9 @@ namespace NewVRF.Forms
             // 
             // groupBox3
             // 
-            this.groupBox3.Location = new System.Drawing.Point(5, 304);
+            this.groupBox3.Location = new System.Drawing.Point(5, 246);
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(170, 128);
+            this.groupBox3.Size = new System.Drawing.Size(170, 186);
             this.groupBox3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.groupBox3.Controls.Add(this.label3);
             this.groupBox3.Controls.Add(this.lbl_TtalPLength);
@@ -232,28 +232,28 @@ namespace NewVRF.Forms
             // 
             this.label6.Location = new System.Drawing.Point(6, 88);
             this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(84, 16);
+            this.label6.Size = new System.Drawing.Size(158, 16);
             this.label6.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
             // 
             // lbl_Refrigirant
             // 
-            this.lbl_Refrigirant.Location = new System.Drawing.Point(90, 88);
+            this.lbl_Refrigirant.Location = new System.Drawing.Point(6, 104);
             this.lbl_Refrigirant.Name = "lbl_Refrigirant";
-            this.lbl_Refrigirant.Size = new System.Drawing.Size(74, 16);
+            this.lbl_Refrigirant.Size = new System.Drawing.Size(158, 30);
             this.lbl_Refrigirant.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label7
             // 
-            this.label7.Location = new System.Drawing.Point(6, 106);
+            this.label7.Location = new System.Drawing.Point(6, 136);
             this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size(84, 16);
+            this.label7.Size = new System.Drawing.Size(158, 16);
             this.label7.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
             // 
             // lbl_RefrigirantMass
             // 
-            this.lbl_RefrigirantMass.Location = new System.Drawing.Point(90, 106);
+            this.lbl_RefrigirantMass.Location = new System.Drawing.Point(6, 152);
             this.lbl_RefrigirantMass.Name = "lbl_RefrigirantMass";
-            this.lbl_RefrigirantMass.Size = new System.Drawing.Size(74, 16);
+            this.lbl_RefrigirantMass.Size = new System.Drawing.Size(158, 30);
             this.lbl_RefrigirantMass.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // groupBox4
