@@ -7,7 +7,7 @@ INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_En
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (2, 215, 0, 2, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (3, 60199, 0, 3, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (4, 2401, 0, 4, 1);
-INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (5, 60104, 0, 5, 1);
+INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (5, 7056, 0, 5, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (6, 7049, 0, 6, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (7, 7050, 0, 7, 1);
 INSERT INTO M_MaterialList (Material_Kind, ItemMsg_No, Msg_No, DispOrder, Est_Enable) VALUES (8, 7016, 0, 8, 1);
@@ -69,6 +69,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (7050, 'Branch pipe');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7051, 'Branch box');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7052, 'Reducer');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7053, 'Tee');
+INSERT INTO M_Language (Msg_No, Message) VALUES (7056, 'Pipe');
 -- M_Language_Map: the report screen's title (display 6, kind 0) and its kinds (kind 1, group 1, CF_Report's
 -- report numbers).
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 0, 1, 1, 60083, 0, 0);

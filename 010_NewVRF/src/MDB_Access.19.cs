@@ -354,8 +354,10 @@ namespace NewVRF
         /// <summary>
         /// The display columns of a material or option list as the report reads them: xQty (the
         /// quantity as text), xModel (the model name kept in ModelCD), Item (the kind's name of
-        /// M_MaterialList) and xPpDia (a pipe's diameter, read as get_BranchiKitKinds reads it,
-        /// so pipes sort by size; other kinds 100000, after the pipes).
+        /// M_MaterialList), xWHD and xWeight (a material line's dimension and weight, as
+        /// PipingRecalc_Form stores them for the controllers) and xPpDia (a pipe's diameter, read
+        /// as get_BranchiKitKinds reads it, so pipes sort by size; other kinds 100000, after the
+        /// pipes).
         /// </summary>
         public void AddxQrtyinMarerialList(DataTable p_dtTbl)
         {
@@ -363,7 +365,7 @@ namespace NewVRF
             {
                 return;
             }
-            foreach (string ls_Col in new string[] { "xQty", "xModel", "Item" })
+            foreach (string ls_Col in new string[] { "xQty", "xModel", "Item", "xWHD", "xWeight" })
             {
                 if (!p_dtTbl.Columns.Contains(ls_Col))
                 {
@@ -382,6 +384,11 @@ namespace NewVRF
                 string ls_Item;
                 get_MaterialListMsg(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Material_Kind"].ToString()), out ls_Item);
                 dr["Item"] = ls_Item;
+                if (p_dtTbl.Columns.Contains("Dimention"))
+                {
+                    dr["xWHD"] = dr["Dimention"].ToString();
+                    dr["xWeight"] = dr["Weight"].ToString();
+                }
                 double ld_Dia = 100000d;
                 if (dr["Material_Kind"].ToString() == "5")
                 {
@@ -1501,18 +1508,23 @@ namespace NewVRF
 
         /// <summary>
         /// The part list of the series (T_Option, which the option and branch kit reports read by
-        /// Material_Kind): the unit-by-unit rows of T_MaterialDetail.
+        /// Material_Kind): the unit-by-unit rows of T_MaterialDetail, each with its indoor unit's
+        /// name (Indoor, the Options list's first column) and connection order.
         /// </summary>
         public int make_T_Option(string ps_Series)
         {
-            DataTable ldt = selectRows("SELECT Material_Kind, ModelCD, Series, Outdr_Index, Quantity, INDR_Index, TypeNo FROM T_MaterialDetail WHERE Series = ?",
+            DataTable ldt = selectRows("SELECT T_MaterialDetail.Material_Kind, T_MaterialDetail.ModelCD, T_MaterialDetail.Series, T_MaterialDetail.Outdr_Index, "
+                                       + "T_MaterialDetail.Quantity, T_MaterialDetail.INDR_Index, T_MaterialDetail.TypeNo, D_Indoor.INDR_UName AS Indoor, D_Indoor.CnectOrder "
+                                       + "FROM T_MaterialDetail LEFT JOIN D_Indoor ON T_MaterialDetail.INDR_Index = D_Indoor.INDR_Index AND T_MaterialDetail.Series = D_Indoor.Series "
+                                       + "WHERE T_MaterialDetail.Series = ?",
                                        "T_Option", ps_Series);
             return insertRows("T_Option", ps_Series, ldt);
         }
 
         /// <summary>
         /// Adds the pipes of the series to the material list: one pipe line per diameter of
-        /// T_PipeLength with its summed length, in order of diameter.
+        /// T_PipeLength with its summed length, in order of diameter, as kind 5 (the pipe lengths
+        /// that get_BranchiKitKinds and the output's pipe list read; 7 is the outdoor joint part).
         /// </summary>
         public int Ins_SumPipeLength2MaterialList(string ps_Series)
         {
@@ -1526,7 +1538,7 @@ namespace NewVRF
                 {
                     continue;
                 }
-                if (Ins_T_MaterialList(ps_Series, (int)enm_Material_Kind.enm_pipe, "0", ldt.Rows[i]["xPipeDia"].ToString(), ld_Length,
+                if (Ins_T_MaterialList(ps_Series, 5, "0", ldt.Rows[i]["xPipeDia"].ToString(), ld_Length,
                                        "", 0, (i + 1).ToString()) < 0)
                 {
                     li_Ret = -1;

@@ -30,6 +30,12 @@ namespace NewVRF.Tests
             STC_GLB.mgo_Dba.Ins_T_MaterialDetail("1", "V2", "2", 4, "21", "V2-RC-W1", 1, "21", 0);
             STC_GLB.mgo_Dba.Ins_T_MaterialDetail("1", "V2", "9999", 6, "V2-BK-1", "V2-BK-1", 1, "0", 0);
             STC_GLB.mgo_Dba.Ins_T_MaterialDetail("1", "V2", "1", 4, "21", "V2-RC-W1", 1, "21", 0);
+            DataTable ldt_Indoor = new DataTable("D_Indoor");
+            ldt_Indoor.Columns.Add("INDR_Index", typeof(int));
+            ldt_Indoor.Columns.Add("Series", typeof(string));
+            ldt_Indoor.Columns.Add("INDR_UName", typeof(string));
+            ldt_Indoor.Rows.Add(1, "V2", "IU1");
+            STC_GLB.mgo_Dba.Ins_Indoor("", ldt_Indoor);
             STC_GLB.mgo_Dba.make_T_Option("V2");
 
             CF_Report rpt = new CF_Report();
@@ -43,6 +49,7 @@ namespace NewVRF.Tests
             DataView ldv = (DataView)grid.DataSource;
             Assert.Equal(3, ldv.Count);
             Assert.Equal(new[] { "1", "2", "9999" }, new[] { ldv[0]["INDR_Index"].ToString(), ldv[1]["INDR_Index"].ToString(), ldv[2]["INDR_Index"].ToString() });
+            Assert.Equal("IU1", ldv[0]["Indoor"].ToString());
         }
 
         [Fact]

@@ -392,7 +392,7 @@ namespace NewVRF.Modure
         public void change_dGVRpt_Header()
         {
             // Reports 1 and 4 get plain headers, and 2, 3 and 5 get headers with units. Reports 6
-            // and 7 keep the column names set by Format_DGV_UserOption.
+            // and 7 keep the headers that Format_DGV_UserOption sets.
             switch (gi_ReportNo)
             {
                 case 1:
@@ -951,6 +951,7 @@ namespace NewVRF.Modure
             DataGridViewTextBoxColumn ltcb_Comun = new DataGridViewTextBoxColumn();
             ltcb_Comun.DataPropertyName = "Option_MMsg";
             ltcb_Comun.Name = "Option_MMsg";
+            ltcb_Comun.HeaderText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7020);
             ltcb_Comun.ReadOnly = true;
             ltcb_Comun.Width = 180;           
             gdtGVRpt.Columns.Add(ltcb_Comun);
@@ -958,6 +959,7 @@ namespace NewVRF.Modure
             ltcb_Comun = new DataGridViewTextBoxColumn();
             ltcb_Comun.DataPropertyName = "Option_SMsg";
             ltcb_Comun.Name = "Option_SMsg";
+            ltcb_Comun.HeaderText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7021);
             ltcb_Comun.ReadOnly = true;
             ltcb_Comun.Width = 180;
             gdtGVRpt.Columns.Add(ltcb_Comun);
@@ -965,6 +967,7 @@ namespace NewVRF.Modure
             ltcb_Comun = new DataGridViewTextBoxColumn();
             ltcb_Comun.DataPropertyName = "Option_Msg";
             ltcb_Comun.Name = "Option_Msg";
+            ltcb_Comun.HeaderText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(38);
             ltcb_Comun.ReadOnly = true;
             ltcb_Comun.Width = 180;
             gdtGVRpt.Columns.Add(ltcb_Comun);
@@ -972,6 +975,7 @@ namespace NewVRF.Modure
             ltcb_Comun = new DataGridViewTextBoxColumn();
             ltcb_Comun.DataPropertyName = "Nos";
             ltcb_Comun.Name = "Quantity";
+            ltcb_Comun.HeaderText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(979);
             ltcb_Comun.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             ltcb_Comun.ReadOnly = true;
             ltcb_Comun.Width = 80;
