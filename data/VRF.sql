@@ -638,17 +638,21 @@ CREATE TABLE D_UserOption (
   [Nos] INT
 );
 CREATE TABLE D_VRF_Address (
-  [Address1] INT,
-  [Address2] INT,
+  [AddressKey] TEXT COLLATE NOCASE,
+  [Class] INT,
+  [VRF_Index] INT,
+  [OutdoorIndex] INT,
+  [OutIn_Index] INT,
+  [Address1] TEXT COLLATE NOCASE,
+  [Address2] TEXT COLLATE NOCASE,
   [Address3] TEXT COLLATE NOCASE,
   [Address4] TEXT COLLATE NOCASE,
-  [ModelNo] INT,
-  [OutIn_Index] INT,
-  [AddressKey] INT,
   [Series] TEXT COLLATE NOCASE,
-  [Class] INT,
+  [Item] TEXT COLLATE NOCASE,
   [Name] TEXT COLLATE NOCASE,
-  [OutdoorIndex] INT
+  [ModelNo] INT,
+  [Model] TEXT COLLATE NOCASE,
+  [OutdoorMS] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_VRF_Controller (
   [FormIndex] INT,
@@ -2472,7 +2476,7 @@ CREATE TABLE T_DXF_New (
 );
 CREATE TABLE T_HoldData (
   [HoldKind] INT,
-  [Data1] INT,
+  [Data1] TEXT COLLATE NOCASE,
   [Data2] TEXT COLLATE NOCASE,
   [Data3] TEXT COLLATE NOCASE
 );

@@ -20,26 +20,6 @@ INSERT INTO M_SA_Info (Series, SA_Segment, SA_Type, CntrllrID, CtrName_F, CtrNam
  ('V2', 1, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
  ('V2', 2, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
  ('V2', 3, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA');
--- The saved addresses as the address setting writes them (DataAccess_Class.update_D_VRF_Address:
--- key and address parts as text, the system, item, model) and its update mode's check reads them.
-DROP TABLE D_VRF_Address;
-CREATE TABLE D_VRF_Address (
-  [AddressKey] TEXT COLLATE NOCASE,
-  [Class] INT,
-  [VRF_Index] INT,
-  [OutdoorIndex] INT,
-  [OutIn_Index] INT,
-  [Address1] TEXT COLLATE NOCASE,
-  [Address2] TEXT COLLATE NOCASE,
-  [Address3] TEXT COLLATE NOCASE,
-  [Address4] TEXT COLLATE NOCASE,
-  [Series] TEXT COLLATE NOCASE,
-  [Item] TEXT COLLATE NOCASE,
-  [Name] TEXT COLLATE NOCASE,
-  [ModelNo] INT,
-  [Model] TEXT COLLATE NOCASE,
-  [OutdoorMS] TEXT COLLATE NOCASE
-);
 -- The construction settings the program writes into the project's installation folder on exit
 -- (FileName.XML, ExportFlag) and reads back in update mode (ImportFlag); Inst_Output reads them too.
 CREATE TABLE M_VRF_ProjectInst_List (
@@ -61,13 +41,3 @@ INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
  ('D_SA_Info', 'Inst_D_SA_Info', 'VRF_Index, SA_Segment, SA_Divide', 1, 1),
  ('D_SA_Node', 'Inst_D_SA_Node', 'VRF_Index, SA_Seqno', 1, 1),
  ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1);
--- The held data as the design programs write it (DataAccess_Class.Set_ProjectFolder: kind 1, Data1
--- the path of the last project file), which the launcher reads to open its project list there and to
--- hand Inst_Const the project's folder.
-DROP TABLE T_HoldData;
-CREATE TABLE T_HoldData (
-  [HoldKind] INT,
-  [Data1] TEXT COLLATE NOCASE,
-  [Data2] TEXT COLLATE NOCASE,
-  [Data3] TEXT COLLATE NOCASE
-);
