@@ -89,5 +89,24 @@ namespace VRFFM.Tests
             Assert.Equal("9.52", box.Dia_Liquid);
             Assert.Equal("15.88", box.Dia_Gas);
         }
+
+        /// <summary>
+        /// The outdoor dialog's OK on a changed F/M system clears its connection rows
+        /// (CommonModule.Delete_HeatRecoveryInfo); F/M loads no RB connection table (outdoor table
+        /// 5, V2 only), which the clearing passes by.
+        /// </summary>
+        [Fact]
+        public void ClearingTheConnectionsOfAnFMSystemPassesTheMissingRBTable()
+        {
+            Utils._dstOutdoor = new DataSet("Outdoor");
+            Utils._dstOutdoor.Tables.Add(STC_GLB.mgo_Dba.get_OutdoorData("FM"));
+            Utils._dstOutdoor.Tables.Add(SampleTable("D_ConnectInfo").Copy());
+            Utils._dstOutdoor.Tables.Add(STC_GLB.mgo_Dba.get_OutdoorPipe("FM"));
+            Utils._dstOutdoor.Tables.Add(STC_GLB.mgo_Dba.get_IndoorPipe("FM"));
+
+            new CommonModule().Delete_HeatRecoveryInfo("1");
+
+            Assert.Empty(Utils._dstOutdoor.Tables[1].Select("Outdr_Index = 1"));
+        }
     }
 }

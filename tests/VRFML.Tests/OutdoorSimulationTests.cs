@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
@@ -68,6 +69,47 @@ namespace VRFML.Tests
                 Assert.InRange(outdoor, 4.0, 5.75);
                 Assert.Equal(2.2 / 2.8, room1 / room2, 1);
                 Assert.Equal("--", Text(form, "lbl_TC_103"));
+            }
+        }
+
+        /// <summary>The table of the ML sample project (each part is one XML document of the file).</summary>
+        private static DataTable SampleTable(string name)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            string text = File.ReadAllText(Path.Combine(dir, "001_DesignSimulator", "sample", "ML_Sample_Project.fgl"));
+            foreach (string part in Regex.Split(text, @"(?=<\?xml )"))
+            {
+                if (!part.Contains("<" + name + ">")) continue;
+                DataSet ds = new DataSet();
+                ds.ReadXml(new StringReader(part));
+                return ds.Tables[name];
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Modify of the ML sample's OU1 (001_DesignSimulator/sample/ML_Sample_Project.fgl, its
+        /// units and pipes in the project tables): its ports show the saved units.
+        /// </summary>
+        [Fact]
+        public void ModifyShowsTheSavedUnitsInTheirPorts()
+        {
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
+            new XMLFileAccess().initStaticValue(false);
+
+            using (ML_Outdoor_New_Form form = new ML_Outdoor_New_Form(1, new List<string> { "1" }))
+            {
+                form.Show();
+
+                Assert.Equal("ML-050", Text(form, "combModel"));
+                Assert.Equal("ML-WM-22", Text(form, "comboBox_model_in1"));
+                Assert.Equal("ML-WM-28", Text(form, "comboBox_model_in2"));
             }
         }
     }
