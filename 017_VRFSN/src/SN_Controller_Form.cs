@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using NewVRF.CustomTool;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
+using NetCntllerNosEventHandler = VRF_ML.NetCntllerNosEventHandler;
 
 namespace VRF_SN
 {

@@ -1,4 +1,5 @@
 using System.Reflection;
+using VRF_ML;
 using VRF_SN;
 using Xunit;
 
@@ -8,9 +9,9 @@ namespace VRFSN.Tests
     {
         private static int CalcControllerNos(SN_ControllerUnit unit, EM_CTR id)
         {
-            typeof(SN_ControllerUnit).GetField("gi_CntrllrID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(unit, (int)id);
+            typeof(ML_ControllerUnit).GetField("gi_CntrllrID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(unit, (int)id);
             object[] args = new object[] { 0 };
-            int nos = (int)typeof(SN_ControllerUnit).GetMethod("CalcControllerNos", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(unit, args);
+            int nos = (int)typeof(ML_ControllerUnit).GetMethod("CalcControllerNos", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(unit, args);
             Assert.Equal(-99, (int)args[0]);
             return nos;
         }
