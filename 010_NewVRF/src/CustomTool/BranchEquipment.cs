@@ -4,6 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+// The design program's own images, which this control names as Inst_Const.Resources.ResourceGif.
+using Inst_Const = NewVRF;
 
 namespace NewVRF.CustomTool
 {
@@ -139,10 +141,10 @@ namespace NewVRF.CustomTool
         public BranchEquipment()
         {
             InitializeComponent();
-            BrbModelpicture.BackgroundImage = NewVRF.Resources.ResourceGif.img_BranchBox3_L;
+            BrbModelpicture.BackgroundImage = Inst_Const.Resources.ResourceGif.img_BranchBox3_L;
             BrbModelpicture.BackgroundImageLayout = ImageLayout.Stretch;
-            BB2Pbox.BackgroundImage = NewVRF.Resources.ResourceGif.img_BranchBox2;
-            BB3Pbox.BackgroundImage = NewVRF.Resources.ResourceGif.img_BranchBox3;
+            BB2Pbox.BackgroundImage = Inst_Const.Resources.ResourceGif.img_BranchBox2;
+            BB3Pbox.BackgroundImage = Inst_Const.Resources.ResourceGif.img_BranchBox3;
             BB2Pbox.BackgroundImageLayout = ImageLayout.Stretch;
             BB3Pbox.BackgroundImageLayout = ImageLayout.Stretch;
             MstrradioButton.Click += new EventHandler(radioButton_Click);
@@ -365,11 +367,11 @@ namespace NewVRF.CustomTool
             // follows either choice.
             if (((RadioButton)sender).Checked)
             {
-                BrbModelpicture.BackgroundImage = NewVRF.Resources.ResourceGif.img_BranchBox2_L;
+                BrbModelpicture.BackgroundImage = Inst_Const.Resources.ResourceGif.img_BranchBox2_L;
             }
             else
             {
-                BrbModelpicture.BackgroundImage = NewVRF.Resources.ResourceGif.img_BranchBox3_L;
+                BrbModelpicture.BackgroundImage = Inst_Const.Resources.ResourceGif.img_BranchBox3_L;
             }
         }
 

@@ -1,5 +1,8 @@
 using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
+using NewVRF.Properties;
+// The design program's own utilities, which this form names as Inst_Const.Utils.
+using Inst_Const = NewVRF;
 using System;
 using System.Data;
 using System.Drawing;
@@ -201,7 +204,7 @@ namespace NewVRF.Forms
 
         private void disp_Controls_Caption()
         {
-            foreach (Control cont in Utils.GetAllControls(this))
+            foreach (Control cont in Inst_Const.Utils.GetAllControls(this))
             {
                 // The control's type name must be a member of enm_Control, or Enum.Parse throws.
                 int nEnum = (int)(enm_Control)Enum.Parse(typeof(enm_Control), cont.GetType().Name) + 1;
@@ -209,7 +212,7 @@ namespace NewVRF.Forms
                 {
                     // The caption ID comes from the control's name. Only positive IDs are looked
                     // up.
-                    int id = STC_GLB.Cnvrt_int(0, Utils.getNumeric(cont.Name));
+                    int id = STC_GLB.Cnvrt_int(0, Inst_Const.Utils.getNumeric(cont.Name));
                     if (id > 0)
                     {
                         string txt = STC_GLB.mgo_Dba.Get_Language(11, nEnum, 2, id);
@@ -275,7 +278,7 @@ namespace NewVRF.Forms
             STC_GLB.mgo_Dba.Update_M_FloorItem_Visible(gdt_Floor);
 
             //도면필드 표시설정 기록하기
-            Utils.WriteFloorItemVisible(gdt_Floor);
+            Inst_Const.Utils.WriteFloorItemVisible(gdt_Floor);
         }
 
         protected override void Dispose(bool disposing)
