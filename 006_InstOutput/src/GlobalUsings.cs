@@ -15,3 +15,4 @@ global using ML_PipeWireClass = NewVRF.Modure.ML_PipeWireClass;
 global using NmTxtDigit = NewVRF.Modure.NmTxtDigit;
 global using CF_Outdoor_New = NewVRF.Modure.CF_Outdoor_New;
 global using CF_RoomSetting = NewVRF.Modure.CF_RoomSetting;
+global using SlimPipe_Form = NewVRF.Forms.SlimPipe_Form;

@@ -34,6 +34,8 @@ namespace NewVRF.Forms
             InitializeComponent();
             this.Load += new EventHandler(SlimPipe_Form_Load);     // Load Event 선언
             this.Activated += new EventHandler(SlimPipe_Form_Activated);     // Activated Event 선언
+            // Mono raises no Activated without a window manager; Shown runs the same first start (guarded by the flag).
+            this.Shown += new EventHandler(SlimPipe_Form_Activated);
         }
 
         /// <summary>
