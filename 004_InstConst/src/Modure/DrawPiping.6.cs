@@ -1,4 +1,4 @@
-using Inst_Const.CustomTool;
+using NewVRF.CustomTool;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -8,7 +8,8 @@ using System.Data.SqlClient;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 
-namespace Inst_Const.Modure
+// Built into the design program (010_NewVRF/NewVRF.csproj): the suite's DrawPiping.Draw_Piping_J.
+namespace NewVRF.Modure
 {
     public partial class DrawPiping
     {
