@@ -10,6 +10,7 @@ using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using WordCnvrt_Class = Inst_Output.WordCnvrt_Class;
 
 namespace ReportVRF
 {

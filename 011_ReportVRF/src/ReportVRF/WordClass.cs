@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NewVRF;
 using STC_GLB = NewVRF.ClsSTC_GLB.STC_GLB;
+using WordCnvrt_Class = Inst_Output.WordCnvrt_Class;
 
 namespace ReportVRF
 {
