@@ -97,7 +97,7 @@ namespace VRF_ML
 
                 // ■■■ ウィンドウ表示 ■■■
                 ML_Base_Form._DispForm = ML_Base_Form.Outdr_Instance;
-                ML_Base_Form._DispForm.Text = STC_GLB.mgo_Dba.Get_Language(1, 0, 1, 1);    // 接続図
+                ML_Base_Form._DispForm.Text = STC_GLB.mgo_Dba.Get_Language(2, 0, 1, 1);    // 接続図
                 ML_Base_Form.Outdr_Instance.Show();
 
             }
