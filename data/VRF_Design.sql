@@ -107,3 +107,15 @@ INSERT INTO M_Uoption (Uoption_LNo, Uoption_MNo, Uoption_SNo, Uoption_No, Mondat
 -- Licence_Form kind 3 (CommonModule.Disp_InstIF_Alarm): the installed data differs from the design.
 INSERT INTO M_Language (Msg_No, Message) VALUES (7054, 'The installation data differs from this design (an indoor or outdoor unit or an RB connection has changed). The installation data has been deleted: make the installation settings again.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7055, 'Installation data');
+-- M_FloorItem_Visible: the room grid's items (CF_RoomSetting.disp_DgvHeader: item n heads grid column n + 1,
+-- after the number and the tick; 006's room grid column n - 1), named by their language rows (Msg_No -1: the
+-- name the user gives, Item_Name) with the unit of their preference (PreferenceNo: 5 length, 6 capacity,
+-- 3 temperature) or Item_Unit; item 12 (ASPP) stays hidden.
+INSERT INTO M_Language (Msg_No, Message) VALUES (7057, 'Width'), (7058, 'Height'), (7059, 'Relative humidity');
+INSERT INTO M_FloorItem_Visible (Item_Index, Item_Name, Item_Unit, Item_Visible, Msg_No, PreferenceNo, seqNo, Sub_CD) VALUES
+ (1, '', '', 1, 230, 0, 1, 0), (2, '', '', 1, 121, 0, 2, 0), (3, '', '', 1, 60149, 5, 3, 0), (4, '', '', 1, 7057, 5, 4, 0),
+ (5, '', '', 1, 7058, 5, 5, 0), (6, '', '', 1, 24, 6, 6, 0), (7, '', '', 1, 25, 6, 7, 0), (8, '', '', 1, 26, 6, 8, 0),
+ (9, '', '', 1, 907, 3, 9, 0), (10, '', '%', 1, 7059, 0, 10, 0), (11, '', '', 1, 908, 3, 11, 0), (12, 'ASPP', '', 0, 0, 0, 12, 0),
+ (13, 'Remarks 1', '', 1, -1, 0, 13, 0), (14, 'Remarks 2', '', 1, -1, 0, 14, 0), (15, 'Remarks 3', '', 1, -1, 0, 15, 0),
+ (16, 'Remarks 4', '', 1, -1, 0, 16, 0), (17, 'Remarks 5', '', 1, -1, 0, 17, 0), (18, 'Remarks 6', '', 1, -1, 0, 18, 0),
+ (19, 'Remarks 7', '', 1, -1, 0, 19, 0), (20, 'Remarks 8', '', 1, -1, 0, 20, 0);

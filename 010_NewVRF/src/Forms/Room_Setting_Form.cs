@@ -83,6 +83,7 @@ namespace NewVRF.Forms
             gCF_Room.SelColmVisbl = true;
             gCF_Room.RoomIndoor = RoomIndoor;
             gCF_Room.format_RoomDataGridView();
+            gCF_Room.disp_DgvHeader();
             // The tick column is bound to the whole-number slct (1 ticked); a click turns it over
             // here, as Mono's check cell does not take a click on an edit-on-enter grid.
             DataGridViewCheckBoxColumn lo_Slct = (DataGridViewCheckBoxColumn)dtg_Room.Columns["slct"];
