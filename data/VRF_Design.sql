@@ -80,6 +80,27 @@ INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, Unit
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 1, 1, 5, 7042, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 1, 1, 6, 7043, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (6, 1, 1, 7, 7044, 0, 0);
+-- The report lists' column headers (display 6, kind 2, group = the report number, xIndex = column;
+-- UnitNo1/UnitNo2 the unit kinds of MakeReportUnit): material list, indoor units (21, 22: the V2 OA units'
+-- inside temperatures), outdoor units, options, controllers; the lists showed their column names.
+INSERT INTO M_Language (Msg_No, Message) VALUES (7060, 'Item'), (7061, 'Remarks 1'), (7062, 'Remarks 2'), (7063, 'EER'),
+ (7064, 'EER 2'), (7065, 'COP'), (7066, 'COP 2'), (7067, 'MFA'), (7068, 'Dimensions (WxHxD)'), (7069, 'Weight');
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES
+ (6, 2, 1, 1, 7060, 0, 0), (6, 2, 1, 2, 60013, 0, 0), (6, 2, 1, 3, 60078, 0, 0), (6, 2, 1, 4, 60020, 0, 0), (6, 2, 1, 5, 7061, 0, 0),
+ (6, 2, 1, 6, 7062, 0, 0),
+ (6, 2, 2, 1, 60018, 0, 0), (6, 2, 2, 2, 60011, 0, 0), (6, 2, 2, 3, 60013, 0, 0), (6, 2, 2, 4, 917, 6, 0), (6, 2, 2, 5, 919, 6, 0),
+ (6, 2, 2, 6, 60090, 3, 8), (6, 2, 2, 7, 60093, 6, 0), (6, 2, 2, 8, 60094, 6, 0), (6, 2, 2, 9, 60095, 6, 0), (6, 2, 2, 10, 60096, 6, 0),
+ (6, 2, 2, 11, 60092, 3, 0), (6, 2, 2, 12, 60097, 6, 0), (6, 2, 2, 13, 60098, 6, 0), (6, 2, 2, 14, 60015, 4, 0), (6, 2, 2, 15, 21, 12, 0),
+ (6, 2, 2, 16, 60016, 0, 0), (6, 2, 2, 17, 238, 0, 0), (6, 2, 2, 18, 7068, 7, 0), (6, 2, 2, 19, 7069, 10, 0), (6, 2, 2, 21, 60089, 3, 0),
+ (6, 2, 2, 22, 60091, 3, 0),
+ (6, 2, 3, 1, 60011, 0, 0), (6, 2, 3, 2, 60013, 0, 0), (6, 2, 3, 3, 60148, 0, 0), (6, 2, 3, 4, 7063, 0, 0), (6, 2, 3, 5, 7064, 0, 0),
+ (6, 2, 3, 6, 7065, 0, 0), (6, 2, 3, 7, 7066, 0, 0), (6, 2, 3, 8, 60130, 15, 0), (6, 2, 3, 9, 917, 6, 0), (6, 2, 3, 10, 919, 6, 0),
+ (6, 2, 3, 11, 63922, 3, 0), (6, 2, 3, 12, 46, 6, 0), (6, 2, 3, 13, 63923, 3, 0), (6, 2, 3, 14, 237, 6, 0), (6, 2, 3, 15, 238, 0, 0),
+ (6, 2, 3, 16, 7067, 0, 0), (6, 2, 3, 17, 7068, 7, 0), (6, 2, 3, 18, 7069, 10, 0), (6, 2, 3, 19, 60128, 10, 0),
+ (6, 2, 4, 1, 215, 0, 0), (6, 2, 4, 2, 7060, 0, 0), (6, 2, 4, 3, 60013, 0, 0), (6, 2, 4, 4, 60078, 0, 0), (6, 2, 4, 5, 60020, 0, 0),
+ (6, 2, 4, 6, 7061, 0, 0), (6, 2, 4, 7, 7062, 0, 0),
+ (6, 2, 5, 1, 7060, 0, 0), (6, 2, 5, 2, 60013, 0, 0), (6, 2, 5, 3, 60078, 0, 0), (6, 2, 5, 4, 60020, 0, 0), (6, 2, 5, 5, 7068, 7, 0),
+ (6, 2, 5, 6, 7069, 10, 0);
 -- The import dialog (ImPortExcel_Form: display 10, group 8): its title and buttons (kind 5) by the number in their names.
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 0, 8, 1, 7048, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (10, 5, 8, 1, 60109, 0, 0);
