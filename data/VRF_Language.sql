@@ -33,7 +33,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (116, 'Enter {0}.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (119, 'Total');
 INSERT INTO M_Language (Msg_No, Message) VALUES (121, 'Room name');
 INSERT INTO M_Language (Msg_No, Message) VALUES (122, 'Sound');
-INSERT INTO M_Language (Msg_No, Message) VALUES (123, 'Refrigerant charge');
+INSERT INTO M_Language (Msg_No, Message) VALUES (123, 'Limit ');
 INSERT INTO M_Language (Msg_No, Message) VALUES (127, 'Outdoor temperature');
 INSERT INTO M_Language (Msg_No, Message) VALUES (128, 'Indoor temperature');
 INSERT INTO M_Language (Msg_No, Message) VALUES (129, 'Actual pipe length');

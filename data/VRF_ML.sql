@@ -164,6 +164,3 @@ INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, Unit
  (2, 1, 1, 61, 60015, 0, 0),
  (2, 1, 1, 62, 60016, 0, 0),
  (2, 1, 1, 63, 60017, 0, 0);
--- The limit that the ML totals name after their values (the outdoor dialog's and the piping screen's
--- total pipe length and additional refrigerant: '16 m (Limit 300 m)'); message 123 is the refrigerant charge.
-INSERT INTO M_Language (Msg_No, Message) VALUES (8654, 'Limit ');

@@ -519,7 +519,7 @@ namespace VRF_ML
             // length next to the limit before failing.
             if (pdLmt[2] > 0 && pdLmt[2] < gd_TtlPPLength)
             {
-                string errLab = STC_GLB.mgo_Dba.Get_Language(8654);      // Drop制限
+                string errLab = STC_GLB.mgo_Dba.Get_Language(123);      // Drop制限
                 string sUnit = uc.get_dspUnitLength();
                 string nMsg = uc.CnvertActLemgth(gd_TtlPPLength, false); ;
                 nMsg = nMsg + " " + sUnit;

@@ -863,7 +863,7 @@ namespace VRF_ML
                     gd_addRefg = ClsSTC_GLB.STC_GLB.mgo_Dba.Calc_additionalRefrigerant_ML(Utils._Series, ps_OutDR_Type, ps_OutDR_Model, gs_Refrigerant, gd_TtlPPLength, wi_CombinationNo);
                 }
 
-                string name = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(8654);  // "制限値
+                string name = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(123);  // "制限値
                 string unit = Utils.getUnitDescription(3, Int32.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 
                 string ss_disp = uc.CnvertActLemgth(gd_TtlPPLength);

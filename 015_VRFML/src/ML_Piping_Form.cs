@@ -757,7 +757,7 @@ namespace VRF_ML
 				pi_Position = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Position"].ToString());
 				gd_TotalRefg = STC_GLB.mgo_Dba.Calc_additionalRefrigerant_ML(Utils._Series, pi_OutDR_Type, num.ToString(), ps_Refrigerant, gd_TtlPPLength, pi_Position);
 			}
-			string arg = STC_GLB.mgo_Dba.Get_Language(8654);
+			string arg = STC_GLB.mgo_Dba.Get_Language(123);
 			string arg2 = Utils.getUnitDescription(3, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 			string arg3 = uc.CnvertActLemgth(gd_TtlPPLength);
 			arg3 = arg3 + " " + arg2;
