@@ -5,13 +5,18 @@ using Xunit;
 
 namespace GalraTra.Tests
 {
-    public class LoggingTests
+    public class LoggingTests : IDisposable
     {
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "galratra-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void Write_AppendsQueuedMessagesAtOrBelowTheLevelToTheDaysFile()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "galratra" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
             Logging log = new Logging(dir, "Test");
 
             Assert.True(log.AddLog(LogLevel.FATAL, "stopped"));

@@ -14,16 +14,21 @@ using Xunit;
 
 namespace InstConst.Tests
 {
-    public class InstConstTests
+    public class InstConstTests : IDisposable
     {
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "instconst-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
         /// <summary>
         /// The program's data access on a copy of the sample database, with its log in a temporary
         /// folder; the design program's database (VRF_EU.mdb) beside it holds the SQL given.
         /// </summary>
-        private static MDB_Access OpenSample(string ps_DesignSql = "")
+        private MDB_Access OpenSample(string ps_DesignSql = "")
         {
-            string dir = Path.Combine(Path.GetTempPath(), "instconst-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
             string db = Path.Combine(dir, "INST_EU.mdb");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "INST_EU.mdb"), db);
             string design = Path.Combine(dir, "VRF_EU.mdb");

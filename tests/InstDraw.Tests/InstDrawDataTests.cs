@@ -9,12 +9,18 @@ using STC_GLB = Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
 namespace InstDraw.Tests
 {
     /// <summary>The installation files of a project as the program reads them at start and writes them on close.</summary>
-    public class InstDrawDataTests
+    public class InstDrawDataTests : IDisposable
     {
-        /// <summary>A project folder with its Inst folder and a copy of the sample database.</summary>
-        private static string OpenProject()
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "instdraw-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "instdraw-" + Guid.NewGuid().ToString("N"));
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A project folder with its Inst folder and a copy of the sample database.</summary>
+        private string OpenProject()
+        {
             Directory.CreateDirectory(Path.Combine(dir, "Inst"));
             string db = Path.Combine(dir, "INST_EU.mdb");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "INST_EU.mdb"), db);

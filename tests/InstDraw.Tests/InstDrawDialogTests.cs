@@ -11,12 +11,17 @@ using STC_GLB = Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
 namespace InstDraw.Tests
 {
     /// <summary>The drawing screen's dialogs as the layout page opens them, on a copy of the sample database.</summary>
-    public class InstDrawDialogTests
+    public class InstDrawDialogTests : IDisposable
     {
-        private static void OpenSample()
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "instdraw-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "instdraw-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            Directory.Delete(dir, true);
+        }
+
+        private void OpenSample()
+        {
             string db = Path.Combine(dir, "INST_EU.mdb");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "INST_EU.mdb"), db);
             STC_GLB.mgo_Ini.mgs_Access = db;

@@ -14,13 +14,18 @@ using STC_GLB = Inst_Draw.Module.ClsSTC_GLB.STC_GLB;
 
 namespace InstDraw.Tests
 {
-    public class InstDrawTests
+    public class InstDrawTests : IDisposable
     {
-        /// <summary>The program's data access on a copy of the sample database, in a temporary folder.</summary>
-        private static string OpenSample()
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "instdraw-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "instdraw-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>The program's data access on a copy of the sample database, in a temporary folder.</summary>
+        private string OpenSample()
+        {
             string db = Path.Combine(dir, "INST_EU.mdb");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "INST_EU.mdb"), db);
             STC_GLB.mgo_Ini.mgs_Access = db;

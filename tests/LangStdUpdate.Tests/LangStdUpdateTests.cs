@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using VRF.Tests;
@@ -5,13 +6,18 @@ using Xunit;
 
 namespace LangStdUpdate.Tests
 {
-    public class LangStdUpdateTests
+    public class LangStdUpdateTests : IDisposable
     {
+        private readonly string folder = ProgramRun.CopyOutput();
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
         [Fact]
         public void TheDifferenceFileIsMergedIntoTheStandardFileWithTheDate()
         {
-            string folder = ProgramRun.CopyOutput();
-
             ProgramRun.Start(folder, "Lang_Std_Update.exe", "20261213 Language StdLanguageDiff.xml");
 
             DataSet std = new DataSet();
@@ -26,8 +32,6 @@ namespace LangStdUpdate.Tests
         [Fact]
         public void AFirstPathPartOtherThanLanguageChangesNothing()
         {
-            string folder = ProgramRun.CopyOutput();
-
             ProgramRun.Start(folder, "Lang_Std_Update.exe", "20261213 Lang StdLanguageDiff.xml");
 
             Assert.False(File.Exists(Path.Combine(folder, "Language", "StdLanguage.xml")));

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using VRF.Tests;
@@ -5,12 +6,18 @@ using Xunit;
 
 namespace LangXmlUpdate.Tests
 {
-    public class LangXmlUpdateTests
+    public class LangXmlUpdateTests : IDisposable
     {
+        private readonly string folder = ProgramRun.CopyOutput();
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
         [Fact]
         public void OnlyMessagesMarkedInTheStandardFileAreUpdatedTakingTheTextOfTheNewFile()
         {
-            string folder = ProgramRun.CopyOutput();
             File.WriteAllText(Path.Combine(folder, "Language", "StdLanguage.xml"),
                 "<DocumentElement>" +
                 "<Language><Msg_No>1</Msg_No><Message>Indoor Unit</Message><UpdDay></UpdDay><UpdKind>0</UpdKind></Language>" +

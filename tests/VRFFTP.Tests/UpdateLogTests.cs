@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Xml;
@@ -6,8 +7,15 @@ using Xunit;
 
 namespace VRFFTP.Tests
 {
-    public class UpdateLogTests
+    public class UpdateLogTests : IDisposable
     {
+        private readonly string folder = ProgramRun.CopyOutput();
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
         /// <summary>
         /// Runs the README example (built into this test assembly as its entry point) from a copy of
         /// the output folder, as the library reads VRF.mdb and Update.xml beside the program.
@@ -15,7 +23,6 @@ namespace VRFFTP.Tests
         [Fact]
         public void TheLogCountsTheSampleOutputAndAFlaggedDistrictIsNotLogged()
         {
-            string folder = ProgramRun.CopyOutput();
             ProcessStartInfo info = new ProcessStartInfo("mono", "VRFFTP.Tests.exe");
             info.WorkingDirectory = folder;
             info.UseShellExecute = false;

@@ -6,8 +6,15 @@ using Xunit;
 
 namespace VRFFTPFinalFunction.Tests
 {
-    public class FinalFunctionTests
+    public class FinalFunctionTests : IDisposable
     {
+        private readonly string folder = ProgramRun.CopyOutput();
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
         private static object Query(string db, string sql)
         {
             using (SqliteConnection cn = new SqliteConnection("Data Source=" + db))
@@ -20,7 +27,6 @@ namespace VRFFTPFinalFunction.Tests
         [Fact]
         public void TheLanguageTableIsEmptiedAndOlderUserFilesNamedByFunctionOneAreDeleted()
         {
-            string folder = ProgramRun.CopyOutput();
             string db = Path.Combine(folder, "VRF_EU.mdb");
             Query(db, "INSERT INTO M_FinalFunction VALUES (1, 'old.xml', 20991231), (1, 'new.xml', 20000101), (2, 'other.xml', 20991231)");
             foreach (string name in new[] { "old.xml", "new.xml", "other.xml" })
