@@ -534,7 +534,9 @@ CREATE TABLE D_Project_Power (
   [PS] TEXT,
   [PS2] TEXT,
   [MCA] DOUBLE,
-  [MCA2] DOUBLE
+  [MCA2] DOUBLE,
+  [Model_Name] TEXT,
+  [Discon_Flg] INT
 );
 CREATE TABLE D_Room (
   [FloorIndex] INT,
@@ -2283,7 +2285,9 @@ CREATE TABLE M_Userdefault_Power (
   [PS] TEXT,
   [PS2] TEXT,
   [MCA] DOUBLE,
-  [MCA2] DOUBLE
+  [MCA2] DOUBLE,
+  [Model_Name] TEXT,
+  [Discon_Flg] INT
 );
 CREATE TABLE M_Userdefault_TtlPower (
   [Series] TEXT COLLATE NOCASE,
@@ -2315,7 +2319,9 @@ CREATE TABLE M_User_ModfyPower (
   [PS] TEXT,
   [PS2] TEXT,
   [MCA] DOUBLE,
-  [MCA2] DOUBLE
+  [MCA2] DOUBLE,
+  [Model_Name] TEXT,
+  [Discon_Flg] INT
 );
 CREATE TABLE D_Project_TtlPower (
   [Series] TEXT COLLATE NOCASE,
@@ -2769,6 +2775,12 @@ INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (101, 1, 101);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (102, 1, 102);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (103, 1, 103);
+-- Power line of each unit (kind 1 outdoor: MFA, MCA, cable size, power supply; kind 2 indoor), the user's
+-- defaults that a project without its own power rows copies into D_Project_Power.
+INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
+ (0, 1, 'J', 0, 1, '101', 'JV-080', '6', '6', 32, 32, '3N~ 380-415V 50Hz', '3N~ 380-415V 50Hz', 25, 25, 0),
+ (0, 1, 'J', 0, 1, '102', 'JV-100', '10', '10', 40, 40, '3N~ 380-415V 50Hz', '3N~ 380-415V 50Hz', 29, 29, 0),
+ (0, 1, 'J', 0, 1, '103', 'JV-120', '10', '10', 40, 40, '3N~ 380-415V 50Hz', '3N~ 380-415V 50Hz', 33, 33, 0);
 
 -- Indoor units
 INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
@@ -2789,6 +2801,11 @@ INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES (
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 202, 2);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 211, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 212, 2);
+INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
+ (0, 2, 'J', 0, 1, '201', '4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
+ (0, 2, 'J', 0, 1, '202', '4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
+ (0, 2, 'J', 0, 2, '211', 'WM-22', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
+ (0, 2, 'J', 0, 2, '212', 'WM-36', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
 
 -- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code (C),
 -- to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.

@@ -46,6 +46,12 @@ INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Br
  (2503, 'V2-080', 'V2-080G', 'V2-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-080.png', 'V2-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 16, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'V2-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('V2', 2501, 11, 1), ('V2', 2502, 11, 2), ('V2', 2503, 11, 3);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (2501, 1, 2501), (2502, 1, 2502), (2503, 1, 2503);
+-- Power line of each unit (kind 1 outdoor, kind 2 indoor: MFA, MCA, cable size, power supply), the user's
+-- defaults that a project without its own power rows copies into D_Project_Power.
+INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
+ (0, 1, 'V2', 0, 11, '2501', 'V2-040', '4', '4', 20, 20, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 14, 14, 0),
+ (0, 1, 'V2', 0, 11, '2502', 'V2-060', '6', '6', 25, 25, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 19, 19, 0),
+ (0, 1, 'V2', 0, 11, '2503', 'V2-080', '6', '6', 32, 32, '3N~ 380-415V 50Hz', '3N~ 380-415V 50Hz', 25, 25, 0);
 -- Outdoor capacity tables (outdoor type 11 has Table_Flag 1): cooling by connection ratio, indoor
 -- wet bulb and outdoor dry bulb; heating by connection ratio, indoor dry bulb and outdoor wet bulb.
 INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa) VALUES
@@ -106,6 +112,11 @@ INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_N
  (2021, 22, 'V2-WM-22', 'V2-WM-22G', 'V2-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
  (2022, 36, 'V2-WM-36', 'V2-WM-36G', 'V2-WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 720, 480, 40, 31, 40, 1, 0.3, 15, 1, 0, 720, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('V2', 21, 2011, 1), ('V2', 21, 2012, 2), ('V2', 22, 2021, 1), ('V2', 22, 2022, 2);
+INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
+ (0, 2, 'V2', 0, 21, '2011', 'V2-4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
+ (0, 2, 'V2', 0, 21, '2012', 'V2-4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
+ (0, 2, 'V2', 0, 22, '2021', 'V2-WM-22', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
+ (0, 2, 'V2', 0, 22, '2022', 'V2-WM-36', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
 -- Airflow (m3/h) and sound per fan level (level 0: the unit's rated step).
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES
  (2011, 0, 780, 33, 1, 1), (2012, 0, 1140, 38, 1, 1), (2021, 0, 540, 36, 1, 1), (2022, 0, 720, 40, 1, 1);
