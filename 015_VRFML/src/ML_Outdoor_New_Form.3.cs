@@ -142,6 +142,7 @@ namespace VRF_ML
             }
             disp_totalPipelength();
             Set_Indoor2gdt_Indoor_ML();
+            Set_ConnectRatio_ML();
             // ML
             if (gi_SmMLFlag == 2 || gi_SmMLFlag == 3)
             {
@@ -176,6 +177,40 @@ namespace VRF_ML
             Reset_NetworkDetail();
             // Runs after the network reset so that the option count reflects the saved unit.
             CM.Check_OnlyOneOptionNos(gi_OutdrIdx.ToString());
+        }
+
+        /// <summary>
+        /// The values the outdoor screen shows for the unit: the connection ratio (the connected
+        /// models' rated cooling over the outdoor model's, as Outdoor_Capa_Class works it out),
+        /// its maximum (the series' default) and the connected capacity (the simulation's shares
+        /// that Set_Indoor2gdt_Indoor_ML gave the indoor rows), also into the saved row.
+        /// </summary>
+        private void Set_ConnectRatio_ML()
+        {
+            double ld_ReqTC = 0, ld_ActTC = 0, ld_ActHC = 0;
+            foreach (DataRow dr in gdt_Indoor.Rows)
+            {
+                ld_ReqTC += STC_GLB.Cnvrt_Double(dr["Req_TC"].ToString());
+                ld_ActTC += STC_GLB.Cnvrt_Double(dr["Act_TC"].ToString());
+                ld_ActHC += STC_GLB.Cnvrt_Double(dr["Act_HC"].ToString());
+            }
+            DataTable ldt_Outdr = STC_GLB.mgo_Dba.Get_OutdoorSpec(STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString()));
+            double ld_Capa = ldt_Outdr.Rows.Count > 0 ? STC_GLB.Cnvrt_Double(ldt_Outdr.Rows[0]["C_Capa"].ToString()) : 0;
+            Utils._dtRowOutdoor["ActConnect"] = ld_Capa > 0 ? Utils.RoundNumber(ld_ReqTC / ld_Capa * 100, 1) : 0;
+            DataTable ldt_Default = STC_GLB.mgo_Dba.Get_Default_Outdoor(Utils._Series);
+            if (ldt_Default.Rows.Count > 0)
+            {
+                Utils._dtRowOutdoor["Connect"] = ldt_Default.Rows[0]["Connect"];
+            }
+            Utils._dtRowOutdoor["Act_IndrTC"] = ld_ActTC;
+            Utils._dtRowOutdoor["Act_IndrHC"] = ld_ActHC;
+            Utils._dtRowOutdoor["xAct_IndrTC"] = uc.CnvertActCapacity(ld_ActTC);
+            Utils._dtRowOutdoor["xAct_IndrHC"] = uc.CnvertActCapacity(ld_ActHC);
+            DataRow ldr_Saved = Utils._dstOutdoor.Tables[0].Rows.Find(new object[] { gi_OutdrIdx, Utils._Series });
+            if (gi_ImportMode == 0 && ldr_Saved != null)
+            {
+                ldr_Saved.ItemArray = Utils._dtRowOutdoor.ItemArray;
+            }
         }
 
         private void Set_StdRemocon()

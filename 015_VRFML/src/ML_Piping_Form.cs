@@ -775,6 +775,8 @@ namespace VRF_ML
 			arg3 += arg4;
 			arg3 = arg3 + " " + arg2 + ")";
 			lbl_Refrigirant.Text = arg3;
+			// The total: the additional refrigerant and the outdoor unit's own charge.
+			lbl_RefrigirantMass.Text = uc.CnvertActWeight(gd_TotalRefg + STC_GLB.Cnvrt_Double(dataTable.Rows[0]["Refrg_Fuct"].ToString())) + " " + arg2;
 		}
 
 		/// <summary>

@@ -212,8 +212,8 @@ namespace NewVRF
 
         /// <summary>
         /// The unit text of a preference group (enm_PrefGroup: 1 temperature, 2 air flow, 3
-        /// length, 4 capacity, 5 dimension, 6 indoor condition, 7 piping, 8 weight, 18 press) at
-        /// the given setting.
+        /// length, 4 capacity, 5 dimension, 6 indoor condition, 7 piping, 8 weight, 18 press; the
+        /// room grid's area and volume) at the given setting.
         /// </summary>
         public static string getUnitDescription(int pi_Group, int pi_Val)
         {
@@ -229,6 +229,9 @@ namespace NewVRF
                 case enm_PrefGroup.Piping: le_Pref = enm_Preference.enm_Piping; break;
                 case enm_PrefGroup.Weight: le_Pref = enm_Preference.enm_Weight; break;
                 case enm_PrefGroup.Press: le_Pref = enm_Preference.enm_Press; break;
+                // The room grid's floor area and room volume (CF_RoomSetting), by the length setting.
+                case (enm_PrefGroup)enm_pref.HighDensityCapLimit: return pi_Val == 1 ? "ft²" : "m²";
+                case (enm_PrefGroup)enm_pref.AltitudeUnderSeaLevel: le_Pref = enm_Preference.eum_Volume; break;
                 default: return "";
             }
             return Get_stringUnit((int)le_Pref, pi_Val, 0);
