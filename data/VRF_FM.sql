@@ -87,8 +87,8 @@ INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R4
 
 -- Controllers
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue) VALUES
- ('FM', 4, 8841, 8841, 'FM-RC-W1', 'FM-RC-W1G', 'FM-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
- ('FM', 7, 8842, 8842, 'FM-CC-1', 'FM-CC-1G', 'FM-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
+ ('FM', 54, 8841, 8841, 'FM-RC-W1', 'FM-RC-W1G', 'FM-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
+ ('FM', 57, 8842, 8842, 'FM-CC-1', 'FM-CC-1G', 'FM-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (51, 8841, 8841, 'FM-RC-W1', 'FM-RC-W1G', 'FM-RC-W1X', 5, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('FM', 51, 51, 1);

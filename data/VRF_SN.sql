@@ -52,8 +52,8 @@ INSERT INTO M_Refrigent_SN (Refg_Kind, Series, OutDR_Model, DispOrder, Refrg_Add
 
 -- Controllers
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue) VALUES
- ('SN', 4, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
- ('SN', 7, 8742, 8742, 'SN-CC-1', 'SN-CC-1G', 'SN-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
+ ('SN', 44, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
+ ('SN', 47, 8742, 8742, 'SN-CC-1', 'SN-CC-1G', 'SN-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (41, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 4, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('SN', 41, 41, 1), ('SN', 41, 30005, 1);

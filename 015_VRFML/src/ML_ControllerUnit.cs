@@ -469,6 +469,8 @@ namespace VRF_ML
             {
                 case (int)EM_CTR.M_REMOTE_G:
                 case (int)EM_CTR.M_REMOTE_W:
+                case (int)EM_CTR.SN_REMOTE_W:
+                case (int)EM_CTR.FM_REMOTE_W:
                     li_ControllerNos = Calc_Group_Remocon(out pi_Val);
                     break;
 
@@ -482,6 +484,8 @@ namespace VRF_ML
                     break;
 
                 case (int)EM_CTR.M_SystemNumber:
+                case (int)EM_CTR.SN_SystemNumber:
+                case (int)EM_CTR.FM_SystemNumber:
                     li_ControllerNos = STC_GLB.mgo_Dba.Get_RefrigerantSystem_Nos(Utils._Series);
                     break;
             }

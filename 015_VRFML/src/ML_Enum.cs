@@ -7,7 +7,8 @@ namespace VRF_ML
     /// Controller IDs (M_Controller.CntrllrID). 21 and 22 are the two network kits that
     /// ML_Controller_Form counts up together; 3 is the group remote controller and 5 the signal
     /// amplifier as in NewVRF's ControllerUnit; 13 is the one counted per 100 indoor units; 7 the
-    /// one counted per refrigerant system.
+    /// one counted per refrigerant system. The catalogue joins controllers by ID alone, so the SN
+    /// and F/M panels (this class) count their own remote and system controllers, 44/47 and 54/57.
     /// </summary>
     public enum EM_CTR
     {
@@ -18,6 +19,10 @@ namespace VRF_ML
         M_D3NET_KIT = 13,
         M_NETWORK_GaIF = 21,
         M_NETWORK_PAIF = 22,
+        SN_REMOTE_W = 44,
+        SN_SystemNumber = 47,
+        FM_REMOTE_W = 54,
+        FM_SystemNumber = 57,
     }
 
     /// <summary>
