@@ -65,15 +65,16 @@ INSERT INTO M_Indoor_HCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
  WHERE INDR_Model IN (5011, 5012);
 
 -- Piping: main pipe by HP (A, and B from the actual length on), between the branch box and the
--- outdoor unit by the total indoor class (C), to each indoor unit by its class (D); branch boxes
+-- outdoor unit by the total indoor class (C; PPDia_Dsc empty: no discharge pipe, which the piping
+-- and the report take from an empty size), to each indoor unit by its class (D); branch boxes
 -- (header info 2, 3 ports; 102, 103 the master box); capacity change by pipe length (main,
 -- branch); refrigerant per metre of liquid pipe.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
  ('FM', 4, 51, 9.52, 15.88, 0, 0.375, 0.625, 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X');
 INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('FM', 51, 0, 4, 9.52, 15.88, 0, 0.375, 0.625, 0), ('FM', 51, 40, 4, 9.52, 19.05, 0, 0.375, 0.75, 0);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
- ('FM', 0, 51, 9.52, 15.88, 0, 0.375, 0.625, 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X', 'FM-BK3-1', 'FM-BK3-1G', 'FM-BK3-1X'),
- ('FM', 160, 51, 9.52, 19.05, 0, 0.375, 0.75, 0, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X', 'FM-BK3-2', 'FM-BK3-2G', 'FM-BK3-2X');
+ ('FM', 0, 51, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X', 'FM-BK3-1', 'FM-BK3-1G', 'FM-BK3-1X'),
+ ('FM', 160, 51, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X', 'FM-BK3-2', 'FM-BK3-2G', 'FM-BK3-2X');
 INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('FM', 0, 51, 0, 6.35, 12.7, 0), ('FM', 50, 51, 0, 9.52, 15.88, 0);
 INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Model_G, Hdr_Model_X, Hdr3_Model_F, Hdr3_Model_G, Hdr3_Model_X, RCA, Breaker, Dia_LN, PS, DXL_FLName, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES
  ('FM', 2, 0, 0, 'BB-2', 'BB-2G', 'BB-2X', 'BB-2', 'BB-2G', 'BB-2X', 0.1, 15, '', '1~ 220-240V 50Hz', 'BB-2.dxf', 9.52, 15.88, 0),
