@@ -604,12 +604,12 @@ namespace VRF_SN {
             this.groupBox11.Controls.Add(this.label20);
             this.groupBox11.Controls.Add(this.lbl_RefrigirantMass);
             this.groupBox11.Controls.Add(this.unitLabel12);
-            this.groupBox11.Controls.Add(this.pictureBox_low_in1);
-            this.groupBox11.Controls.Add(this.pictureBox_same_in1);
-            this.groupBox11.Controls.Add(this.pictureBox_high_in1);
             this.groupBox11.Controls.Add(this.radioButton5);
             this.groupBox11.Controls.Add(this.radioButton6);
             this.groupBox11.Controls.Add(this.radioButton7);
+            this.groupBox11.Controls.Add(this.pictureBox_low_in1);
+            this.groupBox11.Controls.Add(this.pictureBox_same_in1);
+            this.groupBox11.Controls.Add(this.pictureBox_high_in1);
             this.groupBox11.Controls.Add(this.pictureBox_Indr);
             this.groupBox11.Controls.Add(this.pictureBox_Outdr);
             this.groupBox11.Location = new Point(7, 267);
