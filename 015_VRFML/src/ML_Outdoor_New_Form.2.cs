@@ -475,11 +475,11 @@ namespace VRF_ML
 
             double ldbl_Indr_C_dbt = 0, ldbl_TDifhgt = 0;
             // Boxes 3 and 4 are turned back into the indoor cooling dry-bulb temperature and the
-            // stored HeightDiff value.
+            // relative humidity, which the outdoor row has no column for (HeightDiff, the height
+            // difference the outdoor screen shows, is not it).
             uc.CnvertStdIndrCondition(NumericTextBox(3).Text, NumericTextBox(4).Text, out ldbl_Indr_C_dbt, out ldbl_TDifhgt);
 
             Utils._dtRowOutdoor["IndrTemp_C"] = ldbl_Indr_C_dbt;
-            Utils._dtRowOutdoor["HeightDiff"] = ldbl_TDifhgt;
 
             Utils._dtRowOutdoor["IndrTemp_H"] = uc.CnvertStdTemperature(NumericTextBox(5).Text);
 
