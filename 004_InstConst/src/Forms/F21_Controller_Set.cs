@@ -4682,9 +4682,9 @@ namespace Inst_Const.Forms
             // label2
             // 
             this.label2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.label2.Location = new System.Drawing.Point(459, 39);
+            this.label2.Location = new System.Drawing.Point(380, 39);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(82, 17);
+            this.label2.Size = new System.Drawing.Size(112, 17);
             this.label2.TabIndex = 13;
             this.label2.Text = "Max";
             // 
@@ -4692,9 +4692,9 @@ namespace Inst_Const.Forms
             // 
             this.label3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.label3.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label3.Location = new System.Drawing.Point(459, 55);
+            this.label3.Location = new System.Drawing.Point(380, 55);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(82, 17);
+            this.label3.Size = new System.Drawing.Size(112, 17);
             this.label3.TabIndex = 14;
             this.label3.Text = "Outdoor";
             // 
@@ -4702,7 +4702,7 @@ namespace Inst_Const.Forms
             // 
             this.labelOutdoor.BackColor = System.Drawing.Color.White;
             this.labelOutdoor.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.labelOutdoor.Location = new System.Drawing.Point(540, 55);
+            this.labelOutdoor.Location = new System.Drawing.Point(491, 55);
             this.labelOutdoor.Name = "labelOutdoor";
             this.labelOutdoor.Size = new System.Drawing.Size(54, 17);
             this.labelOutdoor.TabIndex = 15;
@@ -4712,7 +4712,7 @@ namespace Inst_Const.Forms
             // 
             this.labelIndoor.BackColor = System.Drawing.Color.White;
             this.labelIndoor.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.labelIndoor.Location = new System.Drawing.Point(672, 55);
+            this.labelIndoor.Location = new System.Drawing.Point(663, 55);
             this.labelIndoor.Name = "labelIndoor";
             this.labelIndoor.Size = new System.Drawing.Size(54, 17);
             this.labelIndoor.TabIndex = 16;
@@ -4722,7 +4722,7 @@ namespace Inst_Const.Forms
             // 
             this.labelOutdoorMax.BackColor = System.Drawing.Color.White;
             this.labelOutdoorMax.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.labelOutdoorMax.Location = new System.Drawing.Point(540, 39);
+            this.labelOutdoorMax.Location = new System.Drawing.Point(491, 39);
             this.labelOutdoorMax.Name = "labelOutdoorMax";
             this.labelOutdoorMax.Size = new System.Drawing.Size(54, 17);
             this.labelOutdoorMax.TabIndex = 18;
@@ -4732,7 +4732,7 @@ namespace Inst_Const.Forms
             // 
             this.labelIndoorMax.BackColor = System.Drawing.Color.White;
             this.labelIndoorMax.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.labelIndoorMax.Location = new System.Drawing.Point(672, 39);
+            this.labelIndoorMax.Location = new System.Drawing.Point(663, 39);
             this.labelIndoorMax.Name = "labelIndoorMax";
             this.labelIndoorMax.Size = new System.Drawing.Size(54, 17);
             this.labelIndoorMax.TabIndex = 19;
@@ -4741,9 +4741,9 @@ namespace Inst_Const.Forms
             // label4
             // 
             this.label4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.label4.Location = new System.Drawing.Point(591, 39);
+            this.label4.Location = new System.Drawing.Point(552, 39);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(82, 17);
+            this.label4.Size = new System.Drawing.Size(112, 17);
             this.label4.TabIndex = 20;
             this.label4.Text = "Max";
             // 
@@ -4751,9 +4751,9 @@ namespace Inst_Const.Forms
             // 
             this.labelVrfIndr.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.labelVrfIndr.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelVrfIndr.Location = new System.Drawing.Point(591, 55);
+            this.labelVrfIndr.Location = new System.Drawing.Point(552, 55);
             this.labelVrfIndr.Name = "labelVrfIndr";
-            this.labelVrfIndr.Size = new System.Drawing.Size(82, 17);
+            this.labelVrfIndr.Size = new System.Drawing.Size(112, 17);
             this.labelVrfIndr.TabIndex = 21;
             this.labelVrfIndr.Text = "Indoor";
             // 
