@@ -128,6 +128,9 @@ INSERT INTO M_Uoption (Uoption_LNo, Uoption_MNo, Uoption_SNo, Uoption_No, Mondat
 -- Licence_Form kind 3 (CommonModule.Disp_InstIF_Alarm): the installed data differs from the design.
 INSERT INTO M_Language (Msg_No, Message) VALUES (7054, 'The installation data differs from this design (an indoor or outdoor unit or an RB connection has changed). The installation data has been deleted: make the installation settings again.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (7055, 'Installation data');
+-- The update question (Update_Form by kind: 0 the program update, 1 the data download).
+INSERT INTO M_Language (Msg_No, Message) VALUES (7081, 'Update the program now? The program closes and the updater starts.'),
+ (7082, 'Download the latest data from the update server?');
 -- M_FloorItem_Visible: the room grid's items (CF_RoomSetting.disp_DgvHeader: item n heads grid column n + 1,
 -- after the number and the tick; 006's room grid column n - 1), named by their language rows (Msg_No -1: the
 -- name the user gives, Item_Name) with the unit of their preference (PreferenceNo: 5 length, 6 capacity,

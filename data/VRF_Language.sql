@@ -609,6 +609,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (60167, 'Additional refrigerant'
 INSERT INTO M_Language (Msg_No, Message) VALUES (60168, 'Total refrigerant');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60169, 'Slim pipes are applied.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60170, 'Enter the pipe length');
+INSERT INTO M_Language (Msg_No, Message) VALUES (63951, 'Calculated');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60171, 'Indoor units not assigned');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60172, 'Master branch box 1');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60173, 'Master branch box 2');
@@ -1095,6 +1096,7 @@ INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, Unit
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 1, 1, 6, 60167, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 1, 1, 7, 60168, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 1, 1, 8, 60169, 0, 0);
+INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 1, 1, 9, 63951, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 1, 2, 1, 60170, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 1, 3, 5, 60171, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (3, 4, 3, 1, 60172, 0, 0);

@@ -93,7 +93,7 @@ namespace NewVRF.Forms
             TempCol.MaxInputLength = 50;
             if (pb_Right)
             {
-                TempCol.CellTemplate.Style.Alignment = DataGridViewContentAlignment.BottomRight;
+                TempCol.DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomRight;
             }
             p_Dgv.Columns.Add(TempCol);
         }

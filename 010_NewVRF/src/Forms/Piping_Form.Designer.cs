@@ -27,6 +27,7 @@ namespace NewVRF.Forms
             this.label6 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
+            this.label9 = new System.Windows.Forms.Label();
             this.lbl_TtalPLength = new System.Windows.Forms.Label();
             this.lbl_ActPLength = new System.Windows.Forms.Label();
             this.lbl_ActPLengthAct = new System.Windows.Forms.Label();
@@ -172,6 +173,7 @@ namespace NewVRF.Forms
             this.groupBox3.Controls.Add(this.label5);
             this.groupBox3.Controls.Add(this.lbl_ActPLength);
             this.groupBox3.Controls.Add(this.lbl_ActPLengthAct);
+            this.groupBox3.Controls.Add(this.label9);
             this.groupBox3.Controls.Add(this.label4);
             this.groupBox3.Controls.Add(this.lbl_HeightDiff);
             this.groupBox3.Controls.Add(this.label6);
@@ -213,6 +215,13 @@ namespace NewVRF.Forms
             this.lbl_ActPLengthAct.Name = "lbl_ActPLengthAct";
             this.lbl_ActPLengthAct.Size = new System.Drawing.Size(74, 16);
             this.lbl_ActPLengthAct.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // label9 (the caption of the length worked out from the piping, lbl_ActPLengthAct)
+            // 
+            this.label9.Location = new System.Drawing.Point(6, 52);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(84, 16);
+            this.label9.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
             // 
             // label4
             // 
@@ -539,5 +548,7 @@ namespace NewVRF.Forms
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private System.Windows.Forms.Label label9;
     }
 }

@@ -18,6 +18,7 @@ namespace NewVRF.Forms
         public Update_Form(int pi_Kind)
         {
             InitializeComponent();
+            label1.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(pi_Kind == 0 ? 7081 : 7082);
         }
 
         protected override void Dispose(bool disposing)
