@@ -2808,6 +2808,9 @@ INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_N
  (0, 2, 'J', 0, 1, '202', '4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
  (0, 2, 'J', 0, 2, '211', 'WM-22', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
  (0, 2, 'J', 0, 2, '212', 'WM-36', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
+-- The indoor units' supply (breaker, largest MCA on one breaker, power supply, cable size) by outdoor type.
+INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2, tp_Breaker, tp_Breaker2, tp_MaxMCA, tp_MaxMCA2, tp_Current_Leakage, tp_Current_Leakage2, Cable_Size1, Cable_Size1_2, Cable_Size2, Cable_Size2_2) VALUES
+ ('J', 1, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', '16', '16', 16, 16, '30', '30', '2.5', '2.5', '', '');
 
 -- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code (C),
 -- to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.

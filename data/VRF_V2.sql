@@ -117,6 +117,9 @@ INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_N
  (0, 2, 'V2', 0, 21, '2012', 'V2-4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
  (0, 2, 'V2', 0, 22, '2021', 'V2-WM-22', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
  (0, 2, 'V2', 0, 22, '2022', 'V2-WM-36', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
+-- The indoor units' supply (breaker, largest MCA on one breaker, power supply, cable size) by outdoor type.
+INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2, tp_Breaker, tp_Breaker2, tp_MaxMCA, tp_MaxMCA2, tp_Current_Leakage, tp_Current_Leakage2, Cable_Size1, Cable_Size1_2, Cable_Size2, Cable_Size2_2) VALUES
+ ('V2', 11, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', '16', '16', 16, 16, '30', '30', '2.5', '2.5', '', '');
 -- Airflow (m3/h) and sound per fan level (level 0: the unit's rated step).
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES
  (2011, 0, 780, 33, 1, 1), (2012, 0, 1140, 38, 1, 1), (2021, 0, 540, 36, 1, 1), (2022, 0, 720, 40, 1, 1);
