@@ -595,9 +595,9 @@ CREATE TABLE D_SA_Info (
   [CtrName_F] TEXT COLLATE NOCASE,
   [CtrName_G] TEXT COLLATE NOCASE,
   [CtrName_X] TEXT COLLATE NOCASE,
-  [CntrllrNos] INT,
   [SA_Comment] TEXT COLLATE NOCASE,
-  [SA_Status] INT
+  [SA_Status] INT,
+  [CntrllrNos] INT GENERATED ALWAYS AS (0) VIRTUAL
 );
 CREATE TABLE D_SA_Node (
   [SA_Segment] INT,

@@ -105,13 +105,13 @@ namespace Inst_Const
             return selectRows(ps_Table, ls_Sql);
         }
 
-        /// <summary>The column names of a table (none when it cannot be read).</summary>
+        /// <summary>The stored columns of a table (none when it cannot be read): a column it does not store (D_SA_Info.CntrllrNos) is not written.</summary>
         private List<string> tableColumns(string ps_Table)
         {
             List<string> cols = new List<string>();
-            foreach (DataColumn col in selectRows(ps_Table, "SELECT * FROM " + ps_Table + " WHERE 1 = 0").Columns)
+            foreach (DataRow dr in selectRows(ps_Table, "PRAGMA table_info(" + ps_Table + ")").Rows)
             {
-                cols.Add(col.ColumnName);
+                cols.Add(dr["name"].ToString());
             }
             return cols;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace Inst_Output
 {
@@ -55,21 +56,23 @@ namespace Inst_Output
 
         /// <summary>
         /// Replaces the rows of the table pdt is named after by the rows of pdt (its columns by
-        /// name); an empty pdt empties the table.
+        /// name, those the table stores: D_SA_Info's CntrllrNos is not); an empty pdt empties the table.
         /// </summary>
         public int DEL_INS_D_VRF_Table(DataTable pdt)
         {
             int li_Ret = executeQuery("DELETE FROM " + pdt.TableName);
-            List<string> ls_Cols = new List<string>();
-            foreach (DataColumn lCol in pdt.Columns)
+            List<string> ls_Stored = new List<string>();
+            foreach (DataRow lRow in selectRows("PRAGMA table_info(" + pdt.TableName + ")", pdt.TableName).Rows)
             {
-                ls_Cols.Add("[" + lCol.ColumnName + "]");
+                ls_Stored.Add(lRow["name"].ToString());
             }
+            List<DataColumn> lCols = pdt.Columns.Cast<DataColumn>().Where(c => ls_Stored.Contains(c.ColumnName)).ToList();
+            List<string> ls_Cols = lCols.ConvertAll(c => "[" + c.ColumnName + "]");
             string s_SQL = "INSERT INTO " + pdt.TableName + " (" + string.Join(", ", ls_Cols) + ") VALUES ("
                 + string.Join(", ", ls_Cols.ConvertAll(c => "?")) + ")";
             foreach (DataRow lRow in pdt.Rows)
             {
-                if (executeQuery(s_SQL, lRow.ItemArray) < 0) li_Ret = -1;
+                if (executeQuery(s_SQL, lCols.ConvertAll(c => lRow[c]).ToArray()) < 0) li_Ret = -1;
             }
             return li_Ret;
         }

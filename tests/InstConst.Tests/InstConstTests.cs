@@ -77,6 +77,31 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void SignalAmplifierInfoOfANewSystemIsSaved()
+        {
+            // A V2 project of one outdoor unit with one indoor unit, made into its system as the menu starts.
+            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
+            Menu_Form menu = new Menu_Form();
+            try
+            {
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+
+                // The segment calculation's amplifier rows are written (the in-memory table has the one column more that the table does not store).
+                DataRow info = Assert.Single(dba.SEL_InstTable_ByParam("D_SA_Info", "", "").Rows.Cast<DataRow>());
+                Assert.Equal(1, Convert.ToInt32(info["VRF_Index"]));
+                Assert.Equal("V2-SA-1", info["CtrName_F"]);
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
         public void ControllerNodeOfATransmissionLineIsNamedByItsMaster()
         {
             MDB_Access dba = OpenSample();

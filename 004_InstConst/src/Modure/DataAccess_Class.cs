@@ -3132,7 +3132,7 @@ namespace Inst_Const.Modure
                     STC_GLB.mgo_Dba.UpInsert_D_VRF_System(Utils._dstVRFsystem);
 
                     // SA_Info is passed one column less than its full count, while SA_Node gets
-                    // its full count.
+                    // its full count: D_SA_Info does not store its last column, CntrllrNos.
                     STC_GLB.mgo_Dba.DEL_INS_D_SA_Info_Node(Utils._dtbl_D_SA_Info, VRF_Index, Utils._dtbl_D_SA_Info.Columns.Count - 1);
                     STC_GLB.mgo_Dba.DEL_INS_D_SA_Info_Node(Utils._dtbl_D_SA_Node, VRF_Index, Utils._dtbl_D_SA_Node.Columns.Count);
 
