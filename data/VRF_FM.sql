@@ -98,3 +98,13 @@ INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('FM', 
 -- group 2, item 1) in metres and in feet.
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (13, 2, 1, 0, -1, 300, 0), (13, 2, 1, 1, -1, 980, 0);
+
+-- Power line of each unit (kind 1 outdoor, kind 2 indoor: MFA, MCA, cable size, power supply), the user's
+-- defaults that a project without its own power rows copies into D_Project_Power.
+INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
+ (0, 1, 'FM', 1, 51, '5501', 'FM-040', '4', '4', 20, 20, '1~ 220-240V 50Hz', '1~ 220-240V 50Hz', 16, 16, 0),
+ (0, 2, 'FM', 1, 51, '5011', 'FM-WM-25', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
+ (0, 2, 'FM', 1, 51, '5012', 'FM-WM-35', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
+-- The indoor units' supply (breaker, largest MCA on one breaker, power supply, cable size) by outdoor type.
+INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2, tp_Breaker, tp_Breaker2, tp_MaxMCA, tp_MaxMCA2, tp_Current_Leakage, tp_Current_Leakage2, Cable_Size1, Cable_Size1_2, Cable_Size2, Cable_Size2_2) VALUES
+ ('FM', 51, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', '16', '16', 16, 16, '30', '30', '2.5', '2.5', '', '');
