@@ -2763,14 +2763,64 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
   VALUES ('J', 1, 0, 0, 130, 43, 24, 27, 0);
 
 -- Outdoor units
-INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag)
-  VALUES (1, 2101, 2101, 0, 0, 1, 'R410A', 'Heat pump', 'Heat pump', 0, 0);
-INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
-  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'JV-080.png');
-INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
-  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, '3N~ 380-415V 50Hz', '10', 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'JV-100.png');
-INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName)
-  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, '3N~ 380-415V 50Hz', '10', 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 0, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'JV-120.png');
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, Table_Flag, DXF_No)
+  VALUES (1, 2101, 2101, 0, 0, 1, 'R410A', 'Heat pump', 'Heat pump', 0, 0, 1, 1);
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff)
+  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'JV-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff)
+  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, '3N~ 380-415V 50Hz', '10', 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 18, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'JV-100.png', 7.1, 7.4, 0.25, 0.25, 16, 1, 1);
+INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff)
+  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, '3N~ 380-415V 50Hz', '10', 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 20, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'JV-120.png', 8.5, 8.9, 0.3, 0.3, 19, 1, 1);
+-- Outdoor capacity tables of J (outdoor type 1 has Table_Flag 1, as V2's type 11): JV-080 as V2-080, JV-100 and
+-- JV-120 scaled by their rated capacities; defrost factors, dry/wet bulb pairs and heating coefficients as V2's.
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa) VALUES
+(101, 50, 14, -5, 11.23), (101, 50, 14, 20, 11.12), (101, 50, 14, 35, 10.60), (101, 50, 14, 46, 9.01), (101, 50, 19, -5, 13.06), (101, 50, 19, 20, 12.94),
+(101, 50, 19, 35, 12.32), (101, 50, 19, 46, 10.47), (101, 50, 22, -5, 13.97), (101, 50, 22, 20, 13.84), (101, 50, 22, 35, 13.18), (101, 50, 22, 46, 11.21),
+(101, 100, 14, -5, 20.42), (101, 100, 14, 20, 20.23), (101, 100, 14, 35, 19.26), (101, 100, 14, 46, 16.37), (101, 100, 19, -5, 23.74), (101, 100, 19, 20, 23.52),
+(101, 100, 19, 35, 22.40), (101, 100, 19, 46, 19.04), (101, 100, 22, -5, 25.41), (101, 100, 22, 20, 25.17), (101, 100, 22, 35, 23.97), (101, 100, 22, 46, 20.37),
+(101, 130, 14, -5, 22.05), (101, 130, 14, 20, 21.85), (101, 130, 14, 35, 20.81), (101, 130, 14, 46, 17.68), (101, 130, 19, -5, 25.64), (101, 130, 19, 20, 25.40),
+(101, 130, 19, 35, 24.19), (101, 130, 19, 46, 20.56), (101, 130, 22, -5, 27.44), (101, 130, 22, 20, 27.18), (101, 130, 22, 35, 25.89), (101, 130, 22, 46, 22.00),
+(102, 50, 14, -5, 14.04), (102, 50, 14, 20, 13.90), (102, 50, 14, 35, 13.25), (102, 50, 14, 46, 11.26), (102, 50, 19, -5, 16.32), (102, 50, 19, 20, 16.18),
+(102, 50, 19, 35, 15.40), (102, 50, 19, 46, 13.09), (102, 50, 22, -5, 17.46), (102, 50, 22, 20, 17.30), (102, 50, 22, 35, 16.48), (102, 50, 22, 46, 14.01),
+(102, 100, 14, -5, 25.53), (102, 100, 14, 20, 25.29), (102, 100, 14, 35, 24.08), (102, 100, 14, 46, 20.46), (102, 100, 19, -5, 29.67), (102, 100, 19, 20, 29.40),
+(102, 100, 19, 35, 28.00), (102, 100, 19, 46, 23.80), (102, 100, 22, -5, 31.76), (102, 100, 22, 20, 31.46), (102, 100, 22, 35, 29.96), (102, 100, 22, 46, 25.46),
+(102, 130, 14, -5, 27.56), (102, 130, 14, 20, 27.31), (102, 130, 14, 35, 26.01), (102, 130, 14, 46, 22.10), (102, 130, 19, -5, 32.05), (102, 130, 19, 20, 31.75),
+(102, 130, 19, 35, 30.24), (102, 130, 19, 46, 25.70), (102, 130, 22, -5, 34.30), (102, 130, 22, 20, 33.98), (102, 130, 22, 35, 32.36), (102, 130, 22, 46, 27.50),
+(103, 50, 14, -5, 16.79), (103, 50, 14, 20, 16.63), (103, 50, 14, 35, 15.85), (103, 50, 14, 46, 13.47), (103, 50, 19, -5, 19.53), (103, 50, 19, 20, 19.35),
+(103, 50, 19, 35, 18.43), (103, 50, 19, 46, 15.66), (103, 50, 22, -5, 20.89), (103, 50, 22, 20, 20.70), (103, 50, 22, 35, 19.71), (103, 50, 22, 46, 16.76),
+(103, 100, 14, -5, 30.54), (103, 100, 14, 20, 30.25), (103, 100, 14, 35, 28.80), (103, 100, 14, 46, 24.48), (103, 100, 19, -5, 35.50), (103, 100, 19, 20, 35.18),
+(103, 100, 19, 35, 33.50), (103, 100, 19, 46, 28.48), (103, 100, 22, -5, 38.00), (103, 100, 22, 20, 37.64), (103, 100, 22, 35, 35.85), (103, 100, 22, 46, 30.46),
+(103, 130, 14, -5, 32.98), (103, 130, 14, 20, 32.68), (103, 130, 14, 35, 31.12), (103, 130, 14, 46, 26.44), (103, 130, 19, -5, 38.35), (103, 130, 19, 20, 37.99),
+(103, 130, 19, 35, 36.18), (103, 130, 19, 46, 30.75), (103, 130, 22, -5, 41.04), (103, 130, 22, 20, 40.65), (103, 130, 22, 35, 38.72), (103, 130, 22, 46, 32.90);
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa) VALUES
+(101, 50, 15, -20, 8.29), (101, 50, 15, -7, 10.87), (101, 50, 15, 6, 14.30), (101, 50, 15, 15, 15.73), (101, 50, 20, -20, 7.98), (101, 50, 20, -7, 10.45),
+(101, 50, 20, 6, 13.75), (101, 50, 20, 15, 15.13), (101, 50, 27, -20, 7.42), (101, 50, 27, -7, 9.72), (101, 50, 27, 6, 12.79), (101, 50, 27, 15, 14.07),
+(101, 100, 15, -20, 15.08), (101, 100, 15, -7, 19.76), (101, 100, 15, 6, 26.00), (101, 100, 15, 15, 28.60), (101, 100, 20, -20, 14.50), (101, 100, 20, -7, 19.00),
+(101, 100, 20, 6, 25.00), (101, 100, 20, 15, 27.50), (101, 100, 27, -20, 13.48), (101, 100, 27, -7, 17.67), (101, 100, 27, 6, 23.25), (101, 100, 27, 15, 25.58),
+(101, 130, 15, -20, 16.29), (101, 130, 15, -7, 21.34), (101, 130, 15, 6, 28.08), (101, 130, 15, 15, 30.89), (101, 130, 20, -20, 15.66), (101, 130, 20, -7, 20.52),
+(101, 130, 20, 6, 27.00), (101, 130, 20, 15, 29.70), (101, 130, 27, -20, 14.56), (101, 130, 27, -7, 19.08), (101, 130, 27, 6, 25.11), (101, 130, 27, 15, 27.62),
+(102, 50, 15, -20, 10.45), (102, 50, 15, -7, 13.70), (102, 50, 15, 6, 18.02), (102, 50, 15, 15, 19.82), (102, 50, 20, -20, 10.05), (102, 50, 20, -7, 13.17),
+(102, 50, 20, 6, 17.32), (102, 50, 20, 15, 19.06), (102, 50, 27, -20, 9.35), (102, 50, 27, -7, 12.25), (102, 50, 27, 6, 16.12), (102, 50, 27, 15, 17.73),
+(102, 100, 15, -20, 19.00), (102, 100, 15, -7, 24.90), (102, 100, 15, 6, 32.76), (102, 100, 15, 15, 36.04), (102, 100, 20, -20, 18.27), (102, 100, 20, -7, 23.94),
+(102, 100, 20, 6, 31.50), (102, 100, 20, 15, 34.65), (102, 100, 27, -20, 16.98), (102, 100, 27, -7, 22.26), (102, 100, 27, 6, 29.30), (102, 100, 27, 15, 32.23),
+(102, 130, 15, -20, 20.53), (102, 130, 15, -7, 26.89), (102, 130, 15, 6, 35.38), (102, 130, 15, 15, 38.92), (102, 130, 20, -20, 19.73), (102, 130, 20, -7, 25.86),
+(102, 130, 20, 6, 34.02), (102, 130, 20, 15, 37.42), (102, 130, 27, -20, 18.35), (102, 130, 27, -7, 24.04), (102, 130, 27, 6, 31.64), (102, 130, 27, 15, 34.80),
+(103, 50, 15, -20, 12.43), (103, 50, 15, -7, 16.30), (103, 50, 15, 6, 21.45), (103, 50, 15, 15, 23.59), (103, 50, 20, -20, 11.97), (103, 50, 20, -7, 15.67),
+(103, 50, 20, 6, 20.62), (103, 50, 20, 15, 22.70), (103, 50, 27, -20, 11.13), (103, 50, 27, -7, 14.58), (103, 50, 27, 6, 19.18), (103, 50, 27, 15, 21.11),
+(103, 100, 15, -20, 22.62), (103, 100, 15, -7, 29.64), (103, 100, 15, 6, 39.00), (103, 100, 15, 15, 42.90), (103, 100, 20, -20, 21.75), (103, 100, 20, -7, 28.50),
+(103, 100, 20, 6, 37.50), (103, 100, 20, 15, 41.25), (103, 100, 27, -20, 20.22), (103, 100, 27, -7, 26.51), (103, 100, 27, 6, 34.88), (103, 100, 27, 15, 38.37),
+(103, 130, 15, -20, 24.43), (103, 130, 15, -7, 32.01), (103, 130, 15, 6, 42.12), (103, 130, 15, 15, 46.34), (103, 130, 20, -20, 23.49), (103, 130, 20, -7, 30.78),
+(103, 130, 20, 6, 40.50), (103, 130, 20, 15, 44.55), (103, 130, 27, -20, 21.84), (103, 130, 27, -7, 28.62), (103, 130, 27, 6, 37.66), (103, 130, 27, 15, 41.43);
+INSERT INTO M_Defrosting_Coefficient (HC_Kind, WBTemp, Defrost_Coeff, Series, OutDR_Type) VALUES
+ ('H', -25, 0.95, 'J', 1), ('H', -7, 0.9, 'J', 1), ('H', -1, 0.87, 'J', 1), ('H', 3, 0.93, 'J', 1), ('H', 6, 1, 'J', 1), ('H', 25, 1, 'J', 1);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff) VALUES
+ ('J', 0, 50, 15, -20, 0.62), ('J', 0, 50, 27, -20, 0.58), ('J', 0, 50, 15, 6, 1.0), ('J', 0, 50, 27, 6, 0.96), ('J', 0, 50, 15, 15, 1.06), ('J', 0, 50, 27, 15, 1.02),
+ ('J', 0, 100, 15, -20, 0.60), ('J', 0, 100, 27, -20, 0.56), ('J', 0, 100, 15, 6, 1.0), ('J', 0, 100, 27, 6, 0.95), ('J', 0, 100, 15, 15, 1.05), ('J', 0, 100, 27, 15, 1.0),
+ ('J', 0, 130, 15, -20, 0.58), ('J', 0, 130, 27, -20, 0.54), ('J', 0, 130, 15, 6, 1.0), ('J', 0, 130, 27, 6, 0.94), ('J', 0, 130, 15, 15, 1.04), ('J', 0, 130, 27, 15, 0.99);
+INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
+ ('C', 14, 9.8, 'J', 1), ('C', 16, 11.3, 'J', 1), ('C', 20, 14.3, 'J', 1), ('C', 24, 17.3, 'J', 1), ('C', 27, 19.5, 'J', 1), ('C', 30, 21.8, 'J', 1), ('C', 32, 23.3, 'J', 1), ('C', 43, 31.5, 'J', 1),
+ ('H', -25, -26, 'J', 1), ('H', -20, -21, 'J', 1), ('H', -15, -16, 'J', 1), ('H', -10, -11, 'J', 1), ('H', -5, -6, 'J', 0.9), ('H', 0, -1, 'J', 0.88), ('H', 2, 1, 'J', 0.9),
+ ('H', 7, 6, 'J', 1), ('H', 10, 8.5, 'J', 1), ('H', 15, 12, 'J', 1), ('H', 20, 15.5, 'J', 1), ('H', 24, 18, 'J', 1), ('H', 27, 19.5, 'J', 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 101, 1, 1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 102, 1, 2, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 103, 1, 3, 1);

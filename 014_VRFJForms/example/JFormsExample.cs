@@ -1,27 +1,58 @@
-// The README example of the J forms library: run beside VRF_J.dll, NewVRF.exe, the sample databases and
-// Preference.xml (bin/); opens J_Piping_Form on the sample database and prints what it shows.
+// The README example of the J forms library: run in bin/ (beside VRF_J.dll, NewVRF.exe, the sample
+// databases and Preference.xml) with the J sample project file. It reads the project into the database
+// as the launcher's Load does, then shows J_Piping_Form and J_Wiring_Form in turn, as a design program
+// of series J would host them, and prints what each shows of the project's units.
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using NewVRF.ClsSTC_GLB;
+using NewVRF.CustomTool;
+using NewVRF.Modure;
+using Utils = NewVRF.Utils;
 
 static class JFormsExample
 {
-    [STAThread]
-    static void Main()
+    static T Find<T>(Form f, string name) where T : Control { return (T)f.Controls.Find(name, true)[0]; }
+
+    static Form Show(Form f)
     {
-        DataSet pref = new DataSet();
-        pref.ReadXml("Preference.xml");
-        NewVRF.Utils._dtPrefernce = pref.Tables[0];
-        STC_GLB.mgo_Ini.mgs_Access = System.IO.Path.GetFullPath("VRF_EU.mdb");
-        NewVRF.Utils._Series = "J";
-        new NewVRF.Modure.XMLFileAccess().initStaticValue(false);
-        STC_GLB.mgf_mForm = new Form();
-        Form f = new VRF_J.Forms.J_Piping_Form();
         NewVRF.Forms.Base_Form._DispForm = f;
         f.Show();
         Application.DoEvents();
-        Console.WriteLine(f.Name + " shown: " + f.Visible + ", outdoor units: " + NewVRF.Utils._dstOutdoor.Tables[0].Rows.Count);
-        f.Close();
+        return f;
+    }
+
+    [STAThread]
+    static void Main(string[] args)
+    {
+        // The launcher's Load (Opening_Form): the project file through the work folder into the database.
+        Utils.ReadConfig();
+        Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+        XMLFileAccess xml = new XMLFileAccess();
+        xml.read_UserDefaultXML();
+        new DataAccess_Class().Set_ProjectFolder(args[0]);
+        xml.ReadXML_File(args[0]);
+        // The design program's start (Menu_Form), on series J.
+        Utils._Series = "J";
+        xml.initStaticValue(true);
+        STC_GLB.mgf_mForm = new Form();
+
+        Form piping = Show(new VRF_J.Forms.J_Piping_Form());
+        PictureBox drawing = Find<PictureBox>(piping, "pictureBox1");
+        Console.WriteLine("piping: " + Find<Evviren_ListView>(piping, "evviren_ListView1").selectedItemData.Text + ", actual pipe length "
+            + Find<Label>(piping, "lbl_ActPLength").Text + ", indoor units " + string.Join(", ", drawing.Controls.OfType<IndoorPipeUnit>().Select(u => u.IndoorName)));
+        Find<CheckBox>(piping, "checkBox1").Checked = true;
+        Application.DoEvents();
+        Console.WriteLine("small view: " + drawing.Controls.OfType<IndoorPipeUnit>().Count() + " indoor units drawn in " + drawing.Image.Size);
+        piping.Close();
+
+        Form wiring = Show(new VRF_J.Forms.J_Wiring_Form());
+        Console.WriteLine("wiring: " + string.Join(", ", Find<PictureBox>(wiring, "pictureBox1").Controls.OfType<IndoorWiredUnit>().Select(u => u.IndoorName)));
+        Find<RadioButton>(wiring, "radioButton1").Checked = true;
+        Application.DoEvents();
+        DataRow power = new CF_Wiring().get_Wiring_Outdoors(Utils._Series, Utils._dtRowOutdoor["Outdr_Type"].ToString(), Utils._dtRowOutdoor["Outdr_Model"].ToString())[0];
+        Console.WriteLine("power line: " + Utils._dtRowOutdoor["Outdr_UName"] + " " + power["MFA"] + "A/" + power["MCA"] + "A, cable " + power["Cable_Size"] + ", " + power["PS"]);
+        wiring.Close();
     }
 }
