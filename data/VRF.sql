@@ -455,12 +455,12 @@ CREATE TABLE D_OutdtIndrTotal (
   [Plength_ft] DOUBLE
 );
 CREATE TABLE D_Output_Address (
+  [No] INTEGER PRIMARY KEY,
+  [VRF system] INT,
   [Item] TEXT COLLATE NOCASE,
-  [No] INT,
-  [VRF_System] INT,
   [Name] TEXT COLLATE NOCASE,
   [Model] TEXT COLLATE NOCASE,
-  [Outdoor_M_S] TEXT COLLATE NOCASE,
+  [Outdoor combination] TEXT COLLATE NOCASE,
   [Floor] TEXT COLLATE NOCASE,
   [Room] TEXT COLLATE NOCASE,
   [Comment] TEXT COLLATE NOCASE,
@@ -2357,7 +2357,14 @@ CREATE TABLE M_User_ModfyTtlPower (
 );
 CREATE TABLE M_VRF_AddressLegend (
   [Head] INT,
-  [No] INT
+  [No] INT,
+  [Unit] TEXT COLLATE NOCASE,
+  [Example] TEXT COLLATE NOCASE,
+  [Part] INT,
+  [Meaning] TEXT COLLATE NOCASE,
+  [Digits] INT,
+  [First] TEXT COLLATE NOCASE,
+  [Remarks] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_VRF_Clear (
   [TableName] TEXT COLLATE NOCASE,

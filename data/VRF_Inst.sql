@@ -41,3 +41,21 @@ INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
  ('D_SA_Info', 'Inst_D_SA_Info', 'VRF_Index, SA_Segment, SA_Divide', 1, 1),
  ('D_SA_Node', 'Inst_D_SA_Node', 'VRF_Index, SA_Seqno', 1, 1),
  ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1);
+-- The address list's legend: one row per address part, in the order of the list's address columns
+-- (K-X: outdoor unit 4 parts, indoor unit 3, RB unit 2, controller 2, signal amplifier, Modbus,
+-- network convertor), which the list heads by Unit and Meaning and lists below itself.
+INSERT INTO M_VRF_AddressLegend (Head, No, Unit, Example, Part, Meaning, Digits, First, Remarks) VALUES
+ (1, 1, 'Outdoor unit', '00-0-0-1', 1, 'System number', 2, '00', ''),
+ (1, 2, 'Outdoor unit', '00-0-0-1', 2, 'Unit of the combination', 1, '0', ''),
+ (1, 3, 'Outdoor unit', '00-0-0-1', 3, 'Units after the first', 1, '0', ''),
+ (1, 4, 'Outdoor unit', '00-0-0-1', 4, 'Units of the combination', 1, '1', ''),
+ (1, 5, 'Indoor unit', '00-00-0', 1, 'System number', 2, '00', ''),
+ (1, 6, 'Indoor unit', '00-00-0', 2, 'Indoor unit number', 2, '00', ''),
+ (1, 7, 'Indoor unit', '00-00-0', 3, 'Remote controller group', 1, '0', ''),
+ (1, 8, 'RB unit', '00-00', 1, 'System number', 2, '00', ''),
+ (1, 9, 'RB unit', '00-00', 2, 'RB unit number', 2, '00', ''),
+ (1, 10, 'Controller', '00-00', 1, 'Controller number', 2, '00', ''),
+ (1, 11, 'Controller', '00-00', 2, 'Number under its master', 2, '00', ''),
+ (1, 12, 'Signal amplifier', '00', 1, 'Signal amplifier number', 2, '00', ''),
+ (1, 13, 'Modbus', '00', 1, 'Modbus number', 2, '00', ''),
+ (1, 14, 'Network convertor', '00', 1, 'System number', 2, '00', '');

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -567,16 +568,22 @@ namespace Inst_Const
             return DEL_INS_D_VRF_Address(pdv.ToTable("D_VRF_Address"));
         }
 
-        /// <summary>Writes the addresses of one output item: its old rows are replaced by the view's rows.</summary>
+        /// <summary>
+        /// Writes the address list: its old rows are replaced by the view's rows, whose first
+        /// columns are the table's in its order (No, VRF system, Item ... Address, the list's
+        /// headers); the table numbers No in the view's order.
+        /// </summary>
         public int DEL_INS_D_Output_Address(DataView pdv, string ps_Item)
         {
-            executeRows("DELETE FROM D_Output_Address WHERE Item = ?", ps_Item);
-            List<DataRow> rows = new List<DataRow>();
+            executeRows("DELETE FROM D_Output_Address");
+            int li_Cols = tableColumns("D_Output_Address").Count;
+            int li_Cnt = 0;
             foreach (DataRowView drv in pdv)
             {
-                rows.Add(drv.Row);
+                li_Cnt += executeRows("INSERT INTO D_Output_Address VALUES (" + string.Join(", ", new string('?', li_Cols).ToCharArray()) + ")",
+                    drv.Row.ItemArray.Take(li_Cols).ToArray());
             }
-            return insertRows("D_Output_Address", rows);
+            return li_Cnt;
         }
 
         /// <summary>Saves the number of one controller of a series (D_Controllers).</summary>

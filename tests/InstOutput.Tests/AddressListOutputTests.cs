@@ -53,9 +53,10 @@ namespace InstOutput.Tests
             using (XLWorkbook wb = new XLWorkbook(xlsxPath))
             {
                 IXLWorksheet ws = wb.Worksheet("Address List");
-                // Row 3 holds the column names of D_Output_Address, row 4 the first address row.
-                Assert.Equal("Item", ws.Cell(3, 1).GetString());
-                Assert.Equal("Outdoor", ws.Cell(4, 1).GetString());
+                // Row 3 holds the column names of D_Output_Address (No, VRF system, Item ...) and the
+                // address legend's part names above the split parts, row 4 the first address row.
+                Assert.Equal("No|VRF system|Item|System number", ws.Cell(3, 1).GetString() + "|" + ws.Cell(3, 2).GetString() + "|" + ws.Cell(3, 3).GetString() + "|" + ws.Cell(3, 11).GetString());
+                Assert.Equal("Outdoor", ws.Cell(4, 3).GetString());
                 // After the 10 data columns of D_Output_Address, the four parts go to columns 11 to 14, kept as text.
                 Assert.Equal(new[] { "1", "02", "3", "04" },
                     new[] { ws.Cell(4, 11).GetString(), ws.Cell(4, 12).GetString(), ws.Cell(4, 13).GetString(), ws.Cell(4, 14).GetString() });

@@ -76,7 +76,7 @@ namespace InstOutput.Tests
             using (XLWorkbook wb = new XLWorkbook(Path.Combine(outDir, "AddressList_.xlsx")))
             {
                 IXLWorksheet ws = wb.Worksheet("Address List");
-                Assert.Equal("Outdoor", ws.Cell(4, 1).GetString());
+                Assert.Equal("Outdoor", ws.Cell(4, 3).GetString());
                 Assert.Equal("1-02-3-04", ws.Cell(4, 10).GetString());
             }
         }
