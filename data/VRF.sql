@@ -2849,22 +2849,22 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg)
   VALUES (2, 'J', 2202, 2202, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 1, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (201, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 101, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
+  VALUES (1101, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 101, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (202, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 101, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
+  VALUES (1102, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 101, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (211, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 101, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
+  VALUES (1111, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 101, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (212, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 101, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
-INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 201, 1);
-INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 202, 2);
-INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 211, 1);
-INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 212, 2);
+  VALUES (1112, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 101, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1101, 1);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1102, 2);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1111, 1);
+INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1112, 2);
 INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
- (0, 2, 'J', 0, 1, '201', '4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
- (0, 2, 'J', 0, 1, '202', '4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
- (0, 2, 'J', 0, 2, '211', 'WM-22', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
- (0, 2, 'J', 0, 2, '212', 'WM-36', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
+ (0, 2, 'J', 0, 1, '1101', '4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
+ (0, 2, 'J', 0, 1, '1102', '4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
+ (0, 2, 'J', 0, 2, '1111', 'WM-22', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.2, 0.2, 0),
+ (0, 2, 'J', 0, 2, '1112', 'WM-36', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0);
 -- The indoor units' supply (breaker, largest MCA on one breaker, power supply, cable size) by outdoor type.
 INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2, tp_Breaker, tp_Breaker2, tp_MaxMCA, tp_MaxMCA2, tp_Current_Leakage, tp_Current_Leakage2, Cable_Size1, Cable_Size1_2, Cable_Size2, Cable_Size2_2) VALUES
  ('J', 1, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', '16', '16', 16, 16, '30', '30', '2.5', '2.5', '', '');
@@ -2901,8 +2901,8 @@ INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Mod
 -- Options and controllers
 INSERT INTO M_OptionKind (Optn_Kind, Msg_No, DispOrder, R32Safe) VALUES (1, 2301, 1, 0);
 INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F, OPnName_G, OPnName_X) VALUES (1, 301, 'PN-1', 'PN-1G', 'PN-1X');
-INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 201, 301);
-INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 202, 301);
+INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 1101, 301);
+INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 1102, 301);
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
   VALUES ('J', 101, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1);
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)

@@ -4,4 +4,4 @@
 INSERT INTO T_TotalizationUnit (OutDay, OutCnt, OutID, brand, Series, Material_kind, model_id, qty, proinfo, unit) VALUES ('2026/12/01', 1, 10, 0, '', 0, '', 0, 'Sample Project', '');
 INSERT INTO T_TotalizationUnit (OutDay, OutCnt, OutID, brand, Series, Material_kind, model_id, qty, proinfo, unit) VALUES ('2026/12/01', 1, 11, 0, '', 0, '', 0, '1', '');
 INSERT INTO T_TotalizationUnit (OutDay, OutCnt, OutID, brand, Series, Material_kind, model_id, qty, proinfo, unit) VALUES ('2026/12/01', 1, 100, 0, 'J', 1, '101', 1, '', '');
-INSERT INTO T_TotalizationUnit (OutDay, OutCnt, OutID, brand, Series, Material_kind, model_id, qty, proinfo, unit) VALUES ('2026/12/01', 1, 100, 0, 'J', 2, '201', 3, '', '');
+INSERT INTO T_TotalizationUnit (OutDay, OutCnt, OutID, brand, Series, Material_kind, model_id, qty, proinfo, unit) VALUES ('2026/12/01', 1, 100, 0, 'J', 2, '1101', 3, '', '');

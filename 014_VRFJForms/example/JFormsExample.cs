@@ -5,6 +5,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
@@ -35,6 +36,7 @@ static class JFormsExample
         xml.ReadXML_File(args[0]);
         // The design program's start (Menu_Form), on series J.
         Utils._Series = "J";
+        Utils._Refrigerant = "R410A";
         xml.initStaticValue(true);
         STC_GLB.mgf_mForm = new Form();
 
@@ -42,6 +44,19 @@ static class JFormsExample
         PictureBox drawing = Find<PictureBox>(piping, "pictureBox1");
         Console.WriteLine("piping: " + Find<Evviren_ListView>(piping, "evviren_ListView1").selectedItemData.Text + ", actual pipe length "
             + Find<Label>(piping, "lbl_ActPLength").Text + ", indoor units " + string.Join(", ", drawing.Controls.OfType<IndoorPipeUnit>().Select(u => u.IndoorName)));
+        // Pipe lengths as a user enters them: the length in the pipe length box, a click on each pipe of the
+        // drawing (10 m to each indoor unit, 15 m on the main pipe), then the box's OK.
+        Find<CheckBox>(piping, "checkBox3").Checked = true;
+        Find<Button>(piping, "button1").PerformClick();
+        Form box = Application.OpenForms.OfType<NewVRF.Forms.PipeLength_Form>().First();
+        foreach (int[] pipe in new[] { new[] { 330, 40, 10 }, new[] { 330, 90, 10 }, new[] { 200, 40, 15 } })
+        {
+            Find<TextBox>(box, "nmTextBox1").Text = pipe[2].ToString();
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(drawing, new object[] { new MouseEventArgs(MouseButtons.Left, 1, pipe[0], pipe[1], 0) });
+        }
+        Find<Button>(box, "button1").PerformClick();
+        Console.WriteLine("pipe lengths: total " + Find<Label>(piping, "lbl_TtalPLength").Text + ", additional refrigerant " + Find<Label>(piping, "lbl_Refrigirant").Text);
         Find<CheckBox>(piping, "checkBox1").Checked = true;
         Application.DoEvents();
         Console.WriteLine("small view: " + drawing.Controls.OfType<IndoorPipeUnit>().Count() + " indoor units drawn in " + drawing.Image.Size);

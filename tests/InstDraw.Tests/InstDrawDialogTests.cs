@@ -82,7 +82,7 @@ namespace InstDraw.Tests
             dba.DEL_INS_D_DRW_Table(outdoor);
             DataTable indoor = dba.Get_D_Indoor();
             DataRow i = indoor.NewRow();
-            i["Series"] = "J"; i["Outdr_Index"] = 1; i["INDR_Index"] = 1; i["INDR_Model"] = 201;
+            i["Series"] = "J"; i["Outdr_Index"] = 1; i["INDR_Index"] = 1; i["INDR_Model"] = 1101;
             indoor.Rows.Add(i);
             dba.DEL_INS_D_DRW_Table(indoor);
             // Breaker 1 of board 1 held another item before; breaker 2 keeps its line.

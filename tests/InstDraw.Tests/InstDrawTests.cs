@@ -44,7 +44,7 @@ namespace InstDraw.Tests
             dba.DEL_INS_D_DRW_Table(outdoor);
             DataTable indoor = dba.Get_D_Indoor();
             DataRow i = indoor.NewRow();
-            i["Series"] = "J"; i["Outdr_Index"] = 1; i["INDR_Index"] = 1; i["INDR_UName"] = "IU-1"; i["INDR_Model"] = 201; i["FutureFlag"] = 0;
+            i["Series"] = "J"; i["Outdr_Index"] = 1; i["INDR_Index"] = 1; i["INDR_UName"] = "IU-1"; i["INDR_Model"] = 1101; i["FutureFlag"] = 0;
             indoor.Rows.Add(i);
             dba.DEL_INS_D_DRW_Table(indoor);
 

@@ -40,7 +40,7 @@ namespace VRFFTP.Tests
             XmlDocument document = new XmlDocument();
             document.Load(logs[0]);
             XmlNode series = document.SelectSingleNode("//OutputElement/BRANDLIST/BRAND[BRANDNAME='Pelvitia']/SERIESLIST/SERIES[SERIESNAME='J']");
-            Assert.Equal("3", series.SelectSingleNode("INDR_LIST/INDR[MDL='201']/QTY").InnerText);
+            Assert.Equal("3", series.SelectSingleNode("INDR_LIST/INDR[MDL='1101']/QTY").InnerText);
         }
     }
 }
