@@ -16,9 +16,11 @@ static class JFormsExample
 {
     static T Find<T>(Form f, string name) where T : Control { return (T)f.Controls.Find(name, true)[0]; }
 
-    static Form Show(Form f)
+    // As the menu buttons of Base_Form show a screen: titled by the screen's display number.
+    static Form Show(Form f, int dispNo)
     {
         NewVRF.Forms.Base_Form._DispForm = f;
+        f.Text = STC_GLB.mgo_Dba.Get_Language(dispNo, 0, 1, 1);
         f.Show();
         Application.DoEvents();
         return f;
@@ -40,9 +42,9 @@ static class JFormsExample
         xml.initStaticValue(true);
         STC_GLB.mgf_mForm = new Form();
 
-        Form piping = Show(new VRF_J.Forms.J_Piping_Form());
+        Form piping = Show(new VRF_J.Forms.J_Piping_Form(), 3);
         PictureBox drawing = Find<PictureBox>(piping, "pictureBox1");
-        Console.WriteLine("piping: " + Find<Evviren_ListView>(piping, "evviren_ListView1").selectedItemData.Text + ", actual pipe length "
+        Console.WriteLine(piping.Text + ": " + Find<Evviren_ListView>(piping, "evviren_ListView1").selectedItemData.Text + ", actual pipe length "
             + Find<Label>(piping, "lbl_ActPLength").Text + ", indoor units " + string.Join(", ", drawing.Controls.OfType<IndoorPipeUnit>().Select(u => u.IndoorName)));
         // Pipe lengths as a user enters them: the length in the pipe length box, a click on each pipe of the
         // drawing (10 m to each indoor unit, 15 m on the main pipe), then the box's OK.
@@ -62,8 +64,8 @@ static class JFormsExample
         Console.WriteLine("small view: " + drawing.Controls.OfType<IndoorPipeUnit>().Count() + " indoor units drawn in " + drawing.Image.Size);
         piping.Close();
 
-        Form wiring = Show(new VRF_J.Forms.J_Wiring_Form());
-        Console.WriteLine("wiring: " + string.Join(", ", Find<PictureBox>(wiring, "pictureBox1").Controls.OfType<IndoorWiredUnit>().Select(u => u.IndoorName)));
+        Form wiring = Show(new VRF_J.Forms.J_Wiring_Form(), 4);
+        Console.WriteLine(wiring.Text + ": " + string.Join(", ", Find<PictureBox>(wiring, "pictureBox1").Controls.OfType<IndoorWiredUnit>().Select(u => u.IndoorName)));
         Find<RadioButton>(wiring, "radioButton1").Checked = true;
         Application.DoEvents();
         DataRow power = new CF_Wiring().get_Wiring_Outdoors(Utils._Series, Utils._dtRowOutdoor["Outdr_Type"].ToString(), Utils._dtRowOutdoor["Outdr_Model"].ToString())[0];
