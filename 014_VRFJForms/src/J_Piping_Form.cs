@@ -2696,7 +2696,7 @@ namespace VRF_J.Forms
             this.lbl_RefrigirantMass.ForeColor = Color.FromArgb(30, 105, 69);
             this.lbl_RefrigirantMass.Location = new Point(8, 171);
             this.lbl_RefrigirantMass.Name = "lbl_RefrigirantMass";
-            this.lbl_RefrigirantMass.Size = new Size(130, 13);
+            this.lbl_RefrigirantMass.Size = new Size(130, 16);
             this.lbl_RefrigirantMass.TabIndex = 20;
             this.lbl_RefrigirantMass.Text = "home";
             this.lbl_RefrigirantMass.TextAlign = ContentAlignment.MiddleRight;
@@ -2707,7 +2707,7 @@ namespace VRF_J.Forms
             this.lbl_ActPLengthAct.ForeColor = Color.Blue;
             this.lbl_ActPLengthAct.Location = new Point(30, 80);
             this.lbl_ActPLengthAct.Name = "lbl_ActPLengthAct";
-            this.lbl_ActPLengthAct.Size = new Size(108, 13);
+            this.lbl_ActPLengthAct.Size = new Size(108, 16);
             this.lbl_ActPLengthAct.TabIndex = 19;
             this.lbl_ActPLengthAct.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -2717,7 +2717,7 @@ namespace VRF_J.Forms
             this.lbl_Refrigirant.ForeColor = Color.FromArgb(30, 105, 69);
             this.lbl_Refrigirant.Location = new Point(9, 156);
             this.lbl_Refrigirant.Name = "lbl_Refrigirant";
-            this.lbl_Refrigirant.Size = new Size(130, 13);
+            this.lbl_Refrigirant.Size = new Size(130, 16);
             this.lbl_Refrigirant.TabIndex = 18;
             this.lbl_Refrigirant.Text = "home";
             this.lbl_Refrigirant.TextAlign = ContentAlignment.MiddleRight;
@@ -2738,7 +2738,7 @@ namespace VRF_J.Forms
             this.lbl_TtalPLength.ForeColor = Color.FromArgb(30, 105, 69);
             this.lbl_TtalPLength.Location = new Point(29, 126);
             this.lbl_TtalPLength.Name = "lbl_TtalPLength";
-            this.lbl_TtalPLength.Size = new Size(108, 13);
+            this.lbl_TtalPLength.Size = new Size(108, 16);
             this.lbl_TtalPLength.TabIndex = 16;
             this.lbl_TtalPLength.Text = "home";
             this.lbl_TtalPLength.TextAlign = ContentAlignment.MiddleRight;
@@ -2759,7 +2759,7 @@ namespace VRF_J.Forms
             this.lbl_ActPLength.ForeColor = Color.FromArgb(30, 105, 69);
             this.lbl_ActPLength.Location = new Point(29, 66);
             this.lbl_ActPLength.Name = "lbl_ActPLength";
-            this.lbl_ActPLength.Size = new Size(108, 13);
+            this.lbl_ActPLength.Size = new Size(108, 16);
             this.lbl_ActPLength.TabIndex = 14;
             this.lbl_ActPLength.Text = "home";
             this.lbl_ActPLength.TextAlign = ContentAlignment.MiddleRight;
@@ -2781,7 +2781,7 @@ namespace VRF_J.Forms
             this.lbl_HeightDiff.ForeColor = Color.FromArgb(30, 105, 69);
             this.lbl_HeightDiff.Location = new Point(29, 51);
             this.lbl_HeightDiff.Name = "lbl_HeightDiff";
-            this.lbl_HeightDiff.Size = new Size(108, 13);
+            this.lbl_HeightDiff.Size = new Size(108, 16);
             this.lbl_HeightDiff.TabIndex = 12;
             this.lbl_HeightDiff.Text = "home";
             this.lbl_HeightDiff.TextAlign = ContentAlignment.MiddleRight;
