@@ -43,7 +43,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (136, 'Capacity');
 INSERT INTO M_Language (Msg_No, Message) VALUES (137, 'Upper');
 INSERT INTO M_Language (Msg_No, Message) VALUES (138, 'Same level');
 INSERT INTO M_Language (Msg_No, Message) VALUES (139, 'Lower');
-INSERT INTO M_Language (Msg_No, Message) VALUES (145, 'Show the indoor units by refrigerant system');
+INSERT INTO M_Language (Msg_No, Message) VALUES (145, 'Bulk entry: import the indoor units from Excel');
 INSERT INTO M_Language (Msg_No, Message) VALUES (150, 'Add');
 INSERT INTO M_Language (Msg_No, Message) VALUES (152, 'Modify');
 INSERT INTO M_Language (Msg_No, Message) VALUES (153, 'Copy');
@@ -254,7 +254,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (1280, 'The outdoor unit type wi
 INSERT INTO M_Language (Msg_No, Message) VALUES (1281, 'The settings of the indoor units will be reset.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1282, 'Do you want to continue?');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1283, 'The Excel file could not be imported.');
-INSERT INTO M_Language (Msg_No, Message) VALUES (1284, 'Show the indoor units in list order');
+INSERT INTO M_Language (Msg_No, Message) VALUES (1284, 'Import the AHU units from Excel');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1285, 'The zone of the project file is not available for this brand and district. The zone is set to the default.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1312, 'The total pipe length is out of the range ({0}).');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1313, 'The maximum pipe length difference within the same distribution exceeds {0}.');
