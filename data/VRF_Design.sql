@@ -143,3 +143,6 @@ INSERT INTO M_FloorItem_Visible (Item_Index, Item_Name, Item_Unit, Item_Visible,
  (13, 'Remarks 1', '', 1, -1, 0, 13, 0), (14, 'Remarks 2', '', 1, -1, 0, 14, 0), (15, 'Remarks 3', '', 1, -1, 0, 15, 0),
  (16, 'Remarks 4', '', 1, -1, 0, 16, 0), (17, 'Remarks 5', '', 1, -1, 0, 17, 0), (18, 'Remarks 6', '', 1, -1, 0, 18, 0),
  (19, 'Remarks 7', '', 1, -1, 0, 19, 0), (20, 'Remarks 8', '', 1, -1, 0, 20, 0);
+-- User option 1/2 (UserOption_Form): the large group, whose number heads the list beside the middle group (7020),
+-- small group (7021) and option (38) numbers.
+INSERT INTO M_Language (Msg_No, Message) VALUES (7022, 'Large group');

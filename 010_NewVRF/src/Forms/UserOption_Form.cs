@@ -20,10 +20,12 @@ namespace NewVRF.Forms
     {
         private static readonly string[] gs_MsgCols = { "Option_MMsg", "Option_SMsg", "Option_Msg" };
         private static readonly string[] gs_Keys = { "Uoption_LNo", "Uoption_MNo", "Uoption_SNo", "Uoption_No" };
+        // The language rows of the keys' levels: large, middle and small group, option.
+        private static readonly int[] gi_KeyMsgs = { 7022, 7020, 7021, 38 };
         private int gi_Cumpany;
         private DataTable[] g_Table = new DataTable[3];
         private ComboBox comb_Kind = new ComboBox { Location = new Point(12, 12), Width = 160, DropDownStyle = ComboBoxStyle.DropDownList };
-        private DataGridView dtg_List = new DataGridView { Location = new Point(12, 40), Size = new Size(656, 250), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
+        private DataGridView dtg_List = new DataGridView { Location = new Point(12, 40), Size = new Size(656, 230), ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
         private NumericUpDown[] num_Key = new NumericUpDown[4];
         private TextBox txt_Msg = new TextBox { Location = new Point(12, 330), Width = 400 };
         private CheckBox chk_Mandatory = new CheckBox { Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(7017), Location = new Point(420, 330), AutoSize = true };
@@ -38,8 +40,8 @@ namespace NewVRF.Forms
             Controls.AddRange(new Control[] { comb_Kind, dtg_List, txt_Msg, chk_Mandatory, chk_Discon, btn_Set });
             for (int i = 0; i < num_Key.Length; i++)
             {
-                AddLabel(gs_Keys[i].Substring(8), 12 + i * 120, 300);
-                num_Key[i] = new NumericUpDown { Location = new Point(52 + i * 120, 300), Width = 60, Maximum = 999 };
+                AddLabel(Caption(gs_Keys[i]), 12 + i * 120, 276);
+                num_Key[i] = new NumericUpDown { Location = new Point(12 + i * 120, 300), Width = 60, Maximum = 999 };
                 Controls.Add(num_Key[i]);
             }
             num_Key[0].Minimum = gi_Cumpany;
@@ -66,11 +68,28 @@ namespace NewVRF.Forms
         private void Disp_Kind()
         {
             dtg_List.DataSource = g_Table[Kind];
+            foreach (DataGridViewColumn col in dtg_List.Columns)
+            {
+                col.HeaderText = Caption(col.DataPropertyName);
+            }
             for (int i = 0; i < num_Key.Length; i++)
             {
                 num_Key[i].Enabled = i <= Kind + 1;
             }
             chk_Mandatory.Enabled = chk_Discon.Enabled = Kind == 2;
+        }
+
+        /// <summary>A column's caption: its level's language row, a key with "No." after it.</summary>
+        private static string Caption(string ps_Col)
+        {
+            int li_Key = Array.IndexOf(gs_Keys, ps_Col);
+            int li_Msg = Array.IndexOf(gs_MsgCols, ps_Col);
+            if (li_Key < 0 && li_Msg < 0)
+            {
+                return STC_GLB.mgo_Dba.Get_Language(ps_Col == "Mondatory" ? 7017 : 7018);
+            }
+            string ls_Level = STC_GLB.mgo_Dba.Get_Language(gi_KeyMsgs[li_Key >= 0 ? li_Key : li_Msg + 1]);
+            return li_Key >= 0 ? ls_Level + " " + STC_GLB.mgo_Dba.Get_Language(698) : ls_Level;
         }
 
         private void Disp_Row()
