@@ -7,6 +7,7 @@
 // FM_Controller_Form.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.Modure;
@@ -116,8 +117,13 @@ namespace VRF_FM
             this.ChangeMenuBtnBackColor(this.DisplayNo);
         }
 
+        /// <summary>
+        /// The shown screen's own Prefarence_Changed handler redisplays it in the new units: NewVRF's
+        /// Base_Form raises the event only from its menu bar, which this shell's menu stands in for.
+        /// </summary>
         private void Outdoor_Form_Prefarence_Changed(object sender, EventArgs e)
         {
+            ((Delegate)typeof(NewVRF.Forms.Base_Form).GetField("Prefarence_Changed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this.gScreen))?.DynamicInvoke(sender, e);
             this.OutDoorSpecialLabel();
         }
 
