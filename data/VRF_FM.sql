@@ -71,7 +71,7 @@ INSERT INTO M_Indoor_HCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
 -- branch); refrigerant per metre of liquid pipe.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
  ('FM', 4, 51, 9.52, 15.88, 0, 0.375, 0.625, 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X');
-INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('FM', 51, 0, 4, 9.52, 15.88, 0, 0.375, 0.625, 0), ('FM', 51, 40, 4, 9.52, 19.05, 0, 0.375, 0.75, 0);
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('FM', 51, 0, 4, 9.52, 15.88, NULL, 0.375, 0.625, NULL), ('FM', 51, 40, 4, 9.52, 19.05, NULL, 0.375, 0.75, NULL);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
  ('FM', 0, 51, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X', 'FM-BK3-1', 'FM-BK3-1G', 'FM-BK3-1X'),
  ('FM', 160, 51, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X', 'FM-BK3-2', 'FM-BK3-2G', 'FM-BK3-2X');

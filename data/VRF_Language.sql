@@ -321,6 +321,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (1780, 'Only {0} or less can be 
 INSERT INTO M_Language (Msg_No, Message) VALUES (1863, 'The number of remote controller lines is not correct.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1864, 'Only one extension switch box (input unit) can be selected.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1870, 'Power supply');
+INSERT INTO M_Language (Msg_No, Message) VALUES (1881, 'Enter a correct value.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1884, 'Imported indoor units');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1891, 'Size');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1892, 'Pressure sensor kit');

@@ -125,18 +125,19 @@ INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff
  (2011, 0, 780, 33, 1, 1), (2012, 0, 1140, 38, 1, 1), (2021, 0, 540, 36, 1, 1), (2022, 0, 720, 40, 1, 1);
 
 -- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code
--- (C), to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.
+-- (C), to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe. B and C
+-- leave PPDia_Dsc empty: a heat pump has no discharge pipe, which the report takes from an empty size.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
  ('V2', 4, 11, 9.52, 15.88, 0, 0.375, 0.625, 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X'),
  ('V2', 6, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X'),
  ('V2', 8, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X');
 INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES
- ('V2', 11, 0, 4, 9.52, 15.88, 0, 0.375, 0.625, 0), ('V2', 11, 90, 4, 9.52, 19.05, 0, 0.375, 0.75, 0),
- ('V2', 11, 0, 6, 9.52, 19.05, 0, 0.375, 0.75, 0), ('V2', 11, 90, 6, 9.52, 22.22, 0, 0.375, 0.875, 0);
+ ('V2', 11, 0, 4, 9.52, 15.88, NULL, 0.375, 0.625, NULL), ('V2', 11, 90, 4, 9.52, 19.05, NULL, 0.375, 0.75, NULL),
+ ('V2', 11, 0, 6, 9.52, 19.05, NULL, 0.375, 0.75, NULL), ('V2', 11, 90, 6, 9.52, 22.22, NULL, 0.375, 0.875, NULL);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
- ('V2', 0, 11, 9.52, 15.88, 0, 0.375, 0.625, 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X', 'V2-BK3-1', 'V2-BK3-1G', 'V2-BK3-1X'),
- ('V2', 160, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X', 'V2-BK3-2', 'V2-BK3-2G', 'V2-BK3-2X'),
- ('V2', 280, 11, 12.7, 25.4, 0, 0.5, 1.0, 0, 'V2-BK-3', 'V2-BK-3G', 'V2-BK-3X', 'V2-BK3-3', 'V2-BK3-3G', 'V2-BK3-3X');
+ ('V2', 0, 11, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X', 'V2-BK3-1', 'V2-BK3-1G', 'V2-BK3-1X'),
+ ('V2', 160, 11, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X', 'V2-BK3-2', 'V2-BK3-2G', 'V2-BK3-2X'),
+ ('V2', 280, 11, 12.7, 25.4, NULL, 0.5, 1.0, NULL, 'V2-BK-3', 'V2-BK-3G', 'V2-BK-3X', 'V2-BK3-3', 'V2-BK3-3G', 'V2-BK3-3X');
 INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('V2', 0, 11, 0, 6.35, 12.7, 0), ('V2', 45, 11, 0, 9.52, 15.88, 0);
 INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'V2', 6.35, 0.022), ('R410A', 'V2', 9.52, 0.059), ('R410A', 'V2', 12.7, 0.12), ('R410A', 'V2', 15.88, 0.18);
 -- Reducers between a pipe and a unit's connection (the drawing marks them with their letter).

@@ -67,6 +67,26 @@ namespace NewVRF.Tests
             Assert.InRange(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_H"].ToString()), 11.8, 12.6);
         }
 
+        /// <summary>
+        /// A header on V2-040's pipe (the recalculation lists its discharge size unless it is empty):
+        /// the header's own size row and the main pipe's, which a header at the outdoor unit takes.
+        /// </summary>
+        [Fact]
+        public void AHeaderPipeOfV2HasNoDischargeSize()
+        {
+            DataTable ldt_Indoor;
+            Utils._dtRowOutdoor = SampleSystem(out ldt_Indoor);
+            new CommonModule().get_PipeDiaOfPipeB("V2", "2501", 0);
+            DrawPiping draw = new DrawPiping();
+            draw.Series = "V2";
+
+            _PipeDia header = draw.Make_Header_PipeDia(1, 84);
+
+            Assert.Equal("V2-HD-4", header.SP_Model);
+            Assert.Equal("", header.Dia_Discharge);
+            Assert.Equal("", Utils.ps_PipeBDsc);
+        }
+
         [Fact]
         public void TheOutdoorScreenSelectsTheSeriesDefaultConnectionRatio()
         {
