@@ -2394,7 +2394,11 @@ CREATE TABLE M_VRF_Copy (
   [TableNo] INT
 );
 CREATE TABLE M_VRF_UnitNameList (
-  [No] INT
+  [No] INT,
+  [Unit] TEXT COLLATE NOCASE,
+  [Abbreviation] TEXT COLLATE NOCASE,
+  [Unit2] TEXT COLLATE NOCASE,
+  [Abbreviation2] TEXT COLLATE NOCASE
 );
 CREATE TABLE Preference (
   [Language] INT,

@@ -59,3 +59,12 @@ INSERT INTO M_VRF_AddressLegend (Head, No, Unit, Example, Part, Meaning, Digits,
  (1, 12, 'Signal amplifier', '00', 1, 'Signal amplifier number', 2, '00', ''),
  (1, 13, 'Modbus', '00', 1, 'Modbus number', 2, '00', ''),
  (1, 14, 'Network convertor', '00', 1, 'System number', 2, '00', '');
+-- The unit list of each VRF system's wiring document (Inst_Output): the abbreviations the wiring
+-- diagrams label the units and controllers with, in two pairs of columns (a '2' ends the second
+-- pair's names; the list prints the names without it).
+INSERT INTO M_VRF_UnitNameList (No, Unit, Abbreviation, Unit2, Abbreviation2) VALUES
+ (1, 'Outdoor unit', 'OU', 'Central controller', 'CC'),
+ (2, 'Indoor unit', 'IU', 'Touch screen', 'TS'),
+ (3, 'RB unit', 'RB', 'Remote controller', 'RC'),
+ (4, 'Signal amplifier', 'SA', 'BACnet gateway', 'BAC'),
+ (5, 'Pressure sensor kit', 'PSK', '', '');
