@@ -1269,6 +1269,12 @@ CREATE TABLE M_Indoor_HCCapa_FM (
   [OutDR_Tmp] DOUBLE,
   [HC_Capa] DOUBLE
 );
+CREATE TABLE M_Indoor_HCCapa_J (
+  [INDR_Model] INT,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
+);
 CREATE TABLE M_Indoor_HCCapa_ML (
   [OutDR_Model] INT,
   [CombinationNo] INT,
@@ -1308,6 +1314,13 @@ CREATE TABLE M_Indoor_MaxLimitNos (
   [Kind] INT
 );
 CREATE TABLE M_Indoor_TCCapa_FM (
+  [INDR_Model] INT,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE,
+  [SC_Capa] DOUBLE
+);
+CREATE TABLE M_Indoor_TCCapa_J (
   [INDR_Model] INT,
   [INDR_Tmp] DOUBLE,
   [OutDR_Tmp] DOUBLE,
@@ -1638,7 +1651,11 @@ CREATE TABLE M_Outdoor_HCCapa_FM (
   [HC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_HCCapa_J (
-  [OutDR_Model] INT
+  [OutDR_Model] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [HC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_TCCapa_FM (
   [OutDR_Model] INT,
@@ -1663,7 +1680,11 @@ CREATE TABLE M_Outdoor_TCCapa (
   [TC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_TCCapa_J (
-  [OutDR_Model] INT
+  [OutDR_Model] INT,
+  [ABL_Pct] DOUBLE,
+  [INDR_Tmp] DOUBLE,
+  [OutDR_Tmp] DOUBLE,
+  [TC_Capa] DOUBLE
 );
 CREATE TABLE M_Outdoor_HCCapa_ML (
   [OutDR_Model] INT,
@@ -2864,6 +2885,25 @@ INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES (
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1102, 2);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1111, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1112, 2);
+-- The J program's capacity tables (VRF_J's resources, as VRF_FM's name the _FM tables), which its selection
+-- reads by the indoor dry bulb: the outdoor units' as above, cooling under the indoor dry bulb of each wet bulb
+-- (14/19/22 as 21/27/32 degC); the indoor units' from their rated capacities, which they give at the rating
+-- points (cooling indoor 27 / outdoor 35, heating indoor 20 / outdoor 7 degC).
+INSERT INTO M_Outdoor_TCCapa_J SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 14 THEN 21 WHEN 19 THEN 27 ELSE 32 END, OutDR_Tmp, TC_Capa
+ FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103);
+INSERT INTO M_Outdoor_HCCapa_J SELECT * FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103);
+INSERT INTO M_Indoor_TCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT INDR_Model, t.i, t.o, ROUND(C_Capa * t.k, 2), ROUND(SC_Capa * t.k, 2) FROM M_Indoor,
+  (SELECT 14 AS i, -5 AS o, 0.85 AS k UNION ALL SELECT 14, 35, 0.80 UNION ALL SELECT 14, 46, 0.70
+   UNION ALL SELECT 27, -5, 1.05 UNION ALL SELECT 27, 35, 1.00 UNION ALL SELECT 27, 46, 0.88
+   UNION ALL SELECT 32, -5, 1.10 UNION ALL SELECT 32, 35, 1.05 UNION ALL SELECT 32, 46, 0.92) t
+ WHERE INDR_Model IN (1101, 1102, 1111, 1112);
+INSERT INTO M_Indoor_HCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT INDR_Model, t.i, t.o, ROUND(H_Capa * t.k, 2) FROM M_Indoor,
+  (SELECT 15 AS i, -20 AS o, 0.65 AS k UNION ALL SELECT 15, 7, 1.04 UNION ALL SELECT 15, 15, 1.10
+   UNION ALL SELECT 20, -20, 0.62 UNION ALL SELECT 20, 7, 1.00 UNION ALL SELECT 20, 15, 1.06
+   UNION ALL SELECT 27, -20, 0.58 UNION ALL SELECT 27, 7, 0.95 UNION ALL SELECT 27, 15, 1.00) t
+ WHERE INDR_Model IN (1101, 1102, 1111, 1112);
 INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
  (0, 2, 'J', 0, 1, '1101', '4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
  (0, 2, 'J', 0, 1, '1102', '4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),

@@ -141,13 +141,14 @@ namespace DesignSimulator
 
         /// <summary>
         /// Starts the design program of the series from the programs' folder with Utils._argFolder,
-        /// as Menu_Form starts this program; FM, ML and SN have their own programs, the other
+        /// as Menu_Form starts this program; FM, J, ML and SN have their own programs, the other
         /// series NewVRF.
         /// </summary>
         private bool Start_DesignProgram(string ps_Series)
         {
             string goExeFilePath = Properties.Resources.Prg_VRF;
             if (ps_Series == enm_Series.FM.ToString()) goExeFilePath = Properties.Resources.Prg_FM;
+            else if (ps_Series == enm_Series.J.ToString()) goExeFilePath = Properties.Resources.Prg_J;
             else if (ps_Series == enm_Series.ML.ToString()) goExeFilePath = Properties.Resources.Prg_ML;
             else if (ps_Series == enm_Series.SN.ToString()) goExeFilePath = Properties.Resources.Prg_SN;
 

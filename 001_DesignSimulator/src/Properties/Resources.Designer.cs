@@ -50,6 +50,12 @@ namespace DesignSimulator.Properties {
             }
         }
         
+        internal static string Prg_J {
+            get {
+                return ResourceManager.GetString("Prg_J", resourceCulture);
+            }
+        }
+        
         internal static string Prg_ML {
             get {
                 return ResourceManager.GetString("Prg_ML", resourceCulture);

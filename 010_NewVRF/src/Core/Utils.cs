@@ -41,6 +41,13 @@ namespace NewVRF
         public static int _whichClicked = 0;
         public static int _RiseFlag = 0;
         public static int _tmpIntVal = 0;
+        /// <summary>
+        /// The piping (3) and wiring (4) screens of a series whose program has its own, shown by Base_Form
+        /// for those screens, and what Base_Form runs on leaving a screen (VRF_J's start sets
+        /// them); null: NewVRF's screens.
+        /// </summary>
+        public static Func<System.Windows.Forms.Form> _PipingScreen, _WiringScreen;
+        public static Action<System.Windows.Forms.Form> _ScreenClosing;
         #endregion
 
         #region エラー
