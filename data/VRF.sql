@@ -2719,13 +2719,11 @@ CREATE VIEW Q_NoWiredOutr AS
 CREATE VIEW Q_PartWiredOutr AS
   SELECT D_Outdoor.Outdr_Index, D_Outdoor.Series FROM D_Outdoor
   WHERE EXISTS (SELECT 1 FROM D_Wired WHERE D_Wired.Series = D_Outdoor.Series AND D_Wired.Outdr_Index = D_Outdoor.Outdr_Index AND D_Wired.RCGrNo > 0);
--- Outdoor units whose total piping is longer than the model allows (ErrKind 1, UnitKind 0 = outdoor).
+-- The pipe length errors that the piping check writes (T_PpLengthErr), each with the text of its
+-- kind (message 66000 + ErrKind); the piping screen fills in UnitName.
 CREATE VIEW Q_PipeLngthErr AS
-  SELECT 1 AS ErrKind, 0 AS UnitKind, D_Outdoor.Outdr_Index AS UnitIndex, D_Outdoor.Series, D_Outdoor.Outdr_UName
-  FROM (D_Outdoor INNER JOIN M_Outdoor ON D_Outdoor.Outdr_Model = M_Outdoor.OutDR_Model)
-  INNER JOIN T_PipeLength ON T_PipeLength.Series = D_Outdoor.Series AND T_PipeLength.Outdr_Index = D_Outdoor.Outdr_Index
-  GROUP BY D_Outdoor.Outdr_Index, D_Outdoor.Series, D_Outdoor.Outdr_UName, M_Outdoor.Lmt_PipeLength_Total
-  HAVING M_Outdoor.Lmt_PipeLength_Total > 0 AND Sum(T_PipeLength.Plength) > M_Outdoor.Lmt_PipeLength_Total;
+  SELECT T_PpLengthErr.ErrKind, T_PpLengthErr.UnitKind, T_PpLengthErr.UnitIndex, T_PpLengthErr.PPLimit, '' AS UnitName, M_Language.Message
+  FROM T_PpLengthErr LEFT JOIN M_Language ON M_Language.Msg_No = 66000 + T_PpLengthErr.ErrKind;
 CREATE VIEW Q_VRF_Controller AS
   SELECT D_VRF_Controller.*, M_VRF_Controller.Prefix, M_VRF_Controller.ControllerName, M_Controller_Mlt.CtrName_F AS CtrlName,
          M_Controller_Mlt.CtrName_F AS [M_Controller.CtrName_F], M_Controller_Mlt.CtrName_G AS [M_Controller.CtrName_G]

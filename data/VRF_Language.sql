@@ -818,6 +818,9 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (60392, 'The database cannot be 
 INSERT INTO M_Language (Msg_No, Message) VALUES (60393, '{0}: there is no input data.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60394, 'The file cannot be read.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (60395, 'The program does not exist. ({0})');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66001, 'Enter the pipe length.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66002, 'The total pipe length exceeds the limit [{0}].');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66019, 'The pipe length is shorter than its lower limit.');
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (0, 0, 16, 65, 60001, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (1, 0, 1, 1, 60002, 0, 0);
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (1, 0, 2, 1, 60003, 0, 0);

@@ -563,14 +563,15 @@ namespace NewVRF
         CHSeparate = 8
     }
 
-    /// <summary>UnitKind of the pipe length errors (0 outdoor, as data/VRF.sql's Q_PipeLngthErr writes it);
+    /// <summary>UnitKind of the pipe length errors as Piping_Form's check writes them (2 an outdoor run,
+    /// 20 an indoor unit's R32 shut-off rows, 30 a branch unit);
     /// enm_actWeight the weight group (enm_PrefGroup.Weight) of getUnitDescription.</summary>
     public enum enm_UnitKind
     {
-        OutdoorUnit = 0,
+        OutdoorUnit = 2,
         IndoorUnit = 1,
-        GTU = 2,
-        REFNET = 3,
+        GTU = 20,
+        REFNET = 30,
         enm_actWeight = 8
     }
 

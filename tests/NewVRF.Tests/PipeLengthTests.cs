@@ -1,6 +1,8 @@
 using System.ComponentModel;
+using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
+using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Forms;
 using Xunit;
@@ -9,7 +11,8 @@ namespace NewVRF.Tests
 {
     /// <summary>
     /// The piping screen's pipe length box (PipeLength_Form, limits 0 to 300 m of the sample's
-    /// display 3 group 2): a length over the limit is refused and the box keeps its last good one.
+    /// display 3 group 2): a length over the limit is refused and the box keeps its last good one;
+    /// a pipe left without a length is listed with its message in the piping error list.
     /// </summary>
     public class PipeLengthTests : System.IDisposable
     {
@@ -48,6 +51,16 @@ namespace NewVRF.Tests
                 Assert.Equal("15.0", frm.txt_Length);
                 Assert.Contains("300", err.Text);
             }
+        }
+
+        [Fact]
+        public void ALengthNotEnteredIsListedAsAnError()
+        {
+            // As the piping check records the pipe to the second indoor unit left without a length.
+            STC_GLB.mgo_Dba.Ins_PpLengthErr(1, 1, 1, "");
+            DataTable dt = STC_GLB.mgo_Dba.get_PipeLengthError();
+            Assert.Single(dt.Rows);
+            Assert.Equal("Enter the pipe length.", dt.Rows[0]["Message"].ToString());
         }
     }
 }

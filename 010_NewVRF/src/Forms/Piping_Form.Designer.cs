@@ -351,7 +351,7 @@ namespace NewVRF.Forms
             // 
             this.panel5.Location = new System.Drawing.Point(186, 476);
             this.panel5.Name = "panel5";
-            this.panel5.Size = new System.Drawing.Size(810, 100);
+            this.panel5.Size = new System.Drawing.Size(810, 0);
             this.panel5.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.panel5.Controls.Add(this.dg_Error);
