@@ -17,7 +17,7 @@ namespace VRF_FM
 {
     /// <summary>
     /// NewVRF's design screens shown in an F/M screen's work area (panel2): the NewVRF screen's own
-    /// menu row is hidden, as this shell's buttons switch the screens.
+    /// menu row and menu bar are hidden, as this shell's buttons and menu bar serve.
     /// </summary>
     internal static class FM_Screen
     {
@@ -31,7 +31,7 @@ namespace VRF_FM
             p_Screen.TopLevel = false;
             p_Screen.FormBorderStyle = FormBorderStyle.None;
             p_Screen.Dock = DockStyle.Fill;
-            foreach (Control row in p_Screen.Controls.Find("panel1", false))
+            foreach (Control row in new[] { p_Screen.Controls["panel1"], p_Screen.Controls["menuBar"] })
             {
                 row.Visible = false;
             }

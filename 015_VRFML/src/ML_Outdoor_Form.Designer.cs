@@ -25,6 +25,8 @@ namespace VRF_ML
             evviren_TreeView1.NodeSelectEvent = true;
             evviren_TreeView1.NodeRemoveEvent = false;
             evviren_TreeView1.AfterNodeSelect += evviren_TreeView1_AfterNodeSelect;
+            // The menu's Preferences: the units shown again in the new units.
+            Prefarence_Changed += delegate { setOutdoor2Treeview(); };
             button1.Click += new EventHandler(this.button1_Click);
             base.Load += ML_Outdoor_Form_Load;
         }
