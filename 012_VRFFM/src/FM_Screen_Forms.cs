@@ -7,7 +7,6 @@
 // FM_Controller_Form.
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.Modure;
@@ -118,12 +117,12 @@ namespace VRF_FM
         }
 
         /// <summary>
-        /// The shown screen's own Prefarence_Changed handler redisplays it in the new units: NewVRF's
-        /// Base_Form raises the event only from its menu bar, which this shell's menu stands in for.
+        /// The shown screen redisplays in the new units as after NewVRF's menu bar, which this shell's
+        /// menu stands in for.
         /// </summary>
         private void Outdoor_Form_Prefarence_Changed(object sender, EventArgs e)
         {
-            ((Delegate)typeof(NewVRF.Forms.Base_Form).GetField("Prefarence_Changed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this.gScreen))?.DynamicInvoke(sender, e);
+            this.gScreen.MenuBar_Preference(sender, e, false);
             this.OutDoorSpecialLabel();
         }
 
