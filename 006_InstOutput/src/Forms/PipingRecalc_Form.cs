@@ -1988,6 +1988,7 @@ namespace Inst_Output.Forms
                     if (dataView.Count != 0)
                     {
                         _drawW.iVRF_Index = VRF_Index;
+                        _drawW.gs_VRF_Index = VRF_Index.ToString();
                         _drawW.gs_OutdrIdx = iChangedOutdrIndex.ToString();
                         // array[0] requires the outdoor to be present in g_wdtOutr for the current
                         // series.
