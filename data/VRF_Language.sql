@@ -336,7 +336,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (1976, 'The program will close.'
 INSERT INTO M_Language (Msg_No, Message) VALUES (1981, 'Wiring');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1982, 'Serial');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1983, 'Parallel');
-INSERT INTO M_Language (Msg_No, Message) VALUES (1993, 'VRF system list{0}');
+INSERT INTO M_Language (Msg_No, Message) VALUES (1993, 'VRF system list {0}');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1994, 'Outdoor unit {0}');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1995, 'Wiring diagram of VRF system {0}');
 INSERT INTO M_Language (Msg_No, Message) VALUES (1996, 'Unit list of VRF system {0}');
