@@ -1,8 +1,5 @@
 using System;
-using System.Threading;
-using System.Windows.Forms;
 using NewVRF;
-using NewVRF.Forms;
 using VRF_J.Forms;
 using VRF_J.Properties;
 
@@ -15,8 +12,6 @@ namespace VRF_J
     /// </summary>
     static class Program
     {
-        private static Mutex _mutex;
-
         private static J_Piping_Form _instance_Piping;
 
         private static J_Wiring_Form _instance_Wiring;
@@ -24,37 +19,7 @@ namespace VRF_J
         [STAThread]
         static void Main(string[] args)
         {
-            Utils._PrjKind = 0;
-            Utils._argFolder = "";
-
-            if (args.Length > 0)
-            {
-                Utils._argFolder = args[0];
-            }
-            else
-            {
-                MessageBox.Show("Please start from the DesignSimulator.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-
-            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
-            Thread.GetDomain().UnhandledException += new UnhandledExceptionEventHandler(GXIII_UnhandledException);
-
-            bool newInstance;
-            _mutex = new Mutex(true, Resources.APP_NAME, out newInstance);
-
-            if (!newInstance)
-            {
-                MessageBox.Show("A multiple running is not possible.", Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            // Menu_Form's constructor sets NewVRF's series; the J values follow it.
-            Menu_Form menu = new Menu_Form(args.Length > 1 ? args[1] : "0");
-            initVRF();
-            Application.Run(menu);
+            NewVRF.Program.Run(args, Resources.APP_NAME, initVRF);
         }
 
         /// <summary>
@@ -75,26 +40,6 @@ namespace VRF_J
             Utils._WiringScreen = () => _instance_Wiring == null || _instance_Wiring.IsDisposed ? _instance_Wiring = new J_Wiring_Form() : _instance_Wiring;
             // As Base_Form closes NewVRF's piping screen (the wiring screen does it on its own closing).
             Utils._ScreenClosing = f => (f as J_Piping_Form)?.FormClosingProsess();
-        }
-
-        private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
-        {
-            ExitUnknownError(e.Exception);
-        }
-
-        private static void GXIII_UnhandledException(object sender, UnhandledExceptionEventArgs e)
-        {
-            ExitUnknownError((Exception)e.ExceptionObject);
-        }
-
-        private static void ExitUnknownError(Exception ex)
-        {
-            if (ex.GetType().Name == "InvalidOperationException")
-            {
-                Console.WriteLine(ex.GetType().Name);
-                return;
-            }
-            Utils.ShowExceptionMessage(ex);
         }
     }
 }
