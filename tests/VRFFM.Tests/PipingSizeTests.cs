@@ -12,16 +12,14 @@ using Xunit;
 namespace VRFFM.Tests
 {
     /// <summary>
-    /// The F/M piping of the FM sample project (001_DesignSimulator/sample/FM_Sample_Project.fgl) on the
-    /// sample catalogue, as FM_Piping_Form draws it: its connection rows put both wall mounted units
-    /// (class 25 and 35) on one master box of two ports (FM_BranchInfo), which is BB-102 on the
-    /// 9.52 x 15.88 mm pipe of their total class (DrawPiping.Make_Header_PipeDia, M_Header / M_PipeSize_C).
+    /// A copy of the sample catalogue as the project database, with the F/M series and the
+    /// preferences beside the tests, and the tables of the F/M sample project.
     /// </summary>
-    public class PipingSizeTests : IDisposable
+    public abstract class FmSampleDatabase : IDisposable
     {
         private readonly string copy;
 
-        public PipingSizeTests()
+        protected FmSampleDatabase()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             DataSet pref = new DataSet();
@@ -41,7 +39,7 @@ namespace VRFFM.Tests
         }
 
         /// <summary>The table of the sample project's part (each part is one XML document of the file).</summary>
-        private static DataTable SampleTable(string name)
+        protected static DataTable SampleTable(string name)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
@@ -58,7 +56,16 @@ namespace VRFFM.Tests
             }
             return null;
         }
+    }
 
+    /// <summary>
+    /// The F/M piping of the FM sample project (001_DesignSimulator/sample/FM_Sample_Project.fgl) on the
+    /// sample catalogue, as FM_Piping_Form draws it: its connection rows put both wall mounted units
+    /// (class 25 and 35) on one master box of two ports (FM_BranchInfo), which is BB-102 on the
+    /// 9.52 x 15.88 mm pipe of their total class (DrawPiping.Make_Header_PipeDia, M_Header / M_PipeSize_C).
+    /// </summary>
+    public class PipingSizeTests : FmSampleDatabase
+    {
         [Fact]
         public void TheUnitsHangOnTheMasterBoxOfItsTotalClassPipe()
         {
