@@ -45,6 +45,9 @@ namespace VRF_ML
         /// </summary>
         private void setOutdoor2Treeview()
         {
+            // The selected outdoor unit is selected again after the rebuild, which shows it (as
+            // NewVRF's outdoor screen does with g_selectedNodeIndex).
+            TreeNodeEx selectedOutdoor = evviren_TreeView1.selectedNodeParent;
             evviren_TreeView1.NodeClear = true;
             int Ctr = 0;
             DataView dv = new DataView(Utils._dstOutdoor.Tables[0]);
@@ -68,6 +71,7 @@ namespace VRF_ML
                 }
                 Ctr++;
             }
+            new CF_Outdoor() { macstreeview = evviren_TreeView1 }.notSelectedNode(selectedOutdoor == null ? 0 : selectedOutdoor.Index);
             lbl_IndrNos.Text = evviren_TreeView1.selectedChildNos.ToString();
         }
 
@@ -87,6 +91,14 @@ namespace VRF_ML
             if (node_Kind == "I")
             {
                 disp_IndoorInfo(evviren_TreeView1.selectedNodeKey);
+            }
+            else
+            {
+                foreach (Label lbl in new Label[] { lbl_IndrName, lbl_IndrComment, lbl_IndrType, lbl_IndrModel, lbl_ReqTC, lbl_ActTC, lbl_ReqSC, lbl_ReqHC })
+                {
+                    lbl.Text = "";
+                }
+                pcbx_Indoor.Image = null;
             }
         }
 
@@ -222,7 +234,7 @@ namespace VRF_ML
             dsgn_Caption(pi_CoolNo, 462, y, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
             dsgn_Value(pc_Cool, ps_Cool, 518, y, 66);
             dsgn_Caption(pi_CoolNo + 1, 586, y, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
-            dsgn_Value(pc_Heat, ps_Heat, 642, y, 56);
+            dsgn_Value(pc_Heat, ps_Heat, 642, y, 66);
         }
 
         private void InitializeComponent()

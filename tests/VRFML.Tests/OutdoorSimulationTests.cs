@@ -112,5 +112,46 @@ namespace VRFML.Tests
                 Assert.Equal("ML-WM-28", Text(form, "comboBox_model_in2"));
             }
         }
+
+        /// <summary>
+        /// The outdoor screen, OU1, Modify: ML-WM-28 on port 1, Simulation, OK. The screen then
+        /// shows OU1's new connection ratio and its two indoor units.
+        /// </summary>
+        [Fact]
+        public void TheOutdoorScreenShowsTheModifiedUnitAfterOK()
+        {
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
+            new XMLFileAccess().initStaticValue(false);
+            ML_Base_Form._DispForm = ML_Base_Form.Outdr_Instance;
+            ML_Outdoor_Form screen = ML_Base_Form.Outdr_Instance;
+            screen.Show();
+            TreeView tree = (TreeView)screen.Controls.Find("treeView", true)[0];
+            tree.SelectedNode = tree.Nodes[0];
+
+            Timer modify = new Timer { Interval = 100 };
+            modify.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms)
+                {
+                    if (!(dialog is ML_Outdoor_New_Form) || !dialog.Visible) continue;
+                    modify.Stop();
+                    ComboBox port1 = (ComboBox)dialog.Controls.Find("comboBox_model_in1", true)[0];
+                    port1.SelectedIndex = port1.FindStringExact("ML-WM-28");
+                    ((Button)dialog.Controls.Find("button3", true)[0]).PerformClick();
+                    ((Button)dialog.Controls.Find("button2", true)[0]).PerformClick();
+                    return;
+                }
+            };
+            modify.Start();
+            ((Button)screen.Controls.Find("button1", true)[0]).PerformClick();
+            modify.Dispose();
+
+            Assert.Equal("112%", Text(screen, "lbl_Comb_act"));
+            Assert.Equal("2", Text(screen, "lbl_IndrNos"));
+            Utils._CloseFlg = true;
+            screen.Close();
+        }
     }
 }
