@@ -42,16 +42,11 @@ namespace Estimate_VRF
 
             //----- ユーザーイベント登録 -----
             this.Load += new EventHandler(Estm_Form_Load);
-            this.Shown += new EventHandler(Estm_Form_Shown);
         }
 
         void Estm_Form_Load(object sender, EventArgs e)
         {
             read_EstData();
-        }
-
-        void Estm_Form_Shown(object sender, EventArgs e)
-        {
             open_RptView();
             Close();
         }

@@ -21,13 +21,13 @@ namespace Estimate_VRF
             this.Text = Resources.APP_NAME;
 
             //----- ユーザーイベント登録 -----
-            this.Shown += new EventHandler(Menu_Form_Shown);
+            this.Load += new EventHandler(Menu_Form_Load);
         }
 
         /// <summary>
         /// 見積画面を開く
         /// </summary>
-        void Menu_Form_Shown(object sender, EventArgs e)
+        void Menu_Form_Load(object sender, EventArgs e)
         {
             using (Estm_Form frm = new Estm_Form(gi_ModifyLevel))
             {

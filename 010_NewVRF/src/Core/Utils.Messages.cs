@@ -9,7 +9,7 @@ namespace NewVRF
         #region メッセージ
         private static string AppName
         {
-            get { return Properties.Resources.APP_NAME; }
+            get { return System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath); }
         }
 
         /// <summary>
