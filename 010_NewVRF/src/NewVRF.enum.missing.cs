@@ -891,8 +891,10 @@ namespace NewVRF
     /// <summary>mw_SetTemperature indexes Utils._strPref (Temperature).</summary>
     public enum eSetUnit { mw_SetTemperature = 3 }
 
-    /// <summary>ErrKind of the pipe length errors; 1 is the length error of Q_PipeLngthErr, which takes the length branch.</summary>
-    public enum ErrKind { LimitWeightLacked = 2, RefrigerantAmountAdd = 3 }
+    /// <summary>ErrKind of the pipe length errors as Piping_Form's check writes them: 7 the refrigerant
+    /// charge over its limit (a weight), 20 the refrigerant that can leak over what the room allows
+    /// (no limit written); the other kinds write a length.</summary>
+    public enum ErrKind { LimitWeightLacked = 20, RefrigerantAmountAdd = 7 }
 
     /// <summary>Indr_Status: 2 capacity insufficient (as Outdoor_Form reads it); the other guessed as the next icon slot.</summary>
     public enum ENM_Sel_Stts { NotEnough_Capa = 2, NotSel_Outdr_Cnct = 3 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.CustomTool;
 using NewVRF.Forms;
+using NewVRF.Modure;
 using Xunit;
 
 namespace NewVRF.Tests
@@ -61,6 +62,17 @@ namespace NewVRF.Tests
             DataTable dt = STC_GLB.mgo_Dba.get_PipeLengthError();
             Assert.Single(dt.Rows);
             Assert.Equal("Enter the pipe length.", dt.Rows[0]["Message"].ToString());
+        }
+
+        [Fact]
+        public void AnErrorRowReadsItsTextWithTheLimitAsALength()
+        {
+            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+            // As the piping check records the third indoor unit past Lmt_PipeLength_abc (V2-060: 35 m).
+            STC_GLB.mgo_Dba.Ins_PpLengthErr(3, 1, 2, "35");
+            DataTable dt = STC_GLB.mgo_Dba.get_PipeLengthError();
+            new CF_Piping().Set_PPErrorGrid(dt, new IndoorPipeUnit[0]);
+            Assert.Equal("The pipe length from the outdoor unit to the indoor unit exceeds the limit [35m].", dt.Rows[0]["Message"].ToString());
         }
     }
 }
