@@ -188,9 +188,10 @@ namespace NewVRF
         HFInverter
     }
 
+    /// <summary>Check_R32Option's codes, -88 ... -80 as its comment gives them (0 is no error).</summary>
     public enum enmErrorCheckSpecial
     {
-        Option_Init,
+        Option_Init = -88,
         AE_Err_NoSupport,
         ExpantionValue_Init,
         ShutValue_Sensor,
