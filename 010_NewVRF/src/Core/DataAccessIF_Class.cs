@@ -261,11 +261,13 @@ namespace NewVRF.Modure
         }
 
         /// <summary>
-        /// The option kinds with their names (OptionName, as the option list binds it), in display order.
+        /// The option kinds of the series (Q_OptionKindGr) with their names (OptionName, as the option
+        /// list binds it), in display order.
         /// </summary>
         public DataTable Get_Option_Kind_Datatable(string ps_Series)
         {
-            return selectRows("SELECT M_OptionKind.*, M_Language.Message AS OptionName FROM M_OptionKind LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No ORDER BY M_OptionKind.DispOrder", "M_OptionKind");
+            return selectRows("SELECT M_OptionKind.*, M_Language.Message AS OptionName FROM (M_OptionKind LEFT JOIN M_Language ON M_OptionKind.Msg_No = M_Language.Msg_No)"
+                + " INNER JOIN Q_OptionKindGr ON M_OptionKind.Optn_Kind = Q_OptionKindGr.Optn_Kind WHERE Q_OptionKindGr.Series = ? ORDER BY M_OptionKind.DispOrder", "M_OptionKind", ps_Series);
         }
         #endregion
 
