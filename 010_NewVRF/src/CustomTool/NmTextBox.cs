@@ -173,7 +173,7 @@ namespace NewVRF.CustomTool
                             && decimal.TryParse(ws_Text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out wd_Val);
                     if (!wb_Ok)
                     {
-                        ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.NotIntegerError, new string[] { });
+                        ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.NotIntegerError, new string[] { ws_Text });
                         return false;
                     }
                     if (g_Kind == InputCheckedKind.IntegerPluse && wd_Val <= 0)
@@ -186,7 +186,7 @@ namespace NewVRF.CustomTool
                             && decimal.TryParse(ws_Text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out wd_Val);
                     if (wb_Ok && ws_Text.Contains(".") && ws_Text.Length - ws_Text.IndexOf('.') - 1 > g_DecimalPlace)
                     {
-                        ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.DecimalPointError, new string[] { g_DecimalPlace.ToString() });
+                        ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.DecimalPointError, new string[] { ws_Text });
                         return false;
                     }
                     break;
@@ -194,13 +194,13 @@ namespace NewVRF.CustomTool
 
             if (!wb_Ok)
             {
-                ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.FormatNotCorrect, new string[] { });
+                ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.FormatNotCorrect, new string[] { ws_Text });
                 return false;
             }
 
             if (this.MaxLength > 0 && ws_Text.Length > this.MaxLength)
             {
-                ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.tooLargeInputdigits, new string[] { });
+                ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.tooLargeInputdigits, new string[] { ws_Text });
                 return false;
             }
 
