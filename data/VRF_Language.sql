@@ -827,6 +827,10 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (66006, 'The pipe length from an
 INSERT INTO M_Language (Msg_No, Message) VALUES (66007, 'The refrigerant charge exceeds the limit [{0}].');
 INSERT INTO M_Language (Msg_No, Message) VALUES (66008, 'The pipe length from the outdoor unit to the indoor unit is shorter than the limit [{0}].');
 INSERT INTO M_Language (Msg_No, Message) VALUES (66009, 'The main pipe is shorter than the limit [{0}].');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66010, 'The pipe length from the outdoor unit through the branch units exceeds the limit [{0}].');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66011, 'The pipe length from the branch unit to the indoor unit is shorter than the limit [{0}].');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66012, 'The pipe length from the branch unit to the indoor unit exceeds the limit [{0}].');
+INSERT INTO M_Language (Msg_No, Message) VALUES (66013, 'The total pipe length from the branch units to the indoor units exceeds the limit [{0}].');
 INSERT INTO M_Language (Msg_No, Message) VALUES (66014, 'The pipe length between the branch units exceeds the limit [{0}].');
 INSERT INTO M_Language (Msg_No, Message) VALUES (66015, 'The pipe length to the kit exceeds the limit [{0}].');
 INSERT INTO M_Language (Msg_No, Message) VALUES (66016, 'A pipe of the DX kit exceeds the limit [{0}].');
