@@ -2872,13 +2872,13 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg)
   VALUES (2, 'J', 2202, 2202, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 1, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1101, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 101, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
+  VALUES (1101, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 7, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1102, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 101, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
+  VALUES (1102, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 7, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1111, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 101, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
+  VALUES (1111, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 7, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1112, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 101, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
+  VALUES (1112, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 7, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1101, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1102, 2);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1111, 1);
@@ -2911,12 +2911,16 @@ INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_N
 INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2, tp_Breaker, tp_Breaker2, tp_MaxMCA, tp_MaxMCA2, tp_Current_Leakage, tp_Current_Leakage2, Cable_Size1, Cable_Size1_2, Cable_Size2, Cable_Size2_2) VALUES
  ('J', 1, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', '16', '16', 16, 16, '30', '30', '2.5', '2.5', '', '');
 
--- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code (C),
--- to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe.
+-- Piping: an outdoor unit's own pipe and branch kit by its HP (A), the main pipe by the outdoor HP and the actual
+-- pipe length (B, one gas size up from 90 m), between branches by total indoor code (C), to each indoor unit by
+-- its code (D), additional refrigerant per metre of liquid pipe.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 8, 1, 9.52, 19.05, 0, 0.375, 0.75, 0, 'BK-2', 'BK-2G', 'BK-2X');
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 10, 1, 9.52, 22.2, 0, 0.375, 0.875, 0, 'BK-2', 'BK-2G', 'BK-2X');
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 12, 1, 12.7, 25.4, 0, 0.5, 1.0, 0, 'BK-3', 'BK-3G', 'BK-3X');
-INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength) VALUES ('J', 1, 90);
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES
+ ('J', 1, 0, 8, 9.52, 19.05, NULL, 0.375, 0.75, NULL), ('J', 1, 90, 8, 9.52, 22.2, NULL, 0.375, 0.875, NULL),
+ ('J', 1, 0, 10, 9.52, 22.2, NULL, 0.375, 0.875, NULL), ('J', 1, 90, 10, 9.52, 25.4, NULL, 0.375, 1.0, NULL),
+ ('J', 1, 0, 12, 12.7, 25.4, NULL, 0.5, 1.0, NULL);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 0, 1, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'BK-1', 'BK-1G', 'BK-1X', 'BK3-1', 'BK3-1G', 'BK3-1X');
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 160, 1, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'BK-2', 'BK-2G', 'BK-2X', 'BK3-2', 'BK3-2G', 'BK3-2X');
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 280, 1, 12.7, 25.4, NULL, 0.5, 1.0, NULL, 'BK-3', 'BK-3G', 'BK-3X', 'BK3-3', 'BK3-3G', 'BK3-3X');
@@ -2945,10 +2949,10 @@ INSERT INTO M_OptionKind (Optn_Kind, Msg_No, DispOrder, R32Safe) VALUES (1, 2301
 INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F, OPnName_G, OPnName_X) VALUES (1, 301, 'PN-1', 'PN-1G', 'PN-1X');
 INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 1101, 301);
 INSERT INTO M_OPtionCntrl (Series, INDR_Model, Optn_ID) VALUES ('J', 1102, 301);
-INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
-  VALUES ('J', 101, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1);
-INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder)
-  VALUES ('J', 102, 2402, 2402, 'CC-1', 'CC-1G', 'CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue)
+  VALUES ('J', 7, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0);
+INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue)
+  VALUES ('J', 3, 2402, 2402, 'CC-1', 'CC-1G', 'CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (1, 2401, 2401, 'RC-W1', 'RC-W1G', 'RC-W1X', 1, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('J', 1, 1, 1);

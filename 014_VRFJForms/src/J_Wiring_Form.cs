@@ -110,6 +110,7 @@ namespace VRF_J.Forms
             evviren_ListView1.MultiSelect = false;
             evviren_ListView1.ListViewItemChecked += evviren_ListView1_ListViewItemChecked;
             evviren_ListView1.AfterItemeSelectd += evviren_ListView1_AfterItemeSelectd;
+            Prefarence_Changed += (sender, e) => redispWiring();
             _drawW.Series = Utils._Series;
             _drawW.initialize_GraphicBias();
 
