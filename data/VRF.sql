@@ -315,7 +315,7 @@ CREATE TABLE D_IndoorPipe (
   [Dan] INT,
   [Plength] DOUBLE,
   [CnectOrder] INT,
-  [Plength_ft] DOUBLE
+  [Plength_ft] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_IndoorPipe_DX (
   [Series] TEXT COLLATE NOCASE,
@@ -385,8 +385,8 @@ CREATE TABLE D_Outdoor (
   [Parcial_C] INT,
   [Parcial_H] INT,
   [HeightDiff] DOUBLE,
-  [ActPLength_ft] DOUBLE,
-  [HeightDiff_ft] DOUBLE,
+  [ActPLength_ft] TEXT COLLATE NOCASE,
+  [HeightDiff_ft] TEXT COLLATE NOCASE,
   [Position] INT,
   [realActPLength] DOUBLE,
   [SlmPPFlg] INT,
@@ -436,8 +436,8 @@ CREATE TABLE D_OutdoorPipe (
   [CnectOrder] INT,
   [PlengthA] DOUBLE,
   [PlengthB] DOUBLE,
-  [PlengthA_ft] DOUBLE,
-  [PlengthB_ft] DOUBLE
+  [PlengthA_ft] TEXT COLLATE NOCASE,
+  [PlengthB_ft] TEXT COLLATE NOCASE
 );
 CREATE TABLE D_OutdrOption (
   [Series] TEXT COLLATE NOCASE,
@@ -2587,8 +2587,8 @@ CREATE TABLE T_Outdoor (
   [Parcial_C] INT,
   [Parcial_H] INT,
   [HeightDiff] DOUBLE,
-  [ActPLength_ft] DOUBLE,
-  [HeightDiff_ft] DOUBLE,
+  [ActPLength_ft] TEXT COLLATE NOCASE,
+  [HeightDiff_ft] TEXT COLLATE NOCASE,
   [Position] INT,
   [realActPLength] DOUBLE,
   [SlmPPFlg] INT,

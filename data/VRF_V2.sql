@@ -13,6 +13,8 @@ INSERT INTO M_DataStatus (Msg_No, Kind, xNo) VALUES (8590, 1, 0), (8591, 1, 1), 
 INSERT INTO M_Digit (PrefKind, Unit_CD, xLength, DecimalDigit) VALUES
  (3, 0, 5, 1), (3, 1, 5, 1), (4, 0, 6, 0), (4, 1, 6, 0), (4, 2, 6, 0), (5, 0, 5, 1), (5, 1, 5, 0), (6, 0, 6, 1), (6, 1, 7, 0), (6, 2, 6, 1),
  (8, 0, 5, 1), (8, 1, 5, 1), (10, 0, 6, 1), (10, 1, 6, 1), (12, 0, 5, 0), (12, 1, 5, 2), (15, 0, 3, 0), (15, 1, 3, 0), (15, 2, 3, 0);
+-- The metres of one foot (UnitConversion's m2ftDec / ftDec2mDec read Unit_m of Unit_Ft 1): lengths in ft.
+INSERT INTO M_FtCnvrtM (Unit_m, Unit_Ft) VALUES (0.3048, 1);
 -- Limits: indoor screen (1, 2): 1 indoor temperature, 2 humidity / wet bulb, 3, 4 and 7
 -- capacities, 8 heating temperature (the import dialog's check); outdoor screen (2, 2): 1, 2 temperatures, 3, 4 lengths, 5 percent; the relative
 -- humidity and temperature limits of the indoor conditions (1, 1..3).

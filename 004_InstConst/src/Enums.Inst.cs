@@ -69,7 +69,9 @@ namespace Inst_Const
     /// <summary>Log level of the data access errors.</summary>
     public enum AplException { appErr = 1 }
 
-    public enum enm_Length_Standard { enm_ch_m, enm_en_ft_in }
+    /// <summary>Read against the Length preference (0 m, 1 ft): UnitConversion shows the length as metres
+    /// where the setting is enm_en_ft_in (and a base_force_m length is taken as metres).</summary>
+    public enum enm_Length_Standard { enm_ch_m = 1, enm_en_ft_in = 0 }
 
     public enum enm_Weight_Standard { enm_kg, enm_lbs }
 

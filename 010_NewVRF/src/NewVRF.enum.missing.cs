@@ -206,7 +206,9 @@ namespace NewVRF
 
     public enum enm_PPDiameter_Standard { enm_mm, enm_inch }
 
-    public enum enm_Length_Standard { enm_ch_m, enm_en_ft_in }
+    /// <summary>Read against the Length preference (0 m, 1 ft): UnitConversion shows the length as metres
+    /// where the setting is enm_en_ft_in (and a base_force_m length is taken as metres).</summary>
+    public enum enm_Length_Standard { enm_ch_m = 1, enm_en_ft_in = 0 }
 
     /// <summary>enm_ch_m_w_decimal is -1 as its caller notes.</summary>
     public enum enm_Length_unit

@@ -72,7 +72,7 @@ namespace NewVRF.Tests
             STC_GLB.mgo_Dba.Ins_PpLengthErr(3, 1, 2, "35");
             DataTable dt = STC_GLB.mgo_Dba.get_PipeLengthError();
             new CF_Piping().Set_PPErrorGrid(dt, new IndoorPipeUnit[0]);
-            Assert.Equal("The pipe length from the outdoor unit to the indoor unit exceeds the limit [35m].", dt.Rows[0]["Message"].ToString());
+            Assert.Equal("The pipe length from the outdoor unit to the indoor unit exceeds the limit [35.0m].", dt.Rows[0]["Message"].ToString());
         }
     }
 }

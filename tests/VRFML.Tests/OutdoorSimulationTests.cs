@@ -153,5 +153,19 @@ namespace VRFML.Tests
             Utils._CloseFlg = true;
             screen.Close();
         }
+
+        /// <summary>
+        /// The ML sample's preference row, as Load takes it from the project file, with Length ft
+        /// (Preferences sets the column by name): OU1's actual pipe length 16 m reads in ft, as the
+        /// outdoor screen shows it (UnitConversion reads the length at the row's position 5).
+        /// </summary>
+        [Fact]
+        public void TheSamplePipeLengthReadsInFeet()
+        {
+            Utils._dtPrefernce = SampleTable("Preference");
+            Utils._dtPrefernce.Rows[0]["Length"] = 1;
+
+            Assert.StartsWith("52", new UnitConversion().CnvertActLemgth(16));
+        }
     }
 }
