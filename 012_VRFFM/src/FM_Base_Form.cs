@@ -645,7 +645,17 @@ namespace VRF_FM
 					}
 					else if (num == 0)
 					{
+						// ReadXML_File writes the project into the design database (connection 0)
+						// and reads the working data back from the F/M one (1): it is read from 0
+						// and written into 1, as the start does, and the indoor screen is made
+						// anew (a screen takes the working data when it is made).
+						CommonModule commonModule = new CommonModule();
+						commonModule.ChangeConnectMDB(0);
 						xMLFileAccess.initStaticValue(true);
+						commonModule.ChangeConnectMDB(1);
+						NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.ReplaceDataTable2MDB(Utils._Series);
+						FM_Base_Form._instance_Indr = null;
+						this.dispCntrol(1);
 					}
 				}
 				else if (!(toolStripMenuItem.Name == "SaveStripMenuItem") && !(toolStripMenuItem.Name == "saveAsToolStripMenuItem"))

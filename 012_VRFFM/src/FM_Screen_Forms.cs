@@ -59,6 +59,8 @@ namespace VRF_FM
         {
             this.DisplayNo = 1;
             this.Name = "FM_Indoor_Form";
+            // The indoor screen has File › Open (the shell's screen switch, case 1).
+            ((ToolStripMenuItem)this.MainMenuStrip.Items["Menu_File"]).DropDownItems["openToolStripMenuItem"].Enabled = true;
             this.Load += new EventHandler(this.Indoor_Form_Load);
         }
 

@@ -12,20 +12,50 @@ namespace NewVRF.Forms
     /// The design window's menu bar (File, Preferences, Tools, Help, About) as VRF_FM's base window
     /// has it, held by NewVRF's Base_Form and VRF_ML's and VRF_SN's base windows. Its texts are the
     /// language rows (98, 61, ...) that the window's disp_Controls_Caption sets through Language.
-    /// New, Open, Load backup, Save, Save as and Power line do nothing and stay disabled; Exit
-    /// closes the window as its close box does (the program asks to save). After Preferences' OK
-    /// the window redisplays its screen (p_Preference, told whether the language changed).
+    /// New, Load backup, Save, Save as and Power line do nothing and stay disabled; Open, enabled on
+    /// the indoor screen only, reads the chosen project as VRF_FM's does and the window shows it
+    /// (p_Opened); Exit closes the window as its close box does (the program asks to save). After
+    /// Preferences' OK the window redisplays its screen (p_Preference, told whether the language
+    /// changed).
     /// </summary>
     public static class Base_MenuBar
     {
         private static readonly string[] gs_UserOptions = { "userOptionBasicStripMenuItem", "userOptionToolStripMenuItem", "userOption2ToolStripMenuItem", "userOptionOutToolStripMenuItem" };
 
-        public static MenuStrip Add(Form p_Form, Func<int> p_DispNo, Action<object, EventArgs, bool> p_Preference)
+        public static MenuStrip Add(Form p_Form, Func<int> p_DispNo, Action<object, EventArgs, bool> p_Preference, Action p_Opened = null)
         {
             MenuStrip menuBar = new MenuStrip { Name = "menuBar", Font = new Font("Arial", 9.75F) };
             menuBar.Items.AddRange(new ToolStripItem[]
             {
-                Item("Menu_File", null, null, Item("newToolStripMenuItem", ResourceGif.Newprj, null), Item("openToolStripMenuItem", ResourceGif.Open, null), Item("LoadBackupStripMenuItem", null, null),
+                Item("Menu_File", null, null, Item("newToolStripMenuItem", ResourceGif.Newprj, null), Item("openToolStripMenuItem", ResourceGif.Open, delegate
+                    {
+                        // 99 format, 98 version (the MDB at _errorIndex), 100 the language row's
+                        // message, any other positive value a failure; only 0 reads the project
+                        // into the static values; a negative value (cancel) does nothing.
+                        XMLFileAccess lo_XML = new XMLFileAccess();
+                        int li_Ret = lo_XML.ReadXML_File();
+                        if (li_Ret == 99)
+                        {
+                            Utils.ShowErrorMessage(ErrorMessageType.XMLFileFormatNGMSG);
+                        }
+                        else if (li_Ret == 98)
+                        {
+                            Utils.ShowErrorMessage(ErrorMessageType.XMLFileVersionNGMSG, Utils._MDBName[Utils._errorIndex]);
+                        }
+                        else if (li_Ret == 100)
+                        {
+                            Utils.ShowErrorMessage(STC_GLB.mgo_Dba.Get_Language(1343));
+                        }
+                        else if (li_Ret > 0)
+                        {
+                            Utils.ShowErrorMessage(ErrorMessageType.FailureReadingInXML);
+                        }
+                        else if (li_Ret == 0)
+                        {
+                            lo_XML.initStaticValue(true);
+                            p_Opened();
+                        }
+                    }), Item("LoadBackupStripMenuItem", null, null),
                     Item("SaveStripMenuItem", ResourceGif.saveas, null), Item("saveAsToolStripMenuItem", ResourceGif.saveas, null), Item("exitToolStripMenuItem", ResourceGif.Exit, p_Form.Close)),
                 Item("Menu_preference", null, null, Item("preferenceToolStripMenuItem", ResourceGif.Pref, delegate
                     {
@@ -55,6 +85,8 @@ namespace NewVRF.Forms
             // user option items only where Enable_displayItem(10) allows them.
             p_Form.Load += delegate
             {
+                // Open only on the indoor screen, as VRF_FM's screen switch enables it.
+                ((ToolStripMenuItem)menuBar.Items[0]).DropDownItems["openToolStripMenuItem"].Enabled = p_DispNo() == 1;
                 if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
                 {
                     ToolStripItemCollection lt_Pref = ((ToolStripMenuItem)menuBar.Items[1]).DropDownItems, lt_Tool = ((ToolStripMenuItem)menuBar.Items[2]).DropDownItems;
