@@ -1160,9 +1160,9 @@ CREATE TABLE M_Header (
   [Dia_IN] TEXT COLLATE NOCASE,
   [Dia_Out1] TEXT COLLATE NOCASE,
   [ModelCD] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Dsc] DOUBLE,
   [PPDia_Gas] DOUBLE
@@ -1235,8 +1235,8 @@ CREATE TABLE M_Indoor (
   [Mixed_Restrict] INT,
   [PPDia_Gas] DOUBLE,
   [PPDia_Liquid] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
   [OneUnitAllow] DOUBLE,
   [SlmConFlg] INT,
   [BF_Para] DOUBLE,
@@ -1611,8 +1611,8 @@ CREATE TABLE M_Outdoor (
   [Connect_Hi] DOUBLE,
   [Rated_CMCA] DOUBLE,
   [Rated_HMCA] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
   [PPDia_Gas] DOUBLE,
   [PPDia_Liquid] DOUBLE,
   [Fan1] DOUBLE,
@@ -1786,17 +1786,17 @@ CREATE TABLE M_PipeSize_A (
   [Series] TEXT COLLATE NOCASE,
   [HP] INT,
   [OutDR_Type] INT,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [Th_Magnification] DOUBLE,
-  [Th_PPDia_Liquid_ft] DOUBLE,
-  [Th_PPDia_Gas_ft] DOUBLE,
+  [Th_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Dsc] DOUBLE,
   [PPDia_Gas] DOUBLE,
   [Th_PPDia_Liquid] DOUBLE,
-  [Th_PPDia_Dsc_ft] DOUBLE
+  [Th_PPDia_Dsc_ft] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_B (
   [Series] TEXT COLLATE NOCASE,
@@ -1805,16 +1805,16 @@ CREATE TABLE M_PipeSize_B (
   [HP] INT,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Gas] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [PPDia_Dsc] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE,
   [Th_PPDia_Liquid] DOUBLE,
   [Th_PPDia_Gas] DOUBLE,
   [Th_PPDia_Dsc] DOUBLE,
-  [Th_PPDia_Liquid_ft] DOUBLE,
-  [Th_PPDia_Gas_ft] DOUBLE,
-  [Th_PPDia_Dsc_ft] DOUBLE,
+  [Th_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Dsc_ft] TEXT COLLATE NOCASE,
   [SP_UpModelCD] DOUBLE,
   [SP_UpModelCD_D] DOUBLE,
   [SP_Model_F] TEXT COLLATE NOCASE,
@@ -1853,21 +1853,21 @@ CREATE TABLE M_PipeSize_C (
   [Th_PPDia_Gas] DOUBLE,
   [Th_PPDia_Liquid] DOUBLE,
   [PPDia_Dsc] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE,
-  [Th_PPDia_Gas_ft] DOUBLE,
-  [Th_PPDia_Liquid_ft] DOUBLE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
   [Exp_PPDia_Liquid] DOUBLE,
   [Exp_PPDia_Gas] DOUBLE,
   [Exp_PPDia_Dsc] DOUBLE,
-  [Exp_PPDia_Liquid_ft] DOUBLE,
-  [Exp_PPDia_Gas_ft] DOUBLE,
-  [Exp_PPDia_Dsc_ft] DOUBLE,
+  [Exp_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [Exp_PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [Exp_PPDia_Dsc_ft] TEXT COLLATE NOCASE,
   [PPDia_Gas_Cndtn1] TEXT COLLATE NOCASE,
-  [PPDia_Gas_Cndtn1_ft] DOUBLE,
+  [PPDia_Gas_Cndtn1_ft] TEXT COLLATE NOCASE,
   [PPDia_Liquid_Cndtn1] TEXT COLLATE NOCASE,
-  [PPDia_Liquid_Cndtn1_ft] DOUBLE,
+  [PPDia_Liquid_Cndtn1_ft] TEXT COLLATE NOCASE,
   [SP_UpModel_F_Cndtn1] DOUBLE,
   [SP_UpModel_G_Cndtn1] DOUBLE
 );
@@ -1881,7 +1881,12 @@ CREATE TABLE M_PipeSize_D (
   [Th_Magnification] DOUBLE,
   [Th_PPDia_Gas] DOUBLE,
   [Th_PPDia_Liquid] DOUBLE,
-  [PPDia_Dsc] DOUBLE
+  [PPDia_Dsc] DOUBLE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_D_ML (
   [Series] TEXT COLLATE NOCASE,
@@ -1915,8 +1920,8 @@ CREATE TABLE M_PipeSize_DML (
   [CombinationNo] INT,
   [TtlINDR_ModelCD] DOUBLE,
   [Refg_Coeff] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Gas] DOUBLE
 );
@@ -1924,10 +1929,10 @@ CREATE TABLE M_PipeSize_DX (
   [INDR_Model] INT,
   [SP_Model_F] TEXT COLLATE NOCASE,
   [SP_Model_G] TEXT COLLATE NOCASE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [Th_PPDia_Liquid_ft] DOUBLE,
-  [Th_PPDia_Gas_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [Th_PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [PPDia_Liquid] DOUBLE,
   [Th_PPDia_Liquid] DOUBLE,
   [Th_PPDia_Gas] DOUBLE,
@@ -1946,9 +1951,9 @@ CREATE TABLE M_PipeSize_E_Hr (
   [PPDia_Gas] DOUBLE,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Dsc] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_F_Hr (
   [Series] TEXT COLLATE NOCASE,
@@ -1957,22 +1962,22 @@ CREATE TABLE M_PipeSize_F_Hr (
   [PPDia_Gas] DOUBLE,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Dsc] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Dsc_ft] DOUBLE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Dsc_ft] TEXT COLLATE NOCASE,
   [Exp_PPDia_Liquid] DOUBLE,
-  [Exp_PPDia_Liquid_ft] DOUBLE,
+  [Exp_PPDia_Liquid_ft] TEXT COLLATE NOCASE,
   [Exp_PPDia_Gas] DOUBLE,
-  [Exp_PPDia_Gas_ft] DOUBLE,
+  [Exp_PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [Exp_PPDia_Dsc] DOUBLE,
-  [Exp_PPDia_Dsc_ft] DOUBLE
+  [Exp_PPDia_Dsc_ft] TEXT COLLATE NOCASE
 );
 CREATE TABLE M_PipeSize_L (
   [Series] TEXT COLLATE NOCASE,
   [OutDR_Model] INT,
   [SlmPPFlg] INT,
-  [PPDia_Liquid_ft] DOUBLE,
-  [PPDia_Gas_ft] DOUBLE,
+  [PPDia_Liquid_ft] TEXT COLLATE NOCASE,
+  [PPDia_Gas_ft] TEXT COLLATE NOCASE,
   [PPDia_Liquid] DOUBLE,
   [PPDia_Gas] DOUBLE,
   [Lmt_PipeLength_Total] DOUBLE,
@@ -2796,11 +2801,11 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, Table_Flag, DXF_No)
   VALUES (1, 2101, 2101, 0, 0, 1, 'R410A', 'Heat pump', 'Heat pump', 0, 0, 1, 1);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff)
-  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'JV-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
+  VALUES (101, 'JV-080', 'JV-080G', 'JV-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-080.png', 'JV-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 19.05, 9.52, '3/4', '3/8', 'JV-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff)
-  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, '3N~ 380-415V 50Hz', '10', 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 18, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, 0.875, 0.375, 'JV-100.png', 7.1, 7.4, 0.25, 0.25, 16, 1, 1);
+  VALUES (102, 'JV-100', 'JV-100G', 'JV-100X', 0, 10, 0, 29, 40, '3N~ 380-415V 50Hz', '10', 40, 200, 7.0, 3.6, 4.0, 3.6, 4.0, '1650x1100x390', '65x43-5/16x15-3/8', 'JV-100.png', 'JV-100.dxf', 28.0, 31.5, 28.0, 31.5, 29, 29, 0, 18, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 22.2, 9.52, '7/8', '3/8', 'JV-100.png', 7.1, 7.4, 0.25, 0.25, 16, 1, 1);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff)
-  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, '3N~ 380-415V 50Hz', '10', 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 20, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, 1.0, 0.5, 'JV-120.png', 8.5, 8.9, 0.3, 0.3, 19, 1, 1);
+  VALUES (103, 'JV-120', 'JV-120G', 'JV-120X', 0, 12, 0, 33, 40, '3N~ 380-415V 50Hz', '10', 40, 230, 8.0, 3.4, 3.8, 3.4, 3.8, '1650x1350x390', '65x53-1/8x15-3/8', 'JV-120.png', 'JV-120.dxf', 33.5, 37.5, 33.5, 37.5, 33, 33, 0, 20, 165, 300, 40, 15, 3, 50, 0, 50, 130, 50, 0, 25.4, 12.7, '1', '1/2', 'JV-120.png', 8.5, 8.9, 0.3, 0.3, 19, 1, 1);
 -- Outdoor capacity tables of J (outdoor type 1 has Table_Flag 1, as V2's type 11): JV-080 as V2-080, JV-100 and
 -- JV-120 scaled by their rated capacities; defrost factors, dry/wet bulb pairs and heating coefficients as V2's.
 INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa) VALUES
@@ -2872,13 +2877,13 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg)
   VALUES (2, 'J', 2202, 2202, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 1, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1101, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 7, 0, 13, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
+  VALUES (1101, 28, '4WC-28', '4WC-28G', '4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 7, 0, 13, 12.7, 6.35, '1/2', '1/4', '4WC-28.png', '4WC-28.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1102, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 7, 0, 19, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
+  VALUES (1102, 56, '4WC-56', '4WC-56G', '4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 19, 13, 38, 30, 0.08, 1, 0.5, 15, 7, 0, 19, 15.88, 9.52, '5/8', '3/8', '4WC-56.png', '4WC-56.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1111, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 7, 0, 9, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
+  VALUES (1111, 22, 'WM-22', 'WM-22G', 'WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 9, 6, 36, 29, 0.03, 1, 0.2, 15, 7, 0, 9, 12.7, 6.35, '1/2', '1/4', 'WM-22.png', 'WM-22.dxf', 0, 0, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow)
-  VALUES (1112, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 7, 0, 12, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
+  VALUES (1112, 36, 'WM-36', 'WM-36G', 'WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 12, 8, 40, 31, 0.04, 1, 0.3, 15, 7, 0, 12, 12.7, 6.35, '1/2', '1/4', 'WM-36.png', 'WM-36.dxf', 0, 0, 0);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1101, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 1, 1102, 2);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1111, 1);
@@ -2914,18 +2919,18 @@ INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2,
 -- Piping: an outdoor unit's own pipe and branch kit by its HP (A), the main pipe by the outdoor HP and the actual
 -- pipe length (B, one gas size up from 90 m), between branches by total indoor code (C), to each indoor unit by
 -- its code (D), additional refrigerant per metre of liquid pipe.
-INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 8, 1, 9.52, 19.05, 0, 0.375, 0.75, 0, 'BK-2', 'BK-2G', 'BK-2X');
-INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 10, 1, 9.52, 22.2, 0, 0.375, 0.875, 0, 'BK-2', 'BK-2G', 'BK-2X');
-INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 12, 1, 12.7, 25.4, 0, 0.5, 1.0, 0, 'BK-3', 'BK-3G', 'BK-3X');
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 8, 1, 9.52, 19.05, 0, '3/8', '3/4', 0, 'BK-2', 'BK-2G', 'BK-2X');
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 10, 1, 9.52, 22.2, 0, '3/8', '7/8', 0, 'BK-2', 'BK-2G', 'BK-2X');
+INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES ('J', 12, 1, 12.7, 25.4, 0, '1/2', '1', 0, 'BK-3', 'BK-3G', 'BK-3X');
 INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES
- ('J', 1, 0, 8, 9.52, 19.05, NULL, 0.375, 0.75, NULL), ('J', 1, 90, 8, 9.52, 22.2, NULL, 0.375, 0.875, NULL),
- ('J', 1, 0, 10, 9.52, 22.2, NULL, 0.375, 0.875, NULL), ('J', 1, 90, 10, 9.52, 25.4, NULL, 0.375, 1.0, NULL),
- ('J', 1, 0, 12, 12.7, 25.4, NULL, 0.5, 1.0, NULL);
-INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 0, 1, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'BK-1', 'BK-1G', 'BK-1X', 'BK3-1', 'BK3-1G', 'BK3-1X');
-INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 160, 1, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'BK-2', 'BK-2G', 'BK-2X', 'BK3-2', 'BK3-2G', 'BK3-2X');
-INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 280, 1, 12.7, 25.4, NULL, 0.5, 1.0, NULL, 'BK-3', 'BK-3G', 'BK-3X', 'BK3-3', 'BK3-3G', 'BK3-3X');
-INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('J', 0, 1, 0, 6.35, 12.7, 0);
-INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('J', 45, 1, 0, 9.52, 15.88, 0);
+ ('J', 1, 0, 8, 9.52, 19.05, NULL, '3/8', '3/4', NULL), ('J', 1, 90, 8, 9.52, 22.2, NULL, '3/8', '7/8', NULL),
+ ('J', 1, 0, 10, 9.52, 22.2, NULL, '3/8', '7/8', NULL), ('J', 1, 90, 10, 9.52, 25.4, NULL, '3/8', '1', NULL),
+ ('J', 1, 0, 12, 12.7, 25.4, NULL, '1/2', '1', NULL);
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 0, 1, 9.52, 15.88, NULL, '3/8', '5/8', NULL, 'BK-1', 'BK-1G', 'BK-1X', 'BK3-1', 'BK3-1G', 'BK3-1X');
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 160, 1, 9.52, 19.05, NULL, '3/8', '3/4', NULL, 'BK-2', 'BK-2G', 'BK-2X', 'BK3-2', 'BK3-2G', 'BK3-2X');
+INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES ('J', 280, 1, 12.7, 25.4, NULL, '1/2', '1', NULL, 'BK-3', 'BK-3G', 'BK-3X', 'BK3-3', 'BK3-3G', 'BK3-3X');
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('J', 0, 1, 0, 6.35, 12.7, 0, '1/4', '1/2', 0);
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('J', 45, 1, 0, 9.52, 15.88, 0, '3/8', '5/8', 0);
 INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (6.35, '1/4');
 INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (9.52, '3/8');
 INSERT INTO M_PipeDiaUnit (PPDia_mm, PPDia_inch) VALUES (12.7, '1/2');

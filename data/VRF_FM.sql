@@ -18,7 +18,7 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, DXF_No)
   VALUES (51, 8811, 8811, 0, 0, 1, 'R410A', 'Multi heat pump FM', 'Multi heat pump FM', 0, 0, 0, 0, 1, 0, 1);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, Lmt_PipeLength_Max, Lmt_PipeLength_Max_cde, Lmt_PipeLength_Max_df, Refrg_Add) VALUES
- (5501, 'FM-040', 'FM-040G', 'FM-040X', 0, 4, 0, 16, 20, '1~ 220-240V 50Hz', '4', 20, 100, 3.5, 3.9, 4.2, 3.9, 4.2, '1000x940x360', '39-3/8x37x14-1/8', 'FM-040.png', 'FM-040.dxf', 11.2, 12.5, 11.2, 12.5, 16, 16, 0, 30, 3, 145, 45, 30, 3, 30, 0, 20, 130, 50, 8, 19.05, 9.52, 0.75, 0.375, 'FM-040.png', 2.9, 3.0, 0.1, 0.1, 8, 75, 15, 15, 3.0);
+ (5501, 'FM-040', 'FM-040G', 'FM-040X', 0, 4, 0, 16, 20, '1~ 220-240V 50Hz', '4', 20, 100, 3.5, 3.9, 4.2, 3.9, 4.2, '1000x940x360', '39-3/8x37x14-1/8', 'FM-040.png', 'FM-040.dxf', 11.2, 12.5, 11.2, 12.5, 16, 16, 0, 30, 3, 145, 45, 30, 3, 30, 0, 20, 130, 50, 8, 19.05, 9.52, '3/4', '3/8', 'FM-040.png', 2.9, 3.0, 0.1, 0.1, 8, 75, 15, 15, 3.0);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('FM', 5501, 51, 1);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (5501, 1, 5501);
 INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
@@ -51,8 +51,8 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
  (51, 'FM', 8821, 8821, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 1, 'R410A', 0, 'Wall mounted FM', 'Wall mounted FM', 1, 51, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (5011, 25, 'FM-WM-25', 'FM-WM-25G', 'FM-WM-25X', 0, 0, 0, 2.5, 3.2, 1.9, 2.0, 3.2, 2.5, 4.0, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, 0.5, 0.25, 'WM-25.png', 'WM-25.dxf', 0, 0, 1, 0.1),
- (5012, 35, 'FM-WM-35', 'FM-WM-35G', 'FM-WM-35X', 0, 0, 0, 3.5, 4.2, 2.6, 2.8, 4.4, 3.4, 5.2, 660, 480, 39, 31, 40, 1, 0.3, 15, 1, 0, 660, 12.7, 6.35, 0.5, 0.25, 'WM-35.png', 'WM-35.dxf', 0, 0, 1, 0.1);
+ (5011, 25, 'FM-WM-25', 'FM-WM-25G', 'FM-WM-25X', 0, 0, 0, 2.5, 3.2, 1.9, 2.0, 3.2, 2.5, 4.0, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, '1/2', '1/4', 'WM-25.png', 'WM-25.dxf', 0, 0, 1, 0.1),
+ (5012, 35, 'FM-WM-35', 'FM-WM-35G', 'FM-WM-35X', 0, 0, 0, 3.5, 4.2, 2.6, 2.8, 4.4, 3.4, 5.2, 660, 480, 39, 31, 40, 1, 0.3, 15, 1, 0, 660, 12.7, 6.35, '1/2', '1/4', 'WM-35.png', 'WM-35.dxf', 0, 0, 1, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('FM', 51, 5011, 1), ('FM', 51, 5012, 2);
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (5011, 0, 540, 36, 1, 1), (5012, 0, 660, 39, 1, 1);
 INSERT INTO M_Indoor_TCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
@@ -70,12 +70,12 @@ INSERT INTO M_Indoor_HCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
 -- (header info 2, 3 ports; 102, 103 the master box); capacity change by pipe length (main,
 -- branch); refrigerant per metre of liquid pipe.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
- ('FM', 4, 51, 9.52, 15.88, 0, 0.375, 0.625, 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X');
-INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('FM', 51, 0, 4, 9.52, 15.88, NULL, 0.375, 0.625, NULL), ('FM', 51, 40, 4, 9.52, 19.05, NULL, 0.375, 0.75, NULL);
+ ('FM', 4, 51, 9.52, 15.88, 0, '3/8', '5/8', 0, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X');
+INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('FM', 51, 0, 4, 9.52, 15.88, NULL, '3/8', '5/8', NULL), ('FM', 51, 40, 4, 9.52, 19.05, NULL, '3/8', '3/4', NULL);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
- ('FM', 0, 51, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X', 'FM-BK3-1', 'FM-BK3-1G', 'FM-BK3-1X'),
- ('FM', 160, 51, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X', 'FM-BK3-2', 'FM-BK3-2G', 'FM-BK3-2X');
-INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('FM', 0, 51, 0, 6.35, 12.7, 0), ('FM', 50, 51, 0, 9.52, 15.88, 0);
+ ('FM', 0, 51, 9.52, 15.88, NULL, '3/8', '5/8', NULL, 'FM-BK-1', 'FM-BK-1G', 'FM-BK-1X', 'FM-BK3-1', 'FM-BK3-1G', 'FM-BK3-1X'),
+ ('FM', 160, 51, 9.52, 19.05, NULL, '3/8', '3/4', NULL, 'FM-BK-2', 'FM-BK-2G', 'FM-BK-2X', 'FM-BK3-2', 'FM-BK3-2G', 'FM-BK3-2X');
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('FM', 0, 51, 0, 6.35, 12.7, 0, '1/4', '1/2', 0), ('FM', 50, 51, 0, 9.52, 15.88, 0, '3/8', '5/8', 0);
 INSERT INTO M_Header (Series, HdrInfo, INDR_ModelCD, Brand, Hdr_Model_F, Hdr_Model_G, Hdr_Model_X, Hdr3_Model_F, Hdr3_Model_G, Hdr3_Model_X, RCA, Breaker, Dia_LN, PS, DXL_FLName, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES
  ('FM', 2, 0, 0, 'BB-2', 'BB-2G', 'BB-2X', 'BB-2', 'BB-2G', 'BB-2X', 0.1, 15, '', '1~ 220-240V 50Hz', 'BB-2.dxf', 9.52, 15.88, 0),
  ('FM', 3, 0, 0, 'BB-3', 'BB-3G', 'BB-3X', 'BB-3', 'BB-3G', 'BB-3X', 0.1, 15, '', '1~ 220-240V 50Hz', 'BB-3.dxf', 9.52, 15.88, 0),

@@ -17,7 +17,7 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
   VALUES (31, 8611, 8611, 0, 0, 1, 'R410A', 'Multi heat pump ML', 'Multi heat pump ML', 0, 0, 0, 0, 0, 0);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos) VALUES
- (3501, 'ML-050', 'ML-050G', 'ML-050X', 0, 2, 0, 13, 16, '1~ 220-240V 50Hz', '2.5', 16, 48, 1.2, 3.6, 4.0, 3.6, 4.0, '735x825x300', '29x32-1/2x11-7/8', 'ML-050.png', 'ML-050.dxf', 5.0, 6.0, 5.0, 6.0, 13, 13, 0, 0, 25, 300, 25, 15, 3, 30, 0, 50, 130, 50, 3, 9.52, 6.35, 0.375, 0.25, 'ML-050.png', 1.4, 1.5, 0.1, 0.1, 3);
+ (3501, 'ML-050', 'ML-050G', 'ML-050X', 0, 2, 0, 13, 16, '1~ 220-240V 50Hz', '2.5', 16, 48, 1.2, 3.6, 4.0, 3.6, 4.0, '735x825x300', '29x32-1/2x11-7/8', 'ML-050.png', 'ML-050.dxf', 5.0, 6.0, 5.0, 6.0, 13, 13, 0, 0, 25, 300, 25, 15, 3, 30, 0, 50, 130, 50, 3, 9.52, 6.35, '3/8', '1/4', 'ML-050.png', 1.4, 1.5, 0.1, 0.1, 3);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('ML', 3501, 31, 1);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (3501, 1, 3501);
 
@@ -26,8 +26,8 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
  (31, 'ML', 8621, 8621, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 1, 'R410A', 0, 'Wall mounted ML', 'Wall mounted ML', 1, 31, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (3011, 22, 'ML-WM-22', 'ML-WM-22G', 'ML-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 9.52, 6.35, 0.375, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
- (3012, 28, 'ML-WM-28', 'ML-WM-28G', 'ML-WM-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 600, 420, 38, 30, 30, 1, 0.2, 15, 1, 0, 600, 9.52, 6.35, 0.375, 0.25, 'WM-28.png', 'WM-28.dxf', 0, 0, 0, 0.1);
+ (3011, 22, 'ML-WM-22', 'ML-WM-22G', 'ML-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 9.52, 6.35, '3/8', '1/4', 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
+ (3012, 28, 'ML-WM-28', 'ML-WM-28G', 'ML-WM-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 600, 420, 38, 30, 30, 1, 0.2, 15, 1, 0, 600, 9.52, 6.35, '3/8', '1/4', 'WM-28.png', 'WM-28.dxf', 0, 0, 0, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('ML', 31, 3011, 1), ('ML', 31, 3012, 2);
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (3011, 0, 540, 36, 1, 1), (3012, 0, 600, 38, 1, 1);
 
@@ -71,7 +71,7 @@ INSERT INTO M_PLengthCoeff_ML (Series, OutDR_Model, INDR_ModelCD, HC_Kind, PHeig
 
 -- Piping: the pipe of each port by the unit's class, refrigerant by the piping length.
 INSERT INTO M_PipeSize_DML (Series, OutDR_Type, OutDR_Model, CombinationNo, TtlINDR_ModelCD, Refg_Coeff, PPDia_Liquid, PPDia_Gas, PPDia_Liquid_ft, PPDia_Gas_ft)
- SELECT 'ML', 31, 3501, CombinationNo, c.cd, 0.02, 6.35, 9.52, 0.25, 0.375 FROM M_Connectin_Pattern, (SELECT 22 AS cd UNION ALL SELECT 28) c WHERE OutDR_Model = 3501;
+ SELECT 'ML', 31, 3501, CombinationNo, c.cd, 0.02, 6.35, 9.52, '1/4', '3/8' FROM M_Connectin_Pattern, (SELECT 22 AS cd UNION ALL SELECT 28) c WHERE OutDR_Model = 3501;
 INSERT INTO M_Refrigent_ML (Series, Refg_Kind, OutDR_Type, OutDR_Model, CombinationNo, Plength, Refrg_Add)
  SELECT 'ML', 'R410A', 31, 3501, CombinationNo, p.l, p.r FROM M_Connectin_Pattern, (SELECT 0 AS l, 0 AS r UNION ALL SELECT 30, 0 UNION ALL SELECT 300, 5.4) p WHERE OutDR_Model = 3501;
 

@@ -43,9 +43,9 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, Alt_OutDR_Type, DXF_No, SameGroup)
   VALUES (11, 8511, 8511, 0, 0, 1, 'R410A', 'Heat pump V2', 'Heat pump V2', 0, 0, 0, 0, 1, 0, 0, 1, 0);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff) VALUES
- (2501, 'V2-040', 'V2-040G', 'V2-040X', 0, 4, 0, 14, 20, '1N~ 220-240V 50Hz', '4', 20, 98, 3.5, 4.1, 4.4, 4.1, 4.4, '1380x950x370', '54-3/8x37-3/8x14-5/8', 'V2-040.png', 'V2-040.dxf', 11.2, 12.5, 11.2, 12.5, 14, 14, 0, 12, 100, 150, 30, 15, 3, 30, 12, 50, 130, 50, 0, 15.88, 9.52, 0.625, 0.375, 'V2-040.png', 2.7, 2.8, 0.1, 0.1, 6, 1, 1),
- (2502, 'V2-060', 'V2-060G', 'V2-060X', 0, 6, 0, 19, 25, '1N~ 220-240V 50Hz', '6', 25, 120, 4.5, 3.9, 4.2, 3.9, 4.2, '1380x950x370', '54-3/8x37-3/8x14-5/8', 'V2-060.png', 'V2-060.dxf', 15.5, 18.0, 15.5, 18.0, 19, 19, 0, 14, 120, 200, 35, 15, 3, 30, 14, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'V2-060.png', 4.0, 4.3, 0.15, 0.15, 9, 1, 1),
- (2503, 'V2-080', 'V2-080G', 'V2-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-080.png', 'V2-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 16, 50, 130, 50, 0, 19.05, 9.52, 0.75, 0.375, 'V2-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
+ (2501, 'V2-040', 'V2-040G', 'V2-040X', 0, 4, 0, 14, 20, '1N~ 220-240V 50Hz', '4', 20, 98, 3.5, 4.1, 4.4, 4.1, 4.4, '1380x950x370', '54-3/8x37-3/8x14-5/8', 'V2-040.png', 'V2-040.dxf', 11.2, 12.5, 11.2, 12.5, 14, 14, 0, 12, 100, 150, 30, 15, 3, 30, 12, 50, 130, 50, 0, 15.88, 9.52, '5/8', '3/8', 'V2-040.png', 2.7, 2.8, 0.1, 0.1, 6, 1, 1),
+ (2502, 'V2-060', 'V2-060G', 'V2-060X', 0, 6, 0, 19, 25, '1N~ 220-240V 50Hz', '6', 25, 120, 4.5, 3.9, 4.2, 3.9, 4.2, '1380x950x370', '54-3/8x37-3/8x14-5/8', 'V2-060.png', 'V2-060.dxf', 15.5, 18.0, 15.5, 18.0, 19, 19, 0, 14, 120, 200, 35, 15, 3, 30, 14, 50, 130, 50, 0, 19.05, 9.52, '3/4', '3/8', 'V2-060.png', 4.0, 4.3, 0.15, 0.15, 9, 1, 1),
+ (2503, 'V2-080', 'V2-080G', 'V2-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-080.png', 'V2-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 16, 50, 130, 50, 0, 19.05, 9.52, '3/4', '3/8', 'V2-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('V2', 2501, 11, 1), ('V2', 2502, 11, 2), ('V2', 2503, 11, 3);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (2501, 1, 2501), (2502, 1, 2502), (2503, 1, 2503);
 -- Power line of each unit (kind 1 outdoor, kind 2 indoor: MFA, MCA, cable size, power supply), the user's
@@ -109,10 +109,10 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
  (21, 'V2', 8521, 8521, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette', '4-way cassette', 1, 21, 0, 0, 0, 1, 0),
  (22, 'V2', 8522, 8522, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 2, 'R410A', 0, 'Wall mounted', 'Wall mounted', 2, 21, 0, 0, 0, 2, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (2011, 28, 'V2-4WC-28', 'V2-4WC-28G', 'V2-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 780, 540, 33, 27, 50, 1, 0.3, 15, 1, 0, 780, 12.7, 6.35, 0.5, 0.25, '4WC-28.png', '4WC-28.dxf', 0, 0, 0, 0.1),
- (2012, 56, 'V2-4WC-56', 'V2-4WC-56G', 'V2-4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 1140, 780, 38, 30, 80, 1, 0.5, 15, 1, 0, 1140, 15.88, 9.52, 0.625, 0.375, '4WC-56.png', '4WC-56.dxf', 0, 0, 0, 0.1),
- (2021, 22, 'V2-WM-22', 'V2-WM-22G', 'V2-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, 0.5, 0.25, 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
- (2022, 36, 'V2-WM-36', 'V2-WM-36G', 'V2-WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 720, 480, 40, 31, 40, 1, 0.3, 15, 1, 0, 720, 12.7, 6.35, 0.5, 0.25, 'WM-36.png', 'WM-36.dxf', 0, 0, 0, 0.1);
+ (2011, 28, 'V2-4WC-28', 'V2-4WC-28G', 'V2-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 780, 540, 33, 27, 50, 1, 0.3, 15, 1, 0, 780, 12.7, 6.35, '1/2', '1/4', '4WC-28.png', '4WC-28.dxf', 0, 0, 0, 0.1),
+ (2012, 56, 'V2-4WC-56', 'V2-4WC-56G', 'V2-4WC-56X', 0, 0, 0, 5.6, 6.3, 4.2, 4.5, 7.1, 5.0, 8.0, 1140, 780, 38, 30, 80, 1, 0.5, 15, 1, 0, 1140, 15.88, 9.52, '5/8', '3/8', '4WC-56.png', '4WC-56.dxf', 0, 0, 0, 0.1),
+ (2021, 22, 'V2-WM-22', 'V2-WM-22G', 'V2-WM-22X', 0, 0, 0, 2.2, 2.5, 1.7, 1.8, 2.8, 2.0, 3.2, 540, 360, 36, 29, 30, 1, 0.2, 15, 1, 0, 540, 12.7, 6.35, '1/2', '1/4', 'WM-22.png', 'WM-22.dxf', 0, 0, 0, 0.1),
+ (2022, 36, 'V2-WM-36', 'V2-WM-36G', 'V2-WM-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 720, 480, 40, 31, 40, 1, 0.3, 15, 1, 0, 720, 12.7, 6.35, '1/2', '1/4', 'WM-36.png', 'WM-36.dxf', 0, 0, 0, 0.1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('V2', 21, 2011, 1), ('V2', 21, 2012, 2), ('V2', 22, 2021, 1), ('V2', 22, 2022, 2);
 INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
  (0, 2, 'V2', 0, 21, '2011', 'V2-4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
@@ -130,17 +130,17 @@ INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff
 -- (C), to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe. B and C
 -- leave PPDia_Dsc empty: a heat pump has no discharge pipe, which the report takes from an empty size.
 INSERT INTO M_PipeSize_A (Series, HP, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X) VALUES
- ('V2', 4, 11, 9.52, 15.88, 0, 0.375, 0.625, 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X'),
- ('V2', 6, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X'),
- ('V2', 8, 11, 9.52, 19.05, 0, 0.375, 0.75, 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X');
+ ('V2', 4, 11, 9.52, 15.88, 0, '3/8', '5/8', 0, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X'),
+ ('V2', 6, 11, 9.52, 19.05, 0, '3/8', '3/4', 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X'),
+ ('V2', 8, 11, 9.52, 19.05, 0, '3/8', '3/4', 0, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X');
 INSERT INTO M_PipeSize_B (Series, OutDR_Type, ActPLength, HP, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES
- ('V2', 11, 0, 4, 9.52, 15.88, NULL, 0.375, 0.625, NULL), ('V2', 11, 90, 4, 9.52, 19.05, NULL, 0.375, 0.75, NULL),
- ('V2', 11, 0, 6, 9.52, 19.05, NULL, 0.375, 0.75, NULL), ('V2', 11, 90, 6, 9.52, 22.22, NULL, 0.375, 0.875, NULL);
+ ('V2', 11, 0, 4, 9.52, 15.88, NULL, '3/8', '5/8', NULL), ('V2', 11, 90, 4, 9.52, 19.05, NULL, '3/8', '3/4', NULL),
+ ('V2', 11, 0, 6, 9.52, 19.05, NULL, '3/8', '3/4', NULL), ('V2', 11, 90, 6, 9.52, 22.22, NULL, '3/8', '7/8', NULL);
 INSERT INTO M_PipeSize_C (Series, TtlINDR_ModelCD, OutDR_Type, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft, SP_Model_F, SP_Model_G, SP_Model_X, SP3_Model_F, SP3_Model_G, SP3_Model_X) VALUES
- ('V2', 0, 11, 9.52, 15.88, NULL, 0.375, 0.625, NULL, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X', 'V2-BK3-1', 'V2-BK3-1G', 'V2-BK3-1X'),
- ('V2', 160, 11, 9.52, 19.05, NULL, 0.375, 0.75, NULL, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X', 'V2-BK3-2', 'V2-BK3-2G', 'V2-BK3-2X'),
- ('V2', 280, 11, 12.7, 25.4, NULL, 0.5, 1.0, NULL, 'V2-BK-3', 'V2-BK-3G', 'V2-BK-3X', 'V2-BK3-3', 'V2-BK3-3G', 'V2-BK3-3X');
-INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc) VALUES ('V2', 0, 11, 0, 6.35, 12.7, 0), ('V2', 45, 11, 0, 9.52, 15.88, 0);
+ ('V2', 0, 11, 9.52, 15.88, NULL, '3/8', '5/8', NULL, 'V2-BK-1', 'V2-BK-1G', 'V2-BK-1X', 'V2-BK3-1', 'V2-BK3-1G', 'V2-BK3-1X'),
+ ('V2', 160, 11, 9.52, 19.05, NULL, '3/8', '3/4', NULL, 'V2-BK-2', 'V2-BK-2G', 'V2-BK-2X', 'V2-BK3-2', 'V2-BK3-2G', 'V2-BK3-2X'),
+ ('V2', 280, 11, 12.7, 25.4, NULL, '1/2', '1', NULL, 'V2-BK-3', 'V2-BK-3G', 'V2-BK-3X', 'V2-BK3-3', 'V2-BK3-3G', 'V2-BK3-3X');
+INSERT INTO M_PipeSize_D (Series, INDR_ModelCD, OutDR_Type, Kind, PPDia_Liquid, PPDia_Gas, PPDia_Dsc, PPDia_Liquid_ft, PPDia_Gas_ft, PPDia_Dsc_ft) VALUES ('V2', 0, 11, 0, 6.35, 12.7, 0, '1/4', '1/2', 0), ('V2', 45, 11, 0, 9.52, 15.88, 0, '3/8', '5/8', 0);
 INSERT INTO M_Refrigent (Refg_Kind, Series, PPDia_Liquid, Refrg_Add) VALUES ('R410A', 'V2', 6.35, 0.022), ('R410A', 'V2', 9.52, 0.059), ('R410A', 'V2', 12.7, 0.12), ('R410A', 'V2', 15.88, 0.18);
 -- Reducers between a pipe and a unit's connection (the drawing marks them with their letter).
 INSERT INTO M_Reducer (xIndex, Kind, Dia_PP, Dia_Unit, Dia_PP_ft, Dia_Unit_ft, Disp_Char) VALUES
