@@ -36,22 +36,10 @@ namespace VRFFM.Tests
             STC_GLB.mgo_Ini.mgs_Access = Path.Combine(folder, "MLT_EU.mdb");
 
             // VRF_FM's start with the FM sample's units (IU1, IU2) in its working database.
-            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
-            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
-            Utils.initUserDefault();
-            XMLFileAccess xml = new XMLFileAccess();
-            Utils._dtDispItem = xml.ReadDispItem();
-            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
-            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
-            xml.initStaticValue(true);
+            LoadSampleUnits(true);
 
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
             project = Path.Combine(folder, "FM_IU9.fgl");
-            File.WriteAllText(project, File.ReadAllText(Path.Combine(dir, "001_DesignSimulator", "sample", "FM_Sample_Project.fgl")).Replace("<INDR_UName>IU2<", "<INDR_UName>IU9<"));
+            File.WriteAllText(project, File.ReadAllText(SampleFile()).Replace("<INDR_UName>IU2<", "<INDR_UName>IU9<"));
             Application.Idle += AnswerTheFileDialog;
         }
 

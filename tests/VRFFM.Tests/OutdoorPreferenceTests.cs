@@ -19,15 +19,7 @@ namespace VRFFM.Tests
     {
         public OutdoorPreferenceTests()
         {
-            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
-            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
-            Utils.initUserDefault();
-            XMLFileAccess xml = new XMLFileAccess();
-            Utils._dtDispItem = xml.ReadDispItem();
-            // The sample's units in the project tables, read as VRF_FM's start reads them.
-            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
-            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
-            xml.initStaticValue(false);
+            LoadSampleUnits(false);
             new UnitConversion().indoorDatatableUnitChange();
             new UnitConversion().OutdoorDatatableUnitChange();
         }

@@ -38,15 +38,34 @@ namespace VRFFM.Tests
             File.Delete(copy);
         }
 
-        /// <summary>The table of the sample project's part (each part is one XML document of the file).</summary>
-        protected static DataTable SampleTable(string name)
+        /// <summary>The FM sample project file of the repository.</summary>
+        protected static string SampleFile()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            string text = File.ReadAllText(Path.Combine(dir, "001_DesignSimulator", "sample", "FM_Sample_Project.fgl"));
+            return Path.Combine(dir, "001_DesignSimulator", "sample", "FM_Sample_Project.fgl");
+        }
+
+        /// <summary>The sample's units (IU1, IU2) in the project tables, read as VRF_FM's start reads them.</summary>
+        protected static void LoadSampleUnits(bool pb_Flag)
+        {
+            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
+            Utils.initUserDefault();
+            XMLFileAccess xml = new XMLFileAccess();
+            Utils._dtDispItem = xml.ReadDispItem();
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            xml.initStaticValue(pb_Flag);
+        }
+
+        /// <summary>The table of the sample project's part (each part is one XML document of the file).</summary>
+        protected static DataTable SampleTable(string name)
+        {
+            string text = File.ReadAllText(SampleFile());
             foreach (string part in Regex.Split(text, @"(?=<\?xml )"))
             {
                 if (!part.Contains("<" + name + ">")) continue;
