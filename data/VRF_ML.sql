@@ -78,7 +78,7 @@ INSERT INTO M_Refrigent_ML (Series, Refg_Kind, OutDR_Type, OutDR_Model, Combinat
 -- Controllers
 INSERT INTO M_Controller (Series, CntrllrID, Msg_No, btnMsg_No, CtrName_F, CtrName_G, CtrName_X, SubID, Dimention, Dimention_inch, Weight, AutoCalc, DispOrder, FormatKind, AccessoryID, Pict_FileName, xLength, MaxValue, MinValue) VALUES
  ('ML', 4, 8641, 8641, 'ML-RC-W1', 'ML-RC-W1G', 'ML-RC-W1X', 0, '120x120x20', '4-3/4x4-3/4x3/4', 0, 0, 1, 0, 0, 'RC-W1.png', 3, 999, 0),
- ('ML', 7, 8642, 8642, 'ML-CC-1', 'ML-CC-1G', 'ML-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
+ ('ML', 8, 8642, 8642, 'ML-CC-1', 'ML-CC-1G', 'ML-CC-1X', 1, '180x120x25', '7-1/8x4-3/4x1', 1, 0, 2, 0, 0, 'CC-1.png', 3, 999, 0);
 INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, DispOrder, Discon_Flg, LineNos, no_Group, Only_One, DesignRC, Pict_FileName, IgnrCSVFlag, NoteFlg)
   VALUES (31, 8641, 8641, 'ML-RC-W1', 'ML-RC-W1G', 'ML-RC-W1X', 3, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('ML', 31, 31, 1);
