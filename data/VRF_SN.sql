@@ -27,13 +27,13 @@ INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, F
  (41, 'SN', 8721, 8721, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 1, 'R410A', 0, '4-way cassette SN', '4-way cassette SN', 1, 41, 0, 0, 0, 1, 0),
  (30005, 'SN', 8722, 8722, 0, 0, '4WC_1.png', '4WC_2.png', '4WC_3.png', 2, 'R410A', 0, 'AHU kit SN', 'AHU kit SN', 1, 41, 0, 0, 0, 1, 0);
 INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, INDR_Name_F, INDR_Name_G, INDR_Name_X, Brand, Discon_Flg, Cnect_Restrct, C_Capa, H_Capa, SC_Capa, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H, FanAirFlow_H, FanAirFlow_L, Sound_H, Sound_L, Power, EEV_Nos, MCA, Breaker, CntrllrID, Rer_StcPress, Rer_AirFlow, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Pict_FileName, DXL_FLName, INDR_Kind, Mixed_Restrict, OneUnitAllow, BF_Para) VALUES
- (4011, 28, 'SN-4WC-28', 'SN-4WC-28G', 'SN-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 13, 9, 33, 27, 0.05, 1, 0.3, 15, 1, 0, 13, 12.7, 6.35, '1/2', '1/4', '4WC-28.png', '4WC-28.dxf', 0, 0, 1, 0.1),
- (4012, 36, 'SN-4WC-36', 'SN-4WC-36G', 'SN-4WC-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 15, 10, 35, 28, 0.06, 1, 0.3, 15, 1, 0, 15, 12.7, 6.35, '1/2', '1/4', '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1),
- (4013, 36, 'SN-AHU-36', 'SN-AHU-36G', 'SN-AHU-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 15, 10, 35, 28, 0.06, 1, 0.3, 15, 1, 0, 15, 12.7, 6.35, '1/2', '1/4', '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1);
+ (4011, 28, 'SN-4WC-28', 'SN-4WC-28G', 'SN-4WC-28X', 0, 0, 0, 2.8, 3.2, 2.1, 2.2, 3.6, 2.5, 4.0, 780, 540, 33, 27, 50, 1, 0.3, 15, 1, 0, 780, 12.7, 6.35, '1/2', '1/4', '4WC-28.png', '4WC-28.dxf', 0, 0, 1, 0.1),
+ (4012, 36, 'SN-4WC-36', 'SN-4WC-36G', 'SN-4WC-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 900, 600, 35, 28, 60, 1, 0.3, 15, 1, 0, 900, 12.7, 6.35, '1/2', '1/4', '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1),
+ (4013, 36, 'SN-AHU-36', 'SN-AHU-36G', 'SN-AHU-36X', 0, 0, 0, 3.6, 4.0, 2.7, 2.9, 4.5, 3.2, 5.0, 900, 600, 35, 28, 60, 1, 0.3, 15, 1, 0, 900, 12.7, 6.35, '1/2', '1/4', '4WC-36.png', '4WC-36.dxf', 0, 0, 1, 0.1);
 INSERT INTO M_Indr_Select_SN (Series, INDR_Type, INDR_Model, OutDR_Type, Refg_Kind, Select_Order) VALUES ('SN', 41, 4011, 41, 'R410A', 1), ('SN', 41, 4012, 41, 'R410A', 2), ('SN', 30005, 4013, 41, 'R410A', 3);
 INSERT INTO M_Indr_Connect_SN (Series, INDR_Model, OutDR_Model, Select_Order, param2, C_Capa, SC_Capa, H_Capa) VALUES
  ('SN', 4011, 4501, 1, 0, 2.8, 2.1, 3.2), ('SN', 4012, 4501, 1, 0, 3.6, 2.7, 4.0), ('SN', 4013, 4501, 1, 0, 3.6, 2.7, 4.0);
-INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 13, 33, 1, 1), (4012, 0, 15, 35, 1, 1), (4013, 0, 15, 35, 1, 1);
+INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 780, 33, 1, 1), (4012, 0, 900, 35, 1, 1), (4013, 0, 900, 35, 1, 1);
 -- Capacity of each pair by indoor (wet bulb cooling, dry bulb heating) and outdoor temperature.
 INSERT INTO M_Indoor_TCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.C_Capa * t.k, 2), ROUND(c.SC_Capa * t.k, 2)
