@@ -91,6 +91,13 @@ namespace VRF_SN
                 set_SelectedSystem(listView1.SelectedItems[0].Tag.ToString());
                 wi_Mode = 1;
             }
+            else
+            {
+                // Add starts from blank rows, as Load leaves them, so the dialog fills a new pair's defaults.
+                Utils._dtRowOutdoor = Utils._dstOutdoor.Tables[0].NewRow();
+                Utils._dtRowIndoor = Utils._dstIndoor.Tables[0].NewRow();
+                Utils._dtIndrOption.Rows.Clear();
+            }
             SN_Outdoor_New_Form frm = new SN_Outdoor_New_Form(wi_Mode);
             frm.StartPosition = FormStartPosition.CenterParent;
             if (frm.ShowDialog(this) == DialogResult.OK)

@@ -124,6 +124,11 @@ namespace VRF_SN
                     case 11:
                     case 12:
                         lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Length, 0, i);
+                        // In ft the lengths are fractions ("26-1/4"), as NewVRF's outdoor dialog checks them.
+                        if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Length"].ToString()) == 1)
+                        {
+                            NumericTextBox(i).CheckedKind = NmTextBox.InputCheckedKind.ftfraction;
+                        }
                         break;
                     case 13:
                         lclsNmTxtD.Do_DigitFormat(enm_Preference.eum_Pct, 0, i);

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Text.RegularExpressions;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using Utils = NewVRF.Utils;
+using VRF.Tests;
 using Xunit;
 
 namespace VRFFM.Tests
@@ -41,12 +41,7 @@ namespace VRFFM.Tests
         /// <summary>The FM sample project file of the repository.</summary>
         protected static string SampleFile()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            return Path.Combine(dir, "001_DesignSimulator", "sample", "FM_Sample_Project.fgl");
+            return SampleProject.File("FM_Sample_Project.fgl");
         }
 
         /// <summary>The sample's units (IU1, IU2) in the project tables, read as VRF_FM's start reads them.</summary>
@@ -62,18 +57,10 @@ namespace VRFFM.Tests
             xml.initStaticValue(pb_Flag);
         }
 
-        /// <summary>The table of the sample project's part (each part is one XML document of the file).</summary>
+        /// <summary>The table of the sample project's part.</summary>
         protected static DataTable SampleTable(string name)
         {
-            string text = File.ReadAllText(SampleFile());
-            foreach (string part in Regex.Split(text, @"(?=<\?xml )"))
-            {
-                if (!part.Contains("<" + name + ">")) continue;
-                DataSet ds = new DataSet();
-                ds.ReadXml(new StringReader(part));
-                return ds.Tables[name];
-            }
-            return null;
+            return SampleProject.Table("FM_Sample_Project.fgl", name);
         }
     }
 

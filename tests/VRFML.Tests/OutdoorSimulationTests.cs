@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using NewVRF.Modure;
 using Utils = NewVRF.Utils;
+using VRF.Tests;
 using VRF_ML;
 using Xunit;
 
@@ -72,23 +72,10 @@ namespace VRFML.Tests
             }
         }
 
-        /// <summary>The table of the ML sample project (each part is one XML document of the file).</summary>
+        /// <summary>The table of the ML sample project.</summary>
         private static DataTable SampleTable(string name)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "001_DesignSimulator")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string text = File.ReadAllText(Path.Combine(dir, "001_DesignSimulator", "sample", "ML_Sample_Project.fgl"));
-            foreach (string part in Regex.Split(text, @"(?=<\?xml )"))
-            {
-                if (!part.Contains("<" + name + ">")) continue;
-                DataSet ds = new DataSet();
-                ds.ReadXml(new StringReader(part));
-                return ds.Tables[name];
-            }
-            return null;
+            return SampleProject.Table("ML_Sample_Project.fgl", name);
         }
 
         /// <summary>

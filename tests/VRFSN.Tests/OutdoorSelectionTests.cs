@@ -1,12 +1,15 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
+using NewVRF.CustomTool;
 using NewVRF.Modure;
 using Utils = NewVRF.Utils;
+using VRF.Tests;
 using VRF_SN;
 using Xunit;
 
@@ -71,6 +74,103 @@ namespace VRFSN.Tests
                 Assert.Equal("SN-080", Find(form, "lbl_OutdrModel").Text);
                 Assert.True(((Button)Find(form, "button2")).Enabled);
             }
+        }
+
+        /// <summary>The SN sample's units in the project tables, and VRF_SN's outdoor screen on them with OU1 selected.</summary>
+        private static SN_Outdoor_Form SampleScreen()
+        {
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleProject.Table("SN_Sample_Project.fgl", "D_Outdoor"));
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleProject.Table("SN_Sample_Project.fgl", "D_Indoor"));
+            new XMLFileAccess().initStaticValue(false);
+            SN_Base_Form._DispForm = SN_Base_Form.Outdr_Instance;
+            SN_Outdoor_Form screen = SN_Base_Form.Outdr_Instance;
+            screen.Show();
+            ((ListView)Find(screen, "listView1")).Items[0].Selected = true;
+            return screen;
+        }
+
+        /// <summary>Clicks the screen's button (button1 Add, button2 Modify) and runs the step on the dialog it opens.</summary>
+        private static void OnDialog(Form screen, string button, Action<Form> step)
+        {
+            FieldInfo loading = typeof(SN_Outdoor_New_Form).GetField("gb_LoadFlg", BindingFlags.NonPublic | BindingFlags.Instance);
+            Exception failed = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms)
+                {
+                    // Once its Load has run: a message pumped inside Load runs the timer too.
+                    if (!(dialog is SN_Outdoor_New_Form) || Find(dialog, "txt_Name").Text == "" || (bool)loading.GetValue(dialog)) continue;
+                    timer.Stop();
+                    try
+                    {
+                        step(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        failed = ex;
+                    }
+                    if (dialog.DialogResult == DialogResult.None) dialog.Close();
+                    return;
+                }
+            };
+            timer.Start();
+            ((Button)Find(screen, button)).PerformClick();
+            timer.Dispose();
+            if (failed != null) throw failed;
+        }
+
+        /// <summary>
+        /// OU1, Modify, Cancel, then Add: the new pair opens with a new unit's defaults (the
+        /// catalogue's 2.8 kW cooling, the next name), not with OU1's 3.0 kW.
+        /// </summary>
+        [Fact]
+        public void AddAfterModifyOpensWithANewUnitsDefaults()
+        {
+            SN_Outdoor_Form screen = SampleScreen();
+            OnDialog(screen, "button2", dialog => ((Button)Find(dialog, "button1")).PerformClick());
+            string name = null, cooling = null;
+            OnDialog(screen, "button1", dialog =>
+            {
+                name = Find(dialog, "txt_Name").Text;
+                cooling = Find(dialog, "nmTextBox1").Text;
+                ((Button)Find(dialog, "button1")).PerformClick();
+            });
+            Utils._CloseFlg = true;
+            screen.Close();
+
+            Assert.Equal("OU2", name);
+            Assert.Equal("2.8", cooling);
+        }
+
+        /// <summary>
+        /// Lengths in ft, OU1, Modify: its 8 m reads "26-1/4" and passes the box's check as leaving
+        /// the box runs it; 30 typed, the selection and OK store 30 ft as 9.144 m.
+        /// </summary>
+        [Fact]
+        public void ModifyInFeetTakesTheShownAndTheTypedLength()
+        {
+            Utils._dtPrefernce.Rows[0]["Length"] = 1;
+            SN_Outdoor_Form screen = SampleScreen();
+            MethodInfo leave = typeof(NmTextBox).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance);
+            string shown = null;
+            OnDialog(screen, "button2", dialog =>
+            {
+                Control length = Find(dialog, "nmTextBox11");
+                leave.Invoke(length, new object[] { new CancelEventArgs() });
+                shown = length.Text;
+                length.Text = "30";
+                leave.Invoke(length, new object[] { new CancelEventArgs() });
+                typeof(SN_Outdoor_New_Form).GetMethod("button_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Find(dialog, "button3"), null });
+                ((Button)Find(dialog, "button2")).PerformClick();
+            });
+            Utils._CloseFlg = true;
+            screen.Close();
+
+            DataRow ou1 = Utils._dstOutdoor.Tables[0].Rows[0];
+            Assert.Equal("26-1/4", shown);
+            Assert.Equal("30", ou1["ActPLength_ft"].ToString());
+            Assert.Equal(9.144, STC_GLB.Cnvrt_Double(ou1["ActPLength"].ToString()), 3);
         }
     }
 }
