@@ -172,5 +172,32 @@ namespace VRFSN.Tests
             Assert.Equal("30", ou1["ActPLength_ft"].ToString());
             Assert.Equal(9.144, STC_GLB.Cnvrt_Double(ou1["ActPLength"].ToString()), 3);
         }
+
+        /// <summary>
+        /// Temperatures in °F and capacities in BTU/h, OU1, Modify: the capacity and temperature
+        /// boxes hold their shown values within their own limits (Cancel checks them), where a unit
+        /// without limit rows took the limits of the box before it, down to "between 0 and 0".
+        /// </summary>
+        [Fact]
+        public void ModifyInFahrenheitAndBtuKeepsTheBoxesWithinTheirLimits()
+        {
+            Utils._dtPrefernce.Rows[0]["Temperature"] = 1;
+            Utils._dtPrefernce.Rows[0]["Capacity"] = 2;
+            SN_Outdoor_Form screen = SampleScreen();
+            string refused = "";
+            OnDialog(screen, "button2", dialog =>
+            {
+                for (int i = 1; i <= 8; i++)
+                {
+                    string msg;
+                    if (!((NmTextBox)Find(dialog, "nmTextBox" + i)).InputCheck(out msg)) refused += i + ": " + msg + " ";
+                }
+                ((Button)Find(dialog, "button1")).PerformClick();
+            });
+            Utils._CloseFlg = true;
+            screen.Close();
+
+            Assert.Equal("", refused);
+        }
     }
 }
