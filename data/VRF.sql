@@ -2764,7 +2764,7 @@ INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (4, '0'
 INSERT INTO M_CultureInfo (DispOrder, LCID, DispCurrency) VALUES (1, 1033, 'EUR');
 INSERT INTO M_Preference (Dev_Index, Dev_Prefix) VALUES (1, 'VRF');
 INSERT INTO M_Default_Preference (xIndex, PermissionRate, Press) VALUES (1, 100, 0);
--- The required capacities a new indoor unit starts with (kW, BTU/h); the SN selection's AHU kit, whose
+-- The required capacities a new indoor unit starts with (kW, BTU/h in thousands as the programs show it); the SN selection's AHU kit, whose
 -- capacity boxes are hidden, is calculated with them.
 INSERT INTO M_Userdefault (id, voltage, Staff, Company, your_mail, check_Staff, check_Company, check_yourMail, WiringPline,
   dsp_Cable, dsp_MCA, dsp_Breaker, dsp_Voltage, Idx_Inside_C, Idx_Inside_H,
@@ -2773,7 +2773,7 @@ INSERT INTO M_Userdefault (id, voltage, Staff, Company, your_mail, check_Staff, 
   Outdr_Temp_C, Outdr_Temp_CF, Outdr_Temp_H, Outdr_Temp_HF, Safety_fuctor)
   VALUES (1, 0, '', '', '', 0, 0, 0, 0, 1, 1, 1, 1, 0, 0,
   33, 91.4, 60, 0, 32, 27, 80.6, 20, 68,
-  2.8, 9600, 2.0, 6800, 3.2, 10900,
+  2.8, 9.6, 2.0, 6.8, 3.2, 10.9,
   35, 95, 7, 44.6, 1.0);
 
 INSERT INTO M_Language (Msg_No, Message) VALUES (1000, 'Europe');

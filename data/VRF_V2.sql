@@ -9,9 +9,9 @@ INSERT INTO M_Dst_Zone (District, Dst_Zone, Brand, Msg_No, COP2Flag, LogoFlag, P
 INSERT INTO M_DataStatus (Msg_No, Kind, xNo) VALUES (8590, 1, 0), (8591, 1, 1), (8592, 1, 2), (8593, 2, 0), (8594, 2, 1), (8595, 2, 2);
 
 -- Number formats (PrefKind as enm_Preference: 3 temperature, 4 airflow, 5 length, 6 capacity,
--- 8 indoor condition, 10 weight, 12 pressure, 15 percent) for units 0 and 1; a length in ft is a fraction ("979-15/16").
+-- 8 indoor condition, 10 weight, 12 pressure, 15 percent) for units 0 and 1 (capacity also 2 BTU/h, 3 Ton); a length in ft is a fraction ("979-15/16").
 INSERT INTO M_Digit (PrefKind, Unit_CD, xLength, DecimalDigit) VALUES
- (3, 0, 5, 1), (3, 1, 5, 1), (4, 0, 6, 0), (4, 1, 6, 0), (4, 2, 6, 0), (5, 0, 5, 1), (5, 1, 9, 0), (6, 0, 6, 1), (6, 1, 7, 0), (6, 2, 6, 1),
+ (3, 0, 5, 1), (3, 1, 5, 1), (4, 0, 6, 0), (4, 1, 6, 0), (4, 2, 6, 0), (5, 0, 5, 1), (5, 1, 9, 0), (6, 0, 6, 1), (6, 1, 7, 0), (6, 2, 6, 1), (6, 3, 6, 2),
  (8, 0, 5, 1), (8, 1, 5, 1), (10, 0, 6, 1), (10, 1, 6, 1), (12, 0, 5, 0), (12, 1, 5, 2), (15, 0, 3, 0), (15, 1, 3, 0), (15, 2, 3, 0);
 -- The metres of one foot (UnitConversion's m2ftDec / ftDec2mDec read Unit_m of Unit_Ft 1): lengths in ft.
 INSERT INTO M_FtCnvrtM (Unit_m, Unit_Ft) VALUES (0.3048, 1);
