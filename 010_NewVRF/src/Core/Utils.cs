@@ -115,8 +115,8 @@ namespace NewVRF
         public static double _First_Lngth = 0;
         /// <summary>Length unit the pipe lengths were entered in (enm_Length).</summary>
         public static int _LngthUnitChange = 0;
-        /// <summary>Sample text to measure the width of a pipe length label.</summary>
-        public static string _ppLngth = "000.0";
+        /// <summary>Sample text to measure the width of a pipe length label: the widest label of the length unit set (300.0m, 979-15/16ft).</summary>
+        public static string _ppLngth => ClsSTC_GLB.STC_GLB.Cnvrt_int(0, _dtPrefernce.Rows[0]["Length"].ToString()) == 0 ? "000.0m" : "000-00/00ft";
         /// <summary>Distance outdoor to indoor per "model:index" (J5L rule).</summary>
         public static Dictionary<string, double> OutdrAndIndrDistances_J5L = new Dictionary<string, double>();
         public static double pd_PipeBGas = 0;
