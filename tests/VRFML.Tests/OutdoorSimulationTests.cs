@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
+using NewVRF.CustomTool;
 using NewVRF.Modure;
 using Utils = NewVRF.Utils;
 using VRF.Tests;
@@ -97,6 +98,47 @@ namespace VRFML.Tests
                 Assert.Equal("ML-050", Text(form, "combModel"));
                 Assert.Equal("ML-WM-22", Text(form, "comboBox_model_in1"));
                 Assert.Equal("ML-WM-28", Text(form, "comboBox_model_in2"));
+            }
+        }
+
+        /// <summary>The box's own check of a text, as the box runs it when the user leaves it.</summary>
+        private static string Check(Form form, string name, string text)
+        {
+            NmTextBox box = (NmTextBox)form.Controls.Find(name, true)[0];
+            box.Text = text;
+            string msg;
+            box.InputCheck(out msg);
+            return msg;
+        }
+
+        /// <summary>
+        /// Modify of the ML sample's OU1 under the given units: the dialog's temperature boxes take
+        /// their own decimals and signs (issue 63, 1), its lengths in ft the fractions they show
+        /// (63, 2), and in °F with Ton the cooling indoor temperature its limits in °F (62, 2).
+        /// </summary>
+        [Theory]
+        [InlineData(0, 0, 0, "nmTextBox1", "35.0", "33.5", "")]
+        [InlineData(0, 0, 0, "nmTextBox2", "7.0", "-5", "")]
+        [InlineData(0, 1, 0, "nmTextBox6", "26-1/4", "30-1/2", "")]
+        [InlineData(0, 1, 0, "nmTextBox6", "26-1/4", "90", "Enter a value between 0 and 82.")]
+        [InlineData(1, 0, 3, "nmTextBox3", "80.6", "96", "Enter a value between 57.2 and 95.")]
+        public void ModifyTakesTheBoxesOwnValuesInTheirUnits(int temperature, int length, int capacity, string box, string shown, string typed, string message)
+        {
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
+            new XMLFileAccess().initStaticValue(false);
+            Utils._dtPrefernce.Rows[0]["Temperature"] = temperature;
+            Utils._dtPrefernce.Rows[0]["Length"] = length;
+            Utils._dtPrefernce.Rows[0]["Capacity"] = capacity;
+
+            using (ML_Outdoor_New_Form form = new ML_Outdoor_New_Form(1, new List<string> { "1" }))
+            {
+                form.Show();
+
+                Assert.Equal(shown, Text(form, box));
+                Assert.Equal("", Check(form, box, shown));
+                Assert.Equal(message, Check(form, box, typed));
             }
         }
 

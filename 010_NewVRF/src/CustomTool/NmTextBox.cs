@@ -166,7 +166,6 @@ namespace NewVRF.CustomTool
                     break;
                 case InputCheckedKind.Integer:
                 case InputCheckedKind.WholeNumber:
-                case InputCheckedKind.IntegerPluse:
                 case InputCheckedKind.Mod2:
                 case InputCheckedKind.Num:
                     wb_Ok = Regex.IsMatch(ws_Text, (g_AllowMinus && g_Kind == InputCheckedKind.Integer) ? @"^-?[0-9]+$" : @"^[0-9]+$")
@@ -176,12 +175,15 @@ namespace NewVRF.CustomTool
                         ps_Msg = Utils.get_ErrorMessage(ErrorMessageType.NotIntegerError, new string[] { ws_Text });
                         return false;
                     }
-                    if (g_Kind == InputCheckedKind.IntegerPluse && wd_Val <= 0)
-                    {
-                        wb_Ok = false;
-                    }
                     break;
+                case InputCheckedKind.RangeDouble:
+                case InputCheckedKind.Float:
+                    // The lengths in ft as CnvertActLemgth gives them ("26-1/4"), else decimals as below.
+                    wb_Ok = FtFraction2Decimal(ws_Text, out wd_Val);
+                    if (wb_Ok) break;
+                    goto default;
                 default:
+                    // IntegerPluse too: up to DecimalPlace decimals, signed when AllowMinus.
                     wb_Ok = Regex.IsMatch(ws_Text, g_AllowMinus ? @"^-?[0-9]*\.?[0-9]*$" : @"^[0-9]*\.?[0-9]*$")
                             && decimal.TryParse(ws_Text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out wd_Val);
                     if (wb_Ok && ws_Text.Contains(".") && ws_Text.Length - ws_Text.IndexOf('.') - 1 > g_DecimalPlace)
