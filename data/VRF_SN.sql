@@ -58,7 +58,7 @@ INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, D
   VALUES (41, 8741, 8741, 'SN-RC-W1', 'SN-RC-W1G', 'SN-RC-W1X', 4, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('SN', 41, 41, 1), ('SN', 41, 30005, 1);
 
--- Number limits of the SN selection screen (33, 2): 1..3 capacities (kW, kcal/h, BTU/h in thousands),
+-- Number limits of the SN selection screen (33, 2): 1..3 capacities (kW, kcal/h, BTU/h in thousands, Ton),
 -- 4 indoor temperature, 5 humidity (°C and °F: their sub-unit is the temperature unit),
 -- 6..8 temperatures (°C and °F), 9 airflow, 10 static pressure, 11, 12 lengths (m and ft), 13 percent.
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
@@ -66,4 +66,5 @@ INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_
  (33, 2, 6, 0, -1, 52, -25), (33, 2, 7, 0, -1, 52, -25), (33, 2, 8, 0, -1, 52, -25), (33, 2, 9, 0, 0, 99999, 0), (33, 2, 10, 0, 0, 9999, 0),
  (33, 2, 11, 0, -1, 300, 0), (33, 2, 12, 0, -1, 50, 0), (33, 2, 11, 1, -1, 980, 0), (33, 2, 12, 1, -1, 160, 0), (33, 2, 13, 0, -1, 130, 0),
  (33, 2, 1, 1, -1, 999999, 0), (33, 2, 2, 1, -1, 999999, 0), (33, 2, 3, 1, -1, 999999, 0), (33, 2, 1, 2, -1, 3411.8, 0), (33, 2, 2, 2, -1, 3411.8, 0), (33, 2, 3, 2, -1, 3411.8, 0),
+ (33, 2, 1, 3, -1, 284.4, 0), (33, 2, 2, 3, -1, 284.4, 0), (33, 2, 3, 3, -1, 284.4, 0),
  (33, 2, 4, 0, 1, 104, 32), (33, 2, 5, 0, 1, 100, 0), (33, 2, 6, 1, -1, 125, -13), (33, 2, 7, 1, -1, 125, -13), (33, 2, 8, 1, -1, 125, -13);

@@ -306,23 +306,25 @@ namespace VRF_SN
 
         /// <summary>
         /// 入力後の処理: the input check's message goes to the status bar; a changed value is
-        /// calculated again.
+        /// calculated again, and so is the shown value a refused one gave way to (its restore
+        /// disabled Save, nmTextBox_TextChanged).
         /// </summary>
         private void nmTextBox_AfterInput(object sender, EventArgs e)
         {
             NmTextBox mTb = (NmTextBox)sender;
-            if (Utils._errorMessage == "")
+            string ws_Msg = Utils._errorMessage;
+            if (ws_Msg == "")
             {
                 STC_GLB.initStsStrp(this.stsStrip);
-                if (mTb.isModified && !gb_LoadFlg)
-                {
-                    disp_LabelReqTC();
-                    button_Click(button3, null);
-                }
             }
-            else
+            if ((mTb.isModified || ws_Msg != "") && !gb_LoadFlg)
             {
-                STC_GLB.StsStrp_NG(this.stsStrip, Utils._errorMessage);
+                disp_LabelReqTC();
+                button_Click(button3, null);
+            }
+            if (ws_Msg != "")
+            {
+                STC_GLB.StsStrp_NG(this.stsStrip, ws_Msg);
             }
         }
 

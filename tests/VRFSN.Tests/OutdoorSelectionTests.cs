@@ -174,15 +174,17 @@ namespace VRFSN.Tests
         }
 
         /// <summary>
-        /// Temperatures in °F and capacities in BTU/h, OU1, Modify: the capacity and temperature
+        /// Temperatures in °F and capacities in BTU/h (2) or Ton (3), OU1, Modify: the capacity and temperature
         /// boxes hold their shown values within their own limits (Cancel checks them), where a unit
         /// without limit rows took the limits of the box before it, down to "between 0 and 0".
         /// </summary>
-        [Fact]
-        public void ModifyInFahrenheitAndBtuKeepsTheBoxesWithinTheirLimits()
+        [Theory]
+        [InlineData(2)]
+        [InlineData(3)]
+        public void ModifyInFahrenheitAndBtuKeepsTheBoxesWithinTheirLimits(int capacity)
         {
             Utils._dtPrefernce.Rows[0]["Temperature"] = 1;
-            Utils._dtPrefernce.Rows[0]["Capacity"] = 2;
+            Utils._dtPrefernce.Rows[0]["Capacity"] = capacity;
             SN_Outdoor_Form screen = SampleScreen();
             string refused = "";
             OnDialog(screen, "button2", dialog =>
@@ -198,6 +200,36 @@ namespace VRFSN.Tests
             screen.Close();
 
             Assert.Equal("", refused);
+        }
+
+        /// <summary>
+        /// °F, OU1, Modify: an outdoor 130 °F is refused as leaving the box checks it, the box goes
+        /// back to 95.0 with the limits shown, and OK saves the shown, calculated values.
+        /// </summary>
+        [Fact]
+        public void ModifyOkSavesAfterARefusedValue()
+        {
+            Utils._dtPrefernce.Rows[0]["Temperature"] = 1;
+            SN_Outdoor_Form screen = SampleScreen();
+            string shown = null, message = null;
+            DialogResult result = DialogResult.None;
+            OnDialog(screen, "button2", dialog =>
+            {
+                Control outdoor = Find(dialog, "nmTextBox7");
+                typeof(NmTextBox).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outdoor, new object[] { EventArgs.Empty });
+                outdoor.Text = "130";
+                typeof(NmTextBox).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outdoor, new object[] { new CancelEventArgs() });
+                shown = outdoor.Text;
+                message = ((StatusStrip)Find(dialog, "stsStrip")).Items[0].Text;
+                ((Button)Find(dialog, "button2")).PerformClick();
+                result = dialog.DialogResult;
+            });
+            Utils._CloseFlg = true;
+            screen.Close();
+
+            Assert.Equal("95.0", shown);
+            Assert.Equal("Enter a value between -13 and 125.", message);
+            Assert.Equal(DialogResult.OK, result);
         }
     }
 }
