@@ -307,13 +307,15 @@ namespace VRF_SN
         /// <summary>
         /// 入力後の処理: the input check's message goes to the status bar; a changed value is
         /// calculated again, and so is the shown value a refused one gave way to (its restore
-        /// disabled Save, nmTextBox_TextChanged).
+        /// disabled Save, nmTextBox_TextChanged). A box left unchanged leaves the status bar as it
+        /// is: clearing a message pumps the events (DoEvents) while a click moves the focus, and
+        /// that click (OK after a refusal) was lost.
         /// </summary>
         private void nmTextBox_AfterInput(object sender, EventArgs e)
         {
             NmTextBox mTb = (NmTextBox)sender;
             string ws_Msg = Utils._errorMessage;
-            if (ws_Msg == "")
+            if (ws_Msg == "" && mTb.isModified)
             {
                 STC_GLB.initStsStrp(this.stsStrip);
             }

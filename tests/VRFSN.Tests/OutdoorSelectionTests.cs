@@ -204,7 +204,9 @@ namespace VRFSN.Tests
 
         /// <summary>
         /// °F, OU1, Modify: an outdoor 130 °F is refused as leaving the box checks it, the box goes
-        /// back to 95.0 with the limits shown, and OK saves the shown, calculated values.
+        /// back to 95.0 with the limits shown, and OK saves the shown, calculated values. Leaving the
+        /// next box unchanged, as a click on OK does, keeps the message (clearing it pumped the events
+        /// and lost that click).
         /// </summary>
         [Fact]
         public void ModifyOkSavesAfterARefusedValue()
@@ -215,11 +217,15 @@ namespace VRFSN.Tests
             DialogResult result = DialogResult.None;
             OnDialog(screen, "button2", dialog =>
             {
+                MethodInfo enter = typeof(NmTextBox).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo leave = typeof(NmTextBox).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance);
                 Control outdoor = Find(dialog, "nmTextBox7");
-                typeof(NmTextBox).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outdoor, new object[] { EventArgs.Empty });
+                enter.Invoke(outdoor, new object[] { EventArgs.Empty });
                 outdoor.Text = "130";
-                typeof(NmTextBox).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(outdoor, new object[] { new CancelEventArgs() });
+                leave.Invoke(outdoor, new object[] { new CancelEventArgs() });
                 shown = outdoor.Text;
+                enter.Invoke(Find(dialog, "nmTextBox8"), new object[] { EventArgs.Empty });
+                leave.Invoke(Find(dialog, "nmTextBox8"), new object[] { new CancelEventArgs() });
                 message = ((StatusStrip)Find(dialog, "stsStrip")).Items[0].Text;
                 ((Button)Find(dialog, "button2")).PerformClick();
                 result = dialog.DialogResult;
