@@ -227,14 +227,14 @@ namespace VRF_ML
             this.panel2.Controls.Add(pc_Lbl);
         }
 
-        /// <summary>A row of a cooling and a heating value under one caption.</summary>
+        /// <summary>A row of a cooling and a heating value under one caption (a value has room for "16.5 kBTU/h").</summary>
         private void dsgn_Pair(int pi_No, int pi_CoolNo, System.Windows.Forms.Label pc_Cool, string ps_Cool, System.Windows.Forms.Label pc_Heat, string ps_Heat, int y)
         {
             dsgn_Caption(pi_No, 330, y, 130, false);
             dsgn_Caption(pi_CoolNo, 462, y, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
-            dsgn_Value(pc_Cool, ps_Cool, 518, y, 66);
-            dsgn_Caption(pi_CoolNo + 1, 586, y, 56, false).Font = new System.Drawing.Font("Arial", 8.25F);
-            dsgn_Value(pc_Heat, ps_Heat, 642, y, 66);
+            dsgn_Value(pc_Cool, ps_Cool, 518, y, 70);
+            dsgn_Caption(pi_CoolNo + 1, 588, y, 54, false).Font = new System.Drawing.Font("Arial", 8.25F);
+            dsgn_Value(pc_Heat, ps_Heat, 642, y, 76);
         }
 
         private void InitializeComponent()

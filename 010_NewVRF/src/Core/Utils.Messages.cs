@@ -164,7 +164,7 @@ namespace NewVRF
             new string[] { "°C", "°F" },                        // enm_Temperature
             new string[] { "m³/h", "CFM", "m³/min", "L/s" },    // enm_Airflow
             new string[] { "m", "ft" },                         // enm_Length
-            new string[] { "kW", "kcal/h", "BTU/h", "Ton" },    // enm_Capacity
+            new string[] { "kW", "kcal/h", "kBTU/h", "Ton" },   // enm_Capacity (BTU/h in thousands, as UnitConversion shows them)
             new string[] { "mm", "inch" },                      // enm_Dimension
             new string[] { "DBT/RH", "DBT/WBT", "WBT/RH" },     // enm_IndoorCondition
             new string[] { "mm", "inch" },                      // enm_Piping
