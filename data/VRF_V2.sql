@@ -17,15 +17,16 @@ INSERT INTO M_Digit (PrefKind, Unit_CD, xLength, DecimalDigit) VALUES
 INSERT INTO M_FtCnvrtM (Unit_m, Unit_Ft) VALUES (0.3048, 1);
 -- Limits: indoor screen (1, 2): 1 indoor temperature (keyed by the indoor condition unit and, as
 -- sub-unit, the temperature unit: 0 °C, 1 °F), 2 humidity / wet bulb, 3, 4 and 7 capacities (kW,
--- kcal/h, BTU/h in thousands, Ton: 999.9 kW), 8 heating temperature (the import dialog's check);
+-- kcal/h, BTU/h in thousands, Ton: 999.9 kW, in Ton to two decimals as SN's 33, 2), 8 heating
+-- temperature (the import dialog's check);
 -- outdoor screen (2, 2): 1, 2 temperatures, 3, 4 lengths, 5 percent; the relative
 -- humidity and temperature limits of the indoor conditions (1, 1..3).
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (1, 2, 1, 0, -1, 40, 0), (1, 2, 1, 0, 1, 104, 32), (1, 2, 1, 1, -1, 40, 0), (1, 2, 1, 1, 1, 104, 32), (1, 2, 1, 2, 1, 104, 32),
  (1, 2, 2, 0, -1, 100, 0), (1, 2, 2, 1, -1, 100, 0),
- (1, 2, 3, 0, -1, 999.9, 0), (1, 2, 3, 1, -1, 999999, 0), (1, 2, 3, 2, -1, 3411.8, 0), (1, 2, 3, 3, -1, 284.38, 0),
- (1, 2, 4, 0, -1, 999.9, 0), (1, 2, 4, 1, -1, 999999, 0), (1, 2, 4, 2, -1, 3411.8, 0), (1, 2, 4, 3, -1, 284.38, 0),
- (1, 2, 7, 0, -1, 999.9, 0), (1, 2, 7, 1, -1, 999999, 0), (1, 2, 7, 2, -1, 3411.8, 0), (1, 2, 7, 3, -1, 284.38, 0),
+ (1, 2, 3, 0, -1, 999.9, 0), (1, 2, 3, 1, -1, 999999, 0), (1, 2, 3, 2, -1, 3411.8, 0), (1, 2, 3, 3, -1, 284.39, 0),
+ (1, 2, 4, 0, -1, 999.9, 0), (1, 2, 4, 1, -1, 999999, 0), (1, 2, 4, 2, -1, 3411.8, 0), (1, 2, 4, 3, -1, 284.39, 0),
+ (1, 2, 7, 0, -1, 999.9, 0), (1, 2, 7, 1, -1, 999999, 0), (1, 2, 7, 2, -1, 3411.8, 0), (1, 2, 7, 3, -1, 284.39, 0),
  (1, 2, 8, 0, -1, 40, 0), (1, 2, 8, 1, -1, 104, 32),
  (2, 2, 1, 0, -1, 52, -25), (2, 2, 1, 1, -1, 125, -13), (2, 2, 2, 0, -1, 52, -25), (2, 2, 2, 1, -1, 125, -13),
  (2, 2, 3, 0, -1, 1000, 0), (2, 2, 3, 1, -1, 3280, 0), (2, 3, 3, 0, -1, 165, 0), (2, 3, 3, 1, -1, 540, 0), (2, 2, 4, 0, -1, 110, 0), (2, 2, 4, 1, -1, 360, 0), (2, 2, 5, 0, -1, 130, 50),
