@@ -184,7 +184,8 @@ namespace NewVRF
 
         /// <summary>
         /// The unit text of a preference item (enm_Preference) at the given setting. With
-        /// pi_subIdx 2 the indoor condition gives its humidity part only (after "/").
+        /// pi_subIdx 2 the indoor condition gives its humidity part only (after "/"); a unit such as
+        /// "kBTU/h" stays whole.
         /// </summary>
         public static string Get_stringUnit(int pi_Pref, int pi_Val, int pi_subIdx = 0)
         {
@@ -198,7 +199,7 @@ namespace NewVRF
                 return "";
             }
             string ls_Unit = ls_Units[(pi_Val >= 0 && pi_Val < ls_Units.Length) ? pi_Val : 0];
-            if (pi_subIdx > 0 && ls_Unit.Contains("/"))
+            if (pi_subIdx > 0 && pi_Pref == (int)enm_Preference.enm_IndoorCondition && ls_Unit.Contains("/"))
             {
                 string[] ls_Part = ls_Unit.Split('/');
                 ls_Unit = ls_Part[Math.Min(pi_subIdx - 1, ls_Part.Length - 1)];
