@@ -21,13 +21,7 @@ namespace NewVRF.Tests
         {
             SampleProject.Open();
             Utils._Series = enm_Series.V2.ToString();
-            // As NewVRF's start (Menu_Form) reads the project.
-            XMLFileAccess xml = new XMLFileAccess();
-            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
-            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
-            Utils._dtDispItem = xml.ReadDispItem();
-            xml.Read_IndoorListSort(0);
-            xml.initStaticValue(true);
+            SampleProject.ReadAsStart();
             Utils._dtPrefernce.Rows[0]["Temperature"] = 1;
         }
 

@@ -59,13 +59,7 @@ namespace NewVRF.Tests
             indoor.Columns.Add("Act_TC", typeof(double));
             indoor.Rows.Add(1, "V2", "IU1", 21, 0, 5.6);
             STC_GLB.mgo_Dba.Ins_Indoor("", indoor);
-            // As NewVRF's start (Menu_Form) reads the project.
-            XMLFileAccess xml = new XMLFileAccess();
-            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
-            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
-            Utils._dtDispItem = xml.ReadDispItem();
-            xml.Read_IndoorListSort(0);
-            xml.initStaticValue(true);
+            SampleProject.ReadAsStart();
             Base_Form._DispForm = Base_Form.Indr_Instance;
             Base_Form._DispForm.Show();
             DataGridView grid = (DataGridView)Base_Form._DispForm.Controls.Find("dtg_Indr", true)[0];

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
 
 namespace NewVRF.Tests
 {
@@ -31,6 +32,17 @@ namespace NewVRF.Tests
         {
             STC_GLB.mgo_Dba.MDB_Close();
             File.Delete(STC_GLB.mgo_Ini.mgs_Access);
+        }
+
+        /// <summary>As NewVRF's start (Menu_Form) reads the project.</summary>
+        public static void ReadAsStart()
+        {
+            XMLFileAccess xml = new XMLFileAccess();
+            Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
+            Utils._dtUserDefault = STC_GLB.mgo_Dba.Get_M_Userdefault();
+            Utils._dtDispItem = xml.ReadDispItem();
+            xml.Read_IndoorListSort(0);
+            xml.initStaticValue(true);
         }
 
         /// <summary>
