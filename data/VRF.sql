@@ -2170,7 +2170,7 @@ CREATE TABLE M_Series (
   [x1x2] TEXT COLLATE NOCASE,
   [LN] TEXT COLLATE NOCASE,
   [MaxMCA] DOUBLE,
-  [param1] DOUBLE,
+  [param1] TEXT COLLATE NOCASE,
   [param2] INT,
   [Breaker] DOUBLE,
   [PS1] TEXT COLLATE NOCASE,
@@ -2786,8 +2786,8 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (2401, 'Wired remote controller'
 INSERT INTO M_Language (Msg_No, Message) VALUES (2402, 'Central controller');
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES (1, 0, 0, 0, 2001, 0, 0);
 
-INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('J', 2001, 1, 0, 0);
-INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('J', 2001, 1, 1, 0);
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg, param1) VALUES ('J', 2001, 1, 0, 0, 'L1.L2.L3.N');
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg, param1) VALUES ('J', 2001, 1, 1, 0, 'L1.L2.L3.N');
 INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'J', 2001, 'J.png');
 INSERT INTO M_MenuButton (Btn_Index, Pos_Nbr, Brand, Dst_Zone) VALUES (1, 1, 0, 0);
 INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('J', 35, 7, 100);

@@ -6,7 +6,7 @@
 INSERT INTO M_Language (Msg_No, Message) VALUES (8801, 'FM series'), (8811, 'Multi heat pump FM'), (8821, 'Wall mounted FM'),
  (8841, 'FM remote controller'), (8842, 'FM central controller');
 
-INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('FM', 8801, 4, 0, 0), ('FM', 8801, 4, 51, 0);
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg, param1) VALUES ('FM', 8801, 4, 0, 0, 'L.N'), ('FM', 8801, 4, 51, 0, 'L.N');
 INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'FM', 8801, 'FM.png');
 INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('FM', 35, 7, 100);
 INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('FM', 0, 0, 33, 60, 0, 27, 20);

@@ -5,7 +5,7 @@
 INSERT INTO M_Language (Msg_No, Message) VALUES (8601, 'ML series'), (8611, 'Multi heat pump ML'), (8621, 'Wall mounted ML'),
  (8641, 'ML remote controller'), (8642, 'ML central controller');
 
-INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('ML', 8601, 2, 0, 0), ('ML', 8601, 2, 31, 0);
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg, param1) VALUES ('ML', 8601, 2, 0, 0, 'L.N'), ('ML', 8601, 2, 31, 0, 'L.N');
 INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'ML', 8601, 'ML.png');
 INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('ML', 35, 7, 100);
 INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('ML', 0, 0, 33, 60, 0, 27, 20);

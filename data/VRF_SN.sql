@@ -5,7 +5,7 @@
 INSERT INTO M_Language (Msg_No, Message) VALUES (8701, 'SN series'), (8711, 'Split heat pump SN'), (8721, '4-way cassette SN'), (8722, 'AHU kit SN'),
  (8741, 'SN remote controller'), (8742, 'SN central controller');
 
-INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('SN', 8701, 3, 0, 0), ('SN', 8701, 3, 41, 0);
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg, param1) VALUES ('SN', 8701, 3, 0, 0, 'L.N'), ('SN', 8701, 3, 41, 0, 'L.N');
 INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'SN', 8701, 'SN.png');
 INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('SN', 35, 7, 100);
 INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('SN', 0, 0, 33, 60, 0, 27, 20);

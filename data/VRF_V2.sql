@@ -37,7 +37,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (8501, 'V2 series'), (8511, 'Hea
  (8590, 'New'), (8591, 'In progress'), (8592, 'Completed'), (8593, 'Low'), (8594, 'Normal'), (8595, 'High');
 
 -- Series V2 and its outdoor type 11.
-INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg) VALUES ('V2', 8501, 0, 0, 0), ('V2', 8501, 0, 11, 0);
+INSERT INTO M_Series (Series, MsgNo, DispOrder, Outdr_Type, RCGrdsFlg, param1) VALUES ('V2', 8501, 0, 0, 0, 'L.N'), ('V2', 8501, 0, 11, 0, 'L.N');
 INSERT INTO M_Available_Series (District, Series, Msg_No, Pict_FileName) VALUES (0, 'V2', 8501, 'V2.png');
 INSERT INTO M_Default_Outdoor (Series, Temp_C, Temp_H, Connect) VALUES ('V2', 35, 7, 100);
 INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU_RH_C, OAU_DBT_H, Temp_C, Temp_H) VALUES ('V2', 0, 0, 33, 60, 0, 27, 20);
