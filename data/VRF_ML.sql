@@ -85,12 +85,13 @@ INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('ML', 
 
 -- Number limits of the ML outdoor dialog (32, 2): outdoor temperatures 1, 2 (cooling, heating),
 -- indoor dry bulb 3 and relative humidity 4 in cooling, indoor dry bulb 5 in heating, a port's
--- pipe length 101 and height difference 102, the pipe to the branch boxes 103. Boxes 3 and 4 take
--- their limits by the capacity unit (NumericTextBoxFormat): in BTU/h (2) and Ton (3) the indoor dry bulb
--- in °F (57.2 to 95 as 14 to 35 °C), else they kept box 2's outdoor limits.
+-- pipe length 101 and height difference 102, the pipe to the branch boxes 103. Boxes 3 and 4, the
+-- indoor condition pair, are keyed by the indoor condition unit (0 DBT/RH, 1 DBT/WBT, 2 WBT/RH) and,
+-- as sub-unit, the temperature unit (0 °C, 1 °F): box 3 14 to 35 °C, 57.2 to 95 °F; box 4 0 to 100.
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (32, 2, 1, 0, -1, 52, -25), (32, 2, 1, 1, -1, 125, -13), (32, 2, 2, 0, -1, 52, -25), (32, 2, 2, 1, -1, 125, -13),
- (32, 2, 3, 0, -1, 35, 14), (32, 2, 4, 0, -1, 100, 0), (32, 2, 3, 2, -1, 95, 57.2), (32, 2, 4, 2, -1, 100, 0), (32, 2, 3, 3, -1, 95, 57.2), (32, 2, 4, 3, -1, 100, 0), (32, 2, 5, 0, -1, 30, 10), (32, 2, 5, 1, -1, 86, 50),
+ (32, 2, 3, 0, 0, 35, 14), (32, 2, 3, 0, 1, 95, 57.2), (32, 2, 3, 1, 0, 35, 14), (32, 2, 3, 1, 1, 95, 57.2), (32, 2, 3, 2, 0, 35, 14), (32, 2, 3, 2, 1, 95, 57.2),
+ (32, 2, 4, 0, 0, 100, 0), (32, 2, 4, 0, 1, 100, 0), (32, 2, 4, 1, 0, 100, 0), (32, 2, 4, 1, 1, 100, 0), (32, 2, 4, 2, 0, 100, 0), (32, 2, 4, 2, 1, 100, 0), (32, 2, 5, 0, -1, 30, 10), (32, 2, 5, 1, -1, 86, 50),
  (32, 2, 101, 0, -1, 25, 0), (32, 2, 101, 1, -1, 82, 0), (32, 2, 102, 0, -1, 15, 0), (32, 2, 102, 1, -1, 49, 0),
  (32, 2, 103, 0, -1, 300, 0), (32, 2, 103, 1, -1, 980, 0);
 

@@ -671,10 +671,10 @@ namespace VRF_ML
                         lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Temperature, 0, i);
                         break;
                     case 3:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Capacity, 1, i);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_IndoorCondition, 1, i);
                         break;
                     case 4:
-                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_Capacity, 2, i);
+                        lclsNmTxtD.Do_DigitFormat(enm_Preference.enm_IndoorCondition, 2, i);
                         break;
                     case 6:
                     case 8:

@@ -114,14 +114,16 @@ namespace VRFML.Tests
         /// <summary>
         /// Modify of the ML sample's OU1 under the given units: the dialog's temperature boxes take
         /// their own decimals and signs (issue 63, 1), its lengths in ft the fractions they show
-        /// (63, 2), and in °F with Ton the cooling indoor temperature its limits in °F (62, 2).
+        /// (63, 2), and the cooling indoor temperature, of the indoor condition pair, its decimals and
+        /// limits in the shown temperature unit with any capacity unit (66, 2).
         /// </summary>
         [Theory]
         [InlineData(0, 0, 0, "nmTextBox1", "35.0", "33.5", "")]
         [InlineData(0, 0, 0, "nmTextBox2", "7.0", "-5", "")]
         [InlineData(0, 1, 0, "nmTextBox6", "26-1/4", "30-1/2", "")]
         [InlineData(0, 1, 0, "nmTextBox6", "26-1/4", "90", "Enter a value between 0 and 82.")]
-        [InlineData(1, 0, 3, "nmTextBox3", "80.6", "96", "Enter a value between 57.2 and 95.")]
+        [InlineData(1, 0, 0, "nmTextBox3", "80.6", "100", "Enter a value between 57.2 and 95.")]
+        [InlineData(0, 0, 1, "nmTextBox3", "27.0", "40", "Enter a value between 14 and 35.")]
         public void ModifyTakesTheBoxesOwnValuesInTheirUnits(int temperature, int length, int capacity, string box, string shown, string typed, string message)
         {
             STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
