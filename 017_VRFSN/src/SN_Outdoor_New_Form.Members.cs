@@ -139,6 +139,8 @@ namespace VRF_SN
                 NumericTextBox(i).MaxValue = lclsNmTxtD.maxVal;
                 NumericTextBox(i).MinValue = lclsNmTxtD.minVal;
                 NumericTextBox(i).UsedLimit = true;
+                // A box with decimals takes a sign, as NewVRF's outdoor dialog sets it.
+                NumericTextBox(i).AllowMinus = lclsNmTxtD.decimalDigit != 0;
             }
         }
 

@@ -174,6 +174,31 @@ namespace VRFSN.Tests
         }
 
         /// <summary>
+        /// OU1, Modify: a heating outdoor -5.5 °C passes the box's check as leaving the box runs it (a box
+        /// with decimals takes a sign, as NewVRF's outdoor dialog), and the selection and OK save it.
+        /// </summary>
+        [Fact]
+        public void ModifyTakesATemperatureBelowZero()
+        {
+            SN_Outdoor_Form screen = SampleScreen();
+            string shown = null;
+            OnDialog(screen, "button2", dialog =>
+            {
+                Control heating = Find(dialog, "nmTextBox8");
+                heating.Text = "-5.5";
+                typeof(NmTextBox).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(heating, new object[] { new CancelEventArgs() });
+                shown = heating.Text;
+                typeof(SN_Outdoor_New_Form).GetMethod("button_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Find(dialog, "button3"), null });
+                ((Button)Find(dialog, "button2")).PerformClick();
+            });
+            Utils._CloseFlg = true;
+            screen.Close();
+
+            Assert.Equal("-5.5", shown);
+            Assert.Equal(-5.5, STC_GLB.Cnvrt_Double(Utils._dstOutdoor.Tables[0].Rows[0]["Temp_H"].ToString()), 1);
+        }
+
+        /// <summary>
         /// Temperatures in °F and capacities in BTU/h (2) or Ton (3), OU1, Modify: the capacity and temperature
         /// boxes hold their shown values within their own limits (Cancel checks them), where a unit
         /// without limit rows took the limits of the box before it, down to "between 0 and 0".
