@@ -17,16 +17,16 @@ INSERT INTO M_Digit (PrefKind, Unit_CD, xLength, DecimalDigit) VALUES
 INSERT INTO M_FtCnvrtM (Unit_m, Unit_Ft) VALUES (0.3048, 1);
 -- Limits: indoor screen (1, 2): 1 indoor temperature (keyed by the indoor condition unit and, as
 -- sub-unit, the temperature unit: 0 °C, 1 °F), 2 humidity / wet bulb, 3, 4 and 7 capacities (kW,
--- kcal/h, BTU/h in thousands, Ton: 999.9 kW, in Ton to two decimals as SN's 33, 2), 8 heating
+-- kcal/h, BTU/h in thousands, Ton: 999.9 kW, in Ton rounded down to two decimals as SN's 33, 2), 8 heating
 -- temperature (the import dialog's check);
 -- outdoor screen (2, 2): 1, 2 temperatures, 3, 4 lengths, 5 percent; the relative
 -- humidity and temperature limits of the indoor conditions (1, 1..3).
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (1, 2, 1, 0, -1, 40, 0), (1, 2, 1, 0, 1, 104, 32), (1, 2, 1, 1, -1, 40, 0), (1, 2, 1, 1, 1, 104, 32), (1, 2, 1, 2, 1, 104, 32),
  (1, 2, 2, 0, -1, 100, 0), (1, 2, 2, 1, -1, 100, 0),
- (1, 2, 3, 0, -1, 999.9, 0), (1, 2, 3, 1, -1, 999999, 0), (1, 2, 3, 2, -1, 3412.6, 0), (1, 2, 3, 3, -1, 284.39, 0),
- (1, 2, 4, 0, -1, 999.9, 0), (1, 2, 4, 1, -1, 999999, 0), (1, 2, 4, 2, -1, 3412.6, 0), (1, 2, 4, 3, -1, 284.39, 0),
- (1, 2, 7, 0, -1, 999.9, 0), (1, 2, 7, 1, -1, 999999, 0), (1, 2, 7, 2, -1, 3412.6, 0), (1, 2, 7, 3, -1, 284.39, 0),
+ (1, 2, 3, 0, -1, 999.9, 0), (1, 2, 3, 1, -1, 999999, 0), (1, 2, 3, 2, -1, 3412.6, 0), (1, 2, 3, 3, -1, 284.38, 0),
+ (1, 2, 4, 0, -1, 999.9, 0), (1, 2, 4, 1, -1, 999999, 0), (1, 2, 4, 2, -1, 3412.6, 0), (1, 2, 4, 3, -1, 284.38, 0),
+ (1, 2, 7, 0, -1, 999.9, 0), (1, 2, 7, 1, -1, 999999, 0), (1, 2, 7, 2, -1, 3412.6, 0), (1, 2, 7, 3, -1, 284.38, 0),
  (1, 2, 8, 0, -1, 40, 0), (1, 2, 8, 1, -1, 104, 32),
  (2, 2, 1, 0, -1, 52, -25), (2, 2, 1, 1, -1, 125, -13), (2, 2, 2, 0, -1, 52, -25), (2, 2, 2, 1, -1, 125, -13),
  (2, 2, 3, 0, -1, 1000, 0), (2, 2, 3, 1, -1, 3280, 0), (2, 3, 3, 0, -1, 165, 0), (2, 3, 3, 1, -1, 540, 0), (2, 2, 4, 0, -1, 110, 0), (2, 2, 4, 1, -1, 360, 0), (2, 2, 5, 0, -1, 130, 50),
@@ -51,7 +51,7 @@ INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, D
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, TC_Coeff, HC_Coeff) VALUES
  (2501, 'V2-040', 'V2-040G', 'V2-040X', 0, 4, 0, 14, 20, '1N~ 220-240V 50Hz', '4', 20, 98, 3.5, 4.1, 4.4, 4.1, 4.4, '1380x950x370', '54-3/8x37-3/8x14-5/8', 'V2-040.png', 'V2-040.dxf', 11.2, 12.5, 11.2, 12.5, 14, 14, 0, 12, 100, 150, 30, 15, 3, 30, 12, 50, 130, 50, 0, 15.88, 9.52, '5/8', '3/8', 'V2-040.png', 2.7, 2.8, 0.1, 0.1, 6, 1, 1),
  (2502, 'V2-060', 'V2-060G', 'V2-060X', 0, 6, 0, 19, 25, '1N~ 220-240V 50Hz', '6', 25, 120, 4.5, 3.9, 4.2, 3.9, 4.2, '1380x950x370', '54-3/8x37-3/8x14-5/8', 'V2-060.png', 'V2-060.dxf', 15.5, 18.0, 15.5, 18.0, 19, 19, 0, 14, 120, 200, 35, 15, 3, 30, 14, 50, 130, 50, 0, 19.05, 9.52, '3/4', '3/8', 'V2-060.png', 4.0, 4.3, 0.15, 0.15, 9, 1, 1),
- (2503, 'V2-080', 'V2-080G', 'V2-080X', 0, 8, 0, 25, 32, '3N~ 380-415V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-080.png', 'V2-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 16, 50, 130, 50, 0, 19.05, 9.52, '3/4', '3/8', 'V2-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
+ (2503, 'V2-080', 'V2-080G', 'V2-080X', 0, 8, 0, 25, 32, '1N~ 220-240V 50Hz', '6', 32, 190, 6.5, 3.9, 4.2, 3.9, 4.2, '1650x1100x390', '65x43-5/16x15-3/8', 'V2-080.png', 'V2-080.dxf', 22.4, 25.0, 22.4, 25.0, 25, 25, 0, 16, 165, 300, 40, 15, 3, 50, 16, 50, 130, 50, 0, 19.05, 9.52, '3/4', '3/8', 'V2-080.png', 5.7, 5.9, 0.2, 0.2, 13, 1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('V2', 2501, 11, 1), ('V2', 2502, 11, 2), ('V2', 2503, 11, 3);
 INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (2501, 1, 2501), (2502, 1, 2502), (2503, 1, 2503);
 -- Power line of each unit (kind 1 outdoor, kind 2 indoor: MFA, MCA, cable size, power supply), the user's
@@ -59,7 +59,7 @@ INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (2501, 1
 INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
  (0, 1, 'V2', 0, 11, '2501', 'V2-040', '4', '4', 20, 20, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 14, 14, 0),
  (0, 1, 'V2', 0, 11, '2502', 'V2-060', '6', '6', 25, 25, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 19, 19, 0),
- (0, 1, 'V2', 0, 11, '2503', 'V2-080', '6', '6', 32, 32, '3N~ 380-415V 50Hz', '3N~ 380-415V 50Hz', 25, 25, 0);
+ (0, 1, 'V2', 0, 11, '2503', 'V2-080', '6', '6', 32, 32, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 25, 25, 0);
 -- Outdoor capacity tables (outdoor type 11 has Table_Flag 1): cooling by connection ratio, indoor
 -- wet bulb and outdoor dry bulb; heating by connection ratio, indoor dry bulb and outdoor wet bulb.
 INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa) VALUES

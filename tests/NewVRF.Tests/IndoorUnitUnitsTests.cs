@@ -92,7 +92,7 @@ namespace NewVRF.Tests
         public void NewUnitInFahrenheitTakesItsDefaultsAndLimitsInBtuAndTon()
         {
             Assert.Equal("80.6 9.6 6.8 10.9 kBTU/h | 77 taken 120: Enter a value between 32 and 104. 5000: Enter a value between 0 and 3412.6.", NewUnit(2, "5000"));
-            Assert.Equal("80.6 0.80 0.57 0.91 Ton | 77 taken 120: Enter a value between 32 and 104. 300: Enter a value between 0 and 284.39.", NewUnit(3, "300"));
+            Assert.Equal("80.6 0.80 0.57 0.91 Ton | 77 taken 120: Enter a value between 32 and 104. 300: Enter a value between 0 and 284.38.", NewUnit(3, "300"));
         }
     }
 }
