@@ -2763,6 +2763,9 @@ INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (3, '12
 INSERT INTO M_Config (Config_No, Conf_Val1, Conf_Val2, Conf_Val3) VALUES (4, '0', '', '');
 INSERT INTO M_CultureInfo (DispOrder, LCID, DispCurrency) VALUES (1, 1033, 'EUR');
 INSERT INTO M_Preference (Dev_Index, Dev_Prefix) VALUES (1, 'VRF');
+-- The signal amplifiers' prefixes (device kinds 12 and 13): Inst_Const names an amplifier by the prefix and its number.
+INSERT INTO M_Preference (Dev_Index, Dev_Prefix) VALUES (12, 'SA');
+INSERT INTO M_Preference (Dev_Index, Dev_Prefix) VALUES (13, 'SF');
 INSERT INTO M_Default_Preference (xIndex, PermissionRate, Press) VALUES (1, 100, 0);
 -- The required capacities a new indoor unit starts with (kW, BTU/h in thousands as the programs show it); the SN selection's AHU kit, whose
 -- capacity boxes are hidden, is calculated with them.

@@ -1,6 +1,7 @@
 -- Installation construction (Inst_Const) masters of series V2: the controllers of its controller
 -- (FormIndex 1) and other device (FormIndex 2) screens, their models, and the signal amplifier of
--- each transmission line segment by wire type.
+-- each transmission line segment by wire type, named by the amplifiers' prefix (M_Preference 12) and the
+-- segment number, as Inst_Const numbers the amplifiers it adds.
 INSERT INTO M_VRF_Controller (FormIndex, CntrllrID, DispOrder, Abbreviation, PatternNo, Series, ControllerNo, Prefix, ControllerName, VRF_Max, OutdoorMax, IndoorMax, ImageIconNo, CntrllrID_Model) VALUES
  (1, 2, 1, 'CC', 1, 'V2', 1, 'CC', 'Central controller', 4, 0, 64, 5, 2),
  (1, 3, 2, 'TS', 2, 'V2', 2, 'TS', 'Touch screen', 1, 8, 64, 3, 3),
@@ -14,12 +15,12 @@ INSERT INTO M_Controller_Mlt (Series, CntrllrID, CtrName_F, CtrName_G, CtrName_X
  ('V2', 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA-1.png', 0, 0, 0, 0),
  ('V2', 31, 'V2-BAC-1', 'V2-BAC-1G', 'V2-BAC-1X', 'BAC-1.png', 0, 0, 0, 0);
 INSERT INTO M_SA_Info (Series, SA_Segment, SA_Type, CntrllrID, CtrName_F, CtrName_G, CtrName_X, SA_Uname) VALUES
- ('V2', 1, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
- ('V2', 2, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
- ('V2', 3, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
- ('V2', 1, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
- ('V2', 2, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA'),
- ('V2', 3, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA');
+ ('V2', 1, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA1'),
+ ('V2', 2, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA2'),
+ ('V2', 3, 1, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA3'),
+ ('V2', 1, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA1'),
+ ('V2', 2, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA2'),
+ ('V2', 3, 2, 30, 'V2-SA-1', 'V2-SA-1G', 'V2-SA-1X', 'SA3');
 -- The construction settings the program writes into the project's installation folder on exit
 -- (FileName.XML, ExportFlag) and reads back in update mode (ImportFlag); Inst_Output reads them too.
 CREATE TABLE M_VRF_ProjectInst_List (

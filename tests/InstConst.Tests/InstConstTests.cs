@@ -102,6 +102,32 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void AnAmplifierAddedInSerialTakesTheNextNameAndIsSaved()
+        {
+            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
+            Menu_Form menu = new Menu_Form();
+            try
+            {
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+
+                // F51's "Add a signal amplifier" in Serial, then its OK saving the amplifiers.
+                SignalAmpUtilsEx.AddSaInfo((int)SignalAmpUtilsEx.ADD_SA_INFO.SERIAL, 1);
+                dba.DEL_INS_D_VRF_Table(Utils._dtbl_D_SA_Info, 1, 0);
+
+                Assert.Equal(new[] { "1 SA1 V2-SA-1", "2 SA2 V2-SA-1" }, dba.SEL_InstTable_ByParam("D_SA_Info", "", "").Rows.Cast<DataRow>()
+                    .Select(r => r["SA_Segment"] + " " + r["SA_Uname"] + " " + r["CtrName_F"]).ToArray());
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
         public void ControllerNodeOfATransmissionLineIsNamedByItsMaster()
         {
             MDB_Access dba = OpenSample();
