@@ -142,6 +142,7 @@ INSERT INTO M_Language (Msg_No, Message) VALUES (606, 'The piping and wiring wil
 INSERT INTO M_Language (Msg_No, Message) VALUES (610, 'The number of remote controllers is not correct.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (611, 'The individual setting (interlock / individual power supply) is not correct.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (612, 'Up to {0} remote controllers can be connected to one group.');
+INSERT INTO M_Language (Msg_No, Message) VALUES (613, 'A group holds 2 to {0} indoor units.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (615, 'The branch pipe cannot be placed here.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (616, 'The cooling-only setting of the front units cannot be changed.');
 INSERT INTO M_Language (Msg_No, Message) VALUES (617, 'The cooling setting of the front units cannot be changed.');

@@ -128,6 +128,52 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void RcGroupOfTwoIndoorUnitsIsSavedOnOk()
+        {
+            // The V2 sample: OU1 with IU1 and IU2, each with its wired remote controller (RC type 21).
+            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU1', 0, 2501, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, RC1_Type, RC2_Type) VALUES (1, 'V2', 21, 1, 1, 'IU1', 2011, 21, 0), (1, 'V2', 21, 2, 2, 'IU2', 2011, 21, 0)");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
+            Menu_Form menu = new Menu_Form();
+            F22_RC_Group f22 = null;
+            try
+            {
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+
+                // F22's Load after its first line, which places it at the active window (Mono has none
+                // without a window manager): the outdoor list, its first outdoor unit selected.
+                f22 = new F22_RC_Group(1);
+                Func<string, object> field = name => typeof(F22_RC_Group).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f22);
+                Action<string, object> click = (name, button) => typeof(F22_RC_Group).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f22, new[] { button, EventArgs.Empty });
+                ((CF_Wiring)field("gCF_Wiring")).get_WiringConditionData();
+                typeof(F22_RC_Group).GetMethod("setOutdoor2ListView", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f22, null);
+                // The list keeps a selection, and raises it, once it has its window.
+                Evviren_ListView list = (Evviren_ListView)field("evviren_ListView1");
+                Assert.NotEqual(IntPtr.Zero, list.Controls.OfType<ListView>().Single().Handle);
+                list.selectItem = (int)field("gi_iniSelectItem");
+
+                // Click IU1 and IU2, Combine, OK.
+                foreach (IndoorWiredUnit unit in (IndoorWiredUnit[])field("g_IndrUnit"))
+                {
+                    unit.IsClicked = true;
+                }
+                click("tsBtn_Click", field("tsBtn_Combine"));
+                click("button_Click", field("button2"));
+
+                Assert.Equal("OK", f22.ReturnValue);
+                Assert.Equal(new[] { "V2/1/1/1", "V2/2/1/1" }, dba.SEL_InstTable_ByParam("D_Wired", "", "").Rows.Cast<DataRow>()
+                    .Select(r => r["Series"] + "/" + r["CnectOrder"] + "/" + r["Outdr_Index"] + "/" + r["RCGrNo"]).OrderBy(x => x).ToArray());
+            }
+            finally
+            {
+                f22?.Dispose();
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
         public void ControllerNodeOfATransmissionLineIsNamedByItsMaster()
         {
             MDB_Access dba = OpenSample();

@@ -23,6 +23,30 @@ namespace Inst_Const.Modure
     /// </summary>
     public partial class DrawWiring
     {
+        /// <summary>
+        /// Creates the three pen widths (1 to 3) per colour so callers can pick a thickness by
+        /// index, the fonts and brushes, and the empty history, as the design program's DrawWiring.
+        /// </summary>
+        public DrawWiring()
+        {
+            for (int i = 0; i < Bluepen.Length; i++)
+            {
+                Bluepen[i] = new Pen(Color.Blue, i + 1);
+                Redepen[i] = new Pen(Color.Red, i + 1);
+                Greenpen[i] = new Pen(Color.Green, i + 1);
+                Whitepen[i] = new Pen(Color.White, i + 1);
+            }
+            CyanPen = new Pen(Color.Cyan, 2);
+            g_fntX = new Font("Arial", 7, FontStyle.Regular);
+            g_fntX1 = new Font("Arial", 8, FontStyle.Bold);
+            g_fntX2 = new Font("Arial", 11, FontStyle.Bold);
+            g_Brush = new SolidBrush(Color.Blue);
+            g_RedBrush = new SolidBrush(Color.Red);
+            g_DaishiBrush = new SolidBrush(Color.FromArgb(220, 240, 255));
+            g_IndrHist = new List<structWiredUnit[]>();
+            g_RCHist = new List<structRCUnit[,]>();
+        }
+
         public int BiasIndrX
         {
             get
@@ -2143,6 +2167,8 @@ namespace Inst_Const.Modure
             
             Calc_DaishiWidth();
 
+            Make_WiringRcInfo_Datatable();//配線テーブルの作成
+
             // -1 means no wiring error; each check below overwrites it, so the last failing check
             // decides the code left behind.
             gi_WrngErr = -1;
@@ -2324,7 +2350,8 @@ namespace Inst_Const.Modure
         /// <summary>
         /// Puts the selected indoor units, with the groups they belong to, into one remote
         /// controller group led by the first of them (RCGr = its row + 1). False, with nothing
-        /// changed, when fewer than two units are selected or the group would exceed 16 units.
+        /// changed but the wiring error -613 (a group holds 2 to 16 units), when fewer than two
+        /// units are selected or the group would exceed 16 units.
         /// </summary>
         public bool Engine_Groupine()
         {
@@ -2371,6 +2398,10 @@ namespace Inst_Const.Modure
                 makeRCGrInfo();
                 BackUp2Prv(false);
                 lb_Ret = true;
+            }
+            else
+            {
+                gi_WrngErr = -613;
             }
             Reset_Applicable_Indoor();
             return lb_Ret;
