@@ -13,6 +13,10 @@ INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU
 INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, Connect_Step, ActPLength, HeightDiff, OtBPLength) VALUES ('FM', 51, 50, 130, 10, 7.5, 0, 0);
 INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
   VALUES ('FM', 51, 0, 0, 130, 43, 24, 27, 0);
+-- Dry bulb of a cooling wet bulb (the indoor condition WBT/RH, Get_WBTempDafaultDBT, reads the series' own
+-- rows only): V2's points.
+INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
+ ('C', 14, 9.8, 'FM', 1), ('C', 16, 11.3, 'FM', 1), ('C', 20, 14.3, 'FM', 1), ('C', 24, 17.3, 'FM', 1), ('C', 27, 19.5, 'FM', 1), ('C', 30, 21.8, 'FM', 1), ('C', 32, 23.3, 'FM', 1), ('C', 43, 31.5, 'FM', 1);
 
 -- Outdoor unit and its capacity by connection ratio, indoor and outdoor temperature.
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, DXF_No)

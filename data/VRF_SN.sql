@@ -12,6 +12,10 @@ INSERT INTO M_Default_Indoor (Series, Idx_Inside_C, Idx_Inside_H, OAU_DBT_C, OAU
 INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To, Connect_Step, ActPLength, HeightDiff, OtBPLength) VALUES ('SN', 41, 50, 130, 10, 7.5, 0, 0);
 INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
   VALUES ('SN', 41, 0, 0, 130, 43, 24, 27, 0);
+-- Dry bulb of a cooling wet bulb (the indoor condition WBT/RH, Get_WBTempDafaultDBT, reads the series' own
+-- rows only): V2's points.
+INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
+ ('C', 14, 9.8, 'SN', 1), ('C', 16, 11.3, 'SN', 1), ('C', 20, 14.3, 'SN', 1), ('C', 24, 17.3, 'SN', 1), ('C', 27, 19.5, 'SN', 1), ('C', 30, 21.8, 'SN', 1), ('C', 32, 23.3, 'SN', 1), ('C', 43, 31.5, 'SN', 1);
 
 -- Outdoor unit (the selection lists it under its type and under model 0, the "any" row).
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
@@ -34,14 +38,14 @@ INSERT INTO M_Indr_Select_SN (Series, INDR_Type, INDR_Model, OutDR_Type, Refg_Ki
 INSERT INTO M_Indr_Connect_SN (Series, INDR_Model, OutDR_Model, Select_Order, param2, C_Capa, SC_Capa, H_Capa) VALUES
  ('SN', 4011, 4501, 1, 0, 2.8, 2.1, 3.2), ('SN', 4012, 4501, 1, 0, 3.6, 2.7, 4.0), ('SN', 4013, 4501, 1, 0, 3.6, 2.7, 4.0);
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 780, 33, 1, 1), (4012, 0, 900, 35, 1, 1), (4013, 0, 900, 35, 1, 1);
--- Capacity of each pair by indoor (wet bulb cooling, dry bulb heating) and outdoor temperature, down to the screen's -25.
+-- Capacity of each pair by indoor (wet bulb cooling, dry bulb heating) and outdoor temperature, from the screen's -25 to 52.
 INSERT INTO M_Indoor_TCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.C_Capa * t.k, 2), ROUND(c.SC_Capa * t.k, 2)
- FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t
+ FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95 UNION ALL SELECT 10, 52, 0.79 UNION ALL SELECT 30, 52, 0.94) t
  WHERE c.Series = 'SN';
 INSERT INTO M_Indoor_HCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
  SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.H_Capa * t.k, 2)
- FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -25 AS o, 0.65 AS k UNION ALL SELECT 30, -25, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t
+ FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -25 AS o, 0.65 AS k UNION ALL SELECT 30, -25, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10 UNION ALL SELECT 10, 52, 1.21 UNION ALL SELECT 30, 52, 1.11) t
  WHERE c.Series = 'SN';
 INSERT INTO M_PLengthCoeff_SN (Series, OutDR_Model, HC_Kind, PHeight, PLength, PCoeff)
  SELECT 'SN', 4501, k.hc, h.h, l.l, ROUND(1 - l.l * 0.002 - ABS(h.h) * 0.002, 3)

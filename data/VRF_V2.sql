@@ -23,7 +23,7 @@ INSERT INTO M_FtCnvrtM (Unit_m, Unit_Ft) VALUES (0.3048, 1);
 -- humidity and temperature limits of the indoor conditions (1, 1..3).
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (1, 2, 1, 0, -1, 40, 0), (1, 2, 1, 0, 1, 104, 32), (1, 2, 1, 1, -1, 40, 0), (1, 2, 1, 1, 1, 104, 32), (1, 2, 1, 2, 1, 104, 32),
- (1, 2, 2, 0, -1, 100, 0), (1, 2, 2, 1, -1, 100, 0),
+ (1, 2, 2, 0, -1, 100, 0), (1, 2, 2, 1, -1, 100, 0), (1, 2, 2, 2, -1, 100, 0),
  (1, 2, 3, 0, -1, 999.9, 0), (1, 2, 3, 1, -1, 999999, 0), (1, 2, 3, 2, -1, 3412.6, 0), (1, 2, 3, 3, -1, 284.38, 0),
  (1, 2, 4, 0, -1, 999.9, 0), (1, 2, 4, 1, -1, 999999, 0), (1, 2, 4, 2, -1, 3412.6, 0), (1, 2, 4, 3, -1, 284.38, 0),
  (1, 2, 7, 0, -1, 999.9, 0), (1, 2, 7, 1, -1, 999999, 0), (1, 2, 7, 2, -1, 3412.6, 0), (1, 2, 7, 3, -1, 284.38, 0),
@@ -167,7 +167,8 @@ INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, D
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('V2', 21, 21, 1), ('V2', 21, 22, 1);
 
 -- Wet bulb of a dry bulb (C: the indoor air at about 50 % humidity, H: the outdoor air at about
--- 85 %); a series without rows of its own takes a dry bulb's wet bulb from these (Get_DBTempDafaultWBT), not a wet bulb's dry bulb.
+-- 85 %); a series without rows of its own takes a dry bulb's wet bulb from these (Get_DBTempDafaultWBT), not a wet bulb's dry
+-- bulb (Get_WBTempDafaultDBT, the indoor condition WBT/RH): J, ML, SN and FM hold the cooling points under their own series.
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
  ('C', 14, 9.8, 'V2', 1), ('C', 16, 11.3, 'V2', 1), ('C', 20, 14.3, 'V2', 1), ('C', 24, 17.3, 'V2', 1), ('C', 27, 19.5, 'V2', 1), ('C', 30, 21.8, 'V2', 1), ('C', 32, 23.3, 'V2', 1), ('C', 43, 31.5, 'V2', 1),
  ('H', -25, -26, 'V2', 1), ('H', -20, -21, 'V2', 1), ('H', -15, -16, 'V2', 1), ('H', -10, -11, 'V2', 1), ('H', -5, -6, 'V2', 0.9), ('H', 0, -1, 'V2', 0.88), ('H', 2, 1, 'V2', 0.9),

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
@@ -142,6 +143,38 @@ namespace VRFML.Tests
                 Assert.Equal("", Check(form, box, shown));
                 Assert.Equal(message, Check(form, box, typed));
             }
+        }
+
+        /// <summary>
+        /// Modify of the ML sample's OU1 under the indoor condition WBT/RH (2): leaving the wet bulb box
+        /// 19.5 shows its humidity (the series' own dry/wet bulb rows), and Simulation gives the capacity
+        /// that DBT/RH (0) gives for the same air (27.0 °C), to the humidity's rounding.
+        /// </summary>
+        [Fact]
+        public void UnderWbtRhLeavingTheWetBulbKeepsTheHumidityAndTheCapacity()
+        {
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
+            new XMLFileAccess().initStaticValue(false);
+            List<double> capacity = new List<double>();
+            string humidity = null;
+            foreach (int condition in new[] { 0, 2 })
+            {
+                Utils._dtPrefernce.Rows[0]["IndoorCondition"] = condition;
+                // The outdoor screen owns the dialog: leaving a box shows its message there.
+                using (ML_Outdoor_New_Form form = new ML_Outdoor_New_Form(1, new List<string> { "1" }) { Owner = ML_Base_Form.Outdr_Instance })
+                {
+                    form.Show();
+                    typeof(NmTextBox).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls.Find("nmTextBox3", true)[0], new object[] { EventArgs.Empty });
+                    humidity = Text(form, "nmTextBox4");
+                    ((Button)form.Controls.Find("button3", true)[0]).PerformClick();
+                    capacity.Add(STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["ActCapa_C"].ToString()));
+                }
+            }
+
+            Assert.Equal("49.2", humidity);
+            Assert.Equal(capacity[0], capacity[1], 2);
         }
 
         /// <summary>
