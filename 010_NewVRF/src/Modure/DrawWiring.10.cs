@@ -23,6 +23,8 @@ namespace NewVRF.Modure
             // from them.
             Calc_DaishiWidth();
 
+            Make_WiringRcInfo_Datatable();//配線テーブルの作成
+
             // -1 means no wiring error; each check below overwrites it, so the last failing check
             // decides the code left behind.
             gi_WrngErr = -1;
