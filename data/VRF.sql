@@ -2745,7 +2745,7 @@ CREATE VIEW Q_VRF_Outdoor_Indoor AS
        LEFT JOIN D_RoomIndoor ON D_RoomIndoor.Series = D_Indoor.Series AND D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)
        LEFT JOIN D_Floor ON D_Floor.FloorIndex = D_RoomIndoor.FloorIndex)
        LEFT JOIN D_Room ON D_Room.FloorIndex = D_RoomIndoor.FloorIndex AND D_Room.RoomIndex = D_RoomIndoor.RoomIndex)
-       LEFT JOIN D_VRF_Node ON D_VRF_Node.Series = D_Outdoor.Series AND D_VRF_Node.Outdr_Index = D_Outdoor.Outdr_Index)
+       INNER JOIN D_VRF_Node ON D_VRF_Node.Series = D_Outdoor.Series AND D_VRF_Node.Outdr_Index = D_Outdoor.Outdr_Index)
        LEFT JOIN D_VRF_System ON D_VRF_System.VRF_Index = D_VRF_Node.VRF_Index)
        LEFT JOIN D_NetConv_VRF ON D_NetConv_VRF.VRF_Index = D_VRF_Node.VRF_Index AND D_NetConv_VRF.NetConv_Index = D_VRF_Node.NetConv_Index
        LEFT JOIN D_Wired ON D_Wired.Series = D_Indoor.Series AND D_Wired.Outdr_Index = D_Indoor.Outdr_Index AND D_Wired.CnectOrder = D_Indoor.CnectOrder;

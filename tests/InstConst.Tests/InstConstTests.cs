@@ -174,6 +174,34 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void UnitsInNoSystemStayOutOfTheControllerTree()
+        {
+            // The J sample: OU1 with IU1, units of a series that Inst_Const (V2) puts in no system.
+            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'J', 'OU1', 0, 101, 1, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'J', 21, 1, 1, 'IU1', 1102)");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
+            Menu_Form menu = new Menu_Form();
+            F21_Controller_Set f21 = new F21_Controller_Set("1", "2", "CC", "");
+            try
+            {
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+
+                // The tree of units that F21 (CC) offers, from the units of the systems.
+                typeof(F21_Controller_Set).GetField("dView_VRF_OutIn", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f21, new DataView(dba.Get_VRF_Outdoor_Indoor()));
+                TreeView tree = (TreeView)typeof(F21_Controller_Set).GetMethod("createTreeViewNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f21, new object[] { 0 });
+
+                Assert.Empty(tree.Nodes);
+            }
+            finally
+            {
+                f21.Dispose();
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
         public void ControllerNodeOfATransmissionLineIsNamedByItsMaster()
         {
             MDB_Access dba = OpenSample();
