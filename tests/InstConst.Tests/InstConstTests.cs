@@ -46,23 +46,29 @@ namespace InstConst.Tests
             return ClsSTC_GLB.STC_GLB.mgo_Dba;
         }
 
+        /// <summary>
+        /// The menu as the program starts it, with the user's settings (Config.xml of the user's
+        /// application data, here under the test's folder): it copies the project when made, and
+        /// builds the systems and shows their list when activated.
+        /// </summary>
+        private static Menu_Form StartMenu()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
+            Menu_Form menu = new Menu_Form();
+            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+            return menu;
+        }
+
         [Fact]
         public void DesignProjectIsCopiedAndItsOutdoorUnitsMakeTheSystemListed()
         {
             // A V2 project as the design program leaves it in its database: two outdoor units, three indoor units.
             OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0), (2, 'V2', 'OU-2', 0, 2502, 11, 0);"
                 + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011), (1, 'V2', 21, 2, 2, 'IU-2', 2012), (2, 'V2', 22, 3, 1, 'IU-3', 2021)");
-
-            // The user's settings (Config.xml of the user's application data, here under the test's folder).
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
-
-            // The menu copies the project when made, and builds the systems and shows their list when activated.
-            Menu_Form menu = new Menu_Form();
+            Menu_Form menu = StartMenu();
             try
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-
                 DataRow system = Assert.Single(Utils._dstVRFsystem.Tables[0].Rows.Cast<DataRow>());
                 Assert.Equal("V2", system["Series"]);
                 Assert.Equal(new[] { "OU-1 V2-040", "OU-2 V2-060" }, Utils._dstVRFNode.Tables[0].Rows.Cast<DataRow>()
@@ -82,13 +88,9 @@ namespace InstConst.Tests
             // A V2 project of one outdoor unit with one indoor unit, made into its system as the menu starts.
             MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
                 + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
-            Menu_Form menu = new Menu_Form();
+            Menu_Form menu = StartMenu();
             try
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-
                 // The segment calculation's amplifier rows are written (the in-memory table has the one column more that the table does not store).
                 DataRow info = Assert.Single(dba.SEL_InstTable_ByParam("D_SA_Info", "", "").Rows.Cast<DataRow>());
                 Assert.Equal(1, Convert.ToInt32(info["VRF_Index"]));
@@ -106,13 +108,9 @@ namespace InstConst.Tests
         {
             MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
                 + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
-            Menu_Form menu = new Menu_Form();
+            Menu_Form menu = StartMenu();
             try
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-
                 // F51's "Add a signal amplifier" in Serial, then its OK saving the amplifiers.
                 SignalAmpUtilsEx.AddSaInfo((int)SignalAmpUtilsEx.ADD_SA_INFO.SERIAL, 1);
                 dba.DEL_INS_D_VRF_Table(Utils._dtbl_D_SA_Info, 1, 0);
@@ -133,14 +131,10 @@ namespace InstConst.Tests
             // The V2 sample: OU1 with IU1 and IU2, each with its wired remote controller (RC type 21).
             MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU1', 0, 2501, 11, 0);"
                 + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, RC1_Type, RC2_Type) VALUES (1, 'V2', 21, 1, 1, 'IU1', 2011, 21, 0), (1, 'V2', 21, 2, 2, 'IU2', 2011, 21, 0)");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
-            Menu_Form menu = new Menu_Form();
+            Menu_Form menu = StartMenu();
             F22_RC_Group f22 = null;
             try
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-
                 // F22's Load after its first line, which places it at the active window (Mono has none
                 // without a window manager): the outdoor list, its first outdoor unit selected.
                 f22 = new F22_RC_Group(1);
@@ -179,14 +173,10 @@ namespace InstConst.Tests
             // The J sample: OU1 with IU1, units of a series that Inst_Const (V2) puts in no system.
             MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'J', 'OU1', 0, 101, 1, 0);"
                 + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'J', 21, 1, 1, 'IU1', 1102)");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetDirectoryName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inst_Const.Config.xml"), Path.Combine(Utils.UserAppDataPath, "Config.xml"), true);
-            Menu_Form menu = new Menu_Form();
+            Menu_Form menu = StartMenu();
             F21_Controller_Set f21 = new F21_Controller_Set("1", "2", "CC", "");
             try
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-
                 // The tree of units that F21 (CC) offers, from the units of the systems.
                 typeof(F21_Controller_Set).GetField("dView_VRF_OutIn", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f21, new DataView(dba.Get_VRF_Outdoor_Indoor()));
                 TreeView tree = (TreeView)typeof(F21_Controller_Set).GetMethod("createTreeViewNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f21, new object[] { 0 });
