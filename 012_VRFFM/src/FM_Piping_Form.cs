@@ -430,7 +430,7 @@ namespace VRF_FM
                             if (ld_MaxPipeLength < uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                             {
                                 lb_Ret = false;
-                                STC_GLB.mgo_Dba.Ins_PpLengthErr(9, 2, 0, ld_v.ToString());
+                                STC_GLB.mgo_Dba.Ins_PpLengthErr(9, 2, 1, ld_v.ToString());
                             }
                         }
                     }
@@ -442,7 +442,7 @@ namespace VRF_FM
                             if (uc.formatStdDegitRoundUp(enm_Preference.enm_Length, g_OutdrPipeLength[0]) < uc.formatstdDegitDouble(enm_Preference.enm_Length, ld_v))
                             {
                                 lb_Ret = false;
-                                STC_GLB.mgo_Dba.Ins_PpLengthErr(9, 2, 0, ld_v.ToString());
+                                STC_GLB.mgo_Dba.Ins_PpLengthErr(9, 2, 1, ld_v.ToString());
                             }
                         }
                     }
