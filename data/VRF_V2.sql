@@ -131,6 +131,9 @@ INSERT INTO M_Userdefault_TtlPower (Series, Outdr_Type, tp_Voltage, tp_Voltage2,
 -- Airflow (m3/h) and sound per fan level (level 0: the unit's rated step).
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES
  (2011, 0, 780, 33, 1, 1), (2012, 0, 1140, 38, 1, 1), (2021, 0, 540, 36, 1, 1), (2022, 0, 720, 40, 1, 1);
+-- The fan level's name that a unit's Air flow reads before its airflow (High / 1140 m3/h): level 0 High
+-- (M_Language 920, as the Excel list names level 0).
+INSERT INTO M_AirFlow_Level (Msg_No, Level_ID, DispOrder) VALUES (920, 0, 1);
 
 -- Piping: main pipe by outdoor HP (A), size-up length (B), between branches by total indoor code
 -- (C), to each indoor unit by its code (D), additional refrigerant per metre of liquid pipe. B and C

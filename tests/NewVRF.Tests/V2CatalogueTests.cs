@@ -87,6 +87,21 @@ namespace NewVRF.Tests
             Assert.Equal("", Utils.ps_PipeBDsc);
         }
 
+        /// <summary>
+        /// The indoor screen's Specification for a unit of one model: Air flow reads its fan level's
+        /// name before the level's airflow (M_AirFlow_Level, M_AirFlow_Coeff).
+        /// </summary>
+        [Fact]
+        public void AModelsAirFlowReadsItsLevelNameAndAirflow()
+        {
+            DataTable ldt_Indoor;
+            SampleSystem(out ldt_Indoor);
+
+            string[] spec = new DataAccess_Class().Get_Airflow_Sound_Type(21, "1", "2012", ldt_Indoor, true);
+
+            Assert.Equal("High / 1140 m³/h", spec[0]);
+        }
+
         [Fact]
         public void TheOutdoorScreenSelectsTheSeriesDefaultConnectionRatio()
         {
