@@ -104,7 +104,7 @@ INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_
 -- the height radio buttons Upper / Level / Lower of each port, buttons: Cancel, OK, Simulation 3,
 -- Room 4..9, Pipe length 10) and of the indoor unit on the ML outdoor screen (display 2 group 1,
 -- labels 56..63).
-INSERT INTO M_Language (Msg_No, Message) VALUES (8651, 'Simulation'), (8652, 'Relative humidity (%)'), (8653, 'Height');
+INSERT INTO M_Language (Msg_No, Message) VALUES (8651, 'Simulation'), (8652, 'Indoor humidity'), (8653, 'Height');
 INSERT INTO M_Language_Map (DispNo, Kind, GroupNO, xIndex, Msg_No, UnitNo1, UnitNo2) VALUES
  (32, 1, 2, 1, 60018, 0, 0),
  (32, 1, 2, 2, 60019, 0, 0),

@@ -580,7 +580,7 @@ namespace VRF_ML
                         li_MessageIndex = 0;
                         break;
                     case 4:
-                        lenmPreference = enm_Preference.enm_Capacity;
+                        lenmPreference = enm_Preference.enm_IndoorCondition;
                         li_MessageIndex = 2;
                         break;
                     case 8:

@@ -317,7 +317,8 @@ namespace VRF_ML
             this.combPipe.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combMCA.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 
-            // Cooling: outdoor temperature, indoor dry bulb and its relative humidity.
+            // Cooling: outdoor temperature, indoor temperature and its humidity, which unit label 4
+            // names by the indoor condition (% or WBT).
             dsgn_Place(this.panel1, this.groupBox2, "groupBox2", 8, 200, 382, 92);
             dsgn_Caption(this.groupBox2, 7, 8, 18, 180);
             dsgn_Place(this.groupBox2, this.nmTextBox1, "nmTextBox1", 190, 18, 60, 20);
@@ -327,6 +328,7 @@ namespace VRF_ML
             dsgn_Place(this.groupBox2, new NewVRF.CustomTool.UnitLabel(), "unitLabel3", 254, 45, 40, 16);
             dsgn_Caption(this.groupBox2, 11, 8, 66, 180);
             dsgn_Place(this.groupBox2, this.nmTextBox4, "nmTextBox4", 190, 66, 60, 20);
+            dsgn_Place(this.groupBox2, new NewVRF.CustomTool.UnitLabel(), "unitLabel4", 254, 69, 40, 16);
 
             // Heating: outdoor temperature and indoor dry bulb (hidden for cooling only units).
             dsgn_Place(this.panel1, this.groupBox5, "groupBox5", 8, 296, 382, 68);

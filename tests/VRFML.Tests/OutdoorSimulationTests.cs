@@ -178,6 +178,24 @@ namespace VRFML.Tests
         }
 
         /// <summary>
+        /// Modify of OU1 under the indoor condition DBT/WBT (1): the cooling box 4 holds the wet bulb,
+        /// and its unit label reads WBT.
+        /// </summary>
+        [Fact]
+        public void UnderDbtWbtTheSecondCoolingBoxReadsWbt()
+        {
+            STC_GLB.mgo_Dba.Ins_Outdoor("", SampleTable("D_Outdoor"));
+            Utils._dtPrefernce.Rows[0]["IndoorCondition"] = 1;
+            using (ML_Outdoor_New_Form form = new ML_Outdoor_New_Form(1, new List<string> { "1" }))
+            {
+                form.Show();
+
+                Assert.Equal("19.5", Text(form, "nmTextBox4"));
+                Assert.Equal("WBT", Text(form, "unitLabel4"));
+            }
+        }
+
+        /// <summary>
         /// The outdoor screen, OU1, Modify: ML-WM-28 on port 1, Simulation, OK. The screen then
         /// shows OU1's new connection ratio and its two indoor units.
         /// </summary>
