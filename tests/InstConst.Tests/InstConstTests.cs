@@ -126,6 +126,32 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void TheSystemListShowsTheAmplifiersOfTheTransmissionLineWhenShownAgain()
+        {
+            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
+            Menu_Form menu = StartMenu();
+            Action<Form, string> click = (form, button) => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+            try
+            {
+                // The list shows SA1 (Serial: the project's units are wired by hand). Transmission line, where F51's
+                // OK saves the amplifier added (SA2), then VRF system.
+                click(Base_Form._DispForm, "MenuBtn4");
+                SignalAmpUtilsEx.AddSaInfo((int)SignalAmpUtilsEx.ADD_SA_INFO.SERIAL, 1);
+                dba.DEL_INS_D_VRF_Table(Utils._dtbl_D_SA_Info, 1, 0);
+                click(Base_Form._DispForm, "MenuBtn1");
+
+                Assert.Equal("2", Base_Form._DispForm.Controls.Find("lblDtlSA_cnt_1", true)[0].Text);
+            }
+            finally
+            {
+                Base_Form._DispForm.Dispose();
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
         public void RcGroupOfTwoIndoorUnitsIsSavedOnOk()
         {
             // The V2 sample: OU1 with IU1 and IU2, each with its wired remote controller (RC type 21).

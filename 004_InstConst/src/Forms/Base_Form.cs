@@ -115,14 +115,7 @@ namespace Inst_Const.Forms
             Form before = _DispForm;
             _DispForm = p_Next;
             p_Next.Show();
-            if (before != null && before != F10_VRF_System_List_Instance)
-            {
-                before.Close();
-            }
-            else if (before != null)
-            {
-                before.Hide();
-            }
+            before?.Close();
         }
 
         private void menuBtn_Click(object sender, EventArgs e)
