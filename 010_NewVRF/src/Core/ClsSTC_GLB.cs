@@ -289,7 +289,11 @@ namespace NewVRF.ClsSTC_GLB
             }
 
             stsStrp.Items.Clear();
-            Application.DoEvents();
+            // Not while a mouse button is held: a click that moves the focus clears the strip in
+            // the left box's check, and pumping the events there took the button's release before
+            // its press, so the click (OK, Update, Simulation, Cancel) was lost.
+            if (Control.MouseButtons == MouseButtons.None)
+                Application.DoEvents();
         }
         #endregion
 
