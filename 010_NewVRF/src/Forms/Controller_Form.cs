@@ -62,16 +62,16 @@ namespace NewVRF.Forms
         private void Object_Position()
         {
             this.label1.Location = new System.Drawing.Point(35, 2);
-            this.label2.Location = new System.Drawing.Point(35, 265);
+            this.label2.Location = new System.Drawing.Point(35, 261);
             label3.Location = new Point(35, 527);
             label4.Location = new Point(35, 789);
 
             this.panel3.Location = new System.Drawing.Point(33, 20);
-            this.panel4.Location = new System.Drawing.Point(33, 270);
+            this.panel4.Location = new System.Drawing.Point(33, 279);
             panel5.Location = new Point(33, 520);
             panel6.Location = new Point(33, 770);
-            // Rows are 250 pixels apart from 20 down to 1270; the designer locations are
-            // overridden here.
+            // Rows are 250 pixels apart from 20 down to 1270, the second 9 lower below its title;
+            // the designer locations are overridden here.
             panel7.Location = new Point(33, 1020);
             panel8.Location = new Point(33, 1270);
 
