@@ -1077,7 +1077,7 @@ namespace VRF_ML
 			lbl_RefrigirantMass.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_RefrigirantMass.Location = new System.Drawing.Point(8, 172);
 			lbl_RefrigirantMass.Name = "lbl_RefrigirantMass";
-			lbl_RefrigirantMass.Size = new System.Drawing.Size(157, 14);
+			lbl_RefrigirantMass.Size = new System.Drawing.Size(130, 14);
 			lbl_RefrigirantMass.TabIndex = 20;
 			lbl_RefrigirantMass.Text = "home";
 			lbl_RefrigirantMass.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1094,7 +1094,7 @@ namespace VRF_ML
 			lbl_Refrigirant.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
 			lbl_Refrigirant.Location = new System.Drawing.Point(9, 140);
 			lbl_Refrigirant.Name = "lbl_Refrigirant";
-			lbl_Refrigirant.Size = new System.Drawing.Size(156, 14);
+			lbl_Refrigirant.Size = new System.Drawing.Size(130, 14);
 			lbl_Refrigirant.TabIndex = 18;
 			lbl_Refrigirant.Text = "home";
 			lbl_Refrigirant.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1107,15 +1107,15 @@ namespace VRF_ML
 			label6.Text = "Actual piping length";
 			lbl_TtalPLength.Font = new System.Drawing.Font("MS UI Gothic", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 			lbl_TtalPLength.ForeColor = System.Drawing.Color.FromArgb(30, 105, 69);
-			lbl_TtalPLength.Location = new System.Drawing.Point(5, 111);
+			lbl_TtalPLength.Location = new System.Drawing.Point(5, 97);
 			lbl_TtalPLength.Name = "lbl_TtalPLength";
-			lbl_TtalPLength.Size = new System.Drawing.Size(160, 14);
+			lbl_TtalPLength.Size = new System.Drawing.Size(132, 28);
 			lbl_TtalPLength.TabIndex = 16;
 			lbl_TtalPLength.Text = "home";
-			lbl_TtalPLength.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			lbl_TtalPLength.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			label5.AutoSize = true;
 			label5.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-			label5.Location = new System.Drawing.Point(5, 94);
+			label5.Location = new System.Drawing.Point(5, 80);
 			label5.Name = "label5";
 			label5.Size = new System.Drawing.Size(116, 14);
 			label5.TabIndex = 15;
