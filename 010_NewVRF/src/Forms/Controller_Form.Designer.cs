@@ -536,7 +536,7 @@ namespace NewVRF.Forms
             this.ClientSize = new System.Drawing.Size(1016, 713);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Controller_Form";
-            this.Text = "Cenrtral Controllers";
+            this.Text = "Central Controllers";
             this.Load += new System.EventHandler(this.Controller_Form_Load);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
