@@ -429,20 +429,20 @@ namespace VRF_ML
                 dsgn_Place(port, new System.Windows.Forms.TextBox(), "textBox_comment_in" + k.ToString(), 200, 36, 96, 20);
 
                 dsgn_Caption(port, lbl0 + 2, 16, 60, 70);
-                dsgn_Place(port, dsgn_Box(box), "nmTextBox" + box.ToString(), 88, 60, 44, 20);
-                dsgn_Place(port, (k == 1) ? this.ulb_lng_101 : new NewVRF.CustomTool.UnitLabel(), "ulb_lng_" + (100 + k).ToString(), 134, 63, 22, 16);
+                dsgn_Place(port, dsgn_Box(box), "nmTextBox" + box.ToString(), 88, 60, 56, 20);
+                dsgn_Place(port, (k == 1) ? this.ulb_lng_101 : new NewVRF.CustomTool.UnitLabel(), "ulb_lng_" + (100 + k).ToString(), 146, 63, 22, 16);
                 System.Windows.Forms.Label dia = new System.Windows.Forms.Label();
-                dsgn_Value(port, dia, "lbl_dia" + (100 + k).ToString(), 158, 60, 138);
+                dsgn_Value(port, dia, "lbl_dia" + (100 + k).ToString(), 170, 60, 126);
 
-                dsgn_Caption(port, lbl0 + 3, 16, 86, 70);
+                dsgn_Caption(port, lbl0 + 3, 16, 86, 44);
                 System.Windows.Forms.GroupBox height = new System.Windows.Forms.GroupBox();
-                dsgn_Place(port, height, "groupBox" + ((k < 6) ? 5 + k : 17).ToString(), 86, 78, 162, 30);
+                dsgn_Place(port, height, "groupBox" + ((k < 6) ? 5 + k : 17).ToString(), 60, 78, 162, 30);
                 int[] radioX = { 2, 58, 110 };
                 for (int j = 1; j <= 3; j++)
                 {
                     dsgn_Place(height, new System.Windows.Forms.RadioButton(), "radioButton" + (3 * (k - 1) + j).ToString(), radioX[j - 1], 10, 56 - 2 * j + 2, 18);
                 }
-                dsgn_Place(port, dsgn_Box(box + 1), "nmTextBox" + (box + 1).ToString(), 250, 86, 30, 20);
+                dsgn_Place(port, dsgn_Box(box + 1), "nmTextBox" + (box + 1).ToString(), 224, 86, 56, 20);
                 dsgn_Place(port, new NewVRF.CustomTool.UnitLabel(), "ulb_hi_" + (100 + k).ToString(), 282, 89, 16, 16);
 
                 System.Windows.Forms.CheckBox use = new System.Windows.Forms.CheckBox();
