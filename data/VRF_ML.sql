@@ -13,9 +13,10 @@ INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To,
 INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
   VALUES ('ML', 31, 0, 0, 130, 43, 24, 27, 0);
 -- Dry bulb of a cooling wet bulb (the indoor condition WBT/RH, Get_WBTempDafaultDBT, reads the series' own
--- rows only): V2's points.
+-- rows only): V2's points, the last line carried out to 55 °C so that the box's wet bulb up to 35 finds its dry bulb.
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
- ('C', 14, 9.8, 'ML', 1), ('C', 16, 11.3, 'ML', 1), ('C', 20, 14.3, 'ML', 1), ('C', 24, 17.3, 'ML', 1), ('C', 27, 19.5, 'ML', 1), ('C', 30, 21.8, 'ML', 1), ('C', 32, 23.3, 'ML', 1), ('C', 43, 31.5, 'ML', 1);
+ ('C', 14, 9.8, 'ML', 1), ('C', 16, 11.3, 'ML', 1), ('C', 20, 14.3, 'ML', 1), ('C', 24, 17.3, 'ML', 1), ('C', 27, 19.5, 'ML', 1), ('C', 30, 21.8, 'ML', 1), ('C', 32, 23.3, 'ML', 1), ('C', 43, 31.5, 'ML', 1),
+ ('C', 55, 40.4, 'ML', 1);
 
 -- Outdoor unit
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
@@ -57,12 +58,16 @@ INSERT INTO M_Indoor_HCCapa_ML (OutDR_Model, CombinationNo, PatternNo, COP, COP2
  (3501, 3, 0, 4.0, 4.0, 12, 5.0, 2.5, 2.5, 0, 0, 0, 0), (3501, 4, 0, 4.0, 4.0, 12, 5.7, 2.5, 3.2, 0, 0, 0, 0),
  (3501, 5, 0, 4.0, 4.0, 13, 6.0, 3.0, 3.0, 0, 0, 0, 0), (3501, 6, 0, 4.0, 4.0, 13, 6.0, 2.0, 2.0, 2.0, 0, 0, 0),
  (3501, 7, 0, 4.0, 4.0, 13, 6.0, 1.8, 1.8, 2.4, 0, 0, 0);
--- Outdoor capacity of each combination by indoor (wet bulb cooling, dry bulb heating) and outdoor
--- temperature, at the corners the program interpolates between, from the screen's -25 to 52.
+-- Outdoor capacity of each combination by indoor dry bulb and outdoor temperature, at the corners the
+-- program interpolates between, from the screen's -25 to 52.
 INSERT INTO M_Outdoor_TCCapa_ML (OutDR_Model, CombinationNo, ML_Kind, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT 3501, CombinationNo, 0, t.i, t.o, ROUND(Rated_Capa * t.k, 2), ROUND(Rated_Capa * t.k * 0.75, 2)
  FROM M_Indoor_TCCapa_ML, (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95 UNION ALL SELECT 10, 52, 0.79 UNION ALL SELECT 30, 52, 0.94) t
  WHERE OutDR_Model = 3501;
+-- Cooling's indoor dry bulb is the box's under DBT/RH and DBT/WBT and, under WBT/RH, the wet bulb's at the
+-- humidity (CnvertWB2DBTemp looks up to 20 °C above it): the 30 °C rows carried out to 55, the box's 35 plus 20.
+INSERT INTO M_Outdoor_TCCapa_ML (OutDR_Model, CombinationNo, ML_Kind, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT OutDR_Model, CombinationNo, ML_Kind, 55, OutDR_Tmp, TC_Capa, SC_Capa FROM M_Outdoor_TCCapa_ML WHERE INDR_Tmp = 30;
 INSERT INTO M_Outdoor_HCCapa_ML (OutDR_Model, CombinationNo, ML_Kind, INDR_Tmp, OutDR_Tmp, HC_Capa)
  SELECT 3501, CombinationNo, 0, t.i, t.o, ROUND(Rated_Capa * t.k, 2)
  FROM M_Indoor_HCCapa_ML, (SELECT 10 AS i, -25 AS o, 0.65 AS k UNION ALL SELECT 30, -25, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10 UNION ALL SELECT 10, 52, 1.21 UNION ALL SELECT 30, 52, 1.11) t

@@ -148,7 +148,8 @@ namespace VRFML.Tests
         /// <summary>
         /// Modify of the ML sample's OU1 under the indoor condition WBT/RH (2): leaving the wet bulb box
         /// 19.5 shows its humidity (the series' own dry/wet bulb rows), and Simulation gives the capacity
-        /// that DBT/RH (0) gives for the same air (27.0 °C), to the humidity's rounding.
+        /// that DBT/RH (0) gives for the same air (27.0 °C), to the humidity's rounding. A typed wet bulb
+        /// of 33 (the box takes 14 to 35) also shows its humidity and gives a capacity.
         /// </summary>
         [Fact]
         public void UnderWbtRhLeavingTheWetBulbKeepsTheHumidityAndTheCapacity()
@@ -158,23 +159,26 @@ namespace VRFML.Tests
             STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
             new XMLFileAccess().initStaticValue(false);
             List<double> capacity = new List<double>();
-            string humidity = null;
-            foreach (int condition in new[] { 0, 2 })
+            List<string> humidity = new List<string>();
+            foreach (string[] run in new[] { new[] { "0", null }, new[] { "2", null }, new[] { "2", "33" } })
             {
-                Utils._dtPrefernce.Rows[0]["IndoorCondition"] = condition;
+                Utils._dtPrefernce.Rows[0]["IndoorCondition"] = int.Parse(run[0]);
                 // The outdoor screen owns the dialog: leaving a box shows its message there.
                 using (ML_Outdoor_New_Form form = new ML_Outdoor_New_Form(1, new List<string> { "1" }) { Owner = ML_Base_Form.Outdr_Instance })
                 {
                     form.Show();
+                    if (run[1] != null) form.Controls.Find("nmTextBox3", true)[0].Text = run[1];
                     typeof(NmTextBox).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls.Find("nmTextBox3", true)[0], new object[] { EventArgs.Empty });
-                    humidity = Text(form, "nmTextBox4");
+                    humidity.Add(Text(form, "nmTextBox4"));
                     ((Button)form.Controls.Find("button3", true)[0]).PerformClick();
                     capacity.Add(STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["ActCapa_C"].ToString()));
                 }
             }
 
-            Assert.Equal("49.2", humidity);
+            Assert.Equal("49.2", humidity[1]);
             Assert.Equal(capacity[0], capacity[1], 2);
+            Assert.Equal("43.6", humidity[2]);
+            Assert.InRange(capacity[2], 4.0, 5.75);
         }
 
         /// <summary>
