@@ -13,9 +13,11 @@ INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To,
 INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
   VALUES ('SN', 41, 0, 0, 130, 43, 24, 27, 0);
 -- Dry bulb of a cooling wet bulb (the indoor condition WBT/RH, Get_WBTempDafaultDBT, reads the series' own
--- rows only): V2's points.
+-- rows only): V2's points, the first and the last line carried out to 0 and 55 °C so that the box's 0 to 40
+-- finds its wet bulb or dry bulb.
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
- ('C', 14, 9.8, 'SN', 1), ('C', 16, 11.3, 'SN', 1), ('C', 20, 14.3, 'SN', 1), ('C', 24, 17.3, 'SN', 1), ('C', 27, 19.5, 'SN', 1), ('C', 30, 21.8, 'SN', 1), ('C', 32, 23.3, 'SN', 1), ('C', 43, 31.5, 'SN', 1);
+ ('C', 0, -0.7, 'SN', 1), ('C', 14, 9.8, 'SN', 1), ('C', 16, 11.3, 'SN', 1), ('C', 20, 14.3, 'SN', 1), ('C', 24, 17.3, 'SN', 1), ('C', 27, 19.5, 'SN', 1), ('C', 30, 21.8, 'SN', 1), ('C', 32, 23.3, 'SN', 1), ('C', 43, 31.5, 'SN', 1),
+ ('C', 55, 40.4, 'SN', 1);
 
 -- Outdoor unit (the selection lists it under its type and under model 0, the "any" row).
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
@@ -38,15 +40,22 @@ INSERT INTO M_Indr_Select_SN (Series, INDR_Type, INDR_Model, OutDR_Type, Refg_Ki
 INSERT INTO M_Indr_Connect_SN (Series, INDR_Model, OutDR_Model, Select_Order, param2, C_Capa, SC_Capa, H_Capa) VALUES
  ('SN', 4011, 4501, 1, 0, 2.8, 2.1, 3.2), ('SN', 4012, 4501, 1, 0, 3.6, 2.7, 4.0), ('SN', 4013, 4501, 1, 0, 3.6, 2.7, 4.0);
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (4011, 0, 780, 33, 1, 1), (4012, 0, 900, 35, 1, 1), (4013, 0, 900, 35, 1, 1);
--- Capacity of each pair by indoor (wet bulb cooling, dry bulb heating) and outdoor temperature, from the screen's -25 to 52.
+-- Capacity of each pair by indoor dry bulb and outdoor temperature, from the screen's -25 to 52.
 INSERT INTO M_Indoor_TCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.C_Capa * t.k, 2), ROUND(c.SC_Capa * t.k, 2)
  FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95 UNION ALL SELECT 10, 52, 0.79 UNION ALL SELECT 30, 52, 0.94) t
  WHERE c.Series = 'SN';
+-- Cooling's indoor dry bulb is the box's 0 to 40 under DBT/RH and DBT/WBT and, under WBT/RH, the wet bulb's at
+-- its humidity (CnvertWB2DBTemp looks up to 20 °C above it): the 10 and 30 °C rows carried out to 0 and 60.
+INSERT INTO M_Indoor_TCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT INDR_Model, OutDR_Model, CASE INDR_Tmp WHEN 10 THEN 0 ELSE 60 END, OutDR_Tmp, TC_Capa, SC_Capa FROM M_Indoor_TCCapa_SN;
 INSERT INTO M_Indoor_HCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
  SELECT c.INDR_Model, c.OutDR_Model, t.i, t.o, ROUND(c.H_Capa * t.k, 2)
  FROM M_Indr_Connect_SN c, (SELECT 10 AS i, -25 AS o, 0.65 AS k UNION ALL SELECT 30, -25, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10 UNION ALL SELECT 10, 52, 1.21 UNION ALL SELECT 30, 52, 1.11) t
  WHERE c.Series = 'SN';
+-- Heating's indoor temperature box takes -25 to 52 (33, 2, 6): the 10 and 30 °C rows carried out.
+INSERT INTO M_Indoor_HCCapa_SN (INDR_Model, OutDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT INDR_Model, OutDR_Model, CASE INDR_Tmp WHEN 10 THEN -25 ELSE 52 END, OutDR_Tmp, HC_Capa FROM M_Indoor_HCCapa_SN;
 INSERT INTO M_PLengthCoeff_SN (Series, OutDR_Model, HC_Kind, PHeight, PLength, PCoeff)
  SELECT 'SN', 4501, k.hc, h.h, l.l, ROUND(1 - l.l * 0.002 - ABS(h.h) * 0.002, 3)
  FROM (SELECT 'C' AS hc UNION ALL SELECT 'H') k, (SELECT -15 AS h UNION ALL SELECT 0 UNION ALL SELECT 15) h, (SELECT 0 AS l UNION ALL SELECT 15 UNION ALL SELECT 30) l;
@@ -63,7 +72,8 @@ INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, D
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('SN', 41, 41, 1), ('SN', 41, 30005, 1);
 
 -- Number limits of the SN selection screen (33, 2): 1..3 capacities (kW, kcal/h, BTU/h in thousands, Ton),
--- 4 indoor temperature, 5 humidity (°C and °F: their sub-unit is the temperature unit),
+-- 4 indoor temperature, 5 humidity (°C and °F: their sub-unit is the temperature unit; the same limits under each
+-- indoor condition, its unit 0 DBT/RH, 1 DBT/WBT, 2 WBT/RH, as ML's boxes 3 and 4: without them box 4 kept box 3's),
 -- 6..8 temperatures (°C and °F), 9 airflow, 10 static pressure, 11, 12 lengths (m and ft), 13 percent.
 INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue) VALUES
  (33, 2, 1, 0, -1, 999.9, 0), (33, 2, 2, 0, -1, 999.9, 0), (33, 2, 3, 0, -1, 999.9, 0), (33, 2, 4, 0, 0, 40, 0), (33, 2, 5, 0, 0, 100, 0),
@@ -71,4 +81,6 @@ INSERT OR IGNORE INTO M_Digit_MaxMin (DispNo, GroupNO, xIndex, Unit_CD, SubUnit_
  (33, 2, 11, 0, -1, 300, 0), (33, 2, 12, 0, -1, 50, 0), (33, 2, 11, 1, -1, 980, 0), (33, 2, 12, 1, -1, 160, 0), (33, 2, 13, 0, -1, 130, 0),
  (33, 2, 1, 1, -1, 999999, 0), (33, 2, 2, 1, -1, 999999, 0), (33, 2, 3, 1, -1, 999999, 0), (33, 2, 1, 2, -1, 3412.6, 0), (33, 2, 2, 2, -1, 3412.6, 0), (33, 2, 3, 2, -1, 3412.6, 0),
  (33, 2, 1, 3, -1, 284.38, 0), (33, 2, 2, 3, -1, 284.38, 0), (33, 2, 3, 3, -1, 284.38, 0),
- (33, 2, 4, 0, 1, 104, 32), (33, 2, 5, 0, 1, 100, 0), (33, 2, 6, 1, -1, 125, -13), (33, 2, 7, 1, -1, 125, -13), (33, 2, 8, 1, -1, 125, -13);
+ (33, 2, 4, 0, 1, 104, 32), (33, 2, 5, 0, 1, 100, 0), (33, 2, 6, 1, -1, 125, -13), (33, 2, 7, 1, -1, 125, -13), (33, 2, 8, 1, -1, 125, -13),
+ (33, 2, 4, 1, 0, 40, 0), (33, 2, 4, 1, 1, 104, 32), (33, 2, 4, 2, 0, 40, 0), (33, 2, 4, 2, 1, 104, 32),
+ (33, 2, 5, 1, 0, 100, 0), (33, 2, 5, 1, 1, 100, 0), (33, 2, 5, 2, 0, 100, 0), (33, 2, 5, 2, 1, 100, 0);
