@@ -2849,16 +2849,32 @@ INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa
 (103, 100, 20, 6, 37.50), (103, 100, 20, 15, 41.25), (103, 100, 27, -20, 20.22), (103, 100, 27, -7, 26.51), (103, 100, 27, 6, 34.88), (103, 100, 27, 15, 38.37),
 (103, 130, 15, -20, 24.43), (103, 130, 15, -7, 32.01), (103, 130, 15, 6, 42.12), (103, 130, 15, 15, 46.34), (103, 130, 20, -20, 23.49), (103, 130, 20, -7, 30.78),
 (103, 130, 20, 6, 40.50), (103, 130, 20, 15, 44.55), (103, 130, 27, -20, 21.84), (103, 130, 27, -7, 28.62), (103, 130, 27, 6, 37.66), (103, 130, 27, 15, 41.43);
+-- The tables carried out at their edges to what the screens take (their values inside as above): cooling from outdoor
+-- -5/46 to -25/52 degC and from indoor wet bulb 14/22 to -10/40, heating from outdoor wet bulb -20/15 to -26/52 (the
+-- wet bulbs of -25..52 degC by J's 'H' rows below) and from indoor 15/27 to 0/40 degC.
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT OutDR_Model, ABL_Pct, INDR_Tmp, CASE OutDR_Tmp WHEN -5 THEN -25 ELSE 52 END, TC_Capa FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103) AND OutDR_Tmp IN (-5, 46);
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 14 THEN -10 ELSE 40 END, OutDR_Tmp, TC_Capa FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103) AND INDR_Tmp IN (14, 22);
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT OutDR_Model, ABL_Pct, INDR_Tmp, CASE OutDR_Tmp WHEN -20 THEN -26 ELSE 52 END, HC_Capa FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103) AND OutDR_Tmp IN (-20, 15);
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 15 THEN 0 ELSE 40 END, OutDR_Tmp, HC_Capa FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103) AND INDR_Tmp IN (15, 27);
 INSERT INTO M_Defrosting_Coefficient (HC_Kind, WBTemp, Defrost_Coeff, Series, OutDR_Type) VALUES
- ('H', -25, 0.95, 'J', 1), ('H', -7, 0.9, 'J', 1), ('H', -1, 0.87, 'J', 1), ('H', 3, 0.93, 'J', 1), ('H', 6, 1, 'J', 1), ('H', 25, 1, 'J', 1);
+ ('H', -25, 0.95, 'J', 1), ('H', -7, 0.9, 'J', 1), ('H', -1, 0.87, 'J', 1), ('H', 3, 0.93, 'J', 1), ('H', 6, 1, 'J', 1), ('H', 25, 1, 'J', 1),
+ ('H', -26, 0.95, 'J', 1), ('H', 52, 1, 'J', 1);
 INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff) VALUES
  ('J', 0, 50, 15, -20, 0.62), ('J', 0, 50, 27, -20, 0.58), ('J', 0, 50, 15, 6, 1.0), ('J', 0, 50, 27, 6, 0.96), ('J', 0, 50, 15, 15, 1.06), ('J', 0, 50, 27, 15, 1.02),
  ('J', 0, 100, 15, -20, 0.60), ('J', 0, 100, 27, -20, 0.56), ('J', 0, 100, 15, 6, 1.0), ('J', 0, 100, 27, 6, 0.95), ('J', 0, 100, 15, 15, 1.05), ('J', 0, 100, 27, 15, 1.0),
  ('J', 0, 130, 15, -20, 0.58), ('J', 0, 130, 27, -20, 0.54), ('J', 0, 130, 15, 6, 1.0), ('J', 0, 130, 27, 6, 0.94), ('J', 0, 130, 15, 15, 1.04), ('J', 0, 130, 27, 15, 0.99);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT Series, OutDR_Type, ABL_Pct, INDR_Dbt, CASE OutDR_Wbt WHEN -20 THEN -26 ELSE 52 END, Coeff FROM M_HCCapaCoeff WHERE Series = 'J' AND OutDR_Wbt IN (-20, 15);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT Series, OutDR_Type, ABL_Pct, CASE INDR_Dbt WHEN 15 THEN 0 ELSE 40 END, OutDR_Wbt, Coeff FROM M_HCCapaCoeff WHERE Series = 'J' AND INDR_Dbt IN (15, 27);
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
  ('C', 14, 9.8, 'J', 1), ('C', 16, 11.3, 'J', 1), ('C', 20, 14.3, 'J', 1), ('C', 24, 17.3, 'J', 1), ('C', 27, 19.5, 'J', 1), ('C', 30, 21.8, 'J', 1), ('C', 32, 23.3, 'J', 1), ('C', 43, 31.5, 'J', 1),
  ('H', -25, -26, 'J', 1), ('H', -20, -21, 'J', 1), ('H', -15, -16, 'J', 1), ('H', -10, -11, 'J', 1), ('H', -5, -6, 'J', 0.9), ('H', 0, -1, 'J', 0.88), ('H', 2, 1, 'J', 0.9),
- ('H', 7, 6, 'J', 1), ('H', 10, 8.5, 'J', 1), ('H', 15, 12, 'J', 1), ('H', 20, 15.5, 'J', 1), ('H', 24, 18, 'J', 1), ('H', 27, 19.5, 'J', 1);
+ ('H', 7, 6, 'J', 1), ('H', 10, 8.5, 'J', 1), ('H', 15, 12, 'J', 1), ('H', 20, 15.5, 'J', 1), ('H', 24, 18, 'J', 1), ('H', 27, 19.5, 'J', 1), ('H', 52, 32, 'J', 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 101, 1, 1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 102, 1, 2, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 103, 1, 3, 1);
@@ -2893,12 +2909,12 @@ INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES (
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1111, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1112, 2);
 -- The J program's capacity tables (VRF_J's resources, as VRF_FM's name the _FM tables), which its selection
--- reads by the indoor dry bulb: the outdoor units' as above, cooling under the indoor dry bulb of each wet bulb
+-- reads by the indoor dry bulb: the outdoor units' as above in their first ranges, cooling under the indoor dry bulb of each wet bulb
 -- (14/19/22 as 21/27/32 degC); the indoor units' from their rated capacities, which they give at the rating
 -- points (cooling indoor 27 / outdoor 35, heating indoor 20 / outdoor 7 degC).
 INSERT INTO M_Outdoor_TCCapa_J SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 14 THEN 21 WHEN 19 THEN 27 ELSE 32 END, OutDR_Tmp, TC_Capa
- FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103);
-INSERT INTO M_Outdoor_HCCapa_J SELECT * FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103);
+ FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103) AND INDR_Tmp IN (14, 19, 22) AND OutDR_Tmp BETWEEN -5 AND 46;
+INSERT INTO M_Outdoor_HCCapa_J SELECT * FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103) AND INDR_Tmp IN (15, 20, 27) AND OutDR_Tmp BETWEEN -20 AND 15;
 INSERT INTO M_Indoor_TCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT INDR_Model, t.i, t.o, ROUND(C_Capa * t.k, 2), ROUND(SC_Capa * t.k, 2) FROM M_Indoor,
   (SELECT 14 AS i, -5 AS o, 0.85 AS k UNION ALL SELECT 14, 35, 0.80 UNION ALL SELECT 14, 46, 0.70

@@ -18,7 +18,8 @@ INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
  ('C', 14, 9.8, 'FM', 1), ('C', 16, 11.3, 'FM', 1), ('C', 20, 14.3, 'FM', 1), ('C', 24, 17.3, 'FM', 1), ('C', 27, 19.5, 'FM', 1), ('C', 30, 21.8, 'FM', 1), ('C', 32, 23.3, 'FM', 1), ('C', 43, 31.5, 'FM', 1);
 
--- Outdoor unit and its capacity by connection ratio, indoor and outdoor temperature.
+-- Outdoor unit and its capacity by connection ratio, indoor and outdoor temperature, outdoor from the screen's -25 to 52
+-- (heating by the outdoor wet bulb, from -26, the wet bulb of -25 degC).
 INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, DXF_No)
   VALUES (51, 8811, 8811, 0, 0, 1, 'R410A', 'Multi heat pump FM', 'Multi heat pump FM', 0, 0, 0, 0, 1, 0, 1);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, Lmt_PipeLength_Max, Lmt_PipeLength_Max_cde, Lmt_PipeLength_Max_df, Refrg_Add) VALUES
@@ -28,29 +29,34 @@ INSERT INTO M_Outdr_Comb (OutDR_Model, Conpo_No, OutDR_SubModel) VALUES (5501, 1
 INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
  SELECT 5501, p.a, t.i, t.o, ROUND(11.2 * p.k * t.k, 2)
  FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 100, 1.0 UNION ALL SELECT 130, 1.05) p,
-      (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t;
+      (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95 UNION ALL SELECT 10, 52, 0.79 UNION ALL SELECT 30, 52, 0.94) t;
 INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
  SELECT 5501, p.a, t.i, t.o, ROUND(12.5 * p.k * t.k, 2)
  FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 100, 1.0 UNION ALL SELECT 130, 1.05) p,
-      (SELECT 10 AS i, -20 AS o, 0.70 AS k UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t;
+      (SELECT 10 AS i, -26 AS o, 0.65 AS k UNION ALL SELECT 30, -26, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10 UNION ALL SELECT 10, 52, 1.21 UNION ALL SELECT 30, 52, 1.11) t;
 -- Defrost factor of the heating capacity by outdoor wet bulb; heating capacity coefficient by
 -- connection ratio, indoor dry bulb and outdoor wet bulb.
 INSERT INTO M_Defrosting_Coefficient (HC_Kind, WBTemp, Defrost_Coeff, Series, OutDR_Type) VALUES
- ('H', -25, 0.95, 'FM', 51), ('H', -7, 0.9, 'FM', 51), ('H', -1, 0.87, 'FM', 51), ('H', 3, 0.93, 'FM', 51), ('H', 6, 1, 'FM', 51), ('H', 25, 1, 'FM', 51);
+ ('H', -25, 0.95, 'FM', 51), ('H', -7, 0.9, 'FM', 51), ('H', -1, 0.87, 'FM', 51), ('H', 3, 0.93, 'FM', 51), ('H', 6, 1, 'FM', 51), ('H', 25, 1, 'FM', 51),
+ ('H', -26, 0.95, 'FM', 51), ('H', 52, 1, 'FM', 51);
 INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
  SELECT 'FM', 51, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff FROM (SELECT 50 AS ABL_Pct UNION ALL SELECT 100 UNION ALL SELECT 130) a,
   (SELECT 15 AS INDR_Dbt, -20 AS OutDR_Wbt, 0.60 AS Coeff UNION ALL SELECT 27, -20, 0.56 UNION ALL SELECT 15, 6, 1.0 UNION ALL SELECT 27, 6, 0.95
    UNION ALL SELECT 15, 15, 1.05 UNION ALL SELECT 27, 15, 1.0) c;
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT Series, OutDR_Type, ABL_Pct, INDR_Dbt, CASE OutDR_Wbt WHEN -20 THEN -26 ELSE 52 END, Coeff FROM M_HCCapaCoeff WHERE Series = 'FM' AND OutDR_Wbt IN (-20, 15);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT Series, OutDR_Type, ABL_Pct, CASE INDR_Dbt WHEN 15 THEN 0 ELSE 40 END, OutDR_Wbt, Coeff FROM M_HCCapaCoeff WHERE Series = 'FM' AND INDR_Dbt IN (15, 27);
 INSERT INTO M_Outdoor_TCCapa_FM (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
  SELECT 5501, p.a, t.i, t.o, ROUND(11.2 * p.k * t.k, 2)
  FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 130, 1.05) p,
-      (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t;
+      (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95 UNION ALL SELECT 10, 52, 0.79 UNION ALL SELECT 30, 52, 0.94) t;
 INSERT INTO M_Outdoor_HCCapa_FM (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
  SELECT 5501, p.a, t.i, t.o, ROUND(12.5 * p.k * t.k, 2)
  FROM (SELECT 50 AS a, 0.55 AS k UNION ALL SELECT 130, 1.05) p,
-      (SELECT 10 AS i, -20 AS o, 0.70 AS k UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t;
+      (SELECT 10 AS i, -26 AS o, 0.65 AS k UNION ALL SELECT 30, -26, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10 UNION ALL SELECT 10, 52, 1.21 UNION ALL SELECT 30, 52, 1.11) t;
 
--- Indoor units and their capacity by indoor and outdoor temperature.
+-- Indoor units and their capacity by indoor and outdoor temperature (outdoor as the outdoor unit's).
 INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
   INDR_TypeName_F, INDR_TypeName_G, INDR_Posion, RC_Type, Alt_INDR_Type, Flow_Level, OptionOnly2, DXF_No, PTAC_Flg) VALUES
  (51, 'FM', 8821, 8821, 0, 0, 'WM_1.png', 'WM_2.png', 'WM_3.png', 1, 'R410A', 0, 'Wall mounted FM', 'Wall mounted FM', 1, 51, 0, 0, 0, 2, 0);
@@ -61,12 +67,26 @@ INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES (
 INSERT INTO M_AirFlow_Coeff (INDR_Model, Level_ID, AirFlow, Sound, AirFlow_Coeff_C, AirFlow_Coeff_H) VALUES (5011, 0, 540, 36, 1, 1), (5012, 0, 660, 39, 1, 1);
 INSERT INTO M_Indoor_TCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT INDR_Model, t.i, t.o, ROUND(C_Capa * t.k, 2), ROUND(SC_Capa * t.k, 2) FROM M_Indoor,
-  (SELECT 10 AS i, -20 AS o, 0.90 AS k UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95) t
+  (SELECT 10 AS i, -25 AS o, 0.90 AS k UNION ALL SELECT 30, -25, 1.15 UNION ALL SELECT 10, -20, 0.90 UNION ALL SELECT 10, 50, 0.80 UNION ALL SELECT 30, -20, 1.15 UNION ALL SELECT 30, 50, 0.95 UNION ALL SELECT 10, 52, 0.79 UNION ALL SELECT 30, 52, 0.94) t
  WHERE INDR_Model IN (5011, 5012);
 INSERT INTO M_Indoor_HCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
  SELECT INDR_Model, t.i, t.o, ROUND(H_Capa * t.k, 2) FROM M_Indoor,
-  (SELECT 10 AS i, -20 AS o, 0.70 AS k UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10) t
+  (SELECT 10 AS i, -26 AS o, 0.65 AS k UNION ALL SELECT 30, -26, 0.55 UNION ALL SELECT 10, -20, 0.70 UNION ALL SELECT 10, 50, 1.20 UNION ALL SELECT 30, -20, 0.60 UNION ALL SELECT 30, 50, 1.10 UNION ALL SELECT 10, 52, 1.21 UNION ALL SELECT 30, 52, 1.11) t
  WHERE INDR_Model IN (5011, 5012);
+-- The indoor axis of each table carried out from 10/30 to what the screens take: the cooling wet bulb to -10/40, the
+-- heating dry bulb to 0/40 degC (the rows of 10 and 30).
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 10 THEN -10 ELSE 40 END, OutDR_Tmp, TC_Capa FROM M_Outdoor_TCCapa WHERE OutDR_Model = 5501 AND INDR_Tmp IN (10, 30);
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 10 THEN 0 ELSE 40 END, OutDR_Tmp, HC_Capa FROM M_Outdoor_HCCapa WHERE OutDR_Model = 5501 AND INDR_Tmp IN (10, 30);
+INSERT INTO M_Outdoor_TCCapa_FM (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 10 THEN -10 ELSE 40 END, OutDR_Tmp, TC_Capa FROM M_Outdoor_TCCapa_FM WHERE OutDR_Model = 5501 AND INDR_Tmp IN (10, 30);
+INSERT INTO M_Outdoor_HCCapa_FM (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 10 THEN 0 ELSE 40 END, OutDR_Tmp, HC_Capa FROM M_Outdoor_HCCapa_FM WHERE OutDR_Model = 5501 AND INDR_Tmp IN (10, 30);
+INSERT INTO M_Indoor_TCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT INDR_Model, CASE INDR_Tmp WHEN 10 THEN -10 ELSE 40 END, OutDR_Tmp, TC_Capa, SC_Capa FROM M_Indoor_TCCapa_FM WHERE INDR_Model IN (5011, 5012) AND INDR_Tmp IN (10, 30);
+INSERT INTO M_Indoor_HCCapa_FM (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT INDR_Model, CASE INDR_Tmp WHEN 10 THEN 0 ELSE 40 END, OutDR_Tmp, HC_Capa FROM M_Indoor_HCCapa_FM WHERE INDR_Model IN (5011, 5012) AND INDR_Tmp IN (10, 30);
 
 -- Piping: main pipe by HP (A, and B from the actual length on), between the branch box and the
 -- outdoor unit by the total indoor class (C; PPDia_Dsc empty: no discharge pipe, which the piping
