@@ -1,0 +1,47 @@
+using System.Data;
+using NewVRF;
+using NewVRF.ClsSTC_GLB;
+using NewVRF.Modure;
+using Utils = NewVRF.Utils;
+using Xunit;
+
+namespace VRFFM.Tests
+{
+    /// <summary>
+    /// The FM sample's OU1 with its two wall mounted units, as the outdoor dialog (Modify) calculates it
+    /// after a changed outdoor temperature (Outdoor_Capa_Class.OutdoorSystemizedCalc): at the edges of the
+    /// boxes' range, cooling -25, 51 and 52 °C and heating -25 °C, FM-040's tables give a capacity.
+    /// </summary>
+    public class OutdoorTemperatureRangeTests : FmSampleDatabase
+    {
+        public OutdoorTemperatureRangeTests()
+        {
+            LoadSampleUnits(false);
+            new UnitConversion().indoorDatatableUnitChange();
+            new UnitConversion().OutdoorDatatableUnitChange();
+        }
+
+        private static DataRow Calculate(double pd_Cooling, double pd_Heating)
+        {
+            DataRow ldr_Outdoor = Utils._dstOutdoor.Tables[0].Copy().Rows[0];
+            DataTable ldt_Indoor = Utils._dstIndoor.Tables[0].Copy();
+            ldr_Outdoor["Temp_C"] = pd_Cooling;
+            ldr_Outdoor["Temp_H"] = pd_Heating;
+            new Outdoor_Capa_Class().OutdoorSystemizedCalc(ldr_Outdoor, ref ldt_Indoor);
+            return ldr_Outdoor;
+        }
+
+        [Fact]
+        public void TheEdgesOfTheOutdoorBoxesGiveACapacity()
+        {
+            foreach (double cooling in new[] { -25.0, 51, 52 })
+            {
+                DataRow ldr_Outdoor = Calculate(cooling, 7);
+                Assert.Equal("FM-040", ldr_Outdoor["xModelName"].ToString());
+                Assert.True(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_C"].ToString()) > 0, "cooling at " + cooling);
+            }
+            // FM-040 falls short of the two units' heating below 0 °C (as at -19 °C), but gives its capacity.
+            Assert.True(STC_GLB.Cnvrt_Double(Calculate(35, -25)["ActCapa_H"].ToString()) > 0, "heating at -25");
+        }
+    }
+}
