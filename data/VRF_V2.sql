@@ -100,14 +100,30 @@ INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa
 (2503, 100, 20, 6, 25.00), (2503, 100, 20, 15, 27.50), (2503, 100, 27, -20, 13.48), (2503, 100, 27, -7, 17.67), (2503, 100, 27, 6, 23.25), (2503, 100, 27, 15, 25.58),
 (2503, 130, 15, -20, 16.29), (2503, 130, 15, -7, 21.34), (2503, 130, 15, 6, 28.08), (2503, 130, 15, 15, 30.89), (2503, 130, 20, -20, 15.66), (2503, 130, 20, -7, 20.52),
 (2503, 130, 20, 6, 27.00), (2503, 130, 20, 15, 29.70), (2503, 130, 27, -20, 14.56), (2503, 130, 27, -7, 19.08), (2503, 130, 27, 6, 25.11), (2503, 130, 27, 15, 27.62);
+-- The temperatures the dialogs take carry the values of the nearest row out to the edges: outdoor
+-- -25 and 52 °C for cooling, the outdoor wet bulbs -26 and 40 of -25 and 52 °C (the 'H' rows of
+-- M_Dry_WetTemp) for heating; indoor wet bulbs -6 and 40 for cooling (the indoor boxes' 0..40 °C and
+-- 0..100 %: 0 °C / 0 % is -5.9 WB), indoor dry bulbs 0 and 40 for heating.
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT OutDR_Model, ABL_Pct, INDR_Tmp, CASE OutDR_Tmp WHEN -5 THEN -25 ELSE 52 END, TC_Capa FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (2501, 2502, 2503) AND OutDR_Tmp IN (-5, 46);
+INSERT INTO M_Outdoor_TCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, TC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 14 THEN -6 ELSE 40 END, OutDR_Tmp, TC_Capa FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (2501, 2502, 2503) AND INDR_Tmp IN (14, 22);
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT OutDR_Model, ABL_Pct, INDR_Tmp, CASE OutDR_Tmp WHEN -20 THEN -26 ELSE 40 END, HC_Capa FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (2501, 2502, 2503) AND OutDR_Tmp IN (-20, 15);
+INSERT INTO M_Outdoor_HCCapa (OutDR_Model, ABL_Pct, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 15 THEN 0 ELSE 40 END, OutDR_Tmp, HC_Capa FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (2501, 2502, 2503) AND INDR_Tmp IN (15, 27);
 -- Defrost factor of the heating capacity by outdoor wet bulb.
 INSERT INTO M_Defrosting_Coefficient (HC_Kind, WBTemp, Defrost_Coeff, Series, OutDR_Type) VALUES
- ('H', -25, 0.95, 'V2', 11), ('H', -7, 0.9, 'V2', 11), ('H', -1, 0.87, 'V2', 11), ('H', 3, 0.93, 'V2', 11), ('H', 6, 1, 'V2', 11), ('H', 25, 1, 'V2', 11);
+ ('H', -26, 0.95, 'V2', 11), ('H', -25, 0.95, 'V2', 11), ('H', -7, 0.9, 'V2', 11), ('H', -1, 0.87, 'V2', 11), ('H', 3, 0.93, 'V2', 11), ('H', 6, 1, 'V2', 11), ('H', 25, 1, 'V2', 11), ('H', 40, 1, 'V2', 11);
 -- Heating capacity coefficient by connection ratio, indoor dry bulb and outdoor wet bulb.
 INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff) VALUES
  ('V2', 0, 50, 15, -20, 0.62), ('V2', 0, 50, 27, -20, 0.58), ('V2', 0, 50, 15, 6, 1.0), ('V2', 0, 50, 27, 6, 0.96), ('V2', 0, 50, 15, 15, 1.06), ('V2', 0, 50, 27, 15, 1.02),
  ('V2', 0, 100, 15, -20, 0.60), ('V2', 0, 100, 27, -20, 0.56), ('V2', 0, 100, 15, 6, 1.0), ('V2', 0, 100, 27, 6, 0.95), ('V2', 0, 100, 15, 15, 1.05), ('V2', 0, 100, 27, 15, 1.0),
  ('V2', 0, 130, 15, -20, 0.58), ('V2', 0, 130, 27, -20, 0.54), ('V2', 0, 130, 15, 6, 1.0), ('V2', 0, 130, 27, 6, 0.94), ('V2', 0, 130, 15, 15, 1.04), ('V2', 0, 130, 27, 15, 0.99);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT Series, OutDR_Type, ABL_Pct, INDR_Dbt, CASE OutDR_Wbt WHEN -20 THEN -26 ELSE 40 END, Coeff FROM M_HCCapaCoeff WHERE Series = 'V2' AND OutDR_Wbt IN (-20, 15);
+INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
+ SELECT Series, OutDR_Type, ABL_Pct, CASE INDR_Dbt WHEN 15 THEN 0 ELSE 40 END, OutDR_Wbt, Coeff FROM M_HCCapaCoeff WHERE Series = 'V2' AND INDR_Dbt IN (15, 27);
 
 -- Indoor units
 INSERT INTO M_IndrType (INDR_Type, Series, Msg_No, Summary_Msg_No, Discon_Flg, FlowFlag, Pict1_FileName, Pict2_FileName, Pict3_FileName, DispOrder, Refg_Kind, InternalUpdates,
@@ -169,10 +185,10 @@ INSERT INTO M_RCType (RC_Type, Msg_No, StMsg_No, RCName_F, RCName_G, RCName_X, D
   VALUES (21, 8541, 8541, 'V2-RC-W1', 'V2-RC-W1G', 'V2-RC-W1X', 2, 0, 2, 0, 0, 1, 'RC-W1.png', 0, 0);
 INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('V2', 21, 21, 1), ('V2', 21, 22, 1);
 
--- Wet bulb of a dry bulb (C: the indoor air at about 50 % humidity, H: the outdoor air at about
--- 85 %); a series without rows of its own takes a dry bulb's wet bulb from these (Get_DBTempDafaultWBT), not a wet bulb's dry
+-- Wet bulb of a dry bulb (C: the indoor air at about 50 % humidity, from 0 °C to the wet bulb 40 that the
+-- indoor boxes take, H: the outdoor air at about 85 %, to the outdoor boxes' 52 °C); a series without rows of its own takes a dry bulb's wet bulb from these (Get_DBTempDafaultWBT), not a wet bulb's dry
 -- bulb (Get_WBTempDafaultDBT, the indoor condition WBT/RH): J, ML, SN and FM hold the cooling points under their own series.
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
- ('C', 14, 9.8, 'V2', 1), ('C', 16, 11.3, 'V2', 1), ('C', 20, 14.3, 'V2', 1), ('C', 24, 17.3, 'V2', 1), ('C', 27, 19.5, 'V2', 1), ('C', 30, 21.8, 'V2', 1), ('C', 32, 23.3, 'V2', 1), ('C', 43, 31.5, 'V2', 1),
+ ('C', 0, -2.9, 'V2', 1), ('C', 14, 9.8, 'V2', 1), ('C', 16, 11.3, 'V2', 1), ('C', 20, 14.3, 'V2', 1), ('C', 24, 17.3, 'V2', 1), ('C', 27, 19.5, 'V2', 1), ('C', 30, 21.8, 'V2', 1), ('C', 32, 23.3, 'V2', 1), ('C', 43, 31.5, 'V2', 1), ('C', 52, 40, 'V2', 1),
  ('H', -25, -26, 'V2', 1), ('H', -20, -21, 'V2', 1), ('H', -15, -16, 'V2', 1), ('H', -10, -11, 'V2', 1), ('H', -5, -6, 'V2', 0.9), ('H', 0, -1, 'V2', 0.88), ('H', 2, 1, 'V2', 0.9),
- ('H', 7, 6, 'V2', 1), ('H', 10, 8.5, 'V2', 1), ('H', 15, 12, 'V2', 1), ('H', 20, 15.5, 'V2', 1), ('H', 24, 18, 'V2', 1), ('H', 27, 19.5, 'V2', 1);
+ ('H', 7, 6, 'V2', 1), ('H', 10, 8.5, 'V2', 1), ('H', 15, 12, 'V2', 1), ('H', 20, 15.5, 'V2', 1), ('H', 24, 18, 'V2', 1), ('H', 27, 19.5, 'V2', 1), ('H', 52, 40, 'V2', 1);
