@@ -26,17 +26,18 @@ namespace NewVRF.Tests
 
         /// <summary>
         /// The V2 sample project's system: two 4-way cassettes asking 5 and 3.5 kW on one outdoor
-        /// unit of type 11, as the outdoor screen hands them to the selection.
+        /// unit of type 11, as the outdoor screen hands them to the selection; or the outdoor
+        /// temperatures and indoor units given (Temp_C, RHumidity, Temp_H, Req_TC, Req_SC, Req_HC).
         /// </summary>
-        private static DataRow SampleSystem(out DataTable pdt_Indoor)
+        private static DataRow SampleSystem(out DataTable pdt_Indoor, string ps_OutdoorTemps = "35, 7", params string[] ps_Indoors)
         {
+            if (ps_Indoors.Length == 0) ps_Indoors = new[] { "27, 49.2, 20, 5, 0, 5", "27, 49.2, 20, 3.5, 0, 3.5" };
             STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, Refrigerant, MA_Flag, PercialFlg, PermissionRate, PermissionKind,"
-                + " Connect, Temp_C, Temp_H, ActPLength, HeightDiff, Position) VALUES (1, 'V2', 'OU1', 0, 0, 11, 'R410A', 0, 0, 0, 0, 100, 35, 7, 8, 0, 1)");
-            for (int i = 1; i <= 2; i++)
+                + " Connect, Temp_C, Temp_H, ActPLength, HeightDiff, Position) VALUES (1, 'V2', 'OU1', 0, 0, 11, 'R410A', 0, 0, 0, 0, 100, " + ps_OutdoorTemps + ", 8, 0, 1)");
+            for (int i = 1; i <= ps_Indoors.Length; i++)
             {
                 STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, FutureFlag, MA_Flag, CHFlag,"
-                    + " Temp_C, RHumidity, Temp_H, Req_TC, Req_SC, Req_HC, Level_ID) VALUES (1, 'V2', 21, " + i + ", " + i + ", 'IU" + i + "', 0, 0, 0, 0, 27, 49.2, 20, "
-                    + (i == 1 ? "5" : "3.5") + ", 0, " + (i == 1 ? "5" : "3.5") + ", 0)");
+                    + " Temp_C, RHumidity, Temp_H, Req_TC, Req_SC, Req_HC, Level_ID) VALUES (1, 'V2', 21, " + i + ", " + i + ", 'IU" + i + "', 0, 0, 0, 0, " + ps_Indoors[i - 1] + ", 0)");
             }
             SampleProject.LoadDataSets();
             UnitConversion uc = new UnitConversion();
@@ -65,6 +66,25 @@ namespace NewVRF.Tests
             // M_Outdoor_TCCapa at 100 %, indoor 19.5 °C WB, outdoor 35 °C DB, times the pipe factor.
             Assert.InRange(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_C"].ToString()), 11.0, 11.6);
             Assert.InRange(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_H"].ToString()), 11.8, 12.6);
+        }
+
+        /// <summary>
+        /// The dialogs' edges find their table rows (data/VRF_V2.sql): indoor units at 20 °C / 50 %
+        /// (13.9 °C WB, below the rated 14), outdoor 47 °C cooling and -25 °C heating (-26 °C WB),
+        /// where V2-060 gives about 2.9 kW heating to each unit, more than the 2 kW asked.
+        /// </summary>
+        [Fact]
+        public void AnOutdoorUnitIsSelectedAtTheEdgesOfTheTemperaturesTheDialogsTake()
+        {
+            DataTable ldt_Indoor;
+            DataRow ldr_Outdoor = SampleSystem(out ldt_Indoor, "47, -25", "20, 50, 20, 5, 0, 2", "20, 50, 20, 5, 0, 2");
+
+            new Outdoor_Capa_Class().OutdoorSystemizedCalc(ldr_Outdoor, ref ldt_Indoor);
+
+            Assert.Equal("0", ldr_Outdoor["Outdr_Status"].ToString());
+            Assert.Equal(2502, STC_GLB.Cnvrt_int(0, ldr_Outdoor["Outdr_Model"].ToString()));
+            Assert.True(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_C"].ToString()) > 0);
+            Assert.True(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_H"].ToString()) > 0);
         }
 
         /// <summary>
