@@ -41,7 +41,8 @@ INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
  ('D_SA_Set', 'Inst_D_SA_Set', 'xIndex', 1, 1),
  ('D_SA_Info', 'Inst_D_SA_Info', 'VRF_Index, SA_Segment, SA_Divide', 1, 1),
  ('D_SA_Node', 'Inst_D_SA_Node', 'VRF_Index, SA_Seqno', 1, 1),
- ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1);
+ ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1),
+ ('D_Wired', 'Inst_D_Wired', 'Series, Outdr_Index, CnectOrder', 1, 1);
 -- The address list's legend: one row per address part, in the order of the list's address columns
 -- (K-X: outdoor unit 4 parts, indoor unit 3, RB unit 2, controller 2, signal amplifier, Modbus,
 -- network convertor), which the list heads by Unit and Meaning and lists below itself.

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Inst_Output;
@@ -124,6 +125,57 @@ namespace InstOutput.Tests
                 Assert.Equal("OU1", ws.Cell(4, 4).GetString());
                 Assert.Equal("00-0-0-1", ws.Cell(4, 10).GetString());
             }
+        }
+
+        [Fact]
+        public void TheRemoteControllerGroupInstConstSavesIsWhatTheWiringReads()
+        {
+            // The V2 sample in the design database: OU1 with IU1 and IU2, no group of its own; in
+            // Inst_Const's, the group of IU1 and IU2 as F22 saves it.
+            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU1', 0, 2501, 11, 0)");
+            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, RC1_Type, RC2_Type) VALUES (1, 'V2', 21, 1, 1, 'IU1', 2011, 21, 0), (1, 'V2', 21, 2, 2, 'IU2', 2011, 21, 0)");
+            ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+            string instDb = Path.Combine(outDir, "INST_EU.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VRF.mdb"), instDb);
+            using (SqliteConnection cn = new SqliteConnection("Data Source=" + instDb))
+            using (SqliteCommand cmd = new SqliteCommand("INSERT INTO D_Wired (Series, CnectOrder, Outdr_Index, RCGrNo) VALUES ('V2', 1, 1, 1), ('V2', 2, 1, 1)", cn))
+            {
+                cn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            Inst_Const.ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = instDb;
+            Inst_Const.ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
+            // The design program's preferences, whose units the wiring's recalculation reads.
+            DataSet pref = new DataSet();
+            pref.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preference.xml"));
+            NewVRF.Utils._dtPrefernce = pref.Tables[0];
+            NewVRF.Utils._dtPrefernce.Rows[0]["Log_Fldr"] = Path.GetTempPath();
+
+            // Inst_Const's Exit writes its settings; Inst_Output starts (its menu reads the project
+            // into memory and opens the output screen) and outputs the wiring.
+            string instFolder = Inst_Const.Utils.getProjectInstFolderPath();
+            Menu_Form menu = new Menu_Form();
+            try
+            {
+                new Inst_Const.Modure.XMLFileAccess().Write_ProjectInst_XMl(instFolder);
+                // The standard units its Load reads (without the user dialog that Load opens on a first start).
+                NewVRF.Utils._dtStdUnit = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Preference();
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+                F50_Output_Form form = Menu_Form.F50_Output_Form_Instance;
+                form.SetItemChecked(enum_Output_Node.WiringVRF, true);
+                ((CheckBox)form.Controls.Find("checkBox3", true)[0]).Checked = true;
+                Assert.True(form.set_OutputSetting());
+                form.Output_Run();
+            }
+            finally
+            {
+                Directory.Delete(instFolder, true);
+                Menu_Form.F50_Output_Form_Instance?.Dispose();
+                menu.Dispose();
+            }
+
+            Assert.Equal(new[] { "V2/1/1/1", "V2/2/1/1" }, ClsSTC_GLB.STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_Wired", "").Rows.Cast<DataRow>()
+                .Select(r => r["Series"] + "/" + r["CnectOrder"] + "/" + r["Outdr_Index"] + "/" + r["RCGrNo"]).OrderBy(x => x).ToArray());
         }
     }
 }

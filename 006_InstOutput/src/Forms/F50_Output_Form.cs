@@ -37,6 +37,9 @@ namespace Inst_Output.Forms
         private void F50_Output_Form_Load(object sender, EventArgs e)
         {
             Inst_XML2MDB(Path.Combine(Application.StartupPath, Utils._InstFldr));
+            // The menu read the project's tables into memory before these files came in, and the
+            // output's recalculation writes them back: they are read again (the groups of D_Wired).
+            new XMLFileAccess().initStaticValue(true);
             disp_Controls_Caption();
             make_SeriesTable();
             make_SeriesCheckBox();
