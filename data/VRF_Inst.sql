@@ -43,6 +43,9 @@ INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
  ('D_SA_Node', 'Inst_D_SA_Node', 'VRF_Index, SA_Seqno', 1, 1),
  ('D_Output_Address', 'Inst_D_Output_Address', '', 1, 1),
  ('D_Wired', 'Inst_D_Wired', 'Series, Outdr_Index, CnectOrder', 1, 1);
+-- The remote controller groups start from the loaded project's own (the design program's D_Wired),
+-- copied as its units are; the groups F22 makes go on in Inst_D_Wired above.
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (9, 'VRF_', 'D_Wired', 'Series, Outdr_Index, CnectOrder', 'D_Wired');
 -- The address list's legend: one row per address part, in the order of the list's address columns
 -- (K-X: outdoor unit 4 parts, indoor unit 3, RB unit 2, controller 2, signal amplifier, Modbus,
 -- network convertor), which the list heads by Unit and Meaning and lists below itself.

@@ -194,6 +194,43 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void ANewlyLoadedProjectStartsWithoutTheLastGroupAndTheSameKeepsItsOwn()
+        {
+            // The V2 sample loaded anew: its design holds no group, while the database still holds the
+            // group F22 made of IU1 and IU2 for the project before.
+            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU1', 0, 2501, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, RC1_Type, RC2_Type) VALUES (1, 'V2', 21, 1, 1, 'IU1', 2011, 21, 0), (1, 'V2', 21, 2, 2, 'IU2', 2011, 21, 0)");
+            DataTable group = dba.SEL_InstTable_ByParam("D_Wired", "", "");
+            group.Rows.Add("V2", 1, 1, 1);
+            group.Rows.Add("V2", 2, 1, 1);
+            dba.Ins_WiringInfo("V2", group);
+            Func<string[]> groups = () => Utils._dstOutdoor.Tables[4].Select("RCGrNo > 0").Select(r => r["Series"] + "/" + r["CnectOrder"] + "/" + r["Outdr_Index"] + "/" + r["RCGrNo"])
+                .Concat(dba.SEL_InstTable_ByParam("D_Wired", "", "").Select("RCGrNo > 0").Select(r => "saved " + r["CnectOrder"])).OrderBy(x => x, StringComparer.Ordinal).ToArray();
+            string instFolder = Utils.getProjectInstFolderPath();
+            Menu_Form menu = StartMenu();
+            try
+            {
+                // F22 (its working table) and F21 (the database) find no group.
+                Assert.Empty(groups());
+
+                // F22 saves the group again, Exit writes the settings; Construction again (update mode) shows it.
+                dba.Ins_WiringInfo("V2", group);
+                new XMLFileAccess().Write_ProjectInst_XMl(instFolder);
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+                menu = StartMenu();
+
+                Assert.Equal(new[] { "V2/1/1/1", "V2/2/1/1", "saved 1", "saved 2" }, groups());
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+                if (Directory.Exists(instFolder)) Directory.Delete(instFolder, true);
+            }
+        }
+
+        [Fact]
         public void UnitsInNoSystemStayOutOfTheControllerTree()
         {
             // The J sample: OU1 with IU1, units of a series that Inst_Const (V2) puts in no system.

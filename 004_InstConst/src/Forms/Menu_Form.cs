@@ -211,6 +211,9 @@ namespace Inst_Const.Forms
                 XMLFileAccess XmlAccess = new XMLFileAccess();
                 XmlAccess.initStaticValue(true);
                 initInstConst();
+                // Update mode reads the saved settings in after the tables came into memory: read
+                // again, F22 shows the groups saved (Inst_D_Wired), not the design's copied at start.
+                XmlAccess.initStaticValue(true);
 
                 Base_Form._DispForm = Base_Form.F10_VRF_System_List_Instance;
                 Base_Form._DispForm.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(101, 1, 1, 1);
