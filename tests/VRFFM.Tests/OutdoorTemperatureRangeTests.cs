@@ -10,7 +10,8 @@ namespace VRFFM.Tests
     /// <summary>
     /// The FM sample's OU1 with its two wall mounted units, as the outdoor dialog (Modify) calculates it
     /// after a changed outdoor temperature (Outdoor_Capa_Class.OutdoorSystemizedCalc): at the edges of the
-    /// boxes' range, cooling -25, 51 and 52 °C and heating -25 °C, FM-040's tables give a capacity.
+    /// boxes' range, cooling -25, 51 and 52 °C and heating 28 and 52 °C give FM-040 and its capacities
+    /// (heating by V2's dry/wet bulb rows), heating -25 °C a capacity.
     /// </summary>
     public class OutdoorTemperatureRangeTests : FmSampleDatabase
     {
@@ -34,11 +35,13 @@ namespace VRFFM.Tests
         [Fact]
         public void TheEdgesOfTheOutdoorBoxesGiveACapacity()
         {
-            foreach (double cooling in new[] { -25.0, 51, 52 })
+            foreach (double[] temperatures in new[] { new[] { -25.0, 7 }, new[] { 51.0, 7 }, new[] { 52.0, 7 }, new[] { 35.0, 28 }, new[] { 35.0, 52 } })
             {
-                DataRow ldr_Outdoor = Calculate(cooling, 7);
-                Assert.Equal("FM-040", ldr_Outdoor["xModelName"].ToString());
-                Assert.True(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_C"].ToString()) > 0, "cooling at " + cooling);
+                DataRow ldr_Outdoor = Calculate(temperatures[0], temperatures[1]);
+                string at = " at " + temperatures[0] + " / " + temperatures[1];
+                Assert.True("FM-040" == ldr_Outdoor["xModelName"].ToString(), "model" + at);
+                Assert.True(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_C"].ToString()) > 0, "cooling" + at);
+                Assert.True(STC_GLB.Cnvrt_Double(ldr_Outdoor["ActCapa_H"].ToString()) > 0, "heating" + at);
             }
             // FM-040 falls short of the two units' heating below 0 °C (as at -19 °C), but gives its capacity.
             Assert.True(STC_GLB.Cnvrt_Double(Calculate(35, -25)["ActCapa_H"].ToString()) > 0, "heating at -25");
