@@ -2872,7 +2872,7 @@ INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coe
 INSERT INTO M_HCCapaCoeff (Series, OutDR_Type, ABL_Pct, INDR_Dbt, OutDR_Wbt, Coeff)
  SELECT Series, OutDR_Type, ABL_Pct, CASE INDR_Dbt WHEN 15 THEN 0 ELSE 40 END, OutDR_Wbt, Coeff FROM M_HCCapaCoeff WHERE Series = 'J' AND INDR_Dbt IN (15, 27);
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
- ('C', 14, 9.8, 'J', 1), ('C', 16, 11.3, 'J', 1), ('C', 20, 14.3, 'J', 1), ('C', 24, 17.3, 'J', 1), ('C', 27, 19.5, 'J', 1), ('C', 30, 21.8, 'J', 1), ('C', 32, 23.3, 'J', 1), ('C', 43, 31.5, 'J', 1),
+ ('C', 0, -2.9, 'J', 1), ('C', 14, 9.8, 'J', 1), ('C', 16, 11.3, 'J', 1), ('C', 20, 14.3, 'J', 1), ('C', 24, 17.3, 'J', 1), ('C', 27, 19.5, 'J', 1), ('C', 30, 21.8, 'J', 1), ('C', 32, 23.3, 'J', 1), ('C', 43, 31.5, 'J', 1), ('C', 52, 40, 'J', 1),
  ('H', -25, -26, 'J', 1), ('H', -20, -21, 'J', 1), ('H', -15, -16, 'J', 1), ('H', -10, -11, 'J', 1), ('H', -5, -6, 'J', 0.9), ('H', 0, -1, 'J', 0.88), ('H', 2, 1, 'J', 0.9),
  ('H', 7, 6, 'J', 1), ('H', 10, 8.5, 'J', 1), ('H', 15, 12, 'J', 1), ('H', 20, 15.5, 'J', 1), ('H', 24, 18, 'J', 1), ('H', 27, 19.5, 'J', 1), ('H', 52, 40, 'J', 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order, Outdr_Type) VALUES ('J', 101, 1, 1, 1);

@@ -14,9 +14,9 @@ INSERT INTO M_Default_OutdoorType (Series, OutDR_Type, Connect_From, Connect_To,
 INSERT INTO M_ConnectRestrict (Series, Outdr_Type, Cnect_Restrct, Mixed_Restrict, Connect, Outdr_TmpHiLmt_C, RoomTempWBTLmt_C, RoomTempDBTLmt_H, MixedLimit)
   VALUES ('FM', 51, 0, 0, 130, 43, 24, 27, 0);
 -- Dry bulb of a cooling wet bulb (the indoor condition WBT/RH, Get_WBTempDafaultDBT, reads the series' own
--- rows only): V2's points.
+-- rows only): V2's points, from 0 to 52 degC (wet bulb -2.9 to 40, what the indoor box takes).
 INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUES
- ('C', 14, 9.8, 'FM', 1), ('C', 16, 11.3, 'FM', 1), ('C', 20, 14.3, 'FM', 1), ('C', 24, 17.3, 'FM', 1), ('C', 27, 19.5, 'FM', 1), ('C', 30, 21.8, 'FM', 1), ('C', 32, 23.3, 'FM', 1), ('C', 43, 31.5, 'FM', 1);
+ ('C', 0, -2.9, 'FM', 1), ('C', 14, 9.8, 'FM', 1), ('C', 16, 11.3, 'FM', 1), ('C', 20, 14.3, 'FM', 1), ('C', 24, 17.3, 'FM', 1), ('C', 27, 19.5, 'FM', 1), ('C', 30, 21.8, 'FM', 1), ('C', 32, 23.3, 'FM', 1), ('C', 43, 31.5, 'FM', 1), ('C', 52, 40, 'FM', 1);
 
 -- Outdoor unit and its capacity by connection ratio, indoor and outdoor temperature, outdoor from the screen's -25 to 52
 -- (heating by the outdoor wet bulb, from -26, the wet bulb of -25 degC).
