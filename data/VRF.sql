@@ -2909,12 +2909,13 @@ INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES (
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1111, 1);
 INSERT INTO M_Indr_Select (Series, INDR_Type, INDR_Model, Select_Order) VALUES ('J', 2, 1112, 2);
 -- The J program's capacity tables (VRF_J's resources, as VRF_FM's name the _FM tables), which its selection
--- reads by the indoor dry bulb: the outdoor units' as above in their first ranges, cooling under the indoor dry bulb of each wet bulb
--- (14/19/22 as 21/27/32 degC); the indoor units' from their rated capacities, which they give at the rating
+-- reads by the indoor dry bulb and the outdoor dry bulb (heating too): the outdoor units' as above with their edge rows,
+-- cooling under the indoor dry bulb of each wet bulb (14/19/22 as 21/27/32 degC, the edges -10/40 as 0/52, the dry bulbs
+-- of J's 'C' rows); the indoor units' from their rated capacities, which they give at the rating
 -- points (cooling indoor 27 / outdoor 35, heating indoor 20 / outdoor 7 degC).
-INSERT INTO M_Outdoor_TCCapa_J SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN 14 THEN 21 WHEN 19 THEN 27 ELSE 32 END, OutDR_Tmp, TC_Capa
- FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103) AND INDR_Tmp IN (14, 19, 22) AND OutDR_Tmp BETWEEN -5 AND 46;
-INSERT INTO M_Outdoor_HCCapa_J SELECT * FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103) AND INDR_Tmp IN (15, 20, 27) AND OutDR_Tmp BETWEEN -20 AND 15;
+INSERT INTO M_Outdoor_TCCapa_J SELECT OutDR_Model, ABL_Pct, CASE INDR_Tmp WHEN -10 THEN 0 WHEN 14 THEN 21 WHEN 19 THEN 27 WHEN 22 THEN 32 ELSE 52 END, OutDR_Tmp, TC_Capa
+ FROM M_Outdoor_TCCapa WHERE OutDR_Model IN (101, 102, 103);
+INSERT INTO M_Outdoor_HCCapa_J SELECT * FROM M_Outdoor_HCCapa WHERE OutDR_Model IN (101, 102, 103);
 INSERT INTO M_Indoor_TCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
  SELECT INDR_Model, t.i, t.o, ROUND(C_Capa * t.k, 2), ROUND(SC_Capa * t.k, 2) FROM M_Indoor,
   (SELECT 14 AS i, -5 AS o, 0.85 AS k UNION ALL SELECT 14, 35, 0.80 UNION ALL SELECT 14, 46, 0.70
@@ -2927,6 +2928,16 @@ INSERT INTO M_Indoor_HCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
    UNION ALL SELECT 20, -20, 0.62 UNION ALL SELECT 20, 7, 1.00 UNION ALL SELECT 20, 15, 1.06
    UNION ALL SELECT 27, -20, 0.58 UNION ALL SELECT 27, 7, 0.95 UNION ALL SELECT 27, 15, 1.00) t
  WHERE INDR_Model IN (1101, 1102, 1111, 1112);
+-- The indoor units' tables carried out at their edges to what the screens take (their values inside as above):
+-- cooling from outdoor -5/46 to -25/52 and indoor 14/32 to 0/52 degC, heating from outdoor -20/15 to -25/52 and indoor 15/27 to 0/40.
+INSERT INTO M_Indoor_TCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT INDR_Model, INDR_Tmp, CASE OutDR_Tmp WHEN -5 THEN -25 ELSE 52 END, TC_Capa, SC_Capa FROM M_Indoor_TCCapa_J WHERE OutDR_Tmp IN (-5, 46);
+INSERT INTO M_Indoor_TCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, TC_Capa, SC_Capa)
+ SELECT INDR_Model, CASE INDR_Tmp WHEN 14 THEN 0 ELSE 52 END, OutDR_Tmp, TC_Capa, SC_Capa FROM M_Indoor_TCCapa_J WHERE INDR_Tmp IN (14, 32);
+INSERT INTO M_Indoor_HCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT INDR_Model, INDR_Tmp, CASE OutDR_Tmp WHEN -20 THEN -25 ELSE 52 END, HC_Capa FROM M_Indoor_HCCapa_J WHERE OutDR_Tmp IN (-20, 15);
+INSERT INTO M_Indoor_HCCapa_J (INDR_Model, INDR_Tmp, OutDR_Tmp, HC_Capa)
+ SELECT INDR_Model, CASE INDR_Tmp WHEN 15 THEN 0 ELSE 40 END, OutDR_Tmp, HC_Capa FROM M_Indoor_HCCapa_J WHERE INDR_Tmp IN (15, 27);
 INSERT INTO M_Userdefault_Power (UseFlg, Material_Kind, Series, MDB_Kind, Type_No, Model_No, Model_Name, Cable_Size, Cable_Size2, MFA, MFA2, PS, PS2, MCA, MCA2, Discon_Flg) VALUES
  (0, 2, 'J', 0, 1, '1101', '4WC-28', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.3, 0.3, 0),
  (0, 2, 'J', 0, 1, '1102', '4WC-56', '1.5', '1.5', 15, 15, '1N~ 220-240V 50Hz', '1N~ 220-240V 50Hz', 0.5, 0.5, 0),
