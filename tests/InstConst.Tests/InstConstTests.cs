@@ -23,6 +23,10 @@ namespace InstConst.Tests
             Directory.Delete(dir, true);
         }
 
+        /// <summary>A V2 project of one outdoor unit with one indoor unit.</summary>
+        private const string OneOutdoorOneIndoorV2 = "INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
+            + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)";
+
         /// <summary>
         /// The program's data access on a copy of the sample database, with its log in a temporary
         /// folder; the design program's database (VRF_EU.mdb) beside it holds the SQL given.
@@ -85,9 +89,8 @@ namespace InstConst.Tests
         [Fact]
         public void SignalAmplifierInfoOfANewSystemIsSaved()
         {
-            // A V2 project of one outdoor unit with one indoor unit, made into its system as the menu starts.
-            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
-                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
+            // The project made into its system as the menu starts.
+            MDB_Access dba = OpenSample(OneOutdoorOneIndoorV2);
             Menu_Form menu = StartMenu();
             try
             {
@@ -106,8 +109,7 @@ namespace InstConst.Tests
         [Fact]
         public void AnAmplifierAddedInSerialTakesTheNextNameAndIsSaved()
         {
-            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
-                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
+            MDB_Access dba = OpenSample(OneOutdoorOneIndoorV2);
             Menu_Form menu = StartMenu();
             try
             {
@@ -128,8 +130,7 @@ namespace InstConst.Tests
         [Fact]
         public void TheSystemListShowsTheAmplifiersOfTheTransmissionLineWhenShownAgain()
         {
-            MDB_Access dba = OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
-                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011)");
+            MDB_Access dba = OpenSample(OneOutdoorOneIndoorV2);
             Menu_Form menu = StartMenu();
             Action<Form, string> click = (form, button) => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
             try
