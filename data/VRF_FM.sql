@@ -20,8 +20,8 @@ INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUE
 
 -- Outdoor unit and its capacity by connection ratio, indoor and outdoor temperature, outdoor from the screen's -25 to 52
 -- (heating by the outdoor wet bulb, from -26, the wet bulb of -25 degC).
-INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, DXF_No)
-  VALUES (51, 8811, 8811, 0, 0, 1, 'R410A', 'Multi heat pump FM', 'Multi heat pump FM', 0, 0, 0, 0, 1, 0, 1);
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, DXF_No, SameGroup)
+  VALUES (51, 8811, 8811, 0, 0, 1, 'R410A', 'Multi heat pump FM', 'Multi heat pump FM', 0, 0, 0, 0, 1, 0, 1, 51);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos, Lmt_PipeLength_Max, Lmt_PipeLength_Max_cde, Lmt_PipeLength_Max_df, Refrg_Add) VALUES
  (5501, 'FM-040', 'FM-040G', 'FM-040X', 0, 4, 0, 16, 20, '1~ 220-240V 50Hz', '4', 20, 100, 3.5, 3.9, 4.2, 3.9, 4.2, '1000x940x360', '39-3/8x37x14-1/8', 'FM-040.png', 'FM-040.dxf', 11.2, 12.5, 11.2, 12.5, 16, 16, 0, 30, 3, 145, 45, 30, 3, 30, 0, 20, 130, 50, 8, 19.05, 9.52, '3/4', '3/8', 'FM-040.png', 2.9, 3.0, 0.1, 0.1, 8, 75, 15, 15, 3.0);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('FM', 5501, 51, 1);

@@ -19,8 +19,8 @@ INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUE
  ('C', 55, 40.4, 'ML', 1);
 
 -- Outdoor unit
-INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
-  VALUES (31, 8611, 8611, 0, 0, 1, 'R410A', 'Multi heat pump ML', 'Multi heat pump ML', 0, 0, 0, 0, 0, 0);
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, SameGroup)
+  VALUES (31, 8611, 8611, 0, 0, 1, 'R410A', 'Multi heat pump ML', 'Multi heat pump ML', 0, 0, 0, 0, 0, 0, 31);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos) VALUES
  (3501, 'ML-050', 'ML-050G', 'ML-050X', 0, 2, 0, 13, 16, '1~ 220-240V 50Hz', '2.5', 16, 48, 1.2, 3.6, 4.0, 3.6, 4.0, '735x825x300', '29x32-1/2x11-7/8', 'ML-050.png', 'ML-050.dxf', 5.0, 6.0, 5.0, 6.0, 13, 13, 0, 0, 25, 300, 25, 15, 3, 30, 0, 50, 130, 50, 3, 9.52, 6.35, '3/8', '1/4', 'ML-050.png', 1.4, 1.5, 0.1, 0.1, 3);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('ML', 3501, 31, 1);

@@ -20,8 +20,8 @@ INSERT INTO M_Dry_WetTemp (HC_Kind, DBTemp, WBTemp, Series, Defrost_Coeff) VALUE
  ('C', 55, 40.4, 'SN', 1);
 
 -- Outdoor unit (the selection lists it under its type and under model 0, the "any" row).
-INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos)
-  VALUES (41, 8711, 8711, 0, 0, 1, 'R410A', 'Split heat pump SN', 'Split heat pump SN', 0, 0, 0, 0, 1, 0);
+INSERT INTO M_OutdrType (OutDR_Type, Msg_No, RptMsg_No, Discon_Flg, BrandFlag, DispOrder, Refg_Kind, OutDR_TypeName_F, OutDR_TypeName_G, InternalUpdates, HrFlag, CHFlag, V3Flag, Table_Flag, Rb_VcntPort_MaxNos, SameGroup)
+  VALUES (41, 8711, 8711, 0, 0, 1, 'R410A', 'Split heat pump SN', 'Split heat pump SN', 0, 0, 0, 0, 1, 0, 41);
 INSERT INTO M_Outdoor (OutDR_Model, OutDR_Name_F, OutDR_Name_G, OutDR_Name_X, Brand, HP, Discon_Flg, MCA, MFA, PS, Cable_Size, Breaker, Weight, Refrg_Fuct, EER, COP, EER2, COP2, Dimention, Dimention_inch, Pict_FileName, DXL_FLName, C_Capa, H_Capa, RptC_Capa, RptH_Capa, Rated_CMCA, Rated_HMCA, Kind_Capa, Max_RefLeakQuantity, Lmt_PipeLength_a, Lmt_PipeLength_Total, Lmt_PipeLength_abc, Lmt_PipeLength_Diff, Lmt_PipeLength_Min, Lmt_PipeHL, RefgVal, Connect_Low, Connect_Hi, RLConnect_Low, Max_RbPrtNos, PPDia_Gas, PPDia_Liquid, PPDia_Gas_ft, PPDia_Liquid_ft, Graph_FileName, C_CPI0, H_CPI0, H_CAPE0, Fan1, Lmt_IndrNos) VALUES
  (4501, 'SN-080', 'SN-080G', 'SN-080X', 0, 1, 0, 10, 16, '1~ 220-240V 50Hz', '2.5', 16, 38, 1.1, 3.7, 4.1, 3.7, 4.1, '600x800x300', '23-5/8x31-1/2x11-7/8', 'SN-080.png', 'SN-080.dxf', 3.6, 4.0, 3.6, 4.0, 10, 10, 0, 0, 30, 30, 30, 15, 3, 15, 0, 50, 130, 50, 1, 12.7, 6.35, '1/2', '1/4', 'SN-080.png', 1.0, 1.0, 0.1, 0.1, 1);
 INSERT INTO M_Outdr_Select (Series, OutDR_Model, OutDR_Type, Select_Order) VALUES ('SN', 4501, 41, 1), ('SN', 0, 41, 0);
