@@ -115,6 +115,7 @@ namespace Inst_Const.Forms
             Form before = _DispForm;
             _DispForm = p_Next;
             p_Next.Show();
+            Utils._CloseFlg = true;
             before?.Close();
         }
 
@@ -183,6 +184,20 @@ namespace Inst_Const.Forms
             ClsSTC_GLB.STC_GLB.mgf_mForm.Close();
         }
 
+        /// <summary>
+        /// The user's close of the window (_CloseFlg false) ends the program through the menu with
+        /// Utils._Exit 0, as the design program's Base_Form does.
+        /// </summary>
+        private void Base_Form_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!Utils._CloseFlg)
+            {
+                Utils._Exit = 0;
+                ClsSTC_GLB.STC_GLB.mgf_mForm.Close();
+            }
+            Utils._CloseFlg = false;
+        }
+
         private void InitializeComponent()
         {
             this.stsStrip = new System.Windows.Forms.StatusStrip();
@@ -242,6 +257,7 @@ namespace Inst_Const.Forms
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.stsStrip);
             this.Name = "Base_Form";
+            this.FormClosing += new FormClosingEventHandler(this.Base_Form_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
