@@ -232,6 +232,49 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void AProjectSavedOnClosingBringsItsConstructionBackThroughTheLaunchersLoad()
+        {
+            // The indoor unit with its wired remote controller (RC type 21), as the design program gives it.
+            MDB_Access dba = OpenSample(OneOutdoorOneIndoorV2 + ";UPDATE D_Indoor SET RC1_Type = 21, RC2_Type = 0");
+            string instFolder = Utils.getProjectInstFolderPath();
+            string project = Path.Combine(dir, "Saved.fgl");
+            Func<string[]> saved = () => dba.SEL_InstTable_ByParam("D_Output_Address", "No", "").Rows.Cast<DataRow>().Select(r => r["Name"] + " " + r["Address"])
+                .Concat(Utils._dstOutdoor.Tables[4].Select("RCGrNo > 0").Select(r => "group " + r["CnectOrder"] + "/" + r["RCGrNo"])).ToArray();
+            Menu_Form menu = StartMenu();
+            try
+            {
+                // Automatic address set again and a remote controller group; closing writes the settings
+                // (FormClosed), Yes the project file.
+                new DataAccess_Class().setAutoAddress(1);
+                DataTable group = dba.SEL_InstTable_ByParam("D_Wired", "", "");
+                group.Rows.Add("V2", 1, 1, 1);
+                dba.Ins_WiringInfo("V2", group);
+                new XMLFileAccess().Write_ProjectInst_XMl(instFolder);
+                new XMLFileAccess().Write_ProjectData_XMl(null, dir, project);
+
+                // bin/Inst without them (as another project leaves it), then the launcher's Load of the one
+                // saved: the file's parts into its folder, its installation parts into bin/Inst
+                // (XMLFileAccess.ReadXML_File, whose rest reads the databases beside the program).
+                Directory.Delete(instFolder, true);
+                Directory.CreateDirectory(instFolder);
+                NewVRF.Modure.XMLFileAccess load = new NewVRF.Modure.XMLFileAccess();
+                Assert.Equal(0, load.Separete_XMLFile(-1, project, out string work, out _));
+                load.Move_InstXML2Work(1, work);
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+                menu = StartMenu();
+
+                Assert.Equal(new[] { "OU-1 00-0-0-1", "IU-1 00-00-0", "group 1/1" }, saved());
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+                if (Directory.Exists(instFolder)) Directory.Delete(instFolder, true);
+            }
+        }
+
+        [Fact]
         public void UnitsInNoSystemStayOutOfTheControllerTree()
         {
             // The J sample: OU1 with IU1, units of a series that Inst_Const (V2) puts in no system.

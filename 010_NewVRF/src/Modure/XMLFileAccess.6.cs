@@ -868,7 +868,7 @@ namespace NewVRF.Modure
             "UserOption.XML","RbCnct.XML","Est_Header_Footer.XML","Estimate.XML","Est_Basic.XML","OutdrOption.XML","Project_Power.XML","Project_TtlPower.XML","IndoorPipe_DX.XML","Floor.XML","Room.XML", "RoomIndoor.XML",
             "DispItem.XML","Network.XML","NetworkDetail.XML","ShutOff.XML", "OutdrIndrTotal.xml",
             "Inst_D_Controllers.XML","Inst_D_NetConv_VRF.XML","Inst_D_Outdoor_VRF.XML","Inst_D_Output_Address.XML","Inst_D_SA_Info.XML","Inst_D_SA_Node.XML","Inst_D_SA_Node_Auto.XML","Inst_D_SA_Set.XML","Inst_D_VRF_Address.XML",
-            "Inst_D_VRF_Controller.XML","Inst_D_VRF_Node.XML","Inst_D_VRF_Reference.XML","Inst_D_VRF_System.XML", "Draw_D_Preference.XML",
+            "Inst_D_VRF_Controller.XML","Inst_D_VRF_Node.XML","Inst_D_VRF_Reference.XML","Inst_D_VRF_System.XML", "Inst_D_Wired.XML", "Draw_D_Preference.XML",
             "Draw_D_FloorDraw.XML","Draw_D_RoomDraw.XML","Draw_D_DrawItem.XML","Draw_D_DrawText.XML","Draw_D_DrawImage.XML","Draw_D_DrawPolygon.XML","Draw_D_BaseImage.XML","Draw_D_Connect.XML","Draw_D_Pipe.XML","Draw_D_Wire.XML"
     };
         private string[] gs_UoptnF = new string[] { "MUoptn_Mid.xml", "MUoptn_Sml.xml", "MUoptn.xml" };
