@@ -46,6 +46,11 @@ INSERT INTO M_VRF_ProjectInst_List (TableName, FileName, [Order], ImportFlag, Ex
 -- The remote controller groups start from the loaded project's own (the design program's D_Wired),
 -- copied as its units are; the groups F22 makes go on in Inst_D_Wired above.
 INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES (9, 'VRF_', 'D_Wired', 'Series, Outdr_Index, CnectOrder', 'D_Wired');
+-- The project's row and power lines, which the project file Inst_Const saves holds as the design program's does.
+INSERT INTO M_VRF_Copy (TableNo, mdbName, TableName, TableKey, DestTableName) VALUES
+ (10, 'VRF_', 'D_Project', 'xIndex', 'D_Project'),
+ (11, 'VRF_', 'D_Project_Power', 'Material_Kind, Series, Type_No, Model_No', 'D_Project_Power'),
+ (12, 'VRF_', 'D_Project_TtlPower', 'Series, Outdr_Type', 'D_Project_TtlPower');
 -- The address list's legend: one row per address part, in the order of the list's address columns
 -- (K-X: outdoor unit 4 parts, indoor unit 3, RB unit 2, controller 2, signal amplifier, Modbus,
 -- network convertor), which the list heads by Unit and Meaning and lists below itself.

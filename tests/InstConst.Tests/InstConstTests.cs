@@ -234,8 +234,11 @@ namespace InstConst.Tests
         [Fact]
         public void AProjectSavedOnClosingBringsItsConstructionBackThroughTheLaunchersLoad()
         {
-            // The indoor unit with its wired remote controller (RC type 21), as the design program gives it.
-            MDB_Access dba = OpenSample(OneOutdoorOneIndoorV2 + ";UPDATE D_Indoor SET RC1_Type = 21, RC2_Type = 0");
+            // The indoor unit with its wired remote controller (RC type 21), the project's row, its power line
+            // and preferences, as the design program gives them.
+            MDB_Access dba = OpenSample(OneOutdoorOneIndoorV2 + ";UPDATE D_Indoor SET RC1_Type = 21, RC2_Type = 0"
+                + ";INSERT INTO D_Project (xIndex, PRJ_Name, ManageNo) VALUES (1, 'Tower', 'S-9');INSERT INTO D_Project_Power (UseFlg, Material_Kind, Series, Type_No, Model_No) VALUES (0, 2, 'V2', 21, '2011')"
+                + ";INSERT INTO Preference (Destination, District, Log_PrFix) VALUES (0, 0, 'NewVRF')");
             string instFolder = Utils.getProjectInstFolderPath();
             string project = Path.Combine(dir, "Saved.fgl");
             Func<string[]> saved = () => dba.SEL_InstTable_ByParam("D_Output_Address", "No", "").Rows.Cast<DataRow>().Select(r => r["Name"] + " " + r["Address"])
@@ -265,6 +268,12 @@ namespace InstConst.Tests
                 menu = StartMenu();
 
                 Assert.Equal(new[] { "OU-1 00-0-0-1", "IU-1 00-00-0", "group 1/1" }, saved());
+                DataRow row = Assert.Single(load.Read_ProjectXML(work).Rows.Cast<DataRow>());
+                Assert.Equal("Tower S-9", row["PRJ_Name"] + " " + row["ManageNo"]);
+                DataSet power = new DataSet();
+                power.ReadXml(Path.Combine(work, "Project_Power.XML"));
+                Assert.Equal("2011", Assert.Single(power.Tables[0].Rows.Cast<DataRow>())["Model_No"]);
+                Assert.Equal("NewVRF", load.Read_Preference_XML(work).Rows[0]["Log_PrFix"]);
             }
             finally
             {

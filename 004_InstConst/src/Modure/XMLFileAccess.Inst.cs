@@ -108,7 +108,7 @@ namespace Inst_Const.Modure
             SaveFileDialog fdlg = new SaveFileDialog();
             fdlg.Filter = gs_Filter;
             fdlg.Title = STC_GLB.mgo_Dba.Get_Language(41); // "프로젝트 파일로 저장";
-            fdlg.InitialDirectory = Utils._DataFolder;
+            fdlg.InitialDirectory = Utils._argFolder;
             fdlg.RestoreDirectory = true;
             fdlg.OverwritePrompt = true;
             fdlg.CheckPathExists = true;
@@ -199,9 +199,15 @@ namespace Inst_Const.Modure
                 Directory.CreateDirectory(ps_Fldrpath);
             System.Data.DataTable dt = new System.Data.DataTable("outTable");
 
-            // 1) Set Preference File.
+            // 1) Set Preference File: the project's row as the design program left it in its database
+            // (Utils._dtPrefernce is this program's own).
             string rtpFile = Path.Combine(ps_Fldrpath, gs_fs[0]);
-            Utils._dtPrefernce.WriteXml(rtpFile);
+            using (OleDbConnection lo_VRF = STC_GLB.mgo_Dba.VRF_MDB_Open("VRF_"))
+            {
+                dt = new System.Data.DataTable("Preference");
+                new OleDbDataAdapter(new OleDbCommand("SELECT * FROM Preference", lo_VRF)).Fill(dt);
+                dt.WriteXml(rtpFile);
+            }
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             // 2) Set Outdoor & Indoor File.
