@@ -18,9 +18,6 @@ namespace Inst_Const
         public static string _DW_OutDR_Model = "";
         public static string _DW_HC_Kind = "";
 
-        /// <summary>Folder the project files are opened from last.</summary>
-        public static string _DataFolder = "";
-
         /// <summary>Folder of the installation files, under the program folder.</summary>
         public static string _InstFldr = "Inst";
 
