@@ -60,6 +60,9 @@ namespace DesignSimulator
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
         #endregion
         /// <summary>
         /// This is the folder that loading and the project scan read from. It is set by a node
@@ -226,6 +229,7 @@ namespace DesignSimulator
                     {
                         i_img_Idx = shinfo.iIcon;
                     }
+                    if (shinfo.hIcon != IntPtr.Zero) DestroyIcon(shinfo.hIcon);
 
                     TreeNode childNode = new TreeNode(
                         d.Name,
@@ -285,6 +289,7 @@ namespace DesignSimulator
                         typeName = shInfo.szTypeName;
                         i_img_Idx = shInfo.iIcon; ;
                     }
+                    if (shInfo.hIcon != IntPtr.Zero) DestroyIcon(shInfo.hIcon);
 
                     lvItem.ImageIndex = i_img_Idx;
                     lvItem.SubItems.Add(typeName);
