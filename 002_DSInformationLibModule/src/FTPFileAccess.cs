@@ -204,6 +204,8 @@ namespace DS_Information.Lib.Module
                 bRet = false;
             }
 
+            if (bRet == false) Close();
+
             return bRet;
         } // End of Open
 

@@ -75,11 +75,14 @@ namespace DSInformationLibModule.Tests
             try
             {
                 Assert.False(access.Open());
+                Assert.False(access.Open());
             }
             finally
             {
                 Common._port = kept;
             }
+            Assert.True(access.Open());
+            Assert.True(access.GetFile(0, localDir));
         }
 
         [Fact]
