@@ -657,17 +657,29 @@ namespace Estimate_VRF
 
             foreach (DataRow dr in gdt_Rpt.Rows)
             {
-                ls_str = dr["Model_Name"].ToString() + cnsv_delmtr;
-                if (gd_width[0] > 0) ls_str = ls_str + dr["Type_Name"].ToString() + cnsv_delmtr;
-                if (gd_width[1] > 0) ls_str = ls_str + dr["Custun_Code"].ToString() + cnsv_delmtr;
-                if (gd_width[2] > 0) ls_str = ls_str + dr["Family_Name"].ToString() + cnsv_delmtr;
-                if (gd_width[3] > 0) ls_str = ls_str + dr["Remarks"].ToString() + cnsv_delmtr;
+                ls_str = Csv_Quote(dr["Model_Name"].ToString(), cnsv_delmtr) + cnsv_delmtr;
+                if (gd_width[0] > 0) ls_str = ls_str + Csv_Quote(dr["Type_Name"].ToString(), cnsv_delmtr) + cnsv_delmtr;
+                if (gd_width[1] > 0) ls_str = ls_str + Csv_Quote(dr["Custun_Code"].ToString(), cnsv_delmtr) + cnsv_delmtr;
+                if (gd_width[2] > 0) ls_str = ls_str + Csv_Quote(dr["Family_Name"].ToString(), cnsv_delmtr) + cnsv_delmtr;
+                if (gd_width[3] > 0) ls_str = ls_str + Csv_Quote(dr["Remarks"].ToString(), cnsv_delmtr) + cnsv_delmtr;
                 ls_str = ls_str + STC_GLB.Cnvrt_Double(dr["Unit_Price"].ToString()).ToString(ls_decFormat) + cnsv_delmtr;
                 ls_str = ls_str + dr["Quantity"].ToString() + cnsv_delmtr;
                 ls_str += STC_GLB.Cnvrt_Double(dr["Price"].ToString()).ToString(ls_decFormat);
                 sw.WriteLine(ls_str);
             }
             sw.Close();
+        }
+
+        /// <summary>
+        /// Encloses a csv value in quotes when it holds the delimiter, a quote or a line break.
+        /// </summary>
+        private string Csv_Quote(string ps_val, string ps_delmtr)
+        {
+            if ((ps_delmtr.Length > 0 && ps_val.Contains(ps_delmtr)) || ps_val.Contains("\"") || ps_val.Contains("\r") || ps_val.Contains("\n"))
+            {
+                return "\"" + ps_val.Replace("\"", "\"\"") + "\"";
+            }
+            return ps_val;
         }
 
         /// <summary>
