@@ -513,23 +513,23 @@ namespace Inst_Const.CustomTool {
             // Each list is trimmed only when it is long enough, and the current level and header
             // level both step back by one.
             if (this.g_SPInfo.Count > pi_dan) {
-                this.g_SPInfo.Remove(g_SPInfo[pi_dan]);
+                this.g_SPInfo.RemoveAt(pi_dan);
             }
 
             if (this.g_PipeDia.Count > pi_dan) {
-                this.g_PipeDia.Remove(g_PipeDia[pi_dan]);
+                this.g_PipeDia.RemoveAt(pi_dan);
             }
 
             if (this.g_DanList.Count > pi_dan) {
-                this.g_DanList.Remove(g_DanList[pi_dan]);
+                this.g_DanList.RemoveAt(pi_dan);
             }
 
             if (this.g_TtlModelCD.Count > pi_dan) {
-                this.g_TtlModelCD.Remove(g_TtlModelCD[pi_dan]);
+                this.g_TtlModelCD.RemoveAt(pi_dan);
             }
 
             if (this.g_PCLength.Count > pi_dan) {
-                this.g_PCLength.Remove(g_PCLength[pi_dan]);
+                this.g_PCLength.RemoveAt(pi_dan);
             }
 
             this.g_Dan--;
@@ -617,19 +617,19 @@ namespace Inst_Const.CustomTool {
         public void BackUpDeleteLastDanGr() {
             if (g_SPInfo.Count > g_Dan) {
                 g_SPInfo_Bup = g_SPInfo[g_Dan];
-                this.g_SPInfo.Remove(g_SPInfo[g_Dan]);
+                this.g_SPInfo.RemoveAt(g_Dan);
             }
 
             if (this.g_PipeDia.Count > g_Dan) {
                 for (int i = 0; i < 3; i++) {
                     g_PipeDia_Bup[i] = this.g_PipeDia[g_Dan][i];
                 }
-                this.g_PipeDia.Remove(g_PipeDia[g_Dan]);
+                this.g_PipeDia.RemoveAt(g_Dan);
             }
 
             if (this.g_DanList.Count > g_Dan) {
                 g_DanList_Bup = g_DanList[g_Dan];
-                this.g_DanList.Remove(g_DanList[g_Dan]);
+                this.g_DanList.RemoveAt(g_Dan);
             }
 
             if (this.g_TtlModelCD.Count > g_Dan) {
@@ -637,12 +637,12 @@ namespace Inst_Const.CustomTool {
                 g_TtlModelCD_Bup.Hol_piping = this.g_TtlModelCD[g_Dan].Hol_piping;
                 g_TtlModelCD_Bup.Ver = this.g_TtlModelCD[g_Dan].Ver;
                 g_TtlModelCD_Bup.Ver_piping = this.g_TtlModelCD[g_Dan].Ver_piping;
-                this.g_TtlModelCD.Remove(g_TtlModelCD[g_Dan]);
+                this.g_TtlModelCD.RemoveAt(g_Dan);
             }
 
             if (this.g_PCLength.Count > g_Dan) {
                 g_PCLength_Bup = g_PCLength[g_Dan];
-                this.g_PCLength.Remove(g_PCLength[g_Dan]);
+                this.g_PCLength.RemoveAt(g_Dan);
             }
 
             this.g_Dan--;
@@ -1241,7 +1241,7 @@ namespace Inst_Const.CustomTool {
                             ppDiaArr[hvt].Dia_Discharge = dt.Rows[0]["PPDia_Dsc_ft"].ToString();
 
                             if (flag_exp) {
-                                ppDiaArr[hvt].Dia_Liquid = dt.Rows[0]["Exp_PPDia_Dsc_ft"].ToString();
+                                ppDiaArr[hvt].Dia_Liquid = dt.Rows[0]["Exp_PPDia_Liquid_ft"].ToString();
                                 ppDiaArr[hvt].Dia_Gas = dt.Rows[0]["Exp_PPDia_Gas_ft"].ToString();
                                 ppDiaArr[hvt].Dia_Discharge = dt.Rows[0]["Exp_PPDia_Dsc_ft"].ToString();
                             }
