@@ -216,9 +216,9 @@ namespace Inst_Const.CustomTool
                 string filName =this.DA.Get_Controller_PictFile(g_INDR_Model);
                 g_Indrimg = __cmmnMdl.get_ControllerPictureImage(filName);
             }
-            // Runs after the type check, so when FutureFlag is 0 and a future-unit image exists,
+            // Runs after the type check, so when FutureFlag is 1 and a future-unit image exists,
             // that image overrides both the indoor and the controller picture.
-            if (gi_FutureFlag == 0)
+            if (gi_FutureFlag == 1)
             {
                 Image[] indrImg = __cmmnMdl.Get_FutureUnit_Image(gi_FutureFlag);
                 if (indrImg[0] != null) { g_Indrimg = indrImg[0]; }
