@@ -781,9 +781,9 @@ namespace Inst_Const.CustomTool
             // Each row's status is computed for the position it now holds. The neighbour takes
             // node_index, and the selected row takes swap_index. The "up to this index" unit
             // counts depend on that position.
-            node_status = getNodeStatus(vrf_index, sa_segment, sa_divide, node_index, outdr_index, node_kind, out msgID);
+            node_status = getNodeStatus(vrf_index, sa_segment, sa_divide, node_index, swap_outdr_index, swap_node_kind, out msgID);
             drSaNode[0]["Node_Status"] = node_status;
-            node_status = getNodeStatus(vrf_index, sa_segment, sa_divide, swap_index, swap_outdr_index, swap_node_kind, out msgID);
+            node_status = getNodeStatus(vrf_index, sa_segment, sa_divide, swap_index, outdr_index, node_kind, out msgID);
             drsSaInfo[0]["Node_Status"] = node_status;
 
             // Reselect the moved item at its new index.
