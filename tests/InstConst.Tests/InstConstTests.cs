@@ -14,7 +14,7 @@ using Xunit;
 
 namespace InstConst.Tests
 {
-    public class InstConstTests : IDisposable
+    public partial class InstConstTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "instconst-" + Guid.NewGuid().ToString("N"))).FullName;
 

@@ -1619,9 +1619,14 @@ namespace Inst_Const.CustomTool
             {
                 int iSegment = int.Parse(drSaSegment["SA_Segment"].ToString());
                 int iDivide = int.Parse(drSaSegment["SA_Divide"].ToString());
-                // Recomputes each segment's SA_Status from the Node_Status values already stored.
-                // It does not rerun the node checks.
+                // Reruns the node checks, then recomputes each segment's SA_Status from the
+                // Node_Status values.
+                SignalAmpMsgID nodeMsgID = updateNodeStatus(vrf_index, iSegment, iDivide);
                 updateSegmentStatus(vrf_index, iSegment, iDivide);
+                if (msgID < nodeMsgID)
+                    msgID = nodeMsgID;
+                if (iDivide == 0 || segmentMsgID[iSegment - 1] < nodeMsgID)
+                    segmentMsgID[iSegment - 1] = nodeMsgID;
             }
 
             return msgID;
@@ -2036,9 +2041,10 @@ namespace Inst_Const.CustomTool
                 Utils._dtbl_D_SA_Node = dTbl_D_SA_Node.Copy();
                 return;
             }
-            // SA_Seqno restarts at 1 for the rebuilt segment. Node_Index also restarts at 1 inside
-            // insert_D_SA_Node.
-            int iSA_Seqno = 1;
+            // SA_Seqno continues after the highest value left in the VRF. Node_Index restarts at 1
+            // inside insert_D_SA_Node.
+            DataRow[] drSeqnos = dTbl_D_SA_Node.Select(string.Format("VRF_Index={0}", iVRF_Index), "SA_Seqno DESC");
+            int iSA_Seqno = drSeqnos.Length > 0 ? Convert.ToInt32(drSeqnos[0]["SA_Seqno"]) + 1 : 1;
             insert_D_SA_Node(dTbl_D_SA_Node, iVRF_Index, iSA_Seqno, Convert.ToInt32(seg[0]), Convert.ToInt32(seg[1]), treeViewSegment, dView_D_ConnectRBInfo, dView_D_Indoor);
 
             dTbl_D_SA_Node.AcceptChanges();
