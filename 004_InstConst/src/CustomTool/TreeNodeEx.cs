@@ -16,8 +16,8 @@ namespace Inst_Const.CustomTool
     {
 
         /// <summary>
-        /// The enumerator is taken from Nodes when the node is created, before any child nodes
-        /// exist.
+        /// An initial enumerator is taken from Nodes when the node is created; the first MoveNext
+        /// takes a fresh one over the child nodes that exist at that time.
         /// </summary>
         public TreeNodeEx()
         {
@@ -67,11 +67,17 @@ namespace Inst_Const.CustomTool
         /// node's own entry and do not change as the enumerator moves.
         /// </summary>
         private IEnumerator enumerator;
+        private bool enumerationStarted;
         /// <summary>
         /// MoveNext
         /// </summary>
         public bool MoveNext()
         {
+            if (!enumerationStarted)
+            {
+                enumerator = Nodes.GetEnumerator();
+                enumerationStarted = true;
+            }
             return enumerator.MoveNext();
         }
 
@@ -110,6 +116,7 @@ namespace Inst_Const.CustomTool
         /// </summary>
         public void Reset()
         {
+            enumerationStarted = false;
             enumerator.Reset();
         }
 
