@@ -533,7 +533,7 @@ namespace Inst_Const.Forms
                                             // Count == 0 short-circuits, so the row index is read
                                             // only when rows exist. A row whose VRF_Index is 0
                                             // counts as unassigned.
-                                            if (dView3.Count == 0 || Convert.ToInt32(dView3[i2]["VRF_Index"].ToString()) == 0)
+                                            if (dView3.Count == 0 || Convert.ToInt32(dView3[0]["VRF_Index"].ToString()) == 0)
                                             {
                                                 //20200612 SGFext/SiGMA-Fextから展開された伝送コンバータ未登録を未登録一覧に表示
                                                 SeriesOtdrPart wSeriesOtdrPart = new SeriesOtdrPart(strSeries, iOutdrIndex);
@@ -640,8 +640,8 @@ namespace Inst_Const.Forms
                     St3 = (St1 == Utils._Series) ? iIndoorSum.ToString() : "-";
                 }
                 // The row is added before the option check, because the grey colouring below
-                // indexes the grid by iRowCount.
-                dgv.Rows.Add(new object[] { St0, St1, St2, St2A, St3 });
+                // indexes the grid by the added row's index.
+                int iAddedRow = dgv.Rows.Add(new object[] { St0, St1, St2, St2A, St3 });
                 //OPTNにJAPATAN同梱登録機器が含まれる場合は一覧の色をｸﾞﾚｰで表示する
                 bool bCheckOpt = false;
                 dViewOutdoorOpt.RowFilter = string.Format("Series = {0} AND Outdr_Index = {1}"
@@ -680,7 +680,7 @@ namespace Inst_Const.Forms
                     for (int j = 0; j < dgv.ColumnCount; j++)
                     {
                         // Every cell in the row is greyed. Selection remains possible.
-                        dgv[j, iRowCount].Style.ForeColor = Color.LightGray;
+                        dgv[j, iAddedRow].Style.ForeColor = Color.LightGray;
                     }
                 }
                 iRowCount++;
