@@ -740,6 +740,12 @@ namespace Inst_Const.Forms
                 if (pDictCtrl.ContainsKey(controllerName))
                 {
                     tnSys = this.pDictCtrl[controllerName];
+                    // A group saved without units comes first with VRF_Index 0; the instance is
+                    // bound to the system of its first row that has one.
+                    if (Convert.ToInt32(tnSys.Tag) == 0)
+                    {
+                        tnSys.Tag = Convert.ToInt32(dView_DVRF[i]["VRF_Index"]);
+                    }
                 }
                 else
                 {
@@ -815,6 +821,8 @@ namespace Inst_Const.Forms
                             nLevel2Index = Convert.ToInt32(dView_DVRF[i]["Level2Index"]);
                             sLevel2Name = getNodeName(dView_DVRF, i, 2);
                             nLevel2Image = 13;
+                            nLevel3Index = 0;
+                            sLevel3Name = "";
                         }
                         else
                         {
@@ -1877,6 +1885,10 @@ namespace Inst_Const.Forms
                 // Control if Tree is the same and 
                 if (myTreeview == dragNode.TreeView)
                 {
+                    if (targetNode == null || (targetNode != dragNode.Parent && targetNode.Parent == null))
+                    {
+                        break;
+                    }
                     int indexForTargetNode = targetNode.Index;
                     TreeNode newNode = (TreeNode)dragNode.Clone();
                     // A node dropped on its parent goes to the top of the parent's list; otherwise
@@ -2546,7 +2558,7 @@ namespace Inst_Const.Forms
         private void refreshDataGridViewEx1()
         {
             int nVRF_Index = 0;
-            if (piPatternNo != 1)
+            if (piPatternNo != 1 && this.comboBox1.SelectedItem != null)
             {
                 string sSelItem = this.comboBox1.SelectedItem.ToString();
                 nVRF_Index = this.pDictVRF[sSelItem];
@@ -3749,7 +3761,7 @@ namespace Inst_Const.Forms
                     newRow["CtrlX_Sub"] = tnRCGroup.Tag;
                     newRow["Comment"] = getComment(tnTop.Text);
                     newRow["Accessory"] = getAccessory(iCtrlX);
-                    newRow["VRF_No"] = tnTop.Tag = 0;
+                    newRow["VRF_No"] = 0;
                     newRow["VRF_Name"] = getVRF_Name(Convert.ToInt32(newRow["VRF_No"]));
                     newRow["Series"] = Utils._Series;
                     newRow["OutdoorIndex"] = 0;
