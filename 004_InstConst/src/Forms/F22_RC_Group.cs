@@ -117,7 +117,9 @@ namespace Inst_Const.Forms
             gCF_Wiring.evviren_ListView = evviren_ListView1;
             gCF_Wiring.pictureBox1 = pictureBox1;
 
+            button1.Click -= (button_Click);
             button1.Click += (button_Click);
+            button2.Click -= (button_Click);
             button2.Click += (button_Click);
         }
         #endregion
@@ -228,6 +230,7 @@ namespace Inst_Const.Forms
                 button2.Enabled = false;
                 Enabled = true;
                 OptionButtn_Enable();
+                _ModifyFlg = false;
                 return;
             }
             tsBtn.Enabled = true;
