@@ -131,9 +131,8 @@ namespace Inst_Const.Forms
 
                 setSignalAmpListRowSelect(e.RowIndex);
 
-                // Indexes the SA info table by the grid row, so the grid rows must stay in the
-                // same order as Utils._dtbl_D_SA_Info.
-                DataRow dr = (Utils._dtbl_D_SA_Info.Rows[e.RowIndex]);
+                // The selected VRF's amplifier row of the hovered segment: its divide 0 comes first.
+                DataRow dr = SignalAmpUtilsEx.GetSaInfoSegment(g_selectedVRFIndex, g_selectedSegment)[0];
                 // Brand 0 shows CtrName_F and brand 1 shows CtrName_G. Any other value falls back
                 // to CtrName_X.
                 int iBrand = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
