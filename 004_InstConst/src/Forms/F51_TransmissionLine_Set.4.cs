@@ -152,12 +152,12 @@ namespace Inst_Const.Forms
                         insertIndex = dropNode == null ? -1 : dropNode.Index;
                         if (insertIndex < 0)
                         {
-                            // e.X is a screen coordinate, not a client one. A drop at or right of
+                            // 630 is an x in the form's client coordinates. A drop at or right of
                             // 630 on empty space in a view other than multiSelectTreeview1 joins
                             // the last top-level node when that node has Outdr_Type > 0. The
                             // dropped node then takes Outdr_Index and CnectOrder from that node's
                             // last child.
-                            if (e.X >= 630 && senderView != multiSelectTreeview1)
+                            if (PointToClient(new Point(e.X, e.Y)).X >= 630 && senderView != multiSelectTreeview1)
                             {
                                 bool predAdd = false;
                                 int predNodeCount = senderView.Nodes.Count;
@@ -193,7 +193,7 @@ namespace Inst_Const.Forms
                             // A drop left of 630 is inserted as a top-level node right after the
                             // top-level node under the cursor, or after that node's parent when a
                             // child was hit.
-                            if (e.X < 630 || drvNode["Node_Kind"].ToString() == "Network" )
+                            if (PointToClient(new Point(e.X, e.Y)).X < 630 || drvNode["Node_Kind"].ToString() == "Network" )
                             {
                                 TreeNode m_dropNode = dropNode.Level == 0 ? dropNode : dropNode.Parent;
                                 drvNode["CnectOrder"] = 0;
