@@ -446,9 +446,9 @@ namespace Inst_Const
             {
                 SubMessageOut(1, "Get_D_UserOption: " + Ex.Message.ToString());
             }
-            // This runs outside the try. If the query failed, liDTbl is null, and this line throws
-            // a NullReferenceException to the caller instead of returning null.
-            liDTbl.TableName = "D_UserOption";
+            // This runs outside the try. If the query failed, liDTbl is null and null is returned
+            // to the caller.
+            if (liDTbl != null) liDTbl.TableName = "D_UserOption";
             return liDTbl;
         }
 
@@ -473,8 +473,8 @@ namespace Inst_Const
             {
                 SubMessageOut(1, "Get_D_UserOption: " + Ex.Message.ToString());
             }
-            // Outside the try, as above, so a failed query throws here rather than returning null.
-            liDTbl.TableName = "D_UserOption";
+            // Outside the try, as above, so a failed query returns null.
+            if (liDTbl != null) liDTbl.TableName = "D_UserOption";
             return liDTbl;
         }
 
@@ -524,8 +524,8 @@ namespace Inst_Const
             {
                 SubMessageOut(1, "Get_Summary_T_IndoorInfo: " + Ex.Message.ToString());
             }
-            // Outside the try, so a failed query throws NullReferenceException here.
-            loDTbl.TableName = "Get_Summary_T_IndoorInfo";
+            // Outside the try, so a failed query returns null.
+            if (loDTbl != null) loDTbl.TableName = "Get_Summary_T_IndoorInfo";
             return loDTbl;
         }
 
@@ -548,8 +548,8 @@ namespace Inst_Const
             {
                 SubMessageOut(1, "Get_T_IndoorInfo: " + Ex.Message.ToString());
             }
-            // Outside the try, so a failed query throws NullReferenceException here.
-            loDTbl.TableName = "Get_T_IndoorInfo";
+            // Outside the try, so a failed query returns null.
+            if (loDTbl != null) loDTbl.TableName = "Get_T_IndoorInfo";
             return loDTbl;
         }
 
