@@ -634,7 +634,7 @@ namespace Inst_Const
             string Query;
             UnitConversion uc = new UnitConversion();
             int dd = uc.stddecimalDegit(enm_Preference.enm_Capacity);       // 標準単位の最大小数字桁数
-            string val1 = uc.formatstdDegitDouble(enm_Preference.enm_Capacity, ps_capa).ToString();
+            string val1 = Utils.ConvertDecimalSeparator(uc.formatstdDegitDouble(enm_Preference.enm_Capacity, ps_capa));
 
             try
             {
