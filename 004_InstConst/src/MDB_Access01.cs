@@ -585,7 +585,7 @@ namespace Inst_Const
 
                 // When the temperature matches a table entry exactly, both bounds are the same
                 // row.
-                pd_dRato = STC_GLB.LineApproximation(dLimt[0], dLimt[1], dRato[0], dRato[1], pd_dRato);
+                pd_dRato = STC_GLB.LineApproximation(dLimt[0], dLimt[1], dRato[0], dRato[1], pd_INDR_Dbt);
             }
             catch (Exception Ex)
             {

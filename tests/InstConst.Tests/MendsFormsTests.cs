@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Inst_Const;
 using Inst_Const.CustomTool;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace InstConst.Tests
@@ -56,6 +57,20 @@ namespace InstConst.Tests
 
             int[] seqnos = Utils._dtbl_D_SA_Node.Select("VRF_Index = 1").Select(r => Convert.ToInt32(r["SA_Seqno"])).ToArray();
             Assert.Equal(3, seqnos.Distinct().Count());
+        }
+
+        [Fact]
+        public void TheSensibleHeatRatioIsInterpolatedAtTheAskedTemperature()
+        {
+            MDB_Access dba = OpenSample();
+            using (SqliteConnection cn = new SqliteConnection("Data Source=" + ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access))
+            using (SqliteCommand cmd = new SqliteCommand("INSERT INTO M_SML_INDR_SC (INDR_Model, INDR_Dbt, SHC_Ratio) VALUES (2011, 20, 0.7), (2011, 30, 0.9)", cn))
+            {
+                cn.Open();
+                cmd.ExecuteNonQuery();
+            }
+
+            Assert.Equal(0.75, dba.Get_SML_INDR_SHC_Ratio(2011, 22.5), 6);
         }
     }
 }
