@@ -267,7 +267,7 @@ namespace Inst_Const.Modure
                         if (ret == 0)
                         {
                             uc.IncreasePGB();
-                            ret = objFTP.Compare_MD5File(1);
+                            ret = objFTP.Compare_MD5File(2);
                             if (ret == 0)
                             {
                                 uc.IncreasePGB();
