@@ -229,9 +229,9 @@ namespace Inst_Const.Modure
                         ix++;
                     }
                 }
-                // The last group is always appended, whether or not the loop already closed it. So
-                // the list can end with a group whose slots are all unfilled.
-                if (_IndrArry != null)
+                // The last group is appended only when it holds units that the loop did not
+                // already close into a group.
+                if (iy > 0)
                 {
                     pl_IndrInfo.Add(_IndrArry);
                 }
