@@ -442,6 +442,7 @@ namespace Inst_Const.Modure {
                             dr["FutureFlag"] = dv_Ds4Indoors[n]["FutureFlag"];
                             pdt_AssignedRb4.Rows.Add(dr);
                             k = n;
+                            l = k + 1;
                             if (pi_Nos[i] <= 0) {
                                 l = k + 1;
                                 break;
@@ -601,7 +602,7 @@ namespace Inst_Const.Modure {
                             break;
                         }
                         // A free unit that does not fit here is looked at by the next free unit;
-                        // B_OK may be cleared on the way.
+                        // B_OK may be cleared on the way and is set again before the final check.
                         B_OK = false;
                     }
                 }
@@ -647,6 +648,7 @@ namespace Inst_Const.Modure {
             }
             // For a single port, success only needs one placement; the leftovers are for the
             // caller to assign. For more ports, every unit must be assigned.
+            B_OK = true;
             if (pi_PortNos  == 1){
                 if( k == -1) {
                     B_OK = false;
