@@ -357,7 +357,7 @@ namespace Inst_Const.Modure
                     else if (dvHdrConnect.Count < dvIndr.Count)
                     {
                         // 接続行数より室内機数が大きい場合の調整処理
-                        for (int i = dvCnct.Count; i < dvIndr.Count; i++)
+                        for (int i = dvHdrConnect.Count; i < dvIndr.Count; i++)
                         {
                             //行追加
                             DataRow newRow = Utils._dstOutdoor.Tables[1].NewRow();

@@ -1,0 +1,37 @@
+using System;
+using System.Data;
+using System.Linq;
+using Inst_Const;
+using Inst_Const.Forms;
+using Inst_Const.Modure;
+using Xunit;
+
+namespace InstConst.Tests
+{
+    public partial class InstConstTests
+    {
+        /// <summary>One outdoor unit with three indoor units, two of them on branch piping of two stages.</summary>
+        private const string OneOutdoorThreeIndoorsTwoConnectionsV2 = "INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU-1', 0, 2501, 11, 0);"
+            + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model) VALUES (1, 'V2', 21, 1, 1, 'IU-1', 2011), (1, 'V2', 21, 2, 2, 'IU-2', 2011), (1, 'V2', 21, 3, 3, 'IU-3', 2011);"
+            + "INSERT INTO D_ConnectInfo (Series, Outdr_Index, CnectOrder, Dan, DanInfo, HdrInfo, SPInfo, Sum_INDR_ModelCD_Hor, Sum_INDR_ModelCD_Ver) VALUES"
+            + " ('V2', 1, 1, 0, 1, 0, 1, 0, 0), ('V2', 1, 1, 1, 1, 0, 0, 0, 0), ('V2', 1, 2, 0, 1, 0, 1, 0, 0), ('V2', 1, 2, 1, 1, 0, 0, 0, 0)";
+
+        [Fact]
+        public void AnIndoorUnitWithoutConnectionRowGetsOneWhenTheProjectIsRead()
+        {
+            // The project read as the menu starts: IU-3 is added to the two connections of two stages.
+            OpenSample(OneOutdoorThreeIndoorsTwoConnectionsV2);
+            Menu_Form menu = StartMenu();
+            try
+            {
+                Assert.Equal(new[] { 1, 2, 3 }, Utils._dstOutdoor.Tables[1].Select("Outdr_Index = 1 AND Dan = 0", "CnectOrder")
+                    .Select(r => Convert.ToInt32(r["CnectOrder"])).ToArray());
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+    }
+}
