@@ -3353,7 +3353,7 @@ namespace Inst_Const.Modure
                                       count1.ToString() + "-" + drRows.Length.ToString();
 
                             drNew["Series"] = dvwOutIn[i]["Series"].ToString();
-                            drNew["SortKey"] = (checkVRF_Index * 10000000 + Convert.ToInt32(dvwOutIn[i]["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString();
+                            drNew["SortKey"] = (checkVRF_Index * 10000000 + Convert.ToInt32(dvwOutIn[i]["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString("D10");
                             drNew["AdrsKey"] = adrs1A;
                             drNew["ExceptFlag"] = checkSA_Count;
                             drNew["HiddenFlag"] = 0;
@@ -3395,7 +3395,7 @@ namespace Inst_Const.Modure
                                           count1.ToString() + "-" + drRows.Length.ToString();
 
                                 drNew["Series"] = dvwOutIn[i]["Series"].ToString();
-                                drNew["SortKey"] = (checkVRF_Index * 10000000 + Convert.ToInt32(dvwOutIn[i]["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString();
+                                drNew["SortKey"] = (checkVRF_Index * 10000000 + Convert.ToInt32(dvwOutIn[i]["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString("D10");
                                 drNew["AdrsKey"] = adrs1B;
                                 drNew["ExceptFlag"] = checkSA_Count;
                                 drNew["HiddenFlag"] = 0;
@@ -3462,7 +3462,7 @@ namespace Inst_Const.Modure
                                   dvwOutIn[i]["NetConv_Index"].ToString() + "-" + dvwOutIn[i]["CnectOrder"].ToString() + "-" + rcGrNo.ToString();
 
                         drNew["Series"] = dvwOutIn[i]["Series"].ToString();
-                        drNew["SortKey"] = (checkVRF_Index * 10000000 + Convert.ToInt32(dvwOutIn[i]["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString();
+                        drNew["SortKey"] = (checkVRF_Index * 10000000 + Convert.ToInt32(dvwOutIn[i]["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString("D10");
                         drNew["AdrsKey"] = adrs2;
                         drNew["ExceptFlag"] = checkSA_Count;
                         drNew["HiddenFlag"] = 0;
@@ -3797,7 +3797,7 @@ namespace Inst_Const.Modure
             drNew["Comment"] = "";
 
             drNew["Series"] = dView_ConnectRBInfoRow["Series"].ToString();
-            drNew["SortKey"] = (iVRF_Index * 10000000 + Convert.ToInt32(dView_VRF_NodeRow["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString();
+            drNew["SortKey"] = (iVRF_Index * 10000000 + Convert.ToInt32(dView_VRF_NodeRow["Node_Index"]) * 10000 + (pDataTableAddress.Rows.Count)).ToString("D10");
             drNew["AdrsKey"] = sAddressKeyAdd;
             drNew["ExceptFlag"] = 0;
             drNew["HiddenFlag"] = 0;
@@ -3907,7 +3907,7 @@ namespace Inst_Const.Modure
                             drNew["RoomIndex"] = Int32.MaxValue;
                             drNew["Comment"] = dv[i]["Comment"].ToString();
                             drNew["Series"] = dv[i]["Series"].ToString();
-                            drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString();
+                            drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString("D10");
                             drNew["AdrsKey"] = adrs5;
                             // Controllers of pattern 2 are numbered. Other non-group patterns are
                             // listed with ExceptFlag 1 and get "-".
@@ -3937,7 +3937,7 @@ namespace Inst_Const.Modure
                                 drNew["RoomIndex"] = Int32.MaxValue;
                                 drNew["Comment"] = dv[i]["Comment"].ToString();
                                 drNew["Series"] = dv[i]["Series"].ToString();
-                                drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString();
+                                drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString("D10");
                                 drNew["AdrsKey"] = adrs5A;
                                 drNew["ExceptFlag"] = 0;
                                 drNew["HiddenFlag"] = 0;
@@ -3960,7 +3960,7 @@ namespace Inst_Const.Modure
                             drNew["RoomIndex"] = Int32.MaxValue;
                             drNew["Comment"] = dv[i]["Comment"].ToString();
                             drNew["Series"] = dv[i]["Series"].ToString();
-                            drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString();
+                            drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString("D10");
                             drNew["AdrsKey"] = adrs5;
                             drNew["ExceptFlag"] = 0;
                             drNew["HiddenFlag"] = 0;
@@ -4025,7 +4025,7 @@ namespace Inst_Const.Modure
                     drNew["RoomIndex"] = Int32.MaxValue;
                     drNew["Comment"] = "";
                     drNew["Series"] = dView_VRF_System[i]["Series"].ToString();
-                    drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString();
+                    drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString("D10");
                     drNew["AdrsKey"] = adrs5;
                     drNew["ExceptFlag"] = 0;
                     drNew["HiddenFlag"] = 0;
@@ -4090,7 +4090,7 @@ namespace Inst_Const.Modure
                                 drNew["RoomIndex"] = Int32.MaxValue;
                                 drNew["Comment"] = "";
                                 drNew["Series"] = dView_SignalAmp[i]["Series"].ToString();
-                                drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString();
+                                drNew["SortKey"] = (checkVRF_Index * 10000000 + 9900000 + pDataTableAddress.Rows.Count).ToString("D10");
                                 drNew["AdrsKey"] = adrs6;
                                 drNew["ExceptFlag"] = 0;
                                 drNew["HiddenFlag"] = 0;
