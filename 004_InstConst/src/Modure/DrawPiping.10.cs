@@ -1058,7 +1058,7 @@ namespace Inst_Const.Modure
             int iMaster = -1;
             // The loop first looks for a joined master in the selection and releases it, which
             // works as a toggle; iMaster stays -1 when no master comes before a multi pipe, and
-            // that index would fail.
+            // that pipe is then skipped.
             for (int i = g_AplFstRbUnit.index; i < g_AplFstRbUnit.index + clicked_liking; i++)
             {
                 if (g_RbUnit[i].RBinfo >= 0)
@@ -1073,7 +1073,7 @@ namespace Inst_Const.Modure
 
                 if (g_RbUnit[i].RBinfo == 2)
                 {
-                    if (g_RbUnit[iMaster].RB_Mconnect > 0)
+                    if (iMaster >= 0 && g_RbUnit[iMaster].RB_Mconnect > 0)
                     {
                         Release_RbMulti_Connection(i);
                         bl_flag = true;
