@@ -967,7 +967,13 @@ namespace Inst_Const.Modure
             }
 
             //室外機バックアップ
-            gdt_OutdrHist.Add(gdtRow_Outdoor);
+            DataRow wdr_Outdr_Cpy = null;
+            if (gdtRow_Outdoor != null)
+            {
+                wdr_Outdr_Cpy = gdtRow_Outdoor.Table.NewRow();
+                wdr_Outdr_Cpy.ItemArray = gdtRow_Outdoor.ItemArray;
+            }
+            gdt_OutdrHist.Add(wdr_Outdr_Cpy);
 
             // The pointer always moves to the newest entry.
             g_HistPointer = g_IndrHist.Count - 1;
