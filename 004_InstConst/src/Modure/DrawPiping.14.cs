@@ -502,9 +502,9 @@ namespace Inst_Const.Modure
                     int nm = pi_fstRbUnit.index;
                     int fm = pi_fstRbUnit.CurrentDan;
 
-                    // The upper bound stops at nm + pi_Nos - 2, so the last unit of the run is not
+                    // The upper bound stops at nm + pi_Nos - 1, so every unit of the run is
                     // compared.
-                    for (int i = nm + 1; i < nm + pi_Nos - 1; i++)
+                    for (int i = nm + 1; i < nm + pi_Nos; i++)
                     {
                         if (g_RbUnit[i].CurrentDan != fm)
                         {
