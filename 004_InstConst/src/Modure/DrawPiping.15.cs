@@ -82,9 +82,9 @@ namespace Inst_Const.Modure
 			{
 				g_IndrUnit[i].InsertDanGrNo(currentDan, pi_idx + 1);
 				g_IndrUnit[i].CurrentDan++;
-				// A header level above the inserted one moves down with it; a header at or below
+				// A header level at or above the inserted one moves down with it; a header below
 				// it keeps its number.
-				if (g_IndrUnit[i].HeaderDan > currentDan)
+				if (g_IndrUnit[i].HeaderDan >= currentDan)
 				{
 					g_IndrUnit[i].HeaderDan++;
 				}
@@ -858,7 +858,7 @@ namespace Inst_Const.Modure
 			{
 				if (g_RbUnit[pi_idx].RBinfo == 2 && g_RbUnit[pi_idx].RB_Mconnect == pi_idx + 1)
 				{
-					g_RbUnit[pi_slaveIdx].RB_Mconnect = pi_idx + 1;
+					g_RbUnit[pi_slaveIdx].RB_Mconnect = pi_slaveIdx + 1;
 				}
 				bool flag = false;
 				for (int i = pi_idx; i < pi_idx + pi_Nos; i++)
