@@ -757,7 +757,7 @@ namespace Inst_Const.Modure
                         {
                             n_Fizn = Get_FMBranchNbr(2, i);
                             y = gi_BiasY + gi_PHeight * n_Fizn;
-                            y1 = gi_BiasY + gi_PHeight * (i - 1);
+                            y1 = gi_BiasY + gi_PHeight * (n_Fizn - 1);
 
                             bool ifDraw = true;
                             if ((g_IndrUnit[i].HdrInfo != 0) && (j == g_IndrUnit[i].DanGrNo.Count - 1))
