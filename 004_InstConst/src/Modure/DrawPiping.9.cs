@@ -966,10 +966,9 @@ namespace Inst_Const.Modure
                         for (int li_aa = g_AplFstIndrUnit.index, loopTo1 = g_AplLastIndrUnit.index - 1; li_aa <= loopTo1; li_aa++)
                         {
                             g_IndrUnit[li_aa].CurrentDan = g_AplFstIndrUnit.CurrentDan;
-                            // The same DanGrNo list instance is assigned to every unit in the
-                            // range, so later edits through one of these units show up in all of
-                            // them.
-                            g_IndrUnit[li_aa].DanGrNo = g_AplFstIndrUnit.DanGrNo;
+                            // Each unit in the range gets its own copy of the first unit's DanGrNo
+                            // list, so later edits through one unit stay with that unit.
+                            g_IndrUnit[li_aa].DanGrNo = new List<int>(g_AplFstIndrUnit.DanGrNo);
                         }
 
                         if (LastGrLast.index != g_AplLastIndrUnit.index)
@@ -1056,9 +1055,9 @@ namespace Inst_Const.Modure
                         for (int li_aa = g_AplFstIndrUnit.index, loopTo1 = g_AplLastIndrUnit.index; li_aa <= loopTo1; li_aa++)
                         {
                             g_IndrUnit[li_aa].CurrentDan = MatchIndr.CurrentDan;
-                            // One shared list is given to all the units in the range, as in the
+                            // Each unit in the range gets its own copy of the list, as in the
                             // other-group branch above.
-                            g_IndrUnit[li_aa].DanGrNo = ls_DanGrNo;
+                            g_IndrUnit[li_aa].DanGrNo = new List<int>(ls_DanGrNo);
                         }
                         //現行段レベルより大きいレべルの集合補正
                         Treat_EachDan_Daburi_Combine(MatchIndr.CurrentDan, g_AplFstIndrUnit);
