@@ -17,8 +17,8 @@ namespace Inst_Const.Modure
         /// </summary>
         public void draw_Outdoor()
         {
-            // Holds one picture file name per combined sub-unit, so at most three sub-units fit; a
-            // fourth row from the combination query would overflow this array in the loop below.
+            // Holds one picture file name per combined sub-unit; it is resized below to the number
+            // of rows from the combination query.
             string[] artWkImg = { "", "", "" };
             Image imgArt;
             string outIndex = Utils._dtRowOutdoor["Outdr_Index"].ToString();
@@ -35,6 +35,7 @@ namespace Inst_Const.Modure
             // index, model and type are updated.
             DataTable dtbl_comb = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(outModel);
             int combiCnt = dtbl_comb.Rows.Count;
+            artWkImg = new string[combiCnt];
 
             if (combiCnt == 0)
                 return;
