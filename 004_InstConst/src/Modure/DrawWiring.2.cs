@@ -304,7 +304,7 @@ namespace Inst_Const.Modure
                 }
             }
 
-            if(Pt_Lk == gi_LeakPWNos)
+            if(Pt_Lk == gi_LeakPWNos && Utils.RoundNumber(dMCA, idec) <= gd_MaxMCA)
             {
                 ret = i_bk;
                 ps_MCA = dMCA.ToString("0.00");
