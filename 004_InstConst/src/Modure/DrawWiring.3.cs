@@ -510,7 +510,7 @@ namespace Inst_Const.Modure
                         // box.
                         li_StringX = g_BranchBox[li_Loop].Width;
 
-                        fstrSize = _g.MeasureString(str[li_Loop], g_fntX);
+                        fstrSize = _g.MeasureString(str[0], g_fntX);
                         li_StringX = li_StringX - ((int)fstrSize.Width) - 25;
 
                         for (int lio_Loop = 0; lio_Loop < pi_BranchType[li_Loop]; lio_Loop++)
@@ -539,9 +539,10 @@ namespace Inst_Const.Modure
 
                             Size fSize = g_IndrUnit[li_Cnt].IndrImgSize;
                             Img = CM.get_IndoorPictureImage(g_IndrUnit[li_Cnt].INDR_Model);
-                            // No null check is made on this image, unlike in the other indoor
+                            // The image is drawn only when it was found, as in the other indoor
                             // drawing methods.
-                            _g.DrawImage(Img, llg_PosX_Indr + 1, llg_PosY_Indr + 2, fSize.Width, fSize.Height);	// Draw IndoorUnit Image
+                            if (Img != null)
+                                _g.DrawImage(Img, llg_PosX_Indr + 1, llg_PosY_Indr + 2, fSize.Width, fSize.Height);	// Draw IndoorUnit Image
 
                             if (g_IndrUnit[li_Cnt].Text.Length > 0)
                             {
@@ -591,7 +592,7 @@ namespace Inst_Const.Modure
                                     }
                                     else
                                     {
-                                        llg_PosY_RC = llg_PosY_Indr + g_RCUnit[0, li_Loop].Height + 1;
+                                        llg_PosY_RC = llg_PosY_Indr + g_RCUnit[0, li_Cnt].Height + 1;
                                     }
 
                                     _g.DrawRectangle(Bluepen[0], llg_PosX_RC, llg_PosY_RC, g_RCUnit[0, li_Cnt].Width, g_RCUnit[li_Loop2, li_Cnt].Height);
