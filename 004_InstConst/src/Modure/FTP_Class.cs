@@ -158,6 +158,10 @@ namespace Inst_Const.Modure
             {
                 rs = false;
             }
+            if (!rs)
+            {
+                g_ftp = null;
+            }
             return rs;
         }
         //終了
