@@ -319,11 +319,11 @@ namespace Inst_Const.Modure
                         if (get_OutdoorActCapacity_Table(li_OutDRno_Cur, liOutDRno.ToString(), 1, ldbl_ConnectActual_H_Limited, ldbl_BaseTemp_H, lst_temp[7], out ldbl_ActCapa_H))
                         {
                             //Êé•Á∂öÂè∞Êï∞„ÉÅ„Çß„ÉÉ„ÇØÔºö‰ªÆÈÅ∏ÂÆöÊ™üÅËÉΩ <= Ë®±ÂÆπÊé•Á∂öÂè∞Êï∞
+                            // Reset to -1 first, so only the paths below that set 0 can accept
+                            // the candidate; a heating ratio over the base is not accepted.
+                            li_status = -1;
                             if (ldbl_ConnectActual_H <= ldbl_ConnectBase)
                             {
-                                // Reset to -1 first, so only the paths below that set 0 can accept
-                                // the candidate.
-                                li_status = -1;
 
                                 ldbl_ActCapa_H = ldbl_ActCapa_H * ldbl_OutdrCoeff_H;     //Â§ñÂéÇÊ©üÈÖçÁÆ°‰øÇÊï∞Ë£úÊ≠£ issue1094
 
