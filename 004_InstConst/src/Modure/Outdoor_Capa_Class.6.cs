@@ -171,8 +171,8 @@ namespace Inst_Const.Modure
 
                         wdr["Select_Order"] = wdr_E["Select_Order"];
                         wdr["INDR_Model"] = wdr_E["INDR_Model"];
-                        // Only plain indoor units and type 30001 receive the catalogue ratings and
-                        // display name; types 30000 and 30002 keep whatever Rer_ and xModel values
+                        // Only plain indoor units and type 30000 receive the catalogue ratings and
+                        // display name; types 30001 and 30002 keep whatever Rer_ and xModel values
                         // the row already holds.
                         if (iINDR_Type < 30001)
                         {
@@ -518,7 +518,7 @@ namespace Inst_Const.Modure
                         continue;
                     }
 
-                    iRet = 0;
+                    iRet = -1;
                     dCoolingCapacity = 0;
                     dHeatingCapacity = 0;
                     dSC_Capacity = 0;
@@ -527,10 +527,11 @@ namespace Inst_Const.Modure
                     foreach (DataRow wdr_M in STC_GLB.mgo_Dba.Get_OutDRModel_SN(Utils._Series, iMS_IndrModel.ToString()).Rows)
                     {
                         string strOutDR_Model = wdr_M["OutDR_Model"].ToString();
-                        if (iMA_Flag == 1 && !(pdr_Outdoor["OutDR_Model"].ToString() != strOutDR_Model))
+                        if (iMA_Flag == 1 && pdr_Outdoor["OutDR_Model"].ToString() != strOutDR_Model)
                         {
                             continue;
                         }
+                        iRet = 0;
                         double dActPLength = STC_GLB.Cnvrt_Double(pdr_Outdoor["HeightDiff"].ToString());
                         double dVertPLength = STC_GLB.Cnvrt_Double(pdr_Outdoor["ActPLength"].ToString());
                         // When the pipe-length limits are exceeded, this outdoor model is skipped.
