@@ -725,6 +725,10 @@ namespace Inst_Const.Modure
             BF = BF2;
 
             double SHCRatio = Calc_SHCRatio(TDB0, TWB0, FAN0, CAP0, RATIO, BF);
+            if (SHCRatio < 0)
+            {
+                return SHCRatio;
+            }
             if (SHCRatio >= 1)
             {
                 SHCRatio = 1;
