@@ -407,6 +407,15 @@ namespace Inst_Const.Modure
         {
             int iReturn = 0;
             
+            if (pi_VRF_Index == 0)
+            {
+                foreach (DataRow sysRow in Utils._dstVRFsystem.Tables[0].Rows)
+                {
+                    iReturn = OrderOutdoorInIndoor(SA_Prifix, SF_Prifix, pi_Wire_Type, int.Parse(sysRow["VRF_Index"].ToString()), isNotUpdateSA);
+                }
+                return iReturn;
+            }
+
             DataRow dRow_VRFsystem = null;
             DataView dView_ControllerTable = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.get_Q_VRF_Controller(""));
             DataView dView_OutdoorTable = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_Outdoor());
@@ -419,8 +428,8 @@ namespace Inst_Const.Modure
             // D_VRFNode 정보로 Node 입력
             DataView dView_VRFNode = new DataView(Utils._dstVRFNode.Tables[0]);
 
-            // The wire type is resolved once, before the loop. When pi_VRF_Index is 0 it is looked
-            // up for index 0, and all systems share that one type.
+            // The wire type is resolved once, before the loop, for the system being built. When
+            // pi_VRF_Index is 0, each system is built by its own call above.
             int wireType = pi_Wire_Type == 0 ? GetWireType(iVRF_Index) : pi_Wire_Type;
 
             // With a specific pi_VRF_Index, every pass of this loop rebuilds the same keys. The
