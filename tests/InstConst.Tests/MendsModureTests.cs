@@ -33,5 +33,26 @@ namespace InstConst.Tests
                 menu.Dispose();
             }
         }
+
+        [Fact]
+        public void UnitsOfASegmentLaidOutAfterTheOutdoorUnitsTakeEachPlaceFromZero()
+        {
+            MDB_Access dba = OpenSample(OneOutdoorThreeIndoorsTwoConnectionsV2);
+            Menu_Form menu = StartMenu();
+            try
+            {
+                // F51's sort "outdoor units first" (mode 2) with a central controller on the system.
+                dba.DEL_INS_D_VRF_Table(SampleController(dba, 1, 2, 1), 1, 0);
+                XMLFileAccess.CalcSASegment(2, 0, 1, false);
+
+                Assert.Equal(new[] { "0 OU-1", "1 Central controller 1", "2 IU-1", "3 IU-2", "4 IU-3" }, Utils._dtbl_D_SA_Node.Select("VRF_Index = 1 AND SA_Segment = 1", "SA_Seqno")
+                    .Select(r => r["Node_Index"] + " " + r["Node_Uname"]).ToArray());
+            }
+            finally
+            {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
     }
 }

@@ -321,13 +321,14 @@ namespace Inst_Const.Modure
                                     node_index = 0;
                                     drWorkPre["Node_Index"] = node_index++;
                                     Utils._dtbl_D_SA_Node.Rows.Add(drWorkPre);
+                                    node_index++;
                                     // Two is added to account for the offset left by an RB unit,
                                     // as the existing comment states. This happens only when a
                                     // held row is placed.
                                     unit_index += 2;//RBの時にずれた2を合わせて加算
                                     drWorkPre = null;
                                 }
-                                drWork["Node_Index"] = node_index;
+                                drWork["Node_Index"] = node_index - 1;
                                 Utils._dtbl_D_SA_Node.Rows.Add(drWork);
                             }
                             else
@@ -353,26 +354,6 @@ namespace Inst_Const.Modure
                     bool isVrfLon = int.Parse(dRow_Unit64["Lon"].ToString()) == 1;
                     setSANodeControllers(dView_Controller, isVrfLon, vrf_index, ref nodeCount, ref segment, ref node_index, ref unit_index, ref unit_count,
                         ref segmentCount, sa_Prefix, wire_type, isNotUpdateSA);
-                    // If the last segment is still empty (unit_index 0), only segments that
-                    // already have an info row are counted.
-                    int segmentSum = segment;
-                    if (unit_index == 0)
-                        segmentSum = segmentCount;
-
-                    dRow_Unit64["SA_Segment_Sum"] = segmentSum;
-                    // Segments that were opened but have no D_SA_Info row yet get one here. They
-                    // receive the current unit_index as their count.
-                    if (segmentCount < segmentSum)
-                    {
-                        unit_count = unit_index;
-                        int sanodeNo = segmentCount;
-                        for (int i = segmentCount; i < segmentSum; i++)
-                        {
-                            DataRow drSetting = Utils._dstM_SA_Info.Tables[0].Rows[i];
-                            sanodeNo = Make_D_SA_Info(vrf_index, drSetting, sanodeNo, sa_Prefix, wire_type, unit_count, isNotUpdateSA);
-                        }
-                    }
-
                     // Second pass over the same node table. Each outdoor unit's RB units and
                     // indoor units are written, and network convertors are placed where they
                     // occur.
@@ -474,10 +455,11 @@ namespace Inst_Const.Modure
                                             node_index = 0;
                                             drWorkPre["Node_Index"] = node_index++;
                                             Utils._dtbl_D_SA_Node.Rows.Add(drWorkPre);
+                                            node_index++;
                                             unit_index += 2;//RBの時にずれた2を合わせて加算
                                             drWorkPre = null;
                                         }
-                                        drWork["Node_Index"] = node_index;
+                                        drWork["Node_Index"] = node_index - 1;
                                         Utils._dtbl_D_SA_Node.Rows.Add(drWork);
                                     }
                                     else
@@ -529,10 +511,11 @@ namespace Inst_Const.Modure
                                         node_index = 0;
                                         drWorkPre["Node_Index"] = node_index++;
                                         Utils._dtbl_D_SA_Node.Rows.Add(drWorkPre);
+                                        node_index++;
                                         unit_index += 2;//RBの時にずれた2を合わせて加算
                                         drWorkPre = null;
                                     }
-                                    drWork["Node_Index"] = node_index;
+                                    drWork["Node_Index"] = node_index - 1;
                                     Utils._dtbl_D_SA_Node.Rows.Add(drWork);
                                 }
                                 else
@@ -553,6 +536,25 @@ namespace Inst_Const.Modure
                     {
                         Utils._dtbl_D_SA_Node.Rows.Add(drWorkPre);
                         drWorkPre = null;
+                    }
+                    // If the last segment is still empty (unit_index 0), only segments that
+                    // already have an info row are counted.
+                    int segmentSum = segment;
+                    if (unit_index == 0)
+                        segmentSum = segmentCount;
+
+                    dRow_Unit64["SA_Segment_Sum"] = segmentSum;
+                    // Segments that were opened but have no D_SA_Info row yet get one here. They
+                    // receive the current unit_index as their count.
+                    if (segmentCount < segmentSum)
+                    {
+                        unit_count = unit_index;
+                        int sanodeNo = segmentCount;
+                        for (int i = segmentCount; i < segmentSum; i++)
+                        {
+                            DataRow drSetting = Utils._dstM_SA_Info.Tables[0].Rows[i];
+                            sanodeNo = Make_D_SA_Info(vrf_index, drSetting, sanodeNo, sa_Prefix, wire_type, unit_count, isNotUpdateSA);
+                        }
                     }
                     // segmentSum is also stored on the VRF row as SA_Segment_Sum.
                     totalSegment += segmentSum;
@@ -786,9 +788,10 @@ namespace Inst_Const.Modure
                         Node_Index = 0;
                         dRow_Unit64["Node_Index"] = Node_Index++;
                         Utils._dtbl_D_SA_Node.Rows.Add(dRow_Unit64);
+                        Node_Index++;
                         dRow_Unit64 = null;
                     }
-                    drWork["Node_Index"] = Node_Index;
+                    drWork["Node_Index"] = Node_Index - 1;
                     Utils._dtbl_D_SA_Node.Rows.Add(drWork);
                 }
                 else
@@ -803,7 +806,7 @@ namespace Inst_Const.Modure
             }
             else
             {
-                drWork["Node_Index"] = Node_Index;
+                drWork["Node_Index"] = Node_Index - 1;
                 Utils._dtbl_D_SA_Node.Rows.Add(drWork);
             }
         }
