@@ -194,22 +194,41 @@ namespace Inst_Const.Modure
                 // The raw dotted version is kept before the dots are stripped.
                 Utils._DataVersion = SysVersion;
 
-                //プロジェクトの情報を基に、バージョン情報を作成(.を抜いて比較するので、1.1.0であれば110と文字列を作成)
+                //プロジェクトの情報を基に、バージョン情報を作成(比較は.区切りの各部分を数値として行う)
                 SysVersion = SysVersion.Replace(".", "");
 
-                //現在のバージョンと比較するための情報を取得（バージョンは.を抜いて利用するので、現在のバージョンが1.1.0であれば110と文字列を作成
+                //現在のバージョンと比較するための情報を取得（比較は.区切りの各部分を数値として行う）
                 string VersionNow = Utils.getAplVersion();
                 VersionNow = VersionNow.Replace(".", "");
 
                 // 2017/01/10 文字型整数検査
                 // 現在のバージョンより、大きい場合
-                if (STC_GLB.Cnvrt_int(0, SysVersion) > STC_GLB.Cnvrt_int(0, VersionNow))
+                if (CompareVersion(Utils._DataVersion, Utils.getAplVersion()) > 0)
                 {
                     Isb_Result = true;
                 }
             }
 
             return Isb_Result;
+        }
+
+        /// <summary>
+        /// .区切りのバージョンを部分ごとに数値で比較する
+        /// </summary>
+        private static int CompareVersion(string ps_A, string ps_B)
+        {
+            string[] wa = (ps_A ?? "").Split('.');
+            string[] wb = (ps_B ?? "").Split('.');
+            for (int i = 0; i < Math.Max(wa.Length, wb.Length); i++)
+            {
+                int ia = i < wa.Length ? STC_GLB.Cnvrt_int(0, wa[i]) : 0;
+                int ib = i < wb.Length ? STC_GLB.Cnvrt_int(0, wb[i]) : 0;
+                if (ia != ib)
+                {
+                    return ia.CompareTo(ib);
+                }
+            }
+            return 0;
         }
 
         /// <summary>
