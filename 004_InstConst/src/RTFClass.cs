@@ -373,9 +373,9 @@ namespace Inst_Const
 
             for (int i = 0; i < ldtView.Count; i++)
             {
-                // Only the first data row after a header gets an explicit \intbl. Later rows keep
+                // Only the first data row gets an explicit \intbl. Later rows keep
                 // paragraph state from the row before.
-                if (i == 0 && pw_Header.Length > 0) ws_Strng += @"\intbl ";
+                if (i == 0) ws_Strng += @"\intbl ";
                 for (int j = 0; j < ws_ClmName.Length; j++)
                 {
                     string ws_trdt = "";
@@ -1234,6 +1234,7 @@ namespace Inst_Const
             catch (Exception)
             {
                 Console.WriteLine("Outof memori Capa:{0}", gLst_rtf.Capacity);
+                throw;
             }
         }
 
