@@ -743,23 +743,23 @@ namespace Inst_Draw.CustomTool
         {
             if (g_SPInfo.Count > pi_dan)
             {
-                g_SPInfo.Remove(g_SPInfo[pi_dan]);
+                g_SPInfo.RemoveAt(pi_dan);
             }
             if (g_PipeDia.Count > pi_dan)
             {
-                g_PipeDia.Remove(g_PipeDia[pi_dan]);
+                g_PipeDia.RemoveAt(pi_dan);
             }
             if (g_DanList.Count > pi_dan)
             {
-                g_DanList.Remove(g_DanList[pi_dan]);
+                g_DanList.RemoveAt(pi_dan);
             }
             if (g_TtlModelCD.Count > pi_dan)
             {
-                g_TtlModelCD.Remove(g_TtlModelCD[pi_dan]);
+                g_TtlModelCD.RemoveAt(pi_dan);
             }
             if (g_PCLength.Count > pi_dan)
             {
-                g_PCLength.Remove(g_PCLength[pi_dan]);
+                g_PCLength.RemoveAt(pi_dan);
             }
             g_Dan--;
             gi_HdrDan--;
@@ -853,7 +853,7 @@ namespace Inst_Draw.CustomTool
             if (g_SPInfo.Count > g_Dan)
             {
                 g_SPInfo_Bup = g_SPInfo[g_Dan];
-                g_SPInfo.Remove(g_SPInfo[g_Dan]);
+                g_SPInfo.RemoveAt(g_Dan);
             }
             if (g_PipeDia.Count > g_Dan)
             {
@@ -861,12 +861,12 @@ namespace Inst_Draw.CustomTool
                 {
                     g_PipeDia_Bup[i] = g_PipeDia[g_Dan][i];
                 }
-                g_PipeDia.Remove(g_PipeDia[g_Dan]);
+                g_PipeDia.RemoveAt(g_Dan);
             }
             if (g_DanList.Count > g_Dan)
             {
                 g_DanList_Bup = g_DanList[g_Dan];
-                g_DanList.Remove(g_DanList[g_Dan]);
+                g_DanList.RemoveAt(g_Dan);
             }
             if (g_TtlModelCD.Count > g_Dan)
             {
@@ -874,12 +874,12 @@ namespace Inst_Draw.CustomTool
                 g_TtlModelCD_Bup.Hol_piping = g_TtlModelCD[g_Dan].Hol_piping;
                 g_TtlModelCD_Bup.Ver = g_TtlModelCD[g_Dan].Ver;
                 g_TtlModelCD_Bup.Ver_piping = g_TtlModelCD[g_Dan].Ver_piping;
-                g_TtlModelCD.Remove(g_TtlModelCD[g_Dan]);
+                g_TtlModelCD.RemoveAt(g_Dan);
             }
             if (g_PCLength.Count > g_Dan)
             {
                 g_PCLength_Bup = g_PCLength[g_Dan];
-                g_PCLength.Remove(g_PCLength[g_Dan]);
+                g_PCLength.RemoveAt(g_Dan);
             }
             g_Dan--;
         }
@@ -1960,7 +1960,7 @@ namespace Inst_Draw.CustomTool
                             catch { }
                         }
                         SizeF sf = e.Graphics.MeasureString(g_Name, g_sFont);
-                        e.Graphics.DrawString(g_Name, g_sFont, (Brush)new SolidBrush(this.ForeColor), (float)(_Iodricon[0].Width + 0), (float)((this.ClientSize.Height - sf.Height) / 2.0 + 1.0));
+                        e.Graphics.DrawString(g_Name, g_sFont, (Brush)new SolidBrush(this.ForeColor), (float)((_Iodricon[0] != null ? _Iodricon[0].Width : 0) + 0), (float)((this.ClientSize.Height - sf.Height) / 2.0 + 1.0));
 
                     }
                     else if (g_DrawMode == 3)
