@@ -501,7 +501,7 @@ namespace Inst_Draw.CustomTool
 
 		/// <summary>
 		/// The model picture is the default. Multi-controller and A-control types use the
-		/// controller picture instead, and a FutureFlag of 0 swaps in the future-unit picture if
+		/// controller picture instead, and a FutureFlag of 1 swaps in the future-unit picture if
 		/// one exists.
 		/// </summary>
 		private void IndoorPictureImage()
@@ -514,7 +514,7 @@ namespace Inst_Draw.CustomTool
 				string controllerPict = this.DA.Get_Controller_PictFile(this.g_INDR_Model);
 				this.g_Indrimg = commonModule.get_ControllerPictureImage(controllerPict);
 			}
-			if (this.gi_FutureFlag == 0)
+			if (this.gi_FutureFlag == 1)
 			{
 				System.Drawing.Image[] array = commonModule.Get_FutureUnit_Image(this.gi_FutureFlag);
 				if (array[0] != null)
