@@ -667,7 +667,7 @@ namespace Inst_Draw
                             }
                             else
                             {
-                                _g_GraphicLayer.DrawEllipse(wPen, (float)DrawItem.X_St, (float)DrawItem.Y_St, (float)DrawItem.Width, (float)DrawItem.Height);
+                                _g_GraphicLayer.DrawEllipse(nPen, (float)DrawItem.X_St, (float)DrawItem.Y_St, (float)DrawItem.Width, (float)DrawItem.Height);
                             }
                             break;
                         case 95: // 画像
@@ -955,8 +955,8 @@ namespace Inst_Draw
                     if (gi_DrawMode == _DrawMode.ITEM_MOVE || gi_DrawMode == _DrawMode.ITEM_RESIZE)
                     {
                         // While moving or resizing, the base size becomes the box width and a
-                        // height from the aspect ratio. draw_ItemImageRatio is still applied after
-                        // this.
+                        // height from the aspect ratio, so draw_ItemImageRatio is set to 1.
+                        draw_ItemImageRatio = 1f;
                         lf_Width2 = (float)(pf_ItemImage_X_Ed - pf_ItemImage_X_St);
                         if (lf_Width2 < 0)
                         {
