@@ -172,7 +172,7 @@ namespace Inst_Draw
                                 return;
                             }
                         }
-                        else if (angle <= -110.0 && angle >= -135.0)
+                        else if (angle <= -90.0 && angle >= -110.0)
                         {
                             if (pi_X != startX)
                             {
