@@ -178,7 +178,7 @@ namespace Inst_Draw
                                     // A drag must exceed 20 screen pixels in width or height.
                                     // Otherwise the method returns and no text box is created, so
                                     // a plain click does not open an empty box.
-                                    if (_rectPoints[0].X + 20 < _rectPoints[3].X || _rectPoints[0].Y + 20 < _rectPoints[3].Y)
+                                    if (Math.Abs(_rectPoints[3].X - _rectPoints[0].X) > 20 || Math.Abs(_rectPoints[3].Y - _rectPoints[0].Y) > 20)
                                     { 
                                         // Screen pixels are divided by the zoom factor to get
                                         // drawing units, with min/max normalising a drag in any
