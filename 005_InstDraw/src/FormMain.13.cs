@@ -652,12 +652,12 @@ namespace Inst_Draw
 			if (textBoxString.Visible == true)
 			{// 文字入力中は強制的に文字を確定する
 				// A text entry still open is committed before the floor changes. Rows with the
-				// current text item index on either the old or the new floor have their Delete
+				// current text item index on the floor being left have their Delete
 				// state set to Blank.
 				int i = Inst_Draw.Module.Common.gi_TextItemIndex[Inst_Draw.Module.Common.gi_LayerIdx];
 				DataView dv2 = new DataView(Inst_Draw.Module.Utils._dt_D_DrawItem);
-				dv2.RowFilter = string.Format("Layer={0} AND (FloorIndex={1} OR FloorIndex={2}) AND ItemIndex={3}", 
-					Inst_Draw.Module.Common.gi_LayerIdx, Inst_Draw.Module.Common.Floor_SelectedIndex, n_idx, i);
+				dv2.RowFilter = string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", 
+					Inst_Draw.Module.Common.gi_LayerIdx, Inst_Draw.Module.Common.Floor_SelectedIndex, i);
 				dv2.Sort = "FloorIndex,ItemIndex ASC";
 				if(dv2.Count > 0){
 					for(int i2 =0; i2 < dv2.Count; i2++){
