@@ -598,8 +598,8 @@ namespace Inst_Draw
                                                      (!(zahyoB.x - gi_ZoomLevel <= zahyoC.x && zahyoC.x <= zahyoB.x + gi_ZoomLevel && zahyoB.y - gi_ZoomLevel <= zahyoC.y && zahyoC.y <= zahyoB.y + gi_ZoomLevel)))
                                                 {
                                                     temp_Zahyo = zahyoC;
-                                                    temp_Zahyo.x = (int)(zahyoA.x / Common.gd_Zoom);
-                                                    temp_Zahyo.y = (int)(zahyoC.y / Common.gd_Zoom);
+                                                    temp_Zahyo.x = zahyoA.x;
+                                                    temp_Zahyo.y = zahyoC.y;
 
                                                     // The snapped point is written back to the branching
                                                     // pipe right away, before the tube is placed.
