@@ -343,7 +343,8 @@ namespace Inst_Draw
             if (e.KeyCode == Keys.Return)
             {
                 gb_DefaultImage = false;
-                double comboBoxVal = Convert.ToDouble(comboBoxZoom.Text);
+                double comboBoxVal;
+                if (!double.TryParse(comboBoxZoom.Text, out comboBoxVal)) return;
                 // The first and last list items are taken as the allowed zoom range, so the list
                 // must stay sorted ascending.
                 double comboBoxMin = Convert.ToDouble(comboBoxZoom.Items[0].ToString());
@@ -459,7 +460,7 @@ namespace Inst_Draw
                     Common.WritePrivateProfileString("PATH", "Excel_FILE", ps_filePath + "\\", lpIniFile);
 
                     string file_new = ps_filePath + "\\" + pictureName + ".png";
-                    img = pictureBox1.Image;
+                    img = pictureBox1.Image == null ? null : (Image)pictureBox1.Image.Clone();
                     if (img == null)
                     {
                         MessageBox.Show(STC_GLB.mgo_Dba.Get_Language(Utils._Lang_DispNo, 3, 1, 3), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
