@@ -158,8 +158,8 @@ namespace Inst_Draw
                         if ((e_X < (int)St_X - pi_Distance_X ||
                             e_X > (int)St_X + (int)wrk_w + pi_Distance_X ||
                             !(e_Y >= St_Y - pi_Distance_Y && e_Y <= St_Y + (int)wrk_h + pi_Distance_Y) && !(e_Y >= St_Y - pi_Distance_Y && e_Y <= St_Y + (int)wrk_h - pi_Distance_Y)) 
-                            || !check_GetItemFilterKind(DrawItem) 
-                            || (DrawItem.Kind == 10 && DrawItem._TextInfo.Text == ""))
+                            || (DrawItem.Kind == 10 && DrawItem._TextInfo.Text == "")
+                            || !check_GetItemFilterKind(DrawItem))
                         {
                             continue;
                         }
