@@ -115,7 +115,7 @@ namespace Inst_Draw {
             if (dv.Count == 0) { // 전력선(회로 포함) 추가
                 if (!bOutDoorIndoor) {
                     // With a main outdoor unit already present, only indoor units may be added.
-                    if (iOutdoorCntmain > 0) return;//실외기있으면 실내기만 추가로 넣기
+                    if (iOutdoorCntmain > 0 && Kind != (int)DrawKind.IndUnit1 && Kind != (int)DrawKind.IndUnit2) return;//실외기있으면 실내기만 추가로 넣기
                     if (Kind == (int)DrawKind.Outdoor && iOutdoorCnt > 0) return; 
                     if (Kind == (int)DrawKind.Outdoor_H) {
                         if(iOutdoorCntsub > 0) return; 
