@@ -693,8 +693,8 @@ namespace Inst_Draw
                         // The scale is the entered length times 100, divided by the measured line
                         // in screen pixels, times the current zoom. Example: 5.0 entered for a
                         // 250-pixel line at zoom 2.0 gives 5.0*100/250*2.0 = 4.0. An entered
-                        // length of zero or less stores 0.0 instead of dividing.
-                        this.gd_Scale = formScale.prop_Length > 0.0 ? formScale.prop_Length * 100.0 / formScale.prop_Line * Module.Common.gd_Zoom : 0.0;
+                        // length of zero or less, or a measured line of zero, stores 0.0 instead of dividing.
+                        this.gd_Scale = formScale.prop_Length > 0.0 && formScale.prop_Line > 0 ? formScale.prop_Length * 100.0 / formScale.prop_Line * Module.Common.gd_Zoom : 0.0;
                         this._DrawD.setFloorScale(FloorIndex2Row(), this.gd_Scale);
                         bool isUndo = true;
                         Module.DrawClass.Set_All_Length_Label(this.pictureBox1, isUndo);
