@@ -206,7 +206,7 @@ namespace Inst_Draw
                             // For kind 20, only a child whose text starts with "T" is used, and
                             // the text must hold at least one character. For kinds 30 and 40, any
                             // child is used.
-                            if (_From.Kind != 20 || _View_Psi._TextInfo.Text.Substring(0, 1) == "T")
+                            if (_From.Kind != 20 || _View_Psi._TextInfo.Text.StartsWith("T", System.StringComparison.Ordinal))
                             {
                                 if (pi_FromTo == 0)
                                 {
@@ -387,7 +387,7 @@ namespace Inst_Draw
                             // This loop has no break, so on the To side the last matching child in
                             // ascending order sets the point. The point here is the child's
                             // centre, not its top.
-                            if (_To.Kind != 20 || _View_Psi._TextInfo.Text.Substring(0, 1) == "T")
+                            if (_To.Kind != 20 || _View_Psi._TextInfo.Text.StartsWith("T", System.StringComparison.Ordinal))
                             {
                                 if (pi_FromTo == 0)
                                 {
