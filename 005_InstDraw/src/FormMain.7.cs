@@ -220,10 +220,11 @@ namespace Inst_Draw
             // 複数オブジェクトクリア
             else
             {
-                // Unlike the alignment toggle, this branch does not reset gi_MultSelect to -1.
+                // Like the alignment toggle, this branch resets gi_MultSelect to -1.
                 this.Set_MultSelect_Off(true);
                 Module.Common.gi_DrawMode = Module.Common.gi_Pre_DrawMode;
                 Module.Common.gi_DrawKind = Module.Common.gi_Pre_DrawKind;
+                Module.Common.gi_MultSelect = -1;
             }
 
             // The selection list is replaced on both turning on and turning off, so a new mode
@@ -746,7 +747,8 @@ namespace Inst_Draw
             {
                 // With no selection, the item under the mouse is looked up with a 5-pixel
                 // tolerance at the current zoom.
-                wi_Index = getDrawItem(Module.Common.gi_LayerIdx, Module.Common.Floor_SelectedIndex, Common.Room_SelectedIndex, e.X, e.Y, (float)Module.Common.gd_Zoom, false, 5, 5);
+                Point wPt = pictureBoxDraw[Module.Common.gi_LayerIdx].PointToClient(Control.MousePosition);
+                wi_Index = getDrawItem(Module.Common.gi_LayerIdx, Module.Common.Floor_SelectedIndex, Common.Room_SelectedIndex, wPt.X, wPt.Y, (float)Module.Common.gd_Zoom, false, 5, 5);
             }
 
             if (wi_Index == -1)
