@@ -382,7 +382,8 @@ namespace Inst_Draw
                     // can pass them. This guarantees AD-in always runs H to H.
                     if (bRet && gi_WiringKind == (int)enm_Wiring.SignalADin)
                     {
-                        if (From_DrawItem._TextInfo.Text.Substring(0, 1) == "H" && To_DrawItem._TextInfo.Text.Substring(0, 1) == "H")
+                        if (From_DrawItem._TextInfo.Text != null && To_DrawItem._TextInfo.Text != null &&
+                            From_DrawItem._TextInfo.Text.Substring(0, 1) == "H" && To_DrawItem._TextInfo.Text.Substring(0, 1) == "H")
                         {
                             bRet = true;
                         }
