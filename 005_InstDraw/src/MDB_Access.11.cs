@@ -1025,7 +1025,7 @@ namespace Inst_Draw
 
             try
             {
-                vs_SqlSelect = "SELECT Min(Tmp_DBT) AS Min_Tmp_DBT FROM M_HtExchngVolm HAVING SnglMixd = {0}";
+                vs_SqlSelect = "SELECT Min(Tmp_DBT) AS Min_Tmp_DBT FROM M_HtExchngVolm WHERE SnglMixd = {0}";
                 vs_SqlSelect = string.Format(vs_SqlSelect, StringAdd(ps_SnglMix));
 
                 if (executeSelectQuery(vs_SqlSelect, ref vdt_Select) > 0)
