@@ -122,11 +122,10 @@ namespace Inst_Draw
             {
                 ls_sqlcomman += " SELECT M_Indoor.*, M_Controller.* ";
                 ls_sqlcomman += " FROM M_Indoor INNER JOIN M_Controller ON M_Indoor.CntrllrID = M_Controller.CntrllrID ";
-                // In SQL, AND binds tighter than OR. The Series filter therefore applies only to
-                // the heating-range test, and the cooling-range test alone can match a row of any
-                // series.
-                ls_sqlcomman += " WHERE ((M_Indoor.C_Capa_Range_L <= {0}) AND (M_Indoor.C_Capa_Range_H >= {0})) OR ";
-                ls_sqlcomman += "       ((M_Indoor.H_Capa_Range_L <= {1}) AND (M_Indoor.H_Capa_Range_H >= {1})) AND ";
+                // In SQL, AND binds tighter than OR. The cooling-range and heating-range tests are
+                // therefore grouped, so the Series filter applies to both of them.
+                ls_sqlcomman += " WHERE (((M_Indoor.C_Capa_Range_L <= {0}) AND (M_Indoor.C_Capa_Range_H >= {0})) OR ";
+                ls_sqlcomman += "       ((M_Indoor.H_Capa_Range_L <= {1}) AND (M_Indoor.H_Capa_Range_H >= {1}))) AND ";
                 ls_sqlcomman += "       M_Controller.Series = {2} ";
                 ls_sqlcomman += " ORDER BY INDR_ModelCD DESC";
 
