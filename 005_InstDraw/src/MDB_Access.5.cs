@@ -76,7 +76,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_ProjectInfo: " + exception.Message.ToString());
             }
-            table2.TableName = "Project";
+            if (table2 != null) table2.TableName = "Project";
             return table2;
         }
 
@@ -97,7 +97,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_BuidingInfo: " + exception.Message.ToString());
             }
-            table2.TableName = "Get_BuidingInfo";
+            if (table2 != null) table2.TableName = "Get_BuidingInfo";
             return table2;
         }
 
