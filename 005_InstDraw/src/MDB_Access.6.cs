@@ -35,7 +35,7 @@ namespace Inst_Draw
                 SubMessageOut(1, "Get_D_Controllers: " + ex.Message.ToString());
             }
 
-            _dt.TableName = "Controllers";
+            if (_dt != null) _dt.TableName = "Controllers";
             return _dt;
         }
 
@@ -113,7 +113,7 @@ namespace Inst_Draw
                 SubMessageOut(1, "Get_D_Update: " + ex.Message.ToString());
             }
 
-            _dt.TableName = "D_Update";
+            if (_dt != null) _dt.TableName = "D_Update";
 
             return _dt;
         }
