@@ -392,7 +392,7 @@ namespace Inst_Draw
                     for (int jj = 0; jj < 4; jj++)
                     {
                         //入力能力実数部取得
-                        wst_sql = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4}";
+                        wst_sql = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4} And Series = {5}";
                         switch (jj)
                         {
                             case 0:
@@ -411,13 +411,13 @@ namespace Inst_Draw
 
                         // Temperatures go through ConvertDecimalSeparator so the SQL text keeps a
                         // separator the database accepts whatever the UI culture is.
-                        string wst_sql1 = string.Format(wst_sql, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), wst_ABL_Pct[ii], pi_OutDR_Type);
+                        string wst_sql1 = string.Format(wst_sql, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), wst_ABL_Pct[ii], pi_OutDR_Type, StringAdd(ps_Series));
                         int rec = executeSelectQuery(wst_sql1, ref wdt_InTbl);
 
                         //タイプ違いなのか、タイプ故にないのか？
                         if (rec == 0)
                         {
-                            wst_sql1 = string.Format(wst_sql, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), wst_ABL_Pct[ii], 0);
+                            wst_sql1 = string.Format(wst_sql, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), wst_ABL_Pct[ii], 0, StringAdd(ps_Series));
                             rec = executeSelectQuery(wst_sql1, ref wdt_InTbl);
                         }
 
