@@ -37,7 +37,7 @@ namespace Inst_Draw
 			{
 				SubMessageOut(1, "Get_D_UserOption: " + e.Message.ToString());
 			}
-            DtTable.TableName = "D_UserOption";
+            if (DtTable != null) DtTable.TableName = "D_UserOption";
 			return DtTable;
 		}
 
@@ -86,7 +86,7 @@ namespace Inst_Draw
 			{
 				SubMessageOut(1, "Get_Summary_T_IndoorInfo: " + e.Message.ToString());
 			}
-            DtTable.TableName = "Get_Summary_T_IndoorInfo"; 
+            if (DtTable != null) DtTable.TableName = "Get_Summary_T_IndoorInfo"; 
 			return DtTable;
 		}
 
@@ -110,7 +110,7 @@ namespace Inst_Draw
             {
                 SubMessageOut(1, "Get_T_IndoorInfo: " + e.Message.ToString());
             }
-            DtTable.TableName = "Get_T_IndoorInfo";
+            if (DtTable != null) DtTable.TableName = "Get_T_IndoorInfo";
             return DtTable;
         }
 
@@ -396,7 +396,7 @@ namespace Inst_Draw
 					S_SQL = " SELECT D_Indoor.INDR_Index";
 					S_SQL = S_SQL + " FROM Q_PartWiredOutr INNER JOIN (D_Indoor LEFT JOIN D_Wired";
 					S_SQL = S_SQL + " ON (D_Indoor.Outdr_Index = D_Wired.Outdr_Index) AND (D_Indoor.CnectOrder = D_Wired.CnectOrder) AND (D_Indoor.Series = D_Wired.Series)) ON (Q_PartWiredOutr.Series = D_Indoor.Series) AND (Q_PartWiredOutr.Outdr_Index = D_Indoor.Outdr_Index)";
-					S_SQL = S_SQL + " WHERE (D_Wired.RCGrNo = 0 Or D_Wired.RCGrNo Is Null) AND D_Indoor.Series = {0} AND D_Outdoor.Outdr_Index = {1}";
+					S_SQL = S_SQL + " WHERE (D_Wired.RCGrNo = 0 Or D_Wired.RCGrNo Is Null) AND D_Indoor.Series = {0} AND D_Indoor.Outdr_Index = {1}";
 					S_SQL = string.Format(S_SQL, StringAdd(ps_Series), ToNumericLiteral(ws_Outdr_Index));
 
 				}
@@ -787,7 +787,7 @@ namespace Inst_Draw
 			try
 			{
 				S_SQL = " SELECT * FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-				S_SQL = string.Format(S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+				S_SQL = string.Format(CultureInfo.InvariantCulture, S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
 				// Only the nearest row at or above the temperature counts. With rows at 35 and 43
 				// °C and 38 °C requested, the 43 row's Pw_Consumption, say 5.0, is returned for a
 				// given 6.2. A given 4.8 yields -100.
@@ -831,7 +831,7 @@ namespace Inst_Draw
 				// and 43 °C → 0.88 with 39 °C give 0.95 + (39−35)/(43−35) × (0.88−0.95) = 0.915.
 				S_SQL = " SELECT Coeff_C1, Outdr_Temp_C FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0}";
 				S_SQL = S_SQL + " And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-				S_SQL = string.Format(S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+				S_SQL = string.Format(CultureInfo.InvariantCulture, S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
 				if(executeSelectQuery(S_SQL, ref DtBuf) > 0)
 				{
 					Ld_Point[0] = STC_GLB.Cnvrt_Double(DtBuf.Rows[0]["Outdr_Temp_C"].ToString());
@@ -844,7 +844,7 @@ namespace Inst_Draw
 
 				S_SQL = " SELECT Coeff_C1, Outdr_Temp_C FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0}";
 				S_SQL = S_SQL + " And Outdr_Temp_C <= {1} Order By Outdr_Temp_C Desc";
-				S_SQL = string.Format(S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+				S_SQL = string.Format(CultureInfo.InvariantCulture, S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
 				if(executeSelectQuery(S_SQL, ref DtBuf) > 0)
 				{
 					Ld_Point[1] = STC_GLB.Cnvrt_Double(DtBuf.Rows[0]["Outdr_Temp_C"].ToString());
@@ -890,7 +890,7 @@ namespace Inst_Draw
 				// with tables at 35 and 43 uses the 43 rows.
 				S_SQL = " SELECT Outdr_Temp_C FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0}";
 				S_SQL = S_SQL + " And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-				S_SQL = string.Format(S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+				S_SQL = string.Format(CultureInfo.InvariantCulture, S_SQL, pi_OutDR_Model, pd_Outdr_Temp_C);
 				if(executeSelectQuery(S_SQL, ref DtBuf) > 0)
 				{
 					Ld_OutdrTempC_Lower = STC_GLB.Cnvrt_Double(DtBuf.Rows[0]["Outdr_Temp_C"].ToString());
@@ -902,7 +902,7 @@ namespace Inst_Draw
                 
 				S_SQL = " SELECT Connect, Coeff_C2 FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0}";
 				S_SQL = S_SQL + " And Outdr_Temp_C = {1} And Connect >= {2} Order By Connect Asc";
-				S_SQL = string.Format(S_SQL, pi_OutDR_Model, Ld_OutdrTempC_Lower, pd_cnctPct);
+				S_SQL = string.Format(CultureInfo.InvariantCulture, S_SQL, pi_OutDR_Model, Ld_OutdrTempC_Lower, pd_cnctPct);
 				if(executeSelectQuery(S_SQL, ref DtBuf) > 0)
 				{
 					Ld_Point[0] = STC_GLB.Cnvrt_Double(DtBuf.Rows[0]["Connect"].ToString());
@@ -914,8 +914,8 @@ namespace Inst_Draw
 				}
 
 				S_SQL = " SELECT Connect, Coeff_C2 FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0}";
-				S_SQL = S_SQL + " And Outdr_Temp_C = {1} And Connect <= {2} Order By Outdr_Temp_C Desc";
-				S_SQL = string.Format(S_SQL, pi_OutDR_Model, Ld_OutdrTempC_Lower, pd_cnctPct);
+				S_SQL = S_SQL + " And Outdr_Temp_C = {1} And Connect <= {2} Order By Connect Desc";
+				S_SQL = string.Format(CultureInfo.InvariantCulture, S_SQL, pi_OutDR_Model, Ld_OutdrTempC_Lower, pd_cnctPct);
 				if(executeSelectQuery(S_SQL, ref DtBuf) > 0)
 				{
 					Ld_Point[1] = STC_GLB.Cnvrt_Double(DtBuf.Rows[0]["Connect"].ToString());
