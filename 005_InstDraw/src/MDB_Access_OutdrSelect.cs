@@ -190,12 +190,14 @@ namespace Inst_Draw
 
             try
             {
-                // Only Brand "1" switches to the _G column. Every other value, 2 included, filters
-                // on _F, unlike Get_OutdoorSpec_Model, which uses _X for values other than 0 and
-                // 1.
+                // Brand 0 filters on _F, 1 on _G and any other value on _X, as in
+                // Get_OutdoorSpec_Model.
+                int brand = RALMEFEN_CLSS.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
                 string colNm = "M_Outdoor.OutDR_Name_F";
-                if (Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1")
+                if (brand == 1)
                     colNm = "M_Outdoor.OutDR_Name_G";
+                else if (brand != 0)
+                    colNm = "M_Outdoor.OutDR_Name_X";
 
                 // {2} is the column name, placed twice, so models with an empty or null name for
                 // the brand are excluded.
