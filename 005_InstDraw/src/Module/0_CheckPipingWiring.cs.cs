@@ -158,7 +158,7 @@ namespace Inst_Draw.Module
                                 // status is taken from it.
                                 if ((kind == 1 && tempnum != 1) || kind == 2)
                                 {
-                                    double tempdouble = Convert.ToDouble(dv_sub[0]["Calculated"]);
+                                    double tempdouble = Convert.ToDouble(dv_Main[dv_MainIndex]["Calculated"]);
                                     if (kind == 1)
                                     {
                                         check_Results[tempnum - 1] = tempdouble;
@@ -178,17 +178,17 @@ namespace Inst_Draw.Module
                                         }
                                         else if (tempnum < 4)
                                         {
-                                            check_Results[tempnum - 1] = check_Results[tempnum - 1] + Convert.ToDouble(dv_sub[0]["Calculated"]);
+                                            check_Results[tempnum - 1] = check_Results[tempnum - 1] + Convert.ToDouble(dv_Main[dv_MainIndex]["Calculated"]);
                                         }
                                         else
                                         {
-                                            check_Results[tempnum - 1] = Convert.ToDouble(dv_sub[0]["Calculated"]);
+                                            check_Results[tempnum - 1] = Convert.ToDouble(dv_Main[dv_MainIndex]["Calculated"]);
                                         }
                                     }
                                     // Status 0 means OK and any other value means NG. Each row
                                     // overwrites the previous one, so the last row read for a
                                     // number decides.
-                                    status_List[tempnum - 1] = (Convert.ToInt32(dv_sub[0]["Status"]) == 0 ? true : false);
+                                    status_List[tempnum - 1] = (Convert.ToInt32(dv_Main[dv_MainIndex]["Status"]) == 0 ? true : false);
                                 }
                             }
                         }
@@ -263,13 +263,13 @@ namespace Inst_Draw.Module
                         int FromIndex = Convert.ToInt32(row_Wiring["From_ItemIndex"]);
                         int ToIndex = Convert.ToInt32(row_Wiring["To_ItemIndex"]);
 
-                        DataRow[] rows_Item_From = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}",
+                        DataRow[] rows_Item_From = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0",
                             row_Wiring["Layer"].ToString(), row_Wiring["FloorIndex"].ToString(), row_Wiring["From_ItemIndex"].ToString()));
                         if (rows_Item_From.Length == 0)
                         {
                             tempbool = true;
                         }
-                        DataRow[] rows_Item_To = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}",
+                        DataRow[] rows_Item_To = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0",
                             row_Wiring["Layer"].ToString(), row_Wiring["FloorIndex"].ToString(), row_Wiring["To_ItemIndex"].ToString()));
                         if (rows_Item_To.Length == 0)
                         {
