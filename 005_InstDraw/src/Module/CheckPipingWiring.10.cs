@@ -106,8 +106,8 @@ namespace Inst_Draw.Module
                                 }
                             }
                             // Then kind 20 rows on the same layer but on other floors are checked.
-                            // Only the first such row is ever looked at, because every path
-                            // through the loop body returns.
+                            // Rows with no pipings are skipped unless they are the last one; the
+                            // first row with pipings, or the last row, decides the result.
                             array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex<>{1} AND Kind={2} AND Delete=0", Convert.ToInt32(item["Layer"]), Convert.ToInt32(item["FloorIndex"]), 20));
                             if (array.Length != 0)
                             {
@@ -124,6 +124,10 @@ namespace Inst_Draw.Module
                                         {
                                             return true;
                                         }
+                                    }
+                                    else if (dataRow != array2[array2.Length - 1])
+                                    {
+                                        continue;
                                     }
                                     // The error names both floors because the missing Separation3P
                                     // could be on either side of the floor link.
@@ -606,9 +610,8 @@ namespace Inst_Draw.Module
                         {
                             return true;
                         }
-                        // Labels starting with "P" always pass. If the label text is an empty
-                        // string, Substring throws here.
-                        if (label != null && label.Substring(0, 1) == "P")
+                        // Labels starting with "P" always pass.
+                        if (label != null && label.StartsWith("P", StringComparison.Ordinal))
                         {
                             return true;
                         }
@@ -692,7 +695,7 @@ namespace Inst_Draw.Module
                             case enum_Draw_Kind.JunctionBox:
                                 // A junction box label passes only if it starts with "J" and has
                                 // at least one wiring.
-                                if (GetLabelText(item).Substring(0, 1) == "J" && count_Wirings > 0)
+                                if ((GetLabelText(item) ?? string.Empty).StartsWith("J", StringComparison.Ordinal) && count_Wirings > 0)
                                 {
                                     return true;
                                 }
