@@ -51,5 +51,22 @@ namespace InstDraw.Tests
             Assert.Equal(2, Convert.ToInt32(result["Status"]));
             Assert.Equal(1, errors);
         }
+
+        [Fact]
+        public void APipeRunBetweenTwoUnitsIsMeasuredOnce()
+        {
+            // Outdoor unit 1 and indoor unit 3 of floor 1, joined by pipe 2 of 12.5 m.
+            DataTable items = Table("Kind", "FloorIndex", "ItemIndex", "From_FloorIndex", "From_ItemIndex", "To_FloorIndex", "To_ItemIndex", "fValue1");
+            items.Rows.Add(20, 1, 1, 0, 0, 0, 0, 0);
+            items.Rows.Add(50, 1, 2, 1, 1, 1, 3, 12.5);
+            items.Rows.Add(30, 1, 3, 0, 0, 0, 0, 0);
+            SetMachine("itemList", items);
+            SetMachine("itemListArray", new List<DataRow>[4096]);
+            typeof(CheckPipingWiring).GetNestedType("Check", BindingFlags.NonPublic).GetField("method").SetValue(null, 0);
+            Func<DataRow, bool> piping = row => Convert.ToInt32(row["Kind"]) == 50, outdoor = row => Convert.ToInt32(row["Kind"]) == 20, indoor = row => Convert.ToInt32(row["Kind"]) == 30;
+            object check = FormatterServices.GetUninitializedObject(typeof(CheckPipingWiring));
+            MethodInfo lengths = typeof(CheckPipingWiring).GetMethod("GetLengthList", Private, null, new[] { piping.GetType(), piping.GetType(), piping.GetType() }, null);
+            Assert.Equal(new List<double> { 12.5 }, lengths.Invoke(check, new object[] { piping, outdoor, indoor }));
+        }
     }
 }

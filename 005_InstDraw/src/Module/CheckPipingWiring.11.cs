@@ -170,7 +170,6 @@ namespace Inst_Draw.Module
                 foreach (DataRow item_To in itemList_To)
                 {
                     slength = GetLengthListSub(filter, item_From, item_To, lengthList);
-                    lengthList.AddRange(slength);
                 }
             }
             if (lengthList.Count > 0)
@@ -197,7 +196,7 @@ namespace Inst_Draw.Module
             Machine.itemListWork = new List<DataRow>();
             slength = CalcLength_Distance(item_From, item_To, filter, new List<DataRow>());
             // The lengths are added to the caller's list here and returned as well. The caller
-            // also adds the returned list, so each length appears twice in the caller's result.
+            // does not add the returned list again, so each length appears once in its result.
             lengthList.AddRange(slength);
 
             if (lengthList.Count > 0)
