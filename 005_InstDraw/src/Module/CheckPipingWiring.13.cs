@@ -313,7 +313,7 @@ namespace Inst_Draw.Module
                                     {
                                         set_ErrorMessage(row, true);
                                         errorItemList.Add(W2item);
-                                        this.errorItemList.AddRange(errorItemList);
+                                        this.errorItemList.Add(W2item);
                                     }
                                     returnVal = false;
 
@@ -411,7 +411,7 @@ namespace Inst_Draw.Module
                                                     {
                                                         set_ErrorMessage(row, true);
                                                         errorItemList.Add(W2item);
-                                                        this.errorItemList.AddRange(errorItemList);
+                                                        this.errorItemList.Add(W2item);
                                                     }
                                                 }
                                             }
@@ -584,7 +584,7 @@ namespace Inst_Draw.Module
                                                     // ErrorList
                                                     set_ErrorMessage(row, true);
                                                     errorItemList.Add(W2item);
-                                                    this.errorItemList.AddRange(errorItemList);
+                                                    this.errorItemList.Add(W2item);
                                                 }
                                             }
                                         }
@@ -636,7 +636,7 @@ namespace Inst_Draw.Module
                                                     DataRow W2item = Utils._dt_D_DrawItem.NewRow();
                                                     set_SA_Message(item_M_PLUS50, category_Name, UnitItem_B, UnitItem_C, out errorItem, out W2item);
                                                     errorItemList.Add(W2item);
-                                                    this.errorItemList.AddRange(errorItemList);
+                                                    this.errorItemList.Add(W2item);
                                                 }
 
                                                 geta_Flag = true;
@@ -646,7 +646,7 @@ namespace Inst_Draw.Module
                                                 DataRow W2item = Utils._dt_D_DrawItem.NewRow();
                                                 set_SA_Message(item_M_PLUS50, category_Name, UnitItem_B, UnitItem_C, out errorItem, out W2item);
                                                 errorItemList.Add(W2item);
-                                                this.errorItemList.AddRange(errorItemList);
+                                                this.errorItemList.Add(W2item);
                                                 // 計上してしまった分はリセットする。
                                                 err_U = 0;
                                             }
@@ -853,13 +853,12 @@ namespace Inst_Draw.Module
                 {
                     return item_List;
                 }
-                // These stop tests read the starting item, not the current one, so they either end
-                // the walk after the first item or never.
-                if (Convert.ToInt32(wiringItem["DrawStatus"]) != (int)enum_Draw_Status.GL_Circuit)
+                // These stop tests read the current item.
+                if (Convert.ToInt32(row["DrawStatus"]) != (int)enum_Draw_Status.GL_Circuit)
                 {
                     return item_List;       //ｼﾝｸﾞﾙ作図は終了する
                 }
-                if (Convert.ToInt32(wiringItem["fValue1"]) == 0)
+                if (Convert.ToInt32(row["fValue1"]) == 0)
                 {
                     return item_List;
                 }
