@@ -68,5 +68,23 @@ namespace InstDraw.Tests
             MethodInfo lengths = typeof(CheckPipingWiring).GetMethod("GetLengthList", Private, null, new[] { piping.GetType(), piping.GetType(), piping.GetType() }, null);
             Assert.Equal(new List<double> { 12.5 }, lengths.Invoke(check, new object[] { piping, outdoor, indoor }));
         }
+
+        [Fact]
+        public void TheWiringHeightBetweenTheOutdoorFloorAndAnotherFloorIsTheirDifference()
+        {
+            // Outdoor unit on floor 1 at 3 m, indoor units on floors 1 and 2, the one of floor 2 at 10 m.
+            DataTable items = Table("Layer", "Kind", "FloorIndex", "Outdoor_Index", "Delete");
+            items.Rows.Add(3, 20, 1, 1, 0);
+            items.Rows.Add(3, 21, 1, 1, 0);
+            items.Rows.Add(3, 21, 2, 1, 0);
+            Utils._dt_D_DrawItem = items;
+            SetMachine("OutdrPosition", 0);
+            DataRow wiring = items.NewRow();
+            wiring["FloorIndex"] = 2;
+            object check = FormatterServices.GetUninitializedObject(typeof(CheckPipingWiring));
+            object diff = typeof(CheckPipingWiring).GetMethod("get_heightDiff", Private).Invoke(check, new object[] {
+                wiring, new List<int> { 1, 2 }, new List<double> { 3.0 }, new List<double> { 0.0, 10.0 } });
+            Assert.Equal(7.0, diff);
+        }
     }
 }

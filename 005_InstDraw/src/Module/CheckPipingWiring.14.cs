@@ -202,15 +202,15 @@ namespace Inst_Draw.Module
             {
                 if (Convert.ToInt32(Machine.wiringList[i]["FloorIndex"]) == fidx && Convert.ToInt32(Machine.wiringList[i]["ItemIndex"]) == idx)
                 {
-                    // OutdrPosition 0 and 2 both take the preceding row. For any other value,
+                    // OutdrPosition 0 and 2 both take the preceding row when there is one. Otherwise,
                     // hOutdr stays 0 and only the item's own length counts.
-                    if (Machine.OutdrPosition == 0)
+                    if (Machine.OutdrPosition == 0 && i > 0)
                     {
                         hOutdr = Math.Round(Convert.ToDouble(Machine.wiringList[i - 1]["fValue1"]), 1);
                         hOutdrFlr = Convert.ToInt32(Machine.wiringList[i - 1]["FloorIndex"]);
                         hOutdrItm = Convert.ToInt32(Machine.wiringList[i - 1]["ItemIndex"]);
                     }
-                    else if (Machine.OutdrPosition == 2)
+                    else if (Machine.OutdrPosition == 2 && i > 0)
                     {
                         hOutdr = Math.Round(Convert.ToDouble(Machine.wiringList[i - 1]["fValue1"]), 1);
                         hOutdrFlr = Convert.ToInt32(Machine.wiringList[i - 1]["FloorIndex"]);
@@ -319,8 +319,8 @@ namespace Inst_Draw.Module
                     }
                     else
                     {
-                        int startidx = fidx - (fidx - floorlist.Count);
-                        int startidx2 = flr_outdr - (flr_outdr - floorlist.Count);
+                        int startidx = fidx;
+                        int startidx2 = flr_outdr;
                         // The absolute value makes the order of the two heights irrelevant, so
                         // positions 0 and 2 give the same result.
                         result = Math.Abs(totalHeightList[startidx - 1] - totalHeightList[startidx2 - 1]);
@@ -334,8 +334,8 @@ namespace Inst_Draw.Module
                     }
                     else
                     {
-                        int startidx = fidx - (fidx - floorlist.Count);
-                        int startidx2 = flr_outdr - (flr_outdr - floorlist.Count);
+                        int startidx = fidx;
+                        int startidx2 = flr_outdr;
                         result = Math.Abs(totalHeightList[startidx2 - 1] - totalHeightList[startidx - 1]);
                     }
                 }
@@ -504,13 +504,13 @@ namespace Inst_Draw.Module
                                 for (int k = 0; k < other_wiringList.Length; k++)
                                 {
                                     OtherFloor_Wiring wiring = new OtherFloor_Wiring();
-                                    wiring.FloorIndex = Convert.ToInt32(other_wiringList[0]["FloorIndex"]);
-                                    wiring.ItemIndex = Convert.ToInt32(other_wiringList[0]["ItemIndex"]);
-                                    wiring.WiringItemIndex = Convert.ToInt32(other_wiringList[0]["ItemIndex"]);
-                                    wiring.UnitInfo2 = Convert.ToInt32(other_wiringList[0]["UnitInfo2"]);
-                                    wiring.length = Math.Round(Convert.ToDouble(other_wiringList[0]["fValue1"]), 1);
+                                    wiring.FloorIndex = Convert.ToInt32(other_wiringList[k]["FloorIndex"]);
+                                    wiring.ItemIndex = Convert.ToInt32(other_wiringList[k]["ItemIndex"]);
+                                    wiring.WiringItemIndex = Convert.ToInt32(other_wiringList[k]["ItemIndex"]);
+                                    wiring.UnitInfo2 = Convert.ToInt32(other_wiringList[k]["UnitInfo2"]);
+                                    wiring.length = Math.Round(Convert.ToDouble(other_wiringList[k]["fValue1"]), 1);
                                     wiring.InOut = 0;
-                                    wiring.Outdoor_Index = Convert.ToInt32(other_wiringList[0]["Outdoor_Index"]);
+                                    wiring.Outdoor_Index = Convert.ToInt32(other_wiringList[k]["Outdoor_Index"]);
                                     SA_wiringList.Add(wiring);
                                 }
                                 int tIndex = -1;
@@ -568,12 +568,12 @@ namespace Inst_Draw.Module
         {
             DataRow result = null;
 
-            DataRow[] dr_From = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", wiringItem["Layer"].ToString(), wiringItem["FloorIndex"].ToString(), wiringItem["From_ItemIndex"].ToString()));
+            DataRow[] dr_From = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", wiringItem["Layer"].ToString(), wiringItem["FloorIndex"].ToString(), wiringItem["From_ItemIndex"].ToString()));
             if (dr_From.Length == 0)
             {
                 return result;
             }
-            DataRow[] dr_To = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", wiringItem["Layer"].ToString(), wiringItem["FloorIndex"].ToString(), wiringItem["To_ItemIndex"].ToString()));
+            DataRow[] dr_To = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", wiringItem["Layer"].ToString(), wiringItem["FloorIndex"].ToString(), wiringItem["To_ItemIndex"].ToString()));
             if (dr_To.Length == 0)
             {
                 return result;
