@@ -118,9 +118,9 @@ namespace Inst_Draw.Module
                     DataRow Item_1 = drs1[0];
                     DataRow[] drs2 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND Detail={3} AND Delete=0",
                                                                                    (int)Common.LOOP_TYPE.FLOOR_BASE, Convert.ToInt32(Item_1["FloorIndex"]), (int)Common.DRAW_KIND.Label, Convert.ToInt32(Item_1["ItemIndex"])));
-                    if (drs2.Length == 0) return;
-                    // Takes the second matching label, not the first. A single match passes the
-                    // length check above and then throws IndexOutOfRangeException here.
+                    if (drs2.Length < 2) return;
+                    // Takes the second matching label, not the first. A single match returns at
+                    // the length check above.
                     from_item = drs2[1];
                     int Source1_Floor = Convert.ToInt32(from_item["FloorIndex"]);
 
@@ -128,17 +128,16 @@ namespace Inst_Draw.Module
                                                                                      (int)Common.LOOP_TYPE.FLOOR_BASE, (int)Common.DRAW_KIND.Outdoor, Utils.StringAdd(wiringItem["Series"].ToString()), to_Index), "FloorIndex, ItemIndex ASC");
                     if (drs1_1.Length == 0) return;
                     DataRow Item_1_1 = drs1_1[0];
-                    DataRow[] drs2_1 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND Kind={1} AND Detail={2} AND Delete=0", 
-                                                                                     (int)Common.LOOP_TYPE.FLOOR_BASE, (int)Common.DRAW_KIND.Label, Convert.ToInt32(Item_1_1["ItemIndex"])));
-                    if (drs2_1.Length == 0) return;
+                    DataRow[] drs2_1 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND Detail={3} AND Delete=0", 
+                                                                                     (int)Common.LOOP_TYPE.FLOOR_BASE, Convert.ToInt32(Item_1_1["FloorIndex"]), (int)Common.DRAW_KIND.Label, Convert.ToInt32(Item_1_1["ItemIndex"])));
+                    if (drs2_1.Length < 2) return;
                     // Same rule as the from side: the second label is taken, so at least two
                     // labels must point at the outdoor unit.
                     to_item = drs2_1[1];
 
-                    // AND binds tighter than OR in a DataTable filter. The second From/To pair is
-                    // therefore not limited by Layer, Kind or Kind=Wiring, and only it is limited
-                    // by Delete=0.
-                    drs = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND Kind={1} AND (From_ItemIndex={2} AND To_ItemIndex={3}) OR (From_ItemIndex={3} AND To_ItemIndex={2}) AND Delete=0",
+                    // AND binds tighter than OR in a DataTable filter, so both From/To pairs are
+                    // grouped and limited by Layer, Kind and Delete=0.
+                    drs = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND Kind={1} AND ((From_ItemIndex={2} AND To_ItemIndex={3}) OR (From_ItemIndex={3} AND To_ItemIndex={2})) AND Delete=0",
                                                                         (int)Common.LOOP_TYPE.FLOOR_BASE, (int)Common.DRAW_KIND.Wiring, Convert.ToInt32(from_item["ItemIndex"]), Convert.ToInt32(to_item["ItemIndex"])));
                     if (drs.Length != 0)
                     {
