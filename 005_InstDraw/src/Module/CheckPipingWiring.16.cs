@@ -209,8 +209,8 @@ namespace Inst_Draw.Module
 
 
                 // These placeholders are detached rows that are never added to the table. An end
-                // that is not found leaves its placeholder in place, so the marking step below
-                // looks up empty key values.
+                // that is not found leaves its placeholder in place, and a from placeholder is
+                // passed over by the marking step below.
                 DataRow row_from = Utils._dt_D_DrawItem.NewRow();
                 DataRow Item_from = Utils._dt_D_DrawItem.NewRow();
                 DataRow from_Unit = Utils._dt_D_DrawItem.NewRow();
@@ -289,9 +289,9 @@ namespace Inst_Draw.Module
                     }
                 }
 
-                // The side with the smaller or equal outdoor index is marked. For example, with
-                // from = 2 and to = 3, the from side's unit is chosen.
-                Item_from = from_OutdoorIndex <= to_OutdoorIndex ? from_Unit : to_Unit;
+                // The side with the smaller or equal outdoor index is marked, unless the from end
+                // was not found. For example, with from = 2 and to = 3, the from side's unit is chosen.
+                Item_from = from_OutdoorIndex <= to_OutdoorIndex && (from_Unit == null || from_Unit.RowState != DataRowState.Detached) ? from_Unit : to_Unit;
 
                 DataRow checkItem = Utils._dt_D_DrawItem.NewRow();
                 DataRow otherItem = Utils._dt_D_DrawItem.NewRow();      //使わずに処理終了
