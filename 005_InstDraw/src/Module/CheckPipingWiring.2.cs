@@ -138,10 +138,10 @@ namespace Inst_Draw.Module
             #region 시공순서 체크
 
             Machine.OutdrPosition = 0;
-            // This indexes with floorLength-1 taken from the undeduplicated list. It matches the
-            // highest floor only when the FloorIndex values in table_D_FloorDraw are unique.
-            // Example: floors {1,2,3} give floorLength 3, and index 2 is floor 3.
-            if (tmpInt == hasFloorList[floorLength - 1])
+            // This indexes the last element of the deduplicated, sorted list, which is the
+            // highest floor.
+            // Example: floors {1,2,3} give a count of 3, and index 2 is floor 3.
+            if (tmpInt == hasFloorList[hasFloorList.Count - 1])
             {
                 // An outdoor unit on the top floor switches to top-down order (OutdrPosition 2).
                 // Otherwise ordering is bottom-up (0), and every later sort string follows this
@@ -219,12 +219,12 @@ namespace Inst_Draw.Module
                                         , (int)Layer.Drawing, Convert.ToInt32(labelRow2s["FloorIndex"])
                                         , Convert.ToInt32(wiringRow_S["From_ItemIndex"]), Convert.ToInt32(wiringRow_S["To_ItemIndex"])));
 
-                                        if (wiringRows_L.Length != 0)
+                                        if (wiringRows_L.Length > j)
                                         {
                                             // Here the pipe index j is used to index the
                                             // label-query result, not a separate counter. Only
-                                            // element j of wiringRows_L is examined, and the read
-                                            // throws if that result has fewer than j+1 rows.
+                                            // element j of wiringRows_L is examined, and the pipe
+                                            // is skipped if that result has fewer than j+1 rows.
                                             wiringRow_L = wiringRows_L[j]; // 라벨
                                             if (GetKind(wiringRow_L) == enum_Draw_Kind.Label)
                                             {
