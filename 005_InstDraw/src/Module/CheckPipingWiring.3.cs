@@ -204,7 +204,7 @@ namespace Inst_Draw.Module
                                 tempItem = baseItem[0];
                                 bFirstSearch = false;
                                 bReverse = "";
-                                firstTarget = (Convert.ToInt32(rows_wiring[r]["From_ItemIndex"]) == Convert.ToInt32(tempItem["ItemIndex"])) ? target.ItemTo : target.ItemFrom;
+                                firstTarget = (Convert.ToInt32(wiring["From_ItemIndex"]) == Convert.ToInt32(tempItem["ItemIndex"])) ? target.ItemTo : target.ItemFrom;
                                 continue;
                             }
                         }
@@ -289,7 +289,7 @@ namespace Inst_Draw.Module
                                             // the memory is then cleared.
                                             st2 = string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND ItemIndex={3} AND Delete=0", (int)enum_LayerInfo.Douga, Convert.ToInt32(tempItem["FloorIndex"]), (int)enum_Draw_Kind.Label, Convert.ToInt32(pastItem["From_ItemIndex"]));
                                             DataRow[] dr_base4 = Utils._dt_D_DrawItem.Select(st2);
-                                            if (Convert.ToInt32(base3["ItemIndex"]) != Convert.ToInt32(dr_base4[0]["ItemIndex"]))
+                                            if (dr_base4.Length != 0 && Convert.ToInt32(base3["ItemIndex"]) != Convert.ToInt32(dr_base4[0]["ItemIndex"]))
                                             {
                                                 tempItem = dr_base4[0];
                                             }
@@ -297,7 +297,7 @@ namespace Inst_Draw.Module
                                             {
                                                 st2 = string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND ItemIndex={3} AND Delete=0", (int)enum_LayerInfo.Douga, Convert.ToInt32(tempItem["FloorIndex"]), (int)enum_Draw_Kind.Label, Convert.ToInt32(pastItem["To_ItemIndex"]));
                                                 DataRow[] dr_base5 = Utils._dt_D_DrawItem.Select(st2);
-                                                if (Convert.ToInt32(base3["ItemIndex"]) != Convert.ToInt32(dr_base5[0]["ItemIndex"]))
+                                                if (dr_base5.Length != 0 && Convert.ToInt32(base3["ItemIndex"]) != Convert.ToInt32(dr_base5[0]["ItemIndex"]))
                                                 {
                                                     tempItem = dr_base5[0];
                                                 }
@@ -381,10 +381,15 @@ namespace Inst_Draw.Module
             // 配線設計対象外
             if (wiringOrderTable.Count < rows_wiring.Length)
             {
-                // Rows are added from position wiringOrderTable.Count of rows_wiring onward, so
-                // the result length matches the input length.
-                for (int i = wiringOrderTable.Count; i < rows_wiring.Length; i++)
+                // Rows of rows_wiring that the walk did not order are added, so the result length
+                // matches the input length.
+                for (int i = 0; i < rows_wiring.Length; i++)
                 {
+                    if (wiringOrderTable.Exists(w => Convert.ToInt32(w.wiringItem["FloorIndex"]) == Convert.ToInt32(rows_wiring[i]["FloorIndex"]) &&
+                                                     Convert.ToInt32(w.wiringItem["ItemIndex"]) == Convert.ToInt32(rows_wiring[i]["ItemIndex"])))
+                    {
+                        continue;
+                    }
                     WiringOrder wiringOrd = new WiringOrder();
                     wiringOrd.wiringItem = rows_wiring[i];
                     wiringOrd.bOrder = false;
