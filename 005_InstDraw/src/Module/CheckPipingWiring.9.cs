@@ -474,12 +474,12 @@ namespace Inst_Draw.Module
 					}
 					for (int k = 0; k < sameCapacityIndoors.Count; k++)
 					{
-						// The test passes when connectedObjectId lies between iValue1 minus the
-						// window width and iValue1 inclusive. With 5 and width 3, ObjectIDs 2 to 5
-						// pass.
+						// The test passes when connectedObjectId lies between the upper value minus
+						// the window width and the upper value inclusive. With 5 and width 3,
+						// ObjectIDs 2 to 5 pass.
 						for (int l = 0; l <= upperValue - lowerValue; l++)
 						{
-							if (Convert.ToInt32(sameCapacityIndoors[0]["iValue1"]) == connectedObjectId + l)
+							if (upperValue == connectedObjectId + l)
 							{
 								return true;
 							}
