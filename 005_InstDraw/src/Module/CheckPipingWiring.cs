@@ -194,9 +194,9 @@ namespace Inst_Draw.Module
 
                 if (VRF_StrIndex.IndexOf(VRFText) >= 0)
                 {
-                    // Only the single character after "VRF " is read, so tab texts such as "VRF
-                    // 12" give 1; a non-digit there throws.
-                    Machine.VRF_Index = Convert.ToInt32(VRF_StrIndex.Substring(VRFText.Length, 1));
+                    // The run of digits after "VRF " is read, so tab texts such as "VRF
+                    // 12" give 12; a non-digit there throws.
+                    Machine.VRF_Index = Convert.ToInt32(new string(VRF_StrIndex.Substring(VRFText.Length).TakeWhile(char.IsDigit).ToArray()));
                 }
                 else
                 {
@@ -356,9 +356,8 @@ namespace Inst_Draw.Module
 
             DataRow error_row = null;
             
-            // HrFlag here is still the value from the last system processed in the loop, not from
-            // the first system now selected.
-            Machine.groupNo = GetGroupNo(Machine.series, Machine.outdoorIndex, Machine.HrFlag);
+            // HrFlag is read for the first system now selected.
+            Machine.groupNo = GetGroupNo(Machine.series, Machine.outdoorIndex, GetOutdoorHrFlag(Machine.series, Machine.outdoorIndex));
 
             // Segment types 1 and 2 are judged separately; only the error row of the second call
             // is kept in error_row.
