@@ -86,5 +86,19 @@ namespace InstDraw.Tests
                 wiring, new List<int> { 1, 2 }, new List<double> { 3.0 }, new List<double> { 0.0, 10.0 } });
             Assert.Equal(7.0, diff);
         }
+
+        [Fact]
+        public void AnOutdoorUnitOnTheFloorOfAllItsIndoorUnitsIsLevelWithThem()
+        {
+            object work = FormatterServices.GetUninitializedObject(typeof(CheckPipingWork));
+            MethodInfo position = typeof(CheckPipingWork).GetMethod("OutdoorPosition", Private);
+            DataTable items = Table("Kind", "FloorIndex");
+            items.Rows.Add(20, 2);
+            items.Rows.Add(30, 2);
+            items.Rows.Add(30, 2);
+            Assert.Equal(1, position.Invoke(work, new object[] { items }));
+            items.Rows.Add(30, 1);
+            Assert.Equal(0, position.Invoke(work, new object[] { items }));
+        }
     }
 }

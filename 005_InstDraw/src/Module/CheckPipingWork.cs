@@ -243,6 +243,7 @@ namespace Inst_Draw.Module
             gd_TtlPLength = GetPipeLength(pt_DrawItem);
             Set_SlimingFlag(pt_DrawItem);
             checkConnectInfo(pt_DrawItem);
+            _dRow_D_Outdoor["Position"] = OutdoorPosition(pt_DrawItem);
             Calc_RefrigerantCharge(_dRow_D_Outdoor);
 
             UCCP.dtRowOutoor = _dRow_D_Outdoor;
@@ -757,9 +758,9 @@ namespace Inst_Draw.Module
                                 TreeNode tnChild = lstLevel[iAdd1];
                                 for (int j = 0; j < lstChildNode.Count; j++)
                                 {
-                                    tnChild = lstChildNode[j];
-                                    if (Convert.ToInt32(tnChild.Name.Split('|')[(int)enm_DL.DL2]) == (int)enm_DK.DK85)
+                                    if (Convert.ToInt32(lstChildNode[j].Name.Split('|')[(int)enm_DL.DL2]) == (int)enm_DK.DK85)
                                     {
+                                        tnChild = lstChildNode[j];
                                         break;
                                     }
                                 }
@@ -807,9 +808,9 @@ namespace Inst_Draw.Module
             pi_FromTo = 0;
 
             List<TreeNode> tnChildList = GetChildNodes(tnFloorTop);
-            if (tnChildList.Count == 0)
+            if (!tnChildList.Contains(tnFloorTop))
             {
-                tnChildList.Add(tnFloorTop);
+                tnChildList.Insert(0, tnFloorTop);
             }
             foreach (TreeNode tn in tnChildList)
             {
@@ -1558,14 +1559,14 @@ namespace Inst_Draw.Module
 
         /// <summary>
         /// The outdoor main pipe for V2 is sized per module from the A table by that module's HP. A
-        /// multi-module layout uses the "from" unit's UnitInfo1 − 1 as the module index. If there
+        /// multi-module layout uses the outdoor end's UnitInfo1 − 1 as the module index. If there
         /// is no A size, the B-pipe size for the combination is used.
         /// </summary>
         private string getPipeDiaA(DataView dView_DrawItemUnit, DataRow pd_Row, DataRow pd_RowFrom, DataRow pd_RowTo)
         {
             string sPipeDia = string.Empty;
             int iHPTotalV = Convert.ToInt32((Convert.ToInt32(pd_RowFrom["Kind"]) == (int)enm_DK.DK20 ? pd_RowFrom : pd_RowTo)["UnitInfo1"]);
-            int iIndx = (iHPTotalV == 0) ? 0 : Convert.ToInt32(pd_RowFrom["UnitInfo1"]) - 1;
+            int iIndx = (iHPTotalV == 0) ? 0 : iHPTotalV - 1;
             dView_M_OutdoorMS.RowFilter = string.Format("OutDR_Model={0}", Convert.ToInt32(_dRow_D_Outdoor["Outdr_Model"]));
             dView_M_OutdoorMS.Sort = "Conpo_No";
             sPipeDia = get_OutdrPipeDia(0, iIndx, dView_M_OutdoorMS.ToTable());
@@ -2688,7 +2689,7 @@ namespace Inst_Draw.Module
                 }
                 if (From_Kind[1] == (int)enm_DK.DK85)
                 {
-                    dView_DrawPipe.RowFilter = string.Format("Layer={0} AND Kind={1} AND (From_FloorIndex={2} AND From_ItemIndex={3} AND To_FloorIndex={4} AND To_ItemIndex={5}) OR (From_FloorIndex={6} AND From_ItemIndex={7} AND To_FloorIndex={8} AND To_ItemIndex={9}) AND Delete=0",
+                    dView_DrawPipe.RowFilter = string.Format("Layer={0} AND Kind={1} AND ((From_FloorIndex={2} AND From_ItemIndex={3} AND To_FloorIndex={4} AND To_ItemIndex={5}) OR (From_FloorIndex={6} AND From_ItemIndex={7} AND To_FloorIndex={8} AND To_ItemIndex={9})) AND Delete=0",
                                                                 (int)enm_DL.DL3, (int)enm_DK.DK50,
                                                                 From_FloorIndex[0],
                                                                 From_ItemIndex[0],
@@ -2724,7 +2725,7 @@ namespace Inst_Draw.Module
             // the draw table.
             DataView dvDwgPipe1 = new DataView(Utils._dt_D_DrawItem.Copy());
             DataView dView_DrawItemIndoor = new DataView(_dTbl_D_Indoor);
-            dvDwgPipe.RowFilter = string.Format("Layer={0} AND Kind={1} AND Series={2} AND Outdoor_Index={3}", (int)enm_DL.DL3, (int)enm_DK.DK50, Utils.StringAdd(_sSeries), _iOutdrIndex);
+            dvDwgPipe.RowFilter = string.Format("Layer={0} AND Kind={1} AND Series={2} AND Outdoor_Index={3} AND Delete=0", (int)enm_DL.DL3, (int)enm_DK.DK50, Utils.StringAdd(_sSeries), _iOutdrIndex);
             for (int i = 0; i < dvDwgPipe.Count; i++)
             {
                 double SelPipeLength = Utils.RoundNumber(Convert.ToDouble(dvDwgPipe[i]["fValue1"]), 1);
@@ -2803,7 +2804,7 @@ namespace Inst_Draw.Module
             }
 
             DataView dView_DrawPipe = new DataView(Utils._dt_D_DrawItem);   // DrawItem
-            dView_DrawPipe.RowFilter = string.Format("Layer={0} AND Kind={1} AND Series={2} AND Outdoor_Index={3}",
+            dView_DrawPipe.RowFilter = string.Format("Layer={0} AND Kind={1} AND Series={2} AND Outdoor_Index={3} AND Delete=0",
                                                      (int)enm_DL.DL3,
                                                      (int)enm_DK.DK50,
                                                      Utils.StringAdd(_sSeries),
@@ -3068,7 +3069,7 @@ namespace Inst_Draw.Module
                         }
                     }
                 }
-                i_Position = (lower >= heigher) ? 0 : 2;
+                i_Position = (lower == 0 && heigher == 0) ? 1 : (lower >= heigher) ? 0 : 2;
             }
             return i_Position;
         }
