@@ -100,5 +100,25 @@ namespace InstDraw.Tests
             items.Rows.Add(30, 1);
             Assert.Equal(0, position.Invoke(work, new object[] { items }));
         }
+
+        [Fact]
+        public void TheBreakerAndMcaDefaultsStayOnASystemWritingDecimalsWithAComma()
+        {
+            // No setting saved yet beside the program.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Utils._dtPrefernce = Table("Length");
+            Utils._dtPrefernce.Rows.Add(0);
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Common.getIniFilePreference(false);
+                Assert.Equal(20.0, Common.gd_Breaker);
+                Assert.Equal(15.0, Common.gd_LimitMCA);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

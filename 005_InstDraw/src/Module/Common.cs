@@ -1039,10 +1039,10 @@ namespace Inst_Draw.Module
             GetPrivateProfileString("PREFERENCE", "FUTURE", "0", sb, Convert.ToUInt32(sb.Capacity), iniPath);
             gi_Future = Convert.ToInt32(sb.ToString());
 
-            GetPrivateProfileString("PREFERENCE", "BREAKER", "20.0", sb, Convert.ToUInt32(sb.Capacity), iniPath);
+            GetPrivateProfileString("PREFERENCE", "BREAKER", Utils.ConvertLocalDecimalSeparator("20.0"), sb, Convert.ToUInt32(sb.Capacity), iniPath);
             gd_Breaker = Convert.ToDouble(sb.ToString());
 
-            GetPrivateProfileString("PREFERENCE", "LIMIT_MCA", "15.0", sb, Convert.ToUInt32(sb.Capacity), iniPath);
+            GetPrivateProfileString("PREFERENCE", "LIMIT_MCA", Utils.ConvertLocalDecimalSeparator("15.0"), sb, Convert.ToUInt32(sb.Capacity), iniPath);
             gd_LimitMCA = Convert.ToDouble(sb.ToString());
 
             //単位はDBの設定を優先
@@ -1069,7 +1069,7 @@ namespace Inst_Draw.Module
                     gi_Unit_Height = dbUnit;
                 }
             }
-            else if (dbUnit == 1)
+            else if (dbUnit == 1 && gi_Unit_Height == 0)
             {
                 gs_Ceiling_Height = convert_M2Ft(gs_Ceiling_Height, 2.5);
                 gs_Floor_Height = convert_M2Ft(gs_Floor_Height, 3.0);
