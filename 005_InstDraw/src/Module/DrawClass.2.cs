@@ -681,10 +681,9 @@ namespace Inst_Draw.Module
                         if (dvP2.Count > 0)
                         {
                             _DrawItem _UndoDrawItem = new _DrawItem();
-                            // The item is read from dvP at position l, not from the collected
-                            // list, so position l in the full view may be a different item from
-                            // _DrawTwoItem[l].
-                            get_ViewDrawItem(dvP, l, out _UndoDrawItem);
+                            // The item is read from dvP2 at position 0, which is the newest
+                            // version in the link group of _DrawTwoItem[l].
+                            get_ViewDrawItem(dvP2, 0, out _UndoDrawItem);
                             // 対象がPointだった場合の判定
                             if (_UndoDrawItem.Kind == i)
                             {
