@@ -62,8 +62,8 @@ namespace Inst_Draw.Module
                 DataView te_dv_All = new DataView(Utils._dt_D_DrawItem);
                 DataView te_dv1 = new DataView(Utils._dt_D_DrawItem);
                 // Five passes over the same floor and layer, each with its own KIND filter, so
-                // images are painted first and end up behind everything drawn in later passes. An
-                // item can match more than one pass and is then drawn again on top.
+                // images are painted first and end up behind everything drawn in later passes. Each
+                // item matches only one pass.
                 for (int li_LayerIdx_Br = 0; li_LayerIdx_Br < 5; li_LayerIdx_Br++)  // 背景
                 {
                     switch (li_LayerIdx_Br)
@@ -80,11 +80,11 @@ namespace Inst_Draw.Module
                             break;
                         case 3:
                             str_DrawItemFilter = " AND KIND<>" + 95 + " AND KIND<>" + 50 + " AND KIND<>" + 60 + " AND KIND<>" + 10
-                                + " AND (KIND<>" + 20 + " OR KIND<>" + 30 + " OR KIND<>" + 40 + ")";
+                                + " AND (KIND<>" + 20 + " AND KIND<>" + 30 + " AND KIND<>" + 40 + ")";
                             break;
                         default:
                             str_DrawItemFilter = " AND KIND<>" + 95 + " AND KIND<>" + 50 + " AND KIND<>" + 60
-                                + " AND (KIND<>" + 20 + " OR KIND<>" + 30 + " OR KIND<>" + 40
+                                + " AND (KIND<>" + 20 + " AND KIND<>" + 30 + " AND KIND<>" + 40
                                 + " AND KIND=" + 10 + ")";
                             break;
                     }
@@ -516,10 +516,11 @@ namespace Inst_Draw.Module
                                                 continue;
 
                                             int li_HiCoolHeat = fcr.HrFlag;
+                                            string ls_Series = gs_Series;
                                             // With no active list row, the series and HrFlag fall
                                             // back to the parent item's, if the parent has a
                                             // series.
-                                            if (gs_Series == "")
+                                            if (ls_Series == "")
                                             {
                                                 te_dv_ = new DataView(Utils._dt_D_DrawItem);
                                                 te_dv_.RowFilter = string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", fcr.Layer, fcr.FloorIndex, fcr.Detail);   // 找該轉接件接的室內機
@@ -530,7 +531,7 @@ namespace Inst_Draw.Module
                                                     get_ViewDrawItem(te_dv_, 0, out _item8);
                                                     if (_item8.Series.Trim() != "")
                                                     {
-                                                        gs_Series = _item8.Series.Trim();
+                                                        ls_Series = _item8.Series.Trim();
                                                         li_HiCoolHeat = _item8.HrFlag;
                                                     }
                                                 }
@@ -538,7 +539,7 @@ namespace Inst_Draw.Module
                                             // In this branch the label is drawn only for an ML
                                             // series parent with HrFlag not equal to 2, on layer 3
                                             // or 4, and under radio button 1.
-                                            if (!(gs_Series == enum_Output_Series.ML.ToString() && li_HiCoolHeat != 2 && (Common.gi_LayerIdx == 3 || Common.gi_LayerIdx == 4))) continue;
+                                            if (!(ls_Series == enum_Output_Series.ML.ToString() && li_HiCoolHeat != 2 && (Common.gi_LayerIdx == 3 || Common.gi_LayerIdx == 4))) continue;
                                             if (Common.RBtn_SelectedIndex != 1) continue;
                                         }
                                     }
@@ -579,11 +580,9 @@ namespace Inst_Draw.Module
                                         }
                                         else if (_item.Kind == (int)enum_DrawItemKind.室內機配管)
                                         {
-                                            // A label on an indoor pipe is stored as 2 while radio
-                                            // button 2 is active, otherwise as 3, so the saved
-                                            // category depends on the view at the time of the
-                                            // redraw.
-                                            fcr.UnitInfo1 = (Common.RBtn_SelectedIndex == 2 ? 2 : 3);
+                                            // A label on an indoor pipe is stored as 3, whatever
+                                            // view is active at the time of the redraw.
+                                            fcr.UnitInfo1 = 3;
                                             Set_D_DrawItem(fcr, true);
                                             if (!(Common.RBtn_SelectedIndex == 2 || Common.RBtn_SelectedIndex == 3 || Common.gi_DisplayLayer[7] != 0)) continue;
                                         }
@@ -785,9 +784,12 @@ namespace Inst_Draw.Module
 
                                 p_Graphics.DrawImage(myImage1, ib_X_St, ib_Y_St, ib_Width, ib_Height);
 
-                                // The bitmap is assigned to the picture box here even when pb_Draw
-                                // is false.
-                                pictureBoxDraw.Image = p_bmp;
+                                // The bitmap is assigned to the picture box here only when pb_Draw
+                                // is true.
+                                if (pb_Draw)
+                                {
+                                    pictureBoxDraw.Image = p_bmp;
+                                }
                                 if (myImage1 != null)
                                 {
                                     // Disposing is possible because each resource read produced
