@@ -527,7 +527,7 @@ namespace Inst_Draw.Module
             int posY = gi_BiasY + gi_PHeight * pi_idx + gi_RCBiasY;
             // A group that follows an RB item is moved down to gi_RCBiasY*4 so its total does not
             // overlap the RB total, except when the unit has IndrKind 1.
-            if (pi_prvItem == 1 && g_IndrUnit[pi_idx].IndrKind != 1)     // 23.07.26 중설인경우 
+            if (pi_prvItem == 1 && (pi_idx >= g_IndrUnit.Length || g_IndrUnit[pi_idx].IndrKind != 1))     // 23.07.26 중설인경우 
                 posY = gi_BiasY + gi_PHeight * pi_idx + gi_RCBiasY * 4;
             int posY1 = posY;
             if (STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) == 0)
