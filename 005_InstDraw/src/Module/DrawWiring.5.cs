@@ -1121,7 +1121,7 @@ namespace Inst_Draw.Module
             //使用Ｘ浸潤の軸位置
             int Lx0 = gi_BiasX + gi_BiasIndrX + g_IndrUnit[pi_idx].Width;
             //リモコン座標のx軸位置
-            int Lx1 = gi_BiasX + gi_Pwidth - gi_RCBiasX - g_RCUnit[0, pi_idx].Width;
+            int Lx1 = gi_BiasX + gi_Pwidth - g_RCUnit[0, pi_idx].Width + 20;
             //リモコン座標
             int Ly0 = gi_BiasY + gi_PHeight * pi_idx + gi_RCBiasY;
             int Ly1 = Ly0;
@@ -1131,8 +1131,8 @@ namespace Inst_Draw.Module
             Pen whitepen = Whitepen[2];
 
             _g.DrawLine(whitepen, Lx0, Ly0, Lx1, Ly1);
-            Lx0 = Lx1 - 20;
-            Ly1 = Ly0 + g_RCUnit[0, pi_idx].Height;
+            Lx0 = Lx1;
+            Ly1 = g_RCUnit[0, pi_idx].Location.Y;
             _g.DrawLine(whitepen, Lx0, Ly0, Lx0, Ly1);
             Ly0 = Ly1;
             _g.DrawLine(whitepen, Lx0, Ly1, Lx1, Ly1);
