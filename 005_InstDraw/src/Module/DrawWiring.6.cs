@@ -699,6 +699,7 @@ namespace Inst_Draw.Module
                   if (li_ElecNosWk + li_Femal1 > gi_LeakPWNos)
                   {
                     li_ElecNosWk = gi_LeakPWNos;
+                    pi_OK = i;
                     break;
                   }
                   pi_OKPrv = i + 1;
