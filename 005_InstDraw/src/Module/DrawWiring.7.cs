@@ -552,7 +552,7 @@ namespace Inst_Draw.Module
                             Size pz10 = g_IndrUnit[ssize].IndrImgSize;
                             Image img = CM.get_IndoorPictureImage_S(g_IndrUnit[ssize].INDR_Model, Utils._Series);
 
-                            _g.DrawImage(img, indrunittop + 1, unitY + 2, pz10.Width, pz10.Height);
+                            if (img != null) { _g.DrawImage(img, indrunittop + 1, unitY + 2, pz10.Width, pz10.Height); }
 
                             if (g_IndrUnit[ssize].Text.Length > 0)
                             {
@@ -641,9 +641,8 @@ namespace Inst_Draw.Module
                                     //
                                     DXF_Rectangle(px, posY, g_RCUnit[0, ssize].Width, g_RCUnit[ij, ssize].Height, false);
 
-                                    // Only slot 0's Location is written, even when slot 1 is
-                                    // drawn.
-                                    g_RCUnit[0, ssize].Location = new Point(px, posY);
+                                    // Each drawn slot's Location is written.
+                                    g_RCUnit[ij, ssize].Location = new Point(px, posY);
                                 }
 
                                 if (g_RCUnit[ij, ssize].RCType > (int)(RemoconType.None))
