@@ -3906,8 +3906,14 @@ namespace Inst_Draw.Module
                     zip.Password = ps_Pwd;
                     zip.ExtractExistingFile = Ionic.Zip.ExtractExistingFileAction.OverwriteSilently;
 
+                    string s_Root = System.IO.Path.GetFullPath(ps_FilePath).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
                     foreach (Ionic.Zip.ZipEntry e in zip)
                     {
+                        string s_Target = System.IO.Path.GetFullPath(System.IO.Path.Combine(ps_FilePath, e.FileName));
+                        if (!s_Target.StartsWith(s_Root, StringComparison.OrdinalIgnoreCase))
+                        {
+                            continue;
+                        }
                         if (System.IO.Path.GetExtension(e.FileName) == "")
                         {
                             if (System.IO.Directory.Exists(System.IO.Path.Combine(ps_FilePath, e.FileName)))
