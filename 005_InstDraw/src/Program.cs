@@ -428,9 +428,9 @@ namespace Inst_Draw
             double _dblCeilingHeight = 0, _dblFloorHeight = 0;
 
             // 2. 기존 배치파일의 층정보가 불러온 마스터의 층정보와 비교하여 최신정보로 갱신 
-            for (int i = 0; i < _dv_D_FloorDraw.Count; i++)
+            for (int i = 0; i < _dt_D_FloorDraw.Rows.Count; i++)
             {
-                _dv_Inst_D_Floor.RowFilter = string.Format("FloorIndex={0}", _dv_D_FloorDraw[i]["FloorIndex"]);
+                _dv_Inst_D_Floor.RowFilter = string.Format("FloorIndex={0}", _dt_D_FloorDraw.Rows[i]["FloorIndex"]);
                 if (_dv_Inst_D_Floor.Count > 0)
                 /* 층 설정 마스터 테이블에 이미 존재할 경우만 업데이트 */
                 {
