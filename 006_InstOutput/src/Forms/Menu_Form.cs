@@ -68,7 +68,7 @@ namespace Inst_Output.Forms
                 var sRet = Utils.PathCombine(Application.StartupPath, Prg_Menu);
                 if (File.Exists(sRet))
                 {
-                    Process.Start(sRet, Utils._argFolder);
+                    Process.Start(sRet, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                 }
                 else
                 {
@@ -90,7 +90,7 @@ namespace Inst_Output.Forms
                     // The argument file is written before the output program starts, so it exists
                     // when that program launches.
                     Utils.Write_ArgXML(CommonModule.Meka_ArgumentList());
-                    Process.Start(sRet, Utils._argFolder + " " + Utils._Series);
+                    Process.Start(sRet, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\" " + Utils._Series);
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace Inst_Output.Forms
                         var sRet = Utils.PathCombine(Application.StartupPath, Prg_Menu);
                         if (File.Exists(sRet))
                         {
-                            Process.Start(sRet, Utils._argFolder);
+                            Process.Start(sRet, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                         }
                         else
                         {
