@@ -408,7 +408,7 @@ namespace Inst_Output.Forms
             IncreasePGB();
             UC.OutdoorDatatableUnitChange_Simple(g_wdtOutr);
             IncreasePGB();
-
+            reCalcPiping();
             IncreasePGB();
             // Options go into T_MaterialDetail before Make_T_MaterialList sums that table.
             // Controllers with sub ID 0 become kind 3 and sub ID 1 kind 12.
