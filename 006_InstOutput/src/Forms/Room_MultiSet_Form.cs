@@ -1275,6 +1275,17 @@ namespace Inst_Output.Forms
                     gdt_Inrdoos.Columns.Add("xOutsideTmp_C", typeof(string));
                 }
 
+                // The key columns are needed even when no series table was loaded.
+                if (!gdt_Inrdoos.Columns.Contains("INDR_Index"))
+                {
+                    gdt_Inrdoos.Columns.Add("INDR_Index", typeof(int));
+                }
+
+                if (!gdt_Inrdoos.Columns.Contains("Series"))
+                {
+                    gdt_Inrdoos.Columns.Add("Series", typeof(string));
+                }
+
                 if (!gdt_Inrdoos.Columns.Contains("xOutsideTmp_H"))
                 {
                     gdt_Inrdoos.Columns.Add("xOutsideTmp_H", typeof(string));
