@@ -43,9 +43,10 @@ namespace Inst_Output.Lib.Modure
         //-----------------------------------------------------
         public void wordFileOutput(List<string> pl_ImageFilePath, string ps_wordFilepath)
         {
+            Microsoft.Office.Interop.Word.Application _WordApplication = null;
             try
             {
-                Microsoft.Office.Interop.Word.Application _WordApplication = new Microsoft.Office.Interop.Word.Application();
+                _WordApplication = new Microsoft.Office.Interop.Word.Application();
                 _WordApplication.Visible = false;
 
                 // ドキュメントの追加
@@ -93,6 +94,11 @@ namespace Inst_Output.Lib.Modure
             catch (Exception ex)
             {
                 Utils.ShowExceptionMessage(ex);
+            }
+            finally
+            {
+                if (_WordApplication != null) try { _WordApplication.Quit(false, Type.Missing, Type.Missing); }
+                    catch { }
             }
         }
 
@@ -304,6 +310,9 @@ namespace Inst_Output.Lib.Modure
                     Microsoft.Office.Interop.Word.Document Combine_doc;
                     Microsoft.Office.Interop.Word.Selection WordSelection;
 
+                    try
+                    {
+
                     // 出力Wordファイルが格納されているが、その中から、一番最後のWordファイルを読み込む
                     filename = pl_WordFileList[pl_WordFileList.Count - 1];
 
@@ -351,6 +360,12 @@ namespace Inst_Output.Lib.Modure
                     // WordApp運行を終了する。
                     WordApp.Quit(Type.Missing, Type.Missing, Type.Missing);
                     WordApp = null;
+                    }
+                    finally
+                    {
+                        if (WordApp != null) try { WordApp.Quit(false, Type.Missing, Type.Missing); }
+                            catch { }
+                    }
 
 
                     // 出力してあるWordファイルを削除する
@@ -371,14 +386,17 @@ namespace Inst_Output.Lib.Modure
 
             		int 　li_Res = CM.GetWord_version();
 
+                    bool lb_PdfDone = false;
+
                     // PDF Fileを作成する
                     if (((UInt32)Utils._Output_Media & 4) != 0 && li_Res >= 2010)
                     {
                         pdfFileConv(ps_CombineWordFlePath);
+                        lb_PdfDone = File.Exists(Path.ChangeExtension(ps_CombineWordFlePath, ".pdf"));
                     }
 
                     // PDFの場合、Word Fileを削除する
-                    if (((UInt32)Utils._Output_Media & 2) == 0)
+                    if (((UInt32)Utils._Output_Media & 2) == 0 && lb_PdfDone)
                     {
                     	// The Word file is deleted after a fixed five-second pause. If the delete
                     	// fails, the error is ignored and the file remains.
