@@ -88,7 +88,7 @@ namespace Inst_Output
                 {
                     for (int i = 0; i < 4; i++)
                     {
-                        qry = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4}";
+                        qry = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4} And Series = {5}";
                         // Each pass fetches one corner of the cell around (pd_InTmp, pd_OutTmp).
                         // Corner 0 is indoor at or below and outdoor at or below, 1 is indoor at
                         // or above and outdoor at or below, 2 is indoor at or below and outdoor at
@@ -114,13 +114,13 @@ namespace Inst_Output
                         // Temperatures go through ConvertDecimalSeparator rather than plain
                         // formatting. string.Format on a double uses the current culture, which
                         // may write a comma as the decimal mark inside the SQL text.
-                        string wkQry = string.Format(qry, wkTblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], pi_OutDR_Type);
+                        string wkQry = string.Format(qry, wkTblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], pi_OutDR_Type, StringAdd(ps_Series));
                         int cnt = this.executeSelectQuery(wkQry, ref dt);
                         // Each corner falls back to OutDR_Type 0 on its own, so one cell can
                         // combine corners from the given type with corners from type 0.
                         if (cnt == 0)
                         {
-                            wkQry = string.Format(qry, wkTblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], 0);
+                            wkQry = string.Format(qry, wkTblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), AblFixed[ii], 0, StringAdd(ps_Series));
                             cnt = this.executeSelectQuery(wkQry, ref dt);
                         }
                         if (cnt > 0)
@@ -841,7 +841,10 @@ namespace Inst_Output
             {
                 SubMessageOut(1, "Get_D_UserOption: " + exception.Message.ToString());
             }
-            dt.TableName = "D_UserOption";
+            if (dt != null)
+            {
+                dt.TableName = "D_UserOption";
+            }
             return dt;
         }
 
@@ -868,7 +871,10 @@ namespace Inst_Output
             {
                 SubMessageOut(1, "Get_D_UserOption: " + exception.Message.ToString());
             }
-            dt.TableName = "D_UserOption";
+            if (dt != null)
+            {
+                dt.TableName = "D_UserOption";
+            }
             return dt;
         }
 
@@ -915,7 +921,10 @@ namespace Inst_Output
             {
                 SubMessageOut(1, "Get_Summary_T_IndoorInfo: " + exception.Message.ToString());
             }
-            dt.TableName = "Get_Summary_T_IndoorInfo";
+            if (dt != null)
+            {
+                dt.TableName = "Get_Summary_T_IndoorInfo";
+            }
             return dt;
         }
 
@@ -935,7 +944,10 @@ namespace Inst_Output
             {
                 SubMessageOut(1, "Get_T_IndoorInfo: " + exception.Message.ToString());
             }
-            dt.TableName = "Get_T_IndoorInfo";
+            if (dt != null)
+            {
+                dt.TableName = "Get_T_IndoorInfo";
+            }
             return dt;
         }
 
