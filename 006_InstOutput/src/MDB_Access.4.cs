@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GalraTra;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 
 namespace Inst_Output
 {
@@ -365,7 +366,7 @@ namespace Inst_Output
             try
             {
                 strSQL = " SELECT * FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-                strSQL = string.Format(strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+                strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
                 if (executeSelectQuery(strSQL, ref dr) > 0)
                 {
                     double criteria = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr.Rows[0]["Pw_Consumption"].ToString());
@@ -394,7 +395,7 @@ namespace Inst_Output
             try
             {
                 strSQL = " SELECT Coeff_C1, Outdr_Temp_C FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-                strSQL = string.Format(strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+                strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
                 if (executeSelectQuery(strSQL, ref dr) > 0)
                 {
                     dTemp01[0] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr.Rows[0]["Outdr_Temp_C"].ToString());
@@ -406,7 +407,7 @@ namespace Inst_Output
                 }
 
                 strSQL = " SELECT Coeff_C1, Outdr_Temp_C FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C <= {1} Order By Outdr_Temp_C Desc";
-                strSQL = string.Format(strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+                strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
                 if (executeSelectQuery(strSQL, ref dr) > 0)
                 {
                     dTemp01[1] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr.Rows[0]["Outdr_Temp_C"].ToString());
@@ -439,7 +440,7 @@ namespace Inst_Output
             try
             {
                 strSQL = " SELECT Outdr_Temp_C FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-                strSQL = string.Format(strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
+                strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, pi_OutDR_Model, pd_Outdr_Temp_C);
                 if (executeSelectQuery(strSQL, ref dr) > 0)
                 {
                     dRefTemp = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr.Rows[0]["Outdr_Temp_C"].ToString());
@@ -450,7 +451,7 @@ namespace Inst_Output
                 }
 
                 strSQL = " SELECT Connect, Coeff_C2 FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C = {1} And Connect >= {2} Order By Connect Asc";
-                strSQL = string.Format(strSQL, pi_OutDR_Model, dRefTemp, pd_cnctPct);
+                strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, pi_OutDR_Model, dRefTemp, pd_cnctPct);
                 if (executeSelectQuery(strSQL, ref dr) > 0)
                 {
                     dTemp01[0] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr.Rows[0]["Connect"].ToString());
@@ -462,7 +463,7 @@ namespace Inst_Output
                 }
 
                 strSQL = " SELECT Connect, Coeff_C2 FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C = {1} And Connect <= {2} Order By Connect Desc";
-                strSQL = string.Format(strSQL, pi_OutDR_Model, dRefTemp, pd_cnctPct);
+                strSQL = string.Format(CultureInfo.InvariantCulture, strSQL, pi_OutDR_Model, dRefTemp, pd_cnctPct);
                 if (executeSelectQuery(strSQL, ref dr) > 0)
                 {
                     dTemp01[1] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dr.Rows[0]["Connect"].ToString());
