@@ -665,7 +665,7 @@ namespace Inst_Output
 
             try
             {
-                ws_SQL = "SELECT Min(Tmp_DBT) AS Min_Tmp_DBT FROM M_HtExchngVolm HAVING SnglMixd = {0}";
+                ws_SQL = "SELECT Min(Tmp_DBT) AS Min_Tmp_DBT FROM M_HtExchngVolm WHERE SnglMixd = {0}";
                 ws_SQL = string.Format(ws_SQL, StringAdd(ps_SnglMix));
 
                 if (executeSelectQuery(ws_SQL, ref wdt_Chng) > 0)
@@ -777,8 +777,8 @@ namespace Inst_Output
             {
                 ws_SQL = " SELECT M_Indoor.*, M_Controller.* ";
                 ws_SQL = ws_SQL + "FROM M_Indoor INNER JOIN M_Controller ON M_Indoor.CntrllrID = M_Controller.CntrllrID ";
-                ws_SQL = ws_SQL + "WHERE ((M_Indoor.C_Capa_Range_L <= {0}) AND (M_Indoor.C_Capa_Range_H >= {0})) ";
-                ws_SQL = ws_SQL + "OR ((M_Indoor.H_Capa_Range_L <= {1}) AND (M_Indoor.H_Capa_Range_H >= {1})) ";
+                ws_SQL = ws_SQL + "WHERE (((M_Indoor.C_Capa_Range_L <= {0}) AND (M_Indoor.C_Capa_Range_H >= {0})) ";
+                ws_SQL = ws_SQL + "OR ((M_Indoor.H_Capa_Range_L <= {1}) AND (M_Indoor.H_Capa_Range_H >= {1}))) ";
                 ws_SQL = ws_SQL + "AND M_Controller.Series = {2} ";
                 ws_SQL = ws_SQL + "ORDER BY INDR_ModelCD DESC";
 
