@@ -61,7 +61,7 @@ namespace Inst_Output.Modure
 
             _g.DrawRectangle(Bluepen[0], gi_OutDrBiasX, gi_OutDrBiasY - 4,
                              gi_OutdrWidth, gi_Outdrheight + 4);
-            DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY + gi_OutrBitwn - 4,
+            DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY - 4,
                              gi_OutdrWidth, gi_Outdrheight + 4, false);
 
             int xWidth = 0, xHeight = 0;
