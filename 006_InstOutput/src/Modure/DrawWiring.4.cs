@@ -970,6 +970,7 @@ namespace Inst_Output.Modure
                         if (bLP + tmpLP > gi_LeakPWNos)
                         {
                             bLP = gi_LeakPWNos;
+                            itmNum = ii;
                             break;
                         }
                     }
