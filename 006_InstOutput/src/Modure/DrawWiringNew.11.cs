@@ -415,11 +415,9 @@ namespace Inst_Output.Modure
 					dataView2.RowFilter = "Series='" + this.gs_Series + "' AND Outdr_Index=" + text.ToString();
 					if (dataView2.Count > 0)
 					{
-						// Outdoor type and model come from the row at num, the count of CRC
-						// outdoors drawn so far, not from row i; the two index the same row only
-						// while every outdoor before i passed the CRC check.
-						int num2 = int.Parse(dataView[num]["OutDR_Type"].ToString());
-						int num3 = int.Parse(dataView[num]["OutDR_Model"].ToString());
+						// Outdoor type and model come from row i, the outdoor being drawn.
+						int num2 = int.Parse(dataView[i]["OutDR_Type"].ToString());
+						int num3 = int.Parse(dataView[i]["OutDR_Model"].ToString());
 						// Rows[0] is read without a count check. A model with no spec row throws.
 						string text2 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(num3).Rows[0]["Breaker"].ToString();
 						int outdoor_HrFlag_OutdrType = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrType(num2.ToString());
@@ -490,10 +488,9 @@ namespace Inst_Output.Modure
 							double num18 = 0.0;
 							for (int m = 0; m < num17; m++)
 							{
-								// The guard allows num16 == list.Count, so once the branch boxes
-								// claim more ports than indoor positions were recorded,
-								// list[num16] throws ArgumentOutOfRangeException.
-								if (list.Count >= num16)
+								// The guard stops at num16 == list.Count, so ports beyond the
+								// recorded indoor positions are skipped.
+								if (list.Count > num16)
 								{
 									DataTable dataTable4 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(int.Parse(dataView2[num16]["INDR_Model"].ToString()));
 									if (dataTable4.Rows.Count > 0)
