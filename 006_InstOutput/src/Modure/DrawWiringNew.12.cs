@@ -131,7 +131,7 @@ namespace Inst_Output.Modure
                                                     DataTable dtOut = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(outdrModel);
                                                     // The breaker text is printed as read, in front of
                                                     // the summed current on every branch box label.
-                                                    var BreakerKW = dtOut.Rows[a]["Breaker"].ToString();
+                                                    var BreakerKW = dtOut.Rows[0]["Breaker"].ToString();
                                                     var outdoorFlag = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrType(currentOutType.ToString());
 
                                                     var indrAddress = new List<string>();
@@ -139,7 +139,7 @@ namespace Inst_Output.Modure
 
                                                     
                                                     var biasOutX = gi_OutDrBiasX;
-                                                    var biasOutY = gi_OutDrBiasY + gi_OutrBitwnY*x;
+                                                    var biasOutY = gi_OutDrBiasY + gi_OutrBitwnY*(x-intCountX);
                                                     // k counts only the outdoor units actually drawn,
                                                     // not the skipped ones.
                                                     var outPos = drawOutdoorFM(outdoorFlag, int.Parse(gs_NetConv_Index), gi_OutdrIdx, k, view);
@@ -230,7 +230,7 @@ namespace Inst_Output.Modure
                                                         {
                                                             // Each branch port contributes its indoor MCA to
                                                             // totalMCA and gets a wire to its indoor unit.
-                                                            if (arrIndoorPos.Count >= branchLink)
+                                                            if (arrIndoorPos.Count > branchLink)
                                                             {
                                                                 var findFlag = false;
                                                                 for (var g = 0; g < view_Indr.Count; g++)
