@@ -77,6 +77,7 @@ namespace Inst_Output.Modure
                     // The horizontal run ends one diagonal short of the terminal of column
                     // wi_DrawIndex, so the next diagonal lands on it.
                     tmpX = gi_Indr_BiasX + wi_DrawIndex * gi_IndrBitwn_X + gi_RC_TrnsX - gi_Indr_TrnsX;
+                    if (HrFlag == 2) { tmpX += gi_JuncBox_Width; }
                     tmpY = y1;
                     DXF_WideLine(x1, y1, tmpX, tmpY, 3, 1, false);
 
