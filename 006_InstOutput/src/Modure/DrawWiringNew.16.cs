@@ -528,10 +528,9 @@ namespace Inst_Output.Modure
             y1 = gi_OutDrBiasY + gi_OutrBitwnX * gi_OutdrNos + 75;
             int pi_draw = y1;
             // The total current shown is the indoor MCA sum plus the first outdoor spec row's MCA,
-            // rounded to 2 places; it is only the text used when MCA display is on and breaker
-            // display is off, and it is overwritten to "" just below before any branch reads it,
-            // so the breaker-plus-MCA form ends in "/" followed by an empty string.
-            message = Utils.RoundNumber((Calc_IndoorSumMCA() + ClsSTC_GLB.STC_GLB.Cnvrt_Double(checkConType.Rows[0]["MCA"].ToString())), 2).ToString() + eum_Amp.A.ToString();
+            // rounded to 2 places; it is kept apart from message and is shown after the breaker
+            // label, or alone, whenever MCA display is on.
+            string ls_TotalMca = Utils.RoundNumber((Calc_IndoorSumMCA() + ClsSTC_GLB.STC_GLB.Cnvrt_Double(checkConType.Rows[0]["MCA"].ToString())), 2).ToString() + eum_Amp.A.ToString();
             // A null first wiring entry suppresses the breaker label and the cable label.
             if (gLst_WrngOutrs[0] == null)
             {
@@ -546,7 +545,7 @@ namespace Inst_Output.Modure
                     {
                         if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0,Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0)
                         {
-                            message = gLst_WrngOutrs[0]["MFA"].ToString() + eum_Amp.A.ToString() + "/" + message;
+                            message = gLst_WrngOutrs[0]["MFA"].ToString() + eum_Amp.A.ToString() + "/" + ls_TotalMca;
                         }
                         else {
                             message = gLst_WrngOutrs[0]["MFA"].ToString() + eum_Amp.A.ToString();
@@ -556,7 +555,7 @@ namespace Inst_Output.Modure
                     {
                         if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0,Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0)
                         {
-                            message = message;
+                            message = ls_TotalMca;
                         }
                         else
                         {
