@@ -70,7 +70,7 @@ namespace Inst_Output.Modure
                 if (wdtView_Indoor != null && wdtView_Indoor.Count > 0)
                 {
                     // エクセルで編集指示のあった室内機
-                    ls_Model = wdtView_Indoor[0]["INDR_Model"].ToString(); // モデル
+                    ls_Model = wdtView_Indoor[i]["INDR_Model"].ToString(); // モデル
                 }
                 else
                 {
@@ -259,8 +259,7 @@ namespace Inst_Output.Modure
             // ML10K 4P or 5Pの配管長制限を表示
             string ls_Y1Y2Y3 = this.gs_Y1Y2Y3;
             // Throws FormatException if the model is not a plain integer. With an edited view, row
-            // i is read, so that view must hold at least i+1 rows, unlike the model lookup above
-            // which reads row 0.
+            // i is read, so that view must hold at least i+1 rows, as in the model lookup above.
             int li_IndrModelName = (wdtView_Indoor == null ?
                                     int.Parse(g_IndrUnit[i].INDR_Model) : int.Parse(wdtView_Indoor[i]["INDR_Model"].ToString()));
             DataTable dt = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(li_IndrModelName);
