@@ -528,7 +528,7 @@ namespace Inst_Output.Modure
                     {
                         for (int i_psk = 0; i_psk < gc_pskInfo.indoor_Index.Count; i_psk++)
                         {
-                            if (gc_pskInfo.indoor_Index[i_psk] == iIndoorIdx && gc_pskInfo.indoor_Name[i_psk].Equals(g_IndrUnit[i].IndoorName))
+                            if (gc_pskInfo.indoor_Index[i_psk] == iIndoorIdx && gc_pskInfo.indoor_Name[i_psk].Equals(g_IndrUnit[iIndex].IndoorName))
                             {
                                 bPSK_Connect = true;
                                 break;
