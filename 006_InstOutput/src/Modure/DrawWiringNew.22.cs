@@ -200,7 +200,7 @@ namespace Inst_Output.Modure
                 string ls_RCname = "";
 
                 //RC----------------------------------------
-                if (g_RCUnit != null && g_RCUnit.Length >= li_TbInIdx)
+                if (g_RCUnit != null && g_RCUnit.GetLength(1) > li_TbInIdx)
                 {
                     for (int li_c = 0; li_c < 2; li_c++)
                     {
@@ -412,8 +412,8 @@ namespace Inst_Output.Modure
                     // １，２，３
                     string[] st_unitNo = new string[3] { "1.2.3", "1.2.3", "1.2.3" };
 
-                    // st_unitNo is indexed by iR, so a fourth branch box would throw here.
-                    if (st_unitNo.Length >= pi_BranchType[iR])
+                    // st_unitNo is indexed by iR, so only the first three branch boxes are measured here.
+                    if (iR < st_unitNo.Length && st_unitNo.Length >= pi_BranchType[iR])
                     {
                         // No.
                         _TextPosX = g_BranchBox[iR].Width;
