@@ -196,9 +196,9 @@ namespace Inst_Output.Modure
             {
                 int i4 = g_RbUnit[pi_idx].CurrentDan;
 
-                // Indexes run up to the indoor count. Only pi_idx is checked against
-                // g_RbUnit.Length, so g_RbUnit has to be at least as long as the view.
-                for (int j = pi_idx; j < dtViwIndoor.Count; j++)
+                // Indexes run up to the indoor count, or to the end of g_RbUnit if that is
+                // shorter than the view.
+                for (int j = pi_idx; j < dtViwIndoor.Count && j < g_RbUnit.Length; j++)
                 {
                     if (g_RbUnit[j].CurrentDan == i4)
                     {
