@@ -93,6 +93,7 @@ namespace Inst_Output.Modure
 				dView_SA_Node_SA.RowFilter = string.Format("Outdr_Index={0} AND Node_Kind='Outdoor'", pi_OutdoorIndex);
 				if (dView_SA_Node_SA.Count == 0) return iCount;
 			}
+			if (dView_SA_Node_SA.Count == 0) return iCount;
 
 			int iVRF_Index = Convert.ToInt32(dView_SA_Node_SA[0]["VRF_Index"]);
 			int iSA_Segment = Convert.ToInt32(dView_SA_Node_SA[0]["SA_Segment"]);
@@ -570,6 +571,7 @@ namespace Inst_Output.Modure
 
 			if (dtViw_SA_Info.Count > 0)
 			{
+				if (dtViw_SA_Node.Count == 0) return;
 				// Info rows are narrowed to the segment of the first sorted node row.
 				dtViw_SA_Info.RowFilter = "VRF_Index=" + vrf
 				+ " AND SA_Segment=" + dtViw_SA_Node[0]["SA_Segment"].ToString()
