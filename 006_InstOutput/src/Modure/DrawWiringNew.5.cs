@@ -212,6 +212,7 @@ namespace Inst_Output.Modure {
                             DataRow ldr = ldv_Unit_Icon[0].Row;
                             lls_RCCodes.Add(ldr["Abbreviation"].ToString());
                         }
+                        CM.ChangeConnectMDB(1);
                         dt = STC_GLB.mgo_Dba.get_OptionData(gi_PSK_Optn_ID);
                         DataView ldv_Option = new DataView(dt);
                         if (ldv_Option.Count > 0) {
