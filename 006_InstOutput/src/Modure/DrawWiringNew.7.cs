@@ -168,11 +168,12 @@ namespace Inst_Output.Modure
                     }
                 }
 
-                // Pagination check: the block needs one row per five collected names plus about
-                // five rows of headers; if that would run past the bitmap height, the list is
+                // Pagination check: the block needs the header row, the column title row and the
+                // data rows; if that would run past the bitmap height, the list is
                 // dropped and this controller's key is returned so the caller can start the next
                 // page from it.
-                if (_y + (sList.Count / 5 + 5) * gi_List_SpltHeight > _bmp.Height)
+                int nRows = (sList.Count % 25 == 0) ? (sList.Count / 25) * 5 : ((sList.Count / 25) + 1) * 5;
+                if (_y + gi_List_SpltHeight + 12 + (nRows + 1) * gi_List_SpltHeight > _bmp.Height)
                 {
                     sList.Clear();
                     sResultKey = kvp.Key;
@@ -568,10 +569,10 @@ namespace Inst_Output.Modure
                                                 IndoorSum += 1;
                                             }
 
-                                            // The flag is overwritten on every matched indoor
-                                            // unit, so only the last unit with controller rows
-                                            // decides whether the RS-485 note is shown.
-                                            bRS485RequiredFlag = IsAirHandlingUnit(ixD[k]);
+                                            // The flag is set once any indoor unit with
+                                            // controller rows is an air-handling unit.
+                                            if (IsAirHandlingUnit(ixD[k]))
+                                                bRS485RequiredFlag = true;
                                         }
                                     }
                                 }
