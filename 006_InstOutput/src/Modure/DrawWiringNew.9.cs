@@ -1101,9 +1101,12 @@ namespace Inst_Output.Modure
             pi_image_w = 0;
             pi_image_h = 0;
 
-            FileStream wFS = new FileStream(ps_ImageFilePath, FileMode.Open, FileAccess.Read);
-            pi_image_w = Image.FromStream(wFS).Width;
-            pi_image_h = Image.FromStream(wFS).Height;
+            using (FileStream wFS = new FileStream(ps_ImageFilePath, FileMode.Open, FileAccess.Read))
+            using (Image wImg = Image.FromStream(wFS))
+            {
+                pi_image_w = wImg.Width;
+                pi_image_h = wImg.Height;
+            }
             po_img = Image.FromFile(ps_ImageFilePath);
         }
 
