@@ -727,7 +727,7 @@ namespace Inst_Output.Modure {
             gi_RC_Indr_OffsetY = 42;
             gi_RC_Height = 20;
             gi_RC_Bitwn = 20;
-            gi_RC_Bitwn = 20;
+            gi_RC_Width = 20;
             gi_RC_TrnsX = 40;
 
             //漏電遮断器
