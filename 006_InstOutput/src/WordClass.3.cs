@@ -195,10 +195,10 @@ namespace Inst_Output
                             wst_Line = wdtVR_Indr["FloorName"].ToString() + ps_Kanme;
                             wst_Line += wdtVR_Indr["RoomName"].ToString() + ps_Kanme;
                             wst_Line += wdtVR_Indr["Series"].ToString() + ps_Kanme;
-                            // The Unit ID column (INDR_UName) comes before the model name, so the
+                            // The model name comes before the Unit ID column (INDR_UName), so the
                             // data order has to match the header order.
-                            wst_Line += wdtVR_Indr["INDR_UName"].ToString() + ps_Kanme;
                             wst_Line += wdtVR_Indr["INDR_Name"].ToString() + ps_Kanme;
+                            wst_Line += wdtVR_Indr["INDR_UName"].ToString() + ps_Kanme;
 
                             sw2.WriteLine(wst_Line);
                         }
@@ -258,16 +258,16 @@ namespace Inst_Output
                         wst_Line += STC_GLB.mgo_Dba.Get_Language((int)enm_Language.indr_Temp) + "(" + uc.get_dspUnitTemp() + ")";
                         sw.WriteLine(wst_Line);
 
-                        // The cooling row shows outdoor temperatures for cooling and heating, and
-                        // the heating row shows the indoor ones. This matches the header columns
-                        // (outdoor, indoor) only by position.
+                        // The cooling row shows outdoor and indoor cooling temperatures, and the
+                        // heating row shows the heating ones, matching the header columns
+                        // (outdoor, indoor).
                         wst_Line = STC_GLB.mgo_Dba.Get_Language((int)enm_Language.CoolingMode) + wst_dlmt;
                         wst_Line += uc.CnvertStdTemperature(wd_OutTemp_C.ToString()) + wst_dlmt;
-                        wst_Line += uc.CnvertStdTemperature(wd_OutTemp_H.ToString());
+                        wst_Line += uc.CnvertStdTemperature(wd_IndTemp_C.ToString());
                         sw.WriteLine(wst_Line);
 
                         wst_Line = STC_GLB.mgo_Dba.Get_Language((int)enm_Language.HeatingMode) + wst_dlmt;
-                        wst_Line += uc.CnvertStdTemperature(wd_IndTemp_C.ToString()) + wst_dlmt;
+                        wst_Line += uc.CnvertStdTemperature(wd_OutTemp_H.ToString()) + wst_dlmt;
                         wst_Line += uc.CnvertStdTemperature(wd_IndTemp_H.ToString());
                         sw.WriteLine(wst_Line);
 
@@ -391,7 +391,7 @@ namespace Inst_Output
                                                         }
 
                                                         string wst_Key = "TC_Capa_R" + wi_WhatListOrder.ToString();
-                                                        double wd_Indrcool_TCp = STC_GLB.Cnvrt_Double(wdt_TCCapa.Rows[0][wst_Key].ToString());
+                                                        double wd_Indrcool_TCp = wdt_TCCapa != null ? STC_GLB.Cnvrt_Double(wdt_TCCapa.Rows[0][wst_Key].ToString()) : 0;
                                                         if (wd_Sum_TCCapa != 0)
                                                         {
                                                             // Each indoor unit gets a share of the outdoor
@@ -408,7 +408,7 @@ namespace Inst_Output
 
                                                         wst_Key = "HC_Capa_R" + wi_WhatListOrder.ToString();
                                                         {
-                                                            double wd_Indrcool_HCp = STC_GLB.Cnvrt_Double(wdt_HCCapa.Rows[0][wst_Key].ToString());
+                                                            double wd_Indrcool_HCp = wdt_HCCapa != null ? STC_GLB.Cnvrt_Double(wdt_HCCapa.Rows[0][wst_Key].ToString()) : 0;
                                                             if (wd_Sum_HCCapa != 0)
                                                             {
                                                                 wd_IndrHeat_Cp = wd_OutHCCapa_H * wd_Indrcool_HCp / wd_Sum_HCCapa;
