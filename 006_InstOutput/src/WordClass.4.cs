@@ -683,10 +683,9 @@ namespace Inst_Output
 
                                                 sName = CM.RemoveFileNoUseChar(sName);
 
-                                                // Both kinds write the same "_TR" suffix, so kind 2
-                                                // uses the same file name as kind 1 and overwrites
-                                                // it.
-                                                string ls_Kind = "_TR";
+                                                // Kind 1 (transmission) writes the "_TR" suffix and kind 2 (power) "_PW", so
+                                                // the two files keep separate names.
+                                                string ls_Kind = (nKind == 1) ? "_TR" : "_PW";
 
                                                 StreamWriter wrt = new StreamWriter(System.IO.Path.Combine(ps_Path, "Wiring_"
                                                     + sSeries + "_" + sName + "_" + sFileOutdrIndex + ls_Kind + "_" + g_suffix + ".DXF"), false, Encoding.GetEncoding(0));
