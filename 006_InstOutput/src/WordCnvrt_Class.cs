@@ -199,7 +199,7 @@ namespace Inst_Output
                 {
                     // テンポラリDirフォルダの中のファイルをカウント(１のときは、出力先にファイルを移動させればOK)
                     string outputDocPath = Utils.PathCombine(new string[] { gs_rtfTmpPathDoc, fis[0].Name });
-                    string moveFile = Utils.PathCombine(new string[] { gs_rtfPath,gs_rtfName.Replace(".rtf", ".doc")   });
+                    string moveFile = Utils.PathCombine(new string[] { gs_rtfPath,Path.ChangeExtension(gs_rtfName, ".doc")   });
                     if (File.Exists(moveFile))
                     {
                         // File.Move fails if the target exists, so an earlier output is deleted
@@ -215,7 +215,7 @@ namespace Inst_Output
                     // parts, in order, before that content.
                     filename = Utils.PathCombine(new string[] { gs_rtfTmpPathDoc, fis[fis.Length - 1].Name });
                     word = new Application();
-                    newDoc = new Document();
+                    newDoc = null;
                     // Application のドキュメントを作成する
                     newDoc = word.Documents.Add(ref filename, ref results, ref missingValue, ref missingValue);
                     word.Visible = false;
@@ -231,7 +231,7 @@ namespace Inst_Output
                         word.Selection.InsertBreak(ref oBreak);//セクション区切りを挿入する
                     }
                     // ドキュメントを保存する
-                    string saveFile = Utils.PathCombine(new string[] {  gs_rtfPath, gs_rtfName.Replace(".rtf", ".doc") });
+                    string saveFile = Utils.PathCombine(new string[] {  gs_rtfPath, Path.ChangeExtension(gs_rtfName, ".doc") });
                     // An earlier output of the same name is removed so the joined document takes
                     // its place.
                     if (File.Exists(saveFile))
