@@ -99,6 +99,10 @@ namespace Lang_Std_Update
                         {
                             Console.WriteLine(Ex.Message.ToString());
                             Datatable_Language_Std_Definition(ldt_Std);
+                            SubMessageOut(1, Ex.Message.ToString());
+                            frm.Close();
+                            frm.Dispose();
+                            return;
                         }
                     }
                     else
@@ -205,7 +209,7 @@ namespace Lang_Std_Update
         }
 
         /// <summary>
-        /// Builds an empty standard table when the file is missing, has no tables or fails to read,
+        /// Builds an empty standard table when the file is missing or has no tables,
         /// so the merge still gets its four columns.
         /// </summary>
         private static void Datatable_Language_Std_Definition(DataTable pdt_Std)

@@ -30,6 +30,18 @@ namespace LangStdUpdate.Tests
         }
 
         [Fact]
+        public void AStandardFileThatFailsToReadIsLeftAsItIs()
+        {
+            string std = Path.Combine(folder, "Language", "StdLanguage.xml");
+            string partly = "<DocumentElement><Language><Msg_No>7</Msg_No><Message>Wiring</Message>";
+            File.WriteAllText(std, partly);
+
+            ProgramRun.Start(folder, "Lang_Std_Update.exe", "20261213 Language StdLanguageDiff.xml");
+
+            Assert.Equal(partly, File.ReadAllText(std));
+        }
+
+        [Fact]
         public void AFirstPathPartOtherThanLanguageChangesNothing()
         {
             ProgramRun.Start(folder, "Lang_Std_Update.exe", "20261213 Lang StdLanguageDiff.xml");
