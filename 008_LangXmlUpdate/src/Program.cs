@@ -130,7 +130,8 @@ namespace Lang_Xml_Update
                                                     lo_curLangDt.PrimaryKey = new DataColumn[] { lo_curLangDt.Columns["Msg_No"] };
 
                                                     // 업데이트된 Message 확인
-                                                    DataRow[] drs = lo_stdLangDt.Select("UpdDay <> ''");
+                                                    string ls_filter = string.IsNullOrEmpty(ps_updDate) ? "UpdDay <> ''" : "UpdDay = '" + ps_updDate.Replace("'", "''") + "'";
+                                                    DataRow[] drs = lo_stdLangDt.Select(ls_filter);
 
                                                     for (int j = 0; j < drs.Length; j++)
                                                     {
