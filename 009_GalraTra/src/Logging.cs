@@ -211,6 +211,8 @@ namespace GalraTra
               
                 // Only the entries present when enumeration starts are written; ptr records how
                 // many, so that exactly those are removed from the front of the queue.
+                lock (this.que)
+                {
                 foreach (LogData o  in this.que)
                 { 
                     sw.WriteLine(o.GetMessage());
@@ -225,6 +227,7 @@ namespace GalraTra
                     
                 }
 
+                }
                 sw.Close();
 
                 GC.Collect();
@@ -297,7 +300,7 @@ namespace GalraTra
             if (lvl > this.mylvl) { return false; }
             LogData d = new LogData(lvl, msg);
 
-            this.que.Add(d);
+            lock (this.que) { this.que.Add(d); }
             return  true;
         }
 
@@ -307,7 +310,7 @@ namespace GalraTra
         public void PurgeFiles()
         {
             // A value of zero or less turns purging off.
-            if (LogKeepDays <= 0) { return; }
+            if (LogKeepDays <= 0 || !initOK) { return; }
             
             // Ten daily names are checked, from LogKeepDays days back to LogKeepDays+9. With 7,
             // that covers days 7 through 16. Any older file that was missed is never removed.

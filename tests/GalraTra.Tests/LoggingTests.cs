@@ -35,5 +35,13 @@ namespace GalraTra.Tests
 
             Assert.False(log.AddLog(LogLevel.FATAL, "lost"));
         }
+
+        [Fact]
+        public void PurgeFiles_DoesNothingWhenTheFolderDoesNotExist()
+        {
+            Logging log = new Logging(Path.Combine(Path.GetTempPath(), "no-such-" + Guid.NewGuid().ToString("N")), "Test");
+
+            log.PurgeFiles();
+        }
     }
 }
