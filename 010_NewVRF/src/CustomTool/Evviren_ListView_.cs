@@ -688,9 +688,9 @@ namespace NewVRF.CustomTool
 
             if (lvItem.Tag.ToString().Length > 0)
             {
-                // Only the last Tag character is used as the image index. "112" gives image 2,
-                // unlike ModifyListviewItem, which reads two digits.
-                imgIdx = lvItem.Tag.ToString().Substring(lvItem.Tag.ToString().Length - 1, 1);
+                // The characters after the check flag are used as the image index. "112" gives
+                // image 12, as in ModifyListviewItem.
+                imgIdx = lvItem.Tag.ToString().Length > 1 ? lvItem.Tag.ToString().Substring(1) : lvItem.Tag.ToString();
             }
             int img         = Convert.ToInt32(imgIdx);
             lvItem.ImageIndex = img;
