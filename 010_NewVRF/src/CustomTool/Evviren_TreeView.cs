@@ -799,6 +799,7 @@ namespace NewVRF.CustomTool
                     if (targetNodeEx == null)
                     {
                         targetNodeEx = dstNodeEx;
+                        index = 0;
                     }
                     if (Convert.ToInt32(targetNodeEx.Tag.ToString().Substring(0, 1)) == 1)
                     {
