@@ -6,6 +6,8 @@ namespace NewVRF.Tests
     /// <summary>
     /// The piping screen's pipe to an indoor unit with Preferences' Piping in inch (IndoorPipeUnit's
     /// size lookup reads M_PipeSize_D's ft columns): V2-4WC-56 on the V2-040 takes 3/8x5/8.
+    /// The same unit sizes its last stage's second pipe by the vertical capacity and drops a removed
+    /// stage's own entries.
     /// </summary>
     public class InchPipeSizeTests : System.IDisposable
     {
@@ -33,6 +35,25 @@ namespace NewVRF.Tests
             unit.InsertNewDanGrNo(0, 1);
             unit.IndoorTotalModelCode(0, new _TtlIndrModelCD { Hol = 56 });
             Assert.Equal("3/8x5/8", unit.PipeDiameter[0][0].Dia_Liquid + "x" + unit.PipeDiameter[0][0].Dia_Gas);
+        }
+
+        [Fact]
+        public void TheLastStagesSecondPipeIsSizedByTheVerticalCapacity()
+        {
+            IndoorPipeUnit unit = new IndoorPipeUnit(0, false);
+            unit.Series = Utils._Series;
+            unit.InsertNewDanGrNo(0, 1);
+            unit.IndoorTotalModelCode(0, new _TtlIndrModelCD { Hol = 56, Ver = 28 });
+            Assert.Equal("1/4x1/2", unit.PipeDiameter[0][1].Dia_Liquid + "x" + unit.PipeDiameter[0][1].Dia_Gas);
+        }
+
+        [Fact]
+        public void RemovingAStageDropsThatStagesLength()
+        {
+            IndoorPipeUnit unit = new IndoorPipeUnit(0, false);
+            unit.PipeCLength = new System.Collections.Generic.List<string> { "5", "3", "5" };
+            unit.removeDanGrNo(2);
+            Assert.Equal(new[] { "5", "3" }, unit.PipeCLength);
         }
     }
 }

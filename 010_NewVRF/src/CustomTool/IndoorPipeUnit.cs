@@ -648,11 +648,10 @@ namespace NewVRF.CustomTool
         public void removeDanGrNo(int pi_dan)
         {
             // Removes stage pi_dan from each parallel list that is long enough, so the lists can
-            // fall out of step. Remove(list[i]) removes the first equal value, which may not be
-            // the one at index i for the int and string lists.
+            // fall out of step. Each list loses the entry at index pi_dan.
             if (g_SPInfo.Count > pi_dan)
             {
-                g_SPInfo.Remove(g_SPInfo[pi_dan]);
+                g_SPInfo.RemoveAt(pi_dan);
             }
 
             if (g_PipeDia.Count > pi_dan)
@@ -662,17 +661,17 @@ namespace NewVRF.CustomTool
 
             if (g_DanList.Count > pi_dan)
             {
-                g_DanList.Remove(g_DanList[pi_dan]);
+                g_DanList.RemoveAt(pi_dan);
             }
 
             if (g_TtlModelCD.Count > pi_dan)
             {
-                g_TtlModelCD.Remove(g_TtlModelCD[pi_dan]);
+                g_TtlModelCD.RemoveAt(pi_dan);
             }
 
             if (g_PCLength.Count > pi_dan)
             {
-                g_PCLength.Remove(g_PCLength[pi_dan]);
+                g_PCLength.RemoveAt(pi_dan);
             }
             g_Dan -= 1;
             gi_HdrDan -= 1;
@@ -768,7 +767,7 @@ namespace NewVRF.CustomTool
             if (g_SPInfo.Count > g_Dan)
             {
                 g_SPInfo_Bup = g_SPInfo[g_Dan];
-                g_SPInfo.Remove(g_SPInfo[g_Dan]);
+                g_SPInfo.RemoveAt(g_Dan);
             }
 
             if (g_PipeDia.Count > g_Dan)
@@ -777,13 +776,13 @@ namespace NewVRF.CustomTool
                 {
                     g_PipeDia_Bup[i] = g_PipeDia[g_Dan][i];
                 }
-                g_PipeDia.Remove(g_PipeDia[g_Dan]);
+                g_PipeDia.RemoveAt(g_Dan);
             }
 
             if (g_DanList.Count > g_Dan)
             {
                 g_DanList_Bup = g_DanList[g_Dan];
-                g_DanList.Remove(g_DanList[g_Dan]);
+                g_DanList.RemoveAt(g_Dan);
             }
 
             if (g_TtlModelCD.Count > g_Dan)
@@ -793,13 +792,13 @@ namespace NewVRF.CustomTool
                 g_TtlModelCD_Bup.Ver = g_TtlModelCD[g_Dan].Ver;
                 g_TtlModelCD_Bup.Ver_piping = g_TtlModelCD[g_Dan].Ver_piping;
 
-                g_TtlModelCD.Remove(g_TtlModelCD[g_Dan]);
+                g_TtlModelCD.RemoveAt(g_Dan);
             }
 
             if (g_PCLength.Count > g_Dan)
             {
                 g_PCLength_Bup = g_PCLength[g_Dan];
-                g_PCLength.Remove(g_PCLength[g_Dan]);
+                g_PCLength.RemoveAt(g_Dan);
             }
 
             g_Dan -= 1;
@@ -1064,7 +1063,7 @@ namespace NewVRF.CustomTool
                                 }
                                 break;
                             case 1:
-                                dt = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_PipeSize_D(gs_Series, pd_Val.Hol, oudrtype, paraFlag);
+                                dt = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_PipeSize_D(gs_Series, pd_Val.Ver, oudrtype, paraFlag);
                                 break;
 
                             // SPInfo 100 or 200 makes slot 2 use the D table on Hol alone, not the
@@ -1641,30 +1640,31 @@ namespace NewVRF.CustomTool
                 }
                 // For J7 on the last stage with a D slot 0, slot 0 must not exceed the header or
                 // parent sizes. Gas (flag bit 1) and liquid (flag bit 2) are copied from the
-                // parent independently. This reads g_PipeDia even in preview mode, and the
+                // parent independently. This uses g_PipeDiaPreview in preview mode, and the
                 // comparison is skipped when pb_skipCompareParent is set.
-                if (9 == v3Flag && !pb_skipCompareParent && (g_DanList.Count - 1) == dan && g_PipeDia[dan][0].PpType == "D")
+                List<_PipeDia[]> targetPipeDia = pb_Preview ? g_PipeDiaPreview : g_PipeDia;
+                if (9 == v3Flag && !pb_skipCompareParent && (g_DanList.Count - 1) == dan && targetPipeDia[dan][0].PpType == "D")
                 {
                     // 연동쪽에서는 페어런트에서 설정된 헤더배관을 사용하도록 처리
                     double[] pd_CompareParentPd_BasePipeDia = pd_parentBasePipeDia ?? pd_BasePipeDia[2];
-                    _PipeDia parentPipeDia = p_ParentPipeDia ?? g_PipeDia[dan][2];
+                    _PipeDia parentPipeDia = p_ParentPipeDia ?? targetPipeDia[dan][2];
 
                     int pipeDiaReplaceFlag = NeedToApplyPipeDiaCToD(pd_BasePipeDia[0], pd_CompareParentPd_BasePipeDia);
                     if (pipeDiaReplaceFlag != 0)
                     {
                         if ((pipeDiaReplaceFlag & 1) != 0)
                         {
-                            g_PipeDia[dan][0].Dia_Gas = parentPipeDia.Dia_Gas;
-                            g_PipeDia[dan][0].Dia_Discharge = parentPipeDia.Dia_Discharge;
+                            targetPipeDia[dan][0].Dia_Gas = parentPipeDia.Dia_Gas;
+                            targetPipeDia[dan][0].Dia_Discharge = parentPipeDia.Dia_Discharge;
                         }
 
                         if ((pipeDiaReplaceFlag & 2) != 0)
                         {
-                            g_PipeDia[dan][0].Dia_Liquid = parentPipeDia.Dia_Liquid;
+                            targetPipeDia[dan][0].Dia_Liquid = parentPipeDia.Dia_Liquid;
                         }
 
-                        g_PipeDia[dan][0].PpType = parentPipeDia.PpType;
-                        g_PipeDia[dan][0].Th_Magnification = parentPipeDia.Th_Magnification;
+                        targetPipeDia[dan][0].PpType = parentPipeDia.PpType;
+                        targetPipeDia[dan][0].Th_Magnification = parentPipeDia.Th_Magnification;
                     }
                 }
             }
