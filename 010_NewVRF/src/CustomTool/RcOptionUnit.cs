@@ -214,9 +214,9 @@ namespace NewVRF.CustomTool
             SizeF _size = new SizeF();
             Graphics grfx = e.Graphics;
 
-            // Entry 1 ("img2", the "down" image) is drawn every time, whatever the value of
-            // pressed.
-            grfx.DrawImage(_BkimgLst.Images[1], 0, 0);
+            // Entry 2 ("img3", the "on" image) is drawn when pressed, otherwise entry 1 ("img2"),
+            // as in RemoconUnit.
+            grfx.DrawImage(_BkimgLst.Images[pressed ? 2 : 1], 0, 0);
 
             float lx = 2;
             float ly = 0;
