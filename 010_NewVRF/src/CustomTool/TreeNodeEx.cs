@@ -14,9 +14,9 @@ namespace NewVRF.CustomTool
         public TreeNodeEx()
             : base()
         {
-            // The enumerator is taken from the child collection at construction, so adding
-            // children afterwards can invalidate it.
-            enumerator = this.Nodes.GetEnumerator();
+            // The enumerator is taken from the child collection on first use, so children
+            // added after construction are included.
+            enumerator = null;
         }
 
         public string NodeKey
@@ -41,6 +41,10 @@ namespace NewVRF.CustomTool
 
         public bool MoveNext()
         {
+            if (enumerator == null)
+            {
+                enumerator = this.Nodes.GetEnumerator();
+            }
             return enumerator.MoveNext();
         }
 
@@ -61,7 +65,7 @@ namespace NewVRF.CustomTool
 
         public void Reset()
         {
-            enumerator.Reset();
+            enumerator = this.Nodes.GetEnumerator();
         }
         #endregion
     }
