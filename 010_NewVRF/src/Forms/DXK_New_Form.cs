@@ -2402,17 +2402,18 @@ namespace NewVRF.Forms
             {
                 // Every control type on the form must be a member of enm_Control, or Enum.Parse
                 // throws. LinkLabel and types from MMM onward keep their designer text.
-                int li_Ctrl = (int)(enm_Control)System.Enum.Parse(typeof(enm_Control), ctl.GetType().Name) + 1;
+                // The language table counts the kind from 1 (Label is 1), as the other forms pass it.
+                int li_Ctrl = (int)(enm_Control)System.Enum.Parse(typeof(enm_Control), ctl.GetType().Name);
                 if (li_Ctrl < (int)enm_Control.MMM && li_Ctrl != (int)enm_Control.LinkLabel)
                 {
                     int li_Index = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils.getNumeric(ctl.Name));
                     if (li_Ctrl == (int)enm_Control.Label) 
                     {
-                        ctl.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(gi_dispNo, li_Ctrl, li_GroupNo, li_Index);
+                        ctl.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(gi_dispNo, li_Ctrl + 1, li_GroupNo, li_Index);
                     }
                     else
                     {
-                        ctl.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(gi_dispNo, li_Ctrl, gi_GroupNo, li_Index);
+                        ctl.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(gi_dispNo, li_Ctrl + 1, gi_GroupNo, li_Index);
                     }
                 }
             }
