@@ -363,6 +363,8 @@ namespace NewVRF.Forms
                     {
                         Utils._dtRowOutdoor["Outdr_Status"] = 2;
                     }
+
+                    Set_Memmory_Outdoor(Utils._dtRowOutdoor);
                 }
 
                 // Runs for every series, after the V2 piping and temperature checks. The kit is
@@ -452,8 +454,8 @@ namespace NewVRF.Forms
             }
             else
             {
-                Copy_xxValue4DxKit(dr);
                 dr.ItemArray = pdtR_Indr.ItemArray;
+                Copy_xxValue4DxKit(dr);
             }
         }
 
