@@ -419,7 +419,7 @@ namespace NewVRF.Forms
                         }
                         if (dtg_DXKit_In.Rows[k].Cells[v_ddlName].ReadOnly)
                         {
-                            limit[0] = 0;
+                            continue;
                         }
 
                         if (limit[0] != 0)
@@ -527,7 +527,7 @@ namespace NewVRF.Forms
                         }
                         if (dtg_DXKit_Out.Rows[k].Cells[v_ddlName].ReadOnly)
                         {
-                            limit[0] = 0;
+                            continue;
                         }
 
                         if (limit[0] != 0)
@@ -859,6 +859,15 @@ namespace NewVRF.Forms
                                     valid = false;
                                     Finch = false;
                                 }
+                            }
+                            else if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
+                            else if (text != "")
+                            {
+                                dtg_MLSN.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
+                                message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
+                                ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, message);
+                                valid = false;
+                                Finch = false;
                             }
                         }
 
