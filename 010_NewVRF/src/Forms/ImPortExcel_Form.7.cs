@@ -704,7 +704,7 @@ namespace NewVRF.Forms
                             strMsg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
                             ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, strMsg);
                             re_bool = false;
-                            Set_Check_ErrorInfo(1, i, str_ColUmn);
+                            Set_Check_ErrorInfo(1, i, H_rg);
                         }
                     }
                     else
@@ -713,7 +713,7 @@ namespace NewVRF.Forms
                         strMsg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
                         ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, strMsg);
                         re_bool = false;
-                        Set_Check_ErrorInfo(1, i, str_ColUmn);
+                        Set_Check_ErrorInfo(1, i, L_rg);
                     }
                 }
                 else
@@ -725,7 +725,7 @@ namespace NewVRF.Forms
                     strMsg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
                     ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, strMsg);
                     re_bool = false;
-                    Set_Check_ErrorInfo(1, i, str_ColUmn);
+                    Set_Check_ErrorInfo(1, i, Low_Parcl == 0 ? L_rg : H_rg);
                 }
 
             }
