@@ -2016,7 +2016,7 @@ namespace NewVRF.Forms
 
         private void Delete_NetworkData()
         {
-            // With checkBox2 checked, each childless node whose key matches a NetW_Index row is
+            // With checkBox2 checked, each childless network node whose key matches a NetW_Index row is
             // removed, and that controller ID's count is decremented. The box is then cleared, so
             // the bulk delete happens only once per check.
             if (this.checkBox2.Checked == true)
@@ -2024,7 +2024,8 @@ namespace NewVRF.Forms
                 List<TreeNodeEx> all = neW_TreeView1.get_AllNodes;
                 foreach (TreeNodeEx node in all)
                 {
-                    if (node.Nodes.Count == 0)
+                    if (node.Nodes.Count == 0
+                        && ClsSTC_GLB.STC_GLB.Cnvrt_int(0, node.Tag.ToString().Substring(0, 1)) == 5)
                     {
                         int index = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, node.NodeKey.ToString());
                         DataRow[] drs = gdt_Network.Select(string.Format("NetW_Index = {0}", index));
