@@ -658,6 +658,7 @@ namespace NewVRF.Forms
             bool b_PrsNecessary = DA.IsNecessary_PressSensorKit(Utils._dtRowOutdoor);
 
             DataRow dr_Tmp = null;
+            bool b_PrsFound = false;
 
             if(Utils._dstIndoor.Tables[1] != null)
             {
@@ -678,6 +679,7 @@ namespace NewVRF.Forms
                             if(STC_GLB.Cnvrt_int(0, (rows[x]["Optn_Kind"]).ToString()) == li_PrsSensorOptn)
                             {
                                 dr_Tmp.ItemArray = rows[x].ItemArray;
+                                b_PrsFound = true;
                                 break;
                             }
                         }
@@ -729,7 +731,7 @@ namespace NewVRF.Forms
 
             // The saved sensor row is added back only when the rewrite left no sensor row for that
             // indoor unit, so it never appears twice.
-            if ((b_PrsNecessary && dr_Tmp != null) && Utils._dstIndoor.Tables[1].Select(String.Format("INDR_Index = {0} And Optn_Kind = {1}", dr_Tmp["INDR_Index"].ToString(), li_PrsSensorOptn)).Length == 0)
+            if ((b_PrsNecessary && b_PrsFound && dr_Tmp != null) && Utils._dstIndoor.Tables[1].Select(String.Format("INDR_Index = {0} And Optn_Kind = {1}", dr_Tmp["INDR_Index"].ToString(), li_PrsSensorOptn)).Length == 0)
             {
                 Utils._dstIndoor.Tables[1].Rows.Add(dr_Tmp);
                 Utils._dstIndoor.Tables[1].AcceptChanges();
