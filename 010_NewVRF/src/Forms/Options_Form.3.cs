@@ -362,10 +362,10 @@ namespace NewVRF.Forms
                     Set_OptionNos(gi_PrvINDR_Index);
                     return;
                 case (int)enm_OptionTabIndex.Outdoor:
-                    Set_UnitOptionNos(gi_PrvOtdrOdrIdx);
+                    Set_UnitOptionNos(gi_OutDR_Index);
                     return;
                 case (int)enm_OptionTabIndex.Others:
-                    Set_UnitOptionNos(gi_PrvUnitOdrIdx);
+                    Set_UnitOptionNos(gi_Unit_SeqNo);
                     return;
             }
         }
