@@ -275,6 +275,7 @@ namespace NewVRF.Forms
 			{
 				int num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataRow["INDR_Index"].ToString());
 				dataRow["Option_LineNos"] = 0;
+				dataRow["WiredOptionNos"] = 0;
 				dataRow["Indoor_LineNos"] = this.DA.Get_Indoor_LineNos(dataRow);
 				this.Calc_RCGr_LineNos(dataRow["RCGrNo"].ToString(), num);
 				this.Reset_RCInfo_IndoorDttbl();
