@@ -504,6 +504,9 @@ namespace NewVRF.Forms
                 {
                     this.label19.Text = "";
                     this.NumericTextBox(4).Focus();
+                    evviren_ListView1.DropAvailable = true;
+                    Cursor.Current = Utils.WaitCursol(false);
+                    gb_Calculating = false;
                     return false;
                 }
             }
