@@ -4680,7 +4680,7 @@ namespace NewVRF.Forms
 
 			// 配管の種類
 			int[] piPipe_KindList = { (int)enm_PipeKind.Gas, (int)enm_PipeKind.Liquid };
-			int[] piTube_TypeList = { (int)enm_Tube_Type.Liquid, (int)enm_Tube_Type.Gas };
+			int[] piTube_TypeList = { (int)enm_Tube_Type.Gas, (int)enm_Tube_Type.Liquid };
 
 			// 分岐キットより下流の配管の長さを配管径及び配管の種類ごとに分けて集計
 			Dictionary<string, double>[] wdA_Pipe_DiaLength = Get_TotalPlengthByDia(pdtRowOutDoor, Utils.GetString(wdrSS, "ID", ""), psCnectOrderList, Utils.GetString(wdrSS, "Plength", ""), piPipe_KindList);
