@@ -239,9 +239,9 @@ namespace NewVRF.Forms
                 // When a pressure kit is needed, length (e) is measured to the unit at gi_PSSidx.
                 // Otherwise it is measured to the unit with the longest run.
                 if (gb_PSSneed == true)
-                { tb_rtn = Check_HiLow_PrssKit(td_PLngth); }
+                { tb_rtn &= Check_HiLow_PrssKit(td_PLngth); }
                 else
-                { tb_rtn = Check_HighLow_Lngest(td_PLngth); }
+                { tb_rtn &= Check_HighLow_Lngest(td_PLngth); }
             }
           
             // The trunk length is worked out again here because this block can run even when the
@@ -521,8 +521,8 @@ namespace NewVRF.Forms
 
             #region Calc_Warring 냉매추가량 체크
             // The charge check runs even when length errors were found, so the refrigerant totals
-            // shown are always refreshed. Its result is assigned to tb_rtn.
-            tb_rtn = Calc_Refrigerant_Charge();
+            // shown are always refreshed. Its result is combined with tb_rtn.
+            tb_rtn &= Calc_Refrigerant_Charge();
             #endregion
 
             #region Check 밸브
