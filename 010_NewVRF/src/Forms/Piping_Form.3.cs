@@ -845,9 +845,9 @@ namespace NewVRF.Forms
                 bool blRes = false;
                 int idxz = 1;
                 // The check repeats while Rb4NozzleCapaCheck returns an index of 0 or more. The
-                // loop ends only on a negative result, so it keeps going until the check passes or
-                // returns -9999 or another negative value. An edit that never clears the condition
-                // would loop forever.
+                // loop ends on a negative result or when the automatic edit is not made, so it
+                // keeps going until the check passes, returns -9999 or another negative value, or
+                // the edit fails. An edit that never clears the condition would loop forever.
                 while (idxz >= 0)
                 {
                     idxz = Rb4NozzleCapaCheck(Utils._dtRowOutdoor["Outdr_Type"].ToString(), // 外機型式
@@ -865,6 +865,10 @@ namespace NewVRF.Forms
                             _ModifyFlg = true;
                             blRes = true;
                             this.setStatusOfOutdoorInfo(0);
+                        }
+                        else
+                        {
+                            break;
                         }
                     }
                     else if (idxz == -9999)
