@@ -384,6 +384,8 @@ namespace NewVRF.Forms
 			List<int> FutureFlag = new List<int>();
 			//
 			List<bool> PressSensorKit = new List<bool>();
+			List<int> CurDan = new List<int>();
+			List<bool> RbErr = new List<bool>();
 
 			for (int i = 0; i < g_dtViwIndr.Count; i++)
 			{
@@ -412,6 +414,7 @@ namespace NewVRF.Forms
 					RbNzlNo.Add(g_RbUnit[i].NozzleNo);
 					RbCnMfd.Add(g_RbUnit[i].RB_Mconnect);
 					PipeDia.Add(g_RbUnit[i].PipeDiameter);
+					RbErr.Add(g_RbUnit[i].HasError);
 				}
 
 				List<_PipeDia[]> list_pp_dia = new List<_PipeDia[]>();
@@ -461,6 +464,7 @@ namespace NewVRF.Forms
 				CoolingHeating.Add(g_IndrUnit[i].CoolingHeating);
 				FutureFlag.Add(g_IndrUnit[i].FutureFlag);
 				PressSensorKit.Add(g_IndrUnit[i].PressSensorKit);
+				CurDan.Add(g_IndrUnit[i].CurrentDan);
 
 				// ボタンのインスタンスを解放する
 				g_IndrUnit[i].Dispose();
@@ -503,9 +507,8 @@ namespace NewVRF.Forms
 				g_IndrUnit[i].ImageControl = ImgCtrol[i];
 				//室内機用
 				g_IndrUnit[i].DanGrNo = DgrInfo[i];
-				// CurrentDan is reset to the last step instead of keeping the value the old
-				// control had.
-				g_IndrUnit[i].CurrentDan = g_IndrUnit[i].DanGrNo.Count - 1;
+				// CurrentDan keeps the value the old control had.
+				g_IndrUnit[i].CurrentDan = CurDan[i];
 				g_IndrUnit[i].HdrInfo = HdrInfo[i];
 				g_IndrUnit[i].HeaderDan = HdrDan[i];
 				g_IndrUnit[i].PipeDLngth = PpLength[i];
@@ -522,6 +525,7 @@ namespace NewVRF.Forms
 					g_RbUnit[i].NozzleNo = RbNzlNo[i];
 					g_RbUnit[i].RB_Mconnect = RbCnMfd[i];
 					g_RbUnit[i].PipeDiameter = PipeDia[i];
+					g_RbUnit[i].HasError = RbErr[i];
 				}
 
 				g_IndrUnit[i].PipeDiameter = idx_PipeDia[i];
