@@ -959,7 +959,7 @@ namespace NewVRF.Forms
                     if (g_IndrUnit[i].DanGrNo[0] != 1)
                     { ret = false; break; }
 
-                    if (g_IndrUnit[i].DanGrNo[1] != i + 1 && g_IndrUnit[i].CurrentDan != 1 && g_RbUnit[i].CurrentDan != 1)
+                    if (g_IndrUnit[i].DanGrNo[1] != i + 1 && g_IndrUnit[i].CurrentDan != 1 && g_RbUnit != null && g_RbUnit[i].CurrentDan != 1)
                     { ret = false; break; }
 
                     if (g_RbUnit != null && g_RbUnit[i].RBinfo != 0)
