@@ -439,7 +439,7 @@ namespace NewVRF.Forms
         private bool Ontdoor_ReSelect()
         {
             // The form stays disabled while reloading. DoEvents lets the disabled state paint
-            // first. Every return path except the empty-selection one enables it again.
+            // first. Every return path enables it again.
             this.Enabled = false;
             Application.DoEvents();
 
@@ -455,9 +455,10 @@ namespace NewVRF.Forms
             CustomTool.ListViewItemEx found = this.evviren_ListView1.selectedItemData;
             g_SelectItem = found == null ? g_SelectItem : found;
             // With no listview selection the previous selection is kept. If neither has a key, the
-            // reload stops with the form still disabled.
+            // reload stops and the form is enabled again.
             if ((g_SelectItem?.ItemKey ?? string.Empty) == string.Empty)
             {
+                this.Enabled = true;
                 return false;
             }
 
