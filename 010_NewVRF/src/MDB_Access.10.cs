@@ -538,7 +538,7 @@ namespace NewVRF
             {
                 SubMessageOut(1, "Get_D_UserOption: " + ex.Message.ToString());
             }
-            ldT.TableName = "D_UserOption";
+            if (ldT != null) ldT.TableName = "D_UserOption";
             return ldT;
         }
         /// <summary>
@@ -570,7 +570,7 @@ namespace NewVRF
             {
                 SubMessageOut(1, "Get_D_UserOption: " + ex.Message.ToString());
             }
-            ldT.TableName = "D_UserOption";
+            if (ldT != null) ldT.TableName = "D_UserOption";
             return ldT;
         }
         /// <summary>
@@ -624,7 +624,7 @@ namespace NewVRF
             {
                 SubMessageOut(1, "Get_Summary_T_IndoorInfo: " + ex.Message.ToString());
             }
-            ldT.TableName = "Get_Summary_T_IndoorInfo";
+            if (ldT != null) ldT.TableName = "Get_Summary_T_IndoorInfo";
             return ldT;
         }
         public DataTable Get_T_IndoorInfo()
@@ -644,7 +644,7 @@ namespace NewVRF
             {
                 SubMessageOut(1, "Get_T_IndoorInfo: " + ex.Message.ToString());
             }
-            ldT.TableName = "Get_T_IndoorInfo";
+            if (ldT != null) ldT.TableName = "Get_T_IndoorInfo";
             return ldT;
         }
         /// <summary>
