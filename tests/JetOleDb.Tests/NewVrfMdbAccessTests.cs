@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using NewVRF;
 using NewVRF.ClsSTC_GLB;
 using Xunit;
@@ -59,6 +61,23 @@ namespace JetOleDb.Tests
 
             Assert.Equal(-1, dba.executeSelectQuery("SELECT * FROM M_NoSuchTable", ref dt));
             Assert.NotNull(dt);
+        }
+
+        [Fact]
+        public void CapacityCoefficientIsReadUnderACommaCulture()
+        {
+            dba.executeQuery("INSERT INTO M_C1OuterCapaRevice (OutDR_Model, Outdr_Temp_C, Coeff_C1) VALUES (1, 5, 0.9)");
+            dba.executeQuery("INSERT INTO M_C1OuterCapaRevice (OutDR_Model, Outdr_Temp_C, Coeff_C1) VALUES (1, 10, 0.8)");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(0.85, dba.get_OuterCapaRevice_C1Coeff(1, 7.5), 6);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
