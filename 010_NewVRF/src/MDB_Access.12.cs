@@ -707,7 +707,7 @@ namespace NewVRF
 			int decimalDegit = uc.stddecimalDegit(enm_Preference.enm_Capacity);
 
 			// 표준 용량 표시
-			string capacity = uc.formatstdDegitDouble(enm_Preference.enm_Capacity, ps_capa).ToString();
+			string capacity = Utils.ConvertDecimalSeparator(uc.formatstdDegitDouble(enm_Preference.enm_Capacity, ps_capa));
 
 			try
 			{
