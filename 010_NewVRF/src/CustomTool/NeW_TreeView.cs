@@ -687,7 +687,11 @@ namespace NewVRF.CustomTool
                 int tn_index = targetNode.Index;
                 parentNode = (TreeNodeEx)targetNode.Parent;
 
-                if (parentNode == null) parentNode = targetNode;
+                if (parentNode == null)
+                {
+                    parentNode = targetNode;
+                    tn_index = 0;
+                }
 
                 // Set before the checks below, so it is updated even when the drop is then
                 // refused.
