@@ -24,6 +24,7 @@ namespace Inst_Draw
 
                 string _sColumn = "M_Indoor.INDR_Name_F";
                 if (Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1") _sColumn = "M_Indoor.INDR_Name_G";
+                else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0) _sColumn = "M_Indoor.INDR_Name_X";
 
                 sqlWhere = " SELECT M_Indoor.*, M_Indr_Select.Select_Order FROM M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model" +
                            " WHERE(((M_Indr_Select.Series) = {0}) AND((M_Indr_Select.INDR_Type) = {1}) AND((M_Indoor.Discon_Flg) = 0 Or(M_Indoor.Discon_Flg) Is Null)) AND ({2} <> '' And {2} Is Not Null) Order By M_Indr_Select.Select_Order";
@@ -863,6 +864,7 @@ namespace Inst_Draw
                 // シリーズ、室内機型式より室内機型式名称、室内機型式で該当するレコードセットを作成
                 string _sColumn = "M_Indoor.INDR_Name_F";
                 if (Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1") _sColumn = "M_Indoor.INDR_Name_G";
+                else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0) _sColumn = "M_Indoor.INDR_Name_X";
 
                 sqlWhere = " SELECT M_Indr_Select.Select_Order, M_Indoor.* FROM (M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model) INNER JOIN M_IndrType ON (M_Indr_Select.INDR_Type = M_IndrType.INDR_Type) AND (M_Indr_Select.Series = M_IndrType.Series)" +
                            " WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1} AND (M_Indoor.Discon_Flg = 0 Or M_Indoor.Discon_Flg Is Null) AND (M_IndrType.Discon_Flg = 0 Or M_IndrType.Discon_Flg Is Null) AND ({2} <> '' And {2} Is Not Null) ORDER BY M_Indr_Select.Select_Order";
@@ -901,6 +903,7 @@ namespace Inst_Draw
                 // シリーズ、室内機型式より室内機型式名称、室内機型式で該当するレコードセットを作成
                 string _sColumn = "M_Indoor.INDR_Name_F";
                 if (Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1") _sColumn = "M_Indoor.INDR_Name_G";
+                else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0) _sColumn = "M_Indoor.INDR_Name_X";
 
                 sqlWhere = " SELECT M_Indr_Select.Select_Order, M_Indoor.* FROM (M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model) INNER JOIN M_IndrType ON (M_Indr_Select.INDR_Type = M_IndrType.INDR_Type) AND (M_Indr_Select.Series = M_IndrType.Series)" +
                            " WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1} And M_Indr_Select.Select_Order = {2} AND ({3} <> '' And {3} Is Not Null) AND (M_Indoor.Discon_Flg = 0 Or M_Indoor.Discon_Flg Is Null) AND (M_IndrType.Discon_Flg = 0 Or M_IndrType.Discon_Flg Is Null)";
