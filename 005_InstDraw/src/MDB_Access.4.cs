@@ -22,11 +22,15 @@ namespace Inst_Draw
             {
                 string name_Brand = "M_Indoor.INDR_Name_F";
 
-                // The Brand preference picks which name column must be filled in. "1" selects
-                // INDR_Name_G, and any other value selects INDR_Name_F.
+                // The Brand preference picks which name column must be filled in: 0 INDR_Name_F, 1
+                // INDR_Name_G and any other value INDR_Name_X, as in Get_IndoorSpec_Model.
                 if (Module.Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1")
                 {
                     name_Brand = "M_Indoor.INDR_Name_G";
+                }
+                else if (Module.ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Module.Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0)
+                {
+                    name_Brand = "M_Indoor.INDR_Name_X";
                 }
 
                 sSQL = " SELECT M_Indr_Select.Select_Order, M_Indoor.* FROM (M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model) INNER JOIN M_IndrType ON (M_Indr_Select.INDR_Type = M_IndrType.INDR_Type) AND (M_Indr_Select.Series = M_IndrType.Series) WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1} AND (M_Indoor.Discon_Flg = 0 Or M_Indoor.Discon_Flg Is Null) AND (M_IndrType.Discon_Flg = 0 Or M_IndrType.Discon_Flg Is Null) AND ({2} <> '' And {2} Is Not Null) AND (M_Indoor.Cnect_Restrct = 0 Or M_Indoor.Cnect_Restrct Is Null)";
@@ -66,6 +70,10 @@ namespace Inst_Draw
                 if (Module.Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1")
                 {
                     name_Brand = "M_Indoor.INDR_Name_G";
+                }
+                else if (Module.ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Module.Utils._dtPrefernce.Rows[0]["Brand"].ToString()) != 0)
+                {
+                    name_Brand = "M_Indoor.INDR_Name_X";
                 }
 
                 sSQL = " SELECT M_Indr_Select.Select_Order, M_Indoor.* FROM (M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model) INNER JOIN M_IndrType ON (M_Indr_Select.INDR_Type = M_IndrType.INDR_Type) AND (M_Indr_Select.Series = M_IndrType.Series) WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1} And M_Indr_Select.Select_Order = {2} AND ({3} <> '' And {3} Is Not Null) AND (M_Indoor.Discon_Flg = 0 Or M_Indoor.Discon_Flg Is Null) AND (M_IndrType.Discon_Flg = 0 Or M_IndrType.Discon_Flg Is Null) AND (M_Indoor.Cnect_Restrct = 0 Or M_Indoor.Cnect_Restrct Is Null)";
