@@ -347,7 +347,6 @@ namespace Inst_Draw.Module
                                     // The accumulated list is passed in so that GetLengthListSub
                                     // can see routes already collected.
                                     list2 = GetLengthListSub(fromFilter_Nearest, row_Mod, indoorWork, list);
-                                    list.AddRange(list2);
                                 }
                             }
                         }
