@@ -181,7 +181,7 @@ namespace NewVRF.Forms
                 // ends.
                 if (File.Exists(linkPath))
                 {
-                    Process.Start(linkPath, Utils._argFolder);
+                    Process.Start(linkPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                 }
                 else
                 {
@@ -208,7 +208,7 @@ namespace NewVRF.Forms
                     // exists when that program reads it.
                     Utils.Write_ArgXML(MyCommon.Meka_ArgumentList());
                     // Arguments are the folder and the series, joined by one space.
-                    Process.Start(linkPath, Utils._argFolder + " " + Utils._Series);
+                    Process.Start(linkPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\" " + Utils._Series);
                 }
                 else
                 {
@@ -245,7 +245,7 @@ namespace NewVRF.Forms
                     string linkPath = Utils.PathCombine(Application.StartupPath, goExeFilePath);
                     if (File.Exists(linkPath))
                     {
-                        Process.Start(linkPath, Utils._argFolder);
+                        Process.Start(linkPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                     }
                     else
                     {
