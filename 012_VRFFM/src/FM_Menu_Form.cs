@@ -152,7 +152,7 @@ namespace VRF_FM
                 if (File.Exists(stPath) == true)
                 {
                     // プロジェクト起動
-                    System.Diagnostics.Process.Start(stPath, Utils._argFolder);
+                    System.Diagnostics.Process.Start(stPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                 }
                 else
                 {
@@ -180,7 +180,7 @@ namespace VRF_FM
                     Utils.Write_ArgXML(new CommonModule().Meka_ArgumentList());   // 引数XMLを作成
 
                     // プロジェクト起動
-                    System.Diagnostics.Process.Start(stPath, Utils._argFolder + " " + Utils._Series);
+                    System.Diagnostics.Process.Start(stPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\" " + Utils._Series);
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace VRF_FM
                     if (File.Exists(stPath) == true)
                     {
                         // プロジェクト起動
-                        System.Diagnostics.Process.Start(stPath, Utils._argFolder);
+                        System.Diagnostics.Process.Start(stPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                     }
                     else
                     {
