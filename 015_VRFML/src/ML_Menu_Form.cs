@@ -149,7 +149,7 @@ namespace VRF_ML
                 if (File.Exists(stPath) == true)
                 {
                     // プロジェクト起動
-                    System.Diagnostics.Process.Start(stPath, Utils._argFolder);
+                    System.Diagnostics.Process.Start(stPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                 }
                 else
                 {
@@ -177,7 +177,7 @@ namespace VRF_ML
                     Utils.Write_ArgXML(new CommonModule().Meka_ArgumentList());   // 引数XMLを作成
 
                     // プロジェクト起動
-                    System.Diagnostics.Process.Start(stPath, Utils._argFolder + " " + Utils._Series);
+                    System.Diagnostics.Process.Start(stPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\" " + Utils._Series);
                 }
                 else
                 {
@@ -219,7 +219,7 @@ namespace VRF_ML
                     if (File.Exists(stPath) == true)
                     {
                         // プロジェクト起動
-                        System.Diagnostics.Process.Start(stPath, Utils._argFolder);
+                        System.Diagnostics.Process.Start(stPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                     }
                     else
                     {
