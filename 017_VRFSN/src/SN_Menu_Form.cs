@@ -137,7 +137,7 @@ namespace VRF_SN
                 string fname = Utils.PathCombine(Application.StartupPath, temp);
                 if (File.Exists(fname))
                 {
-                    Process.Start(fname, Utils._argFolder);
+                    Process.Start(fname, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                 }
                 else
                 {
@@ -163,7 +163,7 @@ namespace VRF_SN
 
                     // The output program gets the folder and the series as two space-separated
                     // arguments.
-                    Process.Start(fname, Utils._argFolder + " " + Utils._Series);
+                    Process.Start(fname, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\" " + Utils._Series);
                 }
                 else
                 {
@@ -199,7 +199,7 @@ namespace VRF_SN
                         string fname = Utils.PathCombine(Application.StartupPath, temp);
                         if (File.Exists(fname))
                         {
-                            Process.Start(fname, Utils._argFolder);
+                            Process.Start(fname, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                         }
                         else
                         {
