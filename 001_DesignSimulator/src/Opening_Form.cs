@@ -88,7 +88,7 @@ namespace DesignSimulator
                     if (Start_Program(Properties.Resources.Prg_Estimate, "0")) this.Close();
                     break;
                 case "button4": // Construction
-                    if (Start_Program(Properties.Resources.Prg_InstConst, Utils._argFolder)) this.Close();
+                    if (Start_Program(Properties.Resources.Prg_InstConst, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"")) this.Close();
                     break;
                 case "button5": // Drawing
                     if (Start_Program(Properties.Resources.Prg_InstDraw, "")) this.Close();
@@ -152,7 +152,7 @@ namespace DesignSimulator
             else if (ps_Series == enm_Series.ML.ToString()) goExeFilePath = Properties.Resources.Prg_ML;
             else if (ps_Series == enm_Series.SN.ToString()) goExeFilePath = Properties.Resources.Prg_SN;
 
-            return Start_Program(goExeFilePath, Utils._argFolder);
+            return Start_Program(goExeFilePath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
         }
 
         /// <summary>
