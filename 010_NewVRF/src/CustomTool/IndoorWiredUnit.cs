@@ -603,7 +603,7 @@ namespace NewVRF.CustomTool
             }
 
             //User HAND Indoor Connect or not=Not Connect
-            if (gi_FutureFlag == 0)
+            if (gi_FutureFlag == 1)
             {
                 Image[] imgs = CM.Get_FutureUnit_Image(gi_FutureFlag);
                 if (imgs[0] != null)
