@@ -931,7 +931,7 @@ namespace NewVRF
                         // ps_TblName is formatted straight into the FROM clause. It must name a
                         // table with ABL_Pct, Series, OutDR_Type, INDR_Dbt, OutDR_Wbt and Coeff
                         // columns.
-                        strSQL = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4}";
+                        strSQL = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4} And Series = {5}";
                         // Corner index rule: 0 takes the lower dry bulb and lower wet bulb, 1 the
                         // upper dry bulb and lower wet bulb, 2 the lower dry bulb and upper wet
                         // bulb, and 3 both upper. Each case orders toward the query point, so the
@@ -956,7 +956,7 @@ namespace NewVRF
                         // default formatting because they are written into the SQL text as
                         // numbers.
                         string strSQL2 = string.Format(strSQL,ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp)
-                            , Utils.ConvertDecimalSeparator(pd_OutTmp), lsArr[i],pi_OutDR_Type);
+                            , Utils.ConvertDecimalSeparator(pd_OutTmp), lsArr[i],pi_OutDR_Type, StringAdd(ps_Series));
                         int li_Count = executeSelectQuery(strSQL2, ref dtSelect);
 
                         //if we are using it for output,  and the system piping type doesn't exist in table we will use 0 as standard
@@ -966,7 +966,7 @@ namespace NewVRF
                             // separately. One corner can come from OutDR_Type 0 while the others
                             // match pi_OutDR_Type.
                             strSQL2 = string.Format(strSQL, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp),
-                                Utils.ConvertDecimalSeparator(pd_OutTmp), lsArr[i],0);
+                                Utils.ConvertDecimalSeparator(pd_OutTmp), lsArr[i],0, StringAdd(ps_Series));
                             li_Count = executeSelectQuery(strSQL2, ref dtSelect);
                         }
 
