@@ -589,7 +589,7 @@ namespace Inst_Const
             }
             // This table is named "Controllers", not after its source table. Callers that look it
             // up by name depend on this.
-            m_DtReturn.TableName = "Controllers";
+            if (m_DtReturn != null) m_DtReturn.TableName = "Controllers";
             return m_DtReturn;
         }
 
@@ -669,7 +669,7 @@ namespace Inst_Const
                 SubMessageOut(1, "Get_D_Update: " + ex.Message.ToString());
             }
             // The table is named after its source so callers can find it by that name.
-            m_DtReturn.TableName = "D_Update";
+            if (m_DtReturn != null) m_DtReturn.TableName = "D_Update";
             return m_DtReturn;
         }
         #endregion
