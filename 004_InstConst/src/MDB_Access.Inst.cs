@@ -3848,7 +3848,7 @@ namespace Inst_Const
                 this.SubMessageOut(1, "Get_ProjectInfo: " + e.Message.ToString());
             }
 
-            returnDt.TableName = "Project";
+            if (returnDt != null) returnDt.TableName = "Project";
             return returnDt;
         }
 
