@@ -902,7 +902,7 @@ namespace Inst_Const
                 {
                     for (int i1 = 0; i1 < 4; i1++)
                     {
-                        s0 = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4}";
+                        s0 = " SELECT INDR_Dbt, OutDR_Wbt, Coeff FROM {0} Where ABL_Pct = {3} And OutDR_Type = {4} And Series = {5}";
                         switch (i1)
                         {
                             case 0:
@@ -921,14 +921,14 @@ namespace Inst_Const
                         // The temperatures go through Utils.ConvertDecimalSeparator instead of
                         // default formatting, so the numeric literal in the SQL text does not
                         // depend on the current culture's decimal separator.
-                        string s1 = string.Format(s0, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), s_Pct[i0], pi_OutDR_Type);
+                        string s1 = string.Format(s0, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), s_Pct[i0], pi_OutDR_Type, StringAdd(ps_Series));
 
                         int i_RowNos = executeSelectQuery(s1, ref dt0);
                         // The same OutDR_Type 0 fallback as in the ratio lookup is applied to each
                         // corner.
                         if(i_RowNos == 0)   // とりあえずエラー防止
                         {
-                            s1 = string.Format(s0, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), s_Pct[i0], 0);
+                            s1 = string.Format(s0, ps_TblName, Utils.ConvertDecimalSeparator(pd_InTmp), Utils.ConvertDecimalSeparator(pd_OutTmp), s_Pct[i0], 0, StringAdd(ps_Series));
                             i_RowNos = executeSelectQuery(s1, ref dt0);
                         }
 
