@@ -3765,12 +3765,17 @@ namespace Inst_Const
             try
             {
                 // The sort column is used as a column name in {2} to drop models with no name for
-                // the current brand. Any brand other than 1 uses F here, unlike other brand
-                // switches in this file that use X.
+                // the current brand: brand 0 uses F, 1 uses G and any other value X, as
+                // Get_OutdoorModelName names the model.
+                int li_Brand = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
                 string SortColumn = "M_Outdoor.OutDR_Name_F";
-                if (Utils._dtPrefernce.Rows[0]["Brand"].ToString() == "1")
+                if (li_Brand == 1)
                 {
                     SortColumn = "M_Outdoor.OutDR_Name_G";
+                }
+                else if (li_Brand != 0)
+                {
+                    SortColumn = "M_Outdoor.OutDR_Name_X";
                 }
                 // Discontinued models and types are excluded, and the list follows Select_Order.
                 // CondDiscon supplies the type-level discontinued condition.
