@@ -118,7 +118,7 @@ namespace Inst_Const.Forms
                 string strPath = Utils.PathCombine(Application.StartupPath, strProgramName);
                 if (File.Exists(strPath))
                 {
-                    Process.Start(strPath, Utils._argFolder);
+                    Process.Start(strPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace Inst_Const.Forms
                     // launch. The program gets the folder and the series as two space-separated
                     // arguments.
                     Utils.Write_ArgXML(cCommon.Meka_ArgumentList());
-                    Process.Start(strPath, Utils._argFolder + " " + Utils._Series);
+                    Process.Start(strPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\" " + Utils._Series);
 
                 }
                 else
@@ -184,7 +184,7 @@ namespace Inst_Const.Forms
                     string strPath = Utils.PathCombine(Application.StartupPath, strProgramName);
                     if (File.Exists(strPath))
                     {
-                        Process.Start(strPath, Utils._argFolder);
+                        Process.Start(strPath, "\"" + Utils._argFolder + new string('\\', Utils._argFolder.Length - Utils._argFolder.TrimEnd('\\').Length) + "\"");
                     }
                     else
                     {
