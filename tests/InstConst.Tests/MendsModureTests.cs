@@ -1,7 +1,10 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Inst_Const;
+using Inst_Const.CustomTool;
 using Inst_Const.Forms;
 using Inst_Const.Modure;
 using Xunit;
@@ -50,6 +53,44 @@ namespace InstConst.Tests
             }
             finally
             {
+                Base_Form.F10_VRF_System_List_Instance.Dispose();
+                menu.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AGroupMixingAnOutdoorAirUnitWithIndoorUnitsIsFlaggedAfterAnEarlierGroupsError()
+        {
+            // OU1 with IU1 and IU2 (no remote controller) and IU3 (outdoor air unit, type 30000) and IU4.
+            OpenSample("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU1', 0, 2501, 11, 0);"
+                + "INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, RC1_Type, RC2_Type) VALUES (1, 'V2', 21, 1, 1, 'IU1', 2011, 0, 0),"
+                + " (1, 'V2', 21, 2, 2, 'IU2', 2011, 0, 0), (1, 'V2', 30000, 3, 3, 'IU3', 2011, 21, 0), (1, 'V2', 21, 4, 4, 'IU4', 2011, 21, 0)");
+            Menu_Form menu = StartMenu();
+            F22_RC_Group f22 = null;
+            try
+            {
+                // F22 as RcGroupOfTwoIndoorUnitsIsSavedOnOk opens it; Combine IU1 and IU2, then IU3 and IU4.
+                f22 = new F22_RC_Group(1);
+                Func<string, object> field = name => typeof(F22_RC_Group).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f22);
+                ((CF_Wiring)field("gCF_Wiring")).get_WiringConditionData();
+                typeof(F22_RC_Group).GetMethod("setOutdoor2ListView", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f22, null);
+                Evviren_ListView list = (Evviren_ListView)field("evviren_ListView1");
+                Assert.NotEqual(IntPtr.Zero, list.Controls.OfType<ListView>().Single().Handle);
+                list.selectItem = (int)field("gi_iniSelectItem");
+                foreach (string[] group in new[] { new[] { "IU1", "IU2" }, new[] { "IU3", "IU4" } })
+                {
+                    foreach (IndoorWiredUnit unit in (IndoorWiredUnit[])field("g_IndrUnit"))
+                    {
+                        unit.IsClicked = group.Contains(unit.IndoorName);
+                    }
+                    typeof(F22_RC_Group).GetMethod("tsBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f22, new[] { field("tsBtn_Combine"), EventArgs.Empty });
+                }
+
+                Assert.Equal(-898, ((DrawWiring)field("_drawW")).WiringErr);
+            }
+            finally
+            {
+                f22?.Dispose();
                 Base_Form.F10_VRF_System_List_Instance.Dispose();
                 menu.Dispose();
             }
