@@ -376,7 +376,7 @@ namespace NewVRF.Modure
                         if (ret == 0)
                         {
                             uc.IncreasePGB();
-                            ret = ftp.Compare_MD5File((int)enm_LngMDB.EN);
+                            ret = ftp.Compare_MD5File((int)enm_LngMDB.JP);
                             if (ret == 0)
                             {
                                 uc.IncreasePGB();
