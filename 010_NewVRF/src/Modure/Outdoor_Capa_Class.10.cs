@@ -711,8 +711,10 @@ namespace NewVRF.Modure
                                              FAN0, CAP0, TC_Ratio, BF);
 
 
-            // The ratio is capped at 1 so sensible capacity never exceeds total. Negative results
-            // are not limited here.
+            // A negative ratio is an error code of Calc_SHCRatio and is returned as it is. The
+            // ratio is capped at 1 so sensible capacity never exceeds total.
+            if (SHC_Ratio < 0)
+                return SHC_Ratio;
             if (SHC_Ratio > 1)
                 SHC_Ratio = 1;
 
@@ -722,8 +724,7 @@ namespace NewVRF.Modure
         /// <summary>
         /// Derives the sensible heat ratio with three bisection searches, each capped at 200 steps.
         /// If a search fails to converge it returns -999.9, -888.8 or -777.7, one per stage, so a
-        /// caller can tell which stage failed. These values are below 1, so the cap in
-        /// CalcSensibleCapacity lets them through unchanged.
+        /// caller can tell which stage failed. CalcSensibleCapacity returns them as they are.
         /// </summary>
         public double Calc_SHCRatio(double TDB0, double TWB0, double FAN0, double CAP0, double RATIO, double BF)
         {
