@@ -135,8 +135,8 @@ namespace NewVRF.Modure
         }
 
         /// <summary>
-        /// Checks whether the units after pi_fstRbUnit are at its branch level. The loop stops at
-        /// idx + pi_Nos - 1, so the last unit of the run is never compared.
+        /// Checks whether the units after pi_fstRbUnit are at its branch level, up to the last
+        /// unit of the run.
         /// </summary>
         private bool isSameRbDan(RBPipeUnit  pi_fstRbUnit, int pi_Nos)
         {
@@ -146,7 +146,7 @@ namespace NewVRF.Modure
             {
                 int idx = pi_fstRbUnit.index;
                 int rbDan = pi_fstRbUnit.CurrentDan;
-                for (int i = idx + 1; i < idx  + pi_Nos - 1; i++)
+                for (int i = idx + 1; i < idx  + pi_Nos; i++)
                 {
                     if (g_RbUnit[i].CurrentDan != rbDan)
                     {
