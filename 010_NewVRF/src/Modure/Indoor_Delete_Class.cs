@@ -152,11 +152,11 @@ namespace NewVRF.Modure
 
             Insert_Indoor(i_InsrtOrder);
 
-            // The source has to be found again after the insert. If the new position is ahead of
-            // it, the source moved back by one. For example, a source at 5 with an insert at 3 is
+            // The source has to be found again after the insert. If the new position is at or
+            // ahead of it, the source moved back by one. For example, a source at 5 with an insert at 3 is
             // now at 6.
             int i_SorceOrder = pi_IsScIndrOrder;
-            if (i_InsrtOrder < i_SorceOrder)
+            if (i_InsrtOrder <= i_SorceOrder)
             {
                 i_SorceOrder += 1;
             }
@@ -1577,10 +1577,11 @@ namespace NewVRF.Modure
             {
                 int i_TrgDan = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr[0]["DanInfo"].ToString()); //左上に存在す室内の配管と繋がっている室内
                 int i_ordr = 0;
+                int[] i_GrFrTo = Get_SameDanGrIndoor_FroTo(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr[0]["Dan"].ToString()), i_TrgDan);
 
                 DataView dv = new DataView(gdt_RbConnect);
-                dv.RowFilter = string.Format("CnectOrder >= {0} And NozzleNo = {1}",
-                                                    i_TrgDan, pi_NozzleNo);
+                dv.RowFilter = string.Format("CnectOrder >= {0} And CnectOrder <= {1} And NozzleNo = {2}",
+                                                    i_TrgDan, i_GrFrTo[1], pi_NozzleNo);
                 dv.Sort = "CnectOrder";
                 for (int i = 0; i < dv.Count; i++)
                 {
@@ -2004,6 +2005,10 @@ namespace NewVRF.Modure
                 // The row removed may belong to another unit in the same group, chosen by
                 // Get_RbTergetOrder.
                 int i_TrgOrdr = Get_RbTergetOrder(pi_delIndrOrder);
+                if (i_TrgOrdr < 0)
+                {
+                    i_TrgOrdr = pi_delIndrOrder;
+                }
 
                 DataRow[] dr_RBcnct = gdt_RbConnect.Select(
                                             string.Format("CnectOrder = {0}", i_TrgOrdr)
