@@ -987,11 +987,11 @@ namespace NewVRF.Modure
         {
             if (pi_slaveIdx >= 0)
             {
-                // Only a master passes its identity to the slave, so the slave points at this
-                // index plus one.
+                // Only a master hands its link to the slave, which then points at itself as its
+                // own master.
                 if (g_RbUnit[pi_idx].RBinfo == (int)ModelType.RBMulti2 && g_RbUnit[pi_idx].RB_Mconnect == pi_idx + 1)
                 {
-                    g_RbUnit[pi_slaveIdx].RB_Mconnect = pi_idx + 1;
+                    g_RbUnit[pi_slaveIdx].RB_Mconnect = pi_slaveIdx + 1;
                 }
 
                 bool bl_canChange_Master = false;
