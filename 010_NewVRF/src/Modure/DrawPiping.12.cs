@@ -1171,7 +1171,7 @@ namespace NewVRF.Modure
 
         /// <summary>
         /// Pushes a new level in at the branch level for the run, grouped under pi_idx. Both levels
-        /// and deeper header levels shift down by one to stay aligned.
+        /// and header levels at or below it shift down by one to stay aligned.
         /// </summary>
         private void InsertDan_Before_Rb(int pi_idx, int pi_Nos)
         {
@@ -1180,7 +1180,7 @@ namespace NewVRF.Modure
             {
                 g_IndrUnit[i].InsertDanGrNo(rbDan, (pi_idx + 1));
                 g_IndrUnit[i].CurrentDan++;
-                if (g_IndrUnit[i].HeaderDan > rbDan)
+                if (g_IndrUnit[i].HeaderDan >= rbDan)
                     g_IndrUnit[i].HeaderDan++;
                 g_RbUnit[i].CurrentDan++;
             }
