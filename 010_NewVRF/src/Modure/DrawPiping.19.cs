@@ -3116,7 +3116,7 @@ namespace NewVRF.Modure
                                     }
                                 }
 
-                                this.g_RbUnit[i].IndoorTotalModelCode_Hr(totalcnt, i, hr_flag, totalcnt);
+                                this.g_RbUnit[i].IndoorTotalModelCode_Hr(totalcnt, i, hr_flag, totalcnt_D);
                                 this.g_RbUnit[i].PipeDiameter = this.Change_PPDia_B_RBallIndoor(i, this.g_RbUnit[i].PipeDiameter);
                                 num4 = this.gi_BiasX + (this.gi_Pwidth * numArray[0]);
                                 num6 = this.gi_BiasY + (this.gi_PHeight * i);
