@@ -574,7 +574,7 @@ namespace NewVRF.Modure
 
                   // Only checked when no earlier test in this group has set an error, so a multi-RB
                   // mismatch reported above is not overwritten by the OAU check.
-                  if ((gi_WrngErr == -1) && (!this.Is_Mixed_OAU(oneWire.RCGr)))
+                  if ((penX == Bluepen[1]) && (!this.Is_Mixed_OAU(oneWire.RCGr)))
                   {
                     penX = Redepen[1];
                     gi_WrngErr = (int)enm_WrngErr.OAU_And_Normal_IDU_Mixing;//このRB内でOAUと通常の室内機が混在している	2019/1/31
