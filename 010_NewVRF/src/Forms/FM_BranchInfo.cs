@@ -76,11 +76,11 @@ namespace NewVRF.Modure
 
                     // The first branch change happens before any rows are stored, so nothing is
                     // pushed for it. Later changes push the finished group and start a fresh array
-                    // of three.
+                    // of eight.
                     if (i_idx_Brnch > 0)
                     {
                         pl_IndrInfo.Add(g_IndrInfo);
-                        g_IndrInfo = new _IndrInfo[3];
+                        g_IndrInfo = new _IndrInfo[8];
                     }
 
                     if (b_Mster_Check == true)
@@ -94,8 +94,8 @@ namespace NewVRF.Modure
                     Clear_AllIndrInfo();
                     i_Idx_CnectInfo = 0;
                 }
-                // After the first group, arrays hold three slots, so a branch with more than three
-                // rows indexes out of range.
+                // Every group array holds eight slots, so a branch with more than eight rows
+                // indexes out of range.
                 Set_IndrInfo(i_Idx_CnectInfo, g_dtViwIndr[i]);
                 i_Idx_CnectInfo++;
                 i_FirstIndr = i_Frst_Idx;
