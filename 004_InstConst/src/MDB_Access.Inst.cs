@@ -4027,7 +4027,7 @@ namespace Inst_Const
                 ///////////////////////////////////////////////
                 //外気温度以上の温度条件のもの
                 qry = " SELECT * FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-                qry = string.Format(qry, pi_OutDR_Model, pd_Outdr_Temp_C);
+                qry = string.Format(qry, pi_OutDR_Model, Utils.ConvertDecimalSeparator(pd_Outdr_Temp_C));
                 if (this.executeSelectQuery(qry, ref dt) > 0)
                 {
                     double tempPw_Consumption = STC_GLB.Cnvrt_Double(dt.Rows[0]["Pw_Consumption"].ToString());
@@ -5234,7 +5234,7 @@ namespace Inst_Const
                 ///////////////////////////////////////////////
                 //外気温度以上の温度条件のもの
                 qry = " SELECT Coeff_C1, Outdr_Temp_C FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-                qry = string.Format(qry, pi_OutDR_Model, pd_Outdr_Temp_C);
+                qry = string.Format(qry, pi_OutDR_Model, Utils.ConvertDecimalSeparator(pd_Outdr_Temp_C));
                 if (this.executeSelectQuery(qry, ref dt) > 0)
                 {
                     tempTemp[0] = STC_GLB.Cnvrt_Double(dt.Rows[0]["Outdr_Temp_C"].ToString());
@@ -5247,7 +5247,7 @@ namespace Inst_Const
                 ///////////////////////////////////////////////
                 //外気温度以下の温度条件のもの
                 qry = " SELECT Coeff_C1, Outdr_Temp_C FROM M_C1OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C <= {1} Order By Outdr_Temp_C Desc";
-                qry = string.Format(qry, pi_OutDR_Model, pd_Outdr_Temp_C);
+                qry = string.Format(qry, pi_OutDR_Model, Utils.ConvertDecimalSeparator(pd_Outdr_Temp_C));
                 if (this.executeSelectQuery(qry, ref dt) > 0)
                 {
                     tempTemp[1] = STC_GLB.Cnvrt_Double(dt.Rows[0]["Outdr_Temp_C"].ToString());
@@ -5285,7 +5285,7 @@ namespace Inst_Const
                 ///////////////////////////////////////////////
                 //外気温度以上の温度条件のもの
                 qry = " SELECT Outdr_Temp_C FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C >= {1} Order By Outdr_Temp_C Asc";
-                qry = string.Format(qry, pi_OutDR_Model, pd_Outdr_Temp_C);
+                qry = string.Format(qry, pi_OutDR_Model, Utils.ConvertDecimalSeparator(pd_Outdr_Temp_C));
                 if (this.executeSelectQuery(qry, ref dt) > 0)
                 {
                     tempDb = STC_GLB.Cnvrt_Double(dt.Rows[0]["Outdr_Temp_C"].ToString());
@@ -5297,7 +5297,7 @@ namespace Inst_Const
 
                 //対象データ取得 2016/5/8
                 qry = " SELECT Connect, Coeff_C2 FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C = {1} And Connect >= {2} Order By Connect Asc";
-                qry = string.Format(qry, pi_OutDR_Model, tempDb, pd_cnctPct);
+                qry = string.Format(qry, pi_OutDR_Model, Utils.ConvertDecimalSeparator(tempDb), Utils.ConvertDecimalSeparator(pd_cnctPct));
                 if (this.executeSelectQuery(qry, ref dt) > 0)
                 {
                     tempCnct[0] = STC_GLB.Cnvrt_Double(dt.Rows[0]["Connect"].ToString());
@@ -5310,7 +5310,7 @@ namespace Inst_Const
 
                 //対象データ取得 2016/5/8
                 qry = " SELECT Connect, Coeff_C2 FROM M_C2OuterCapaRevice WHERE OutDR_Model = {0} And Outdr_Temp_C = {1} And Connect <= {2} Order By Connect Desc";
-                qry = string.Format(qry, pi_OutDR_Model, tempDb, pd_cnctPct);
+                qry = string.Format(qry, pi_OutDR_Model, Utils.ConvertDecimalSeparator(tempDb), Utils.ConvertDecimalSeparator(pd_cnctPct));
                 if (this.executeSelectQuery(qry, ref dt) > 0)
                 {
                     tempCnct[1] = STC_GLB.Cnvrt_Double(dt.Rows[0]["Connect"].ToString());
