@@ -3201,7 +3201,7 @@ namespace NewVRF.Modure
         /// </summary>
         public double Draw_EachIndoorPiping_Hr(Pen p_pen, int pi_sttIdx, bool pb_drwFlg, bool pb_CalcFlg,out int[] pi_avblPPL)
         {
-            if (this.g_IndrUnit == null)
+            if (this.g_IndrUnit == null || this.g_IndrUnit.Length == 0)
             {
                 // With no unit data the level array has a fixed size of two so callers can still
                 // index it.
