@@ -154,7 +154,7 @@ namespace Inst_Draw {
                 // their SHC_Ratio values to LineApproximation. When the request matches a stored
                 // INDR_Dbt exactly, both queries return that same row, so both ends of the line
                 // are equal.
-                dblresult = STC_GLB.LineApproximation(ldbly[0], ldbly[1], ldblx[0], ldblx[1], dblresult);
+                dblresult = STC_GLB.LineApproximation(ldbly[0], ldbly[1], ldblx[0], ldblx[1], pd_INDR_Dbt);
 
             } catch (System.Exception ex) {
                 SubMessageOut(1, "Get_SML_INDR_SHC_Ratio: " + ex.Message.ToString());
