@@ -3350,10 +3350,8 @@ namespace Inst_Draw.Module
             {
                 string readVersion = Utils._dtProject.Rows[0]["SysVersion"].ToString();
                 Utils._DataVersion = readVersion; //Save Data version
-                readVersion = readVersion.Replace(".", "");
-                string applVersion = Utils.getAplVersion();
-                applVersion = applVersion.Replace(".", "");
-                if (STC_GLB.Cnvrt_int(0, readVersion) > STC_GLB.Cnvrt_int(0, applVersion))
+                Version wv_Read, wv_Apl;
+                if (Version.TryParse(readVersion, out wv_Read) && Version.TryParse(Utils.getAplVersion(), out wv_Apl) && wv_Read > wv_Apl)
                 {
                     bResult = true;
                 }
