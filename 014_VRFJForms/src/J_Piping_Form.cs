@@ -956,6 +956,7 @@ namespace VRF_J.Forms
                 checkBox3.Enabled = false;
                 tsBtn.Enabled = false;
                 tsBtn2.Enabled = false;
+                _ModifyFlg = false;
                 return;
             }
 
