@@ -98,6 +98,11 @@ namespace VRF_ML
                     lbl_ModelName2.Visible = false;
                     nmTextBox2.Visible = false;
                 }
+                else
+                {
+                    lbl_ModelName2.Visible = true;
+                    nmTextBox2.Visible = true;
+                }
                 if (gi_AccessoryID != value)
                 {
                     
