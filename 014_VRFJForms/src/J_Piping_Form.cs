@@ -1153,6 +1153,7 @@ namespace VRF_J.Forms
             List<List<int>> _lstDanGrNo = new List<List<int>>();
             List<string> _lstPipeDLngth = new List<string>();
             List<List<string>> _lstPipeCLength = new List<List<string>>();
+            List<int> _lstCurrentDan = new List<int>();
 
             for (int i = 0; i < g_dtViwIndr.Count; i++)
             {
@@ -1164,6 +1165,7 @@ namespace VRF_J.Forms
                 _lstHdrInfo.Add(g_IndrUnit[i].HdrInfo);
                 _lstImageControl.Add(g_IndrUnit[i].ImageControl);
                 _lstPipeDLngth.Add(g_IndrUnit[i].PipeDLngth);
+                _lstCurrentDan.Add(g_IndrUnit[i].CurrentDan);
 
                 // New lists, not references to the old unit's lists, since that unit is disposed
                 // below.
@@ -1194,7 +1196,7 @@ namespace VRF_J.Forms
                 g_IndrUnit[i].INDR_Model = _lstINDR_Model[i];
                 g_IndrUnit[i].ImageControl = _lstImageControl[i];
                 g_IndrUnit[i].DanGrNo = _lstDanGrNo[i];
-                g_IndrUnit[i].CurrentDan = g_IndrUnit[i].DanGrNo.Count - 1;
+                g_IndrUnit[i].CurrentDan = _lstCurrentDan[i];
                 g_IndrUnit[i].HdrInfo = _lstHdrInfo[i];
                 g_IndrUnit[i].PipeDLngth = _lstPipeDLngth[i];
                 g_IndrUnit[i].PipeCLength = _lstPipeCLength[i];
