@@ -1086,6 +1086,7 @@ namespace VRF_FM
             List<string> ls_PipeDLngth = new List<string>();
             List<List<int>> ll_DanGrNo = new List<List<int>>();
             List<List<string>> ll_PipeCLength = new List<List<string>>();
+            List<int> li_CurrentDan = new List<int>();
 
             for (int i = 0; i < g_dtViwIndr.Count; i++)
             {
@@ -1097,6 +1098,7 @@ namespace VRF_FM
                 li_HdrInfo.Add(g_IndrUnit[i].HdrInfo);
                 li_ImageControl.Add(g_IndrUnit[i].ImageControl);
                 ls_PipeDLngth.Add(g_IndrUnit[i].PipeDLngth);
+                li_CurrentDan.Add(g_IndrUnit[i].CurrentDan);
 
                 List<int> ll_dan = new List<int>();
                 ll_dan.AddRange(g_IndrUnit[i].DanGrNo);
@@ -1121,7 +1123,7 @@ namespace VRF_FM
                 g_IndrUnit[i].INDR_Model = ls_INDR_Model[i];
                 g_IndrUnit[i].ImageControl = li_ImageControl[i];
                 g_IndrUnit[i].DanGrNo = ll_DanGrNo[i];
-                g_IndrUnit[i].CurrentDan = g_IndrUnit[i].DanGrNo.Count - 1;
+                g_IndrUnit[i].CurrentDan = li_CurrentDan[i];
                 g_IndrUnit[i].HdrInfo = li_HdrInfo[i];
                 g_IndrUnit[i].PipeDLngth = ls_PipeDLngth[i];
                 g_IndrUnit[i].PipeCLength = ll_PipeCLength[i];
