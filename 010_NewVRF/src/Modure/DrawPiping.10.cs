@@ -88,7 +88,13 @@ namespace NewVRF.Modure
                 {
                     this.g_RbOptionHist.Add(item);
                 }
-                this.gdt_OutdrHist.Add(this.gdtRow_Outdoor);
+                DataRow row = null;
+                if (this.gdtRow_Outdoor != null)
+                {
+                    row = this.gdtRow_Outdoor.Table.NewRow();
+                    row.ItemArray = this.gdtRow_Outdoor.ItemArray;
+                }
+                this.gdt_OutdrHist.Add(row);
                 // The pointer always ends on the snapshot just added. Undo and redo move from
                 // here.
                 this.g_HistPointer = this.g_IndrHist.Count - 1;
