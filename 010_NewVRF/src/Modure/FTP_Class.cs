@@ -155,6 +155,9 @@ namespace NewVRF.Modure {
             catch {
                 bReturn = false;
             }
+            if (!bReturn) {
+                g_ftp = null;
+            }
             return bReturn;
         }
 
