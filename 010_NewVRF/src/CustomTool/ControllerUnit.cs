@@ -91,6 +91,11 @@ namespace NewVRF.CustomTool
                     lbl_ModelName2.Visible = false;
                     nmTextBox2.Visible = false;
                 }
+                else
+                {
+                    lbl_ModelName2.Visible = true;
+                    nmTextBox2.Visible = true;
+                }
 
                 if (gi_AccessoryID != value)
                 {
