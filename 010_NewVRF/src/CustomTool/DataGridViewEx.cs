@@ -262,10 +262,12 @@ namespace NewVRF.CustomTool
             if (ColumnName != "")
             {
                 DataGridViewRow row = this.DataGridView.Rows[_rowIdx];
-                // A DBNull cell leaves _btmap as it was. Any other value must be a Bitmap, or the
+                // A DBNull cell clears _btmap. Any other value must be a Bitmap, or the
                 // cast throws.
                 if (!Convert.IsDBNull(row.Cells[ColumnName].Value))
                     _btmap = (System.Drawing.Bitmap)row.Cells[ColumnName].Value;
+                else
+                    _btmap = null;
             }
         }
 
