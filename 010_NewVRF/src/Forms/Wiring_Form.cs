@@ -171,6 +171,7 @@ namespace NewVRF.Forms
                 button2.Enabled = false;
                 this.Enabled = true;
                 OptionButtn_Enable();
+                _ModifyFlg = false;
                 return;
             }
             tsBtn.Enabled = true;
