@@ -448,11 +448,9 @@ namespace NewVRF.Modure
                         iBranchCnt++;
                     }
                 }
-                // ar_IndrInfo is never null here, so the array in progress is always appended.
-                // When the last box filled exactly, the list ends with an array whose INDR_Index
-                // values are all null, and make_FMConnectInfo stops at that array without adding
-                // rows.
-                if (ar_IndrInfo != null)
+                // The array in progress is appended only when it holds units that the loop did
+                // not already close into a box.
+                if (iIndrCnt > 0)
                 {
                     pl_IndrInfo.Add(ar_IndrInfo);
                 }
