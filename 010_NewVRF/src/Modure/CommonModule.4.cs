@@ -1009,6 +1009,7 @@ namespace NewVRF.Modure
                             wDR["FutureFlag"] = wDV_Indoor[j]["FutureFlag"];
                             pdt_AssignedRb4.Rows.Add(wDR);
                             wi_Last_Assined = j;
+                            wi_NextStart = wi_Last_Assined + 1;
 
                             if (pi_Nos[i] <= 0)
                             {
