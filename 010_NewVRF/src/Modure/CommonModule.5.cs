@@ -243,9 +243,8 @@ namespace NewVRF.Modure
                             wi_Search_From = j + 1;
                             break;
                         }
-                        // Set whenever an unassigned unit did not fit this port. It is not reset
-                        // when a later candidate fits, so it can stay false even after a
-                        // placement.
+                        // Set whenever an unassigned unit did not fit this port; it is set again
+                        // before the final check.
                         b_Ret = false;
                     }
                 }
@@ -306,6 +305,7 @@ namespace NewVRF.Modure
             }
 
             // 2020/08/21 f3は双するが冷媒はつなげるようにする（ｃ）
+            b_Ret = true;
             if (pi_PortNos == 1)
             {
                 if (wi_index == -1) b_Ret = false;
