@@ -353,10 +353,10 @@ namespace NewVRF.Modure
                         }
                     }
                     else if (dtViwCnectDan.Count < dtViw_Indr.Count) {
-                        // New connection orders are numbered on from the existing row count. Each
-                        // gets stage 0 with DanInfo 1 and no header, and only the last one gets
+                        // New connection orders are numbered on from the existing connection count.
+                        // Each gets stage 0 with DanInfo 1 and no header, and only the last one gets
                         // SPInfo 0.
-                        for (int dk_Cna = dtViwConnect.Count; dk_Cna < dtViw_Indr.Count; dk_Cna++) {
+                        for (int dk_Cna = dtViwCnectDan.Count; dk_Cna < dtViw_Indr.Count; dk_Cna++) {
                             DataRow dr_New = Utils._dstOutdoor.Tables[1].NewRow();
                             dr_New["Outdr_Index"] = Convert.ToInt32(ps_Outdr_Index);
                             dr_New["Series"] = Utils._Series;
