@@ -117,9 +117,9 @@ namespace NewVRF.Modure
                 }
                 if (g_RbUnit[i].RBinfo == (int)_RbInfo.RBinfo4)
                 {
-                    // slaveIdx is still -1 if no group head appeared before an RBinfo4 entry, and
-                    // indexing g_RbUnit with it would then throw.
-                    if (g_RbUnit[slaveIdx].RB_Mconnect > 0)
+                    // slaveIdx is still -1 if no group head appeared before an RBinfo4 entry; that
+                    // entry is then skipped.
+                    if (slaveIdx >= 0 && g_RbUnit[slaveIdx].RB_Mconnect > 0)
                     {
                         // If any linked RBinfo4 box is in the selection, the press releases the
                         // existing multi-join instead of creating a new one, and only the first
