@@ -833,7 +833,7 @@ namespace NewVRF.Modure
                         if (curdan >= 0)
                         {
                             Y = gi_BiasY + gi_PHeight * specGTop;
-                            YE = gi_BiasY + gi_PHeight * (curdan - 1);
+                            YE = gi_BiasY + gi_PHeight * (specGTop - 1);
 
                             bool flgDraw = true;
                             if (g_IndrUnit[curdan].HdrInfo != 0
