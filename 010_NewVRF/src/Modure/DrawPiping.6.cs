@@ -966,12 +966,11 @@ namespace NewVRF.Modure
                         #region 異径デルタ連結処理
                         IndoorPipeUnit lstUnit = Get_GrLastIndoor(g_AplLastIndrUnit.CurrentDan, g_AplLastIndrUnit.DanGrNo[g_AplLastIndrUnit.CurrentDan], g_AplLastIndrUnit);
                         // In the mixed-diameter case, every selected unit except the last takes
-                        // the first unit's stage. All of them share the first unit's DanGrNo list
-                        // object.
+                        // the first unit's stage and its own copy of the first unit's DanGrNo list.
                         for (int ii = g_AplFstIndrUnit.index; ii < g_AplLastIndrUnit.index; ii++)
                         {
                             g_IndrUnit[ii].CurrentDan = g_AplFstIndrUnit.CurrentDan;
-                            g_IndrUnit[ii].DanGrNo = g_AplFstIndrUnit.DanGrNo;
+                            g_IndrUnit[ii].DanGrNo = new List<int>(g_AplFstIndrUnit.DanGrNo);
                         }
 
                         if (lstUnit.index != g_AplLastIndrUnit.index)
@@ -1058,10 +1057,10 @@ namespace NewVRF.Modure
                         for (int ii = g_AplFstIndrUnit.index; ii <= g_AplLastIndrUnit.index; ii++)
                         {
                             g_IndrUnit[ii].CurrentDan = fstIndrUnit.CurrentDan;
-                            // When the join stage is lowered, all selected units share one tmpGrN
-                            // instance. Treat_EachDan_Daburi_Combine then handles any duplicate
+                            // When the join stage is lowered, each selected unit gets its own copy
+                            // of tmpGrN. Treat_EachDan_Daburi_Combine then handles any duplicate
                             // groups left on each stage.
-                            g_IndrUnit[ii].DanGrNo = tmpGrN;
+                            g_IndrUnit[ii].DanGrNo = new List<int>(tmpGrN);
                         }
                         Treat_EachDan_Daburi_Combine(fstIndrUnit.CurrentDan, g_AplFstIndrUnit);
                     }
