@@ -167,7 +167,7 @@ namespace NewVRF.Modure
                     // apart from y=45, so a type of 3 places them at 45, 100 and 155.
                     if (strNumbering.Length >= pi_BranchType[k]) {
                         sx = g_BranchBox[k].Width;
-                        SizeF = _g.MeasureString(strNumbering[k], g_fntX);
+                        SizeF = _g.MeasureString(strNumbering[0], g_fntX);
                         // The numbers are right-aligned 25 pixels in from the right edge of the
                         // box.
                         sx = sx - (int)SizeF.Width - 25;
@@ -205,7 +205,8 @@ namespace NewVRF.Modure
                         Size imgSize = g_IndrUnit[IndrId].IndrImgSize;
                         // 室内機ボックス左上に室内機画像
                         Image img = CM.get_IndoorPictureImage(g_IndrUnit[IndrId].INDR_Model);
-                        _g.DrawImage(img, indrx + 1, indry + 2, imgSize.Width, imgSize.Height);
+                        if (img != null)
+                            _g.DrawImage(img, indrx + 1, indry + 2, imgSize.Width, imgSize.Height);
 
                         if (g_IndrUnit[IndrId].Text.Length > 0) {
                             SizeF = _g.MeasureString(g_IndrUnit[IndrId].Text, g_fntX);
