@@ -260,10 +260,15 @@ namespace NewVRF.Modure
                                 if (minCnctRto < 100) minCnctRto = 100;
 
                                 // The heating ratio must also be within the connect limit. If the
-                                // lookup fails or the ratio is too high, the status stays as set
-                                // by cooling.
-                                if (get_OutdoorActCapacity_Table(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, outdoorType), li_Model.ToString(), 1,
-                                    minCnctRto, d_OutdrTempH, plist_IndoorCapa[7], out retHC) && connectRatioH <= d_LmtCon)
+                                // lookup fails, the status stays as set by cooling; a ratio that is
+                                // too high rejects the model.
+                                bool lb_HeatTable = get_OutdoorActCapacity_Table(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, outdoorType), li_Model.ToString(), 1,
+                                    minCnctRto, d_OutdrTempH, plist_IndoorCapa[7], out retHC);
+                                if (lb_HeatTable && connectRatioH > d_LmtCon)
+                                {
+                                    retOutdoorKasokuNG = jigen_SoleX1;
+                                }
+                                else if (lb_HeatTable)
                                 {
                                     // Reset to not-decided before the heating check, so only a
                                     // settled heating path leaves 0. A model with H_Capa of 0 or
