@@ -750,9 +750,9 @@ namespace NewVRF.Modure
 
         #region アップデート
         /// <summary>
-        /// True when no project is loaded, or when the data's version digits exceed the app's, e.g.
-        /// "1.2.4" gives 124 against 123 for "1.2.3". A missing SysVersion column or an empty table
-        /// gives false.
+        /// True when no project is loaded, or when the data's version is higher than the app's, compared
+        /// part by part as numbers, e.g. "1.2.4" against "1.2.3". A missing SysVersion column or an
+        /// empty table gives false.
         /// </summary>
         private bool IsNewVersionData()
         {
@@ -769,15 +769,9 @@ namespace NewVRF.Modure
                 //デバッグ用に保存しておく
                 Utils._DataVersion = ws_DataVer;
 
-                ws_DataVer = ws_DataVer.Replace(".", "");
-
-                //アプリのバージョンの.を抜いて、整数に変換する
-                string ws_AplVer = Utils.getAplVersion();
-
-                ws_AplVer = ws_AplVer.Replace(".", "");
-
-                //アプリのバージョンが低ければtrue
-                if(STC_GLB.Cnvrt_int(0, ws_DataVer) > STC_GLB.Cnvrt_int(0, ws_AplVer))
+                //アプリのバージョンが低ければtrue(.区切りの各部分を数値として比較する)
+                Version wv_Data, wv_Apl;
+                if (Version.TryParse(ws_DataVer, out wv_Data) && Version.TryParse(Utils.getAplVersion(), out wv_Apl) && wv_Data > wv_Apl)
                 {
                     ret = true;
                 }
