@@ -916,8 +916,8 @@ namespace NewVRF
             {
                 wsSQL = " SELECT M_Indoor.*, M_Controller.* FROM M_Indoor INNER JOIN M_Controller ON " +
                         "M_Indoor.CntrllrID = M_Controller.CntrllrID " +
-                        "WHERE ((M_Indoor.C_Capa_Range_L <= {0}) AND (M_Indoor.C_Capa_Range_H >= {0})) " +
-                        "OR ((M_Indoor.H_Capa_Range_L <= {1}) AND (M_Indoor.H_Capa_Range_H >= {1})) AND M_Controller.Series = {2} ORDER BY INDR_ModelCD DESC";
+                        "WHERE (((M_Indoor.C_Capa_Range_L <= {0}) AND (M_Indoor.C_Capa_Range_H >= {0})) " +
+                        "OR ((M_Indoor.H_Capa_Range_L <= {1}) AND (M_Indoor.H_Capa_Range_H >= {1}))) AND M_Controller.Series = {2} ORDER BY INDR_ModelCD DESC";
 
                 wsSQL = string.Format(wsSQL, Utils.ConvertDecimalSeparator(pd_TC), Utils.ConvertDecimalSeparator(pd_HC), StringAdd(ps_Series));
 
