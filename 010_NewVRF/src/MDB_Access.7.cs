@@ -597,7 +597,7 @@ namespace NewVRF
                 this.SubMessageOut(1, "Get_ProjectInfo: " + e.Message.ToString());
             }
 
-            returnDt.TableName = "Project";
+            if (returnDt != null) returnDt.TableName = "Project";
             return returnDt;
         }
 
@@ -627,7 +627,7 @@ namespace NewVRF
                 this.SubMessageOut(1, "Get_BuidingInfo: " + e.Message.ToString());
             }
 
-            returnDt.TableName = "Get_BuidingInfo";
+            if (returnDt != null) returnDt.TableName = "Get_BuidingInfo";
             return returnDt;
         }
 
