@@ -628,7 +628,7 @@ namespace NewVRF
                 SubMessageOut(1, "Get_D_Controllers: " + ex.Message.ToString());
             }
             // The returned table is named "Controllers", not after D_Controllers.
-            dtdb.TableName = "Controllers";
+            if (dtdb != null) dtdb.TableName = "Controllers";
             return dtdb;
         }
         /// <summary>
@@ -714,7 +714,7 @@ namespace NewVRF
                 SubMessageOut(1, "Get_D_Update: " + ex.Message.ToString());
             }
             // The returned table is named after D_Update.
-            dtdb.TableName = "D_Update";
+            if (dtdb != null) dtdb.TableName = "D_Update";
             return dtdb;
         }
 
