@@ -283,7 +283,7 @@ namespace NewVRF.Modure
 
                                 _g.DrawRectangle(Bluepen[0], x_rc, y_rc, g_RCUnit[0, IndrId].Width, g_RCUnit[i, IndrId].Height);
                                 DXF_Rectangle(x_rc, y_rc, g_RCUnit[0, IndrId].Width, g_RCUnit[i, IndrId].Height, false, DXFParam0);
-                                g_RCUnit[0, IndrId].Location = new Point(x_rc, y_rc);
+                                g_RCUnit[i, IndrId].Location = new Point(x_rc, y_rc);
                             }
 
                             // A remote with RCType 0 draws neither its frame nor its labels.
