@@ -79,5 +79,23 @@ namespace JetOleDb.Tests
                 Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void DxKitQueriesKeepToTheirFilter()
+        {
+            dba.executeQuery("DELETE FROM M_HtExchngVolm");
+            dba.executeQuery("INSERT INTO M_HtExchngVolm (OutDR_Model, SnglMixd, Tmp_DBT) VALUES (1, 0, -5)");
+            dba.executeQuery("INSERT INTO M_HtExchngVolm (OutDR_Model, SnglMixd, Tmp_DBT) VALUES (1, 1, -10)");
+            Assert.Equal(-5, dba.Get_DXK_ExchgVlm_MinTemp("0"));
+
+            // Two indoor units in the cooling range, one of each series: only the asked series comes back.
+            dba.executeQuery("INSERT INTO M_Controller (CntrllrID, Series) VALUES (9901, 'V2')");
+            dba.executeQuery("INSERT INTO M_Controller (CntrllrID, Series) VALUES (9902, 'ML')");
+            dba.executeQuery("INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, CntrllrID, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H) VALUES (99901, 1, 9901, 12000, 13000, 0, 0)");
+            dba.executeQuery("INSERT INTO M_Indoor (INDR_Model, INDR_ModelCD, CntrllrID, C_Capa_Range_L, C_Capa_Range_H, H_Capa_Range_L, H_Capa_Range_H) VALUES (99902, 2, 9902, 12000, 13000, 0, 0)");
+            DataTable dt = dba.Get_M_DXK_Indoor("V2", 12345, -1);
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal(99901, Convert.ToInt32(dt.Rows[0]["INDR_Model"]));
+        }
     }
 }
