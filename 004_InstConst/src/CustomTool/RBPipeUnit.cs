@@ -699,8 +699,9 @@ namespace Inst_Const.CustomTool
                             g_curPipeDia.Dia_Gas = Utils.ps_PipeBGas;
                         if (PipingBFlag[2])
                             g_curPipeDia.Dia_Discharge = Utils.ps_PipeBDsc;
-                        // In metric mode the type becomes B even when no flag was set.
-                        g_curPipeDia.PpType = "B";
+                        // In metric mode the type becomes B when a size was replaced.
+                        if (PipingBFlag[0] || PipingBFlag[1] || PipingBFlag[2])
+                            g_curPipeDia.PpType = "B";
                     }
                     // ２管の場合はDischargeを取らない。
                     if (li_type == 2)
