@@ -968,7 +968,7 @@ namespace Inst_Const
 
             try
             {
-                wsSQL = "SELECT Min(Tmp_DBT) AS Min_Tmp_DBT FROM M_HtExchngVolm HAVING SnglMixd = {0}";
+                wsSQL = "SELECT Min(Tmp_DBT) AS Min_Tmp_DBT FROM M_HtExchngVolm WHERE SnglMixd = {0}";
                 wsSQL = string.Format(wsSQL, StringAdd(ps_SnglMix));
 
                 if (executeSelectQuery(wsSQL, ref dtWrk) > 0)
