@@ -402,21 +402,21 @@ namespace Inst_Const.Modure
         }
 
         /// <summary>
-        /// Paints over one unit's remote wiring in white along a fixed path. The path ends 20 px
-        /// short of where draw_eachRCWire puts ix2, so part of a drawn line may stay visible.
+        /// Paints over one unit's remote wiring in white along the path that draw_eachRCWire
+        /// draws for the first remote.
         /// </summary>
         public void Erase_eachRCWire(int pi_idx)
         {
             Pen pen_Wht = Whitepen[2];
 
             int ix = gi_BiasX + gi_BiasIndrX + g_IndrUnit[pi_idx].Width;
-            int ix2 = gi_BiasX + gi_Pwidth - gi_RCBiasX - g_RCUnit[0, pi_idx].Width;
+            int ix2 = gi_BiasX + gi_Pwidth - gi_RCBiasX - g_RCUnit[0, pi_idx].Width + 20;
             int iy = gi_BiasY + gi_PHeight * pi_idx + gi_RCBiasY;
             int iy2 = iy;
 
             _g.DrawLine(pen_Wht, ix, iy, ix2, iy2);
-            ix = ix2 - 20;
-            iy2 = iy + g_RCUnit[0, pi_idx].Height;
+            ix = ix2;
+            iy2 = iy + 20;
             _g.DrawLine(pen_Wht, ix, iy, ix, iy2);
             iy = iy2;
             _g.DrawLine(pen_Wht, ix, iy2, ix2, iy2);
