@@ -981,7 +981,7 @@ namespace Inst_Output.Modure
             // With a limit of 20 and MCAs 8, 7 and 9, the sum 24 ends the loop, ps_MCA becomes
             // "15.00" and index 1 is returned. If nothing ended the loop, every remaining unit
             // fits.
-            if (bLP == gi_LeakPWNos)
+            if (bLP == gi_LeakPWNos && Utils.RoundNumber(mca, rn) <= gd_MaxMCA)
             {
                 ps_MCA = mca.ToString("0.00");
             }
