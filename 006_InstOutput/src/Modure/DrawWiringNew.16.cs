@@ -30,6 +30,7 @@ namespace Inst_Output.Modure
                 {
                     RcKind = 0;
                     piColor1 = Bluepen[1];
+                    int li_GrWrngErr = gi_WrngErr;
                     RcNos = get_RCGrRCNos(li_WiredGroup.RCGr);
                     if (RcNos == 0)
                     {
@@ -64,7 +65,7 @@ namespace Inst_Output.Modure
                         }
 
                         //OAU는 배선된 RCContrl이 없다. 그러나 매치가 안되는 경우는 없도록 
-                        if (gi_WrngErr == -1 && Is_Mixed_OAU(li_WiredGroup.RCGr) == false)
+                        if (gi_WrngErr == li_GrWrngErr && Is_Mixed_OAU(li_WiredGroup.RCGr) == false)
                         {
                             piColor1 = Redepen[1];
                             gi_WrngErr = -898;
