@@ -358,7 +358,7 @@ namespace Inst_Output.Modure
                                 lpWork = Redepen[1];
                                 gi_WrngErr = -782;
                             }
-                            if (gi_WrngErr == -1 && !Is_Mixed_OAU(WireGr.RCGr))
+                            if (lpWork == Bluepen[1] && !Is_Mixed_OAU(WireGr.RCGr))
                             {
                                 lpWork = Redepen[1];
                                 gi_WrngErr = -898;
