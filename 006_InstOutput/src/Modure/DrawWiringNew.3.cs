@@ -36,6 +36,7 @@ namespace Inst_Output.Modure
 		  	var dtOutdr = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(s_Outdr_Model);
 
 		  	int iOutdrRows = dtOutdr.Rows.Count;
+		  	Array.Resize(ref aps_Filenm, Math.Max(aps_Filenm.Length, iOutdrRows));
 		  	gi_OutdrNos = iOutdrRows;
 
 		  	gc_pskInfo = getPskInfo();
