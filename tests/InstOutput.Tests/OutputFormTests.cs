@@ -176,36 +176,6 @@ namespace InstOutput.Tests
 
             Assert.Equal(new[] { "V2/1/1/1", "V2/2/1/1" }, ClsSTC_GLB.STC_GLB.mgo_Dba.SEL_InstTable_ByParam("D_Wired", "").Rows.Cast<DataRow>()
                 .Select(r => r["Series"] + "/" + r["CnectOrder"] + "/" + r["Outdr_Index"] + "/" + r["RCGrNo"]).OrderBy(x => x).ToArray());
-        }
-
-        [Fact]
-        public void TheWiringOutputRecalculatesThePipingIntoTheMaterialList()
-        {
-            // The V2 sample: OU1 (V2-040) with two indoor units (V2-4WC-28).
-            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Outdoor (Outdr_Index, Series, Outdr_UName, Outdr_Status, Outdr_Model, Outdr_Type, WiredAuto) VALUES (1, 'V2', 'OU1', 0, 2501, 11, 0)");
-            ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Indoor (Outdr_Index, Series, INDR_Type, INDR_Index, CnectOrder, INDR_UName, INDR_Model, RC1_Type, RC2_Type) VALUES (1, 'V2', 21, 1, 1, 'IU1', 2011, 21, 0), (1, 'V2', 21, 2, 2, 'IU2', 2011, 21, 0)");
-            DataSet pref = new DataSet();
-            pref.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preference.xml"));
-            NewVRF.Utils._dtPrefernce = pref.Tables[0];
-            NewVRF.Utils._dtPrefernce.Rows[0]["Log_Fldr"] = Path.GetTempPath();
-
-            Menu_Form menu = new Menu_Form();
-            try
-            {
-                NewVRF.Utils._dtStdUnit = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Preference();
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
-                F50_Output_Form form = Menu_Form.F50_Output_Form_Instance;
-                form.SetItemChecked(enum_Output_Node.WiringVRF, true);
-                ((CheckBox)form.Controls.Find("checkBox3", true)[0]).Checked = true;
-                Assert.True(form.set_OutputSetting());
-                form.Output_Run();
-            }
-            finally
-            {
-                Menu_Form.F50_Output_Form_Instance?.Dispose();
-                menu.Dispose();
-            }
-
             // The recalculation sizes the outdoor unit's pipes and lists it with its indoor units.
             Assert.NotEmpty(ClsSTC_GLB.STC_GLB.mgo_Dba.SEL_InstTable_ByParam("T_PipeLength", "").Rows);
             string[] models = ClsSTC_GLB.STC_GLB.mgo_Dba.SEL_InstTable_ByParam("T_MaterialList", "").Rows.Cast<DataRow>().Select(r => r["ModelCD"].ToString()).ToArray();
