@@ -203,32 +203,14 @@ namespace Inst_Const.Modure
 
                 // 2017/01/10 文字型整数検査
                 // 現在のバージョンより、大きい場合
-                if (CompareVersion(Utils._DataVersion, Utils.getAplVersion()) > 0)
+                Version wv_Data, wv_Apl;
+                if (Version.TryParse(Utils._DataVersion, out wv_Data) && Version.TryParse(Utils.getAplVersion(), out wv_Apl) && wv_Data > wv_Apl)
                 {
                     Isb_Result = true;
                 }
             }
 
             return Isb_Result;
-        }
-
-        /// <summary>
-        /// .区切りのバージョンを部分ごとに数値で比較する
-        /// </summary>
-        private static int CompareVersion(string ps_A, string ps_B)
-        {
-            string[] wa = (ps_A ?? "").Split('.');
-            string[] wb = (ps_B ?? "").Split('.');
-            for (int i = 0; i < Math.Max(wa.Length, wb.Length); i++)
-            {
-                int ia = i < wa.Length ? STC_GLB.Cnvrt_int(0, wa[i]) : 0;
-                int ib = i < wb.Length ? STC_GLB.Cnvrt_int(0, wb[i]) : 0;
-                if (ia != ib)
-                {
-                    return ia.CompareTo(ib);
-                }
-            }
-            return 0;
         }
 
         /// <summary>
