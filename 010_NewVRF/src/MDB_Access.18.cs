@@ -434,7 +434,7 @@ namespace NewVRF
 
             try
             {
-                gst_SQL = " SELECT * FROM M_SlmPP_Cndtn Where Index = {0}";
+                gst_SQL = " SELECT * FROM M_SlmPP_Cndtn Where [Index] = {0}";
                 gst_SQL = string.Format(gst_SQL, pi_Idex);
 
                 this.executeSelectQuery(gst_SQL, ref mbl_Table);
@@ -856,15 +856,15 @@ namespace NewVRF
                 if (pi_FloorIdx == 0 || pi_RoomIdx == 0)
                 {
                     gst_SQL = "SELECT D_RoomIndoor.FloorIndex, D_RoomIndoor.RoomIndex, D_RoomIndoor.Series, D_Outdoor.Refrigerant, D_Indoor.INDR_Index, D_Indoor.Outdr_Index "
-                            + "FROM D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index) "
-                            +"ON D_Outdoor.Outdr_Index = D_Indoor.Outdr_Index WHERE((D_RoomIndoor.Series) = {0}) AND ((D_Outdoor.Refrigerant) = {1})";
+                            + "FROM D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON (D_RoomIndoor.Series = D_Indoor.Series) AND (D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)) "
+                            +"ON (D_Indoor.Series = D_Outdoor.Series) AND (D_Outdoor.Outdr_Index = D_Indoor.Outdr_Index) WHERE((D_RoomIndoor.Series) = {0}) AND ((D_Outdoor.Refrigerant) = {1})";
                     gst_SQL = string.Format(gst_SQL, StringAdd(ps_Series), StringAdd(ps_Ref));
                 }
                 else
                 {
                     gst_SQL = "SELECT D_Indoor.INDR_Index, D_Indoor.Outdr_Index "
-                            + "FROM D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index) "
-                            + "ON D_Outdoor.Outdr_Index = D_Indoor.Outdr_Index "
+                            + "FROM D_Outdoor INNER JOIN (D_RoomIndoor INNER JOIN D_Indoor ON (D_RoomIndoor.Series = D_Indoor.Series) AND (D_RoomIndoor.INDR_Index = D_Indoor.INDR_Index)) "
+                            + "ON (D_Indoor.Series = D_Outdoor.Series) AND (D_Outdoor.Outdr_Index = D_Indoor.Outdr_Index) "
                             + "WHERE(((D_RoomIndoor.FloorIndex) = {0}) AND ((D_RoomIndoor.RoomIndex) = {1}) AND ((D_RoomIndoor.Series) = {2}) AND ((D_Outdoor.Refrigerant) = {3}))";
                     gst_SQL = string.Format(gst_SQL, pi_FloorIdx.ToString(), pi_RoomIdx.ToString(), StringAdd(ps_Series), StringAdd(ps_Ref));
                 }
