@@ -33,7 +33,7 @@ namespace NewVRF
                 if (ps_Para[0] == enm_Series.SN.ToString())
                 {
                     #region デフォルト [ps_Para → 系列名, 冷媒, 室外タイプ, 室内タイプ]-[4]
-                    if (ps_Para.Length > 3)
+                    if (ps_Para.Length > 4)
                     {
                         if (ps_Para[4] == "0")
                         { //== 室内機のみの時
