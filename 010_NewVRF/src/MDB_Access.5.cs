@@ -472,7 +472,7 @@ namespace NewVRF
                     szSql = szSql + " WHERE StcPress >= {1} ORDER BY StcPress";
                 }
 
-                szSql = string.Format(szSql, TableName, ps_Pa);
+                szSql = string.Format(szSql, TableName, (ps_Pa ?? "").Replace(Utils.DecimalSeparator(), "."));
                 executeSelectQuery(szSql, ref localDataTable);
 
                 resultDataTable = localDataTable.Copy();
