@@ -355,7 +355,7 @@ namespace NewVRF
                 }
                 else
                 {
-                    msSQL = msSQL + " AND ((M_Indr_Select_SN.INDR_Model) = {3})) GROUP BY M_OPtionCntrl.Optn_ID, M_OptionKind.Optn_Kind, M_Language.Message";
+                    msSQL = msSQL + " AND ((M_Indr_Select_SN.INDR_Type) = {3})) GROUP BY M_OPtionCntrl.Optn_ID, M_OptionKind.Optn_Kind, M_Language.Message";
                     msSQL = string.Format(msSQL, new object[] { StringAdd(ps_Series), StringAdd(ps_Refrigerant), ps_OutDR_Type, ps_INDR_Type });
                 }
 
