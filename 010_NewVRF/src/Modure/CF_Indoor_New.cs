@@ -1188,9 +1188,12 @@ namespace NewVRF.Modure
                     string str = UC.CalcDafaultRelativeHumidity_DBT("C", 0, ClsSTC_GLB.STC_GLB.Cnvrt_Double(strV));
                     UC.CnvertActIndrCondition(strV, str, out strC, out strH);
 
-                    // Cases 1 and 2 also reset the RC combo to its default as a side effect, so
-                    // calling this for a temperature changes the RC selection.
-                    combRC.SelectedValue = ClsSTC_GLB.STC_GLB.mgo_Dba.get_DafaultRCType(Utils._Series, pi_INDR_Type);
+                    // Cases 1 and 2 also set the RC combo to its default as a side effect, but
+                    // only when the combo exists and has no selection yet.
+                    if (combRC != null && combRC.SelectedIndex == -1)
+                    {
+                        combRC.SelectedValue = ClsSTC_GLB.STC_GLB.mgo_Dba.get_DafaultRCType(Utils._Series, pi_INDR_Type);
+                    }
                     if (idx == 1)
                     {
                         ws_Value = strC;
@@ -2491,9 +2494,9 @@ namespace NewVRF.Modure
                     }
                 }
 
-                // This runs even when the row lookup returned null, and dr is then null. A manual
+                // This runs only when the row lookup found a row. A manual
                 // flag with model 0 is turned back into a type-only selection.
-                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["MA_Flag"].ToString()) == 1)
+                if (dr != null && ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["MA_Flag"].ToString()) == 1)
                 {
                     if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["INDR_Model"].ToString()) == 0)
                     {
