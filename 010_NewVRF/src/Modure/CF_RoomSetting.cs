@@ -2276,6 +2276,7 @@ namespace NewVRF.Modure
                                     int pi_RoomIdx = 0,
                                     DataGridViewRow _r = null)
         {
+            bool flag = false;
             try
             {
                 if (_r != null)
@@ -2306,7 +2307,7 @@ namespace NewVRF.Modure
                     if (li_posi == (int)enm_Indr_Posion.Indr_ModelF ||
                         li_posi == (int)enm_Indr_Posion.Indr_ModelM)
                     {
-                        return true;
+                        flag = true;
                     }
                 }
             }
@@ -2314,7 +2315,7 @@ namespace NewVRF.Modure
             {
                 Console.WriteLine(String.Format("existIndrTypeF failed: {0}", ae.Message));
             }
-            return false;
+            return flag;
         }
 
         /// <summary>
@@ -3239,6 +3240,7 @@ namespace NewVRF.Modure
             try
             {
                 List<int> l_mix = IndrTypeMList(gdt_RoomIndoorModel, li_FloorIdx, li_RoomIdx);
+                HashSet<DataGridViewRow> l_done = new HashSet<DataGridViewRow>();
                 foreach (int i in l_mix)
                 {
                     foreach (DataRow rindr in gdt_RoomIndoor.Select(string.Format("INDR_Index = {0}", i)))
@@ -3246,7 +3248,7 @@ namespace NewVRF.Modure
                         foreach (DataGridViewRow r in dtgv_Room.Rows)
                         {
                             if ((rindr["FloorIndex"].ToString() + rindr["RoomIndex"].ToString() ==
-                                r.Cells["FloorIndex"].Value.ToString() + r.Cells["RoomIndex"].Value.ToString()))
+                                r.Cells["FloorIndex"].Value.ToString() + r.Cells["RoomIndex"].Value.ToString()) && l_done.Add(r))
                             {
                                 NewVRF.Forms.IECpara _IECp = new NewVRF.Forms.IECpara();
                                 if (_IECp.RoomIndrModels == null)
@@ -3481,6 +3483,7 @@ namespace NewVRF.Modure
                 _r.Cells[colmSM3].Value = DBNull.Value;
                 _r.Cells[colmNote].Value = DBNull.Value;
                 _r.Cells[colmDens].Value = DBNull.Value;
+                _r.Cells[colmStatus].Value = DBNull.Value;
                 _r.Cells[colmSM1].Style.ForeColor = Color.Black;
                 _r.Cells[colmSM2].Style.ForeColor = Color.Black;
                 _r.Cells[colmSM3].Style.ForeColor = Color.Black;
@@ -3587,7 +3590,7 @@ namespace NewVRF.Modure
                 foreach (DataGridViewRow _r in dtgv_Room.Rows)
                 {
                     //1
-                    if ((SafeStatus(_r) & (int)enm_SafeStatus.Safety_GASSNSR_MIX) == (int)enm_SafeStatus.Safety_GASSNSR_MIX &&
+                    if ((SafeStatus(_r) & ((int)enm_SafeStatus.Safety_GASSNSR_MIX | (int)enm_SafeStatus.Safety_OK)) == (int)enm_SafeStatus.Safety_GASSNSR_MIX &&
                         AutoSelect_GasSensor(_r, gdt_IndrOptn, gl_IndrAuto))
                     {
                         SafeStatus(_r, (int)enm_SafeStatus.Safety_OK);
@@ -3606,7 +3609,7 @@ namespace NewVRF.Modure
                 {
                     //1
                     if (
-                        (SafeStatus(_r) & (int)enm_SafeStatus.Safety_GASSNSR_MIX) == (int)enm_SafeStatus.Safety_GASSNSR_MIX &&
+                        (SafeStatus(_r) & ((int)enm_SafeStatus.Safety_GASSNSR_MIX | (int)enm_SafeStatus.Safety_OK)) == ((int)enm_SafeStatus.Safety_GASSNSR_MIX | (int)enm_SafeStatus.Safety_OK) &&
                         !Has_GasSensor(_r, gdt_IndrOptn))
                     {
                         SafeStatus(_r, -(int)enm_SafeStatus.Safety_OK);
@@ -3635,9 +3638,8 @@ namespace NewVRF.Modure
             {
                 return true;
             }
-            // Holds room-indoor rows where both the floor index and the room index differ from
-            // this room's.
-            DataRow[] dra_overlap = gdt_RoomIndoor.Select(String.Format("FloorIndex <> {0} And RoomIndex <> {1}",
+            // Holds room-indoor rows of every other room.
+            DataRow[] dra_overlap = gdt_RoomIndoor.Select(String.Format("FloorIndex <> {0} Or RoomIndex <> {1}",
                                                           _r.Cells["FloorIndex"].Value.ToString(), _r.Cells["RoomIndex"].Value.ToString()));
             foreach (DataRow dr in dra)
             {
@@ -3673,11 +3675,11 @@ namespace NewVRF.Modure
                         return true;
                     }
                 }
-                // Any option row whose kind is ExpKit, for any indoor index, adds the current
-                // indoor unit and succeeds.
+                // An ExpKit option on the current indoor unit adds that unit and succeeds.
                 foreach (DataRow o in _dtOptn.Rows)
                 {
-                    if (DA.get_R32OptionKind(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["Optn_Kind"].ToString())) == enm_R32Safe.ExpKit)
+                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["INDR_Index"].ToString()) == li_INDR_Index &&
+                        DA.get_R32OptionKind(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["Optn_Kind"].ToString())) == enm_R32Safe.ExpKit)
                     {
                         _lOptn.Add(li_INDR_Index);
                         return true;
