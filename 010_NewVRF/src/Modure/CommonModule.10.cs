@@ -765,9 +765,9 @@ namespace NewVRF.Modure {
         //全角を含む文字を取得、置換する場合に使用
         public string Replace_PartString(string ps_bsStrng, int pi_Idx, int pi_length, string ps_newStrng) {
             string ps_newStr = ps_bsStrng;
-            // The replace applies only when idx + 1 + length fits within the string; otherwise the
+            // The replace applies only when idx + length fits within the string; otherwise the
             // input is returned unchanged.
-            if (pi_Idx + 1 + pi_length <= ps_bsStrng.Length) {
+            if (pi_Idx + pi_length <= ps_bsStrng.Length) {
                 ps_newStr = ps_bsStrng.Remove(pi_Idx, pi_length).Insert(pi_Idx, ps_newStrng);
             }
             return ps_newStr;
