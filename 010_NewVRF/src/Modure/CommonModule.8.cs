@@ -171,9 +171,9 @@ namespace NewVRF.Modure
         {
             double dbTotal = 0;
             int iStart = 0;
-            int iEnd = 2;
+            int iEnd = Math.Min(2, wdtView.Count);
             // Any pi_Kind other than 1 or 2 acts like 0, using the first two rows. With fewer than
-            // two rows, the fixed end index of 2 goes past wdtView.Count.
+            // two rows, only the rows present are used.
             if (pi_Kind == 1)
             {
                 iStart = 2;
