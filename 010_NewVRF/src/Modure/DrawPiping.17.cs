@@ -691,9 +691,9 @@ namespace NewVRF.Modure
         /// <returns></returns>
         public double MaxRef(List<IndoorPipeUnit> _li)
         {
-            // -1 is a sentinel. The first unit is always taken, and after that only a smaller
-            // positive area replaces it. So the room kept is the smallest one with an area, and
-            // its heights are used.
+            // -1 is a sentinel. The first unit is always taken, and after that a positive area
+            // replaces it when it is smaller or the kept area is unset. So the room kept is the
+            // smallest one with an area, and its heights are used.
             double maxarea = -1;
 
             ClsIEC iec;
@@ -719,7 +719,7 @@ namespace NewVRF.Modure
 
                 double area = sh.Area;
 
-                if ((maxarea < 0) || (area < maxarea && area > 0))
+                if ((maxarea < 0) || (area > 0 && (maxarea == 0 || area < maxarea)))
                 {
                     maxarea = area;
 
