@@ -423,7 +423,10 @@ namespace NewVRF.Modure
 				if (g_RbUnit[pi_tmpVal].RBinfo < 0) { pi_tmpVal = Get_FstIndoor(g_IndrUnit[pi_tmpVal].DanGrNo[g_RbUnit[pi_tmpVal].CurrentDan], g_RbUnit[pi_tmpVal].CurrentDan).index; }
 				if (g_RbUnit[pi_tmpVal].RB_Mconnect > 0 && g_RbUnit[pi_tmpVal].RB_Mconnect != (g_RbUnit[pi_tmpVal].index + 1))
 				{
-					Hr_JoinRbMultiLine_VerType(p_pen, pi_tmpVal, pi_RbMaxDan);
+					if (pb_drwFlg)
+					{
+						Hr_JoinRbMultiLine_VerType(p_pen, pi_tmpVal, pi_RbMaxDan);
+					}
 					pi_Rb4Idx = pi_tmpVal;
 					pb_mltJin = true;
 				}
