@@ -175,8 +175,8 @@ namespace NewVRF.Modure
                             int idan = _AplLastRbUnit.CurrentDan;
                             int _Base = g_IndrUnit[_AplLastRbUnit.index].DanGrNo[idan - 1];
                             // When idan is 2 or more there is a lower tier at idan - 2 to compare.
-                            // The check needs idan > 2.
-                            if (idan > 2)
+                            // The check needs idan >= 2.
+                            if (idan >= 2)
                             {
                                 int _mtBase = g_AplFstIndrUnit.DanGrNo[idan - 2];
                                 int _bgBase = g_IndrUnit[_AplLastRbUnit.index].DanGrNo[idan - 2];
