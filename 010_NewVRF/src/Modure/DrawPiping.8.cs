@@ -505,11 +505,11 @@ namespace NewVRF.Modure
 
             // With the HR option on, a unit at level 1 or lower cannot be lowered further, because
             // level 1 is where the branch box sits. Without HR the only floor is the check below
-            // for a negative level.
+            // for level 0 or lower.
             if (gi_HrFlag == (int)_ChkHrFlg.Checked && po_FstIndrUnit.CurrentDan <= 1)
                 return IsChangedInfo;
 
-            if (po_FstIndrUnit.CurrentDan < 0)
+            if (po_FstIndrUnit.CurrentDan <= 0)
                 return IsChangedInfo;
             // Both values are captured before the decrement, because the search for the trailing
             // block needs the group number and level as they were before the release.
@@ -991,9 +991,8 @@ namespace NewVRF.Modure
                     DanGrNo.RemoveAt(x);
             }
 
-            // The truncated DanGrNo list object itself, not a copy, is assigned to every
-            // applicable unit. All bound units then share one list, and a later edit to one
-            // affects all of them.
+            // The truncated DanGrNo list is assigned to every applicable unit. The DanGrNo setter
+            // copies it, so each bound unit keeps its own list.
             if (g_Engine == (int)engine.Bind)
             {
                 for (int x = g_AplFstIndrUnit.index; x < g_AplFstIndrUnit.index + gi_AplIndrNos; x++)
@@ -1098,8 +1097,8 @@ namespace NewVRF.Modure
                     DanGrNo.RemoveAt(x);
             }
 
-            // The whole range is shared in the same way as the non-HR variant, with one list
-            // reference spread over all gi_AplIndrNos units.
+            // The whole range is set in the same way as the non-HR variant; the DanGrNo setter
+            // gives each of the gi_AplIndrNos units its own copy of the list.
             if (g_Engine == (int)engine.Bind)
             {
                 for (int x = g_AplFstIndrUnit.index; x < g_AplFstIndrUnit.index + gi_AplIndrNos; x++)
