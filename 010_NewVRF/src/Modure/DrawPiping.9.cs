@@ -80,7 +80,7 @@ namespace NewVRF.Modure
 									_Cur_Da = g_IndrUnit[iIdx].DanGrNo[i];
 
 									if (_Cur_Da > 0 && _Prv_Da != _Cur_Da)
-										_ciTreat = Treat_EachDan_Daburi(i, g_IndrUnit[iIdx]);
+										_ciTreat |= Treat_EachDan_Daburi(i, g_IndrUnit[iIdx]);
 
 									//前の参合関係
 									_Prv_Da = _Cur_Da;
@@ -189,7 +189,7 @@ namespace NewVRF.Modure
 										_Cur_Da = g_IndrUnit[iIdx].DanGrNo[i];
 
 										if (_Cur_Da > 0 && _Prv_Da != _Cur_Da)
-											_ciTreat = Treat_EachDan_Daburi_Hr(i, g_IndrUnit[iIdx]);
+											_ciTreat |= Treat_EachDan_Daburi_Hr(i, g_IndrUnit[iIdx]);
 
 										//前の参合関係
 										_Prv_Da = _Cur_Da;
