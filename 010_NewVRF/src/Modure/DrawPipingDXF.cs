@@ -749,14 +749,17 @@ namespace NewVRF.Modure
 						Size indrImgSize = g_IndrUnit[num4].IndrImgSize;
 						Image indoorPictureImage = CM.get_IndoorPictureImage(g_IndrUnit[num4].INDR_Model);
 						num3 = biasY + pHeight * num5 - g_IndrUnit[num4].Height / 2;
-						_g.DrawImage(indoorPictureImage, num, num3, indrImgSize.Width, indrImgSize.Height);
+						if (indoorPictureImage != null)
+						{
+							_g.DrawImage(indoorPictureImage, num, num3, indrImgSize.Width, indrImgSize.Height);
+						}
 						num2 = num + indrImgSize.Width + 2;
 						_g.DrawRectangle(Bluepen[0], num2, num3, g_IndrUnit[num4].Width, g_IndrUnit[num4].Height);
 						int[] pi_IndrInfo = new int[3]
 						{
 							1,
 							STC_GLB.Cnvrt_int(0, g_IndrUnit[num4].INDR_Index),
-							j
+							num4
 						};
 						DXF_Indoor(num, num3, g_IndrUnit[num4].Width, g_IndrUnit[num4].Height, pb_Dash: false, pi_IndrInfo);
 						if (g_IndrUnit[num4].Text.Length > 0)
