@@ -293,7 +293,7 @@ namespace NewVRF.Modure
 				// Unit 2 also carries the combined-run label, which sits just above the horizontal
 				// run and is stored in slot 3.
 				if (pi_Outeridx == 2) {
-					ls_OutrPpDia1 = get_OutdrPipeDia(1, pi_Outeridx, pdtTbl);
+					ls_OutrPpDia1 = get_OutdrPipeDia(1, pi_Outeridx, pdtTbl, "2");
 					p_size = _g.MeasureString(ls_OutrPpDia1, g_fntX);
 					li_Outr_X = gi_BiasX + gi_OutrBitwn * pi_Outeridx - (int) (p_size.Width * 1.2);
 					li_Outr_Y = li_Position - (int) p_size.Height;
