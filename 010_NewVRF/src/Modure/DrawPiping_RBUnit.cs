@@ -603,10 +603,9 @@ namespace NewVRF.Modure
                         for (int k = 0; k < ii_ports.Length; k++) ii_ports[k] = 0;
                         if (g_IndrUnit[i].FutureFlag == 0)
                         {
-                            // NozzleNo is one-based; a nozzle number outside 1..4 would throw here
-                            // since nothing clamps it.
+                            // NozzleNo is one-based; a nozzle number outside 1..4 is not counted.
                             int ii_j = g_RbUnit[i].NozzleNo - 1;
-                            ii_ports[ii_j] = ii_ports[ii_j] + 1;
+                            if (ii_j >= 0 && ii_j < ii_ports.Length) ii_ports[ii_j] = ii_ports[ii_j] + 1;
                         }
                         BL_END = true;
                         continue;
@@ -618,7 +617,7 @@ namespace NewVRF.Modure
                             if (g_IndrUnit[i].FutureFlag == 0)
                             {
                                 int ii_j = g_RbUnit[i].NozzleNo - 1;
-                                ii_ports[ii_j] = ii_ports[ii_j] + 1;
+                                if (ii_j >= 0 && ii_j < ii_ports.Length) ii_ports[ii_j] = ii_ports[ii_j] + 1;
                             }
                         }
                         else if (BL_END == true)
@@ -661,6 +660,7 @@ namespace NewVRF.Modure
                     if (g_IndrUnit[i].FutureFlag == 0)
                     {
                         int ii_j = g_RbUnit[i].NozzleNo - 1;
+                        if (ii_j < 0 || ii_j >= ii_mark.Length) { b_posi = false; continue; }
                         ii_mark[ii_j] = 1;
 
                         //OffSet개념추가로 인한 Mark 처리
@@ -680,6 +680,7 @@ namespace NewVRF.Modure
                 else
                 {
                     int ii_j = g_RbUnit[i].NozzleNo - 1;
+                    if (ii_j < 0 || ii_j >= ii_mark.Length) continue;
                     ii_mark[ii_j] = 1;
 
                     //OffSet개념추가로 인한 Mark 처리
