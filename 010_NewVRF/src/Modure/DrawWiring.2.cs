@@ -301,7 +301,7 @@ namespace NewVRF.Modure
 
             //#6612
             int xx = gi_BiasX - 10;
-            int dyy = bOxx + bOxs + 100;
+            int dyy = bOxy + bOxs + 100;
 
             PowerLine_Comments(xx, dyy);
         }
