@@ -769,9 +769,8 @@ namespace NewVRF.Modure
 
             if (g_NWUnit[tempIndex].RcType[0] != 0)
             {
-                // The x is the converter's position plus the width of the indoor unit with the
-                // same index.
-                int lx1 = g_NWUnit[tempIndex].Location.X + g_IndrUnit[tempIndex].Width;
+                // The x is the converter's position plus its own width.
+                int lx1 = g_NWUnit[tempIndex].Location.X + g_NWUnit[tempIndex].Width;
                 int lx2 = lx1 + 50;
                 lx2 = lx2 + Calc_LowerRCLocation();
 
