@@ -2404,7 +2404,7 @@ namespace NewVRF.Modure
                 if (STC_GLB.Cnvrt_Double(dr["Rer_SC"].ToString()) == 0)
                     sheet.Cell(j, 15).Value = "";
                 else 
-                    sheet.Cell(j, 15).Value = UC.CnvertActCapacity(STC_GLB.Cnvrt_Double(dr["Req_SC"].ToString()));
+                    sheet.Cell(j, 15).Value = UC.CnvertActCapacity(STC_GLB.Cnvrt_Double(dr["Rer_SC"].ToString()));
 
                 Export_DXK_CnctUnt(pdt_DXK_CnctUnt, dr["INDR_Index"].ToString(), j, sheet, 16);
                 int RC1_Type = STC_GLB.Cnvrt_int(0, dr["RC1_Type"].ToString());
@@ -2446,7 +2446,7 @@ namespace NewVRF.Modure
                 if (STC_GLB.Cnvrt_Double(dr["Rer_SC"].ToString()) == 0)
                     sheet.Cell(j, 18).Value = "";
                 else
-                    sheet.Cell(j, 18).Value = UC.CnvertActCapacity(STC_GLB.Cnvrt_Double(dr["Req_SC"].ToString()));
+                    sheet.Cell(j, 18).Value = UC.CnvertActCapacity(STC_GLB.Cnvrt_Double(dr["Rer_SC"].ToString()));
                 Export_DXK_CnctUnt(pdt_DXK_CnctUnt, dr["INDR_Index"].ToString(), j, sheet, 19);
                 int RC1_Type = STC_GLB.Cnvrt_int(0, dr["RC1_Type"].ToString());
                 DataTable dt_RCtyp = DIF.Get_RCType_4ExcelExport(Utils._Series);
@@ -2483,20 +2483,27 @@ namespace NewVRF.Modure
                 dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Sp_Low"].ToString());
                 str = UC.CnvertActPressure(dVal);
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 3).Value = str;
-                // From here to the weight, whether a cell is written depends on the Sp_Low value
-                // still in dVal, not on the field being written.
+                // From here to the weight, whether a cell is written depends on the value of
+                // the field being written.
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Sound_H"].ToString());
                 str = UC.format_Sound(dtCnt.Rows[0]["Sound_H"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 4).Value = str;
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Sound_L"].ToString());
                 str = UC.format_Sound(dtCnt.Rows[0]["Sound_L"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 5).Value = str;
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["MCA"].ToString());
                 str = UC.format_Amp(dtCnt.Rows[0]["MCA"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 6).Value = str;
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Power"].ToString());
                 str = UC.format_Power(dtCnt.Rows[0]["Power"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 7).Value = str;
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Dimention_H"].ToString());
                 str = UC.CnvertActDimension(dtCnt.Rows[0]["Dimention_H"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 8).Value = str;
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Dimention_W"].ToString());
                 str = UC.CnvertActDimension(dtCnt.Rows[0]["Dimention_W"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 9).Value = str;
+                dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Dimention_L"].ToString());
                 str = UC.CnvertActDimension(dtCnt.Rows[0]["Dimention_L"].ToString());
                 if (dVal != 0) sheet.Cell(pi_row, pi_Frm + 10).Value = str;
                 dVal = STC_GLB.Cnvrt_Double(dtCnt.Rows[0]["Weight"].ToString());
