@@ -214,9 +214,9 @@ namespace NewVRF.Modure
             //Future Room추가
             if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_Indoor["FutureFlag"].ToString()) == 1)
             {
-                // The auto value is ignored here and IMG_NON is passed, so a future unit with
-                // status IMG_NON indexes slot IMG_NON itself.
-                wbit = get_FtrIndrIcon(p_Status, (int)enm_ImageIcon.IMG_NON);
+                // The auto value is passed here, so a future unit with status IMG_NON takes
+                // the slot picked by its auto value.
+                wbit = get_FtrIndrIcon(p_Status, MA_Flag);
             }
 
             return wbit;
