@@ -421,7 +421,7 @@ namespace NewVRF.Modure
                                         {
                                             // Even a stable selection fails if the heat-exchanger
                                             // capacity check rejects this model.
-                                            if (Check_HeatExcngr_Capa(pdt_Indoor, li_Outdr_Model, pdr_Outdoor["Outdr_Index"].ToString(), li_V3Type) == false)
+                                            if (Check_HeatExcngr_Capa(dt_temp_IndoorPLC, li_Outdr_Model, pdr_Outdoor["Outdr_Index"].ToString(), li_V3Type) == false)
                                             {
                                                 li_IndrReDist = -1;
                                                 li_rtn = -1;
@@ -693,7 +693,8 @@ namespace NewVRF.Modure
                                         tmpArray[3] = tmpArray[3] + (ld_outdrAct_CapaC - Cnvrt_Double(DR_IRowT["Act_TC"].ToString()));  // 能力不足分の室内機能力要求を追加
 
                                         DR_IRowT["Act_TC"] = ld_outdrAct_CapaC;   // 室内機の実能力確定
-                                        DataRow row_temp = DR_IRowT;
+                                        DataRow row_temp = dt_temp_IndoorPLC.NewRow();
+                                        row_temp.ItemArray = DR_IRowT.ItemArray;
                                         //2009.7.24 添え字変更
                                         DataTable table_sole = STC_GLB.mgo_Dba.Get_IndoorSpec(Cnvrt_int(0, row_temp["INDR_Model"].ToString()));
 
