@@ -270,6 +270,7 @@ namespace NewVRF.Modure
                                 b_exceed100 = true;
                                 break;
                             }
+                            if (dRatio > d_ConnectPct) bCalc = -1;
                             if (dRatio <= d_ConnectPct)
                             {
                                 Calc_PipeLengthCoeffient_FM("H", pdr_Outdoor, dt_Indoor_ori, pb_default, out dPLCoeffH);
