@@ -361,8 +361,7 @@ namespace NewVRF.Modure
                         double wi_CnActCapaH = 0;
 
                         // Both the cooling and heating table lookups must succeed. Otherwise this
-                        // model is passed over without being marked, and wi_identity keeps the
-                        // value 0 it had.
+                        // model is marked as failing.
                         if (get_IndoorCoolingActCapacity_Table(wi_Indr_RtModel.ToString(), dbt_outdr_C, ld_dbt_indr,
                             out wi_CnActCapaT, out wi_CnActCapaS)
                             && get_IndoorHeatingActCapacity_Table(wi_Indr_RtModel.ToString(), dbt_outdr_H, ld_dbt_indr_disp,
@@ -425,6 +424,10 @@ namespace NewVRF.Modure
 
                                 break;
                             }
+                        }
+                        else
+                        {
+                            wi_identity = -1;
                         }
                     }
                 } // foreach
@@ -536,7 +539,7 @@ namespace NewVRF.Modure
 
                     if (wi_identity >= 0)
                     {
-                        wi_identity = 0;
+                        wi_identity = -1;
                         wi_CnActCapaT = 0;
                         wi_CnActCapaS = 0;
                         wi_CnActCapaH = 0;
