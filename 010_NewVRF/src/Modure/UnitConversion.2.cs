@@ -2025,7 +2025,7 @@ namespace NewVRF.Modure
         public string CnvertActWeight(Double pd_Val)
         {
             string setValue = "";
-            int std_unit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[9]].ToString());
+            int std_unit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[10]].ToString());
             int setting_unit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[10]].ToString());
             // Same unit on both sides: the number is printed with the weight format string for
             // that unit. Different units use kg2lbs or lbs2kg, and unknown codes return "".
