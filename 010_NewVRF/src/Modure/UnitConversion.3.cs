@@ -93,16 +93,16 @@ namespace NewVRF.Modure
         public double CnvertKg2StdWeight(double pd_Val)
         {
             double ld_val = 0;
-            int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[10]].ToString());
-            switch (li_DisplayUnit)
+            int li_StdUnit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[10]].ToString());
+            switch (li_StdUnit)
             {
                 case 0:
                     ld_val = pd_Val;
                     break;
                 case 1:
-                    // This treats the value as pounds and returns kilograms, the opposite
-                    // direction to what the method name suggests. For example, 10 becomes 4.536.
-                    ld_val = lbs2kgDec(pd_Val);
+                    // This treats the value as kilograms and returns pounds. For example, 10
+                    // becomes 22.046.
+                    ld_val = kg2lbsDec(pd_Val);
                     break;
             }
             return ld_val;
