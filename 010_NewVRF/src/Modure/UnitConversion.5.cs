@@ -384,11 +384,11 @@ namespace NewVRF.Modure
                                     wField1 += enm_Temperature.C.ToString();
                                     wField2 += enm_Temperature.C.ToString();
                                 }
-                                // The stored values are in the user's current unit, not converted.
-                                // The row's discharge values are therefore tied to the unit in
-                                // effect when this ran.
-                                pdt_Indoor.Rows[j]["Discg_DBT_C"] = wDt.Rows[0][wField1];
-                                pdt_Indoor.Rows[j]["Discg_WBT_C"] = wDt.Rows[0][wField2];
+                                // The stored values always come from the Celsius columns, so the
+                                // row's discharge values stay in the standard unit whatever the
+                                // user's current unit is.
+                                pdt_Indoor.Rows[j]["Discg_DBT_C"] = wDt.Rows[0]["DBT_" + enm_Temperature.C.ToString()];
+                                pdt_Indoor.Rows[j]["Discg_WBT_C"] = wDt.Rows[0]["WBT_" + enm_Temperature.C.ToString()];
                             }
                         }
                     }
