@@ -906,9 +906,9 @@ namespace NewVRF.Modure
       ls_Low = CnvertActPressure(STC_GLB.Cnvrt_Double(pdtR["Sp_Low"].ToString()));
       pdtR["xSp"] = ls_Low + "-" + ls_High;
 
-      // The sound levels are formatted with the pressure converter, just as the code does.
-      ls_High = CnvertActPressure(STC_GLB.Cnvrt_Double(pdtR["Sound_H"].ToString()));
-      ls_Low = CnvertActPressure(STC_GLB.Cnvrt_Double(pdtR["Sound_L"].ToString()));
+      // The sound levels have one unit only, so they are formatted without any conversion.
+      ls_High = format_Sound(pdtR["Sound_H"].ToString());
+      ls_Low = format_Sound(pdtR["Sound_L"].ToString());
       pdtR["xSound"] = ls_Low + "-" + ls_High;
 
       string ls_Len = CnvertActDimension(pdtR["Dimention_L"].ToString());
