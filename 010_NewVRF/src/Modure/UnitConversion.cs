@@ -107,13 +107,13 @@ namespace NewVRF.Modure
             string lfrmt = "#";
             if (pb_sepa)
             {
-                // The separators are the ones Utils returns, not the invariant "," and ".". With
-                // separators and 2 decimals the format is "#" + group + "###" + decimal + "00".
-                lfrmt = "#" + Utils.GroupSeparator() + "###";
+                // Here "," and "." are .NET format placeholders, so the output uses the current
+                // culture's separators. With separators and 2 decimals the format is "#,###.00".
+                lfrmt = "#,###";
             }
             if (pi_dmDn > 0)
             {
-                lfrmt = lfrmt + Utils.DecimalSeparator() + "".PadRight(pi_dmDn, '0');
+                lfrmt = lfrmt + "." + "".PadRight(pi_dmDn, '0');
             }
             // With no separator and no decimals the format stays "#", which renders zero as an
             // empty string.
