@@ -142,8 +142,8 @@ namespace NewVRF.Modure {
           foreach (DataRow cdr in drw) {
             _dtList.ImportRow(cdr);
           }
-          tbla.PrimaryKey = new DataColumn[] { tbla.Columns["fileIndex"] };
-          tbla.TableName = "ProjectList";
+          _dtList.PrimaryKey = new DataColumn[] { _dtList.Columns["fileIndex"] };
+          _dtList.TableName = "ProjectList";
         }
         else {
           _dtList = Make_ProjectListTable();
