@@ -187,7 +187,7 @@ namespace NewVRF
 
                     for (int li_lp = 0; li_lp < dr.Length; li_lp++)
                     {
-                        int li_INDR_OwnLineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, p_DtR_Optn["INDR_OwnLineNos"].ToString());
+                        int li_INDR_OwnLineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr[li_lp]["INDR_OwnLineNos"].ToString());
                         if (li_INDR_OwnLineNos > 0)
                         {
                             pi_RCGr_LineNos = li_INDR_OwnLineNos;
@@ -201,7 +201,7 @@ namespace NewVRF
                     {
                         for (int li_lp = 0; li_lp < dr.Length; li_lp++)
                         {
-                            int li_RC_LineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, p_DtR_Optn["RC_LineNos"].ToString());
+                            int li_RC_LineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr[li_lp]["RC_LineNos"].ToString());
                             if (li_RC_LineNos > 0)
                             {
                                 pi_RCGr_LineNos = li_RC_LineNos;
@@ -214,7 +214,7 @@ namespace NewVRF
                     {
                         for (int li_lp = 0; li_lp < dr.Length; li_lp++)
                         {
-                            int li_Option_LineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, p_DtR_Optn["Option_LineNos"].ToString());
+                            int li_Option_LineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr[li_lp]["Option_LineNos"].ToString());
                             if (li_Option_LineNos > 0)
                             {
                                 pi_RCGr_LineNos = li_Option_LineNos;
