@@ -58,7 +58,7 @@ namespace ReportVRF
                         
                         STC_GLB.STC_GLB.mgo_Dba.Delete_T_DXF(1, DV_Rc_Don[j].Row); //'DXFNew배열
                     }
-                    else if (iDisTemp > 0)
+                    else if (iDisTemp >= 0)
                     {
                         STC_GLB.STC_GLB.mgo_Dba.Delete_T_DXF(1, oDrTemp); //'DXFNew배열
                         iDisTemp = iDis;
