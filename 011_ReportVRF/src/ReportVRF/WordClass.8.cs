@@ -102,9 +102,9 @@ namespace ReportVRF
             {
 
                 liParam2 = STC_GLB.Cnvrt_int(0, dv_Selected[i]["Param2"].ToString());
-                // Param4 is read again on each row, so the branch test below uses the current
-                // row's value and not the first row's.
-                liParam3 = STC_GLB.Cnvrt_int(0, dv_Selected[i]["Param4"].ToString());
+                // Param4 is taken from the first row on each row, so every segment of the
+                // sequence follows the same branch.
+                liParam3 = STC_GLB.Cnvrt_int(0, pdt_1stRow["Param4"].ToString());
                 liOutIn_StdPosX = STC_GLB.Cnvrt_int(0, dv_Selected[i]["Param3"].ToString());
 
                 if (i == 0) //Start Area
