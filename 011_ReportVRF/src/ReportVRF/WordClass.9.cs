@@ -352,7 +352,7 @@ namespace ReportVRF
 				{
 					foreach (DataRow dataRow in _dt.Rows)
 					{
-						if (dataRow["Series"].ToString() == _dr["Series"].ToString() && dataRow[str].ToString() == _dr[str].ToString())
+						if (dataRow.RowState != DataRowState.Deleted && dataRow["Series"].ToString() == _dr["Series"].ToString() && dataRow[str].ToString() == _dr[str].ToString())
 						{
 							dataRow.Delete();
 						}
@@ -362,10 +362,10 @@ namespace ReportVRF
 			catch (Exception ex)
 			{
 				Console.WriteLine("ToPartOut: {0}", ex.Message);
+				_dt.AcceptChanges();
 				return;
 			}
-			// Deletions are committed only when no exception occurred, and an exception leaves
-			// them pending.
+			// Deletions are committed here, and in the catch when an exception occurred.
 			_dt.AcceptChanges();
 		}
 
