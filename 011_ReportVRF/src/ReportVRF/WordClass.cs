@@ -48,8 +48,8 @@ namespace ReportVRF
             Make_rtfHeader(ls_RtfFlName);
             IncreasePGB();
 
-            // The project block is printed only when a project row exists. The staff lines at 145
-            // to 159 read Rows[0] without this check.
+            // The project block is printed only when a project row exists. The staff lines below
+            // check the row count themselves.
             if (g_wdtProject.Rows.Count > 0)
             {
                 ls_Table = "";
@@ -152,21 +152,21 @@ namespace ReportVRF
 
             ls_Table = _RTF.RTF_BlankLine2;
             _RTF.make_FontTbl();
-            ls_String = STC_GLB.mgo_Dba.Get_Language(515) + " : " + g_wdtProject.Rows[0]["Staff"].ToString();
+            ls_String = STC_GLB.mgo_Dba.Get_Language(515) + " : " + (g_wdtProject.Rows.Count > 0 ? g_wdtProject.Rows[0]["Staff"].ToString() : "");
             ls_String = _RTF.Convert_StringItem(ls_String, g_RichTxBox2);
             ls_Table = _RTF.Normal_String("\\fs20", ls_String);
 
             _RTF.SaveRtf(ls_Table, ls_RtfFlName);
             IncreasePGB();
             _RTF.make_FontTbl();
-            ls_String = STC_GLB.mgo_Dba.Get_Language(516) + " : " + g_wdtProject.Rows[0]["Company"].ToString();
+            ls_String = STC_GLB.mgo_Dba.Get_Language(516) + " : " + (g_wdtProject.Rows.Count > 0 ? g_wdtProject.Rows[0]["Company"].ToString() : "");
             ls_String = _RTF.Convert_StringItem(ls_String, g_RichTxBox2);
             ls_Table = _RTF.Normal_String("\\fs20", ls_String);
 
             _RTF.SaveRtf(ls_Table, ls_RtfFlName);
             IncreasePGB();
             _RTF.make_FontTbl();
-            ls_String = STC_GLB.mgo_Dba.Get_Language(517) + " : " + g_wdtProject.Rows[0]["your_mail"].ToString();
+            ls_String = STC_GLB.mgo_Dba.Get_Language(517) + " : " + (g_wdtProject.Rows.Count > 0 ? g_wdtProject.Rows[0]["your_mail"].ToString() : "");
             ls_String = _RTF.Convert_StringItem(ls_String, g_RichTxBox2);
             ls_Table = _RTF.Normal_String("\\fs20", ls_String);
             _RTF.SaveRtf(ls_Table, ls_RtfFlName);
@@ -2620,14 +2620,12 @@ namespace ReportVRF
                 }
                 if (this.isOutputItem(122))
                 {
-                    // If sub-item 121 printed anything, a page break comes first, and li_Chapter
-                    // is reset to 0. The following heading is then numbered "0.<n>.".
+                    // If sub-item 121 printed anything, a page break comes first.
                     if (li_No > 0)
                     {
                         ls_Table = _RTF.RTF_Page;
                         _RTF.SaveRtf(ls_Table, ls_RtfFlName);
                         IncreasePGB();
-                        li_Chapter = 0;
                     }
 
                     gi_CrntMdb = CM.ChangeConnectMDB(0);
