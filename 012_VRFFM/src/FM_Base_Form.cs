@@ -364,10 +364,16 @@ namespace VRF_FM
 				// during the save.
 				FM_Base_Form.g_timer.Stop();
 				this.Enabled = false;
-				this.AutoBackUp();
-				this.gi_TmrActContr = this.gi_TmrContr;
-				this.Enabled = true;
-				FM_Base_Form.g_timer.Start();
+				try
+				{
+					this.AutoBackUp();
+				}
+				finally
+				{
+					this.gi_TmrActContr = this.gi_TmrContr;
+					this.Enabled = true;
+					FM_Base_Form.g_timer.Start();
+				}
 			}
 		}
 
@@ -386,11 +392,17 @@ namespace VRF_FM
 			NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, false);
 			xMLFileAccess.reReadStaticValue();
 			commonModule.ChangeConnectMDB(0);
-			NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.ReplaceDataTable2MDB(Utils._Series);
-			string backupFolderPath = Utils.getBackupFolderPath();
-			string path = Path.Combine(backupFolderPath, Utils._BackUpFile);
-			xMLFileAccess.Write_ProjectData_XMl(null, backupFolderPath, path);
-			commonModule.ChangeConnectMDB(1);
+			try
+			{
+				NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.ReplaceDataTable2MDB(Utils._Series);
+				string backupFolderPath = Utils.getBackupFolderPath();
+				string path = Path.Combine(backupFolderPath, Utils._BackUpFile);
+				xMLFileAccess.Write_ProjectData_XMl(null, backupFolderPath, path);
+			}
+			finally
+			{
+				commonModule.ChangeConnectMDB(1);
+			}
 		}
 
 		/// <summary>
@@ -410,7 +422,7 @@ namespace VRF_FM
 				case 1:
 					FM_Base_Form._DispForm = FM_Base_Form.Indr_Instance;
 					FM_Base_Form._DispForm.Text = NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(wi_dispNo, 0, 1, 1);
-					this.openToolStripMenuItem.Enabled = true;
+					FM_Base_Form.Indr_Instance.openToolStripMenuItem.Enabled = true;
 					FM_Base_Form.Indr_Instance.Show();
 					break;
 				case 2:
