@@ -2108,7 +2108,7 @@ namespace VRF_FM
                         }
                         if (pi_Idx == li_k)
                         {
-                            return j;
+                            return (gl_IndrInfo[i][li_J].index != 0) ? j : -1;
                         }
                     }
                 }
