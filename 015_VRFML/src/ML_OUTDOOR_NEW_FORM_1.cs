@@ -391,12 +391,12 @@ namespace VRF_ML
 				double num9 = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Diff"].ToString());
 				for (int i = 0; i < this.gi_connectNos; i++)
 				{
-					double num10 = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * i).Text);
+					double num10 = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * i + ((i > 4) ? 1 : 0)).Text);
 					// Every ordered pair is compared, so one over-limit pair adds two identical
 					// rows, (i,j) and (j,i).
 					for (int j = 0; j < this.gi_connectNos; j++)
 					{
-						double num11 = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * j).Text);
+						double num11 = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * j + ((j > 4) ? 1 : 0)).Text);
 						if (Math.Abs(num10 - num11) > num9)
 						{
 							result = false;
