@@ -344,7 +344,7 @@ namespace VRF_ML
             }
 
             // combType
-            if (combType.SelectedItem == null)
+            if (combType.SelectedItem == null || combModel.SelectedItem == null)
             {
                 errMsg = STC_GLB.mgo_Dba.Get_Language(642);      // With this combination of models, proper refrigerant piping cannot be connected. Select another models.
                 errMsg = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[] { errMsg });
