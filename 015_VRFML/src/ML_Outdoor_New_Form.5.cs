@@ -814,7 +814,7 @@ namespace VRF_ML
                 //SimMLである場合、室外機から最も離れている室内機から分岐管までの配管長+最短の運動管長をトータル配管長とする。
                 // SIM時は分岐管の手前の配管長をトータル配管長とする。 '＋運動管長はユーザに負担させない方針にて計算式から削除
                 //室外機配管が接続される時（4台以上の時）
-                if (gi_connectNos == 4)
+                if (gi_connectNos >= 4)
                 {
                     value2 = uc.CnvertStdLemgth(NumericTextBox(19).Text);
                     dt += value2;
