@@ -175,7 +175,10 @@ namespace VRF_ML
 			}
 			ChangePPLengthUnit();
 			dispTotalPipeLength();
-			gCF_Piping.Change_IndoorUnit_ModelName(g_IndrUnit);
+			if (g_IndrUnit != null)
+			{
+				gCF_Piping.Change_IndoorUnit_ModelName(g_IndrUnit);
+			}
 			DrawPipingForm();
 		}
 
@@ -469,6 +472,10 @@ namespace VRF_ML
 
 		private void ChangePPLengthUnit()
 		{
+			if (g_dtViwIndr == null)
+			{
+				return;
+			}
 			for (int i = 0; i < g_dtViwIndr.Count; i++)
 			{
 				// Units are looked up by connection order i + 1, assuming indoor row i has
