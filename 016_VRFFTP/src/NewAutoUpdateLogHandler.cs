@@ -725,6 +725,11 @@ namespace VRF_FTP
                 tempTagInfo.xmlElement = element;
 
                 //<BRAND>要素より子要素のxmlElementを初期化
+                if (indoorParentElement != null)
+                {
+                    CreateOutputInfoIndoor(xmlDocument, indoorParentElement, indoorDict);
+                    indoorParentElement = null;
+                }
                 ClearXmlElemntContent(TagOrderEnum.TAGORDER_ENUM_BRAND_VALUE);
                 indoorDict.Clear();
             }
