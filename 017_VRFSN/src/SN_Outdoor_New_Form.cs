@@ -691,7 +691,6 @@ namespace VRF_SN
 
 		private void set_RC1Info()
 		{
-			string i_value= "0";
 			// With nothing selected, the previous gi_RC1 is kept and written back.
 			if (comb_RC.SelectedIndex >= 0)
 			{
@@ -709,7 +708,7 @@ namespace VRF_SN
 				});
 				if (dataRow != null)
 				{
-					dataRow["RC1_Type"] = i_value;
+					dataRow["RC1_Type"] = gi_RC1;
 				}
 			}
 		}
