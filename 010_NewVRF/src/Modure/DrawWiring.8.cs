@@ -198,7 +198,7 @@ namespace NewVRF.Modure
 
                         _g.DrawRectangle(Bluepen[0], indrx, indry, g_IndrUnit[IndrId].Width, g_IndrUnit[IndrId].Height);
                         //ＤＸＦ出力
-                        int[] DXFparam1 = new int[] { 1, STC_GLB.Cnvrt_int(0, g_IndrUnit[k].INDR_Index), k, 0 };
+                        int[] DXFparam1 = new int[] { 1, STC_GLB.Cnvrt_int(0, g_IndrUnit[IndrId].INDR_Index), k, 0 };
                         DXF_Indoor(indrx, indry, g_IndrUnit[IndrId].Width, g_IndrUnit[IndrId].Height, false, DXFparam1);
                         g_IndrUnit[IndrId].Location = new Point(indrx, indry);
 
