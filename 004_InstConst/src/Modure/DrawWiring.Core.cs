@@ -1628,9 +1628,9 @@ namespace Inst_Const.Modure
             _str = STC_GLB.mgo_Dba.Get_Language(1315);
             _strsize = _g.MeasureString(_str, g_fntX);
             _txtPosX = mi_posx - 20;
-            // The second label goes one text height under the box, while the first goes 20 px
-            // under it.
-            _txtPosY = mi_posy + mi_height + (int)_strsize.Height;
+            // The second label goes one text height under the first label, which goes 20 px
+            // under the box.
+            _txtPosY = _txtPosY + (int)_strsize.Height;
             _g.DrawString(_str, g_fntX, g_Brush, _txtPosX, _txtPosY);
 
             ilin_Name[0] = 11;
