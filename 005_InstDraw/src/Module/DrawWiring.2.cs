@@ -901,7 +901,7 @@ namespace Inst_Draw.Module
             str = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1315);
             size = _g.MeasureString(str, g_fntX);
             _Ax = _xd - 20;
-            _Ay = (_yd + _hd + (int)size.Height);
+            _Ay = (_Ay + (int)size.Height);
 
             _g.DrawString(str, g_fntX, g_Brush, _Ax, (_Ay));
             DXF_MLTEXT(str, g_fntX, g_Brush, _Ax, (_Ay));
