@@ -508,7 +508,7 @@ namespace Inst_Draw.Module
             int i = serch_NetworkUnit(pi_NetW_Index);
             if (g_NWUnit[i].RcType[0] != 0)
             {
-                int Lx0 = g_NWUnit[i].Location.X + g_IndrUnit[i].Width;
+                int Lx0 = g_NWUnit[i].Location.X + g_NWUnit[i].Width;
                 int Lx1 = Lx0 + 50;
                 Lx1 += Calc_LowerRCLocation(); //左端の方が邪魔になるので代替で
                 int Ly0 = g_NWUnit[i].Location.Y;
@@ -558,7 +558,7 @@ namespace Inst_Draw.Module
             int i = serch_NetworkUnit(pi_NetW_Index);
             if (g_NWUnit[i].RcType[0] != 0)
             {
-                int Lx0 = g_NWUnit[i].Location.X + g_IndrUnit[i].Width;
+                int Lx0 = g_NWUnit[i].Location.X + g_NWUnit[i].Width;
                 int Lx1 = Lx0 + 50;
                 Lx1 += Calc_LowerRCLocation(); //左端の方が邪魔になるので代替で
                 int Ly0 = g_NWUnit[i].Location.Y;
