@@ -141,23 +141,21 @@ namespace Inst_Output
             // 選択ユーザー情報
             Gwhere = _RTF.RTF_BlankLine2;
             _RTF.make_FontTbl();
-            // Row 0 is read here without the count check used above, so the project table must
-            // hold a row by this point.
-            Msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(515) + " : " + g_wdtProject.Rows[0]["Staff"].ToString();
+            Msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(515) + " : " + (g_wdtProject.Rows.Count > 0 ? g_wdtProject.Rows[0]["Staff"].ToString() : "");
             Msg = _RTF.Convert_StringItem(Msg, g_RichTxBox2);
             Gwhere = _RTF.Normal_String("\\fs20", Msg);
             _RTF.SaveRtf(Gwhere, crnt_Fname, true);
             IncreasePGB();
 
             _RTF.make_FontTbl();
-            Msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(516) + " : " + g_wdtProject.Rows[0]["Company"].ToString();
+            Msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(516) + " : " + (g_wdtProject.Rows.Count > 0 ? g_wdtProject.Rows[0]["Company"].ToString() : "");
             Msg = _RTF.Convert_StringItem(Msg, g_RichTxBox2);
             Gwhere = _RTF.Normal_String("\\fs20", Msg);
             _RTF.SaveRtf(Gwhere, crnt_Fname, true);
             IncreasePGB();
 
             _RTF.make_FontTbl();
-            Msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(517) + " : " + g_wdtProject.Rows[0]["your_mail"].ToString();
+            Msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(517) + " : " + (g_wdtProject.Rows.Count > 0 ? g_wdtProject.Rows[0]["your_mail"].ToString() : "");
             Msg = _RTF.Convert_StringItem(Msg, g_RichTxBox2);
             Gwhere = _RTF.Normal_String("\\fs20", Msg);
             _RTF.SaveRtf(Gwhere, crnt_Fname, true);
