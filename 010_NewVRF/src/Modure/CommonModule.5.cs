@@ -65,7 +65,7 @@ namespace NewVRF.Modure
             // ③が基本となる
             int wi_index = 0;
 
-            int wi_Used_INDRIndex = 0; //③有効
+            int wi_Used_INDRIndex = -1; //③有効
             int wi_Search_Start = 0;
             int wi_wkNzExtention = Zyuni;
 
