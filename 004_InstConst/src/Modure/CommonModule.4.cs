@@ -488,7 +488,7 @@ namespace Inst_Const.Modure {
             int[] i_NzExtention = new int[4];
             Get_NzExtention(ref i_NzExtention, wdt_AssignedRb4);
             int indr_Index = 0;
-            int k = 0;
+            int k = -1;
             int l = 0;
             int i = i_1PortNo;
             int m_First = 0;
