@@ -1253,7 +1253,7 @@ namespace Inst_Const
                     szSql = szSql + " WHERE StcPress >= {1} ORDER BY StcPress";
                 }
 
-                szSql = string.Format(szSql, TableName, ps_Pa);
+                szSql = string.Format(szSql, TableName, (ps_Pa ?? "").Replace(Utils.DecimalSeparator(), "."));
                 executeSelectQuery(szSql, ref localDataTable);
 
                 resultDataTable = localDataTable.Copy();
@@ -3056,7 +3056,7 @@ namespace Inst_Const
 
             try
             {
-                gst_SQL = " SELECT * FROM M_SlmPP_Cndtn Where Index = {0}";
+                gst_SQL = " SELECT * FROM M_SlmPP_Cndtn Where [Index] = {0}";
                 gst_SQL = string.Format(gst_SQL, pi_Idex);
 
                 this.executeSelectQuery(gst_SQL, ref mbl_Table);
