@@ -884,7 +884,7 @@ namespace Inst_Draw
             {
                 // The column is named Index, which matches a reserved word in the database dialect
                 // and may need brackets there.
-                ls_command = " SELECT * FROM M_SlmPP_Cndtn Where Index = {0}";
+                ls_command = " SELECT * FROM M_SlmPP_Cndtn Where [Index] = {0}";
                 ls_command = string.Format(ls_command, pi_Idex);
 
                 this.executeSelectQuery(ls_command, ref ldt_dt);
