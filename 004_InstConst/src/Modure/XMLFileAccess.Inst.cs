@@ -53,7 +53,7 @@ namespace Inst_Const.Modure
         /// The combined file is an index followed by the data: first one part name per line, in
         /// ps_Files order, then each part's full text followed by a blank line, in the same order.
         /// Reading it back depends on that order matching the index. Any exception is shown to the
-        /// user and swallowed, so the caller carries on and still deletes the parts.
+        /// user and recorded in the XML error flag, so the caller keeps the parts.
         /// </summary>
         public void File_Combine(ProgressBar_Form PGBfrm, string ps_Fldrpath, string ps_FileName, string[] ps_Files)
         {
@@ -87,6 +87,7 @@ namespace Inst_Const.Modure
             }
             catch (Exception e)
             {
+                gb_XmlErr = true;
                 Utils.ShowErrorMessage(e.Message.ToString() + "\r\n" + STC_GLB.mgo_Dba.Get_Language(623));        // Error:휴면 파일 첨가시
             }
         }
@@ -377,11 +378,13 @@ namespace Inst_Const.Modure
             // disk and never merged.
             string[] rtpStt = ConbineXMLFileName();
 
+            gb_XmlErr = false;
             File_Combine(PGBfrm, ps_Fldrpath, ps_FileName, rtpStt);
 
-            // This runs after the merge whether or not File_Combine succeeded, so a failed merge
-            // also removes the individual XML parts.
-            Delete_EachXML(ps_Fldrpath, rtpStt);
+            // This runs only when File_Combine succeeded, so a failed merge keeps the individual
+            // XML parts.
+            if (gb_XmlErr == false)
+                Delete_EachXML(ps_Fldrpath, rtpStt);
         }
 
         public void Make_InstPrg_IFData()   //　初回のみインストールのXMLファイル
