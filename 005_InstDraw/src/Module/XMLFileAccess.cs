@@ -662,8 +662,10 @@ namespace Inst_Draw.Module
             if (PGBfrm != null) PGBfrm.IncreasePGB();
 
             string[] s_Files = ConbineXMLFileName();    // 全てのXMLファイル名を１つの配列に結合する。
+            gb_XmlErr = false;
             File_Combine(PGBfrm, ps_Fldrpath, ps_FileName, s_Files);
-            Delete_EachXML(ps_Fldrpath, s_Files);
+            if (gb_XmlErr == false)
+                Delete_EachXML(ps_Fldrpath, s_Files);
         }
 
         public void File_Combine(ProgressBar_Form PGBfrm, string ps_Fldrpath, string ps_FileName, string[] ps_Files)
@@ -691,6 +693,7 @@ namespace Inst_Draw.Module
             }
             catch (Exception ex)
             {
+                gb_XmlErr = true;
                 Utils.ShowErrorMessage(ex.Message.ToString() + "\r\n" + STC_GLB.mgo_Dba.Get_Language(623));       // 新しいファイル名を指定してファイルに保存してください。
             }
 
