@@ -601,10 +601,10 @@ namespace VRF_ML
                 // difference is 8.
                 for (int i = 0; i < gi_connectNos; i++)
                 {
-                    double x1 = uc.CnvertStdLemgth(NumericTextBox(6 + 2 * i).Text);
+                    double x1 = uc.CnvertStdLemgth(NumericTextBox(6 + 2 * i + ((i > 4) ? 1 : 0)).Text);
                     for (int j = 0; j < gi_connectNos; j++)
                     {
-                        double x2 = uc.CnvertStdLemgth(NumericTextBox(6 + 2 * j).Text);
+                        double x2 = uc.CnvertStdLemgth(NumericTextBox(6 + 2 * j + ((j > 4) ? 1 : 0)).Text);
                         if (Math.Abs(x1 - x2) > dPL)
                         {
                             errMsg = STC_GLB.mgo_Dba.Get_Language(1313);      // 同一分配の最大配管長差が許容範囲外です。
