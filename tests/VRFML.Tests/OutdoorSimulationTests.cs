@@ -241,6 +241,30 @@ namespace VRFML.Tests
         }
 
         /// <summary>
+        /// The piping screen of the ML sample whose OU1 has status 2 (not connectable, no drawing):
+        /// Preferences' OK redisplays the screen instead of failing on the indoor units it never made.
+        /// </summary>
+        [Fact]
+        public void PreferencesRedisplayThePipingScreenOfAStatus2OutdoorUnit()
+        {
+            DataTable outdoor = SampleTable("D_Outdoor");
+            outdoor.Rows[0]["Outdr_Status"] = "2";
+            STC_GLB.mgo_Dba.Ins_Outdoor("", outdoor);
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
+            new XMLFileAccess().initStaticValue(false);
+            ML_Base_Form._DispForm = ML_Base_Form.Piping_Instance;
+            ML_Piping_Form screen = ML_Base_Form.Piping_Instance;
+            screen.Show();
+
+            typeof(ML_Base_Form).GetMethod("MenuBar_Preference", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { screen, EventArgs.Empty, false });
+
+            Assert.Equal("16.0 m (Limit 300.0 m)", Text(screen, "lbl_TtalPLength"));
+            Utils._CloseFlg = true;
+            screen.Close();
+        }
+
+        /// <summary>
         /// The ML sample's preference row, as Load takes it from the project file, with Length ft
         /// (Preferences sets the column by name): OU1's actual pipe length 16 m reads in ft, as the
         /// outdoor screen shows it (UnitConversion reads the length at the row's position 5).
