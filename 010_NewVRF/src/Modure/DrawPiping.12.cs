@@ -1063,7 +1063,7 @@ namespace NewVRF.Modure
             int curGr = g_IndrUnit[pi_idx].DanGrNo[pi_Dan];
             IndoorPipeUnit lastIndr = Get_GrLastIndoor(curGr, pi_Dan);
 
-            for (int i = preGr  + 1; i <= lastIndr.index; i++)
+            for (int i = preGr; i <= lastIndr.index; i++)
             {
                 if (g_RbUnit[i].RBinfo >= 0 && i != slaveIndr)    // 단일이거 멀티 상관없이 뒤에 존재할 경우
                 {
