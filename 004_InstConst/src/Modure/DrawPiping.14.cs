@@ -1364,7 +1364,7 @@ namespace Inst_Const.Modure
                 IndoorPipeUnit uq_Last = Get_GrLastIndoor(iGr2, pi_Dan);
                 // The result is false when an enabled RB other than the multi master lies between
                 // the unit after this RB's group head and the end of the pi_Dan group.
-                for (int i = iFstIndr + 1; i <= uq_Last.index; i++)
+                for (int i = iFstIndr; i <= uq_Last.index; i++)
                 {
                     if (g_RbUnit[i].RBinfo >= 0 && i != iMaster)
                     {
