@@ -293,9 +293,12 @@ namespace Inst_Const.Modure
                 // 첫번째 노드에 MCONNECT가 존빈재하는 경우...
                 if (g_RbUnit[result].RB_Mconnect > 0 && g_RbUnit[result].RB_Mconnect != g_RbUnit[result].index + 1)
                 {
-                    // The join is drawn even when pb_drwFlg is false, and that case is reported
+                    // The join is drawn only when pb_drwFlg is set; either way it is reported
                     // through pb_mltJin and pi_Rb4Idx.
-                    Hr_JoinRbMultiLine_VerType(p_pen, result, pi_RbMaxDan);
+                    if (pb_drwFlg)
+                    {
+                        Hr_JoinRbMultiLine_VerType(p_pen, result, pi_RbMaxDan);
+                    }
 
                     pi_Rb4Idx = result;
                     pb_mltJin = true;
