@@ -191,10 +191,10 @@ namespace Inst_Const.Modure
                                     // nMaxDanM1 is the level of the highest same-level return
                                     // pipe; DanGrNo[nMaxDanM1 - 1] is the group at that level.
                                     int m1AppliedDanGr = g_IndrUnit[LastRbUnitOfSameAbleRbdan.index].DanGrNo[nMaxDanM1 - 1];
-                                    // The level below exists only when nMaxDanM1 is above 2,
+                                    // The level below exists when nMaxDanM1 is 2 or more,
                                     // because nMaxDanM1 - 2 has to be a valid index of the level
                                     // under it.
-                                    if (nMaxDanM1 > 2)
+                                    if (nMaxDanM1 >= 2)
                                     {
                                         int tmpDan = g_AplFstIndrUnit.DanGrNo[nMaxDanM1 - 2];
                                         int tmpDan_Rb = g_IndrUnit[LastRbUnitOfSameAbleRbdan.index].DanGrNo[nMaxDanM1 - 2];
