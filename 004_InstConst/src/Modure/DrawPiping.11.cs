@@ -792,7 +792,7 @@ namespace Inst_Const.Modure
 								pi_GrNo = g_IndrUnit[l].DanGrNo[k];
 								if (pi_GrNo > 0 && pi_GrNo2 != pi_GrNo)
 								{
-									flag = Treat_EachDan_Daburi(k, g_IndrUnit[l]);
+									flag |= Treat_EachDan_Daburi(k, g_IndrUnit[l]);
 								}
 								pi_GrNo2 = pi_GrNo;
 							}
@@ -869,7 +869,7 @@ namespace Inst_Const.Modure
 										pi_GrNo = g_IndrUnit[l].DanGrNo[k];
 										if (pi_GrNo > 0 && pi_GrNo2 != pi_GrNo)
 										{
-											flag = Treat_EachDan_Daburi_Hr(k, g_IndrUnit[l]);
+											flag |= Treat_EachDan_Daburi_Hr(k, g_IndrUnit[l]);
 										}
 										pi_GrNo2 = pi_GrNo;
 									}
