@@ -642,10 +642,12 @@ namespace Inst_Const.Modure
 						}
 						if (g_IndrUnit[i].FutureFlag == 0)
 						{
-							// NozzleNo is taken as 1–4; any other value indexes outside the four
-							// slots and throws.
+							// NozzleNo is taken as 1–4; any other value is not counted.
 							int num3 = g_RbUnit[i].NozzleNo - 1;
-							array[num3]++;
+							if (num3 >= 0 && num3 < array.Length)
+							{
+								array[num3]++;
+							}
 						}
 						num = g_IndrUnit[i].DanGrNo[g_RbUnit[i].CurrentDan];
 						flag = true;
@@ -655,7 +657,10 @@ namespace Inst_Const.Modure
 						if (g_IndrUnit[i].FutureFlag == 0)
 						{
 							int num6 = g_RbUnit[i].NozzleNo - 1;
-							array[num6]++;
+							if (num6 >= 0 && num6 < array.Length)
+							{
+								array[num6]++;
+							}
 						}
 					}
 					else
@@ -704,7 +709,10 @@ namespace Inst_Const.Modure
 						if (g_IndrUnit[i].FutureFlag == 0)
 						{
 							int num = g_RbUnit[i].NozzleNo - 1;
-							array[num]++;
+							if (num >= 0 && num < array.Length)
+							{
+								array[num]++;
+							}
 						}
 						flag = true;
 					}
@@ -713,7 +721,10 @@ namespace Inst_Const.Modure
 						if (g_IndrUnit[i].FutureFlag == 0)
 						{
 							int num4 = g_RbUnit[i].NozzleNo - 1;
-							array[num4]++;
+							if (num4 >= 0 && num4 < array.Length)
+							{
+								array[num4]++;
+							}
 						}
 					}
 					else if (flag)
