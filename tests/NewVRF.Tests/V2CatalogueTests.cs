@@ -1,5 +1,6 @@
 using System.Data;
 using NewVRF.ClsSTC_GLB;
+using NewVRF.CustomTool;
 using NewVRF.Modure;
 using Xunit;
 
@@ -105,6 +106,34 @@ namespace NewVRF.Tests
             Assert.Equal("V2-HD-4", header.SP_Model);
             Assert.Equal("", header.Dia_Discharge);
             Assert.Equal("", Utils.ps_PipeBDsc);
+        }
+
+        /// <summary>
+        /// The shut-off valve check's refrigerant limit (DrawPiping.MaxRef) is taken from the
+        /// smallest room that has an area: IU1's room with no area entered (0) does not hide IU2's
+        /// 20 m² room.
+        /// </summary>
+        [Fact]
+        public void TheRefrigerantLimitIsTakenFromTheSmallestRoomWithAnArea()
+        {
+            DataTable ldt_Indoor;
+            Utils._dtRowOutdoor = SampleSystem(out ldt_Indoor);
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Room (FloorIndex, RoomIndex, RoomName, Area, Height, H0, ShutoffDeviceHeight) VALUES (1, 1, 'Room 1', 20, 2.7, 2.2, 0)");
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Room (FloorIndex, RoomIndex, RoomName, Area, Height, H0, ShutoffDeviceHeight) VALUES (1, 2, 'Room 2', 0, 2.7, 2.2, 0)");
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_RoomIndoor (INDR_Index, Series, FloorIndex, RoomIndex) VALUES (1, 'V2', 1, 2)");
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_RoomIndoor (INDR_Index, Series, FloorIndex, RoomIndex) VALUES (2, 'V2', 1, 1)");
+            DrawPiping draw = new DrawPiping();
+            IndoorPipeUnit iu1 = new IndoorPipeUnit(0, false);
+            iu1.INDR_Index = "1";
+            iu1.INDR_Type = "21";
+            IndoorPipeUnit iu2 = new IndoorPipeUnit(0, false);
+            iu2.INDR_Index = "2";
+            iu2.INDR_Type = "21";
+
+            double limit = draw.MaxRef(new System.Collections.Generic.List<IndoorPipeUnit> { iu2 });
+
+            Assert.True(limit > 0);
+            Assert.Equal(limit, draw.MaxRef(new System.Collections.Generic.List<IndoorPipeUnit> { iu1, iu2 }), 6);
         }
 
         /// <summary>
