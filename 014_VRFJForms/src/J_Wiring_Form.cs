@@ -167,6 +167,7 @@ namespace VRF_J.Forms
             {
                 tsBtn.Enabled = false;
                 tsBtn2.Enabled = false;
+                Cursor.Current = Utils.WaitCursol(false);
                 _ModifyFlg = false;
 
                 return;
