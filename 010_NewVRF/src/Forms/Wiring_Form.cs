@@ -171,6 +171,7 @@ namespace NewVRF.Forms
                 button2.Enabled = false;
                 this.Enabled = true;
                 OptionButtn_Enable();
+                System.Windows.Forms.Cursor.Current = Utils.WaitCursol(false);
                 _ModifyFlg = false;
                 return;
             }
