@@ -47,5 +47,39 @@ namespace VRFFM.Tests
                 Assert.Equal("Outdoor unit", errors.Rows[0]["UnitName"].ToString());
             }
         }
+
+        /// <summary>
+        /// Both units on a box of three ports (BB-103): a length typed on the empty third port is
+        /// given to no unit, and IU1 above it keeps its 10 m.
+        /// </summary>
+        [Fact]
+        public void ALengthOnAnEmptyPortOfTheBoxGoesToNoUnit()
+        {
+            DataTable connect = SampleTable("D_ConnectInfo");
+            foreach (DataRow row in connect.Rows)
+            {
+                if (row["HdrInfo"].ToString() == "102") row["HdrInfo"] = 103;
+            }
+            STC_GLB.mgo_Dba.Ins_ConnectInfo("", connect);
+            LoadSampleUnits(true);
+            FM_Base_Form._DispForm = FM_Base_Form.Piping_Instance;
+            using (FM_Piping_Form form = (FM_Piping_Form)FM_Base_Form._DispForm)
+            {
+                form.Show();
+                ((CheckBox)Field(form, "checkBox3")).Checked = true;
+                PipeLength_Form box = (PipeLength_Form)Field(form, "_PLfrm");
+                MethodInfo mouseUp = typeof(FM_Piping_Form).GetMethod("pictureBox1_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                // IU1's pipe (second port), then the empty third port below it.
+                foreach (object[] click in new[] { new object[] { "10", 509, 100 }, new object[] { "20", 509, 150 } })
+                {
+                    ((NmTextBox)Field(box, "nmTextBox1")).Text = (string)click[0];
+                    mouseUp.Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, (int)click[1], (int)click[2], 0) });
+                }
+
+                IndoorPipeUnit[] units = (IndoorPipeUnit[])Field(form, "g_IndrUnit");
+                Assert.Equal("IU1", units[1].IndoorName);
+                Assert.Equal("10.0", units[1].PipeDLngth);
+            }
+        }
     }
 }
