@@ -19,7 +19,7 @@ namespace NewVRF.Modure
             double ld_Val = 0;
             // Code 0 is kilograms and 1 is pounds, going by the conversions below. A stored or
             // display code other than 0 or 1 matches no case, and the method returns 0.
-            int li_Std = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[9]].ToString());
+            int li_Std = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[10]].ToString());
             double ld_Input = STC_GLB.Cnvrt_Double(ps_Val);
             // The display unit is read on every call, so a preference change takes effect at once.
             // Both tables must hold at least one row, or Rows[0] throws.
