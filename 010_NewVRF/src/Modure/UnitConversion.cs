@@ -1369,11 +1369,12 @@ namespace NewVRF.Modure
         {
             string lfrmt = ps_frmt;
 
-            // Only a bare "#" is rewritten, to "#" + group separator + "0". Every other format
-            // passes through unchanged.
+            // Only a bare "#" is rewritten, to "#,0", where "," is the .NET group placeholder, so
+            // the output uses the current culture's group separator. Every other format passes
+            // through unchanged.
             if (ps_frmt == "#")
             {
-                lfrmt = "#" + Utils.GroupSeparator() + "0";
+                lfrmt = "#,0";
             }
 
             return lfrmt;
