@@ -563,7 +563,7 @@ namespace Inst_Const.Modure
         public string CnvertActWeight(Double pd_Val)
         {
             string setValue = "";
-            int std_unit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[9]].ToString());
+            int std_unit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[10]].ToString());
             int setting_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[10]].ToString());
             // Same unit on both sides: the number is printed with the weight format string for
             // that unit. Different units use kg2lbs or lbs2kg, and unknown codes return "".
@@ -1119,13 +1119,13 @@ namespace Inst_Const.Modure
             string lfrmt = "#";
             if (pb_sepa)
             {
-                // The separators are the ones Utils returns, not the invariant "," and ".". With
-                // separators and 2 decimals the format is "#" + group + "###" + decimal + "00".
-                lfrmt = "#" + Utils.GroupSeparator() + "###";
+                // Here "," and "." are .NET format placeholders, so the output uses the current
+                // culture's separators. With separators and 2 decimals the format is "#,###.00".
+                lfrmt = "#,###";
             }
             if (pi_dmDn > 0)
             {
-                lfrmt = lfrmt + Utils.DecimalSeparator() + "".PadRight(pi_dmDn, '0');
+                lfrmt = lfrmt + "." + "".PadRight(pi_dmDn, '0');
             }
             // With no separator and no decimals the format stays "#", which renders zero as an
             // empty string.
@@ -2326,11 +2326,12 @@ namespace Inst_Const.Modure
         {
             string lfrmt = ps_frmt;
 
-            // Only a bare "#" is rewritten, to "#" + group separator + "0". Every other format
-            // passes through unchanged.
+            // Only a bare "#" is rewritten, to "#,0", where "," is the .NET group placeholder, so
+            // the output uses the current culture's group separator. Every other format passes
+            // through unchanged.
             if (ps_frmt == "#")
             {
-                lfrmt = "#" + Utils.GroupSeparator() + "0";
+                lfrmt = "#,0";
             }
 
             return lfrmt;
@@ -3067,11 +3068,11 @@ namespace Inst_Const.Modure
                                     wField1 += enm_Temperature.C.ToString();
                                     wField2 += enm_Temperature.C.ToString();
                                 }
-                                // The stored values are in the user's current unit, not converted.
-                                // The row's discharge values are therefore tied to the unit in
-                                // effect when this ran.
-                                pdt_Indoor.Rows[j]["Discg_DBT_C"] = wDt.Rows[0][wField1];
-                                pdt_Indoor.Rows[j]["Discg_WBT_C"] = wDt.Rows[0][wField2];
+                                // The stored values always come from the Celsius columns, so the
+                                // row's discharge values stay in the standard unit whatever the
+                                // user's current unit is.
+                                pdt_Indoor.Rows[j]["Discg_DBT_C"] = wDt.Rows[0]["DBT_" + enm_Temperature.C.ToString()];
+                                pdt_Indoor.Rows[j]["Discg_WBT_C"] = wDt.Rows[0]["WBT_" + enm_Temperature.C.ToString()];
                             }
                         }
                     }
