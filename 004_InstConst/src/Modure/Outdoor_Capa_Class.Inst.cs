@@ -74,7 +74,7 @@ namespace Inst_Const.Modure
 
             if (STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[5]].ToString()) == 1)
             {
-                ld_CoeffH = 1.0019 - 0.0004266991770801584 * pd_Length;
+                ld_CoeffH = 1.0019 - 0.0004 / 3.281 * pd_Length;
             }
             else
             {
