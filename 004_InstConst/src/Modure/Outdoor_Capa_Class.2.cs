@@ -742,7 +742,7 @@ namespace Inst_Const.Modure
                                             }
                                             if (IndoorRedistribution == 0)
                                             {
-                                                if (Check_HeatExcngr_Capa(pdt_Indoor, iOutdr_Model, 
+                                                if (Check_HeatExcngr_Capa(M_dt_Indoor_Original, iOutdr_Model, 
                                                     pdr_Outdoor["Outdr_Index"].ToString(), intV3Type))
                                                 {
                                                     iRet = 0;   // 機種容量剛表示
