@@ -333,9 +333,7 @@ namespace Inst_Const.Modure
                     double dIndr_H = 0;
                     double dIndr_SC = 0;
                     // Both the cooling and heating table lookups have to succeed. If either one
-                    // fails, iRet stays 0 but nothing is written and the next model is tried; if
-                    // this was the last model, the loop ends with iRet at 0 and the room is not
-                    // flagged.
+                    // fails, the model is marked as failing and the next model is tried.
                     if (get_IndoorCoolingActCapacity_Table(iMS_IndrModel.ToString(), dOUT_Dbt_Outdr_C, dIN_Dbt_Outdr_C, out dIndr_C, out dIndr_SC) &&
                         get_IndoorHeatingActCapacity_Table(iMS_IndrModel.ToString(), dOUT_Dbt_Outdr_H, dIN_Dbt_Outdr_H, out dIndr_H))
                     {
@@ -412,6 +410,10 @@ namespace Inst_Const.Modure
                             }
                             break;
                         }
+                    }
+                    else
+                    {
+                        iRet = -1;
                     }
                 }
 
