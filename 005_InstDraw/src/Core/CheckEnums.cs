@@ -2,7 +2,7 @@ namespace Inst_Draw.Module
 {
     // Names the check modules (CheckPipingWiring*, CheckPipingWork) read the drawing tables with.
     // Layer: the drawing items of the layout (units, pipes, wiring, labels) stand on layer 3, the
-    // copies of faulty items on layer 9 (CheckPipingWiring.12). Kind: the numbers of enum_Draw_Kind.
+    // copies of faulty items on layer 9 (CheckPipingWiring.DrawingInfo). Kind: the numbers of enum_Draw_Kind.
 
     /// <summary>Layer of the layout's drawing items.</summary>
     public enum Layer { Drawing = 3 }
