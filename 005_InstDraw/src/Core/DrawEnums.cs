@@ -64,7 +64,7 @@ namespace Inst_Draw.Module
     /// Kind column of D_DrawItem by name, as the checks read it. The numbers are those the code
     /// names elsewhere: 10 label (Detail = the owner's ItemIndex), 20 outdoor unit, 30 indoor
     /// unit, 40 RB unit, 50 piping, 60 wiring, 71-73 and 83-84 branch fittings and headers
-    /// (FormMain.6), 74 ML unit, 85 other floor, 86 pressure sensor kit (FormMain.12). The other
+    /// (FormMain.MLPipingWiring), 74 ML unit, 85 other floor, 86 pressure sensor kit (FormMain.Figures). The other
     /// kinds the checks name have numbers of their own, apart from those.
     /// </summary>
     public enum enum_Draw_Kind

@@ -1,7 +1,7 @@
 namespace Inst_Draw.Module
 {
     // Kinds, modes and flags the drawing code (DrawClass, Common) names. Where the code tells a
-    // number it is used: the rubber-band switch of FormMain.12 (1 line, 3 circle, 4 triangle,
+    // number it is used: the rubber-band switch of FormMain.Figures (1 line, 3 circle, 4 triangle,
     // 5 direct line, 6 polygon, 7 arrow, 9 text), the Kind numbers named in FormMain and the checks
     // (10 label, 20 outdoor, 30 indoor, 50 piping, 60 wiring/area, 71-73 and 83-84 fittings,
     // 85 other floor, 86 pressure kit, 95 image), the piping/wiring radio buttons that gate the line
