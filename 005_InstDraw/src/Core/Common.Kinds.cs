@@ -25,7 +25,7 @@ namespace Inst_Draw.Module
 
         /// <summary>
         /// Material_Kind of the material list (T_MaterialList): 2 outdoor unit, 4 indoor unit and
-        /// 9 branch header as MDB_Access.9 names them; 3 and 12 the accessory kinds it reads
+        /// 9 branch header as MDB_Access.MaterialsEstimation names them; 3 and 12 the accessory kinds it reads
         /// together; 1 the series information.
         /// </summary>
         public enum Material_Kind
