@@ -79,7 +79,7 @@ namespace Inst_Draw
     using System.Data;
     using Inst_Draw.Module;
 
-    /// <summary>Kinds and statuses of the check results (imported by 0_CheckPipingWiring).</summary>
+    /// <summary>Kinds and statuses of the check results (imported by CheckPipingWiring.WiringConnection).</summary>
     public static class EnumInfo
     {
         public static class enum_Check_Kind

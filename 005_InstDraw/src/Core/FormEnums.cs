@@ -1,6 +1,6 @@
 namespace Inst_Draw.Module
 {
-    // Kinds, modes and states FormMain*.cs and FormMain_method2 name. Where the code compares a
+    // Kinds, modes and states FormMain*.cs and FormMain.ObjectEditing name. Where the code compares a
     // member with a number or a column it takes that number: tab pages of tabControl_Category
     // (0 base, 1 room, 2 drawing, 3 layout), layer 3 of the layout's units, pipes and wiring, the
     // Kind numbers of enum_Draw_Kind / enum_DrawItemKind (1 line, 3 circle, 5 polyline,
@@ -39,7 +39,7 @@ namespace Inst_Draw.Module
         public const int TXT_LINECONNECT = 160;
     }
 
-    /// <summary>Kind numbers FormMain_method2 names (the drawing's kinds where it has one, else apart).</summary>
+    /// <summary>Kind numbers FormMain.ObjectEditing names (the drawing's kinds where it has one, else apart).</summary>
     public static partial class enm_DrawKind
     {
         public const int Label = (int)enum_Draw_Kind.Label;
