@@ -85,25 +85,25 @@ namespace Inst_Draw
                 switch (TextAlignment)
                 {
                     case 1: // 左上
-                        text_X_St = (int)item_X_St;
-                        text_Y_St = (int)item_Y_St;
+                        text_X_St = item_X_St;
+                        text_Y_St = item_Y_St;
                         break;
                     case 2: //中上
                         // Centre X is the box half-width minus the text half-width, minus a
                         // further Text.Length*6/gd_Zoom. For example Width 200, Text_Width 40, 5
                         // characters and zoom 1 gives 100-20-30 = 50 past X_St.
                         text_X_St = (int)(item_X_St + (int)(DrawItem.Width / 2f - (float)item_Width / 2f - (double)((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
-                        text_Y_St = (int)item_Y_St;
+                        text_Y_St = item_Y_St;
                         break;
                     case 3: // 右上
                         // Right alignment subtracts the full text width and the per-character term
                         // from the box width. With gd_Zoom at 0 the double division gives
                         // infinity, and the int cast then produces an unspecified value.
                         text_X_St = (int)(item_X_St + (int)(DrawItem.Width - (float)item_Width - (double)((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
-                        text_Y_St = (int)item_Y_St;
+                        text_Y_St = item_Y_St;
                         break;
                     case 4: // 左中
-                        text_X_St = (int)item_X_St;
+                        text_X_St = item_X_St;
                         // The vertical offsets all subtract a fixed 8/gd_Zoom. For example Height
                         // 100, Text_Height 20 and zoom 2 gives 50-10-4 = 36 below Y_St.
                         text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (double)(8d / gd_Zoom)));
@@ -117,7 +117,7 @@ namespace Inst_Draw
                         text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (double)(8d / gd_Zoom)));
                         break;
                     case 7: // 左下
-                        text_X_St = (int)item_X_St;
+                        text_X_St = item_X_St;
                         text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (double)(8d / gd_Zoom)));
                         break;
                     case 8: // 中下
@@ -129,8 +129,8 @@ namespace Inst_Draw
                         text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (double)(8d / gd_Zoom)));
                         break;
                     default:
-                        text_X_St = (int)item_X_St;
-                        text_Y_St = (int)item_Y_St;
+                        text_X_St = item_X_St;
+                        text_Y_St = item_Y_St;
                         break;
                 }
 
@@ -261,7 +261,7 @@ namespace Inst_Draw
 
                     // The start point is the unswapped X_St/Y_St. Only the end point reflects the
                     // swap.
-                    DrawItemImage((int)pi_TargetIdx, (int)gi_LayerIdx, pictureBoxDraw, p_Graphics, p_bmp,
+                    DrawItemImage(pi_TargetIdx, gi_LayerIdx, pictureBoxDraw, p_Graphics, p_bmp,
                         ls_RotateFile, (float)pd_Zoom, lf_Star_X_St, lf_Star_Y_St, DrawItem.X_Ed, DrawItem.Y_Ed, out lf_Draw_Width, out lf_Draw_Height, out lf_Image_Ratio, out bool bolret);
 
 
@@ -442,7 +442,7 @@ namespace Inst_Draw
                     if (gi_TargetIdx[LayerIdx] >= 0)
                     {
                         _DrawItem DrawItem;
-                        get_DrawItemRec((int)gi_LayerIdx, (int)Floor_SelectedIndex, (int)Room_SelectedIndex, gi_TargetIdx[LayerIdx], out DrawItem);
+                        get_DrawItemRec(gi_LayerIdx, Floor_SelectedIndex, Room_SelectedIndex, gi_TargetIdx[LayerIdx], out DrawItem);
                         if (DrawItem.Kind == 0)
                         {
                             return;
@@ -610,7 +610,7 @@ namespace Inst_Draw
                     g_MouseMove = false;
 
                     _DrawItem DrawItem;
-                    get_DrawItemRec((int)gi_LayerIdx, (int)Floor_SelectedIndex, (int)Room_SelectedIndex, gi_TargetIdx[LayerIdx], out DrawItem);
+                    get_DrawItemRec(gi_LayerIdx, Floor_SelectedIndex, Room_SelectedIndex, gi_TargetIdx[LayerIdx], out DrawItem);
                     if (DrawItem.Kind == 0)
                     {
                         // ダブルクリック対応
@@ -621,7 +621,7 @@ namespace Inst_Draw
 
                     // The commit outline uses the current global line settings, not the item's
                     // own.
-                    get_Pen((int)gi_LineStyleIdx, gi_LineColorIdx, (int)gi_LineWidthIdx, out nPen);
+                    get_Pen(gi_LineStyleIdx, gi_LineColorIdx, gi_LineWidthIdx, out nPen);
 
                     int li_Draw_Margin_X = DrawItem.LineWidthIdx + 2;
 
@@ -863,7 +863,7 @@ namespace Inst_Draw
                     {
                         _DrawItem DrawItem;
 
-                        get_DrawItemRec((int)gi_LayerIdx, (int)Floor_SelectedIndex, (int)Room_SelectedIndex, ll_II, out DrawItem);
+                        get_DrawItemRec(gi_LayerIdx, Floor_SelectedIndex, Room_SelectedIndex, ll_II, out DrawItem);
                         if (DrawItem.Kind == 0)
                         {
                             // 図面項目が無い場合
@@ -875,7 +875,7 @@ namespace Inst_Draw
                         // early for Kind 0 or Symbol entries.
                         drawItemImageRotate(pictureBoxDraw[LayerIdx], _g_GraphicLayer, _bmp_Layer, gd_Zoom, ll_II, DrawItem._ImageInfo.Image_File, DrawItem._ImageInfo.RotateImage_File, "", out DrawItem2);
                         // Item indexes are renewed after each item, inside the loop.
-                        Renew_ItemIndex((int)gi_LayerIdx);
+                        Renew_ItemIndex(gi_LayerIdx);
 
                     }
                 }
@@ -1126,7 +1126,7 @@ namespace Inst_Draw
                 Image_Ratio = 1f;
 
                 _DrawItem DrawItem;
-                get_DrawItemRec((int)gi_LayerIdx, (int)Floor_SelectedIndex, (int)Room_SelectedIndex, pi_TargetIdx, out DrawItem);
+                get_DrawItemRec(gi_LayerIdx, Floor_SelectedIndex, Room_SelectedIndex, pi_TargetIdx, out DrawItem);
                 if (DrawItem.Kind == 0)
                 {
                     return;
