@@ -997,10 +997,9 @@ namespace NewVRF.Modure
         public bool BitMap_SlimSuccess(DataRow pdtRowOutr)
         {
             bool rt = false;
-            // #3010 C V3ユニット判定追加
+            // V3ユニット判定追加
             if (SlimPipeGrBox_Visible(pdtRowOutr["Outdr_Type"].ToString()))
             {
-                // #3012 C 
                 if ((ClsSTC_GLB.STC_GLB.Cnvrt_int((int)Out_status.Blank, pdtRowOutr["Outdr_Status"].ToString()) == (int)Out_status.Blank) &&
                     (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtRowOutr["PipeInFlg"].ToString()) == 1) &&
                     (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtRowOutr["SlmPPFlg"].ToString()) == 1) &&

@@ -199,7 +199,7 @@ namespace NewVRF.Modure
                             // A cooling-only outdoor unit reports no heating. Heating is zeroed
                             // here, and the heating requirement check below is skipped by the same
                             // flag.
-                            if (outFlag == 1) //redmine #64529, Cooling only model no support HEATING.
+                            if (outFlag == 1) //Cooling only model no support HEATING.
                             {
                                 _wi_CnActCapaH = 0;
                             }
@@ -207,7 +207,7 @@ namespace NewVRF.Modure
                             // 2021-01-26 reqcapa display rounding
                             if ((wReqTC > 0) && (wReqTC > _wi_CnActCapaT)) wi_identity = -1;
                             if ((wi_identity == 0) && (wReqSC > 0) && (wReqSC > _wi_CnActCapaS)) wi_identity = -1;
-                            if ((wi_identity == 0) && (outFlag != 1) && (wReqHC > 0) && (wReqHC > _wi_CnActCapaH)) // #64529, Cooling only model.
+                            if ((wi_identity == 0) && (outFlag != 1) && (wReqHC > 0) && (wReqHC > _wi_CnActCapaH)) // Cooling only model.
                                 wi_identity = -1;
                         }
 
@@ -245,7 +245,7 @@ namespace NewVRF.Modure
                             dr_Indoor["xImage"] = wIC.Get_IndoorImageIcon(wi_Indr_Status, wi_Indr_MA_Flag, dr_Indoor);
 
                             dr_Indoor["Cnect_Restrct"] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr_IndrModel["Cnect_Restrct"].ToString()); //230376
-                            dr_Indoor["Mixed_Restrict"] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr_IndrModel["Mixed_Restrict"].ToString()); //Redmine:126400 Mixed Restriction
+                            dr_Indoor["Mixed_Restrict"] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr_IndrModel["Mixed_Restrict"].ToString()); //Mixed Restriction
 
                             // The first model that passes wins, so the order of wdt_IndrModel
                             // decides the preference.
@@ -626,14 +626,14 @@ namespace NewVRF.Modure
                                 // coefficient lookup. Check_HiLowLimit_SN above has already run on
                                 // the unsigned value, so moving this flip earlier would change
                                 // which outdoor models pass.
-                                if (pdr_Outdoor["Position"].ToString() == "2") //Redmine 102467 [Error] NewVRFⅡ에서 하방배관을 상방배관 길이로 체크
+                                if (pdr_Outdoor["Position"].ToString() == "2") //[Error] NewVRFⅡ에서 하방배관을 상방배관 길이로 체크
                                 {
                                     _pipeTotLengthRatio = -1;
                                 }
                                 dblVertPLength *= _pipeTotLengthRatio;
 
                                 // 2021-10-21 : pipe length coefficient except for doas
-                                //#111163 UD is 0 at the DOAS.
+                                //UD is 0 at the DOAS.
                                 if (wi_Indr_Type != (int)enm_RoomAC.enm_doas)
                                 {
                                     ClsSTC_GLB.STC_GLB.mgo_Dba.Get_PLengthCoeff_SN(Utils._Series, ls_OutDR_Model, "C", dblVertPLength, dblPipeLength, out _pipeTotLen);
