@@ -491,7 +491,7 @@ namespace NewVRF
             double[] d_CoeffW = { 0.0, 0.0 };
 
             int i_Model = pi_OutDR_Model;
-            double rtnVal = (double)1.0;
+            double rtnVal = 1.0;
             try
             {
                 SQL = " SELECT * FROM M_HCCapaCoeff2 WHERE Series = {0} And OutDR_Model = {1}";

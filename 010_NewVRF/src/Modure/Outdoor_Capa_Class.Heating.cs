@@ -844,11 +844,11 @@ namespace NewVRF.Modure
                     // 0.00019 °C.
                     if (md_LSvT_Adjusting == 0)
                     {
-                        md_LSvT_Adjusting = (double)0.00019;
+                        md_LSvT_Adjusting = 0.00019;
                     }
 
                     // 중단조건(완전일치하지 않을때/ 허용오차 범위 미달->체크1)---------
-                    if (wd_Calc_Val == wd_CPout && md_Pw_CapaInfo > (double)0.0001)  // Low에서는 0, 초기값일때 minus일때 체크
+                    if (wd_Calc_Val == wd_CPout && md_Pw_CapaInfo > 0.0001)  // Low에서는 0, 초기값일때 minus일때 체크
                     {
                         wb_Converged = true;
                     }
@@ -874,7 +874,7 @@ namespace NewVRF.Modure
 
                     // If bisection drives the factor to the 0.01 floor, no factor meets the limit,
                     // and the method returns -995.
-                    if (wd_CPout < (double)0.011)
+                    if (wd_CPout < 0.011)
                     {
                         return -995;
                     }

@@ -187,8 +187,7 @@ namespace NewVRF.Modure
             int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[10]].ToString());
             // 8 is the description group for weight labels. The label follows the display unit,
             // not the stored unit.
-            string ls_val = Utils.getUnitDescription(8, li_DisplayUnit);
-            return ls_val;
+            return Utils.getUnitDescription(8, li_DisplayUnit);
         }
         #endregion
 
@@ -358,8 +357,7 @@ namespace NewVRF.Modure
         {
             int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[12]].ToString());
             // 9 is the description group for pressure labels.
-            string ls_val = Utils.getUnitDescription(9, li_DisplayUnit);
-            return ls_val;
+            return Utils.getUnitDescription(9, li_DisplayUnit);
         }
 
         #region 長さ情報を標準単位を画面表示単体へ変換
@@ -762,8 +760,7 @@ namespace NewVRF.Modure
         {
             int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[19]].ToString());
             // 10 is the description group for the cm3/in3 labels.
-            string ls_val = Utils.getUnitDescription(10, li_DisplayUnit);
-            return ls_val;
+            return Utils.getUnitDescription(10, li_DisplayUnit);
         }
 
         #region 体積情報を標準単位を画面表示単体へ変換(小数点3位単位)
@@ -954,8 +951,7 @@ namespace NewVRF.Modure
         {
             int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[5]].ToString());
             // 12 is the description group for the m3/ft3 labels.
-            string ls_val = Utils.getUnitDescription(12, li_DisplayUnit);
-            return ls_val;
+            return Utils.getUnitDescription(12, li_DisplayUnit);
         }
 
         /// <summary>
@@ -1152,8 +1148,7 @@ namespace NewVRF.Modure
         {
             int li_DisplayUnit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[5]].ToString());
             // 11 is the description group for the m2/ft2 labels.
-            string ls_val = Utils.getUnitDescription(11, li_DisplayUnit);
-            return ls_val;
+            return Utils.getUnitDescription(11, li_DisplayUnit);
         }
 
         /// <summary>
