@@ -797,7 +797,7 @@ namespace NewVRF.Modure
             // Update; other statuses are left alone.
             if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_StsRow["PipeInFlg"].ToString()) == 1) 
             {
-                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_StsRow["Outdr_Status"].ToString()) == 0) 
+                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_StsRow["Outdr_Status"].ToString()) == (int)Out_status.Blank) 
                 {
                     pdt_StsRow["Outdr_Status"] = (int)Out_status.Update;
                 }
@@ -817,7 +817,7 @@ namespace NewVRF.Modure
             {
                 if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["PipeInFlg"].ToString()) == 1)
                 {
-                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Outdr_Status"].ToString()) == 0)
+                    if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["Outdr_Status"].ToString()) == (int)Out_status.Blank)
                     {
                         dr["Outdr_Status"] = (int)Out_status.Update;
                     }

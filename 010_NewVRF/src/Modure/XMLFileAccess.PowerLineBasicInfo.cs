@@ -180,7 +180,7 @@ namespace NewVRF.Modure
                         // A negative number or an empty string in a change array means no
                         // override. Only elements 0 and 1 are read, for the primary and the dual
                         // columns.
-                        if (pi_Material_Kind == 1)
+                        if (pi_Material_Kind == (int)enm_MaterialKind.MDS_OUTDR)
                         {
                             PowerLines = DA.Get_M_OutdoorChange(pi_MDB_Kind, ws_Model, out PSs);
                             if (PowerLines[0] >= 0.0)
@@ -200,7 +200,7 @@ namespace NewVRF.Modure
                                 usrPwr["PS2"] = PSs[1];
                             }
                         }
-                        else if (pi_Material_Kind == 2)
+                        else if (pi_Material_Kind == (int)enm_MaterialKind.MDS_INDR)
                         {
                             // The indoor change table overrides only the currents; PS values are
                             // left as they are.
