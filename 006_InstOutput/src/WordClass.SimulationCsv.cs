@@ -132,7 +132,7 @@ namespace Inst_Output
                         }
 
                         int wi_MdlCD = STC_GLB.Cnvrt_int(0, wdt_RmIndr.Rows[i]["INDR_Model"].ToString());
-                        DataTable wdt_spec = STC_GLB.mgo_Dba.Get_IndoorSpec((int)wi_MdlCD);
+                        DataTable wdt_spec = STC_GLB.mgo_Dba.Get_IndoorSpec(wi_MdlCD);
                         if (wdt_spec.Rows.Count > 0)
                         {
                             wdt_RmIndr.Rows[i]["INDR_Name_F"] = wdt_spec.Rows[0]["INDR_Name_F"];
@@ -361,7 +361,7 @@ namespace Inst_Output
                                             double wd_IndrHeat_Cp = 0;
                                             double wd_IndrCool_SCp = 0;
                                             int wi_MdlCD = STC_GLB.Cnvrt_int(0, wdtV_Indr[j]["INDR_Model"].ToString());
-                                            DataTable wdt_spec = STC_GLB.mgo_Dba.Get_IndoorSpec((int)wi_MdlCD);
+                                            DataTable wdt_spec = STC_GLB.mgo_Dba.Get_IndoorSpec(wi_MdlCD);
                                             if (wdt_spec.Rows.Count > 0)
                                             {
                                                 wst_CrntInrMdl = wdt_spec.Rows[0]["INDR_ModelCD"].ToString();
@@ -580,7 +580,7 @@ namespace Inst_Output
                 if (pdtR_Sim[wst_key].ToString() == "1")
                 {
                     int wi_MdlCD = STC_GLB.Cnvrt_int(0, pdtView_indoor[i]["INDR_Model"].ToString());
-                    DataTable wdt_spec = STC_GLB.mgo_Dba.Get_IndoorSpec((int)wi_MdlCD);
+                    DataTable wdt_spec = STC_GLB.mgo_Dba.Get_IndoorSpec(wi_MdlCD);
                     if (wdt_spec.Rows.Count > 0)
                     {
                         wLst_Ret_IndrModelCd.Add(STC_GLB.Cnvrt_Decimal(wdt_spec.Rows[0]["INDR_ModelCD"].ToString()));

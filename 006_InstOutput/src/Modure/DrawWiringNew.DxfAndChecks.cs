@@ -42,7 +42,7 @@ namespace Inst_Output.Modure
                 gd_PosY[(int)DXF_Para.Param_11] = pi_PosY;
 
                 // For a circle, the X slot of Param_12 carries the radius instead of a coordinate.
-                gd_PosX[(int)DXF_Para.Param_12] = (int)pi_Rudius;
+                gd_PosX[(int)DXF_Para.Param_12] = pi_Rudius;
                 gd_PosY[(int)DXF_Para.Param_12] = 0;
 
                 gd_PosX[(int)DXF_Para.Param_21] = 0;
