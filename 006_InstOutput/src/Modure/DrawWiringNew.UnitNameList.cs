@@ -292,8 +292,7 @@ namespace Inst_Output.Modure {
             }
             // This points at the top of the last row, not the bottom, so the legend's +40 gap is
             // measured from there.
-            int li_PosY = li_Y + gi_List_SpltHeight * DT.Rows.Count;
-            return li_PosY;
+            return li_Y + gi_List_SpltHeight * DT.Rows.Count;
         }
 
         /// <summary>
