@@ -261,7 +261,7 @@ namespace NewVRF
     }
 
     /// <summary>INDR_Type values of the special units (the guide number follows 30000, 30001, 30002, 30005); form modes 1
-    /// modify; DEF_* the piping draw modes as Piping_Form.6 counts its two boxes (2 + 1).</summary>
+    /// modify; DEF_* the piping draw modes as Piping_Form.ClicksAndErrors counts its two boxes (2 + 1).</summary>
     public static class enmExecptionUnit
     {
         public const int INDR_Type_AHU = 30000;
@@ -558,7 +558,7 @@ namespace NewVRF
         msg464 = 464
     }
 
-    /// <summary>V3Flag of M_OutdrType: the three types CommonModule.8 groups as 5, 6 and 8.</summary>
+    /// <summary>V3Flag of M_OutdrType: the three types CommonModule.PipeDiaChanges groups as 5, 6 and 8.</summary>
     public enum enm_V3TypeFlag
     {
         AirToWater = 5,
@@ -589,7 +589,7 @@ namespace NewVRF
         vN_DXK_InHeat = 30002
     }
 
-    /// <summary>Kinds of CommonModule.9's file time lookup, as its doc numbers them (1 created, 2 accessed, 3 written).</summary>
+    /// <summary>Kinds of CommonModule.ProjectFiles's file time lookup, as its doc numbers them (1 created, 2 accessed, 3 written).</summary>
     public enum enm_FileAttribute { CreationTime = 1, LastAccessTime, LastWriteTime }
 
     /// <summary>V3Flag values of the outdoor connection kinds that need the pressure sensor kit (none of the code's
@@ -657,7 +657,7 @@ namespace NewVRF
 
     public enum enmYesNo { No, Yes }
 
-    /// <summary>Index of M_SlmPP_Cndtn: 9 and 10 as CommonModule.8's like checks of the actual and the beyond-branch length.</summary>
+    /// <summary>Index of M_SlmPP_Cndtn: 9 and 10 as CommonModule.PipeDiaChanges's like checks of the actual and the beyond-branch length.</summary>
     public enum enmSetPpCondition
     {
         SP_Shutoff150 = 9,
@@ -916,7 +916,7 @@ namespace NewVRF
         public enum WHICH_CLICKED { WHICH_UNITS = 0, WHICH_RBUNITS = 1 }
     }
 
-    /// <summary>Outdr_Status 3: piping included (as CommonModule.6 sets it when PipeInFlg is 1).</summary>
+    /// <summary>Outdr_Status 3: piping included (as CommonModule.DxKitSlimPipe sets it when PipeInFlg is 1).</summary>
     public enum enum_OutSpec { LinePipg = 3 }
 
     /// <summary>Config_No 3 of M_Config: the FTP server, as FTP_Class reads it.</summary>
@@ -962,7 +962,7 @@ namespace NewVRF
 
     public enum enm_Menu { Options }
 
-    /// <summary>HrFlag 2, one of the ML types whose currents come from the indoor units (UnitConversion.6: 2 or 3).</summary>
+    /// <summary>HrFlag 2, one of the ML types whose currents come from the indoor units (UnitConversion.LanguageReport: 2 or 3).</summary>
     public enum enm_MemberHrFlag { MD = 2 }
 
     /// <summary>Kind of Utils._dtOutdrOption: 2 the indoor side, as Options_Form stores it.</summary>
@@ -1056,7 +1056,7 @@ namespace NewVRF
 namespace NewVRF.Modure
 {
     /// <summary>INDR_Type values: V2DXCon 30001, V2DXStd 30002 (the DX kits, as the neighbouring literal 30001 checks);
-    /// Heat_Pump 30005 and SNAD_COL 30008 as UnitConversion.4 treats the same rows.</summary>
+    /// Heat_Pump 30005 and SNAD_COL 30008 as UnitConversion.IndoorTable treats the same rows.</summary>
     public static class enmIndoorType
     {
         public const int Heat_Pump = 30005;

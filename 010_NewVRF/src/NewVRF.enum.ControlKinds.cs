@@ -4,7 +4,7 @@ namespace NewVRF
     {
         mm,
         inch,
-        // DrawPiping.13 compares a pipe position with it: 2 is the liquid pipe.
+        // DrawPiping.DxfSlimPiping compares a pipe position with it: 2 is the liquid pipe.
         Lquid = 2
     }
 
