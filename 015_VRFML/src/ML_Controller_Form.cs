@@ -151,7 +151,7 @@ namespace VRF_ML
                 ctrlUnit.ML_OwnerForm = this;
                 ctrlUnit.IndoorNos = _wkInt;
                 ctrlUnit.Series = Utils._Series;
-                //#415 管理用
+                //管理用
                 //弊社の管理用にプログラム変更
                 //機能番号9　除霜機能
                 int btn_Meg_No = STC_GLB.Cnvrt_int(0, _dt_MS.Rows[IntLoop]["btnMsg_No"].ToString());
@@ -181,7 +181,7 @@ namespace VRF_ML
                 ctrlUnit.Visible = true;
                 if (ctrlUnit.CntrllrID == 21 || ctrlUnit.CntrllrID == 22)
                 {
-                    //#420-2 システム制御回路　ユーザが台数上げを検知する
+                    //システム制御回路　ユーザが台数上げを検知する
                     ctrlUnit.UpdateCntrllrNos += ML_ControllerUnit_UpdateCntrllrNos;
                 }
             }

@@ -114,9 +114,9 @@ namespace VRFML.Tests
 
         /// <summary>
         /// Modify of the ML sample's OU1 under the given units: the dialog's temperature boxes take
-        /// their own decimals and signs (issue 63, 1), its lengths in ft the fractions they show
-        /// (63, 2), and the cooling indoor temperature, of the indoor condition pair, its decimals and
-        /// limits in the shown temperature unit with any capacity unit (66, 2).
+        /// their own decimals and signs, its lengths in ft the fractions they show,
+        /// and the cooling indoor temperature, of the indoor condition pair, its decimals and
+        /// limits in the shown temperature unit with any capacity unit.
         /// </summary>
         [Theory]
         [InlineData(0, 0, 0, "nmTextBox1", "35.0", "33.5", "")]

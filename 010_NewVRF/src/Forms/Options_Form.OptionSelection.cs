@@ -701,7 +701,7 @@ namespace NewVRF.Forms
                 // With no selection the RC type stays "0".
                 if (combRC1.SelectedValue != null) RC1 = ((DataRowView)combRC1.SelectedItem)["ValueMember"].ToString();
                 if (combRC2.SelectedValue != null) RC2 = ((DataRowView)combRC2.SelectedItem)["ValueMember"].ToString();
-                CM.ReplaceRC(ref RC1, ref RC2);       // #4700 RC配管を液、ガス配管の順にする
+                CM.ReplaceRC(ref RC1, ref RC2);       // RC配管を液、ガス配管の順にする
                 MakeRCInfo(pi_INDR_Index, RC1, RC2);
             }
         }
