@@ -410,7 +410,7 @@ namespace VRF_ML
             // "…3" for idx 2.
             if (textBox_Name(idx + 1).Text == "")
             {
-                textBox_Name(idx + 1).Text = ((DataRow)Utils._dtPrefernce.Rows[0])["IndoorName"].ToString() +
+                textBox_Name(idx + 1).Text = Utils._dtPrefernce.Rows[0]["IndoorName"].ToString() +
                                               (idx + 1).ToString();
             }
         }
