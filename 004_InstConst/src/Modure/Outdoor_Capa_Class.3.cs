@@ -325,7 +325,7 @@ namespace Inst_Const.Modure
                             if (ldbl_ConnectActual_H <= ldbl_ConnectBase)
                             {
 
-                                ldbl_ActCapa_H = ldbl_ActCapa_H * ldbl_OutdrCoeff_H;     //Â§ñÂéÇÊ©üÈÖçÁÆ°‰øÇÊï∞Ë£úÊ≠£ issue1094
+                                ldbl_ActCapa_H = ldbl_ActCapa_H * ldbl_OutdrCoeff_H;     //Â§ñÂéÇÊ©üÈÖçÁÆ°‰øÇÊï∞Ë£úÊ≠£
 
                                 //‰ªÆÈÅ∏ÂÆöÊôÇÊé•Á∂öÊØîÔºúÂ§ñÂ†ÇÊ•ΩÂÆ‰ΩèËÉΩ
                                 if (ldbl_ActCapa_H < lst_temp[4])
@@ -370,7 +370,7 @@ namespace Inst_Const.Modure
                                                 }
            
                                                 get_OutdoorActCapacity_Table(li_OutDRno_Cur, liOutDRno.ToString(), 1, ldbl_ConnectActual_H_Limited, ldbl_BaseTemp_H, lst_temp[7], out ldbl_ActCapa_H);
-                                                ldbl_ActCapa_H = ldbl_ActCapa_H * ldbl_OutdrCoeff_H;     //Â§ñÂéÇÊ©üÈÖçÁÆ°‰øÇÊï∞Ë£úÊ≠£ issue1094
+                                                ldbl_ActCapa_H = ldbl_ActCapa_H * ldbl_OutdrCoeff_H;     //Â§ñÂéÇÊ©üÈÖçÁÆ°‰øÇÊï∞Ë£úÊ≠£
 
                                                 #region _2016.08.19_Update REDMINEÁáÅÏäè1619: Â§ñÂ†ÇÊ•ΩÂÆ‰ΩèËÉΩ>ÂÆ§ÂÜÖÂâ≤ÂΩìÊ•ΩÂÆ‰ΩèËÉΩ„Åß„ÅÇ„ÄÅÊØîÂÆö‰ΩçÊõ¥„Åã
                                                 //Á¢∫ÂÆöÊ©üÁ®ÆÊúÄÂ§ßËÉΩÂäõ„Åobsolute„Å´Ê∫Ä„Åü„Å™„ÅÑÊôÇ„ÄÅ„Åù„ÅÆÊ®°„ÅßÊé•Á∂öÊØî100%„Åæ„Åß„ÅÆÈÅ∏ÂÆöÂæåÂÆ§ÂÜÖÊ©üÈÖçÂàÜ
@@ -435,7 +435,7 @@ namespace Inst_Const.Modure
                 SubMessageOut(3, string.Format("Outdoor is not decided. Last Outdoor ModelNo:{0}", liOutDRno.ToString()));
             }
 
-            //issue1604 Á®éËæºÊôÇ„ÅÆÊ©üÁ®Æ‰øùÊîΩ „Éª„Éª„Éª
+            //Á®éËæºÊôÇ„ÅÆÊ©üÁ®Æ‰øùÊîΩ „Éª„Éª„Éª
             if (lb_IndrOver == true)
             {
                 // After a minimum-ratio stop, the indoor table of the candidate before is
