@@ -1212,7 +1212,7 @@ namespace Inst_Const.CustomTool
             {
                 int sa_status = int.Parse(dr["SA_Status"].ToString());
                 // 複数あるステータスの場合、error が優先
-                if (sa_status != 0)
+                if (sa_status != (int)enm_StatusFrag.Normal)
                 {
                     rtn = sa_status;
                     if (sa_status == (int)enm_StatusFrag.Error)

@@ -137,9 +137,9 @@ namespace Inst_Const.CustomTool
 
             // Status 0 shows the normal icon and 2 the error icon. Any other value, such as
             // NodeNull, shows the alarm icon.
-            if (sa_status == 0)
+            if (sa_status == (int)SA_STATUS.Normal)
                 iconImg = classImg.get_SignalAmpIcon(enm_ImageIcon.Normal);
-            else if (sa_status == 2)
+            else if (sa_status == (int)SA_STATUS.Error)
                 iconImg = classImg.get_SignalAmpIcon(enm_ImageIcon.Error);
             else
                 iconImg = classImg.get_SignalAmpIcon(enm_ImageIcon.Alarm);
@@ -153,9 +153,9 @@ namespace Inst_Const.CustomTool
             ImageClass classImg = new ImageClass();
             Bitmap iconImg;
 
-            if (sa_status == 0)
+            if (sa_status == (int)SA_STATUS.Normal)
                 iconImg = classImg.get_SignalAmpIconSmall(enm_ImageIcon.Normal);
-            else if (sa_status == 2)
+            else if (sa_status == (int)SA_STATUS.Error)
                 iconImg = classImg.get_SignalAmpIconSmall(enm_ImageIcon.Error);
             else
                 iconImg = classImg.get_SignalAmpIconSmall(enm_ImageIcon.Alarm);
