@@ -43,8 +43,7 @@ namespace Inst_Const
 
             // Uses the invariant culture with NumberStyles.Any, so "1.5" parses whatever the
             // user's locale is; Is_NumericTextBoxValue below uses the current culture instead.
-            bool sw = Double.TryParse(strX, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out dblX);
-            return sw;
+            return Double.TryParse(strX, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out dblX);
         }
         #endregion
         #region 非数チェック:numericTextbox
@@ -52,8 +51,7 @@ namespace Inst_Const
         {
             double dblX;
 
-            bool sw = Double.TryParse(strX, out dblX);
-            return sw;
+            return Double.TryParse(strX, out dblX);
         }
         #endregion
         #region 日付チェック
