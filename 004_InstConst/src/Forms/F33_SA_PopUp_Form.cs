@@ -54,7 +54,7 @@ namespace Inst_Const.Forms
         {
             // Only this button writes the tree back; closing the window any other way skips this
             // save.
-            CustomTool.SignalAmpUtilsEx.update_D_SA_Node((CustomTool.MultiSelectTreeviewSeg)signalAmpSegmentUnitEx1.treeViewSegment,
+            CustomTool.SignalAmpUtilsEx.update_D_SA_Node(signalAmpSegmentUnitEx1.treeViewSegment,
                                                          g_selectedVRFIndex,
                                                          dView_D_ConnectRBInfo,
                                                          dView_D_Indoor);

@@ -436,12 +436,12 @@ namespace Inst_Const.Forms
                 // Hidden segment units and empty trees add no node rows.
                 if (m.Visible)
                 {
-                    MultiSelectTreeviewSeg _tree = (MultiSelectTreeviewSeg)m.treeViewSegment;   // SegmentのVRF構成を見る
+                    MultiSelectTreeviewSeg _tree = m.treeViewSegment;   // SegmentのVRF構成を見る
                     if (_tree.Nodes.Count != 0)
                     {
                         //SegmentNoとSA_Divideを取得
                         string[] strSaseg = _tree.Tag.ToString().Split('-');
-                        int iRow = SignalAmpUtilsEx.insert_D_SA_Node(p_dtbl, g_selectedVRFIndex, iNodeIdx, Convert.ToInt32(strSaseg[0]), Convert.ToInt32(strSaseg[1]), (MultiSelectTreeviewSeg)_tree,
+                        int iRow = SignalAmpUtilsEx.insert_D_SA_Node(p_dtbl, g_selectedVRFIndex, iNodeIdx, Convert.ToInt32(strSaseg[0]), Convert.ToInt32(strSaseg[1]), _tree,
                             dView_D_ConnectRBInfo, dView_D_Indoor);
                         iNodeIdx += iRow;
                     }
@@ -549,7 +549,7 @@ namespace Inst_Const.Forms
         private void showPopUpForm(int sa_segment, int sa_divide)
         {
             // treeViewSegment更新
-            SignalAmpUtilsEx.update_D_SA_Node((MultiSelectTreeviewSeg)segmentUnits[sa_segment - 1].treeViewSegment, g_selectedVRFIndex, dView_D_ConnectRBInfo, dView_D_Indoor);
+            SignalAmpUtilsEx.update_D_SA_Node(segmentUnits[sa_segment - 1].treeViewSegment, g_selectedVRFIndex, dView_D_ConnectRBInfo, dView_D_Indoor);
 
             F33_SA_PopUp_Form _SA_Form = new F33_SA_PopUp_Form();
             _SA_Form.SelectedSegment = sa_segment;       // 選択されたSegment番号
@@ -575,7 +575,7 @@ namespace Inst_Const.Forms
         private void showDivideForm(int sa_segment)
         {
             // treeViewSegment更新
-            SignalAmpUtilsEx.update_D_SA_Node((MultiSelectTreeviewSeg)segmentUnits[sa_segment - 1].treeViewSegment, g_selectedVRFIndex, dView_D_ConnectRBInfo, dView_D_Indoor);
+            SignalAmpUtilsEx.update_D_SA_Node(segmentUnits[sa_segment - 1].treeViewSegment, g_selectedVRFIndex, dView_D_ConnectRBInfo, dView_D_Indoor);
 
             F34_SA_Divide_Form _Divide_Form = new F34_SA_Divide_Form();
             _Divide_Form.SelectSegment = sa_segment;       // 選択されたSegment番号
@@ -779,7 +779,7 @@ namespace Inst_Const.Forms
             // 他のセグメントのタグ情報を確認
             for (int i = 0; i < segmentUnits.Length; i++)
             {
-                MultiSelectTreeviewSeg TreeifewSegment = (MultiSelectTreeviewSeg)(object)segmentUnits[i].treeViewSegment;
+                MultiSelectTreeviewSeg TreeifewSegment = segmentUnits[i].treeViewSegment;
                 
                 if (TreeifewSegment.Nodes.Count != 0)
                 {
@@ -806,7 +806,7 @@ namespace Inst_Const.Forms
         {
             for (int ii = 0; ii < segmentUnits.Length; ii++)
             {
-                MultiSelectTreeviewSeg ms = (MultiSelectTreeviewSeg)(object)segmentUnits[ii].treeViewSegment;
+                MultiSelectTreeviewSeg ms = segmentUnits[ii].treeViewSegment;
                 // An empty tree has no first node to scroll to.
                 if (ms.Nodes.Count != 0)
                 {

@@ -361,14 +361,14 @@ namespace Inst_Const.Forms
                     newSAInfo["SA_Status"] = 0;
                     dispSegmentUnit(newSAInfo);
 
-                    MultiSelectTreeviewSeg sourceTree = (MultiSelectTreeviewSeg)segmentUnit.treeViewSegment;
+                    MultiSelectTreeviewSeg sourceTree = segmentUnit.treeViewSegment;
                     if (sourceTree.Nodes.Count == 0)
                         break;
                     // The last top-level node is moved. Its child nodes go with it because the
                     // TreeNode is moved whole.
                     int checkIndex = sourceTree.GetNodeCount(false);
                     TreeNode checkNode = sourceTree.Nodes[checkIndex - 1];
-                    MultiSelectTreeviewSeg targetTree = (MultiSelectTreeviewSeg)segmentUnits[i + 1].treeViewSegment;
+                    MultiSelectTreeviewSeg targetTree = segmentUnits[i + 1].treeViewSegment;
                     checkNode.Remove();
                     targetTree.Nodes.Add(checkNode);
 
