@@ -3,7 +3,7 @@ namespace Inst_Const.Modure
     public partial class DrawWiring
     {
         // From the output program (006 DrawWiring.get_RbHeight), the form draw_RbMurti_Transmission_Line calls.
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.get_RbHeight), the
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (Inst_Output, DrawWiring.get_RbHeight), the
         // form draw_RbMurti_Transmission_Line calls.
         private int get_RbHeight(int pi_Rbinfo)
         {
