@@ -2,7 +2,6 @@ namespace Inst_Const.Modure
 {
     public partial class DrawWiring
     {
-        // From the output program (006 DrawWiring.get_RbHeight), the form draw_RbMurti_Transmission_Line calls.
         // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (Inst_Output, DrawWiring.get_RbHeight), the
         // form draw_RbMurti_Transmission_Line calls.
         private int get_RbHeight(int pi_Rbinfo)
