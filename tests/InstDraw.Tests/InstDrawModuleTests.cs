@@ -13,7 +13,7 @@ using Xunit;
 namespace InstDraw.Tests
 {
     /// <summary>The checks of a drawing and the preferences, on the figures a user's drawing gives them.</summary>
-    public class MendsModuleTests
+    public class InstDrawModuleTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
