@@ -48,17 +48,17 @@ namespace VRF_FTP
         private const int MK_Controller = 3;
         private const int MK_RemoteController = 4;
         private const int MK_Pipe = 5;
-        private const int MK_BranchKit_Haikan = 6;	//Fix GARBERO-20150706-021-028 seq.17 start.
+        private const int MK_BranchKit_Haikan = 6;
         private const int MK_BranchKit_Bunkikan = 7;
-        private const int MK_BranchKit_IndrOtdrBunkikan = 8;	//Fix GARBERO-20150706-021-028 seq.17 end.
+        private const int MK_BranchKit_IndrOtdrBunkikan = 8;
         private const int MK_Options_IndrItem = 9;
         private const int MK_Options_Option = 10;
         private const int MK_Refrigerant = 11;
         private const int MK_Adapter_Convertor = 12;
-        private const int MK_BranchBox = 13;	//Fix GARBERO-20150706-021-028 seq.26
-        private const int MK_RbUnit = 14;	//Fix GARBERO-20150706-021-028 seq.27
-        private const int MK_EEVKIT = 15;	//Fix GARBERO-20170928-041-028 seq.3
-        private const int MK_Reducer = 16;	//Fix GARBERO-20170928-041-028 seq.3
+        private const int MK_BranchBox = 13;
+        private const int MK_RbUnit = 14;
+        private const int MK_EEVKIT = 15;
+        private const int MK_Reducer = 16;
 
 		private const int Material_KindSortMultiplier = 100;
 
@@ -127,17 +127,17 @@ namespace VRF_FTP
 			{ MK_Controller, new TagInfo("CON", "CON", null) },
 			{ MK_RemoteController, new TagInfo("RC", "RC", null) },
 			{ MK_Pipe, new TagInfo("Pipe", "Pipe", null) },
-			{ MK_BranchKit_Haikan, new TagInfo("BranchKit_Haikan", "BranchKit_Haikan", null) },	//Fix GARBERO-20150706-021-028 seq.17 start.
+			{ MK_BranchKit_Haikan, new TagInfo("BranchKit_Haikan", "BranchKit_Haikan", null) },
 			{ MK_BranchKit_Bunkikan, new TagInfo("BranchKit_Bunkikan", "BranchKit_Bunkikan", null) },
-			{ MK_BranchKit_IndrOtdrBunkikan, new TagInfo("BranchKit_IndrOtdrBunkikan", "BranchKit_IndrOtdrBunkikan", null) },	//Fix GARBERO-20150706-021-028 seq.17 end.
+			{ MK_BranchKit_IndrOtdrBunkikan, new TagInfo("BranchKit_IndrOtdrBunkikan", "BranchKit_IndrOtdrBunkikan", null) },
 			{ MK_Options_IndrItem, new TagInfo("INOP", "INOP", null)},
 			{ MK_Options_Option, new TagInfo("OP", "OP", null) },
 			{ MK_Refrigerant, new TagInfo("Refrigerant", "Refrigerant", null) },
 			{ MK_Adapter_Convertor, new TagInfo("ADA", "ADA", null) },
-			{ MK_BranchBox, new TagInfo("BranchBox", "BranchBox", null) },	//Fix GARBERO-20150706-021-028 seq.26
-			{ MK_RbUnit, new TagInfo("RB", "RB", null) },	//Fix GARBERO-20150706-021-028 seq.27
-			{ MK_EEVKIT, new TagInfo("INDR", "INDR", null) },	//Fix GARBERO-20170928-041-028 seq.3
-			{ MK_Reducer, new TagInfo("Reducer", "Reducer", null)},	//Fix GARBERO-20170928-041-028 seq.3
+			{ MK_BranchBox, new TagInfo("BranchBox", "BranchBox", null) },
+			{ MK_RbUnit, new TagInfo("RB", "RB", null) },
+			{ MK_EEVKIT, new TagInfo("INDR", "INDR", null) },
+			{ MK_Reducer, new TagInfo("Reducer", "Reducer", null)},
 		};
 
 		private enum tagEnum
