@@ -37,7 +37,7 @@ namespace VRF_FTP
 			{ MK_BranchBox,  MK_BranchBox * Material_KindSortMultiplier},
 			{ MK_RbUnit,  MK_RbUnit * Material_KindSortMultiplier},
 			{ MK_EEVKIT,  201}, //Sorted directly after INDR (INDRsort + 1)
-			{ MK_Reducer,  16 * Material_KindSortMultiplier},
+			{ MK_Reducer,  MK_Reducer * Material_KindSortMultiplier},
 		};
 
 		//Sortvalue for MaterialKind = Material_KindSortMultiplier * MaterialKind;
