@@ -270,7 +270,7 @@ namespace VRF_FM
                 _PPLength strcPPLength =_drawP.Draw_EachIndoorPipingFM(p_pen, idx, false, true, 0);
                 g_IndrPPList.Add(strcPPLength);
 
-                Double ld_indrPLength = (double)strcPPLength.CrntPP + strcPPLength.MainPP;
+                Double ld_indrPLength = strcPPLength.CrntPP + strcPPLength.MainPP;
                 g_IndrPipeLength.Add(ld_indrPLength);
                 if (ld_PLength < ld_indrPLength)
                 {
@@ -737,7 +737,7 @@ namespace VRF_FM
                 _PPLength strcPPLength = _drawP.Draw_EachIndoorPipingFM(p_pen, idx, false, true, 0);
                 g_IndrPPList.Add(strcPPLength);
                 g_SumMMPLength += _drawP.MainPPLength;
-                ld_indrPLength = (double)strcPPLength.CrntPP + strcPPLength.MainPP;
+                ld_indrPLength = strcPPLength.CrntPP + strcPPLength.MainPP;
                 g_IndrPipeLength.Add(ld_indrPLength);
                 if (ld_indrPLength > ld_MaxPlength)
                 {
