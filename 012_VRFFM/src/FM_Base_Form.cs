@@ -315,7 +315,7 @@ namespace VRF_FM
 		private void Set_DisplaySizeAndPos(bool pb_frced)
 		{
 			CommonModule commonModule = new CommonModule();
-			int[] array = new int[2];
+			int[] array;
 			bool flag = commonModule.Get_DisplaySize(FM_Base_Form._DispForm, out array);
 			if (pb_frced)
 			{
@@ -980,14 +980,13 @@ namespace VRF_FM
 		{
 			set
 			{
-				string text = value;
 				// An empty string resets the strip; any other text is shown as an error.
-				if (text == "")
+				if (value == "")
 				{
 					NewVRF.ClsSTC_GLB.STC_GLB.initStsStrp(this.stsStrip);
 					return;
 				}
-				NewVRF.ClsSTC_GLB.STC_GLB.StsStrp_NG(this.stsStrip, text);
+				NewVRF.ClsSTC_GLB.STC_GLB.StsStrp_NG(this.stsStrip, value);
 			}
 		}
 
