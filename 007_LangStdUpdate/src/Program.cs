@@ -222,14 +222,12 @@ namespace Lang_Std_Update
 
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            Exception ex = e.Exception;
-            ExitUnknownError(ex);
+            ExitUnknownError(e.Exception);
         }
 
         private static void GXIII_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            Exception ex = (Exception)e.ExceptionObject;
-            ExitUnknownError(ex);
+            ExitUnknownError((Exception)e.ExceptionObject);
         }
 
         private static void ExitUnknownError(Exception ex)
