@@ -354,7 +354,7 @@ namespace DesignSimulator
                 SHGFI_SYSICONINDEX | SHGFI_SMALLICON);
 
             //ツリービューのイメージリストを適用する
-            IntPtr rs = SendMessage(treeView1.Handle, TVM_SETIMAGELIST, new IntPtr(TVSIL_NORMAL), hTreeSImgList);
+            SendMessage(treeView1.Handle, TVM_SETIMAGELIST, new IntPtr(TVSIL_NORMAL), hTreeSImgList);
             // The same list goes into the list view's small-icon slot, which is the one Details
             // view draws from.
             SendMessage(listView1.Handle, LVM_SETIMAGELIST, new IntPtr(LVSIL_SMALL), hTreeSImgList);
