@@ -20,18 +20,17 @@ namespace NewVRF.Modure
             // combination with more than four rows would index past its end.
             string[] s_ImageFile = { "", "", "", "" };
 
-            //#6612 #6631
             int[] draw_DXFAdd = { 0, 0, 0, 0 };
 
             Image p_OutdImg;
-            string OutDRUnitCode = Utils._dtRowOutdoor["Outdr_Index"].ToString(); //#6780 OutDRUnitCode -> Outdr_Index
+            string OutDRUnitCode = Utils._dtRowOutdoor["Outdr_Index"].ToString(); // OutDRUnitCode -> Outdr_Index
             gs_OutdrIdx = OutDRUnitCode;
 
             s_ModelName = Utils._dtRowOutdoor["Outdr_Model"].ToString();
             set_drawTypePs(Utils._dtRowOutdoor["Outdr_Type"].ToString());
-            gs_OutDR_Model = s_ModelName; //#6862
+            gs_OutDR_Model = s_ModelName;
 
-            DataTable p_dtOutRw = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(s_ModelName);//#6862
+            DataTable p_dtOutRw = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(s_ModelName);
 
             int OutDRCnt = p_dtOutRw.Rows.Count;
             gi_OutdrNos = OutDRCnt;
@@ -51,7 +50,6 @@ namespace NewVRF.Modure
             // drawing size.
             DXF_Size();
 
-            //#6612
             string s_outdrtxt = "";
             SizeF p_msstr;
 
@@ -76,8 +74,7 @@ namespace NewVRF.Modure
 
                 _g.DrawRectangle(Bluepen[0], gi_OutDrBiasX, gi_OutDrBiasY + (gi_OutrBitwn * ict), gi_OutdrWidth, gi_Outdrheight);
 
-                //#6612								
-                DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY + (gi_OutrBitwn * ict), gi_OutdrWidth, gi_Outdrheight, false, draw_DXFAdd, enm_R32Safe.None);//#6739
+                DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY + (gi_OutrBitwn * ict), gi_OutdrWidth, gi_Outdrheight, false, draw_DXFAdd, enm_R32Safe.None);
 
                 // 室外機情報
                 DataTable outDrDt = DA.Get_IndrOutdr_DXFData(Utils._Series, 1, DA.get_OutdoorTypeFromModel(Utils._Series, dataView1[ict]["OutDR_SubModel"].ToString()));
@@ -90,22 +87,21 @@ namespace NewVRF.Modure
             // The information box starts directly below the slot after the last unit picture.
             int bOxx /*boxx*/ = 0, bOxy /*boxy*/ = gi_OutDrBiasY + (gi_OutrBitwn * OutDrCount);
             int bOxl /*boxlen*/ = 0;
-            if (gi_LineMode == 1) //#6966
+            if (gi_LineMode == 1)
             {
                 bOxx = gi_OutDrBiasX;
             }
             else
             {
                 // Any line mode other than 1 shifts the box 40 to the left.
-                bOxx = gi_OutDrBiasX - 40; //#6966
+                bOxx = gi_OutDrBiasX - 40;
             }
             bOxl = 125;
             int bOxs = 60;
             // The height is a 75-unit header for the three text lines plus 60 per unit. Two units
             // give 75 + 120 = 195.
             _g.DrawRectangle(Bluepen[0], bOxx, bOxy, bOxl, 75 + bOxs * OutDrCount);
-            //#6612
-            DXF_Rectangle(bOxx, bOxy, bOxl, 75 + bOxs * OutDrCount, false, draw_DXFAdd, enm_R32Safe.None);   //#6739
+            DXF_Rectangle(bOxx, bOxy, bOxl, 75 + bOxs * OutDrCount, false, draw_DXFAdd, enm_R32Safe.None);
 
             // Each text line is placed at the previous line's measured height plus 4, so long
             // texts push the lines below them down.
@@ -113,7 +109,7 @@ namespace NewVRF.Modure
             // リファレンス番号
             s_outdrtxt = Utils._dtRowOutdoor["Outdr_UName"].ToString();
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2,    //#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2,
                                 bOxy, text_DXFAdd);
             p_msstr = _g.MeasureString(s_outdrtxt, g_fntX);
 
@@ -121,7 +117,7 @@ namespace NewVRF.Modure
             s_outdrtxt = Utils._dtRowOutdoor["xModelName"].ToString();
             bOxy = bOxy + Convert.ToInt32(p_msstr.Height) + 4;
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2,  //#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2,
                                 bOxy, text_DXFAdd);
             p_msstr = _g.MeasureString(s_outdrtxt, g_fntX);
 
@@ -129,7 +125,7 @@ namespace NewVRF.Modure
             s_outdrtxt = Utils._dtRowOutdoor["Outdr_Comment"].ToString();
             bOxy = bOxy + Convert.ToInt32(p_msstr.Height) + 4;
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2,  //#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2,
                                 bOxy, text_DXFAdd);
 
             // The sub-boxes always start 75 below the box top, whatever height the header text
@@ -144,16 +140,15 @@ namespace NewVRF.Modure
                 // leaves a 3-unit gap between them.
                 Int32 bOxy_Pq = bOxy + (ic * bOxs);
                 _g.DrawRectangle(Bluepen[0], bOxx + 4, bOxy_Pq, bOxl - 7, bOxs - 3);
-                //#6612
-                DXF_Rectangle(bOxx + 4, bOxy_Pq, bOxl - 7, bOxs - 3, false, draw_DXFAdd, enm_R32Safe.None);//#6112
+                DXF_Rectangle(bOxx + 4, bOxy_Pq, bOxl - 7, bOxs - 3, false, draw_DXFAdd, enm_R32Safe.None);
 
                 _g.DrawString((ic + 1).ToString(), g_fntX2, g_Brush, bOxx + 5, bOxy_Pq + 14);
 
                 // The DXF number sits at x + 8, while the screen number sits at x + 5.
-                DXF_MLTEXT((ic + 1).ToString(), g_fntX2, g_Brush,   //#6612
+                DXF_MLTEXT((ic + 1).ToString(), g_fntX2, g_Brush,
                                     bOxx + 8, bOxy_Pq + 14, text_DXFAdd);
 
-                int iLngg = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());//#6780
+                int iLngg = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
                 // Brand 0 selects the _F name, 1 selects the _G name, and any other value selects
                 // the _X name.
                 if (iLngg == 0)
@@ -171,7 +166,7 @@ namespace NewVRF.Modure
 
                 _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 18, bOxy_Pq + 2);
 
-                DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, //#6612
+                DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush,
                                     bOxx + 18, bOxy_Pq + 2, text_DXFAdd);
 
                 p_msstr = _g.MeasureString(s_outdrtxt, g_fntX);
@@ -193,7 +188,7 @@ namespace NewVRF.Modure
                 // The second line is placed one measured line height below the name.
                 _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 18, bOxy_Pq + Convert.ToInt32(p_msstr.Height) + 1);
 
-                DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, //#6612
+                DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush,
                                     bOxx + 18, bOxy_Pq + Convert.ToInt32(p_msstr.Height) + 1, text_DXFAdd);
             }
         }
@@ -204,13 +199,13 @@ namespace NewVRF.Modure
             int[] draw_DXFAdd = { 0, 0, 0, 0 };
             Image p_OutdImg;
             string s_OutdrCode;
-            string OutDRUnitCode = Utils._dtRowOutdoor["Outdr_Index"].ToString(); //#6780 OutDRUnitCode -> Outdr_Index
+            string OutDRUnitCode = Utils._dtRowOutdoor["Outdr_Index"].ToString(); // OutDRUnitCode -> Outdr_Index
             gs_OutdrIdx = OutDRUnitCode;
             s_OutdrCode = Utils._dtRowOutdoor["Outdr_Model"].ToString();
             set_drawTypePs(Utils._dtRowOutdoor["Outdr_Type"].ToString());
-            gs_OutDR_Model = s_OutdrCode; //#6862
+            gs_OutDR_Model = s_OutdrCode;
             // Rows[0] is read below, so this spec lookup must return at least one row.
-            DataTable p_dtOutRw = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, s_OutdrCode));//#6024 modify
+            DataTable p_dtOutRw = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, s_OutdrCode));// modify
 
             int OutDRCnt = p_dtOutRw.Rows.Count;
             gi_OutdrNos = OutDRCnt;
@@ -219,11 +214,10 @@ namespace NewVRF.Modure
 
             DXF_Size();
 
-            //#6612
             string s_outdrtxt = "";
             SizeF p_msstr = new SizeF();
 
-            p_OutdImg = CM.get_OutdoorPictureImage(p_ImageFile);//#6179
+            p_OutdImg = CM.get_OutdoorPictureImage(p_ImageFile);
             // Unlike draw_Outdoor, the DXF unit block and its data are exported only when the
             // picture loads.
             if (p_OutdImg != null)
@@ -249,14 +243,13 @@ namespace NewVRF.Modure
             bOxl = 125;
             int bOxs = 60;
             _g.DrawRectangle(Bluepen[0], bOxx, bOxy, bOxl, 75 + bOxs * OutDRCnt);
-            //#6612
-            DXF_Rectangle(bOxx, bOxy, bOxl, 75 + bOxs * OutDRCnt, false, draw_DXFAdd, enm_R32Safe.None);//#6739
+            DXF_Rectangle(bOxx, bOxy, bOxl, 75 + bOxs * OutDRCnt, false, draw_DXFAdd, enm_R32Safe.None);
 
             bOxy = bOxy + 10;
             // リファレンス番号
             s_outdrtxt = Utils._dtRowOutdoor["Outdr_UName"].ToString();
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush,   //#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush,
                                   bOxx + 2, bOxy, text_DXFAdd);
             p_msstr = _g.MeasureString(s_outdrtxt, g_fntX);
 
@@ -264,24 +257,23 @@ namespace NewVRF.Modure
             s_outdrtxt = Utils._dtRowOutdoor["xModelName"].ToString();
             bOxy = bOxy + Convert.ToInt32(p_msstr.Height) + 4;
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy, text_DXFAdd);//#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy, text_DXFAdd);
             p_msstr = _g.MeasureString(s_outdrtxt, g_fntX);
 
             // コメント
             s_outdrtxt = Utils._dtRowOutdoor["Outdr_Comment"].ToString();
             bOxy = bOxy + Convert.ToInt32(p_msstr.Height) + 4;
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy, text_DXFAdd);//#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, bOxx + 2, bOxy, text_DXFAdd);
 
             bOxy = gi_OutDrBiasY + (gi_OutrBitwn * OutDRCnt) + 75;
 
             // Only one sub-box is drawn, always for Rows[0].
             Int32 bOxy_Pq = bOxy;
             _g.DrawRectangle(Bluepen[0], bOxx + 4, bOxy_Pq, bOxl - 7, bOxs - 3);
-            //#6612
-            DXF_Rectangle(bOxx + 4, bOxy_Pq, bOxl - 7, bOxs - 3, false, draw_DXFAdd, enm_R32Safe.None);//#6739
+            DXF_Rectangle(bOxx + 4, bOxy_Pq, bOxl - 7, bOxs - 3, false, draw_DXFAdd, enm_R32Safe.None);
 
-            int iLngg = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());//#6780
+            int iLngg = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
             if (iLngg == 0)
             {
                 s_outdrtxt = p_dtOutRw.Rows[0]["OutDR_Name_F"].ToString();
@@ -295,11 +287,10 @@ namespace NewVRF.Modure
                 s_outdrtxt = p_dtOutRw.Rows[0]["OutDR_Name_X"].ToString();
             }
             _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 18, bOxy_Pq + 2);
-            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush, //#6612
+            DXF_MLTEXT(s_outdrtxt, g_fntX, g_Brush,
                                 bOxx + 18, bOxy_Pq + 2, text_DXFAdd);
             p_msstr = _g.MeasureString(s_outdrtxt, g_fntX);
 
-            //#6612
             int xx = gi_BiasX - 10;
             int dyy = bOxy + bOxs + 100;
 
@@ -310,7 +301,7 @@ namespace NewVRF.Modure
         private void draw_eachOntdr_PwLine(int pi_idx, int pi_PosX,
                                                 Pen wPen)
         {
-            int[] roop_DXFAdd = { 1, 0, 0, 0 }; //#6630
+            int[] roop_DXFAdd = { 1, 0, 0, 0 };
             // The loop leaves the middle of unit pi_idx, runs diagonally up by gi_LnBiasY to
             // pi_PosX, rises vertically, then returns diagonally to the unit edge. Example: with
             // bias Y 100, pitch 150, height 80, LnBiasY 10 and idx 1, the points are 290, 280, 150
@@ -318,17 +309,17 @@ namespace NewVRF.Modure
             int iCy = gi_OutDrBiasY + (gi_OutrBitwn * pi_idx) + (gi_Outdrheight / 2);
             int i_cy = iCy - gi_LnBiasY;
             _g.DrawLine(wPen, gi_OutDrBiasX, iCy, pi_PosX, i_cy);
-            DXF_SignalLine(gi_OutDrBiasX, iCy, pi_PosX, i_cy, roop_DXFAdd); //#6630
+            DXF_SignalLine(gi_OutDrBiasX, iCy, pi_PosX, i_cy, roop_DXFAdd);
 
             // The vertical rise is the pitch minus both diagonal offsets, so the loop ends exactly
             // one unit higher.
             iCy = i_cy - (gi_OutrBitwn - (gi_LnBiasY * 2));
             _g.DrawLine(wPen, pi_PosX, i_cy, pi_PosX, iCy);
-            DXF_SignalLine(pi_PosX, i_cy, pi_PosX, iCy, roop_DXFAdd); //#6630
+            DXF_SignalLine(pi_PosX, i_cy, pi_PosX, iCy, roop_DXFAdd);
 
             i_cy = iCy - gi_LnBiasY;
             _g.DrawLine(wPen, pi_PosX, iCy, gi_OutDrBiasX, i_cy);
-            DXF_SignalLine(pi_PosX, iCy, gi_OutDrBiasX, i_cy, roop_DXFAdd);  //#6630
+            DXF_SignalLine(pi_PosX, iCy, gi_OutDrBiasX, i_cy, roop_DXFAdd);
         }
 
         // 電源線とインドアのH1、H2を作図する
@@ -346,16 +337,16 @@ namespace NewVRF.Modure
 
             // The unit index goes into the DXF tag so that each H1,H2 label stays tied to its
             // unit.
-            int[] draw_DXFAdd = { 6, 0, pi_idx, 0 };  //#6630
-            DXF_MLTEXT(s_cmnt, g_fntX, g_Brush, iCx, iCy, draw_DXFAdd);//#6630
+            int[] draw_DXFAdd = { 6, 0, pi_idx, 0 };
+            DXF_MLTEXT(s_cmnt, g_fntX, g_Brush, iCx, iCy, draw_DXFAdd);
         }
 
         // 室外機→室内機の作図
         private void draw_Outdoor2Indoor(Pen p_Pen)
         {
-            int[] draw_DXFAdd = new int[4];     //#6631
+            int[] draw_DXFAdd = new int[4];
 
-            draw_DXFAdd[0] = 3;     //#6631
+            draw_DXFAdd[0] = 3;
 
             SizeF p_Mssg = new SizeF();
 
@@ -371,7 +362,7 @@ namespace NewVRF.Modure
             if (gi_drawType == 0)
             {
 
-                draw_DXFAdd[2] = 0;     //#6631
+                draw_DXFAdd[2] = 0;
                 // The DXF tag is 400 by default and 300 when the first indoor unit has FutureFlag
                 // 1. In that case the line is also shortened by gi_LnBiasX.
                 draw_DXFAdd[1] = 400;
@@ -380,10 +371,10 @@ namespace NewVRF.Modure
                 if (g_IndrUnit[0].FutureFlag == 1)
                 {
                     iIndx -= gi_LnBiasX;
-                    draw_DXFAdd[1] = 300;   //#6631
+                    draw_DXFAdd[1] = 300;
                 }
                 _g.DrawLine(p_Pen, iOutx, p_ptY, iIndx, p_ptY);
-                DXF_SignalLine(iOutx, p_ptY, iIndx, p_ptY, draw_DXFAdd);    //#6631
+                DXF_SignalLine(iOutx, p_ptY, iIndx, p_ptY, draw_DXFAdd);
 
                 // ＬＮ
                 iOutx = gi_OutDrBiasX + gi_OutdrWidth;
@@ -398,13 +389,13 @@ namespace NewVRF.Modure
 
                 _g.DrawString(s_cmnt, g_fntX, g_Brush, iOutx + 2, p_ptY);
 
-                int[] draw_DXFAdd2 = new int[4];    //#6631
-                DXF_MLTEXT(s_cmnt, g_fntX, g_Brush, //#6631
+                int[] draw_DXFAdd2 = new int[4];
+                DXF_MLTEXT(s_cmnt, g_fntX, g_Brush,
                                 iOutx + 2, p_ptY + 4, draw_DXFAdd2);
             }
 
             // D線
-            draw_DXFAdd[0] = 0; //#6631
+            draw_DXFAdd[0] = 0;
             // The D line is vertical: both ends share x, offset by gi_AutoPosx from the unit's
             // right edge.
             iOutx = gi_OutDrBiasX + gi_OutdrWidth + gi_AutoPosx;
@@ -422,12 +413,12 @@ namespace NewVRF.Modure
             if (gi_drawType == 0)
             {
                 _g.DrawLine(Greenpen[1], iOutx, p_ptY, iIndx, iMi);
-                DXF_SignalLine(iOutx, p_ptY, iIndx, iMi, draw_DXFAdd);  //#6631
+                DXF_SignalLine(iOutx, p_ptY, iIndx, iMi, draw_DXFAdd);
             }
 
             // gi_WiredAuto is set here for every draw type, but it is used in this method only
             // when gi_drawType is 0.
-            gi_WiredAuto = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["WiredAuto"].ToString());//#6780
+            gi_WiredAuto = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["WiredAuto"].ToString());
 
             // D線の継ぎ線を描画
             if (gi_drawType == 0)
@@ -435,7 +426,7 @@ namespace NewVRF.Modure
                 drawAutoAdressLine(gi_WiredAuto);
 
                 // 見出し記号
-                draw_DXFAdd[0] = 3;     //#6631
+                draw_DXFAdd[0] = 3;
                 // This value is a y coordinate, the vertical middle of the first unit.
                 int iHKx = gi_OutDrBiasY + (gi_Outdrheight / 2);
                 int iLDTx = gi_BiasX + gi_BiasIndrX;
@@ -443,7 +434,7 @@ namespace NewVRF.Modure
 
                 for (int i = 0; i < g_dtViwIndr.Count; i++)
                 {
-                    draw_DXFAdd[2] = i;     //#6631
+                    draw_DXFAdd[2] = i;
                     p_ptY = gi_BiasY + (gi_PHeight * i);
                     if (gi_HrFlag != 1)
                     {
@@ -463,37 +454,37 @@ namespace NewVRF.Modure
                             if (g_IndrUnit[i].FutureFlag == 1)
                             {
                                 _g.DrawLine(p_Pen, iOutx, p_ptY, iOutx, iMi);
-                                draw_DXFAdd[1] = 0;     //#6631
-                                DXF_SignalLine(iOutx, p_ptY, iOutx, iMi, draw_DXFAdd);  //#6631
+                                draw_DXFAdd[1] = 0;
+                                DXF_SignalLine(iOutx, p_ptY, iOutx, iMi, draw_DXFAdd);
                             }
                             else
                             {
                                 _g.DrawLine(p_Pen, iLDTx, p_ptY, iOutx, iMi);
-                                draw_DXFAdd[1] = 0;     //#6631
-                                DXF_SignalLine(iLDTx, p_ptY, iOutx, iMi, draw_DXFAdd);  //#6631
+                                draw_DXFAdd[1] = 0;
+                                DXF_SignalLine(iLDTx, p_ptY, iOutx, iMi, draw_DXFAdd);
                             }
 
                             p_ptY = iMi - (gi_PHeight - (gi_LnBiasY * 2));
                             _g.DrawLine(p_Pen, iOutx, iMi, iOutx, p_ptY);
                             // Only the vertical middle segment gets a per-row DXF tag, 500 + i.
                             // The diagonal segments get 0.
-                            draw_DXFAdd[1] = 500 + i;     //#6631
-                            DXF_SignalLine(iOutx, iMi, iOutx, p_ptY, draw_DXFAdd);  //#6631
+                            draw_DXFAdd[1] = 500 + i;
+                            DXF_SignalLine(iOutx, iMi, iOutx, p_ptY, draw_DXFAdd);
 
                             iMi = p_ptY - gi_LnBiasY;
 
                             if (g_IndrUnit[i - 1].FutureFlag == 1)
                             {
                                 _g.DrawLine(p_Pen, iOutx, p_ptY, iOutx, iMi);
-                                draw_DXFAdd[1] = 0;     //#6631
-                                DXF_SignalLine(iOutx, p_ptY, iOutx, iMi, draw_DXFAdd);  //#6631
+                                draw_DXFAdd[1] = 0;
+                                DXF_SignalLine(iOutx, p_ptY, iOutx, iMi, draw_DXFAdd);
                             }
 
                             else
                             {
                                 _g.DrawLine(p_Pen, iOutx, p_ptY, iLDTx, iMi);
-                                draw_DXFAdd[1] = 0;     //#6631
-                                DXF_SignalLine(iOutx, p_ptY, iLDTx, iMi, draw_DXFAdd);  //#6631
+                                draw_DXFAdd[1] = 0;
+                                DXF_SignalLine(iOutx, p_ptY, iLDTx, iMi, draw_DXFAdd);
                             }
                         }
                     }
@@ -507,18 +498,18 @@ namespace NewVRF.Modure
         // 室外機配管セグメントを描画
         public void draw_Outdoor_ML(List<_IndrInfo> p_IndrInfo)
         {
-            int[] rect_DXF = { 5, 0, 0, 0 }; //#6630
-            int[] str_DXF = new int[4]; //#6631
+            int[] rect_DXF = { 5, 0, 0, 0 };
+            int[] str_DXF = new int[4];
 
             // gp_Nzl is rebuilt on every call, and the loop below adds one point per indoor row.
             gp_Nzl.Clear();
 
             Image p_OutdImg;
-            string OutDRUnitCode = Utils._dtRowOutdoor["Outdr_Index"].ToString(); //#6780 OutDRUnitCode -> Outdr_Index
+            string OutDRUnitCode = Utils._dtRowOutdoor["Outdr_Index"].ToString(); // OutDRUnitCode -> Outdr_Index
             gs_OutdrIdx = OutDRUnitCode;
             string s_ModelName = Utils._dtRowOutdoor["Outdr_Model"].ToString();
             set_drawTypePs(Utils._dtRowOutdoor["Outdr_Type"].ToString());
-            gs_OutDR_Model = s_ModelName;                   //#6862
+            gs_OutDR_Model = s_ModelName;
             // This layout always treats the outdoor side as a single unit.
             int OutDRCnt = 1;
             gi_OutdrNos = OutDRCnt;
@@ -528,7 +519,7 @@ namespace NewVRF.Modure
             // 室外機情報
             string s_Str1 = "";
             SizeF p_Mssg = new SizeF();
-            Int32 iPx = 0, iPy = 0, iY = 0;//#6631
+            Int32 iPx = 0, iPy = 0, iY = 0;
 
             iPx = gi_OutDrBiasX + 2;
             iPy = gi_OutDrBiasY + 2;
@@ -538,7 +529,7 @@ namespace NewVRF.Modure
             //----------------------------
             s_Str1 = Utils._dtRowOutdoor["Outdr_UName"].ToString();
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
 
             //----------------------------
@@ -547,7 +538,7 @@ namespace NewVRF.Modure
             s_Str1 = Utils._dtRowOutdoor["xModelName"].ToString();
             iPy = iPy + Convert.ToInt32(p_Mssg.Height) + 2;
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
 
             //----------------------------
@@ -556,7 +547,7 @@ namespace NewVRF.Modure
             s_Str1 = Utils._dtRowOutdoor["Outdr_Comment"].ToString();
             iPy = iPy + Convert.ToInt32(p_Mssg.Height) + 2;
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
 
             iPy = iPy + Convert.ToInt32(p_Mssg.Height) + 5;
@@ -565,7 +556,6 @@ namespace NewVRF.Modure
             //----------------------------
             //オリジナル
             //----------------------------
-            //#6536
             string s_maxFuseSize = "";
             double d_MCA = 0;
             string s_bangou = "";
@@ -581,7 +571,7 @@ namespace NewVRF.Modure
                     _g.DrawImage(p_OutdImg, iPx, iPy, gi_OutdrWidth, gi_Outdrheight);
 
                     // The DXF block is drawn 5 lower and 10 narrower than the screen picture.
-                    DXF_Outdoor(iPx, iPy + 5, gi_OutdrWidth - 10, gi_Outdrheight); //#6630
+                    DXF_Outdoor(iPx, iPy + 5, gi_OutdrWidth - 10, gi_Outdrheight);
 
                     DataTable outDrDt = DA.Get_IndrOutdr_Model_DXFData(1, s_ModelName);
                     if (outDrDt == null)
@@ -609,14 +599,13 @@ namespace NewVRF.Modure
             //----------------------------
             // Rectangle
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
-            //#6378
             int iWd = gi_BiasX - ((gi_HNzlX * (gi_MxIndooNos - 1)) + gi_BiasIndrX) - gi_OutDrBiasX;
             // The box height grows by gi_HNzlY for each indoor unit, up to the maximum count.
             int iHi = (gi_PHeight - gi_IndoorBoxSpace) - gi_LnBiasX + gi_HNzlY * gi_MxIndooNos;
             _g.DrawRectangle(Bluepen[0], gi_OutDrBiasX, gi_OutDrBiasY, iWd, iHi);
 
-            rect_DXF[0] = 5;    //#6630
-            DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY, iWd, iHi, false, rect_DXF, enm_R32Safe.None);  //#6739
+            rect_DXF[0] = 5;
+            DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY, iWd, iHi, false, rect_DXF, enm_R32Safe.None);
 
             //----------------------------
             // 電源
@@ -628,10 +617,10 @@ namespace NewVRF.Modure
             // above it.
             iPy = gi_OutDrBiasY + iHi - (Convert.ToInt32(p_Mssg.Height) + 4);
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
 
             //--------------------------------------------
-            //#6825 add フォームA ML個別はシリーズ添看とＬ１Ｌ２Ｌ３Ｎを表示
+            // add フォームA ML個別はシリーズ添看とＬ１Ｌ２Ｌ３Ｎを表示
             //--------------------------------------------
             if (gi_SmlMLFlag == 2 || gi_SmlMLFlag == 3)
             {
@@ -639,8 +628,8 @@ namespace NewVRF.Modure
                 // Otherwise it keeps whatever value it had before.
                 if (g_dtViwIndr.Count > 0)
                 {
-                    string[] dtRw_Series = DA.Get_Series_Para(gs_Series, g_dtViwIndr[0]["INDR_Type"].ToString());//#6337
-                    gs_L1L2L3N = dtRw_Series[0]; //#6364
+                    string[] dtRw_Series = DA.Get_Series_Para(gs_Series, g_dtViwIndr[0]["INDR_Type"].ToString());
+                    gs_L1L2L3N = dtRw_Series[0];
                 }
             }
             s_Str1 = gs_L1L2L3N;
@@ -648,7 +637,7 @@ namespace NewVRF.Modure
             iPx = gi_OutDrBiasX + 2;
             iPy = iPy - (Convert.ToInt32(p_Mssg.Height) + 2);
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
 
             //----------------------------
             // 電源線の点線線
@@ -658,14 +647,14 @@ namespace NewVRF.Modure
             // the box width.
             iPx = 10;
             _g.DrawLine(dashBluPen, iPx, iY, gi_OutDrBiasX, iY);
-            int[] line_DXF = new int[4]; //#6630
+            int[] line_DXF = new int[4];
 
             DXF_DashLine(iPx, iY, gi_OutDrBiasX, iY, line_DXF);
 
             //----------------------------
             // 電源線の点線をボックスの左辺
             //----------------------------
-            int iLineY = iY + 60;//#6846
+            int iLineY = iY + 60;
             _g.DrawLine(dashBluPen, iPx, iY, iPx, iLineY);
             DXF_DashLine(iPx, iY, iPx, iLineY, line_DXF);
 
@@ -679,9 +668,8 @@ namespace NewVRF.Modure
             // MAXFuse・MCA値
             //----------------------------
             double gi_TSumMCA = Calc_IndoorSumMCA();
-            iPy = iY + 60;//#6846
+            iPy = iY + 60;
             gi_TSumMCA += d_MCA;
-            //#6778
             String posifix = "";
             // For flag 6, a nonzero PercialFlg with a limit text replaces the total with that
             // limit. PercialFlg 0 shows this unit's MCA alone. In both cases the suffix is
@@ -692,7 +680,7 @@ namespace NewVRF.Modure
                 string s_Mcmt = DIF.Get_MCALimit(iOutdrFlg);
                 if (iOutdrFlg != 0 && s_Mcmt != null)
                 {
-                    gi_TSumMCA = ClsSTC_GLB.STC_GLB.Cnvrt_Double(s_Mcmt);//#6794
+                    gi_TSumMCA = ClsSTC_GLB.STC_GLB.Cnvrt_Double(s_Mcmt);
                 }
                 if (iOutdrFlg == 0)
                 {
@@ -701,8 +689,8 @@ namespace NewVRF.Modure
                 posifix = " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(2932) + "*"; // 商用機 の場合
             }
 
-            // 電流値表示 #6455 Salesでも表示OKとする
-            if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) != 0)   //#6778
+            // 電流値表示 Salesでも表示OKとする
+            if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) != 0)
             {
                 if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0)
                 {
@@ -729,13 +717,13 @@ namespace NewVRF.Modure
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
             // The current text sits just above the bottom dashed line, indented 5 from the dash
             // start.
-            iPx = iPx + 5;//#6378
+            iPx = iPx + 5;
             iPy = iPy - (Convert.ToInt32(p_Mssg.Height) + 2);
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
 
             //----------------------------
-            // 電源線番号あるいはケーブルサイズ #6455 Salesでも表示OKとする
+            // 電源線番号あるいはケーブルサイズ Salesでも表示OKとする
             //----------------------------
             s_Str1 = "";
             // The cable size is shown only when dsp_Cable is 0. Otherwise an empty string is
@@ -745,10 +733,10 @@ namespace NewVRF.Modure
                 s_Str1 = s_bangou;
             }
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
-            iPx = iPx + 5;//#6378
+            iPx = iPx + 5;
             iPy = iLineY + 2;
             _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+            DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
 
             s_Str1 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(228);
             p_Mssg = _g.MeasureString(s_Str1, g_fntX);
@@ -758,32 +746,29 @@ namespace NewVRF.Modure
             if(gi_SmlMLFlag != 2 && gi_SmlMLFlag != 3)
             {
                 _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iPy);
-                DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF); //#6631
+                DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iPy, str_DXF);
             }
 
             //----------------------------
             // 機器数だけ室内機情報を作図
             //----------------------------
-            iPy = gi_BiasY + gi_PHeight - (gi_IndoorBoxSpace) - gi_LnBiasX;//#6378
+            iPy = gi_BiasY + gi_PHeight - (gi_IndoorBoxSpace) - gi_LnBiasX;
             // p_IndrInfo must hold at least as many entries as g_dtViwIndr has rows.
             for (int i = 0; i < g_dtViwIndr.Count; i++)
             {
                 // コメント、定格容量
                 s_Str1 = p_IndrInfo[i].text;//6280
                 p_Mssg = _g.MeasureString(s_Str1, g_fntX);
-                //#6378
                 iPx = gi_OutDrBiasX + iWd - (Convert.ToInt32(p_Mssg.Width) + 5);
                 // Each text is vertically centred on its nozzle row and right-aligned 5 inside the
                 // box. Rows after the fifth are raised by 5.
                 iY = iPy + (gi_HNzlY * i) - (Convert.ToInt32(p_Mssg.Height / 2));
-                //#6280
                 if (i > 4)
                 {
                     iY -= 5;
                 }
                 _g.DrawString(s_Str1, g_fntX, g_Brush, iPx, iY);
-                DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iY, str_DXF); //#6631
-                //#6368
+                DXF_MLTEXT(s_Str1, g_fntX, g_Brush, iPx, iY, str_DXF);
                 Point gp = new Point();
                 // The nozzle point lies on the right edge of the box at the row's y, and it is
                 // what gp_Nzl collects.
