@@ -67,7 +67,7 @@ namespace NewVRF.Modure
                 double di_RefMax = 0;
                 // A missing Max_RefLeakQuantity value falls back to 5.24. A stored -1 is also
                 // mapped to 5.24 below, while a stored 0 is treated as a failed lookup and throws.
-                di_RefMax = Utils.GetDouble(dt.Rows[0], "Max_RefLeakQuantity", (double)5.24);
+                di_RefMax = Utils.GetDouble(dt.Rows[0], "Max_RefLeakQuantity", 5.24);
                 if (di_RefMax != 0)
                 {
                     if (di_RefMax != (double)-1)

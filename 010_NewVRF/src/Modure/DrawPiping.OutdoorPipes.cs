@@ -74,7 +74,7 @@ class DrawPiping {  //class
                     // gi_BiasX on unit 0's run. Case 3 reads gi_SndSpPt, so unit 0 must be drawn
                     // before unit 3 or that riser starts from a stale point.
                     gi_SndSpPt.X = (int)(gi_BiasX - times * gi_OutDrBiasX2 + gi_UpDnBiasX);
-                    gi_SndSpPt.Y = (int)pi_odrLn1Y;
+                    gi_SndSpPt.Y = pi_odrLn1Y;
                 }
                 // When unit 0's run is not on the main line, a vertical drop joins it to gi_BiasY
                 // before the last horizontal leg.
@@ -99,7 +99,7 @@ class DrawPiping {  //class
                     CM = get_OutdrPipeDia(0, pi_Outeridx, pdtTbl,"" );
                     gd_Outr_Th_Magnification[1] = gd_Th_Magnification;
                     kf = (int)(gi_BiasX - times * gi_OutDrBiasX2);
-                    mf = (int)pi_odrLn1Y;
+                    mf = pi_odrLn1Y;
                     tsz1 = _g.MeasureString(CM, g_fntX);
                     // The label is right-aligned against the joint X and sits one text height
                     // above the pipe.
@@ -147,7 +147,7 @@ class DrawPiping {  //class
                 kf = (int)(gi_BiasX - times * gi_OutDrBiasX2);
                 // The joint sits on the previous unit's run, so unit 1's vertical leg goes up from
                 // its own run to unit 0's run.
-                mf = (int)pi_odrLn1Y + gi_OutrBitwn * (pi_Outeridx - 1);
+                mf = pi_odrLn1Y + gi_OutrBitwn * (pi_Outeridx - 1);
                 // Joint position stored in gi_FstSpPt for use elsewhere in the diagram.
                 gi_FstSpPt.X = kf;
                 gi_FstSpPt.Y = mf;
@@ -206,7 +206,7 @@ class DrawPiping {  //class
                 if (gi_OutdrNos == 4)
                 {
                     OutrRedPos2.X = (int)(gi_BiasX - times * gi_OutDrBiasX2 + gi_UpDnBiasX) - 50;
-                    OutrRedPos2.Y = (int)pi_odrLn1Y + gi_OutrBitwn * pi_Outeridx - 20;
+                    OutrRedPos2.Y = pi_odrLn1Y + gi_OutrBitwn * pi_Outeridx - 20;
                     argPsnArry[1] = 7;
                 }
                 // Up to three units, unit 2 joins unit 1's run through its own joint, the same way
@@ -214,7 +214,7 @@ class DrawPiping {  //class
                 if (gi_OutdrNos <= 3)
                 {
                     kf = (int)(gi_BiasX - times * gi_OutDrBiasX2);
-                    mf = (int)pi_odrLn1Y + gi_OutrBitwn * (pi_Outeridx - 1);
+                    mf = pi_odrLn1Y + gi_OutrBitwn * (pi_Outeridx - 1);
                     _g.DrawLine(p_pen, (int)(gi_BiasX - times * gi_OutDrBiasX2), pi_odrLn1Y + gi_OutrBitwn * pi_Outeridx, kf, mf);
                     DXF_Pipe((int)(gi_BiasX - times * gi_OutDrBiasX2), pi_odrLn1Y + gi_OutrBitwn * pi_Outeridx, kf, mf);
                     _g.DrawImage(g_SPImage,
