@@ -41,19 +41,19 @@ namespace NewVRF.Modure
                         // The pipe-length lists are copied into new lists, so later edits to the
                         // live unit's lists do not change this snapshot. Pipe lengths are recorded
                         // only for the V2 series.
-                        List<string> list = new List<string>();
-                        list.AddRange(this.g_IndrUnit[i].PipeCLength);
-                        listIndrUnit[i].PipeCLength = list;
-                        List<string> list3 = new List<string>();
-                        list3.AddRange(this.g_IndrUnit[i].PipeDXLength);
-                        listIndrUnit[i].PipeDXLength = list3;
+                        List<string> pipeCLengths = new List<string>();
+                        pipeCLengths.AddRange(this.g_IndrUnit[i].PipeCLength);
+                        listIndrUnit[i].PipeCLength = pipeCLengths;
+                        List<string> pipeDXLengths = new List<string>();
+                        pipeDXLengths.AddRange(this.g_IndrUnit[i].PipeDXLength);
+                        listIndrUnit[i].PipeDXLength = pipeDXLengths;
                     }
                     // DanGrNo is copied for the same reason. It holds one group number per level,
                     // so CurrentDan becomes the deepest level, for example 2 when the list holds
                     // three entries.
-                    List<int> list4 = new List<int>();
-                    list4.AddRange(this.g_IndrUnit[i].DanGrNo);
-                    listIndrUnit[i].DanGrNo = list4;
+                    List<int> danGrNos = new List<int>();
+                    danGrNos.AddRange(this.g_IndrUnit[i].DanGrNo);
+                    listIndrUnit[i].DanGrNo = danGrNos;
                     listIndrUnit[i].CurrentDan = listIndrUnit[i].DanGrNo.Count - 1;
                     listIndrUnit[i].HdrInfo = this.g_IndrUnit[i].HdrInfo;
                     listIndrUnit[i].HeaderDan = this.g_IndrUnit[i].HeaderDan;
@@ -113,12 +113,12 @@ namespace NewVRF.Modure
                 for (int i = 0; i < this.g_dtViwIndr.Count; i++)
                 {
                     this.g_IndrHist[g_HistPointer][i].PipeDLngth = this.g_IndrUnit[i].PipeDLngth;
-                    List<string> list = new List<string>();
-                    list.AddRange(this.g_IndrUnit[i].PipeCLength);
-                    this.g_IndrHist[g_HistPointer][i].PipeCLength = list;
-                    List<string> list2 = new List<string>();
-                    list2.AddRange(this.g_IndrUnit[i].PipeDXLength);
-                    this.g_IndrHist[g_HistPointer][i].PipeDXLength = list2;
+                    List<string> pipeCLengths = new List<string>();
+                    pipeCLengths.AddRange(this.g_IndrUnit[i].PipeCLength);
+                    this.g_IndrHist[g_HistPointer][i].PipeCLength = pipeCLengths;
+                    List<string> pipeDXLengths = new List<string>();
+                    pipeDXLengths.AddRange(this.g_IndrUnit[i].PipeDXLength);
+                    this.g_IndrHist[g_HistPointer][i].PipeDXLength = pipeDXLengths;
                 }
             }
         }
@@ -212,16 +212,16 @@ namespace NewVRF.Modure
                 if (Utils._Series == enm_Series.V2.ToString())
                 {
                     this.g_IndrUnit[i].PipeDLngth = this.g_IndrHist[this.g_HistPointer][i].PipeDLngth;
-                    List<string> list = new List<string>();
-                    list.AddRange(this.g_IndrHist[this.g_HistPointer][i].PipeCLength);
-                    this.g_IndrUnit[i].PipeCLength = list;
-                    List<string> list2 = new List<string>();
-                    list2.AddRange(this.g_IndrHist[this.g_HistPointer][i].PipeDXLength);
-                    this.g_IndrUnit[i].PipeDXLength = list2;
+                    List<string> pipeCLengths = new List<string>();
+                    pipeCLengths.AddRange(this.g_IndrHist[this.g_HistPointer][i].PipeCLength);
+                    this.g_IndrUnit[i].PipeCLength = pipeCLengths;
+                    List<string> pipeDXLengths = new List<string>();
+                    pipeDXLengths.AddRange(this.g_IndrHist[this.g_HistPointer][i].PipeDXLength);
+                    this.g_IndrUnit[i].PipeDXLength = pipeDXLengths;
                 }
-                List<int> list3 = new List<int>();
-                list3.AddRange(this.g_IndrHist[this.g_HistPointer][i].DanGrNo);
-                this.g_IndrUnit[i].DanGrNo = list3;
+                List<int> danGrNos = new List<int>();
+                danGrNos.AddRange(this.g_IndrHist[this.g_HistPointer][i].DanGrNo);
+                this.g_IndrUnit[i].DanGrNo = danGrNos;
                 // CurrentDan is derived again from the restored levels rather than taken from the
                 // snapshot.
                 this.g_IndrUnit[i].CurrentDan = this.g_IndrUnit[i].DanGrNo.Count - 1;
@@ -535,13 +535,13 @@ namespace NewVRF.Modure
             {
                 IndoorPipeUnit g_AplFstIndrUnit = this.g_AplFstIndrUnit;
                 int index = g_AplFstIndrUnit.index;
-                int num2 = index + pi_UpDown;
-                if ((num2 >= 0) && (num2 < this.g_dtViwIndr.Count))
+                int targetIndex = index + pi_UpDown;
+                if ((targetIndex >= 0) && (targetIndex < this.g_dtViwIndr.Count))
                 {
-                    IndoorPipeUnit unit3 = this.g_IndrUnit[num2];
+                    IndoorPipeUnit targetUnit = this.g_IndrUnit[targetIndex];
                     // The view table is updated first, with both original indoor indexes and their
                     // swapped positions, before the unit fields are exchanged.
-                    this.changeViewOrder(g_AplFstIndrUnit.INDR_Index, num2, unit3.INDR_Index, index);
+                    this.changeViewOrder(g_AplFstIndrUnit.INDR_Index, targetIndex, targetUnit.INDR_Index, index);
                     unit.Text = g_AplFstIndrUnit.Text;
                     unit.INDR_Index = g_AplFstIndrUnit.INDR_Index;
                     unit.Address = g_AplFstIndrUnit.Address;
@@ -554,30 +554,30 @@ namespace NewVRF.Modure
                     unit.INDR_Type = g_AplFstIndrUnit.INDR_Type;
                     unit.INDR_ModelCD = g_AplFstIndrUnit.INDR_ModelCD;
                     unit.DXkit_RatedTC = g_AplFstIndrUnit.DXkit_RatedTC;
-                    g_AplFstIndrUnit.Text = unit3.Text;
-                    g_AplFstIndrUnit.INDR_Index = unit3.INDR_Index;
-                    g_AplFstIndrUnit.Address = unit3.Address;
-                    g_AplFstIndrUnit.IndoorName = unit3.IndoorName;
-                    g_AplFstIndrUnit.INDR_Model = unit3.INDR_Model;
-                    g_AplFstIndrUnit.ImageControl = unit3.ImageControl;
-                    g_AplFstIndrUnit.IsClicked = unit3.IsClicked;
-                    g_AplFstIndrUnit.CoolingHeating = unit3.CoolingHeating;
-                    g_AplFstIndrUnit.FutureFlag = unit3.FutureFlag;
-                    g_AplFstIndrUnit.INDR_Type = unit3.INDR_Type;
-                    g_AplFstIndrUnit.INDR_ModelCD = unit3.INDR_ModelCD;
-                    g_AplFstIndrUnit.DXkit_RatedTC = unit3.DXkit_RatedTC;
-                    unit3.Text = unit.Text;
-                    unit3.INDR_Index = unit.INDR_Index;
-                    unit3.Address = unit.Address;
-                    unit3.IndoorName = unit.IndoorName;
-                    unit3.INDR_Model = unit.INDR_Model;
-                    unit3.ImageControl = unit.ImageControl;
-                    unit3.IsClicked = unit.IsClicked;
-                    unit3.CoolingHeating = unit.CoolingHeating;
-                    unit3.FutureFlag = unit.FutureFlag;
-                    unit3.INDR_Type = unit.INDR_Type;
-                    unit3.INDR_ModelCD = unit.INDR_ModelCD;
-                    unit3.DXkit_RatedTC = unit.DXkit_RatedTC;
+                    g_AplFstIndrUnit.Text = targetUnit.Text;
+                    g_AplFstIndrUnit.INDR_Index = targetUnit.INDR_Index;
+                    g_AplFstIndrUnit.Address = targetUnit.Address;
+                    g_AplFstIndrUnit.IndoorName = targetUnit.IndoorName;
+                    g_AplFstIndrUnit.INDR_Model = targetUnit.INDR_Model;
+                    g_AplFstIndrUnit.ImageControl = targetUnit.ImageControl;
+                    g_AplFstIndrUnit.IsClicked = targetUnit.IsClicked;
+                    g_AplFstIndrUnit.CoolingHeating = targetUnit.CoolingHeating;
+                    g_AplFstIndrUnit.FutureFlag = targetUnit.FutureFlag;
+                    g_AplFstIndrUnit.INDR_Type = targetUnit.INDR_Type;
+                    g_AplFstIndrUnit.INDR_ModelCD = targetUnit.INDR_ModelCD;
+                    g_AplFstIndrUnit.DXkit_RatedTC = targetUnit.DXkit_RatedTC;
+                    targetUnit.Text = unit.Text;
+                    targetUnit.INDR_Index = unit.INDR_Index;
+                    targetUnit.Address = unit.Address;
+                    targetUnit.IndoorName = unit.IndoorName;
+                    targetUnit.INDR_Model = unit.INDR_Model;
+                    targetUnit.ImageControl = unit.ImageControl;
+                    targetUnit.IsClicked = unit.IsClicked;
+                    targetUnit.CoolingHeating = unit.CoolingHeating;
+                    targetUnit.FutureFlag = unit.FutureFlag;
+                    targetUnit.INDR_Type = unit.INDR_Type;
+                    targetUnit.INDR_ModelCD = unit.INDR_ModelCD;
+                    targetUnit.DXkit_RatedTC = unit.DXkit_RatedTC;
                     // Passes the 1-based position of the selected unit before the move, together
                     // with the direction.
                     this.Incriment_RBOption(index + 1, pi_UpDown);
@@ -602,41 +602,41 @@ namespace NewVRF.Modure
         {
             if (p_Indr.HdrInfo != 0)
             {
-                int num = 0;
-                int num2 = p_Indr.DanGrNo.Count - 1;
-                int num3 = p_Indr.DanGrNo[num2];
-                double num4 = 0.0;
-                for (int i = num3 - 1; i < this.g_IndrUnit.Length; i++)
+                int unitNos = 0;
+                int lastDan = p_Indr.DanGrNo.Count - 1;
+                int lastGrNo = p_Indr.DanGrNo[lastDan];
+                double sumModelCD = 0.0;
+                for (int i = lastGrNo - 1; i < this.g_IndrUnit.Length; i++)
                 {
-                    if ((this.g_IndrUnit[i].DanGrNo.Count - 1) != num2)
+                    if ((this.g_IndrUnit[i].DanGrNo.Count - 1) != lastDan)
                     {
                         break;
                     }
-                    if (this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].DanGrNo.Count - 1] != num3)
+                    if (this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].DanGrNo.Count - 1] != lastGrNo)
                     {
                         break;
                     }
-                    num4 += this.g_IndrUnit[i].INDR_ModelCD;
-                    num++;
-                    if (num2 < this.g_IndrUnit[i].HeaderDan)
+                    sumModelCD += this.g_IndrUnit[i].INDR_ModelCD;
+                    unitNos++;
+                    if (lastDan < this.g_IndrUnit[i].HeaderDan)
                     {
-                        this.g_IndrUnit[i].HeaderDan = num2;
+                        this.g_IndrUnit[i].HeaderDan = lastDan;
                     }
                 }
-                if (num4 > 0.0)
+                if (sumModelCD > 0.0)
                 {
-                    int num5 = 1;
+                    int hdrInfo = 1;
                     // More than 6 units in the run selects the second header kind. For example, 7
                     // units pass 2.
-                    if (num > 6)
+                    if (unitNos > 6)
                     {
-                        num5 = 2;
+                        hdrInfo = 2;
                     }
                     // When the header lookup returns the "@@@" marker, the header for this group
                     // is released and the layout is recalculated.
-                    if (this.CM.get_HeaderModel(num5, num4) == "@@@")
+                    if (this.CM.get_HeaderModel(hdrInfo, sumModelCD) == "@@@")
                     {
-                        this.Release_Header(num3);
+                        this.Release_Header(lastGrNo);
                         this.g_Engine = 1;
                         this.Engine_AfterTreatment(p_Indr);
                         this.Engine_Treatment(false);
@@ -657,13 +657,13 @@ namespace NewVRF.Modure
                 flag = true;
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
-                    int num2 = this.g_IndrUnit[i].DanGrNo.Count - 1;
-                    if (num2 != 1)
+                    int lastDan = this.g_IndrUnit[i].DanGrNo.Count - 1;
+                    if (lastDan != 1)
                     {
                         flag = false;
                         break;
                     }
-                    if (this.g_IndrUnit[i].DanGrNo[num2] != 1)
+                    if (this.g_IndrUnit[i].DanGrNo[lastDan] != 1)
                     {
                         flag = false;
                         break;
@@ -685,27 +685,27 @@ namespace NewVRF.Modure
                 flag = true;
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
-                    int num2 = this.g_IndrUnit[i].DanGrNo.Count - 1;
+                    int lastDan = this.g_IndrUnit[i].DanGrNo.Count - 1;
                     if (this.DA.Is_Connect_EVKit(this.g_IndrUnit[i].INDR_Model))
                     {
-                        if (num2 != 2)
+                        if (lastDan != 2)
                         {
                             flag = false;
                             break;
                         }
-                        if (this.g_IndrUnit[i].DanGrNo[num2] != (i + 1))
+                        if (this.g_IndrUnit[i].DanGrNo[lastDan] != (i + 1))
                         {
                             flag = false;
                             break;
                         }
                         continue;
                     }
-                    if (num2 != 1)
+                    if (lastDan != 1)
                     {
                         flag = false;
                         break;
                     }
-                    if (this.g_IndrUnit[i].DanGrNo[num2] != 1)
+                    if (this.g_IndrUnit[i].DanGrNo[lastDan] != 1)
                     {
                         flag = false;
                         break;
@@ -904,14 +904,14 @@ namespace NewVRF.Modure
             {
                 for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
                 {
-                    int num2 = this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan;
+                    int danGap = this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan;
                     if (this.g_RbUnit[i].CurrentDan > numArray[0])
                     {
                         numArray[0] = this.g_RbUnit[i].CurrentDan;
                     }
-                    if (num2 > numArray[1])
+                    if (danGap > numArray[1])
                     {
-                        numArray[1] = num2;
+                        numArray[1] = danGap;
                     }
                 }
             }
@@ -924,14 +924,14 @@ namespace NewVRF.Modure
             int[] numArray = new int[] { 0x3e7, 0x3e7 };
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
-                int num2 = this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan;
+                int danGap = this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan;
                 if (this.g_RbUnit[i].CurrentDan < numArray[0])
                 {
                     numArray[0] = this.g_RbUnit[i].CurrentDan;
                 }
-                if (num2 < numArray[1])
+                if (danGap < numArray[1])
                 {
-                    numArray[1] = num2;
+                    numArray[1] = danGap;
                 }
             }
             return numArray;
@@ -1106,9 +1106,9 @@ namespace NewVRF.Modure
         private bool IsMore2Dan(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
             bool flag = false;
-            int maxMinDan = this.getMaxMinDan(0, p_FstIndrUnit, pi_Nos);
-            int num2 = this.getMaxMinDan(1, p_FstIndrUnit, pi_Nos);
-            if ((maxMinDan - num2) > 1)
+            int maxDan = this.getMaxMinDan(0, p_FstIndrUnit, pi_Nos);
+            int minDan = this.getMaxMinDan(1, p_FstIndrUnit, pi_Nos);
+            if ((maxDan - minDan) > 1)
             {
                 flag = true;
             }

@@ -467,64 +467,64 @@ namespace NewVRF.Modure
             Pen pen = Greenpen[1];
             // This sets how many rows down the kit is drawn: 4 for one outdoor unit, 6 for two, 9
             // for three. Any other count uses 4.
-            int num = 4;
+            int kitRow = 4;
             if (pi_OutdrNos == 2)
             {
-                num = 6;
+                kitRow = 6;
             }
             else if (pi_OutdrNos == 3)
             {
-                num = 9;
+                kitRow = 9;
             }
-            int num2 = 20;
-            int num3 = gi_OutDrBiasX;
-            int num4 = gi_OutDrBiasY + gi_Outdrheight / 2;
-            int num5 = num2;
-            _g.DrawLine(pen, num3, num4, num5, num4);
-            DXF_SignalLine(num3, num4, num5, num4, pi_param3);
-            num3 = num5;
-            int num7 = BiasY + PHeight * num;
-            _g.DrawLine(pen, num3, num4, num3, num7);
-            DXF_SignalLine(num3, num4, num3, num7, pi_param3);
-            int num8 = 24;
-            int pi_PosX = num3 - num8 / 2;
-            int num9 = num7;
-            _g.FillRectangle(Brushes.Green, pi_PosX, num9, num8, num8);
-            DXF_Rectangle(pi_PosX, num9, num8, num8, pb_Dash: true, pi_param2);
+            int kitLineX = 20;
+            int lineX1 = gi_OutDrBiasX;
+            int lineY1 = gi_OutDrBiasY + gi_Outdrheight / 2;
+            int lineX2 = kitLineX;
+            _g.DrawLine(pen, lineX1, lineY1, lineX2, lineY1);
+            DXF_SignalLine(lineX1, lineY1, lineX2, lineY1, pi_param3);
+            lineX1 = lineX2;
+            int lineY2 = BiasY + PHeight * kitRow;
+            _g.DrawLine(pen, lineX1, lineY1, lineX1, lineY2);
+            DXF_SignalLine(lineX1, lineY1, lineX1, lineY2, pi_param3);
+            int boxSize = 24;
+            int pi_PosX = lineX1 - boxSize / 2;
+            int textY = lineY2;
+            _g.FillRectangle(Brushes.Green, pi_PosX, textY, boxSize, boxSize);
+            DXF_Rectangle(pi_PosX, textY, boxSize, boxSize, pb_Dash: true, pi_param2);
             string pout_PressSensorInfo = "";
             // The kit name comes back as the return value and the info text as the out parameter.
             // The info line is drawn above the name.
-            string text = DIF.Get_PressSensorKit_Name(out pout_PressSensorInfo);
-            pi_PosX = pi_PosX + num8 + 2;
-            num9 += 2;
-            float num10 = pi_PosX;
-            float num11 = num9;
-            string text2 = pout_PressSensorInfo;
-            _g.DrawString(text2, g_fntX, g_RedBrush, num10, num11);
-            DXF_MLTEXT(text2, g_fntX, g_RedBrush, pi_PosX, num9, pi_param);
-            SizeF sizeF = _g.MeasureString(text2, g_fntX);
-            num9 += (int)sizeF.Height;
-            num10 = pi_PosX;
-            num11 = num9;
-            text2 = text;
-            _g.DrawString(text2, g_fntX, g_RedBrush, num10, num11);
-            DXF_MLTEXT(text2, g_fntX, g_RedBrush, pi_PosX, num9, pi_param);
-            num4 = num7 + num8;
-            num7 = num4 + 30;
-            _g.DrawLine(Bluepen[1], num3, num4, num3, num7);
-            DXF_SignalLine(num3, num4, num3, num7, pi_param3);
-            num3 = num5;
-            num5 = num3 + 10;
-            num4 = num7;
-            _g.DrawLine(Bluepen[1], num3, num4, num5, num4);
-            DXF_SignalLine(num3, num4, num5, num4, pi_param3);
-            pi_PosX = num5 + 2;
-            text2 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1892) + " " + Get_PressSenorKit_IndoorName();
-            sizeF = _g.MeasureString(text2, g_fntX);
+            string kitName = DIF.Get_PressSensorKit_Name(out pout_PressSensorInfo);
+            pi_PosX = pi_PosX + boxSize + 2;
+            textY += 2;
+            float textXf = pi_PosX;
+            float textYf = textY;
+            string label = pout_PressSensorInfo;
+            _g.DrawString(label, g_fntX, g_RedBrush, textXf, textYf);
+            DXF_MLTEXT(label, g_fntX, g_RedBrush, pi_PosX, textY, pi_param);
+            SizeF sizeF = _g.MeasureString(label, g_fntX);
+            textY += (int)sizeF.Height;
+            textXf = pi_PosX;
+            textYf = textY;
+            label = kitName;
+            _g.DrawString(label, g_fntX, g_RedBrush, textXf, textYf);
+            DXF_MLTEXT(label, g_fntX, g_RedBrush, pi_PosX, textY, pi_param);
+            lineY1 = lineY2 + boxSize;
+            lineY2 = lineY1 + 30;
+            _g.DrawLine(Bluepen[1], lineX1, lineY1, lineX1, lineY2);
+            DXF_SignalLine(lineX1, lineY1, lineX1, lineY2, pi_param3);
+            lineX1 = lineX2;
+            lineX2 = lineX1 + 10;
+            lineY1 = lineY2;
+            _g.DrawLine(Bluepen[1], lineX1, lineY1, lineX2, lineY1);
+            DXF_SignalLine(lineX1, lineY1, lineX2, lineY1, pi_param3);
+            pi_PosX = lineX2 + 2;
+            label = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1892) + " " + Get_PressSenorKit_IndoorName();
+            sizeF = _g.MeasureString(label, g_fntX);
             // Centres the label on the horizontal blue line by moving it up half a text height.
-            num9 = num4 - (int)sizeF.Height / 2;
-            _g.DrawString(text2, g_fntX, g_Brush, pi_PosX, num9);
-            DXF_MLTEXT(text2, g_fntX, g_Brush, pi_PosX, num9, pi_param);
+            textY = lineY1 - (int)sizeF.Height / 2;
+            _g.DrawString(label, g_fntX, g_Brush, pi_PosX, textY);
+            DXF_MLTEXT(label, g_fntX, g_Brush, pi_PosX, textY, pi_param);
         }
 
         /// <summary>
@@ -617,9 +617,9 @@ namespace NewVRF.Modure
             {
                 return result;
             }
-            bool flag = false;
-            bool flag2 = false;
-            string text = string.Empty;
+            bool roomFound = false;
+            bool hasLeakSensor = false;
+            string firstRoom = string.Empty;
             for (int i = 0; i < dtViwIndoor.Count; i++)
             {
                 if (g_IndrUnit[i].RCGr != pi_RCGr)
@@ -631,14 +631,14 @@ namespace NewVRF.Modure
                 {
                     if (iNDR_Index == row["INDR_Index"].ToString())
                     {
-                        if (!flag)
+                        if (!roomFound)
                         {
                             // Floor and room indexes are joined without a separator when rooms are
                             // compared.
-                            text = row["FloorIndex"].ToString() + row["RoomIndex"].ToString();
-                            flag = true;
+                            firstRoom = row["FloorIndex"].ToString() + row["RoomIndex"].ToString();
+                            roomFound = true;
                         }
-                        else if (text != row["FloorIndex"].ToString() + row["RoomIndex"].ToString())
+                        else if (firstRoom != row["FloorIndex"].ToString() + row["RoomIndex"].ToString())
                         {
                             result = true;
                         }
@@ -652,7 +652,7 @@ namespace NewVRF.Modure
                                 switch (DA.get_R32OptionKind(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, item.Optn_Kind.ToString())))
                                 {
                                     case enm_R32Safe.LeakSensor:
-                                        flag2 = true;
+                                        hasLeakSensor = true;
                                         break;
                                 }
                             }
@@ -660,7 +660,7 @@ namespace NewVRF.Modure
                     }
                 }
             }
-            return result & flag2;
+            return result & hasLeakSensor;
         }
 
         private bool HasR32OptionP()
