@@ -16,7 +16,7 @@ namespace NewVRF.Modure
     /// </summary>
     public partial class DrawPiping
     {
-        // From 004_InstConst/src/Modure/DrawPiping.5.cs (Draw_Piping); NewVRF's callers may pass the pipe
+        // From 004_InstConst/src/Modure/DrawPiping.MainDrawing.cs (Draw_Piping); NewVRF's callers may pass the pipe
         // pen (null: the usual blue one).
         /// <summary>
         /// 배관도 그리기 메인 함수.
@@ -1883,7 +1883,7 @@ namespace NewVRF.Modure
             Drow_MLPipeDiaLength(pi_order);
         }
 
-        // From 004_InstConst/src/Modure/DrawPiping.2.cs (drowHiLowInho).
+        // From 004_InstConst/src/Modure/DrawPiping.OutdoorPipes.cs (drowHiLowInho).
         private void drowHiLowInho()
         {
             // The legend image is drawn as an 85 by 85 square just below the last indoor unit row.
@@ -1954,7 +1954,7 @@ namespace NewVRF.Modure
             return f_Reval;
         }
 
-        // From 004_InstConst/src/Modure/DrawPiping.2.cs (Drow_MLPipeDiaLength).
+        // From 004_InstConst/src/Modure/DrawPiping.OutdoorPipes.cs (Drow_MLPipeDiaLength).
         private void Drow_MLPipeDiaLength(int pi_order)
         {
             // Both offsets are 18: the pressure icon is drawn 18 by 18, and the text is placed 18
@@ -2005,7 +2005,7 @@ namespace NewVRF.Modure
 
         }
 
-        // From 004_InstConst/src/Modure/DrawPiping.7.cs (Draw_Piping_Hr).
+        // From 004_InstConst/src/Modure/DrawPiping.MainDrawingHr.cs (Draw_Piping_Hr).
         /// <include file='Inst_Const-IFC.xml' path='doc/class[@name="DrawPiping"]/method[@name="Draw_Piping_Hr"]/*' />
         public int[] Draw_Piping_Hr()
         {
@@ -3193,7 +3193,7 @@ namespace NewVRF.Modure
             return numArray;
         }
 
-        // From 004_InstConst/src/Modure/DrawPiping.4.cs (Draw_EachIndoorPiping_Hr).
+        // From 004_InstConst/src/Modure/DrawPiping.HrIndoorPiping.cs (Draw_EachIndoorPiping_Hr).
         /// <summary>
         /// Walks one indoor unit's pipe run from its row back toward the outdoor side, drawing each
         /// segment when pb_drwFlg is set and summing standard lengths when pb_CalcFlg is set.
@@ -3638,7 +3638,7 @@ namespace NewVRF.Modure
             return calcLngth;
         }
 
-        // From 004_InstConst/src/Modure/DrawPiping.4.cs (Drow_Header_Line).
+        // From 004_InstConst/src/Modure/DrawPiping.HrIndoorPiping.cs (Drow_Header_Line).
         /// <summary>
         /// Draws a header connection as a horizontal lead-in, then a vertical drop to the header
         /// row, then a horizontal line back. Returns the level after the lead-in, one lower than

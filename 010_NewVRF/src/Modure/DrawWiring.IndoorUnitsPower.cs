@@ -17,7 +17,7 @@ namespace NewVRF.Modure
     /// </summary>
     public partial class DrawWiring
     {
-        // From 004_InstConst/src/Modure/DrawWiring.3.cs (Draw_IndoorUnitW).
+        // From 004_InstConst/src/Modure/DrawWiring.UnitsAndDxf.cs (Draw_IndoorUnitW).
         /// <summary>
         /// Wiring図の描画
         /// </summary>
@@ -185,7 +185,7 @@ namespace NewVRF.Modure
             }
         }
 
-        // From 004_InstConst/src/Modure/DrawWiring.3.cs (Draw_IndoorUnitW_Hr).
+        // From 004_InstConst/src/Modure/DrawWiring.UnitsAndDxf.cs (Draw_IndoorUnitW_Hr).
         /// <summary>
         /// Wiring図の描画
         /// </summary>
@@ -306,7 +306,7 @@ namespace NewVRF.Modure
             }
         }
 
-        // From 005_InstDraw/src/Module/DrawWiring.7.cs (Draw_RemoconUnit_W), the form NewVRF's callers use.
+        // From 005_InstDraw/src/Module/DrawWiring.IndoorNetworkUnits.cs (Draw_RemoconUnit_W), the form NewVRF's callers use.
         public void Draw_RemoconUnit_W(int pi_OptnposX0)
         {
             System.Drawing.SizeF fs = new System.Drawing.SizeF();
@@ -429,7 +429,7 @@ namespace NewVRF.Modure
             }
         }
 
-        // From 005_InstDraw/src/Module/DrawWiring.7.cs (Draw_IndoorUnit_LineNos).
+        // From 005_InstDraw/src/Module/DrawWiring.IndoorNetworkUnits.cs (Draw_IndoorUnit_LineNos).
         public void Draw_IndoorUnit_LineNos(int pi_LineMode)
         {
             if (pi_LineMode != 0) { return; }
@@ -476,7 +476,7 @@ namespace NewVRF.Modure
             }
         }
 
-        // From 005_InstDraw/src/Module/DrawWiring.3.cs (draw_Wiring_PowerLine_SN).
+        // From 005_InstDraw/src/Module/DrawWiring.PowerExplanations.cs (draw_Wiring_PowerLine_SN).
         /// <summary>
         /// Wiring Drawing for S and N series. 
         /// </summary>
@@ -773,7 +773,7 @@ namespace NewVRF.Modure
             Power_Line_explanation(pi_bY); // (p3)drawing 하단 explanation
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (draw_Wiring_PowerLine).
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (draw_Wiring_PowerLine).
         public void draw_Wiring_PowerLine()
         {
             int posX1 = 0;
@@ -1203,7 +1203,7 @@ namespace NewVRF.Modure
             Power_Line_explanation(end_idxU);
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (disp_total_value).
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (disp_total_value).
         /// <summary>
         /// 合計値(ブレーカー/MCA/電源)を表示
         /// </summary>

@@ -16,7 +16,7 @@ namespace NewVRF.Modure
     /// </summary>
     public partial class DrawWiring
     {
-        // From 006_InstOutput/src/Modure/DrawWiringNew.16.cs (Inst_Output, DrawWiringNew.draw_Wiring).
+        // From 006_InstOutput/src/Modure/DrawWiringNew.PowerExplanations.cs (Inst_Output, DrawWiringNew.draw_Wiring).
         public void draw_Wiring()
         {
             // Column widths must be computed before any line position in this method is derived
@@ -662,7 +662,7 @@ namespace NewVRF.Modure
             return iret;
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.4.cs (Inst_Output, DrawWiring.get_RCGrRCNos).
+        // From 006_InstOutput/src/Modure/DrawWiringNew.RcGroupsMca.cs (Inst_Output, DrawWiringNew.get_RCGrRCNos).
         /// <summary>
         ///　指定したRCGrにあるRemocon台数を返すメソッド
         /// </summary>
@@ -693,7 +693,7 @@ namespace NewVRF.Modure
             return rcNos;
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.4.cs (Inst_Output, DrawWiring.Is_RCGr_MultipleKind_OneIndoor).
+        // From 006_InstOutput/src/Modure/DrawWiringNew.RcGroupsMca.cs (Inst_Output, DrawWiringNew.Is_RCGr_MultipleKind_OneIndoor).
         /// <summary>
         /// 指定したIndoor内RemoconにRemocon間Lineが異なるものがあるかどうか判定
         /// </summary>
@@ -855,7 +855,7 @@ namespace NewVRF.Modure
           }
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.draw_RbMurti_Transmission_Line).
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (Inst_Output, DrawWiring.draw_RbMurti_Transmission_Line).
         /// <summary>
         /// 集合Rbの伝送線を描画する
         /// </summary>
@@ -1082,7 +1082,7 @@ namespace NewVRF.Modure
             }
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.get_EachNozzle_Indoor).
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (Inst_Output, DrawWiring.get_EachNozzle_Indoor).
         /// <summary>
         /// Returns the first and last indoor row of each of the four nozzles of the box at pi_idx.
         /// </summary>
@@ -1125,7 +1125,7 @@ namespace NewVRF.Modure
             return ret;
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.IsEnableLastRb).
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (Inst_Output, DrawWiring.IsEnableLastRb).
         /// <summary>
         /// Returns true only when no later row holds another box. A later RBinfo above 0, or a
         /// later RBinfo 0 with a real indoor unit, gives false; rows with negative RBinfo are
@@ -1156,7 +1156,7 @@ namespace NewVRF.Modure
             return ret;
         }
 
-        // From 006_InstOutput/src/Modure/DrawWiring.3.cs (Inst_Output, DrawWiring.get_RbHeight), the
+        // From 006_InstOutput/src/Modure/DrawWiring.PowerLineAndRb.cs (Inst_Output, DrawWiring.get_RbHeight), the
         // form draw_RbMurti_Transmission_Line calls.
         private int get_RbHeight(int pi_Rbinfo)
         {
