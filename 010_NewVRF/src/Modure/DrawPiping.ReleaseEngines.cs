@@ -219,7 +219,7 @@ namespace NewVRF.Modure
         public bool Engine_IndoorCoolingOnly()
         {
             bool isIndoorCoolingOnlyChanged = false;
-            if (gi_HrFlag == 1)
+            if (gi_HrFlag == (int)_ChkHrFlg.Checked)
             {
                 for (int i = 0; i < g_RbUnit.Length; i++)
                     g_RbUnit[i].IsClicked = false;
@@ -599,7 +599,7 @@ namespace NewVRF.Modure
                         g_IndrUnit[x].removeDanGrNo(j);
                     
                     g_IndrUnit[x].CurrentDan = 1;
-                    g_IndrUnit[x].HdrInfo = 0;
+                    g_IndrUnit[x].HdrInfo = (int)_HeaderInfo.Nothing;
                     g_IndrUnit[x].HeaderDan = -1;
                     g_IndrUnit[x].DanGrNo[0] = 1;
                     // A unit that had only level 0 gets a level 1 entry inserted, so that
@@ -626,7 +626,7 @@ namespace NewVRF.Modure
                     g_IndrUnit[pi_idx].removeDanGrNo(x);                
 
                 g_IndrUnit[pi_idx].CurrentDan = curDan;
-                g_IndrUnit[pi_idx].HdrInfo = 0;
+                g_IndrUnit[pi_idx].HdrInfo = (int)_HeaderInfo.Nothing;
                 g_IndrUnit[pi_idx].HeaderDan = -1;
                 g_IndrUnit[pi_idx].DanGrNo[curDan] = pi_idx + 1;
 
