@@ -1,6 +1,6 @@
 namespace Inst_Const
 {
-    // Kinds the code of this program reads by name and no file holds, written from their callers.
+    // Kinds the code of this program reads by name.
     // Those of the code copied from the design program (unit conversion, wiring drawing) carry
     // the values the design program's code gives them.
 

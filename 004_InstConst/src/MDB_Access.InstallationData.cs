@@ -11,8 +11,8 @@ using static Inst_Const.ClsSTC_GLB;
 namespace Inst_Const
 {
     /// <summary>
-    /// The installation construction data calls the program makes that no MDB_Access file holds,
-    /// written from their callers: reads of whole tables or of the rows of one key, the copy of the
+    /// The installation construction data calls the program makes:
+    /// reads of whole tables or of the rows of one key, the copy of the
     /// design program's tables into this program's database (delete and insert of the rows of a
     /// DataTable), and the saves of the screens' settings. New SQL takes its values as parameters;
     /// a table or where clause handed in by a caller is used as the caller gives it.

@@ -9,7 +9,7 @@ namespace Inst_Const
     /// <summary>
     /// Shared state and helpers that the code this program copies from the design program reads
     /// (wet-bulb lookups of the SN/ML series, the installation folder, the display items, the
-    /// separators of the culture), written from those callers.
+    /// separators of the culture).
     /// </summary>
     public static partial class Utils
     {

@@ -1,7 +1,7 @@
 namespace Inst_Output
 {
     // The names the drawing and output code use for the T_DXF record layout, pen widths and media;
-    // written from their callers (DrawWiringNew, WordClass), values taken from the code's own
+    // as DrawWiringNew and WordClass use them, values taken from the code's own
     // conventions in enum.cs and the DXF_* helpers.
 
     /// <summary>Slots of the four-point buffers gd_PosX / gd_PosY (see init_DXFPara).</summary>

@@ -7,7 +7,7 @@ namespace Inst_Output
 {
     /// <summary>
     /// More of the output program's MDB_Access: the reads and deletes its drawing, recalculation and
-    /// output code call and no file held, written from those callers. Values go to the SQL as ?
+    /// output code call. Values go to the SQL as ?
     /// parameters (through NewVRF's MDB_Access selectRows / executeQuery); an empty Series or index argument puts no
     /// condition on that column. Each returns an empty table (or -1) after logging a failure.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace Inst_Output
 {
     // Names the output program's drawing and data code uses for codes stored in the project data,
-    // written from their callers; each value is the code the caller compares with or passes on, as
+    // each value is the code the caller compares with or passes on, as
     // the suite numbers it elsewhere (enum.cs, NewVRF's Utils and enums).
 
     /// <summary>DXF colour numbers of the lines and texts (as enum_DXF_color).</summary>

@@ -5,8 +5,8 @@ using System.Data.OleDb;
 namespace NewVRF
 {
     /// <summary>
-    /// More of MDB_Access: the inserts and deletes of the project tables that its callers use and
-    /// no other file held, written from those callers. Values go to the SQL as ? parameters. An
+    /// More of MDB_Access: the inserts and deletes of the project tables that its callers use.
+    /// Values go to the SQL as ? parameters. An
     /// empty Series or index argument puts no condition on that column.
     /// </summary>
     public partial class MDB_Access

@@ -1,4 +1,4 @@
-// Screen 5 (controllers), written from its callers: FM_Base_Form shows it and calls
+// Screen 5 (controllers): FM_Base_Form shows it and calls
 // redispCntrllrID; FM_Controller fills its FM_ControllerUnit panels (found by the names
 // FM_ControllerUnit{DispOrder}) and gives them this form as FM_OwnerForm.
 using System;

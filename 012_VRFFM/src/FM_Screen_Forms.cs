@@ -1,5 +1,4 @@
-// The F/M screens that FM_Base_Form switches between (dispCntrol 1, 2, 4, 6) and that no file of
-// this part holds, written from FM_Base_Form's calls: each is an FM_Base_Form (the shell's
+// The F/M screens that FM_Base_Form switches between (dispCntrol 1, 2, 4, 6): each is an FM_Base_Form (the shell's
 // instance properties reach its menu items) with the members the shell calls. The indoor,
 // outdoor and wiring screens are NewVRF's screens of the same number, whose series branches
 // (Utils._Series FM) stand in the dialogs and drawings they open: each shows in this shell's work

@@ -1,6 +1,6 @@
 namespace VRF_ML
 {
-    // The enums ML_ControllerUnit and ML_Controller_Form read that no file held; values from
+    // The enums ML_ControllerUnit and ML_Controller_Form read; values from
     // their callers and from NewVRF's ControllerUnit, which counts the same controllers by ID.
 
     /// <summary>

@@ -10,9 +10,7 @@ using STC_GLB = NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace VRF_ML
 {
-    // The outdoor screen's constructor, start-up, tree and controls, which no file of this form
-    // held: written from the form's code (disp_OutdoorInfo, disp_IndoorInfo, disp_special_Label,
-    // WatchDisplayStatus) and from its callers (ML_Base_Form, ML_Outdoor_New_Form's Owner).
+    // The outdoor screen's constructor, start-up, tree and controls.
     public partial class ML_Outdoor_Form : ML_Base_Form
     {
         private NewVRF.CustomTool.Evviren_TreeView evviren_TreeView1;

@@ -9,8 +9,7 @@ using STC_GLB = NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace VRF_ML
 {
-    // The form's state and controls, which no file of this form held: written from the form's
-    // code. The controls the code finds by name (nmTextBox{n}, radioButton{n}, groupBox{n},
+    // The form's state and controls. The controls the code finds by name (nmTextBox{n}, radioButton{n}, groupBox{n},
     // comboBox_type_in{n}, ...) are made in InitializeComponent in the numbers the code reads.
     public partial class ML_Outdoor_New_Form : Form
     {

@@ -10,7 +10,7 @@ namespace VRF_ML
     //-----------------------------------------------------------------------------------------------
     // Module      : ML_SimlPipeLength_Form.cs
     // Description : シミュレーション配管長入力
-    // Written from its caller (ML_Outdoor_New_Form button10 "Pipeing length..."): it takes the
+    // Opened by ML_Outdoor_New_Form's button10 "Pipeing length...": it takes the
     // outdoor form's pipe length boxes 6, 8, 10, 12, 16, 19, 20, the height box 7 and the height
     // status (1 higher, 2 same, 3 lower), lets them be edited, and on OK hands the texts back.
     //-----------------------------------------------------------------------------------------------

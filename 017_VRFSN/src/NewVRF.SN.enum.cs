@@ -1,7 +1,7 @@
 namespace NewVRF
 {
-    // The values SN_Menu_Form reads under NewVRF's names and that no part holds: written from that caller
-    // and from the values the ML program's ML_Menu_Form / ML_Base_Form use for the same steps.
+    // The values SN_Menu_Form reads under NewVRF's names, as the values the ML program's
+    // ML_Menu_Form / ML_Base_Form use for the same steps.
 
     /// <summary>
     /// Utils._Exit: 1 back to the menu program (the return button), 2 on to the output program.

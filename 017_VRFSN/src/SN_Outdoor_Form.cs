@@ -9,8 +9,8 @@ namespace VRF_SN
     //-----------------------------------------------------------------------------------------------
     // Module      : SN_Outdoor_Form.cs
     // Description : SN室外機画面
-    // The screen SN_Base_Form.Outdr_Instance shows first (SN_Menu_Form): no file held it, so it is
-    // written from that caller and from SN_Outdoor_New_Form, which it opens - mode 0 adds a
+    // The screen SN_Base_Form.Outdr_Instance shows first (SN_Menu_Form). It opens
+    // SN_Outdoor_New_Form: mode 0 adds a
     // system, mode 1 changes the selected one from Utils._dtRowOutdoor / _dtRowIndoor and their
     // option tables.
     //-----------------------------------------------------------------------------------------------

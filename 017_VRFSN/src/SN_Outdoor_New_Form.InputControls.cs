@@ -9,8 +9,7 @@ using STC_GLB = NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace VRF_SN
 {
-    // The members of SN_Outdoor_New_Form that its code calls and no file held: written from those
-    // callers. Radio buttons 1-2 are the refrigerants, 3, 4 and 10 the outdoor types (10 the
+    // Members of SN_Outdoor_New_Form that its code calls. Radio buttons 1-2 are the refrigerants, 3, 4 and 10 the outdoor types (10 the
     // inverter chiller), 5-7 the outdoor position high/same/low, 8-9 the airflow/pressure range.
     public partial class SN_Outdoor_New_Form : Form
     {

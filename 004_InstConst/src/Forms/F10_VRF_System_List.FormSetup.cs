@@ -8,8 +8,7 @@ namespace Inst_Const.Forms
     {
         /// <summary>
         /// Last part of the designer code of the system list: the form itself and its events
-        /// (written from the form's code: Load and Activated handlers, the panels laid out by the
-        /// other parts).
+        /// (Load and Activated handlers, the panels laid out by the other parts).
         /// </summary>
         private void InitializeComponentPart5()
         {

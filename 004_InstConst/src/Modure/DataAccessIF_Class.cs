@@ -12,8 +12,7 @@ namespace Inst_Const.Modure
     /// Reads of the project and catalogue tables that the copied design-program code of this
     /// program calls through DataAccessIF_Class (network, options, DXF units, default wet-bulb
     /// temperatures, estimate total). New SQL takes its values as parameters and runs on the
-    /// database STC_GLB.mgo_Ini names. Written from the callers, as the design program's helper
-    /// wrote the same class for NewVRF.
+    /// database STC_GLB.mgo_Ini names, as the design program's DataAccessIF_Class does.
     /// </summary>
     public partial class DataAccessIF_Class
     {

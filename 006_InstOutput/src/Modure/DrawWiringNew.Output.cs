@@ -8,8 +8,7 @@ namespace Inst_Output.Modure
 {
     /// <summary>
     /// More of DrawWiringNew: the members its callers (the other DrawWiringNew parts and
-    /// PipingRecalc_Form) use and no file of the output program holds, written from those callers
-    /// with the class's own layout fields and DXF helpers.
+    /// PipingRecalc_Form) use, drawn with the class's own layout fields and DXF helpers.
     /// </summary>
     public partial class DrawWiringNew
     {

@@ -4,7 +4,7 @@ using NewVRF.CustomTool;
 
 namespace NewVRF.Forms
 {
-    // The designer code of the import dialog, written from the controls its code uses: the grid
+    // The designer code of the import dialog: the grid
     // switch buttons, controller choice and cell tools at the top (panel1), the grids (panel4),
     // the read, check, export, OK and cancel buttons at the foot (panel2 / panel3) and the status
     // strip. Texts come from the language table (disp_Controls_Caption_Common, display 10).

@@ -7,8 +7,8 @@ using static NewVRF.ClsSTC_GLB.STC_GLB;
 
 namespace NewVRF.Forms
 {
-    // The members of the import dialog that its code calls and no file holds, written from their
-    // callers: the read button (ImPortExcel), the delete button (Delete_ListData) and the column
+    // Members of the import dialog that its code calls:
+    // the read button (ImPortExcel), the delete button (Delete_ListData) and the column
     // sets of the indoor and outdoor grids (as the DX kit and single-unit grids are made).
     public partial class ImPortExcel_Form
     {

@@ -5,7 +5,7 @@ namespace NewVRF.Forms
     /// The bulk entry of the indoor screen's lumping button: the units of the project as lists
     /// (indoor, outdoor and DX kit units by refrigerant system, or the single units of SN), read
     /// from and written to a workbook, checked and saved on OK, after which the indoor screen
-    /// reloads its list. That dialog stands in the first commit as ImPortExcel_Form, whose
+    /// reloads its list. That dialog is ImPortExcel_Form, whose
     /// constructor, lists and OK (DialogResult.OK after Save_ImportData) are what this caller
     /// uses; Lumping_Form is that dialog under the caller's name.
     /// </summary>

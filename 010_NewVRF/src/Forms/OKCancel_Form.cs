@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace NewVRF.Forms
 {
     /// <summary>
-    /// The frame of the small dialogs written from their callers: OK and Cancel at the foot. OK
+    /// The frame of the small dialogs: OK and Cancel at the foot. OK
     /// runs Apply; only when it returns true does the dialog close with DialogResult.OK.
     /// </summary>
     public class OKCancel_Form : Form

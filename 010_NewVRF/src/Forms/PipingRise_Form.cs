@@ -6,7 +6,7 @@ namespace NewVRF.Forms.Modeless_Form
 {
     /// <summary>
     /// 配管立上り
-    /// Written from its callers. What the dialog edits is not held in this code, so it offers
+    /// What the dialog edits is not held in this code, so it offers
     /// only Close (Cancel) and the callers' OK branch does not run.
     /// </summary>
     public class PipingRise_Form : Form

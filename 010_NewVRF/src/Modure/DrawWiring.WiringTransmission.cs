@@ -12,7 +12,7 @@ namespace NewVRF.Modure
     /// More of DrawWiring: methods its callers use that no NewVRF file held. Those that stand in
     /// Inst_Const (004) or Inst_Output (006), programs NewVRF cannot reference, are NewVRF's own
     /// copies of them, changed only to compile against DrawWiring's members (the source is named
-    /// above each); the others are written from their callers.
+    /// above each).
     /// </summary>
     public partial class DrawWiring
     {
@@ -1166,7 +1166,7 @@ namespace NewVRF.Modure
             return ret;
         }
 
-        // ---- Written from their callers (no program of the suite holds them) ----
+        // ---- Members with no copy in another program ----
 
         /// <summary>
         /// Makes the indoor column wide enough for the widest indoor unit box: the power line

@@ -1,7 +1,7 @@
 namespace VRF_FM.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
-    ///   (the icons of FM_Base_Form's menu and the images of the F/M piping screens; written from those callers)
+    ///   (the icons of FM_Base_Form's menu and the images of the F/M piping screens)
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,7 +1,7 @@
 namespace VRF_ML.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
-    ///   (the images the ML outdoor forms read; written from those callers)
+    ///   (the images the ML outdoor forms read)
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
