@@ -15,21 +15,21 @@ namespace Inst_Output.Modure
 	{
 		public int[] draw_NetworkConvertorFM(DataView wdtViewVRF_Node, int pi_idx, IList<int[]> indoorPosList)
 		{
-			List<string> list = new List<string>();
-			int num = int.Parse(wdtViewVRF_Node[pi_idx]["NetConv_Index"].ToString());
-			this.get_AddressList(Inst_Output.enm_Series.V2.ToString(), num.ToString(), 4, out list);
-			string text;
-			if (list.Count > 0)
+			List<string> addressList = new List<string>();
+			int netConvIdx = int.Parse(wdtViewVRF_Node[pi_idx]["NetConv_Index"].ToString());
+			this.get_AddressList(Inst_Output.enm_Series.V2.ToString(), netConvIdx.ToString(), 4, out addressList);
+			string ncAddress;
+			if (addressList.Count > 0)
 			{
-				text = list[0];
+				ncAddress = addressList[0];
 			}
 			else
 			{
-				text = "";
+				ncAddress = "";
 			}
 			string outdr_UName = wdtViewVRF_Node[pi_idx]["Outdr_UName"].ToString();
-			int num4;
-			int num3;
+			int boxX;
+			int boxY;
 			// A list of exactly 6 positions means the indoor row is full, so the converter panel
 			// wraps to the start of the next row. Otherwise it sits one indoor pitch to the right
 			// of the last indoor.
@@ -37,195 +37,195 @@ namespace Inst_Output.Modure
 			{
 				// Indexing the last element requires at least one indoor position. An empty list
 				// throws.
-				int num2 = indoorPosList[indoorPosList.Count - 1][0] + this.gi_IndrBitwn_X;
-				num3 = indoorPosList[indoorPosList.Count - 1][1];
-				num4 = num2;
+				int nextX = indoorPosList[indoorPosList.Count - 1][0] + this.gi_IndrBitwn_X;
+				boxY = indoorPosList[indoorPosList.Count - 1][1];
+				boxX = nextX;
 			}
 			else
 			{
-				num4 = indoorPosList[0][0];
-				num3 = indoorPosList[indoorPosList.Count - 1][1] + this.gi_IndrBitwn_Y;
+				boxX = indoorPosList[0][0];
+				boxY = indoorPosList[indoorPosList.Count - 1][1] + this.gi_IndrBitwn_Y;
 			}
-			int num5 = num4;
-			int num6 = num3;
-			this.DXF_NetConv(num, num4, num3, this.gi_NC_Width, this.gi_NC_Height, outdr_UName, 1, 7);
-			if (num3 + this.gi_NC_Height > this.gi_Draw_PosY_Max)
+			int num5 = boxX;
+			int num6 = boxY;
+			this.DXF_NetConv(netConvIdx, boxX, boxY, this.gi_NC_Width, this.gi_NC_Height, outdr_UName, 1, 7);
+			if (boxY + this.gi_NC_Height > this.gi_Draw_PosY_Max)
 			{
-				this.gi_Draw_PosY_Max = num3 + this.gi_NC_Height;
+				this.gi_Draw_PosY_Max = boxY + this.gi_NC_Height;
 			}
 			bool pb_FirstFlag = false;
-			this.DXF_Indoor(num4, num3, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4, num3 + this.gi_SpltHeight1, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4, num3 + this.gi_SpltHeight1 * 2, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4, num3 + this.gi_SpltHeight1 * 3, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4, num3, this.gi_NC_SpltWidth1, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4 + this.gi_NC_SpltWidth1, num3, this.gi_NC_SpltWidth1, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4, num3 + this.gi_SpltHeight1 * 3, this.gi_NC_SpltWidth1, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_Indoor(num4, num3 + this.gi_SpltHeight1 * 3, this.gi_NC_SpltWidth1 * 2, this.gi_SpltHeight1, pb_FirstFlag);
-			this.DXF_MLTEXT("L.N", this.g_fntX, this.g_Brush, num4 + this.gi_offsetX, num3 + this.gi_offsetY, true);
-			this.DXF_MLTEXT("Address", this.g_fntX, this.g_Brush, num4 + this.gi_NC_SpltWidth1 + this.gi_offsetX, num3 + this.gi_offsetY, true);
-			this.DXF_MLTEXT(text.ToString(), this.g_fntX, this.g_Brush, num4 + this.gi_NC_SpltWidth1 * 2 + this.gi_offsetX, num3 + this.gi_offsetY, true);
-			this.DXF_MLTEXT(wdtViewVRF_Node[pi_idx]["Outdr_UName"].ToString().ToString(), this.g_fntX, this.g_Brush, num4 + this.gi_offsetX, num3 + this.gi_SpltHeight1 + this.gi_offsetY, true);
-			this.DXF_MLTEXT(wdtViewVRF_Node[pi_idx]["Convertor_Name"].ToString().ToString(), this.g_fntX, this.g_Brush, num4 + this.gi_offsetX, num3 + this.gi_SpltHeight1 * 2 + this.gi_offsetY, true);
-			this.DXF_MLTEXT_COLOR("K1, K2, K3", this.g_fnt7, this.g_Brush, num4 + this.gi_offsetX, num3 + this.gi_SpltHeight1 * 3 + this.gi_offsetY, 3);
-			this.DXF_MLTEXT_COLOR("Y1, Y2, Y3", this.g_fnt7, this.g_Brush, num4 + this.gi_NC_SpltWidth1 + this.gi_offsetX, num3 + this.gi_SpltHeight1 * 3 + this.gi_offsetY, 3);
-			int num7 = (int)this._g.MeasureString("*1", this.g_fntX).Width;
-			int num8 = (int)this._g.MeasureString("*2", this.g_fntX).Width;
-			this.DXF_MLTEXT_COLOR("X1, X2", this.g_fntX, this.g_Brush, num4 + this.gi_NC_SpltWidth1 * 2 + this.gi_offsetX, num3 + this.gi_SpltHeight1 * 3 + this.gi_offsetY, 5);
+			this.DXF_Indoor(boxX, boxY, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX, boxY + this.gi_SpltHeight1, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX, boxY + this.gi_SpltHeight1 * 2, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX, boxY + this.gi_SpltHeight1 * 3, this.gi_NC_Width, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX, boxY, this.gi_NC_SpltWidth1, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX + this.gi_NC_SpltWidth1, boxY, this.gi_NC_SpltWidth1, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX, boxY + this.gi_SpltHeight1 * 3, this.gi_NC_SpltWidth1, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_Indoor(boxX, boxY + this.gi_SpltHeight1 * 3, this.gi_NC_SpltWidth1 * 2, this.gi_SpltHeight1, pb_FirstFlag);
+			this.DXF_MLTEXT("L.N", this.g_fntX, this.g_Brush, boxX + this.gi_offsetX, boxY + this.gi_offsetY, true);
+			this.DXF_MLTEXT("Address", this.g_fntX, this.g_Brush, boxX + this.gi_NC_SpltWidth1 + this.gi_offsetX, boxY + this.gi_offsetY, true);
+			this.DXF_MLTEXT(ncAddress.ToString(), this.g_fntX, this.g_Brush, boxX + this.gi_NC_SpltWidth1 * 2 + this.gi_offsetX, boxY + this.gi_offsetY, true);
+			this.DXF_MLTEXT(wdtViewVRF_Node[pi_idx]["Outdr_UName"].ToString().ToString(), this.g_fntX, this.g_Brush, boxX + this.gi_offsetX, boxY + this.gi_SpltHeight1 + this.gi_offsetY, true);
+			this.DXF_MLTEXT(wdtViewVRF_Node[pi_idx]["Convertor_Name"].ToString().ToString(), this.g_fntX, this.g_Brush, boxX + this.gi_offsetX, boxY + this.gi_SpltHeight1 * 2 + this.gi_offsetY, true);
+			this.DXF_MLTEXT_COLOR("K1, K2, K3", this.g_fnt7, this.g_Brush, boxX + this.gi_offsetX, boxY + this.gi_SpltHeight1 * 3 + this.gi_offsetY, 3);
+			this.DXF_MLTEXT_COLOR("Y1, Y2, Y3", this.g_fnt7, this.g_Brush, boxX + this.gi_NC_SpltWidth1 + this.gi_offsetX, boxY + this.gi_SpltHeight1 * 3 + this.gi_offsetY, 3);
+			int mark1Width = (int)this._g.MeasureString("*1", this.g_fntX).Width;
+			int mark2Width = (int)this._g.MeasureString("*2", this.g_fntX).Width;
+			this.DXF_MLTEXT_COLOR("X1, X2", this.g_fntX, this.g_Brush, boxX + this.gi_NC_SpltWidth1 * 2 + this.gi_offsetX, boxY + this.gi_SpltHeight1 * 3 + this.gi_offsetY, 5);
 			this.draw_Controller_FM(num5, num6);
-			int num11;
-			int num10;
-			int num9;
-			int num12;
+			int lineX2;
+			int lineY1;
+			int lineX1;
+			int lineY2;
 			if (indoorPosList.Count != 6)
 			{
-				num9 = indoorPosList[indoorPosList.Count - 1][0] + this.gi_RC_TrnsX;
-				num10 = indoorPosList[indoorPosList.Count - 1][1] + this.gi_Indr_Height;
-				num11 = num9 + this.gi_Indr_TrnsX;
-				num12 = num10 + this.gi_Indr_TrnsY;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
-				num9 = num11;
-				num10 = num12;
-				num11 = num4 + this.gi_NC_TrnsX / 4 - this.gi_Indr_TrnsX - 2;
-				num12 = num10;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
-				if (num12 > this.gi_Draw_PosY_Max)
+				lineX1 = indoorPosList[indoorPosList.Count - 1][0] + this.gi_RC_TrnsX;
+				lineY1 = indoorPosList[indoorPosList.Count - 1][1] + this.gi_Indr_Height;
+				lineX2 = lineX1 + this.gi_Indr_TrnsX;
+				lineY2 = lineY1 + this.gi_Indr_TrnsY;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+				lineX1 = lineX2;
+				lineY1 = lineY2;
+				lineX2 = boxX + this.gi_NC_TrnsX / 4 - this.gi_Indr_TrnsX - 2;
+				lineY2 = lineY1;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+				if (lineY2 > this.gi_Draw_PosY_Max)
 				{
-					this.gi_Draw_PosY_Max = num12;
+					this.gi_Draw_PosY_Max = lineY2;
 				}
-				num9 = num11;
-				num10 = num12;
-				num11 = num4 + this.gi_NC_TrnsX / 4 - 2;
-				num12 = num10 - this.gi_Indr_TrnsY;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
+				lineX1 = lineX2;
+				lineY1 = lineY2;
+				lineX2 = boxX + this.gi_NC_TrnsX / 4 - 2;
+				lineY2 = lineY1 - this.gi_Indr_TrnsY;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
 			}
 			else
 			{
 				// Only this branch reads index 5, because it runs only when the list has exactly 6
 				// entries.
-				num9 = indoorPosList[5][0] + this.gi_RC_TrnsX;
-				num10 = indoorPosList[5][1] + this.gi_Indr_Height;
-				num11 = num9 + this.gi_Indr_TrnsX;
-				num12 = num10 + this.gi_Indr_TrnsY;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
-				num9 = num11;
-				num10 = num12;
+				lineX1 = indoorPosList[5][0] + this.gi_RC_TrnsX;
+				lineY1 = indoorPosList[5][1] + this.gi_Indr_Height;
+				lineX2 = lineX1 + this.gi_Indr_TrnsX;
+				lineY2 = lineY1 + this.gi_Indr_TrnsY;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+				lineX1 = lineX2;
+				lineY1 = lineY2;
 				// The transmission line runs to the right edge, and a second segment restarts at x
 				// = 0 on the converter's row, showing a line that wraps between rows.
-				num11 = this.gi_PW_TotalVerX;
-				num12 = num10;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
-				if (num12 > this.gi_Draw_PosY_Max)
+				lineX2 = this.gi_PW_TotalVerX;
+				lineY2 = lineY1;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+				if (lineY2 > this.gi_Draw_PosY_Max)
 				{
-					this.gi_Draw_PosY_Max = num12;
+					this.gi_Draw_PosY_Max = lineY2;
 				}
-				num9 = 0;
-				num10 = num3 + this.gi_Indr_Height + this.gi_Indr_TrnsY;
-				num11 = num4 + this.gi_NC_TrnsX / 4 - this.gi_Indr_TrnsX - 2;
-				num12 = num10;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
-				num9 = num11;
-				num10 = num12;
-				num11 = num4 + this.gi_NC_TrnsX / 4 - 2;
-				num12 = num3 + this.gi_NC_Height;
-				this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
+				lineX1 = 0;
+				lineY1 = boxY + this.gi_Indr_Height + this.gi_Indr_TrnsY;
+				lineX2 = boxX + this.gi_NC_TrnsX / 4 - this.gi_Indr_TrnsX - 2;
+				lineY2 = lineY1;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+				lineX1 = lineX2;
+				lineY1 = lineY2;
+				lineX2 = boxX + this.gi_NC_TrnsX / 4 - 2;
+				lineY2 = boxY + this.gi_NC_Height;
+				this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
 			}
-			int num13 = 0;
-			int num14 = 0;
+			int rcType = 0;
+			int rcLineNos = 0;
 			// Source 0 is selected only for the network query, and source 1 is restored right
 			// after it. Later lookups in this method run against source 1.
 			this.CM.ChangeConnectMDB(0);
-			DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Network(Utils._Series, num.ToString());
+			DataTable networkTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Network(Utils._Series, netConvIdx.ToString());
 			this.CM.ChangeConnectMDB(1);
-			List<int> list2 = new List<int>();
-			if (dataTable.Rows.Count > 0)
+			List<int> rcTypeList = new List<int>();
+			if (networkTable.Rows.Count > 0)
 			{
-				for (int i = 0; i < dataTable.Rows.Count; i++)
+				for (int i = 0; i < networkTable.Rows.Count; i++)
 				{
-					int num15 = int.Parse(dataTable.Rows[i]["RC1_Type"].ToString());
-					int num16 = int.Parse(dataTable.Rows[i]["RC2_Type"].ToString());
+					int rc1Type = int.Parse(networkTable.Rows[i]["RC1_Type"].ToString());
+					int rc2Type = int.Parse(networkTable.Rows[i]["RC2_Type"].ToString());
 					// Remote controller types already taken are zeroed, so each type is drawn
 					// once. Collection stops at two distinct types.
-					if (list2.Count > 0)
+					if (rcTypeList.Count > 0)
 					{
-						for (int j = 0; j < list2.Count; j++)
+						for (int j = 0; j < rcTypeList.Count; j++)
 						{
-							if (num15 == list2[j])
+							if (rc1Type == rcTypeList[j])
 							{
-								num15 = 0;
+								rc1Type = 0;
 							}
-							if (num16 == list2[j])
+							if (rc2Type == rcTypeList[j])
 							{
-								num16 = 0;
+								rc2Type = 0;
 							}
 						}
 					}
-					if (num15 != 0)
+					if (rc1Type != 0)
 					{
-						DataTable dataTable2 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(num15);
-						list2.Add(num15);
-						// num14 keeps the line count of the last type added. Later, a value of 2
+						DataTable rc1TypeName = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(rc1Type);
+						rcTypeList.Add(rc1Type);
+						// rcLineNos keeps the line count of the last type added. Later, a value of 2
 						// shifts the controller boxes left by one split width.
-						num14 = int.Parse(dataTable2.Rows[0]["LineNos"].ToString());
+						rcLineNos = int.Parse(rc1TypeName.Rows[0]["LineNos"].ToString());
 					}
-					if (list2.Count >= 2)
+					if (rcTypeList.Count >= 2)
 					{
 						break;
 					}
-					if (num16 != 0)
+					if (rc2Type != 0)
 					{
-						DataTable dataTable3 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(num16);
-						list2.Add(num16);
-						num14 = int.Parse(dataTable3.Rows[0]["LineNos"].ToString());
+						DataTable rc2TypeName = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(rc2Type);
+						rcTypeList.Add(rc2Type);
+						rcLineNos = int.Parse(rc2TypeName.Rows[0]["LineNos"].ToString());
 					}
-					if (list2.Count >= 2)
+					if (rcTypeList.Count >= 2)
 					{
 						break;
 					}
 				}
 			}
-			if (num14 != 0 && list2.Count > 0)
+			if (rcLineNos != 0 && rcTypeList.Count > 0)
 			{
-				int num18;
-				for (int k = 0; k < list2.Count; k++)
+				int rcTypeLineNos;
+				for (int k = 0; k < rcTypeList.Count; k++)
 				{
-					if (num14 == 2)
+					if (rcLineNos == 2)
 					{
-						num9 = num4 + this.gi_LnBiasX + this.gi_Indr_TrnsX + k * (this.gi_RC_Width + 2);
+						lineX1 = boxX + this.gi_LnBiasX + this.gi_Indr_TrnsX + k * (this.gi_RC_Width + 2);
 					}
 					else
 					{
-						num9 = num4 + this.gi_NC_SpltWidth1 + this.gi_LnBiasX + this.gi_Indr_TrnsX + k * (this.gi_RC_Width + 2);
+						lineX1 = boxX + this.gi_NC_SpltWidth1 + this.gi_LnBiasX + this.gi_Indr_TrnsX + k * (this.gi_RC_Width + 2);
 					}
-					num10 = num3 + this.gi_NC_Height + this.gi_TrnsX;
-					this.DXF_Rectangle(this.Bluepen[0], num9, num10, this.gi_RC_Width, this.gi_RC_Height, false);
-					string text2 = "RC";
-					this.DXF_MLTEXT(text2, this.g_fntX, this.g_Brush, num9 + 3, num10 + 1, true);
-					num13 = list2[k];
-					text2 = num13.ToString();
-					int num17 = this.gi_RC_Height / 2;
-					this.DXF_MLTEXT(text2, this.g_fntX, this.g_Brush, num9 + 3, num10 + num17, true);
+					lineY1 = boxY + this.gi_NC_Height + this.gi_TrnsX;
+					this.DXF_Rectangle(this.Bluepen[0], lineX1, lineY1, this.gi_RC_Width, this.gi_RC_Height, false);
+					string rcText = "RC";
+					this.DXF_MLTEXT(rcText, this.g_fntX, this.g_Brush, lineX1 + 3, lineY1 + 1, true);
+					rcType = rcTypeList[k];
+					rcText = rcType.ToString();
+					int halfHeight = this.gi_RC_Height / 2;
+					this.DXF_MLTEXT(rcText, this.g_fntX, this.g_Brush, lineX1 + 3, lineY1 + halfHeight, true);
 					// Only the first controller's wiring is drawn, and only when its type has a
 					// positive line count.
 					if (k == 0)
 					{
-						DataTable dataTable4 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_RCType(num13);
-						num18 = ((dataTable4.Rows.Count > 0) ? ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataTable4.Rows[0]["LineNos"].ToString()) : 0);
-						if (num18 > 0)
+						DataTable rcTypeTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_RCType(rcType);
+						rcTypeLineNos = ((rcTypeTable.Rows.Count > 0) ? ClsSTC_GLB.STC_GLB.Cnvrt_int(0, rcTypeTable.Rows[0]["LineNos"].ToString()) : 0);
+						if (rcTypeLineNos > 0)
 						{
-							int num19 = num9 - this.gi_Indr_TrnsX;
-							num10 = num3 + this.gi_NC_Height;
-							num11 = num19;
-							num12 = num10 + this.gi_TrnsX + this.gi_RC_Height / 2;
-							this.DXF_WideLine(num19, num10, num11, num12, 3, 1, false);
-							num9 = num11;
-							num10 = num12;
-							num11 = num9 + (this.gi_RC_Indr_OffsetX - this.gi_RC_TrnsX);
-							num12 = num10;
-							this.DXF_WideLine(num9, num10, num11, num12, 3, 1, false);
-							if (num12 > this.gi_Draw_PosY_Max)
+							int rcLineX = lineX1 - this.gi_Indr_TrnsX;
+							lineY1 = boxY + this.gi_NC_Height;
+							lineX2 = rcLineX;
+							lineY2 = lineY1 + this.gi_TrnsX + this.gi_RC_Height / 2;
+							this.DXF_WideLine(rcLineX, lineY1, lineX2, lineY2, 3, 1, false);
+							lineX1 = lineX2;
+							lineY1 = lineY2;
+							lineX2 = lineX1 + (this.gi_RC_Indr_OffsetX - this.gi_RC_TrnsX);
+							lineY2 = lineY1;
+							this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+							if (lineY2 > this.gi_Draw_PosY_Max)
 							{
-								this.gi_Draw_PosY_Max = num12;
+								this.gi_Draw_PosY_Max = lineY2;
 							}
 						}
 					}
@@ -234,8 +234,8 @@ namespace Inst_Output.Modure
 			// The panel's top-left corner is returned for the caller.
 			return new int[]
 			{
-				num4,
-				num3
+				boxX,
+				boxY
 			};
 		}
 
@@ -246,21 +246,21 @@ namespace Inst_Output.Modure
 		private int getMostRC1Type(string series)
 		{
 			this.CM.ChangeConnectMDB(0);
-			DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorMlt_Data(series, false, "");
+			DataTable indoorMltTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorMlt_Data(series, false, "");
 			this.CM.ChangeConnectMDB(1);
 			int result = 0;
-			int num = 0;
-			foreach (DataRow dataRow in dataTable.DefaultView.ToTable(true, new string[]
+			int maxCount = 0;
+			foreach (DataRow rc1TypeRow in indoorMltTable.DefaultView.ToTable(true, new string[]
 			{
 				"RC1_Type"
 			}).Select())
 			{
 				// The value is inserted quoted into a DataTable filter expression.
-				int length = dataTable.Select(string.Format("RC1_Type='{0}'", dataRow[0])).Length;
-				if (length >= num)
+				int length = indoorMltTable.Select(string.Format("RC1_Type='{0}'", rc1TypeRow[0])).Length;
+				if (length >= maxCount)
 				{
-					result = int.Parse(dataRow[0].ToString());
-					num = length;
+					result = int.Parse(rc1TypeRow[0].ToString());
+					maxCount = length;
 				}
 			}
 			return result;
@@ -268,75 +268,75 @@ namespace Inst_Output.Modure
 
 		public void draw_NetConv_NetConv_transmission_SN()
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
+			int lineX1 = 0;
+			int lineY1 = 0;
+			int lineX2 = 0;
+			int lineY2 = 0;
 			// The signal line drops to gi_RB_TrnsY below the panel, then makes a raised notch (up
 			// gi_RB_TrnsY, then down) before running to the right edge. The next outdoor's name is
 			// labelled there, right-aligned to the edge.
-			num = this.gi_NC_BiasX - 20;
-			num2 = this.gi_NC_BiasY + this.gi_NC_Height + this.gi_RB_TrnsY;
-			num3 = num + this.gi_NC_BiasX + this.gi_NC_TrnsX - this.gi_RB_angleX;
-			num4 = num2;
-			this.DXF_WideLine(num, num2, num3, num4, 5, 3, false);
-			num = num3;
-			num2 = num4;
-			num3 = num + this.gi_RB_angleX;
-			num4 = num2 - this.gi_RB_TrnsY;
-			this.DXF_WideLine(num, num2, num3, num4, 5, 3, false);
-			num = num3;
-			num2 = num4;
-			num3 = num + this.gi_RB_angleX;
-			num4 = num2 + this.gi_RB_TrnsY;
-			this.DXF_WideLine(num, num2, num3, num4, 5, 3, false);
-			num = num3;
-			num2 = num4;
-			num3 = this.gi_PW_TotalVerX;
-			num4 = num2;
-			this.DXF_WideLine(num, num2, num3, num4, 5, 3, false);
-			if (num4 > this.gi_Draw_PosY_Max)
+			lineX1 = this.gi_NC_BiasX - 20;
+			lineY1 = this.gi_NC_BiasY + this.gi_NC_Height + this.gi_RB_TrnsY;
+			lineX2 = lineX1 + this.gi_NC_BiasX + this.gi_NC_TrnsX - this.gi_RB_angleX;
+			lineY2 = lineY1;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
+			lineX1 = lineX2;
+			lineY1 = lineY2;
+			lineX2 = lineX1 + this.gi_RB_angleX;
+			lineY2 = lineY1 - this.gi_RB_TrnsY;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
+			lineX1 = lineX2;
+			lineY1 = lineY2;
+			lineX2 = lineX1 + this.gi_RB_angleX;
+			lineY2 = lineY1 + this.gi_RB_TrnsY;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
+			lineX1 = lineX2;
+			lineY1 = lineY2;
+			lineX2 = this.gi_PW_TotalVerX;
+			lineY2 = lineY1;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
+			if (lineY2 > this.gi_Draw_PosY_Max)
 			{
-				this.gi_Draw_PosY_Max = num4;
+				this.gi_Draw_PosY_Max = lineY2;
 			}
 			SizeF sizeF = default(SizeF);
 			string nextOutdoor = this.GetNextOutdoor();
 			sizeF = this._g.MeasureString(nextOutdoor, this.g_fntX);
-			num = this.gi_PW_TotalVerX - (int)sizeF.Width;
-			num2 += (int)sizeF.Height;
-			this.DXF_MLTEXT(nextOutdoor, this.g_fntX, this.g_Brush, num, num2, true);
+			lineX1 = this.gi_PW_TotalVerX - (int)sizeF.Width;
+			lineY1 += (int)sizeF.Height;
+			this.DXF_MLTEXT(nextOutdoor, this.g_fntX, this.g_Brush, lineX1, lineY1, true);
 		}
 
 		public void draw_NetConv_Indoor_transmission_SN()
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			num = this.gi_NC_TrnsX;
-			num2 = this.gi_NC_BiasY + this.gi_NC_Height;
-			num3 = num - this.gi_OutTrnsRBangleX;
-			num4 = num2 + 25;
-			this.DXF_WideLine(num, num2, num3, num4, 3, 1, false);
-			num = num3;
-			num2 = num4;
-			num3 = num;
-			num4 = this.gi_Indr_BiasY + this.gi_Indr_Height + this.gi_RB_angleY;
-			this.DXF_WideLine(num, num2, num3, num4, 3, 1, false);
-			num = num3;
-			num2 = num4;
-			num3 = this.gi_OutDrBiasX + this.gi_RC_TrnsX - this.gi_RB_angleX;
-			num4 = num2;
-			this.DXF_WideLine(num, num2, num3, num4, 3, 1, false);
-			if (num4 > this.gi_Draw_PosY_Max)
+			int lineX1 = 0;
+			int lineY1 = 0;
+			int lineX2 = 0;
+			int lineY2 = 0;
+			lineX1 = this.gi_NC_TrnsX;
+			lineY1 = this.gi_NC_BiasY + this.gi_NC_Height;
+			lineX2 = lineX1 - this.gi_OutTrnsRBangleX;
+			lineY2 = lineY1 + 25;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+			lineX1 = lineX2;
+			lineY1 = lineY2;
+			lineX2 = lineX1;
+			lineY2 = this.gi_Indr_BiasY + this.gi_Indr_Height + this.gi_RB_angleY;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+			lineX1 = lineX2;
+			lineY1 = lineY2;
+			lineX2 = this.gi_OutDrBiasX + this.gi_RC_TrnsX - this.gi_RB_angleX;
+			lineY2 = lineY1;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
+			if (lineY2 > this.gi_Draw_PosY_Max)
 			{
-				this.gi_Draw_PosY_Max = num4;
+				this.gi_Draw_PosY_Max = lineY2;
 			}
-			num = num3;
-			num2 = num4;
-			num3 = num + this.gi_RB_angleX;
-			num4 = num2 - this.gi_RB_angleY;
-			this.DXF_WideLine(num, num2, num3, num4, 3, 1, false);
+			lineX1 = lineX2;
+			lineY1 = lineY2;
+			lineX2 = lineX1 + this.gi_RB_angleX;
+			lineY2 = lineY1 - this.gi_RB_angleY;
+			this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
 		}
 
 		/// <summary>
@@ -345,36 +345,36 @@ namespace Inst_Output.Modure
 		/// </summary>
 		public string set_gs_OutdrIdx(string ps_VRF_Index, string ps_NetConv_Index)
 		{
-			string text = this.gs_OutdrIdx;
-			string text2 = Utils._Series;
+			string outdrIdx = this.gs_OutdrIdx;
+			string curSeries = Utils._Series;
 			string mL = Inst_Output.enm_Series.ML.ToString();
 			string sN = Inst_Output.enm_Series.SN.ToString();
 			string fM = Inst_Output.enm_Series.FM.ToString();
-			bool flag = text2 == mL || text2 == sN || text2 == fM;
-			if (flag)
+			bool isMlSnFm = curSeries == mL || curSeries == sN || curSeries == fM;
+			if (isMlSnFm)
 			{
-				string text5 = ps_VRF_Index;
+				string vrfIndex = ps_VRF_Index;
 				// The converter index is taken from the field gs_NetConv_Index, and the
 				// ps_NetConv_Index argument is never read.
-				string text6 = this.gs_NetConv_Index;
+				string netConvIndex = this.gs_NetConv_Index;
 				string text7 = Utils._Series;
 				string fM2 = Inst_Output.enm_Series.FM.ToString();
 				if (text7 == fM2)
 				{
 					// Only FM defaults empty indexes to "1". For ML and SN an empty string reaches
 					// int.Parse and throws FormatException.
-					if (text5 == "")
+					if (vrfIndex == "")
 					{
-						text5 = "1";
+						vrfIndex = "1";
 					}
-					if (text6 == "")
+					if (netConvIndex == "")
 					{
-						text6 = "1";
+						netConvIndex = "1";
 					}
 				}
-				text = (int.Parse(text5) * 10000 + int.Parse(text6)).ToString();
+				outdrIdx = (int.Parse(vrfIndex) * 10000 + int.Parse(netConvIndex)).ToString();
 			}
-			return text;
+			return outdrIdx;
 		}
 
 		public void Draw_CRCOutDoor_FM(Bitmap _bmp)
@@ -385,10 +385,10 @@ namespace Inst_Output.Modure
 			DataView dataView = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorData(this.gs_Series));
 			this.CM.ChangeConnectMDB(0);
 			// gi_CRC_Optn_ID is -1 when no excluded-option row exists for the series.
-			DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.D_VRF_Excluded(this.gs_Series, "");
-			if (dataTable.Rows.Count > 0)
+			DataTable excludedOptions = ClsSTC_GLB.STC_GLB.mgo_Dba.D_VRF_Excluded(this.gs_Series, "");
+			if (excludedOptions.Rows.Count > 0)
 			{
-				this.gi_CRC_Optn_ID = int.Parse(dataTable.Rows[0]["Optn_ID"].ToString());
+				this.gi_CRC_Optn_ID = int.Parse(excludedOptions.Rows[0]["Optn_ID"].ToString());
 			}
 			else
 			{
@@ -399,106 +399,106 @@ namespace Inst_Output.Modure
 			// from an earlier drawing do not carry over.
 			this.gi_Draw_PosY_Max = 0;
 			this.gi_DXF_Differ = 0;
-			int num = 0;
+			int crcOutdoorNo = 0;
 			for (int i = 0; i < dataView.Count; i++)
 			{
 				this.CM.ChangeConnectMDB(0);
-				DataTable dataTable2 = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorMlt_Data(this.gs_Series, false, "");
+				DataTable indoorMltTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorMlt_Data(this.gs_Series, false, "");
 				this.CM.ChangeConnectMDB(1);
-				string text = dataView[i]["Outdr_Index"].ToString();
-				this.gi_OutdrIdx = int.Parse(text);
-				bool flag = this.isWithCRCOutdoor(this.gs_Series, text);
-				if (flag)
+				string outdrIdxText = dataView[i]["Outdr_Index"].ToString();
+				this.gi_OutdrIdx = int.Parse(outdrIdxText);
+				bool withCrc = this.isWithCRCOutdoor(this.gs_Series, outdrIdxText);
+				if (withCrc)
 				{
-					List<int[]> list = new List<int[]>();
-					DataView dataView2 = new DataView(dataTable2);
-					dataView2.RowFilter = "Series='" + this.gs_Series + "' AND Outdr_Index=" + text.ToString();
-					if (dataView2.Count > 0)
+					List<int[]> indoorPositions = new List<int[]>();
+					DataView crcIndoors = new DataView(indoorMltTable);
+					crcIndoors.RowFilter = "Series='" + this.gs_Series + "' AND Outdr_Index=" + outdrIdxText.ToString();
+					if (crcIndoors.Count > 0)
 					{
 						// Outdoor type and model come from row i, the outdoor being drawn.
-						int num2 = int.Parse(dataView[i]["OutDR_Type"].ToString());
-						int num3 = int.Parse(dataView[i]["OutDR_Model"].ToString());
+						int outdrType = int.Parse(dataView[i]["OutDR_Type"].ToString());
+						int outdoorModel = int.Parse(dataView[i]["OutDR_Model"].ToString());
 						// Rows[0] is read without a count check. A model with no spec row throws.
-						string text2 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(num3).Rows[0]["Breaker"].ToString();
-						int outdoor_HrFlag_OutdrType = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrType(num2.ToString());
-						List<string> list2 = new List<string>();
-						this.get_AddressList(Utils._Series.ToString(), text, 2, out list2);
+						string breakerText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(outdoorModel).Rows[0]["Breaker"].ToString();
+						int outdoor_HrFlag_OutdrType = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrType(outdrType.ToString());
+						List<string> addressList = new List<string>();
+						this.get_AddressList(Utils._Series.ToString(), outdrIdxText, 2, out addressList);
 						int num4 = this.gi_OutDrBiasX;
 						int num5 = this.gi_OutDrBiasY;
 						int num6 = this.gi_OutrBitwnY;
-						// num is the index of this outdoor among the CRC outdoors only. It sets
+						// crcOutdoorNo is the index of this outdoor among the CRC outdoors only. It sets
 						// the vertical slot, so non-CRC outdoors leave no gap.
-						int[] array = this.drawOutdoorFM(outdoor_HrFlag_OutdrType, int.Parse(this.gs_NetConv_Index), Convert.ToInt32(this.gs_OutdrIdx), num, dataView);
-						this.makeIndoor_RC_Info_ML(dataView2);
+						int[] outdoorPos = this.drawOutdoorFM(outdoor_HrFlag_OutdrType, int.Parse(this.gs_NetConv_Index), Convert.ToInt32(this.gs_OutdrIdx), crcOutdoorNo, dataView);
+						this.makeIndoor_RC_Info_ML(crcIndoors);
 						List<_IndrInfo[]> list3;
-						List<int[]> list4 = this.drawBranchboxFM(array[0], array[1], dataView2, flag, out list3);
-						this.makeIndoor_RC_Info_ML(dataView2);
-						int num7 = 0;
+						List<int[]> branchBoxes = this.drawBranchboxFM(outdoorPos[0], outdoorPos[1], crcIndoors, withCrc, out list3);
+						this.makeIndoor_RC_Info_ML(crcIndoors);
+						int portTotal = 0;
 						int num8;
-						for (int j = 0; j < list4.Count; j++)
+						for (int j = 0; j < branchBoxes.Count; j++)
 						{
-							num8 = list4[j][2];
-							num7 += num8;
+							num8 = branchBoxes[j][2];
+							portTotal += num8;
 						}
-						this.makeIndoor_RC_Info_ML(dataView2);
-						for (int k = 0; k < dataView2.Count; k++)
+						this.makeIndoor_RC_Info_ML(crcIndoors);
+						for (int k = 0; k < crcIndoors.Count; k++)
 						{
-							this.draw_Indoor_FM(outdoor_HrFlag_OutdrType, num, k, dataView2);
-							int num9 = int.Parse(dataView2[k]["INDR_Index"].ToString());
-							int num10 = k % this.gi_IndrDrawMax;
-							int num11 = k / this.gi_IndrDrawMax;
-							int num12 = this.gi_Indr_BiasX + num10 * this.gi_IndrBitwn_X;
+							this.draw_Indoor_FM(outdoor_HrFlag_OutdrType, crcOutdoorNo, k, crcIndoors);
+							int indrIndex = int.Parse(crcIndoors[k]["INDR_Index"].ToString());
+							int gridCol = k % this.gi_IndrDrawMax;
+							int gridRow = k / this.gi_IndrDrawMax;
+							int indoorPosX = this.gi_Indr_BiasX + gridCol * this.gi_IndrBitwn_X;
 							// The indoor grid wraps every gi_IndrDrawMax units. For example, with
 							// a maximum of 6, k = 7 lands in column 1 of row 1, one gi_IndrBitwn_Y
 							// below the first row.
-							int num13 = this.gi_OutDrBiasY + this.gi_OutrBitwnY * num + (this.gi_Indr_BiasY - this.gi_OutDrBiasY) + num11 * this.gi_IndrBitwn_Y;
-							list.Add(new int[]
+							int indoorPosY = this.gi_OutDrBiasY + this.gi_OutrBitwnY * crcOutdoorNo + (this.gi_Indr_BiasY - this.gi_OutDrBiasY) + gridRow * this.gi_IndrBitwn_Y;
+							indoorPositions.Add(new int[]
 							{
-								num12,
-								num13
+								indoorPosX,
+								indoorPosY
 							});
-							this.draw_RC(k, num12, num13);
-							this.draw_RC_Transmission(k, num12, num13);
-							// The loop stops one indoor past the total port count num7, so list
-							// holds at most num7 + 1 positions. The branch loop below indexes list
-							// by the running num16.
-							if (k > num7)
+							this.draw_RC(k, indoorPosX, indoorPosY);
+							this.draw_RC_Transmission(k, indoorPosX, indoorPosY);
+							// The loop stops one indoor past the total port count portTotal, so indoorPositions
+							// holds at most portTotal + 1 positions. The branch loop below indexes indoorPositions
+							// by the running indoorNo.
+							if (k > portTotal)
 							{
 								break;
 							}
 						}
 						this.CM.ChangeConnectMDB(1);
-						DataTable dataTable3 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Header(Utils._Series, 1.0, 2);
-						double num14 = 0.0;
-						if (dataTable3.Rows.Count > 0)
+						DataTable headerTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Header(Utils._Series, 1.0, 2);
+						double rcaCode2 = 0.0;
+						if (headerTable.Rows.Count > 0)
 						{
-							num14 = double.Parse(dataTable3.Rows[0]["RCA"].ToString());
+							rcaCode2 = double.Parse(headerTable.Rows[0]["RCA"].ToString());
 						}
-						dataTable3 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Header(Utils._Series, 1.0, 102);
-						double num15 = 0.0;
-						if (dataTable3.Rows.Count > 0)
+						headerTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Header(Utils._Series, 1.0, 102);
+						double rcaCode102 = 0.0;
+						if (headerTable.Rows.Count > 0)
 						{
-							num15 = double.Parse(dataTable3.Rows[0]["RCA"].ToString());
+							rcaCode102 = double.Parse(headerTable.Rows[0]["RCA"].ToString());
 						}
-						int num16 = 0;
-						for (int l = 0; l < list4.Count; l++)
+						int indoorNo = 0;
+						for (int l = 0; l < branchBoxes.Count; l++)
 						{
-							int[] array2 = list4[l];
-							int num17 = array2[2];
-							double num18 = 0.0;
-							for (int m = 0; m < num17; m++)
+							int[] branchBox = branchBoxes[l];
+							int portCount = branchBox[2];
+							double mcaSum = 0.0;
+							for (int m = 0; m < portCount; m++)
 							{
-								// The guard stops at num16 == list.Count, so ports beyond the
+								// The guard stops at indoorNo == indoorPositions.Count, so ports beyond the
 								// recorded indoor positions are skipped.
-								if (list.Count > num16)
+								if (indoorPositions.Count > indoorNo)
 								{
-									DataTable dataTable4 = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(int.Parse(dataView2[num16]["INDR_Model"].ToString()));
-									if (dataTable4.Rows.Count > 0)
+									DataTable indoorSpec = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(int.Parse(crcIndoors[indoorNo]["INDR_Model"].ToString()));
+									if (indoorSpec.Rows.Count > 0)
 									{
-										double num19 = double.Parse(dataTable4.Rows[0]["MCA"].ToString());
-										num18 += num19;
+										double indoorMca = double.Parse(indoorSpec.Rows[0]["MCA"].ToString());
+										mcaSum += indoorMca;
 									}
-									int[] array3 = list[num16];
+									int[] indoorPos = indoorPositions[indoorNo];
 									// m selects one of up to three ports on the branch box. Each
 									// port sits gi_Indr_SpltWidth3 further right, and its
 									// horizontal run is staggered at 3/4, 2/4 or 1/4 of the
@@ -509,155 +509,155 @@ namespace Inst_Output.Modure
 										// row. Its power line exits to the right edge
 										// gi_PW_TotalVerX and re-enters from x = 0 on the row
 										// below, instead of crossing other units.
-										if (num16 < this.gi_IndrDrawMax)
+										if (indoorNo < this.gi_IndrDrawMax)
 										{
-											int num20 = array2[0] + this.gi_TrnsX;
-											int num21 = array2[1] + this.gi_Indr_Height;
-											num8 = num20;
-											int num22 = array3[1];
-											this.DXF_WideLine(num20, num21, num8, num22, 5, 3, true);
+											int lineX1 = branchBox[0] + this.gi_TrnsX;
+											int lineY1 = branchBox[1] + this.gi_Indr_Height;
+											num8 = lineX1;
+											int lineY2 = indoorPos[1];
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
 										}
 										else
 										{
-											int num23 = array2[0] + this.gi_TrnsX;
-											int num24 = array2[1] + this.gi_Indr_Height;
-											num8 = num23 + this.gi_TrnsX;
+											int lineX1 = branchBox[0] + this.gi_TrnsX;
+											int lineY1 = branchBox[1] + this.gi_Indr_Height;
+											num8 = lineX1 + this.gi_TrnsX;
 											// With integer division, a box at y 100 and a first
 											// indoor at y 300 gives a drop of 200 / 4 = 50, so the
 											// run turns at y 150.
-											int num25 = num24 + (list[0][1] - array2[1]) / 4;
-											this.DXF_WideLine(num23, num24, num8, num25, 5, 3, true);
-											num23 = num8;
-											num24 = num25;
+											int lineY2 = lineY1 + (indoorPositions[0][1] - branchBox[1]) / 4;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
 											num8 = this.gi_PW_TotalVerX;
-											num25 = num24;
-											this.DXF_WideLine(num23, num24, num8, num25, 5, 3, true);
-											num23 = 0;
-											num24 = list[0][1] + this.gi_Indr_Height + (array3[1] - (list[0][1] + this.gi_Indr_Height)) / 4;
-											num8 = array3[0] + this.gi_TrnsX;
-											num25 = num24;
-											this.DXF_WideLine(num23, num24, num8, num25, 5, 3, true);
-											num23 = num8;
-											num24 = num25;
-											num8 = num23;
-											num25 = array3[1];
-											this.DXF_WideLine(num23, num24, num8, num25, 5, 3, true);
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = 0;
+											lineY1 = indoorPositions[0][1] + this.gi_Indr_Height + (indoorPos[1] - (indoorPositions[0][1] + this.gi_Indr_Height)) / 4;
+											num8 = indoorPos[0] + this.gi_TrnsX;
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = lineX1;
+											lineY2 = indoorPos[1];
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
 										}
 									}
 									else if (m == 1)
 									{
-										if (num16 < this.gi_IndrDrawMax)
+										if (indoorNo < this.gi_IndrDrawMax)
 										{
-											int num26 = array2[0] + this.gi_Indr_SpltWidth3 + this.gi_TrnsX;
-											int num27 = array2[1] + this.gi_Indr_Height;
-											num8 = num26 + this.gi_TrnsX;
-											int num28 = array2[1] + (array3[1] - array2[1]) / 4 * 3;
-											this.DXF_WideLine(num26, num27, num8, num28, 5, 3, true);
-											num26 = num8;
-											num27 = num28;
-											num8 = array3[0] + this.gi_TrnsX;
-											num28 = num27;
-											this.DXF_WideLine(num26, num27, num8, num28, 5, 3, true);
-											num26 = num8;
-											num27 = num28;
-											num8 = num26;
-											num28 = array3[1];
-											this.DXF_WideLine(num26, num27, num8, num28, 5, 3, true);
+											int lineX1 = branchBox[0] + this.gi_Indr_SpltWidth3 + this.gi_TrnsX;
+											int lineY1 = branchBox[1] + this.gi_Indr_Height;
+											num8 = lineX1 + this.gi_TrnsX;
+											int lineY2 = branchBox[1] + (indoorPos[1] - branchBox[1]) / 4 * 3;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = indoorPos[0] + this.gi_TrnsX;
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = lineX1;
+											lineY2 = indoorPos[1];
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
 										}
 										else
 										{
-											int num29 = array2[0] + this.gi_Indr_SpltWidth3 + this.gi_TrnsX;
-											int num30 = array2[1] + this.gi_Indr_Height;
-											num8 = num29 + this.gi_TrnsX;
-											int num31 = array2[1] + (list[0][1] - array2[1]) / 4 * 3;
-											this.DXF_WideLine(num29, num30, num8, num31, 5, 3, true);
-											num29 = num8;
-											num30 = num31;
+											int lineX1 = branchBox[0] + this.gi_Indr_SpltWidth3 + this.gi_TrnsX;
+											int lineY1 = branchBox[1] + this.gi_Indr_Height;
+											num8 = lineX1 + this.gi_TrnsX;
+											int lineY2 = branchBox[1] + (indoorPositions[0][1] - branchBox[1]) / 4 * 3;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
 											num8 = this.gi_PW_TotalVerX;
-											num31 = num30;
-											this.DXF_WideLine(num29, num30, num8, num31, 5, 3, true);
-											num29 = 0;
-											num30 = list[0][1] + this.gi_Indr_Height + (array3[1] - (list[0][1] + this.gi_Indr_Height)) / 4 * 2;
-											num8 = array3[0] + this.gi_TrnsX;
-											num31 = num30;
-											this.DXF_WideLine(num29, num30, num8, num31, 5, 3, true);
-											num29 = num8;
-											num30 = num31;
-											num8 = num29;
-											num31 = array3[1];
-											this.DXF_WideLine(num29, num30, num8, num31, 5, 3, true);
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = 0;
+											lineY1 = indoorPositions[0][1] + this.gi_Indr_Height + (indoorPos[1] - (indoorPositions[0][1] + this.gi_Indr_Height)) / 4 * 2;
+											num8 = indoorPos[0] + this.gi_TrnsX;
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = lineX1;
+											lineY2 = indoorPos[1];
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
 										}
 									}
 									else if (m == 2)
 									{
-										if (num16 < this.gi_IndrDrawMax)
+										if (indoorNo < this.gi_IndrDrawMax)
 										{
-											int num32 = array2[0] + this.gi_Indr_SpltWidth3 * 2 + this.gi_TrnsX;
-											int num33 = array2[1] + this.gi_Indr_Height;
-											num8 = num32 + this.gi_TrnsX;
-											int num34 = array2[1] + (array3[1] - array2[1]) / 4 * 2;
-											this.DXF_WideLine(num32, num33, num8, num34, 5, 3, true);
-											num32 = num8;
-											num33 = num34;
-											num8 = array3[0] + this.gi_TrnsX;
-											num34 = num33;
-											this.DXF_WideLine(num32, num33, num8, num34, 5, 3, true);
-											num32 = num8;
-											num33 = num34;
-											num8 = num32;
-											num34 = array3[1];
-											this.DXF_WideLine(num32, num33, num8, num34, 5, 3, true);
+											int lineX1 = branchBox[0] + this.gi_Indr_SpltWidth3 * 2 + this.gi_TrnsX;
+											int lineY1 = branchBox[1] + this.gi_Indr_Height;
+											num8 = lineX1 + this.gi_TrnsX;
+											int lineY2 = branchBox[1] + (indoorPos[1] - branchBox[1]) / 4 * 2;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = indoorPos[0] + this.gi_TrnsX;
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = lineX1;
+											lineY2 = indoorPos[1];
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
 										}
 										else
 										{
-											int num35 = array2[0] + this.gi_Indr_SpltWidth3 * 2 + this.gi_TrnsX;
-											int num36 = array2[1] + this.gi_Indr_Height;
-											num8 = num35 + this.gi_TrnsX;
-											int num37 = array2[1] + (list[0][1] - array2[1]) / 4 * 2;
-											this.DXF_WideLine(num35, num36, num8, num37, 5, 3, true);
-											num35 = num8;
-											num36 = num37;
+											int lineX1 = branchBox[0] + this.gi_Indr_SpltWidth3 * 2 + this.gi_TrnsX;
+											int lineY1 = branchBox[1] + this.gi_Indr_Height;
+											num8 = lineX1 + this.gi_TrnsX;
+											int lineY2 = branchBox[1] + (indoorPositions[0][1] - branchBox[1]) / 4 * 2;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
 											num8 = this.gi_PW_TotalVerX;
-											num37 = num36;
-											this.DXF_WideLine(num35, num36, num8, num37, 5, 3, true);
-											num35 = 0;
-											num36 = list[0][1] + this.gi_Indr_Height + (array3[1] - (list[0][1] + this.gi_Indr_Height)) / 4 * 3;
-											num8 = array3[0] + this.gi_TrnsX;
-											num37 = num36;
-											this.DXF_WideLine(num35, num36, num8, num37, 5, 3, true);
-											num35 = num8;
-											num36 = num37;
-											num8 = num35;
-											num37 = array3[1];
-											this.DXF_WideLine(num35, num36, num8, num37, 5, 3, true);
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = 0;
+											lineY1 = indoorPositions[0][1] + this.gi_Indr_Height + (indoorPos[1] - (indoorPositions[0][1] + this.gi_Indr_Height)) / 4 * 3;
+											num8 = indoorPos[0] + this.gi_TrnsX;
+											lineY2 = lineY1;
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
+											lineX1 = num8;
+											lineY1 = lineY2;
+											num8 = lineX1;
+											lineY2 = indoorPos[1];
+											this.DXF_WideLine(lineX1, lineY1, num8, lineY2, 5, 3, true);
 										}
 									}
-									num16++;
+									indoorNo++;
 								}
 							}
 							// Column 5 of the branch-box entry picks which header RCA is added to
 							// the summed indoor MCA: the one fetched with code 2 when it is zero,
 							// else the one fetched with code 102. When no header row is found, 0
 							// is added.
-							if (array2[5] == 0)
+							if (branchBox[5] == 0)
 							{
-								num18 += num14;
+								mcaSum += rcaCode2;
 							}
 							else
 							{
-								num18 += num15;
+								mcaSum += rcaCode102;
 							}
 							// The label reads as "<breaker>/<sum>A". For example, breaker "20"
 							// with MCA values 0.5 and 0.4 plus RCA 1.2 gives "20/2.1A". The double
 							// is formatted with the current culture.
-							string text3 = string.Format("{0}/{1}A", text2, num18);
-							SizeF sizeF = this._g.MeasureString(text3, this.g_fntX);
+							string ratingLabel = string.Format("{0}/{1}A", breakerText, mcaSum);
+							SizeF sizeF = this._g.MeasureString(ratingLabel, this.g_fntX);
 							// The label is centred horizontally on the anchor at columns 3 and 4
 							// and raised one text height above it.
-							this.DXF_MLTEXT_COLOR(text3, this.g_fntX, this.g_Brush, array2[3] - (int)sizeF.Width / 2, array2[4] - sizeF.Height, 4);
+							this.DXF_MLTEXT_COLOR(ratingLabel, this.g_fntX, this.g_Brush, branchBox[3] - (int)sizeF.Width / 2, branchBox[4] - sizeF.Height, 4);
 						}
 					}
-					num++;
+					crcOutdoorNo++;
 				}
 			}
 			this.draw_HeadLegend(false, this.gi_OutdrIdx);
