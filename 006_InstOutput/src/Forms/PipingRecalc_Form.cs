@@ -544,7 +544,7 @@ namespace Inst_Output.Forms
         /// </summary>
         private bool IS_SlimedPipe(DataRow pdtR_Outdoor)
         {
-            bool flag = false;
+            bool isSlimmed = false;
             gb_SlmPPFlg = false;
 
             if (STC_GLB.Cnvrt_int(0, pdtR_Outdoor["SlmPPFlg"].ToString()) == 1)
@@ -560,10 +560,10 @@ namespace Inst_Output.Forms
                 STC_GLB.Cnvrt_Double(pdtR_Outdoor["SlmActPLength"].ToString()) > 0.0d &&
                 pdtR_Outdoor["ActPLength"].ToString() == pdtR_Outdoor["realActPLength"].ToString())
             {
-                flag = true;
+                isSlimmed = true;
             }
 
-            return flag;
+            return isSlimmed;
         }
 
         /// <summary>
@@ -637,13 +637,13 @@ namespace Inst_Output.Forms
         /// </summary>
         private double Calc_FstSP2Indoor(DataRow pdtR_Outdoor, double pd_realActPLength)
         {
-            double num = pd_realActPLength;
+            double lengthToIndoors = pd_realActPLength;
 
             DataView dtView = CM.MakeDtView_PPLengthInner(pdtR_Outdoor["Outdr_Index"].ToString(), g_wdtPPInnr);
             dtView.RowFilter = string.Format("Series = {0} And CnectOrder = 1 And Dan = 0", Utils.StringAdd(pdtR_Outdoor["Series"].ToString()));
             if (dtView.Count > 0)
             {
-                num -= STC_GLB.Cnvrt_Double(dtView[0]["Plength"].ToString());
+                lengthToIndoors -= STC_GLB.Cnvrt_Double(dtView[0]["Plength"].ToString());
             }
 
             DataView dtView2 = CM.MakeDtView_PPLengthOntr(pdtR_Outdoor["Outdr_Index"].ToString(), g_wdtPPOutr);
@@ -659,11 +659,11 @@ namespace Inst_Output.Forms
                 dt.Rows.Find(new object[] { pdtR_Outdoor["Outdr_Index"].ToString(), pdtR_Outdoor["Series"].ToString(), 1 });
                 if (dt.Rows.Count > 0)
                 {
-                    num -= STC_GLB.Cnvrt_Double(dt.Rows[0]["PlengthA"].ToString());
+                    lengthToIndoors -= STC_GLB.Cnvrt_Double(dt.Rows[0]["PlengthA"].ToString());
                 }
             }
 
-            return num;
+            return lengthToIndoors;
         }
 
         /// <summary>
@@ -782,10 +782,10 @@ namespace Inst_Output.Forms
                 g_IndrUnit[j].CoolingHeating = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["CHFlag"].ToString());
                 g_IndrUnit[j].FutureFlag = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["FutureFlag"].ToString());
 
-                int[] array = new int[2];
-                array[0] = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["RC1_Type"].ToString());
-                array[1] = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["RC2_Type"].ToString());
-                g_IndrUnit[j].RcType = array;
+                int[] rcTypes = new int[2];
+                rcTypes[0] = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["RC1_Type"].ToString());
+                rcTypes[1] = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["RC2_Type"].ToString());
+                g_IndrUnit[j].RcType = rcTypes;
 
                 g_IndrUnit[j].ImageControl = 0;
 
@@ -926,10 +926,10 @@ namespace Inst_Output.Forms
 
             if (_drawP.HasHeader(g_IndrUnit[0], g_dtViwIndr.Count)) iVal++;
 
-            bool flag = false;
+            bool hasDxDouble = false;
             if (_drawP.HasDXDouble(g_IndrUnit[0], g_dtViwIndr.Count))
             {
-                flag = true;
+                hasDxDouble = true;
                 iVal++;
             }
 
@@ -945,7 +945,7 @@ namespace Inst_Output.Forms
                 _drawP.initialize_GraphicBias();
             }
 
-            if (flag)
+            if (hasDxDouble)
             {
                 _drawP.modify_GraphicBias_DxDual();
             }
@@ -1045,15 +1045,15 @@ namespace Inst_Output.Forms
                     FM_BranchInfo fM_BranchInfo = new FM_BranchInfo();
                     fM_BranchInfo.dtViwIndoor = g_dtViwIndr;
                     fM_BranchInfo.dtViwConnect = g_dtViwConnect;
-                    int[] array2;
-                    List<_IndrInfo[]> list;
-                    fM_BranchInfo.Make_FMConectInfo2BranchInfo(out array2, out list);
+                    int[] branchTypes;
+                    List<_IndrInfo[]> indrInfos;
+                    fM_BranchInfo.Make_FMConectInfo2BranchInfo(out branchTypes, out indrInfos);
                     iVal = fM_BranchInfo.MaxDan;
-                    _drawP.FM_Draw_Piping(iVal, array2, list);
+                    _drawP.FM_Draw_Piping(iVal, branchTypes, indrInfos);
 
                     if (this.gb_BitmapFlg)
                     {
-                        _drawP.Draw_IndoorUnit_FM(iVal + 1, array2, list);
+                        _drawP.Draw_IndoorUnit_FM(iVal + 1, branchTypes, indrInfos);
                     }
                 }
                 else if (gi_HrFlag == 1)
@@ -1125,66 +1125,66 @@ namespace Inst_Output.Forms
         /// </summary>
         private void MakeConnectInfo(int wi_Outdr_Index, string ps_Series)
         {
-            DataRow[] array = g_wdtConn.Select("Outdr_Index = " + wi_Outdr_Index.ToString());
-            DataRow[] array2 = array;
+            DataRow[] oldRows = g_wdtConn.Select("Outdr_Index = " + wi_Outdr_Index.ToString());
+            DataRow[] array2 = oldRows;
             for (int i = 0; i < array2.Length; i++)
             {
-                DataRow dataRow = array2[i];
-                dataRow.Delete();
+                DataRow oldRow = array2[i];
+                oldRow.Delete();
             }
 
             for (int j = 0; j < g_dtViwIndr.Count; j++)
             {
                 for (int k = 0; k < g_IndrUnit[j].DanGrNo.Count; k++)
                 {
-                    DataRow dataRow2 = g_wdtConn.NewRow();
+                    DataRow connRow = g_wdtConn.NewRow();
 
-                    dataRow2["Outdr_Index"] = wi_Outdr_Index;
-                    dataRow2["Series"] = ps_Series;
-                    dataRow2["CnectOrder"] = j + 1;
-                    dataRow2["Dan"] = k;
-                    dataRow2["DanInfo"] = g_IndrUnit[j].DanGrNo[k];
+                    connRow["Outdr_Index"] = wi_Outdr_Index;
+                    connRow["Series"] = ps_Series;
+                    connRow["CnectOrder"] = j + 1;
+                    connRow["Dan"] = k;
+                    connRow["DanInfo"] = g_IndrUnit[j].DanGrNo[k];
 
                     if (g_IndrUnit[j].HeaderDan == k)
                     {
-                        dataRow2["HdrInfo"] = g_IndrUnit[j].HdrInfo;
+                        connRow["HdrInfo"] = g_IndrUnit[j].HdrInfo;
                     }
                     else
                     {
-                        dataRow2["HdrInfo"] = 0;
+                        connRow["HdrInfo"] = 0;
                     }
 
                     // When SPInfo or TtlModelCD is non-empty, it must hold at least as many
                     // entries as DanGrNo.
                     if (g_IndrUnit[j].SPInfo.Count > 0)
                     {
-                        dataRow2["SPInfo"] = g_IndrUnit[j].SPInfo[k];
+                        connRow["SPInfo"] = g_IndrUnit[j].SPInfo[k];
                     }
                     else
                     {
-                        dataRow2["SPInfo"] = 0;
+                        connRow["SPInfo"] = 0;
                     }
 
                     if (gi_HrFlag == 1)
                     {
                         if (g_RbUnit.Length > j && g_RbUnit[j].CurrentDan == k)
                         {
-                            dataRow2["SPInfo"] = 10;
+                            connRow["SPInfo"] = 10;
                         }
                     }
 
                     if (g_IndrUnit[j].TtlModelCD.Count > 0)
                     {
-                        dataRow2["Sum_INDR_ModelCD_Hor"] = g_IndrUnit[j].TtlModelCD[k].Hol;
-                        dataRow2["Sum_INDR_ModelCD_Ver"] = g_IndrUnit[j].TtlModelCD[k].Ver;
+                        connRow["Sum_INDR_ModelCD_Hor"] = g_IndrUnit[j].TtlModelCD[k].Hol;
+                        connRow["Sum_INDR_ModelCD_Ver"] = g_IndrUnit[j].TtlModelCD[k].Ver;
                     }
                     else
                     {
-                        dataRow2["Sum_INDR_ModelCD_Hor"] = 0.0d;
-                        dataRow2["Sum_INDR_ModelCD_Ver"] = 0.0d;
+                        connRow["Sum_INDR_ModelCD_Hor"] = 0.0d;
+                        connRow["Sum_INDR_ModelCD_Ver"] = 0.0d;
                     }
 
-                    g_wdtConn.Rows.Add(dataRow2);
+                    g_wdtConn.Rows.Add(connRow);
                 }
             }
 
@@ -1204,14 +1204,14 @@ namespace Inst_Output.Forms
                 Utils._dstOutdoor.Tables[1].Rows.RemoveAt(i);
             }
 
-            DataRow[] array = g_wdtConn.Select("Series = '" + Utils._Series + "'");
-            DataRow[] array2 = array;
+            DataRow[] connRows = g_wdtConn.Select("Series = '" + Utils._Series + "'");
+            DataRow[] array2 = connRows;
             for (int j = 0; j < array2.Length; j++)
             {
-                DataRow dataRow = array2[j];
-                DataRow dataRow2 = Utils._dstOutdoor.Tables[1].NewRow();
-                dataRow2.ItemArray = dataRow.ItemArray;
-                Utils._dstOutdoor.Tables[1].Rows.Add(dataRow2);
+                DataRow srcRow = array2[j];
+                DataRow newConnRow = Utils._dstOutdoor.Tables[1].NewRow();
+                newConnRow.ItemArray = srcRow.ItemArray;
+                Utils._dstOutdoor.Tables[1].Rows.Add(newConnRow);
             }
 
             if (Utils._dstOutdoor.Tables.Count > 5)
@@ -1224,14 +1224,14 @@ namespace Inst_Output.Forms
 
             if (g_wdtRbConn != null)
             {
-                DataRow[] array3 = g_wdtRbConn.Select("Series = '" + Utils._Series + "'");
-                DataRow[] array4 = array3;
+                DataRow[] rbRows = g_wdtRbConn.Select("Series = '" + Utils._Series + "'");
+                DataRow[] array4 = rbRows;
                 for (int l = 0; l < array4.Length; l++)
                 {
-                    DataRow dataRow = array4[l];
-                    DataRow dataRow3 = Utils._dstOutdoor.Tables[5].NewRow();
-                    dataRow3.ItemArray = dataRow.ItemArray;
-                    Utils._dstOutdoor.Tables[5].Rows.Add(dataRow3);
+                    DataRow srcRow = array4[l];
+                    DataRow newRbRow = Utils._dstOutdoor.Tables[5].NewRow();
+                    newRbRow.ItemArray = srcRow.ItemArray;
+                    Utils._dstOutdoor.Tables[5].Rows.Add(newRbRow);
                 }
             }
         }
@@ -1252,13 +1252,13 @@ namespace Inst_Output.Forms
             string strOutdr_Index = pdtRowOutr["Outdr_Index"].ToString();
             string strSeries = pdtRowOutr["Series"].ToString();
             int iVal2 = 0;
-            int[] array = new int[2];
+            int[] hrMaxDan = new int[2];
             // iVal2 is the deepest dan over all indoors of this outdoor. The dan loop runs from 0
             // to iVal2 inclusive for every indoor.
             if (gi_HrFlag == 1)
             {
-                array = _drawP.Hr_getMaxDan(g_IndrUnit[0], g_dtViwIndr.Count);
-                iVal2 = array[0] + array[1];
+                hrMaxDan = _drawP.Hr_getMaxDan(g_IndrUnit[0], g_dtViwIndr.Count);
+                iVal2 = hrMaxDan[0] + hrMaxDan[1];
             }
             else
             {
@@ -1293,23 +1293,23 @@ namespace Inst_Output.Forms
                     }
 
                     int[] rcType = g_IndrUnit[j].RcType;
-                    for (int num2 = 0; num2 < 2; num2++)
+                    for (int rcSlot = 0; rcSlot < 2; rcSlot++)
                     {
-                        if (rcType[num2] > 0)
+                        if (rcType[rcSlot] > 0)
                         {
-                            string text2 = "";
-                            string rcName = CM.get_RCNemeAndType(rcType[num2], out text2);
-                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, g_IndrUnit[j].INDR_Index, 4, rcType[num2].ToString(), rcName, 1.0d, rcType[num2].ToString(), 0d);
-                            Set_RequiredOptionItem(strOutdr_Index, strSeries, g_IndrUnit[j].INDR_Index, g_IndrUnit[j].INDR_Model, rcType[num2]);
+                            string typeName = "";
+                            string rcName = CM.get_RCNemeAndType(rcType[rcSlot], out typeName);
+                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, g_IndrUnit[j].INDR_Index, 4, rcType[rcSlot].ToString(), rcName, 1.0d, rcType[rcSlot].ToString(), 0d);
+                            Set_RequiredOptionItem(strOutdr_Index, strSeries, g_IndrUnit[j].INDR_Index, g_IndrUnit[j].INDR_Model, rcType[rcSlot]);
 
-                            if (rcType[num2] == nowRCType) nowRCType = 0;
+                            if (rcType[rcSlot] == nowRCType) nowRCType = 0;
                         }
                     }
 
                     if (nowRCType != 0)
                     {
-                        string text2 = "";
-                        string rcName = CM.get_RCNemeAndType(nowRCType, out text2);
+                        string typeName = "";
+                        string rcName = CM.get_RCNemeAndType(nowRCType, out typeName);
                         ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, g_IndrUnit[j].INDR_Index, 4, nowRCType.ToString(), rcName, 1.0d, nowRCType.ToString(), 0.0d);
                     }
                 }
@@ -1327,7 +1327,7 @@ namespace Inst_Output.Forms
                             double pipeLength = 0.0;
                             if (g_IndrUnit[j].HdrInfo != 0 && g_IndrUnit[j].DanGrNo[k] == j + 1)
                             {
-                                bool flag = true;
+                                bool writeHeader = true;
                                 if (gi_HrFlag == 1)
                                 {
                                     // With heat recovery, a header sitting before the RB dan is
@@ -1336,15 +1336,15 @@ namespace Inst_Output.Forms
                                     // recovery, an SPInfo of 100 on this dan writes no header.
                                     if (g_IndrUnit[j].HeaderDan < g_RbUnit[j].CurrentDan)
                                     {
-                                        flag = false;
+                                        writeHeader = false;
                                     }
                                 }
                                 else if (g_IndrUnit[j].SPInfo[k] == 100)
                                 {
-                                    flag = false;
+                                    writeHeader = false;
                                 }
 
-                                if (flag)
+                                if (writeHeader)
                                 {
                                     double hdrIndrModelCD = _drawP.Calc_SumIndoorModelCD(g_IndrUnit[j], k);
                                     double hdrIndrCap_Ecept_CoolingOnly = 0.0;
@@ -1471,10 +1471,10 @@ namespace Inst_Output.Forms
                                     double hdrIndrModelCD3 = this._drawP.Calc_SumIndoorModelCD(g_IndrUnit[j], k);
                                     _PipeDia _PPD2 = _drawP.Make_Header_PipeDia(g_IndrUnit[j].HdrInfo, hdrIndrModelCD3);
                                     string pipeDia = _PPD2.Dia_Gas;
-                                    double num2 = STC_GLB.Cnvrt_Double(g_IndrUnit[j].PipeCLength[k]);
-                                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, pipeDia, num2);
+                                    double hdrLength = STC_GLB.Cnvrt_Double(g_IndrUnit[j].PipeCLength[k]);
+                                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, pipeDia, hdrLength);
                                     pipeDia = _PPD2.Dia_Liquid;
-                                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, pipeDia, num2);
+                                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, pipeDia, hdrLength);
                                 }
                             }
                         }
@@ -1561,20 +1561,20 @@ namespace Inst_Output.Forms
                     string indrName = DA.Get_IndoorModelName(g_IndrUnit[j].INDR_Model);
                     if (DA.Get_DXKitKind(g_IndrUnit[j].INDR_Model) == 2)
                     {
-                        List<string> list2 = g_IndrUnit[j].PipeDXLength;
+                        List<string> dxLengths = g_IndrUnit[j].PipeDXLength;
                         string[] arrayDX = DA.Get_PipeSize_DX(g_IndrUnit[j].INDR_Model, this.gb_PPSlm_C, this.gb_PPSlm_Lq);
                         string pipeDia = "";
                         double pipeLength = 0.0;
-                        for (int num = 0; num < list2.Count; num++)
+                        for (int dxIdx = 0; dxIdx < dxLengths.Count; dxIdx++)
                         {
-                            if (num == 0 || num == 1)
+                            if (dxIdx == 0 || dxIdx == 1)
                             {
                                 pipeDia = arrayDX[3];
-                                pipeLength = STC_GLB.Cnvrt_Double(list2[num]);
+                                pipeLength = STC_GLB.Cnvrt_Double(dxLengths[dxIdx]);
                                 ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, pipeDia, pipeLength);
                             }
                             pipeDia = arrayDX[2];
-                            pipeLength = STC_GLB.Cnvrt_Double(list2[num]);
+                            pipeLength = STC_GLB.Cnvrt_Double(dxLengths[dxIdx]);
                             ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, pipeDia, pipeLength);
                         }
 
@@ -1600,55 +1600,55 @@ namespace Inst_Output.Forms
             // discharge, gas. Otherwise they are liquid, gas, so for example "9.52x22.2" gives
             // liquid 9.52 and gas 22.2. The third module (i == 2) also writes the extra segment
             // stored at OutdrPLength[3].
-            string[] array3 = _drawP.OutdrPLength;
+            string[] outdrPLengths = _drawP.OutdrPLength;
             string outdr_Model = Utils._dtRowOutdoor["Outdr_Model"].ToString();
-            DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(outdr_Model);
-            int num3 = dataTable.Rows.Count;
-            if (num3 > 1)
+            DataTable combineNames = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorCombineName(outdr_Model);
+            int moduleCount = combineNames.Rows.Count;
+            if (moduleCount > 1)
             {
-                for (int i = 0; i < num3; i++)
+                for (int i = 0; i < moduleCount; i++)
                 {
-                    string text = _drawP.get_OutdrPipeDia(0, i, dataTable);
-                    string[] array4 = text.Split('x');
-                    double pipeLength = STC_GLB.Cnvrt_Double(array3[i]);
+                    string pipeDias = _drawP.get_OutdrPipeDia(0, i, combineNames);
+                    string[] moduleDias = pipeDias.Split('x');
+                    double pipeLength = STC_GLB.Cnvrt_Double(outdrPLengths[i]);
 
                     if (gi_HrFlag == 1)
                     {
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, array4[2], pipeLength);
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, array4[0], pipeLength);
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 3, array4[1], pipeLength);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, moduleDias[2], pipeLength);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, moduleDias[0], pipeLength);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 3, moduleDias[1], pipeLength);
 
                         if (i == 2)
                         {
-                            text = _drawP.get_OutdrPipeDia(1, i, dataTable);
-                            string[] array5 = text.Split('x');
-                            pipeLength = STC_GLB.Cnvrt_Double(array3[3]);
-                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, array5[2], pipeLength);
-                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, array5[0], pipeLength);
-                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 3, array5[1], pipeLength);
+                            pipeDias = _drawP.get_OutdrPipeDia(1, i, combineNames);
+                            string[] extraDias = pipeDias.Split('x');
+                            pipeLength = STC_GLB.Cnvrt_Double(outdrPLengths[3]);
+                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, extraDias[2], pipeLength);
+                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, extraDias[0], pipeLength);
+                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 3, extraDias[1], pipeLength);
                         }
                     }
                     else
                     {
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, array4[1], pipeLength);
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, array4[0], pipeLength);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, moduleDias[1], pipeLength);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, moduleDias[0], pipeLength);
 
                         if (i == 2)
                         {
-                            text = _drawP.get_OutdrPipeDia(1, i, dataTable);
-                            string[] array6 = text.Split('x');
-                            pipeLength = STC_GLB.Cnvrt_Double(array3[3]);
-                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, array6[1], pipeLength);
-                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, array6[0], pipeLength);
+                            pipeDias = _drawP.get_OutdrPipeDia(1, i, combineNames);
+                            string[] extraDias = pipeDias.Split('x');
+                            pipeLength = STC_GLB.Cnvrt_Double(outdrPLengths[3]);
+                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 1, extraDias[1], pipeLength);
+                            ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_PipeLength(strOutdr_Index, strSeries, 2, extraDias[0], pipeLength);
                         }
                     }
 
                     // Every module after the first adds one joint of kind 7, so three modules give
                     // two joints.
-                    if (num3 >= 2 && i != 0)
+                    if (moduleCount >= 2 && i != 0)
                     {
-                        text = _drawP.get_OutdrPipeDia(2, i, dataTable);
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, "9999", 7, text, text, 1, "0", 0.0d);
+                        pipeDias = _drawP.get_OutdrPipeDia(2, i, combineNames);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(strOutdr_Index, strSeries, "9999", 7, pipeDias, pipeDias, 1, "0", 0.0d);
                     }
                 }
             }
@@ -1656,27 +1656,27 @@ namespace Inst_Output.Forms
 
         private void Set_RequiredOptionItem(string ps_Outdr_Index, string ps_Series, string ps_INDR_Index, string ps_INDR_Model, int pi_RC_Type)
         {
-            string text = "";
+            string reqItemName = "";
 
-            DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndrRequiredItem(ps_INDR_Model, pi_RC_Type);
-            int count = dataTable.Rows.Count;
+            DataTable requiredItems = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndrRequiredItem(ps_INDR_Model, pi_RC_Type);
+            int count = requiredItems.Rows.Count;
             for (int i = 0; i < count; i++)
             {
-                string itemNo = dataTable.Rows[i]["ItemNO"].ToString();
+                string itemNo = requiredItems.Rows[i]["ItemNO"].ToString();
                 if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
                 {
-                    text = dataTable.Rows[i]["ItemName_F"].ToString();
+                    reqItemName = requiredItems.Rows[i]["ItemName_F"].ToString();
                 }
                 else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
                 {
-                    text = dataTable.Rows[i]["ItemName_G"].ToString();
+                    reqItemName = requiredItems.Rows[i]["ItemName_G"].ToString();
                 }
                 else
                 {
-                    text = dataTable.Rows[i]["ItemName_X"].ToString();
+                    reqItemName = requiredItems.Rows[i]["ItemName_X"].ToString();
                 }
 
-                ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(ps_Outdr_Index, ps_Series, ps_INDR_Index, 9, text, text, 1, itemNo, 0.0d);
+                ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(ps_Outdr_Index, ps_Series, ps_INDR_Index, 9, reqItemName, reqItemName, 1, itemNo, 0.0d);
             }
         }
 
@@ -1688,17 +1688,17 @@ namespace Inst_Output.Forms
         /// </summary>
         private void set_Option2T_MaterialDetail(string ps_Series)
         {
-            string text = "";
-            DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_ValidIndoorOption_Report(ps_Series);
-            int count = dataTable.Rows.Count;
+            string optionName = "";
+            DataTable optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_ValidIndoorOption_Report(ps_Series);
+            int count = optionTable.Rows.Count;
 
             for (int i = 0; i < count; i++)
             {
-                string outdr_Index = dataTable.Rows[i]["Outdr_Index"].ToString();
-                string series = dataTable.Rows[i]["Series"].ToString();
-                string iNDR_Index = dataTable.Rows[i]["INDR_Index"].ToString();
-                string option_Kind = dataTable.Rows[i]["Optn_Kind"].ToString();
-                int iVal = STC_GLB.Cnvrt_int(0, dataTable.Rows[i]["Nos"].ToString());
+                string outdr_Index = optionTable.Rows[i]["Outdr_Index"].ToString();
+                string series = optionTable.Rows[i]["Series"].ToString();
+                string iNDR_Index = optionTable.Rows[i]["INDR_Index"].ToString();
+                string option_Kind = optionTable.Rows[i]["Optn_Kind"].ToString();
+                int iVal = STC_GLB.Cnvrt_int(0, optionTable.Rows[i]["Nos"].ToString());
 
                 if (iVal > 0)
                 {
@@ -1707,50 +1707,50 @@ namespace Inst_Output.Forms
                     // names.
                     if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
                     {
-                        text = dataTable.Rows[i]["OPnName_F"].ToString();
+                        optionName = optionTable.Rows[i]["OPnName_F"].ToString();
                     }
                     else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
                     {
-                        text = dataTable.Rows[i]["OPnName_G"].ToString();
+                        optionName = optionTable.Rows[i]["OPnName_G"].ToString();
                     }
                     else
                     {
-                        text = dataTable.Rows[i]["OPnName_X"].ToString();
+                        optionName = optionTable.Rows[i]["OPnName_X"].ToString();
                     }
 
-                    if (DA.Option_Available_Rcon(series, iNDR_Index, dataTable.Rows[i]["Optn_ID"].ToString()))
+                    if (DA.Option_Available_Rcon(series, iNDR_Index, optionTable.Rows[i]["Optn_ID"].ToString()))
                     {
-                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(outdr_Index, series, iNDR_Index, 10, text, text, iVal, option_Kind, 0.0d);
+                        ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(outdr_Index, series, iNDR_Index, 10, optionName, optionName, iVal, option_Kind, 0.0d);
                     }
                 }
             }
 
-            dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorOption_Report(ps_Series);
-            count = dataTable.Rows.Count;
+            optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorOption_Report(ps_Series);
+            count = optionTable.Rows.Count;
             for (int i = 0; i < count; i++)
             {
-                string outdr_Index = dataTable.Rows[i]["Outdr_Index"].ToString();
-                string series = dataTable.Rows[i]["Series"].ToString();
-                string iNDR_Index = (20000 + STC_GLB.Cnvrt_int(0, dataTable.Rows[i]["Material_Kind"].ToString()) * 100 + STC_GLB.Cnvrt_int(0, dataTable.Rows[i]["SeqNo"].ToString())).ToString();
-                string option_Kind = dataTable.Rows[i]["Optn_Kind"].ToString();
-                int iVal = STC_GLB.Cnvrt_int(0, dataTable.Rows[i]["Sum_Nos"].ToString());
+                string outdr_Index = optionTable.Rows[i]["Outdr_Index"].ToString();
+                string series = optionTable.Rows[i]["Series"].ToString();
+                string iNDR_Index = (20000 + STC_GLB.Cnvrt_int(0, optionTable.Rows[i]["Material_Kind"].ToString()) * 100 + STC_GLB.Cnvrt_int(0, optionTable.Rows[i]["SeqNo"].ToString())).ToString();
+                string option_Kind = optionTable.Rows[i]["Optn_Kind"].ToString();
+                int iVal = STC_GLB.Cnvrt_int(0, optionTable.Rows[i]["Sum_Nos"].ToString());
 
                 if (iVal > 0)
                 {
                     if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
                     {
-                        text = dataTable.Rows[i]["OPnName_F"].ToString();
+                        optionName = optionTable.Rows[i]["OPnName_F"].ToString();
                     }
                     else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
                     {
-                        text = dataTable.Rows[i]["OPnName_G"].ToString();
+                        optionName = optionTable.Rows[i]["OPnName_G"].ToString();
                     }
                     else
                     {
-                        text = dataTable.Rows[i]["OPnName_X"].ToString();
+                        optionName = optionTable.Rows[i]["OPnName_X"].ToString();
                     }
 
-                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(outdr_Index, series, iNDR_Index, 10, text, text, iVal, option_Kind, 0.0d);
+                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialDetail(outdr_Index, series, iNDR_Index, 10, optionName, optionName, iVal, option_Kind, 0.0d);
                 }
             }
         }
@@ -1762,18 +1762,18 @@ namespace Inst_Output.Forms
         /// </summary>
         private void Make_T_MaterialList(string ps_Series)
         {
-            DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_SumMaterialDetail(ps_Series);
-            int count = dataTable.Rows.Count;
+            DataTable materialSums = ClsSTC_GLB.STC_GLB.mgo_Dba.get_SumMaterialDetail(ps_Series);
+            int count = materialSums.Rows.Count;
 
             for (int i = 0; i < count; i++)
             {
-                int iMaterial_Kind = STC_GLB.Cnvrt_int(0, dataTable.Rows[i]["Material_Kind"].ToString());
-                string unitCD = dataTable.Rows[i]["UnitCD"].ToString();
-                string modelCD = dataTable.Rows[i]["ModelCD"].ToString();
-                double dbQuantity = STC_GLB.Cnvrt_Double(dataTable.Rows[i]["Sum_Quantity"].ToString());
-                int iTypeNo = STC_GLB.Cnvrt_int(0, dataTable.Rows[i]["TypeNo"].ToString());
+                int iMaterial_Kind = STC_GLB.Cnvrt_int(0, materialSums.Rows[i]["Material_Kind"].ToString());
+                string unitCD = materialSums.Rows[i]["UnitCD"].ToString();
+                string modelCD = materialSums.Rows[i]["ModelCD"].ToString();
+                double dbQuantity = STC_GLB.Cnvrt_Double(materialSums.Rows[i]["Sum_Quantity"].ToString());
+                int iTypeNo = STC_GLB.Cnvrt_int(0, materialSums.Rows[i]["TypeNo"].ToString());
                 string strtypeName = get_ItemTypeName(iMaterial_Kind, iTypeNo);
-                double dSortNo = STC_GLB.Cnvrt_Double(dataTable.Rows[i]["SortSingle"].ToString());
+                double dSortNo = STC_GLB.Cnvrt_Double(materialSums.Rows[i]["SortSingle"].ToString());
                 dSortNo = Math.Ceiling(dSortNo * 10d);
 
                 if (iMaterial_Kind == 3)
@@ -1798,55 +1798,55 @@ namespace Inst_Output.Forms
         /// </summary>
         private void set_Controller2T_MaterialList(int pi_SubID, string ps_Series)
         {
-            DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Controllers(pi_SubID, ps_Series);
-            int count = dataTable.Rows.Count;
+            DataTable controllerTable = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Controllers(pi_SubID, ps_Series);
+            int count = controllerTable.Rows.Count;
 
             for (int i = 0; i < count; i++)
             {
-                int num = 3;
+                int materialKind = 3;
                 if (pi_SubID == 1)
                 {
-                    num = 12;
+                    materialKind = 12;
                 }
 
                 string itemName = "";
-                double dbQuantity = STC_GLB.Cnvrt_Double(dataTable.Rows[i]["CntrllrNos"].ToString());
-                string textData = dataTable.Rows[i]["Message"].ToString();
-                string modelCD = dataTable.Rows[i]["CntrllrID"].ToString();
+                double dbQuantity = STC_GLB.Cnvrt_Double(controllerTable.Rows[i]["CntrllrNos"].ToString());
+                string textData = controllerTable.Rows[i]["Message"].ToString();
+                string modelCD = controllerTable.Rows[i]["CntrllrID"].ToString();
 
                 if (dbQuantity > 0)
                 {
                     if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
                     {
-                        itemName = dataTable.Rows[i]["CtrName_F"].ToString();
+                        itemName = controllerTable.Rows[i]["CtrName_F"].ToString();
                     }
                     else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
                     {
-                        itemName = dataTable.Rows[i]["CtrName_G"].ToString();
+                        itemName = controllerTable.Rows[i]["CtrName_G"].ToString();
                     }
                     else
                     {
-                        itemName = dataTable.Rows[i]["CtrName_X"].ToString();
+                        itemName = controllerTable.Rows[i]["CtrName_X"].ToString();
                     }
 
                     string strDimension = "";
                     if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Dimension"].ToString()) == 0)
                     {
-                        strDimension = Utils.ConvertLocalGroupSeparator(dataTable.Rows[i]["Dimention"].ToString());
+                        strDimension = Utils.ConvertLocalGroupSeparator(controllerTable.Rows[i]["Dimention"].ToString());
                     }
                     else
                     {
-                        strDimension = dataTable.Rows[i]["Dimention_inch"].ToString();
+                        strDimension = controllerTable.Rows[i]["Dimention_inch"].ToString();
                     }
 
                     string weight = "";
-                    if (dataTable.Rows[i]["Weight"].ToString() != "")
+                    if (controllerTable.Rows[i]["Weight"].ToString() != "")
                     {
-                        double dActualWeight = STC_GLB.Cnvrt_Double(dataTable.Rows[i]["Weight"].ToString());
+                        double dActualWeight = STC_GLB.Cnvrt_Double(controllerTable.Rows[i]["Weight"].ToString());
                         weight = UC.CnvertActWeight(dActualWeight);
                     }
 
-                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialList(ps_Series, num, modelCD, itemName, dbQuantity, textData, strDimension, weight);
+                    ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_T_MaterialList(ps_Series, materialKind, modelCD, itemName, dbQuantity, textData, strDimension, weight);
                 }
             }
         }
@@ -1856,7 +1856,7 @@ namespace Inst_Output.Forms
         /// </summary>
         private string get_ItemTypeName(int pi_Material_Kind, int pi_TypeNo)
         {
-            DataTable dataTable = null;
+            DataTable typeTable = null;
             string result = "";
 
             switch (pi_Material_Kind)
@@ -1875,18 +1875,18 @@ namespace Inst_Output.Forms
                     break;
 
                 case 3:
-                    dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_ControllerMS(Utils._Series, pi_TypeNo);
-                    if (dataTable.Rows.Count > 0)
+                    typeTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_ControllerMS(Utils._Series, pi_TypeNo);
+                    if (typeTable.Rows.Count > 0)
                     {
-                        result = dataTable.Rows[0]["Message1"].ToString();
+                        result = typeTable.Rows[0]["Message1"].ToString();
                     }
                     break;
 
                 case 4:
-                    dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(pi_TypeNo);
-                    if (dataTable.Rows.Count > 0)
+                    typeTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(pi_TypeNo);
+                    if (typeTable.Rows.Count > 0)
                     {
-                        result = dataTable.Rows[0]["RCTypeName"].ToString();
+                        result = typeTable.Rows[0]["RCTypeName"].ToString();
                     }
                     break;
 
@@ -1914,48 +1914,48 @@ namespace Inst_Output.Forms
             CF_Wiring cF_Wiring = new CF_Wiring();
             cF_Wiring.get_WiringConditionData();
 
-            bool flag2 = true;
-            bool flag3 = true;
-            DataView dataView = new DataView(dTbl_D_Outdoor);
+            bool firstDrawn = true;
+            bool drawTitle = true;
+            DataView outdoorView = new DataView(dTbl_D_Outdoor);
             DataView dv_VRFNode = new DataView(Utils._dstVRFNode.Tables[0]);
-            DataView dataView2 = new DataView(dTbl_D_SA_Node);
+            DataView saNodeView = new DataView(dTbl_D_SA_Node);
             
             string Node_Kind = Utils._Series == enm_Series.V2.ToString() ? "Outdoor" : "Network";
             
-            dataView2.RowFilter = string.Format("VRF_Index={0} AND Node_Kind={1}", VRF_Index, Utils.StringAdd(Node_Kind));
-            dataView2.Sort = "SA_Seqno";
+            saNodeView.RowFilter = string.Format("VRF_Index={0} AND Node_Kind={1}", VRF_Index, Utils.StringAdd(Node_Kind));
+            saNodeView.Sort = "SA_Seqno";
             int iChangedOutdrIndex = 0;
             int iChangedNetConvIndex = 0;
             string strSeries = string.Empty;
             int i2 = 0;
 
-            while (i2 < dataView2.Count)
+            while (i2 < saNodeView.Count)
             {
-                int iVRF = Convert.ToInt32(dataView2[i2]["VRF_Index"]);
-                Node_Kind = dataView2[i2]["Node_Kind"].ToString();
+                int iVRF = Convert.ToInt32(saNodeView[i2]["VRF_Index"]);
+                Node_Kind = saNodeView[i2]["Node_Kind"].ToString();
 
                 if (Node_Kind == "Outdoor")
                 {
                     // Consecutive rows of the same outdoor are handled once. Because the tracker
                     // starts at 0, rows with Outdr_Index 0 are skipped as well.
-                    if (iChangedOutdrIndex == Convert.ToInt32(dataView2[i2]["Outdr_Index"]))
+                    if (iChangedOutdrIndex == Convert.ToInt32(saNodeView[i2]["Outdr_Index"]))
                     {
                         i2++;
                         continue;
                     }
-                    iChangedOutdrIndex = Convert.ToInt32(dataView2[i2]["Outdr_Index"]);
+                    iChangedOutdrIndex = Convert.ToInt32(saNodeView[i2]["Outdr_Index"]);
                     if (Outdr_Index != iChangedOutdrIndex)
                     {
                         i2++;
                         continue;
                     }
-                    strSeries = dataView2[i2]["Series"].ToString();
+                    strSeries = saNodeView[i2]["Series"].ToString();
                 }
                 else
                 {
                     // A Network node is mapped through its VRF node to the Outdoor node sharing
                     // its NetConv_Index. The row is skipped when either lookup finds nothing.
-                    string uName = dataView2[i2]["Node_Uname"].ToString();
+                    string uName = saNodeView[i2]["Node_Uname"].ToString();
                     dv_VRFNode.RowFilter = string.Format("VRF_Index={0} AND Outdr_UName={1}", VRF_Index, Utils.StringAdd(uName));
 
                     if (dv_VRFNode.Count == 0)
@@ -1983,19 +1983,19 @@ namespace Inst_Output.Forms
 
                 if (iVRF == VRF_Index && !(strSeries != Utils._Series))
                 {
-                    dataView.RowFilter = string.Format("Outdr_Index={0} AND Series={1}", iChangedOutdrIndex, Utils.StringAdd(Utils._Series));
+                    outdoorView.RowFilter = string.Format("Outdr_Index={0} AND Series={1}", iChangedOutdrIndex, Utils.StringAdd(Utils._Series));
 
-                    if (dataView.Count != 0)
+                    if (outdoorView.Count != 0)
                     {
                         _drawW.iVRF_Index = VRF_Index;
                         _drawW.gs_VRF_Index = VRF_Index.ToString();
                         _drawW.gs_OutdrIdx = iChangedOutdrIndex.ToString();
-                        // array[0] requires the outdoor to be present in g_wdtOutr for the current
+                        // outdoorRows[0] requires the outdoor to be present in g_wdtOutr for the current
                         // series.
-                        DataRow[] array = g_wdtOutr.Select(string.Format("Outdr_Index={0} AND Series={1}", iChangedOutdrIndex, Utils.StringAdd(Utils._Series)));
-                        DataRow dataRow = array[0];
+                        DataRow[] outdoorRows = g_wdtOutr.Select(string.Format("Outdr_Index={0} AND Series={1}", iChangedOutdrIndex, Utils.StringAdd(Utils._Series)));
+                        DataRow outdoorRow = outdoorRows[0];
 
-                        Utils._dtRowOutdoor.ItemArray = dataRow.ItemArray;
+                        Utils._dtRowOutdoor.ItemArray = outdoorRow.ItemArray;
                         IncreasePGB();
                         gi_HrFlag = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrIndex(iChangedOutdrIndex.ToString(), Utils._Series);
                         _drawW.HtrcvyFlag = gi_HrFlag;
@@ -2012,7 +2012,7 @@ namespace Inst_Output.Forms
                             }
                         }
 
-                        if (dataRow["WiredAuto"].ToString() == "1")
+                        if (outdoorRow["WiredAuto"].ToString() == "1")
                         {
                             _drawW.WiredAuto = 1;
                         }
@@ -2021,7 +2021,7 @@ namespace Inst_Output.Forms
                             _drawW.WiredAuto = 0;
                         }
 
-                        if (dataRow["DelFlag"].ToString() == "1")
+                        if (outdoorRow["DelFlag"].ToString() == "1")
                         {
                             _drawW.NoRcPermit = true;
                         }
@@ -2036,60 +2036,60 @@ namespace Inst_Output.Forms
                         IncreasePGB();
 
                         // For V2, only the first of the 51/52/53 drawings gets the title, and page
-                        // 61 is written only on the first drawn outdoor. Other series pass flag2
+                        // 61 is written only on the first drawn outdoor. Other series pass firstDrawn
                         // as the title for every drawing, and they draw page 60 through
                         // DrawWiringClone instead of writing it directly.
                         if (Utils._Series == enm_Series.V2.ToString())
                         {
                             if (IsRefriTrans)
                             {
-                                DrawWiringClone(dataRow, 0, flag3, 51);
-                                flag3 = false;
+                                DrawWiringClone(outdoorRow, 0, drawTitle, 51);
+                                drawTitle = false;
                             }
                             if (IsRefriPower)
                             {
-                                DrawWiringClone(dataRow, 0, flag3, 52);
-                                flag3 = false;
+                                DrawWiringClone(outdoorRow, 0, drawTitle, 52);
+                                drawTitle = false;
                             }
                             if (IsRefriTransPower)
                             {
-                                DrawWiringClone(dataRow, 0, flag3, 53);
-                                flag3 = false;
+                                DrawWiringClone(outdoorRow, 0, drawTitle, 53);
+                                drawTitle = false;
                             }
                             if (IsRefriTrans || IsRefriPower || IsRefriTransPower)
                             {
-                                OutputWordFileWiring(dataRow, 60);
+                                OutputWordFileWiring(outdoorRow, 60);
                             }
-                            if (flag2)
+                            if (firstDrawn)
                             {
-                                OutputWordFileWiring(dataRow, 61);
+                                OutputWordFileWiring(outdoorRow, 61);
                             }
-                            flag2 = false;
-                            flag3 = false;
+                            firstDrawn = false;
+                            drawTitle = false;
                         }
                         else
                         {
                             if (IsRefriTrans)
                             {
-                                DrawWiringClone(dataRow, iChangedNetConvIndex, flag2, 51);
+                                DrawWiringClone(outdoorRow, iChangedNetConvIndex, firstDrawn, 51);
                             }
                             if (IsRefriPower)
                             {
-                                DrawWiringClone(dataRow, iChangedNetConvIndex, flag2, 52);
+                                DrawWiringClone(outdoorRow, iChangedNetConvIndex, firstDrawn, 52);
                             }
                             if (IsRefriTransPower)
                             {
-                                DrawWiringClone(dataRow, iChangedNetConvIndex, flag2, 53);
+                                DrawWiringClone(outdoorRow, iChangedNetConvIndex, firstDrawn, 53);
                             }
                             if (IsRefriTrans || IsRefriPower || IsRefriTransPower)
                             {
-                                DrawWiringClone(dataRow, iChangedNetConvIndex, flag2, 60);
+                                DrawWiringClone(outdoorRow, iChangedNetConvIndex, firstDrawn, 60);
                             }
-                            if (flag2)
+                            if (firstDrawn)
                             {
-                                OutputWordFileWiring(dataRow, 61);
+                                OutputWordFileWiring(outdoorRow, 61);
                             }
-                            flag2 = false;
+                            firstDrawn = false;
                         }
 
                         IncreasePGB();
@@ -2159,13 +2159,13 @@ namespace Inst_Output.Forms
             // no row is found, the previous values are kept.
             if (Utils._Series == enm_Series.SN.ToString() && g_dtViwIndr.Count > 0)
             {
-                DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Connect_OutDRInfo_SN(Utils._Series, g_dtViwIndr[0]["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Model"].ToString());
-                if (dataTable.Rows.Count > 0)
+                DataTable snConnectInfo = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Connect_OutDRInfo_SN(Utils._Series, g_dtViwIndr[0]["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Model"].ToString());
+                if (snConnectInfo.Rows.Count > 0)
                 {
-                    gs_Y1Y2Y3 = dataTable.Rows[0]["y1y2y3"].ToString();
-                    gs_x1x2 = dataTable.Rows[0]["x1x2"].ToString();
-                    gs_LN = dataTable.Rows[0]["LN"].ToString();
-                    gs_Param1 = dataTable.Rows[0]["param1"].ToString();
+                    gs_Y1Y2Y3 = snConnectInfo.Rows[0]["y1y2y3"].ToString();
+                    gs_x1x2 = snConnectInfo.Rows[0]["x1x2"].ToString();
+                    gs_LN = snConnectInfo.Rows[0]["LN"].ToString();
+                    gs_Param1 = snConnectInfo.Rows[0]["param1"].ToString();
                 }
             }
 
@@ -2196,12 +2196,12 @@ namespace Inst_Output.Forms
                 g_IndrUnitW[j].FutureFlag = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["FutureFlag"].ToString());
                 g_IndrUnitW[j].Outdr_Index = g_dtViwIndr[j]["Outdr_Index"].ToString();
 
-                DataRow dataRow = cF_Wiring.get_Wiring_Project_Power(2, Utils._Series, g_dtViwIndr[j]["INDR_Type"].ToString(), g_dtViwIndr[j]["INDR_Model"].ToString());
-                if (dataRow != null)
+                DataRow powerRow = cF_Wiring.get_Wiring_Project_Power(2, Utils._Series, g_dtViwIndr[j]["INDR_Type"].ToString(), g_dtViwIndr[j]["INDR_Model"].ToString());
+                if (powerRow != null)
                 {
-                    g_IndrUnitW[j].Breaker = dataRow["MFA"].ToString();
-                    g_IndrUnitW[j].CableSize = dataRow["Cable_Size"].ToString();
-                    g_IndrUnitW[j].PS = dataRow["PS"].ToString();
+                    g_IndrUnitW[j].Breaker = powerRow["MFA"].ToString();
+                    g_IndrUnitW[j].CableSize = powerRow["Cable_Size"].ToString();
+                    g_IndrUnitW[j].PS = powerRow["PS"].ToString();
                 }
                 else
                 {
@@ -2210,41 +2210,41 @@ namespace Inst_Output.Forms
                     g_IndrUnitW[j].PS = "";
                 }
 
-                int[] array = new int[]
+                int[] rcTypes = new int[]
                 {
                     STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["RC1_Type"].ToString()),
                     STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["RC2_Type"].ToString())
                 };
-                g_IndrUnitW[j].RcType = array;
+                g_IndrUnitW[j].RcType = rcTypes;
 
-                for (int num2 = 0; num2 < 2; num2++)
+                for (int rcSlot = 0; rcSlot < 2; rcSlot++)
                 {
-                    g_RCUnit[num2, j] = new RemoconUnit();
-                    g_RCUnit[num2, j].ForeColor = Color.Blue;
-                    g_RCUnit[num2, j].index = j;
-                    g_RCUnit[num2, j].subindex = num2;
-                    g_RCUnit[num2, j].Font = new Font(g_RCUnit[num2, j].Font.Name, 9f);
+                    g_RCUnit[rcSlot, j] = new RemoconUnit();
+                    g_RCUnit[rcSlot, j].ForeColor = Color.Blue;
+                    g_RCUnit[rcSlot, j].index = j;
+                    g_RCUnit[rcSlot, j].subindex = rcSlot;
+                    g_RCUnit[rcSlot, j].Font = new Font(g_RCUnit[rcSlot, j].Font.Name, 9f);
 
-                    g_RCUnit[num2, j].INDR_Index = g_dtViwIndr[j]["INDR_Index"].ToString();
-                    g_RCUnit[num2, j].RCType = array[num2];
-                    if (array[num2] == 0)
+                    g_RCUnit[rcSlot, j].INDR_Index = g_dtViwIndr[j]["INDR_Index"].ToString();
+                    g_RCUnit[rcSlot, j].RCType = rcTypes[rcSlot];
+                    if (rcTypes[rcSlot] == 0)
                     {
-                        g_RCUnit[num2, j].Text = "";
-                        g_RCUnit[num2, j].RCTypeName = "";
+                        g_RCUnit[rcSlot, j].Text = "";
+                        g_RCUnit[rcSlot, j].RCTypeName = "";
                     }
                     else
                     {
-                        ModifyRCTypeOfRemoconUnit(g_RCUnit[num2, j], array[num2]);
+                        ModifyRCTypeOfRemoconUnit(g_RCUnit[rcSlot, j], rcTypes[rcSlot]);
                     }
                 }
 
-                int num3 = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["Indr_Status"].ToString());
+                int imageState = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["Indr_Status"].ToString());
                 // An active unit with MA_Flag 1 is shown with image state 1.
-                if (num3 == 0 && g_dtViwIndr[j]["MA_Flag"].ToString() == "1")
+                if (imageState == 0 && g_dtViwIndr[j]["MA_Flag"].ToString() == "1")
                 {
-                    num3 = 1;
+                    imageState = 1;
                 }
-                g_IndrUnitW[j].ImageControl = num3;
+                g_IndrUnitW[j].ImageControl = imageState;
                 g_IndrUnitW[j].RCGr = getRCGr(j + 1);
 
                 if (Utils._Series == enm_Series.SN.ToString())
@@ -2285,24 +2285,24 @@ namespace Inst_Output.Forms
         private void ModifyRCTypeOfRemoconUnit(RemoconUnit WUnit, int RcType)
         {
             WUnit.RCType = RcType;
-            DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(RcType);
+            DataTable rcTypeTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(RcType);
 
-            if (dataTable.Rows.Count > 0)
+            if (rcTypeTable.Rows.Count > 0)
             {
                 if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
                 {
-                    WUnit.Text = dataTable.Rows[0]["RCName_F"].ToString();
+                    WUnit.Text = rcTypeTable.Rows[0]["RCName_F"].ToString();
                 }
                 else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
                 {
-                    WUnit.Text = dataTable.Rows[0]["RCName_G"].ToString();
+                    WUnit.Text = rcTypeTable.Rows[0]["RCName_G"].ToString();
                 }
                 else
                 {
-                    WUnit.Text = dataTable.Rows[0]["RCName_X"].ToString();
+                    WUnit.Text = rcTypeTable.Rows[0]["RCName_X"].ToString();
                 }
 
-                WUnit.RCTypeName = dataTable.Rows[0]["RCTypeStName"].ToString();
+                WUnit.RCTypeName = rcTypeTable.Rows[0]["RCTypeStName"].ToString();
             }
             else
             {
@@ -2435,13 +2435,13 @@ namespace Inst_Output.Forms
         private void OutputWordFile(DataRow pdtRowOutr)
         {
             List<string> arrayList = new List<string>();
-            string text = "";
-            string text2 = "";
+            string page1File = "";
+            string page2File = "";
             int iFileNo = 1;
-            _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, arrayList, out text);
+            _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, arrayList, out page1File);
             _drawW.Draw_Unit_List("", "");
             iFileNo = 2;
-            _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, arrayList, out text2);
+            _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, arrayList, out page2File);
 
             if ((Utils._Output_Media & 2) == 0 && (Utils._Output_Media & 4) == 0)
             {
@@ -2457,9 +2457,9 @@ namespace Inst_Output.Forms
                     iFileNo = 3;
                     List<string> arrayList3 = new List<string>();
                     _drawW.make_ImageFileChain(arrayList2, arrayList3, Utils._WordFileWork);
-                    string text3 = Utils._WordFileWork + iFileNo + ".doc";
-                    _drawW.ImageWordFileOutput(arrayList3, text3);
-                    arrayList.Add(text3);
+                    string switchDetailFile = Utils._WordFileWork + iFileNo + ".doc";
+                    _drawW.ImageWordFileOutput(arrayList3, switchDetailFile);
+                    arrayList.Add(switchDetailFile);
                     _drawW.delete_ImageFile(arrayList3);
                 }
             }
@@ -2526,14 +2526,14 @@ namespace Inst_Output.Forms
             _drawW.draw_Outdoor(iFileNo);
             _drawW.draw_OutdoorModuleLink(gi_HrFlag);
 
-            DataView dataView = new DataView(dTbl_D_ConnectRBInfo);
+            DataView rbConnView = new DataView(dTbl_D_ConnectRBInfo);
             int iVRF_Index = _drawW.iVRF_Index;
-            DataView dataView2 = new DataView(dTbl_D_SA_Node);
+            DataView saNodeView = new DataView(dTbl_D_SA_Node);
             int iVal = 0;
-            int num3 = 0;
+            int iEndSeq = 0;
             int iVal2 = 0;
-            DataRowView dataRowView = null;
-            DataRowView dataRowView2 = null;
+            DataRowView prevNodeRow = null;
+            DataRowView nextNodeRow = null;
             RBPipeUnit[] model = GetRBModel(iOutdrIndex);
 
             int iSegment;
@@ -2542,123 +2542,123 @@ namespace Inst_Output.Forms
             int iDrawPos;
             Dictionary<int, Point> dictionary;
             Point point;
-            bool flag2;
+            bool isNetworkNode;
 
             // In serial mode the range is the outdoor's own node plus the run of nodes from iVal
-            // to num3. For example, an outdoor at seq 10 whose nodes sit at 11 to 14, with the
+            // to iEndSeq. For example, an outdoor at seq 10 whose nodes sit at 11 to 14, with the
             // next outdoor at 15, gives the range {10, 11..14}, a previous neighbour at 9 and a
-            // next neighbour at 15. Each dataView2[0] here needs a matching row; an outdoor with
+            // next neighbour at 15. Each saNodeView[0] here needs a matching row; an outdoor with
             // no Outdoor node or no non-outdoor node throws.
             if (_drawW.bSerial)
             {
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND Outdr_Index={1} AND Node_Kind='Outdoor'", iVRF_Index, iOutdrIndex);
-                int iSelectIndex = Convert.ToInt32(dataView2[0]["SA_Seqno"]);
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iSelectIndex);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
-                iVal = Convert.ToInt32(dataView2[0]["SA_Seqno"]);
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno<{1}", iVRF_Index, iVal);
-                dataView2.Sort = "VRF_Index, SA_Seqno DESC";
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND Outdr_Index={1} AND Node_Kind='Outdoor'", iVRF_Index, iOutdrIndex);
+                int iSelectIndex = Convert.ToInt32(saNodeView[0]["SA_Seqno"]);
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iSelectIndex);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
+                iVal = Convert.ToInt32(saNodeView[0]["SA_Seqno"]);
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno<{1}", iVRF_Index, iVal);
+                saNodeView.Sort = "VRF_Index, SA_Seqno DESC";
                 iVal2 = -1;
                 // Walks backwards from the first node after the outdoor. It stops at another
                 // outdoor's node or at a Network node, so iVal2 ends on the earliest node that
                 // still belongs to this outdoor.
-                for (int i = 0; i < dataView2.Count; i++)
+                for (int i = 0; i < saNodeView.Count; i++)
                 {
-                    if ((Convert.ToInt32(dataView2[i]["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(dataView2[i]["Outdr_Index"])) || dataView2[i]["Node_Kind"].ToString() == "Network")
+                    if ((Convert.ToInt32(saNodeView[i]["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(saNodeView[i]["Outdr_Index"])) || saNodeView[i]["Node_Kind"].ToString() == "Network")
                     {
                         break;
                     }
-                    iVal2 = Convert.ToInt32(dataView2[i]["SA_Seqno"]);
+                    iVal2 = Convert.ToInt32(saNodeView[i]["SA_Seqno"]);
                 }
 
                 // Moves the start back only when the backward walk found a node lying strictly
                 // between the outdoor node and the first following node. Otherwise the start stays
                 // at the first following node.
                 iVal = iSelectIndex < iVal2 && iVal2 < iVal ? iVal2 : iVal;
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND Outdr_Index={1} AND Node_Kind<>'Outdoor'", iVRF_Index, iOutdrIndex);
-                dataView2.Sort = "VRF_Index, SA_Seqno DESC";
-                num3 = Convert.ToInt32(dataView2[0]["SA_Seqno"]);
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, num3);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND Outdr_Index={1} AND Node_Kind<>'Outdoor'", iVRF_Index, iOutdrIndex);
+                saNodeView.Sort = "VRF_Index, SA_Seqno DESC";
+                iEndSeq = Convert.ToInt32(saNodeView[0]["SA_Seqno"]);
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iEndSeq);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
                 iVal2 = 0;
 
                 // Extends the end forward across nodes of this outdoor. When this is not the last
                 // outdoor, it also stops at the first row with Outdr_Type 0.
-                for (int i = 0; i < dataView2.Count; i++)
+                for (int i = 0; i < saNodeView.Count; i++)
                 {
-                    if ((Convert.ToInt32(dataView2[i]["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(dataView2[i]["Outdr_Index"])) || dataView2[i]["Node_Kind"].ToString() == "Network")
+                    if ((Convert.ToInt32(saNodeView[i]["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(saNodeView[i]["Outdr_Index"])) || saNodeView[i]["Node_Kind"].ToString() == "Network")
                     {
                         break;
                     }
-                    if (!_drawW.IsLastOutdoor(iOutdrIndex) && Convert.ToInt32(dataView2[i]["Outdr_Type"]) == 0)
+                    if (!_drawW.IsLastOutdoor(iOutdrIndex) && Convert.ToInt32(saNodeView[i]["Outdr_Type"]) == 0)
                     {
                         break;
                     }
-                    iVal2 = Convert.ToInt32(dataView2[i]["SA_Seqno"]);
+                    iVal2 = Convert.ToInt32(saNodeView[i]["SA_Seqno"]);
                 }
-                num3 = Math.Max(num3, iVal2);
+                iEndSeq = Math.Max(iEndSeq, iVal2);
 
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno<{1}", iVRF_Index, iSelectIndex);
-                dataView2.Sort = "VRF_Index, SA_Seqno DESC";
-                dataRowView = (dataView2.Count == 0) ? null : dataView2[0];
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, num3);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
-                dataRowView2 = (dataView2.Count == 0) ? null : dataView2[0];
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND (SA_Seqno={1} OR (SA_Seqno>={2} AND SA_Seqno<={3}))", new object[] { iVRF_Index, iSelectIndex, iVal, num3 });
-                dataView2.Sort = "VRF_Index, SA_Seqno";
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno<{1}", iVRF_Index, iSelectIndex);
+                saNodeView.Sort = "VRF_Index, SA_Seqno DESC";
+                prevNodeRow = (saNodeView.Count == 0) ? null : saNodeView[0];
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iEndSeq);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
+                nextNodeRow = (saNodeView.Count == 0) ? null : saNodeView[0];
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND (SA_Seqno={1} OR (SA_Seqno>={2} AND SA_Seqno<={3}))", new object[] { iVRF_Index, iSelectIndex, iVal, iEndSeq });
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
             }
             else
             {
                 // In non-serial mode the range starts at the outdoor's first node and ends at its
                 // last. It is then stretched across following nodes of the same outdoor whose
                 // Outdr_Type is non-zero.
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND Outdr_Index={1}", iVRF_Index, iOutdrIndex);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
-                iVal = Convert.ToInt32(dataView2[0]["SA_Seqno"]);
-                num3 = Convert.ToInt32(dataView2[dataView2.Count - 1]["SA_Seqno"]);
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iVal);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND Outdr_Index={1}", iVRF_Index, iOutdrIndex);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
+                iVal = Convert.ToInt32(saNodeView[0]["SA_Seqno"]);
+                iEndSeq = Convert.ToInt32(saNodeView[saNodeView.Count - 1]["SA_Seqno"]);
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iVal);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
                 iVal2 = 0;
 
-                for (int i = 0; i < dataView2.Count; i++)
+                for (int i = 0; i < saNodeView.Count; i++)
                 {
-                    if ((Convert.ToInt32(dataView2[i]["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(dataView2[i]["Outdr_Index"])) || Convert.ToInt32(dataView2[i]["Outdr_Type"]) == 0)
+                    if ((Convert.ToInt32(saNodeView[i]["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(saNodeView[i]["Outdr_Index"])) || Convert.ToInt32(saNodeView[i]["Outdr_Type"]) == 0)
                     {
                         break;
                     }
-                    iVal2 = Convert.ToInt32(dataView2[i]["SA_Seqno"]);
+                    iVal2 = Convert.ToInt32(saNodeView[i]["SA_Seqno"]);
                 }
-                num3 = Math.Max(num3, iVal2);
+                iEndSeq = Math.Max(iEndSeq, iVal2);
 
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, num3);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iEndSeq);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
                 iVal2 = 0;
 
                 // Then it takes in a trailing run of rows with Outdr_Type 0. The run is kept only
                 // if it reaches the end of the view. Any row with a non-zero Outdr_Type or
-                // Node_Kind Network resets iVal2 to 0, and num3 stays where it was.
-                for (int i = 0; i < dataView2.Count; i++)
+                // Node_Kind Network resets iVal2 to 0, and iEndSeq stays where it was.
+                for (int i = 0; i < saNodeView.Count; i++)
                 {
-                    if (Convert.ToInt32(dataView2[i]["Outdr_Type"]) > 0 || dataView2[i]["Node_Kind"].ToString() == "Network")
+                    if (Convert.ToInt32(saNodeView[i]["Outdr_Type"]) > 0 || saNodeView[i]["Node_Kind"].ToString() == "Network")
                     {
                         iVal2 = 0;
                         break;
                     }
-                    iVal2 = Convert.ToInt32(dataView2[i]["SA_Seqno"]);
+                    iVal2 = Convert.ToInt32(saNodeView[i]["SA_Seqno"]);
                 }
-                num3 = (iVal2 != 0) ? iVal2 : num3;
+                iEndSeq = (iVal2 != 0) ? iVal2 : iEndSeq;
 
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno<{1}", iVRF_Index, iVal);
-                dataView2.Sort = "VRF_Index, SA_Seqno DESC";
-                dataRowView = (dataView2.Count == 0) ? null : dataView2[0];
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, num3);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
-                dataRowView2 = (dataView2.Count == 0) ? null : dataView2[0];
-                dataView2.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>={1} AND SA_Seqno<={2}", iVRF_Index, iVal, num3);
-                dataView2.Sort = "VRF_Index, SA_Seqno";
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno<{1}", iVRF_Index, iVal);
+                saNodeView.Sort = "VRF_Index, SA_Seqno DESC";
+                prevNodeRow = (saNodeView.Count == 0) ? null : saNodeView[0];
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>{1}", iVRF_Index, iEndSeq);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
+                nextNodeRow = (saNodeView.Count == 0) ? null : saNodeView[0];
+                saNodeView.RowFilter = string.Format("VRF_Index={0} AND SA_Seqno>={1} AND SA_Seqno<={2}", iVRF_Index, iVal, iEndSeq);
+                saNodeView.Sort = "VRF_Index, SA_Seqno";
             }
 
-            DataRow dataRow2 = null;
+            DataRow nodeRow = null;
             iSegment = -1;
             iDivide = -1;
             int iOutdrType = 0;
@@ -2666,15 +2666,15 @@ namespace Inst_Output.Forms
             iDrawPos = 0;
             dictionary = new Dictionary<int, Point>();
             point = default(Point);
-            flag2 = false;
+            isNetworkNode = false;
 
-            for (int iSelectIndex = 0; iSelectIndex < dataView2.Count; iSelectIndex++)
+            for (int iSelectIndex = 0; iSelectIndex < saNodeView.Count; iSelectIndex++)
             {
-                dataRow2 = dataView2[iSelectIndex].Row;
-                iOutdrType = Convert.ToInt32(dataRow2["Outdr_Type"]);
-                Convert.ToInt32(dataRow2["Node_Index"]);
-                Node_kind = dataRow2["Node_Kind"].ToString();
-                flag2 = false;
+                nodeRow = saNodeView[iSelectIndex].Row;
+                iOutdrType = Convert.ToInt32(nodeRow["Outdr_Type"]);
+                Convert.ToInt32(nodeRow["Node_Index"]);
+                Node_kind = nodeRow["Node_Kind"].ToString();
+                isNetworkNode = false;
 
                 // The first row fixes the starting segment and divide. A later change of either
                 // inserts a synthetic SA controller named SA{segment} or SA{segment}-SA{divide}.
@@ -2683,65 +2683,65 @@ namespace Inst_Output.Forms
                 // is not updated.
                 if (iSegment < 0)
                 {
-                    iSegment = Convert.ToInt32(dataRow2["SA_Segment"]);
-                    iDivide = Convert.ToInt32(dataRow2["SA_Divide"]);
+                    iSegment = Convert.ToInt32(nodeRow["SA_Segment"]);
+                    iDivide = Convert.ToInt32(nodeRow["SA_Divide"]);
                 }
-                else if (iSegment != Convert.ToInt32(dataRow2["SA_Segment"]) || iDivide != Convert.ToInt32(dataRow2["SA_Divide"]))
+                else if (iSegment != Convert.ToInt32(nodeRow["SA_Segment"]) || iDivide != Convert.ToInt32(nodeRow["SA_Divide"]))
                 {
-                    bool flag = false;
+                    bool drawDivider = false;
 
                     if (_drawW.bSerial)
                     {
-                        flag = true;
+                        drawDivider = true;
                     }
                     else
                     {
-                        flag = Convert.ToInt32(dataRow2["SA_Divide"]) > 0;
+                        drawDivider = Convert.ToInt32(nodeRow["SA_Divide"]) > 0;
                     }
 
-                    if (!flag)
+                    if (!drawDivider)
                     {
                         continue;
                     }
 
-                    DataRow dataRow3 = dTbl_D_SA_Node.NewRow();
-                    dataRow3["VRF_Index"] = Convert.ToInt32(dataView2[iSelectIndex]["VRF_Index"]);
-                    dataRow3["SA_Segment"] = Convert.ToInt32(dataView2[iSelectIndex]["SA_Segment"]);
-                    dataRow3["SA_Divide"] = Convert.ToInt32(dataView2[iSelectIndex]["SA_Divide"]);
-                    dataRow3["Outdr_Index"] = Convert.ToInt32(dataView2[iSelectIndex]["Outdr_Index"]);
-                    dataRow3["Outdr_Type"] = 0;
+                    DataRow saRow = dTbl_D_SA_Node.NewRow();
+                    saRow["VRF_Index"] = Convert.ToInt32(saNodeView[iSelectIndex]["VRF_Index"]);
+                    saRow["SA_Segment"] = Convert.ToInt32(saNodeView[iSelectIndex]["SA_Segment"]);
+                    saRow["SA_Divide"] = Convert.ToInt32(saNodeView[iSelectIndex]["SA_Divide"]);
+                    saRow["Outdr_Index"] = Convert.ToInt32(saNodeView[iSelectIndex]["Outdr_Index"]);
+                    saRow["Outdr_Type"] = 0;
 
-                    string uname = (Convert.ToInt32(dataView2[iSelectIndex]["SA_Divide"]) == 0) ? string.Format("SA{0}", Convert.ToInt32(dataView2[iSelectIndex]["SA_Segment"])) : string.Format("SA{0}-SA{1}", Convert.ToInt32(dataView2[iSelectIndex]["SA_Segment"]), Convert.ToInt32(dataView2[iSelectIndex]["SA_Divide"]));
-                    dataRow3["Node_Uname"] = uname;
-                    dataRow3["Node_Kind"] = "SA";
-                    point = _drawW.Draw_Controller(iDrawPos, dataRow3, iFileNo, gi_HrFlag);
+                    string uname = (Convert.ToInt32(saNodeView[iSelectIndex]["SA_Divide"]) == 0) ? string.Format("SA{0}", Convert.ToInt32(saNodeView[iSelectIndex]["SA_Segment"])) : string.Format("SA{0}-SA{1}", Convert.ToInt32(saNodeView[iSelectIndex]["SA_Segment"]), Convert.ToInt32(saNodeView[iSelectIndex]["SA_Divide"]));
+                    saRow["Node_Uname"] = uname;
+                    saRow["Node_Kind"] = "SA";
+                    point = _drawW.Draw_Controller(iDrawPos, saRow, iFileNo, gi_HrFlag);
                     // Dictionary keys are position × 10 plus a node code: 1 controller, 2 RB unit,
                     // 3 indoor, 4 indoor attached to an RB. For example, an RB at position 3 is
                     // stored under 32. Draw_Transmission relies on this encoding. Dictionary.Add
                     // throws on a repeated key.
                     dictionary.Add(iDrawPos * 10 + 1, point);
                     iDrawPos++;
-                    iSegment = Convert.ToInt32(dataRow2["SA_Segment"]);
-                    iDivide = Convert.ToInt32(dataRow2["SA_Divide"]);
+                    iSegment = Convert.ToInt32(nodeRow["SA_Segment"]);
+                    iDivide = Convert.ToInt32(nodeRow["SA_Divide"]);
                 }
 
                 if (!(Node_kind == "Outdoor"))
                 {
-                    if (Convert.ToInt32(dataRow2["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(dataRow2["Outdr_Index"]))
+                    if (Convert.ToInt32(nodeRow["Outdr_Index"]) > 0 && iOutdrIndex != Convert.ToInt32(nodeRow["Outdr_Index"]))
                     {
                         continue;
                     }
                     if (iOutdrType == 0)
                     {
-                        if (_drawW.bSerial || Convert.ToInt32(dataRow2["Outdr_Index"]) != 0)
+                        if (_drawW.bSerial || Convert.ToInt32(nodeRow["Outdr_Index"]) != 0)
                         {
-                            if (dataRow2["Node_Kind"].ToString() == "Network")
+                            if (nodeRow["Node_Kind"].ToString() == "Network")
                             {
-                                flag2 = true;
+                                isNetworkNode = true;
                             }
-                            else if (!flag2)
+                            else if (!isNetworkNode)
                             {
-                                point = _drawW.Draw_Controller(iDrawPos, dataRow2, iFileNo, gi_HrFlag);
+                                point = _drawW.Draw_Controller(iDrawPos, nodeRow, iFileNo, gi_HrFlag);
                                 dictionary.Add(iDrawPos * 10 + 1, point);
                                 iDrawPos++;
                             }
@@ -2768,7 +2768,7 @@ namespace Inst_Output.Forms
                                 // the next drawn unit. The keys stay distinct only while each RB
                                 // is followed by a non-RB node. A returned point with −1 in either
                                 // coordinate means nothing was drawn, and no key is stored.
-                                point = _drawW.Draw_RB_Unit(iDrawPos, dataRow2, iFileNo, model);
+                                point = _drawW.Draw_RB_Unit(iDrawPos, nodeRow, iFileNo, model);
                                 if (point.X == -1 || point.Y == -1)
                                 {
                                     continue;
@@ -2777,14 +2777,14 @@ namespace Inst_Output.Forms
                                 continue;
 
                             case "Indoor":
-                                point = _drawW.Draw_IndoorUnit(iDrawPos, dataRow2, iFileNo, gi_HrFlag);
+                                point = _drawW.Draw_IndoorUnit(iDrawPos, nodeRow, iFileNo, gi_HrFlag);
                                 // With heat recovery, an indoor gets key code 4 only when its
                                 // D_ConnectRBInfo row has RBInfo 1; otherwise it gets no key at
-                                // all. dataView[0] needs that row to exist for every drawn indoor.
+                                // all. rbConnView[0] needs that row to exist for every drawn indoor.
                                 if (gi_HrFlag != 0)
                                 {
-                                    dataView.RowFilter = string.Format("Series={0} AND Outdr_Index={1} AND CnectOrder={2}", Utils.StringAdd(dataRow2["Series"].ToString()), Convert.ToInt32(dataRow2["Outdr_Index"]), Convert.ToInt32(dataRow2["CnectOrder"]));
-                                    if (Convert.ToInt32(dataView[0]["RBInfo"]) == 1)
+                                    rbConnView.RowFilter = string.Format("Series={0} AND Outdr_Index={1} AND CnectOrder={2}", Utils.StringAdd(nodeRow["Series"].ToString()), Convert.ToInt32(nodeRow["Outdr_Index"]), Convert.ToInt32(nodeRow["CnectOrder"]));
+                                    if (Convert.ToInt32(rbConnView[0]["RBInfo"]) == 1)
                                     {
                                         dictionary.Add(iDrawPos * 10 + 4, point);
                                     }
@@ -2807,7 +2807,7 @@ namespace Inst_Output.Forms
             // Power lines are drawn only when Utils._DXF_wiring_format is 2.
             if (iFileNo == 51 || iFileNo == 53)
             {
-                _drawW.Draw_Transmission(dictionary, gi_HrFlag, dataRowView, dataRowView2);
+                _drawW.Draw_Transmission(dictionary, gi_HrFlag, prevNodeRow, nextNodeRow);
             }
 
             if (iFileNo == 52 || iFileNo == 53)
@@ -2843,27 +2843,27 @@ namespace Inst_Output.Forms
         /// </summary>
         private void OutputWordFileWiring(DataRow pdtRowOutr, int iFileNo)
         {
-            string text = "";
-            string text2 = "";
+            string wordFilePath = "";
+            string listFilePath = "";
 
             switch (iFileNo)
             {
                 case 51:
                 case 52:
                 case 53:
-                    _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out text);
+                    _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out wordFilePath);
                     break;
 
                 case 60:
                     _drawW.Draw_Unit_List("", "");
-                    _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out text2);
+                    _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out listFilePath);
                     break;
 
                 case 61:
                     if (_drawW.gi_TitleIndex == 1)
                     {
                         _drawW.Draw_NameListAddress("1", _drawW.gs_OutdrIdx);
-                        _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out text2);
+                        _drawW.DrawWiringClone_WiringLine(pdtRowOutr, _drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out listFilePath);
                     }
                     break;
             }
@@ -2878,16 +2878,16 @@ namespace Inst_Output.Forms
         {
             Utils._Series = enm_Series.V2.ToString();
             CM.ChangeConnectMDB(0);
-            DataView dataView = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_Outdoor());
-            DataView dataView2 = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_Indoor());
+            DataView outdoorView = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_Outdoor());
+            DataView indoorView = new DataView(ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_Indoor());
             string str_NodeUnameUsed = string.Empty;
             int iFileNo = 70;
-            string text2 = "";
+            string wordFilePath = "";
 
             do
             {
-                string str_NodeUname = this._drawW.Draw_VRF_Network(pi_VRF_Index, dataView, dataView2, str_NodeUnameUsed);
-                _drawW.DrawWiringClone_WiringLine2(_drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out text2);
+                string str_NodeUname = this._drawW.Draw_VRF_Network(pi_VRF_Index, outdoorView, indoorView, str_NodeUnameUsed);
+                _drawW.DrawWiringClone_WiringLine2(_drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out wordFilePath);
                 iFileNo++;
                 str_NodeUnameUsed = str_NodeUname;
             }
@@ -2895,8 +2895,8 @@ namespace Inst_Output.Forms
 
             do
             {
-                string str_NodeUname = this._drawW.Draw_VRF_Controller(pi_VRF_Index, dataView, dataView2, str_NodeUnameUsed, UnitImageList);
-                _drawW.DrawWiringClone_WiringLine2(_drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out text2);
+                string str_NodeUname = this._drawW.Draw_VRF_Controller(pi_VRF_Index, outdoorView, indoorView, str_NodeUnameUsed, UnitImageList);
+                _drawW.DrawWiringClone_WiringLine2(_drawW.gs_OutdrIdx, iFileNo, gl_WordFileList, out wordFilePath);
                 iFileNo++;
                 str_NodeUnameUsed = str_NodeUname;
             }
