@@ -52,7 +52,7 @@ namespace Inst_Output
 
         public int get_IndoorNos(int pi_Flg, string ps_Series, string ws_Outdr_Index)
         {
-            int num = 0;
+            int indoorNos = 0;
             DataTable dr = null;
             string str = "";
 
@@ -76,14 +76,14 @@ namespace Inst_Output
                     str = string.Format(str, this.StringAdd(ps_Series), ws_Outdr_Index);
                 }
 
-                num = executeSelectQuery(str, ref dr);
+                indoorNos = executeSelectQuery(str, ref dr);
                 releaseDataTable(ref dr);
             }
             catch (Exception exception)
             {
                 SubMessageOut(1, "get_IndoorNos: " + exception.Message.ToString());
             }
-            return num;
+            return indoorNos;
         }
 
         public DataTable Get_M_Default_BranchBox(string ps_Series, int pi_IndoorNos)

@@ -466,39 +466,39 @@ namespace Inst_Output.Modure
             List<Point> list = new List<Point>();
             Point value = fromUnit.Value;
             Point value2 = toUnit.Value;
-            int num = (bXZ_Flag ? 12 : 48);
+            int yOffset = (bXZ_Flag ? 12 : 48);
             // Each key % 10 is 0–9, so the combined value is at most 99. The checked context
             // cannot overflow here.
             switch (checked(fromUnit.Key % 10 * 10 + toUnit.Key % 10))
             {
                 case 11:
-                    list.Add(new Point(value.X + 200, value.Y + num));
-                    list.Add(new Point(value.X + 220, value.Y + num + 12));
-                    list.Add(new Point(value.X + 220, value2.Y + num - 12));
-                    list.Add(new Point(value2.X + 200, value2.Y + num));
+                    list.Add(new Point(value.X + 200, value.Y + yOffset));
+                    list.Add(new Point(value.X + 220, value.Y + yOffset + 12));
+                    list.Add(new Point(value.X + 220, value2.Y + yOffset - 12));
+                    list.Add(new Point(value2.X + 200, value2.Y + yOffset));
                     break;
                 case 12:
                     if (bXZ_Flag)
                     {
-                        list.Add(new Point(value.X + 200, value.Y + num));
-                        list.Add(new Point(value2.X - 20, value.Y + num));
+                        list.Add(new Point(value.X + 200, value.Y + yOffset));
+                        list.Add(new Point(value2.X - 20, value.Y + yOffset));
                         list.Add(new Point(value2.X - 20, value2.Y));
-                        list.Add(new Point(value2.X, value2.Y + num));
+                        list.Add(new Point(value2.X, value2.Y + yOffset));
                     }
                     else
                     {
-                        list.Add(new Point(value.X + 200, value.Y + num));
-                        list.Add(new Point(value2.X - 20, value.Y + num));
+                        list.Add(new Point(value.X + 200, value.Y + yOffset));
+                        list.Add(new Point(value2.X - 20, value.Y + yOffset));
                         list.Add(new Point(value2.X - 20, value2.Y));
-                        list.Add(new Point(value2.X, value2.Y + num));
+                        list.Add(new Point(value2.X, value2.Y + yOffset));
                     }
                     break;
                 case 13:
                     // A right-column unit connects through the x terminals only, so the offset is
                     // forced to 12 whatever bXZ_Flag says.
-                    num = 12;
-                    list.Add(new Point(value.X + 200, value.Y + num));
-                    list.Add(new Point(value2.X, value2.Y + num));
+                    yOffset = 12;
+                    list.Add(new Point(value.X + 200, value.Y + yOffset));
+                    list.Add(new Point(value2.X, value2.Y + yOffset));
                     break;
                 case 21:
                     list.Add(new Point(value.X, value.Y + 10));
@@ -513,12 +513,12 @@ namespace Inst_Output.Modure
                     list.Add(new Point(value2.X, value2.Y + 12));
                     break;
                 case 24:
-                    num = 12;
+                    yOffset = 12;
                     list.Add(new Point(value.X, value.Y + 10));
                     list.Add(new Point(value.X - 20, value.Y + 20));
                     list.Add(new Point(value.X - 20, value2.Y));
                     list.Add(new Point(value2.X + 220, value2.Y));
-                    list.Add(new Point(value2.X + 200, value2.Y + num));
+                    list.Add(new Point(value2.X + 200, value2.Y + yOffset));
                     break;
                 case 31:
                     // Without bXZ_Flag, a 31 pair draws no line.
@@ -528,7 +528,7 @@ namespace Inst_Output.Modure
                         list.Add(new Point(value.X - 20, value.Y + 22));
                         list.Add(new Point(value.X - 20, value2.Y));
                         list.Add(new Point(value2.X + 220, value2.Y));
-                        list.Add(new Point(value2.X + 200, value2.Y + num));
+                        list.Add(new Point(value2.X + 200, value2.Y + yOffset));
                     }
                     break;
                 case 33:
@@ -538,34 +538,34 @@ namespace Inst_Output.Modure
                     list.Add(new Point(value2.X, value2.Y + 12));
                     break;
                 case 14:
-                    list.Add(new Point(value.X + 200, value.Y + num));
-                    list.Add(new Point(value.X + 220, value.Y + num + 12));
-                    num = 12;
-                    list.Add(new Point(value.X + 220, value2.Y + num - 12));
-                    list.Add(new Point(value2.X + 200, value2.Y + num));
+                    list.Add(new Point(value.X + 200, value.Y + yOffset));
+                    list.Add(new Point(value.X + 220, value.Y + yOffset + 12));
+                    yOffset = 12;
+                    list.Add(new Point(value.X + 220, value2.Y + yOffset - 12));
+                    list.Add(new Point(value2.X + 200, value2.Y + yOffset));
                     break;
                 case 44:
-                    num = 12;
-                    list.Add(new Point(value.X + 200, value.Y + num));
-                    list.Add(new Point(value.X + 220, value.Y + num + 12));
-                    list.Add(new Point(value.X + 220, value2.Y + num - 12));
-                    list.Add(new Point(value2.X + 200, value2.Y + num));
+                    yOffset = 12;
+                    list.Add(new Point(value.X + 200, value.Y + yOffset));
+                    list.Add(new Point(value.X + 220, value.Y + yOffset + 12));
+                    list.Add(new Point(value.X + 220, value2.Y + yOffset - 12));
+                    list.Add(new Point(value2.X + 200, value2.Y + yOffset));
                     break;
                 case 41:
-                    num = 12;
-                    list.Add(new Point(value.X + 200, value.Y + num));
-                    list.Add(new Point(value.X + 220, value.Y + num + 12));
+                    yOffset = 12;
+                    list.Add(new Point(value.X + 200, value.Y + yOffset));
+                    list.Add(new Point(value.X + 220, value.Y + yOffset + 12));
                     // The far end lands on the outdoor unit's z terminals unless serial mode is
                     // on, which has no z terminals.
-                    num = ((!gb_Serial) ? 48 : 12);
-                    list.Add(new Point(value.X + 220, value2.Y + num - 12));
-                    list.Add(new Point(value2.X + 200, value2.Y + num));
+                    yOffset = ((!gb_Serial) ? 48 : 12);
+                    list.Add(new Point(value.X + 220, value2.Y + yOffset - 12));
+                    list.Add(new Point(value2.X + 200, value2.Y + yOffset));
                     break;
                 case 42:
-                    num = 12;
-                    list.Add(new Point(value.X + 200, value.Y + num));
-                    list.Add(new Point(value.X + 220, value.Y + num + 12));
-                    list.Add(new Point(value2.X - 20, value.Y + num + 12));
+                    yOffset = 12;
+                    list.Add(new Point(value.X + 200, value.Y + yOffset));
+                    list.Add(new Point(value.X + 220, value.Y + yOffset + 12));
+                    list.Add(new Point(value2.X - 20, value.Y + yOffset + 12));
                     list.Add(new Point(value2.X - 20, value2.Y));
                     list.Add(new Point(value2.X, value2.Y + 12));
                     break;
