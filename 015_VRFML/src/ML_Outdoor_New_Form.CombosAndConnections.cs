@@ -20,49 +20,49 @@ namespace VRF_ML {
 		/// counted unit the seeds stay at -1000 and 1000, so the result is 2000.
 		/// </summary>
 		private double get_maxHiLowDiff() {
-			double num = -1000.0;
-			double num2 = 1000.0;
+			double maxHeight = -1000.0;
+			double minHeight = 1000.0;
 			for (int i = 0; i < this.gi_MxIndooNos; i++) {
-				int num3 = 0;
+				int boxOffset = 0;
 				// Height boxes for rows past the fifth sit one index further on, so the offset
 				// jumps from 0 to 1 at i = 5. Example: row i = 5 reads box 7 + 10 + 1 = 18.
 				if (i > 4) {
-					num3 = 1;
+					boxOffset = 1;
 				}
-				bool flag = false;
+				bool rowCounted = false;
 				// In import mode 0 only rows whose group box is visible are counted. Any other
 				// mode counts every row up to gi_MxIndooNos.
 				if (this.gi_ImportMode == 0) {
 					if (this.Grbox(i + 11).Visible) {
-						flag = true;
+						rowCounted = true;
 					}
 				} else {
-					flag = true;
+					rowCounted = true;
 				}
-				if (flag) {
+				if (rowCounted) {
 					ComboBox comboBox = this.IndrModelcombBox(i + 1);
 					if (comboBox.SelectedItem != null) {
-						string text = ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString();
+						string modelValue = ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString();
 						// A model value of zero or one that doesn't parse means the slot is empty,
 						// so it is left out of the height range.
-						if (STC_GLB.Cnvrt_int(0, text) > 0) {
-							double num4 = 0.0;
+						if (STC_GLB.Cnvrt_int(0, modelValue) > 0) {
+							double rowHeight = 0.0;
 							for (int j = 0; j < 3; j++) {
 								// Each row owns three consecutive radio buttons, numbered 3*i+1 to
 								// 3*i+3.
 								if (this.RadioButton(j + 1 + 3 * i).Checked) {
 									if (j == 0) {
-										num4 = this.uc.CnvertStdLemgth(this.NumericTextBox(7 + 2 * i + num3).Text);
+										rowHeight = this.uc.CnvertStdLemgth(this.NumericTextBox(7 + 2 * i + boxOffset).Text);
 									} else if (j == 2) {
-										num4 = -1.0 * this.uc.CnvertStdLemgth(this.NumericTextBox(7 + 2 * i + num3).Text);
+										rowHeight = -1.0 * this.uc.CnvertStdLemgth(this.NumericTextBox(7 + 2 * i + boxOffset).Text);
 									} else {
-										num4 = 0.0;
+										rowHeight = 0.0;
 									}
-									if (num < num4) {
-										num = num4;
+									if (maxHeight < rowHeight) {
+										maxHeight = rowHeight;
 									}
-									if (num2 > num4) {
-										num2 = num4;
+									if (minHeight > rowHeight) {
+										minHeight = rowHeight;
 									}
 								}
 							}
@@ -70,7 +70,7 @@ namespace VRF_ML {
 					}
 				}
 			}
-			return Math.Abs(num - num2);
+			return Math.Abs(maxHeight - minHeight);
 		}
 
 		/// <summary>
@@ -83,8 +83,8 @@ namespace VRF_ML {
 			if (wi_CombinationNo == 0) {
 				result = false;
 			} else {
-				string text = ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString();
-				DataTable ml_Combination = STC_GLB.mgo_Dba.get_ML_Combination(text, wi_CombinationNo);
+				string outdoorModel = ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString();
+				DataTable ml_Combination = STC_GLB.mgo_Dba.get_ML_Combination(outdoorModel, wi_CombinationNo);
 				if (ml_Combination != null && ml_Combination.Rows.Count > 0 && ml_Combination.Rows[0]["Combination_NG"].ToString() == "1") {
 					result = false;
 				}
@@ -100,47 +100,47 @@ namespace VRF_ML {
 		/// </summary>
 		private bool check_NGCombination(int pi_CombinationNo) {
 			bool result = true;
-			string text = ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString();
-			DataTable m_Connectin_NG = STC_GLB.mgo_Dba.get_M_Connectin_NG(Utils._Series, text, pi_CombinationNo);
+			string outdrModel = ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString();
+			DataTable m_Connectin_NG = STC_GLB.mgo_Dba.get_M_Connectin_NG(Utils._Series, outdrModel, pi_CombinationNo);
 			if (m_Connectin_NG != null && m_Connectin_NG.Rows.Count > 0) {
-				List<int> list = new List<int>();
+				List<int> selectedModels = new List<int>();
 				for (int i = 0; i < this.gi_MxIndooNos; i++) {
-					int num = 0;
-					bool flag = false;
+					int indoorModel = 0;
+					bool slotCounted = false;
 					if (this.gi_ImportMode == 0) {
 						if (this.Grbox(i + 11).Visible) {
-							flag = true;
+							slotCounted = true;
 						}
 					} else {
-						flag = true;
+						slotCounted = true;
 					}
-					if (flag) {
+					if (slotCounted) {
 						ComboBox comboBox = this.IndrModelcombBox(i + 1);
 						if (comboBox.SelectedItem != null) {
-							string text2 = ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString();
-							num = STC_GLB.Cnvrt_int(0, text2);
+							string indoorValue = ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString();
+							indoorModel = STC_GLB.Cnvrt_int(0, indoorValue);
 						}
 					}
-					list.Add(num);
+					selectedModels.Add(indoorModel);
 				}
-				list.Sort();
-				foreach (DataRow dataRow in m_Connectin_NG.Rows) {
-					List<int> list2 = new List<int>();
+				selectedModels.Sort();
+				foreach (DataRow forbiddenRow in m_Connectin_NG.Rows) {
+					List<int> forbiddenModels = new List<int>();
 					for (int j = 0; j < this.gi_MxIndooNos; j++) {
-						string text3 = "INDR_Model_R" + (j + 1).ToString();
-						list2.Add(STC_GLB.Cnvrt_int(0, dataRow[text3].ToString()));
+						string modelColumn = "INDR_Model_R" + (j + 1).ToString();
+						forbiddenModels.Add(STC_GLB.Cnvrt_int(0, forbiddenRow[modelColumn].ToString()));
 					}
-					list2.Sort();
-					bool flag2 = true;
-					// Both lists hold exactly gi_MxIndooNos entries, so indexing list by k stays
+					forbiddenModels.Sort();
+					bool sameModels = true;
+					// Both lists hold exactly gi_MxIndooNos entries, so indexing selectedModels by k stays
 					// in range.
-					for (int k = 0; k < list2.Count; k++) {
-						if (list2[k] != list[k]) {
-							flag2 = false;
+					for (int k = 0; k < forbiddenModels.Count; k++) {
+						if (forbiddenModels[k] != selectedModels[k]) {
+							sameModels = false;
 							break;
 						}
 					}
-					if (flag2) {
+					if (sameModels) {
 						result = false;
 						break;
 					}
@@ -161,19 +161,19 @@ namespace VRF_ML {
 				return true;
 			}
 			if (this.combType.SelectedItem != null) {
-				string text = ((DataRowView)this.combType.SelectedItem)["ValueMember"].ToString();
-				int num = STC_GLB.Cnvrt_int(-1, text);
+				string outdoorTypeValue = ((DataRowView)this.combType.SelectedItem)["ValueMember"].ToString();
+				int outdoorType = STC_GLB.Cnvrt_int(-1, outdoorTypeValue);
 				for (int i = 0; i < this.gi_MxIndooNos; i++) {
 					if (this.gi_connectNos > i) {
 						ComboBox comboBox = this.IndrTypecombBox(i + 1);
 						if (comboBox.SelectedItem != null) {
-							int num2 = STC_GLB.Cnvrt_int(0, ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString());
+							int indoorType = STC_GLB.Cnvrt_int(0, ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString());
 							// A type value of -1 marks an unused slot and is skipped.
-							if (num2 != -1) {
+							if (indoorType != -1) {
 								ComboBox comboBox2 = this.IndrModelcombBox(i + 1);
 								if (comboBox2.SelectedItem != null) {
-									int num3 = STC_GLB.Cnvrt_int(0, ((DataRowView)comboBox2.SelectedItem)["ValueMember"].ToString());
-									result = STC_GLB.mgo_Dba.Is_Conectable_IndrModel(Utils._Series, num, num2, num3);
+									int indoorModelNo = STC_GLB.Cnvrt_int(0, ((DataRowView)comboBox2.SelectedItem)["ValueMember"].ToString());
+									result = STC_GLB.mgo_Dba.Is_Conectable_IndrModel(Utils._Series, outdoorType, indoorType, indoorModelNo);
 									if (!result) {
 										// Utils._tmpIntVal is read right after
 										// Is_Conectable_IndrModel. It decides whether the model
@@ -203,20 +203,20 @@ namespace VRF_ML {
 		/// separator is trimmed, and an empty selection returns "".
 		/// </summary>
 		private string get_AllIndrModel() {
-			string text = "";
+			string modelNames = "";
 			for (int i = 0; i < this.gi_MxIndooNos; i++) {
 				if (this.Grbox(i + 11).Visible) {
 					ComboBox comboBox = this.IndrModelcombBox(i + 1);
 					if (comboBox.SelectedItem != null) {
-						text = text + ((DataRowView)comboBox.SelectedItem)["DisplayMember"].ToString() + " + ";
+						modelNames = modelNames + ((DataRowView)comboBox.SelectedItem)["DisplayMember"].ToString() + " + ";
 					}
 				}
 			}
 			// Cuts off the last " + ", which is three characters long.
-			if (text.Length > 3) {
-				text = text.Substring(0, text.Length - 3);
+			if (modelNames.Length > 3) {
+				modelNames = modelNames.Substring(0, modelNames.Length - 3);
 			}
-			return text;
+			return modelNames;
 		}
 
 		/// <summary>
@@ -282,31 +282,31 @@ namespace VRF_ML {
 			// The label index starts at 20 and steps by 8 per slot. Example: slot 3 gives 36. Slot
 			// 6 breaks the pattern and uses label 73. The unit-label index starts at 12 and steps
 			// by 5. Example: slot 3 gives 22.
-			int num = 20;
-			int num2 = 8 * (pi_idx - 1) + num;
+			int firstLabelIndex = 20;
+			int labelIndex = 8 * (pi_idx - 1) + firstLabelIndex;
 			if (pi_idx == 6) {
-				num2 = 73;
+				labelIndex = 73;
 			}
-			int num3 = 12;
-			int num4 = 5 * (pi_idx - 1) + num3;
-			if (this.LalObj(num2) != null) {
-				this.LalObj(num2).Visible = visible;
+			int firstUnitLabelIndex = 12;
+			int unitLabelIndex = 5 * (pi_idx - 1) + firstUnitLabelIndex;
+			if (this.LalObj(labelIndex) != null) {
+				this.LalObj(labelIndex).Visible = visible;
 			}
-			if (this.UnitLabel(num4) != null) {
-				this.UnitLabel(num4).Visible = visible;
+			if (this.UnitLabel(unitLabelIndex) != null) {
+				this.UnitLabel(unitLabelIndex).Visible = visible;
 			}
 		}
 
 		private void make_ModelComb() {
-			string text = ((DataRowView)this.combType.SelectedItem)["ValueMember"].ToString();
-			int num = STC_GLB.Cnvrt_int(-1, text);
+			string typeValue = ((DataRowView)this.combType.SelectedItem)["ValueMember"].ToString();
+			int typeId = STC_GLB.Cnvrt_int(-1, typeValue);
 			// gi_SmMLFlag and gi_V3Flag are set only for a positive type id. If the id isn't
 			// positive, both flags and the model list keep their old values.
-			if (num > 0) {
-				this.gi_SmMLFlag = this.DA.get_HrFlag_M_OutdrType(num.ToString());
-				this.gi_V3Flag = this.DA.Get_V3TypeFlag(num.ToString());
+			if (typeId > 0) {
+				this.gi_SmMLFlag = this.DA.get_HrFlag_M_OutdrType(typeId.ToString());
+				this.gi_V3Flag = this.DA.Get_V3TypeFlag(typeId.ToString());
 				DataAccessIF_Class dataAccessIF_Class = new DataAccessIF_Class();
-				string[] pss_KeyCond = new string[]{Utils._Series, num.ToString()};
+				string[] pss_KeyCond = new string[]{Utils._Series, typeId.ToString()};
 				dataAccessIF_Class.Make_CombBox_DidtZone(this.combModel, 5, pss_KeyCond, Array.Empty<int>());
 				this.combModel.Visible = true;
 				this.PicturBoxPosition();
@@ -321,14 +321,14 @@ namespace VRF_ML {
 		/// </summary>
 		private void combModel_SelectedIndexChanged(object sender, EventArgs e) {
 			if (this.combModel.SelectedIndex >= 0) {
-				string text = ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString();
-				this.gi_connectNos = STC_GLB.mgo_Dba.get_ML_Connectin_Nos(text);
+				string outdoorModelId = ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString();
+				this.gi_connectNos = STC_GLB.mgo_Dba.get_ML_Connectin_Nos(outdoorModelId);
 				this.disp_Indoor_Connection();
 				this.Make_CombPPSize();
 				if (this.gi_SmMLFlag == 6) {
-					this.Make_CombMCA(STC_GLB.Cnvrt_int(0, text));
+					this.Make_CombMCA(STC_GLB.Cnvrt_int(0, outdoorModelId));
 				}
-				int wi_ComModelID = STC_GLB.Cnvrt_int(0, text);
+				int wi_ComModelID = STC_GLB.Cnvrt_int(0, outdoorModelId);
 				this.disp_outdoorSpec(wi_ComModelID);
 				this.Select_PPindex_Load();
 				if (!this.g_initFlg) {
@@ -379,25 +379,25 @@ namespace VRF_ML {
 				}
 				if (this.combPipe.SelectedIndex >= 0) {
 					int wi_PPSizeIndex = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
-					DataTable dataTable = this.DAI.Get_M_PipeSize_L(Utils._Series, capacity, wi_PPSizeIndex);
-					if (dataTable.Rows.Count > 0) {
+					DataTable pipeSizes = this.DAI.Get_M_PipeSize_L(Utils._Series, capacity, wi_PPSizeIndex);
+					if (pipeSizes.Rows.Count > 0) {
 						// Fewer than four connections put the outdoor pipe size in lbl_OutdrPP,
 						// and four or more use lbl_OutdrPP_b. A Piping preference of 1 shows the
 						// _ft columns. Any other value shows the metric columns with the local
 						// decimal separator.
 						if (this.gi_connectNos < 4) {
 							if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Piping"].ToString()) == 1) {
-								this.lbl_OutdrPP.Text = dataTable.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + dataTable.Rows[0]["PPDia_Gas_ft"].ToString();
+								this.lbl_OutdrPP.Text = pipeSizes.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + pipeSizes.Rows[0]["PPDia_Gas_ft"].ToString();
 								return;
 							} else {
-								this.lbl_OutdrPP.Text = Utils.ConvertLocalDecimalSeparator(dataTable.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(dataTable.Rows[0]["PPDia_Gas"].ToString());
+								this.lbl_OutdrPP.Text = Utils.ConvertLocalDecimalSeparator(pipeSizes.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(pipeSizes.Rows[0]["PPDia_Gas"].ToString());
 								return;
 							}
 						} else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Piping"].ToString()) == 1) {
-							this.lbl_OutdrPP_b.Text = dataTable.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + dataTable.Rows[0]["PPDia_Gas_ft"].ToString();
+							this.lbl_OutdrPP_b.Text = pipeSizes.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + pipeSizes.Rows[0]["PPDia_Gas_ft"].ToString();
 							return;
 						} else {
-							this.lbl_OutdrPP_b.Text = Utils.ConvertLocalDecimalSeparator(dataTable.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(dataTable.Rows[0]["PPDia_Gas"].ToString());
+							this.lbl_OutdrPP_b.Text = Utils.ConvertLocalDecimalSeparator(pipeSizes.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(pipeSizes.Rows[0]["PPDia_Gas"].ToString());
 						}
 					}
 				}
@@ -448,10 +448,10 @@ namespace VRF_ML {
 					TableLayoutPanel tableLayoutPanel = this.tblPanel(i + 1);
 					CheckBox checkBox = this.chkBox(i + 1);
 					string columnName = "INDR_Model_R" + (i + 1).ToString();
-					int num = STC_GLB.Cnvrt_int(0, m_Connectin_Default.Rows[0][columnName].ToString());
+					int defaultModel = STC_GLB.Cnvrt_int(0, m_Connectin_Default.Rows[0][columnName].ToString());
 					// A default model of 0 means the slot is unused. Its controls are hidden and
 					// its selections are cleared.
-					if (num != 0) {
+					if (defaultModel != 0) {
 						ComboBox comboBox = this.make_indoorTypeCombo(i + 1, capacity);
 						if (comboBox.Items.Count > 0) {
 							string capacity2 = "";
@@ -460,12 +460,12 @@ namespace VRF_ML {
 								// assignment always registers as a change.
 								comboBox.SelectedValue = -1;
 								if (this.gi_V3Flag == 10) {
-									capacity2 = STC_GLB.mgo_Dba.Get_IndoorModelType(Utils._Series, num);
+									capacity2 = STC_GLB.mgo_Dba.Get_IndoorModelType(Utils._Series, defaultModel);
 								} else {
-									capacity2 = this.DA.Get_IndoorModelType_SML(capacity, num.ToString());
+									capacity2 = this.DA.Get_IndoorModelType_SML(capacity, defaultModel.ToString());
 								}
 							} else {
-								capacity2 = STC_GLB.mgo_Dba.Get_IndoorModelType(Utils._Series, num);
+								capacity2 = STC_GLB.mgo_Dba.Get_IndoorModelType(Utils._Series, defaultModel);
 							}
 							this.gb_setingModel = false;
 							comboBox.SelectedValue = STC_GLB.Cnvrt_int(0, capacity2);
@@ -474,7 +474,7 @@ namespace VRF_ML {
 						ComboBox comboBox2 = this.IndrModelcombBox(i + 1);
 						if (comboBox2.Items.Count > 0) {
 							this.gb_setingModel = false;
-							comboBox2.SelectedValue = num;
+							comboBox2.SelectedValue = defaultModel;
 							this.gb_setingModel = true;
 						}
 						groupBox.Visible = true;
@@ -507,11 +507,11 @@ namespace VRF_ML {
 			}
 			if (this.gdt_Indoor != null) {
 				for (int i = 0; i < this.gi_MxIndooNos; i++) {
-					int num = 0;
+					int heightBoxOffset = 0;
 					// Same box-index offset as in get_maxHiLowDiff: rows past the fifth shift by
 					// one.
 					if (i > 4) {
-						num = 1;
+						heightBoxOffset = 1;
 					}
 					GroupBox groupBox = this.Grbox(i + 11);
 					TableLayoutPanel tableLayoutPanel = this.tblPanel(i + 1);
@@ -521,75 +521,75 @@ namespace VRF_ML {
 						// Saved rows are matched by outdoor index and connection order (1-based).
 						// The Dan value picks the pipe segment: -1 is the indoor pipe, 0 is the
 						// height difference, and 1 and 2 are branch pipes.
-						DataRow[] array = this.gdt_Indoor.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString()}));
-						if (array.Length != 0) {
-							comboBox.SelectedValue = STC_GLB.Cnvrt_int(0, array[0]["INDR_Type"].ToString());
+						DataRow[] savedIndoors = this.gdt_Indoor.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString()}));
+						if (savedIndoors.Length != 0) {
+							comboBox.SelectedValue = STC_GLB.Cnvrt_int(0, savedIndoors[0]["INDR_Type"].ToString());
 							// In import modes other than 0 the type-change handler is called by
 							// hand, so the model list is filled before the model is set.
 							if (this.gi_ImportMode != 0) {
 								this.comboBox_type_in_SelectedIndexChanged(comboBox, null);
 							}
-							this.IndrModelcombBox(i + 1).SelectedValue = STC_GLB.Cnvrt_int(0, array[0]["INDR_Model"].ToString());
-							this.textBox_Name(i + 1).Text = array[0]["INDR_UName"].ToString();
-							this.textBox_comment(i + 1).Text = array[0]["INDR_Comment"].ToString();
-							DataRow[] array2 = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = -1"}));
-							if (array2.Length != 0) {
-								this.NumericTextBox(6 + 2 * i + num).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(array2[0]["Plength"].ToString()), false);
+							this.IndrModelcombBox(i + 1).SelectedValue = STC_GLB.Cnvrt_int(0, savedIndoors[0]["INDR_Model"].ToString());
+							this.textBox_Name(i + 1).Text = savedIndoors[0]["INDR_UName"].ToString();
+							this.textBox_comment(i + 1).Text = savedIndoors[0]["INDR_Comment"].ToString();
+							DataRow[] indoorPipes = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = -1"}));
+							if (indoorPipes.Length != 0) {
+								this.NumericTextBox(6 + 2 * i + heightBoxOffset).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(indoorPipes[0]["Plength"].ToString()), false);
 							}
 							if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3) {
 								if (this.gi_connectNos < 4) {
 									if (i == 0) {
-										DataRow[] array3 = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 1"}));
-										if (array3.Length != 0) {
-											this.NumericTextBox(16).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(array3[0]["Plength"].ToString()), false);
+										DataRow[] firstBranchPipes = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 1"}));
+										if (firstBranchPipes.Length != 0) {
+											this.NumericTextBox(16).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(firstBranchPipes[0]["Plength"].ToString()), false);
 										}
 									}
 								} else {
 									if (i == 0 || i == 2) {
-										DataRow[] array4 = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 1"}));
-										if (array4.Length != 0) {
+										DataRow[] branchPipes = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 1"}));
+										if (branchPipes.Length != 0) {
 											if (i == 0) {
-												this.NumericTextBox(16).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(array4[0]["Plength"].ToString()), false);
+												this.NumericTextBox(16).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(branchPipes[0]["Plength"].ToString()), false);
 											} else if (i == 2) {
-												this.NumericTextBox(19).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(array4[0]["Plength"].ToString()), false);
+												this.NumericTextBox(19).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(branchPipes[0]["Plength"].ToString()), false);
 											}
 										}
 									}
 									if (i == 0) {
-										DataRow[] array5 = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 2"}));
-										if (array5.Length != 0) {
-											this.NumericTextBox(20).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(array5[0]["Plength"].ToString()), false);
+										DataRow[] secondBranchPipes = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 2"}));
+										if (secondBranchPipes.Length != 0) {
+											this.NumericTextBox(20).Text = this.uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(secondBranchPipes[0]["Plength"].ToString()), false);
 										}
 									}
 								}
 							}
-							DataRow[] array6 = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 0"}));
-							if (array6.Length != 0) {
+							DataRow[] heightDiffs = this.gdt_IndoorPP.Select(string.Concat(new string[]{"Outdr_Index = ", this.gi_OutdrIdx.ToString(), " And CnectOrder = ", (i + 1).ToString(), " And Dan = 0"}));
+							if (heightDiffs.Length != 0) {
 								// The stored height sign picks the radio button: negative means
 								// button 3 with the absolute value shown, zero means button 2 with
 								// the box disabled, positive means button 1.
-								double num2 = STC_GLB.Cnvrt_Double(array6[0]["Plength"].ToString());
-								if (num2 < 0.0) {
+								double savedHeight = STC_GLB.Cnvrt_Double(heightDiffs[0]["Plength"].ToString());
+								if (savedHeight < 0.0) {
 									this.RadioButton(3 + 3 * i).Checked = true;
-									this.NumericTextBox(7 + 2 * i + num).Text = this.uc.CnvertActLemgth(num2 * -1.0, false);
-									this.NumericTextBox(7 + 2 * i + num).Enabled = true;
-								} else if (num2 == 0.0) {
+									this.NumericTextBox(7 + 2 * i + heightBoxOffset).Text = this.uc.CnvertActLemgth(savedHeight * -1.0, false);
+									this.NumericTextBox(7 + 2 * i + heightBoxOffset).Enabled = true;
+								} else if (savedHeight == 0.0) {
 									this.RadioButton(2 + 3 * i).Checked = true;
-									this.NumericTextBox(7 + 2 * i + num).Text = "0";
-									this.NumericTextBox(7 + 2 * i + num).Enabled = false;
+									this.NumericTextBox(7 + 2 * i + heightBoxOffset).Text = "0";
+									this.NumericTextBox(7 + 2 * i + heightBoxOffset).Enabled = false;
 								} else {
 									this.RadioButton(1 + 3 * i).Checked = true;
-									this.NumericTextBox(7 + 2 * i + num).Text = this.uc.CnvertActLemgth(num2, false);
-									this.NumericTextBox(7 + 2 * i + num).Enabled = true;
+									this.NumericTextBox(7 + 2 * i + heightBoxOffset).Text = this.uc.CnvertActLemgth(savedHeight, false);
+									this.NumericTextBox(7 + 2 * i + heightBoxOffset).Enabled = true;
 								}
 							}
 						} else {
 							comboBox.SelectedIndex = 0;
 							this.textBox_Name(i + 1).Text = "";
 							this.textBox_comment(i + 1).Text = "";
-							this.NumericTextBox(6 + 2 * i + num).Text = "";
+							this.NumericTextBox(6 + 2 * i + heightBoxOffset).Text = "";
 							this.RadioButton(2 + 3 * i).Checked = true;
-							this.NumericTextBox(7 + 2 * i + num).Text = "";
+							this.NumericTextBox(7 + 2 * i + heightBoxOffset).Text = "";
 							this.Label_Dia(100 + i + 1).Text = "";
 							if (this.gi_ImportMode != 0) {
 								ComboBox comboBox2 = this.IndrModelcombBox(i + 1);
@@ -599,15 +599,15 @@ namespace VRF_ML {
 							}
 						}
 						groupBox.Visible = true;
-						bool flag = true;
+						bool slotUsed = true;
 						// A type value of -1 marks the slot as unused. Its panel and checkbox are
 						// hidden, though the group box stays visible.
 						if (comboBox.SelectedIndex >= 0 && STC_GLB.Cnvrt_int(0, ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString()) == -1) {
-							flag = false;
+							slotUsed = false;
 						}
-						tableLayoutPanel.Visible = flag;
-						checkBox.Checked = flag;
-						checkBox.Visible = flag;
+						tableLayoutPanel.Visible = slotUsed;
+						checkBox.Checked = slotUsed;
+						checkBox.Visible = slotUsed;
 					} else {
 						groupBox.Visible = false;
 						tableLayoutPanel.Visible = false;
@@ -648,21 +648,21 @@ namespace VRF_ML {
 					dataAccessIF_Class.Make_CombBox_DidtZone(IndoTypeCmb, 1, pss_KeyCond, pii_Key1_4);
 					this.gb_setingModel = false;
 				}
-				DataTable dataTable = (DataTable)IndoTypeCmb.DataSource;
-				if (dataTable.Rows.Count > 0) {
-					int count = dataTable.Rows.Count;
-					for (int j = dataTable.Rows.Count - 1; j >= 0; j--) {
-						string text = dataTable.Rows[j]["ValueMember"].ToString();
-						if (text != "-1" && STC_GLB.mgo_Dba.get_ML_ImdrModelNos(Utils._Series, text) == 0) {
-							dataTable.Rows.Remove(dataTable.Rows[j]);
+				DataTable typeTable = (DataTable)IndoTypeCmb.DataSource;
+				if (typeTable.Rows.Count > 0) {
+					int count = typeTable.Rows.Count;
+					for (int j = typeTable.Rows.Count - 1; j >= 0; j--) {
+						string typeValueMember = typeTable.Rows[j]["ValueMember"].ToString();
+						if (typeValueMember != "-1" && STC_GLB.mgo_Dba.get_ML_ImdrModelNos(Utils._Series, typeValueMember) == 0) {
+							typeTable.Rows.Remove(typeTable.Rows[j]);
 						}
 					}
-					if (dataTable.Rows.Count < 3) {
+					if (typeTable.Rows.Count < 3) {
 						for (int k = 0; k < count; k++) {
-							DataRow dataRow = dataTable.NewRow();
-							dataRow["ValueMember"] = -1;
-							dataRow["DisplayMember"] = "";
-							dataTable.Rows.Add(dataRow);
+							DataRow blankRow = typeTable.NewRow();
+							blankRow["ValueMember"] = -1;
+							blankRow["DisplayMember"] = "";
+							typeTable.Rows.Add(blankRow);
 						}
 					}
 				}
@@ -674,7 +674,7 @@ namespace VRF_ML {
 			Image image = null;
 			// The picture height follows the connection count: 500 for up to 4, 600 for 5, and 710
 			// for 6 or any other value. The panel is resized to match the picture.
-			int num = 500;
+			int pictureHeight = 500;
 			if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3) {
 				this.pictureBox_BB.Image = Properties.Resources.SimMulti_branch;
 				if (this.gi_connectNos == 4) {
@@ -692,37 +692,37 @@ namespace VRF_ML {
 				}
 			} else if (this.gi_connectNos == 5) {
 				image = Properties.Resources.Multi_pipe_5;
-				num = 600;
+				pictureHeight = 600;
 			} else {
 				image = Properties.Resources.Multi_pipe_6;
-				num = 710;
+				pictureHeight = 710;
 			}
-			this.pictureBox_pipe.Size = new Size(this.pictureBox_pipe.Size.Width, num);
-			this.panel_in.Size = new Size(this.panel_in.Size.Width, num);
+			this.pictureBox_pipe.Size = new Size(this.pictureBox_pipe.Size.Width, pictureHeight);
+			this.panel_in.Size = new Size(this.panel_in.Size.Width, pictureHeight);
 			this.pictureBox_pipe.Image = image;
 		}
 
 		private ComboBox make_indoorTypeCombo(int pi_idx, string ps_OutDR_Model) {
 			DataAccessIF_Class dataAccessIF_Class = new DataAccessIF_Class();
-			int num = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combType.SelectedItem)["ValueMember"].ToString());
+			int outdrTypeId = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combType.SelectedItem)["ValueMember"].ToString());
 			ComboBox comboBox = this.IndrTypecombBox(pi_idx);
 			// The type list source depends on the flags. Flags 2 and 3 use source 32 when
 			// gi_V3Flag is 10, with a per-slot INDR_ModelCD_R column, and source 24 otherwise. All
 			// other types use source 1, keyed by refrigerant.
 			if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3) {
 				if (this.gi_V3Flag == 10) {
-					string text = "INDR_ModelCD_R" + pi_idx.ToString();
-					string[] pss_KeyCond = new string[]{Utils._Series, ps_OutDR_Model, text};
-					int[] pii_Key1_4 = new int[]{-1, num};
+					string modelCdColumn = "INDR_ModelCD_R" + pi_idx.ToString();
+					string[] pss_KeyCond = new string[]{Utils._Series, ps_OutDR_Model, modelCdColumn};
+					int[] pii_Key1_4 = new int[]{-1, outdrTypeId};
 					dataAccessIF_Class.Make_CombBox_DidtZone(comboBox, 32, pss_KeyCond, pii_Key1_4);
 				} else {
 					string[] pss_KeyCond2 = new string[]{Utils._Series, ps_OutDR_Model};
-					int[] pii_Key1_5 = new int[]{-1, num};
+					int[] pii_Key1_5 = new int[]{-1, outdrTypeId};
 					dataAccessIF_Class.Make_CombBox_DidtZone(comboBox, 24, pss_KeyCond2, pii_Key1_5);
 				}
 			} else {
 				string[] pss_KeyCond3 = new string[]{Utils._Series, this.lbl_Refrigerant.Text};
-				int[] pii_Key1_6 = new int[]{2, num};
+				int[] pii_Key1_6 = new int[]{2, outdrTypeId};
 				dataAccessIF_Class.Make_CombBox_DidtZone(comboBox, 1, pss_KeyCond3, pii_Key1_6);
 			}
 			return comboBox;
