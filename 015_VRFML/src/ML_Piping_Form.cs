@@ -236,8 +236,8 @@ namespace VRF_ML
 
 		private void changeWorning2ListView(int pi_Status)
 		{
-			string text = ((ListViewItem)g_SelectItem).Tag.ToString();
-			((ListViewItem)g_SelectItem).Tag = text.Substring(0, 1) + pi_Status;
+			string itemTag = ((ListViewItem)g_SelectItem).Tag.ToString();
+			((ListViewItem)g_SelectItem).Tag = itemTag.Substring(0, 1) + pi_Status;
 			evviren_ListView1.ModifyListviewItem(((ListViewItem)g_SelectItem).Index, g_SelectItem);
 		}
 
@@ -320,9 +320,9 @@ namespace VRF_ML
 			g_dtViwConnect = CM.MakeDtView_Connect(ps_OtdrIdx);
 			g_dtViwOutdrPP = CM.MakeDtView_PPLengthOntr(ps_OtdrIdx);
 			g_dtViwIndrPP = CM.MakeDtView_PPLengthInner(ps_OtdrIdx);
-			double num = 0.0;
-			double num2 = 0.0;
-			double num3 = 0.0;
+			double totalCapacity = 0.0;
+			double firstTwoCapacity = 0.0;
+			double restCapacity = 0.0;
 			// One control is created per indoor row, and row index j and control index j stay
 			// aligned. ConvertIndoorUnit and ChangePPLengthUnit both rely on that alignment.
 			g_IndrUnit = new IndoorPipeUnit[g_dtViwIndr.Count];
@@ -338,21 +338,21 @@ namespace VRF_ML
 				g_IndrUnit[j].Address = g_dtViwIndr[j]["INDR_Comment"].ToString();
 				g_IndrUnit[j].INDR_Index = g_dtViwIndr[j]["INDR_Index"].ToString();
 				g_IndrUnit[j].INDR_Model = g_dtViwIndr[j]["INDR_Model"].ToString();
-				int num4 = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["Indr_Status"].ToString());
+				int unitStatus = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["Indr_Status"].ToString());
 				// Only a normal status (0) is overridden. A discontinued model shows as 4, which
 				// takes priority over the MA flag, shown as 1.
-				if (num4 == 0)
+				if (unitStatus == 0)
 				{
 					if (CM.Is_Sales_discontinuance(Utils._Series, g_dtViwIndr[j]["INDR_Type"].ToString(), g_dtViwIndr[j]["INDR_Model"].ToString()) == -1)
 					{
-						num4 = 4;
+						unitStatus = 4;
 					}
 					else if (g_dtViwIndr[j]["MA_Flag"].ToString() == "1")
 					{
-						num4 = 1;
+						unitStatus = 1;
 					}
 				}
-				g_IndrUnit[j].ImageControl = num4;
+				g_IndrUnit[j].ImageControl = unitStatus;
 				int pi_CnectOrder = STC_GLB.Cnvrt_int(0, g_dtViwIndr[j]["CnectOrder"].ToString());
 				g_IndrUnit[j].DanGrNo = CM.getDanInfo(ps_OtdrIdx, pi_CnectOrder, g_dtViwConnect, 0, g_dtViwIndr[j]["Rer_TC"].ToString(), g_dtViwIndr[j]["INDR_Type"].ToString(), "0", g_dtViwIndr[j]["INDR_Model"].ToString());
 				// Starts at the deepest level, which is the last entry of DanGrNo. An empty list
@@ -362,17 +362,17 @@ namespace VRF_ML
 				g_IndrUnit[j].PipeDLngth = gCF_Piping.get_PipeDlength(pi_CnectOrder, g_dtViwIndrPP);
 				g_IndrUnit[j].PipeCLength = gCF_Piping.get_PipeHeight_ML(pi_CnectOrder, g_dtViwIndrPP, out int Dan);
 				g_IndrUnit[j].CrtPPDiameter = gCF_Piping.make_pipeDiaInfo(Dan, g_dtViwIndr[j]["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Type"].ToString(), Utils._dtRowOutdoor["Outdr_Model"].ToString(), Utils._dtRowOutdoor["Position"].ToString());
-				double num5 = STC_GLB.mgo_Dba.Get_IndoorModelCD(g_dtViwIndr[j]["INDR_Model"].ToString());
-				num += num5;
-				// Model capacities are summed twice: the first two units go into num2 and the rest
-				// into num3. These feed the two branch groups used when there are 4 or more units.
+				double unitCapacity = STC_GLB.mgo_Dba.Get_IndoorModelCD(g_dtViwIndr[j]["INDR_Model"].ToString());
+				totalCapacity += unitCapacity;
+				// Model capacities are summed twice: the first two units go into firstTwoCapacity and the rest
+				// into restCapacity. These feed the two branch groups used when there are 4 or more units.
 				if (j < 2)
 				{
-					num2 += num5;
+					firstTwoCapacity += unitCapacity;
 				}
 				else
 				{
-					num3 += num5;
+					restCapacity += unitCapacity;
 				}
 				g_IndrUnit[j].Visible = false;
 			}
@@ -389,16 +389,16 @@ namespace VRF_ML
 				// size that Draw_PipeDiaDiff_Outdoor compares against the outdoor pipe.
 				if (g_dtViwIndr.Count < 4)
 				{
-					_PipeDia pipeDia = DA.get_SimulBranchPP_Info(g_dtViwIndrPP, num, 1);
+					_PipeDia pipeDia = DA.get_SimulBranchPP_Info(g_dtViwIndrPP, totalCapacity, 1);
 					DA.Change_SimulOutrPP_Info(Utils._dtRowOutdoor, ref pipeDia);
 					_drawP.SimulPPInfo = pipeDia;
 					g_SimulPPInfo = pipeDia;
 				}
 				else
 				{
-					_drawP.SimulPPInfo = DA.get_SimulBranchPP_Info(g_dtViwIndrPP, num2, 1);
-					_drawP.SimulPPInfo_a = DA.get_SimulBranchPP_Info(g_dtViwIndrPP, num3, 3);
-					_PipeDia pipeDia2 = DA.get_SimulBranchPP_Info_B(g_dtViwIndrPP, num, 1);
+					_drawP.SimulPPInfo = DA.get_SimulBranchPP_Info(g_dtViwIndrPP, firstTwoCapacity, 1);
+					_drawP.SimulPPInfo_a = DA.get_SimulBranchPP_Info(g_dtViwIndrPP, restCapacity, 3);
+					_PipeDia pipeDia2 = DA.get_SimulBranchPP_Info_B(g_dtViwIndrPP, totalCapacity, 1);
 					DA.Change_SimulOutrPP_Info(Utils._dtRowOutdoor, ref pipeDia2);
 					_drawP.SimulPPInfo_b = pipeDia2;
 					g_SimulPPInfo = pipeDia2;
@@ -418,32 +418,32 @@ namespace VRF_ML
 		/// </summary>
 		private void ConvertIndoorUnit()
 		{
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
-			List<string> list3 = new List<string>();
-			List<string> list4 = new List<string>();
-			List<string> list5 = new List<string>();
-			List<int> list6 = new List<int>();
-			List<int> list7 = new List<int>();
-			List<List<int>> list8 = new List<List<int>>();
-			List<string> list9 = new List<string>();
-			List<List<string>> list10 = new List<List<string>>();
+			List<string> texts = new List<string>();
+			List<string> indoorNames = new List<string>();
+			List<string> addresses = new List<string>();
+			List<string> indrIndexes = new List<string>();
+			List<string> indrModels = new List<string>();
+			List<int> hdrInfos = new List<int>();
+			List<int> imageControls = new List<int>();
+			List<List<int>> danGrNos = new List<List<int>>();
+			List<string> pipeDLengths = new List<string>();
+			List<List<string>> pipeCLengths = new List<List<string>>();
 			for (int i = 0; i < g_dtViwIndr.Count; i++)
 			{
-				list.Add(g_IndrUnit[i].Text);
-				list2.Add(g_IndrUnit[i].IndoorName);
-				list3.Add(g_IndrUnit[i].Address);
-				list4.Add(g_IndrUnit[i].INDR_Index);
-				list5.Add(g_IndrUnit[i].INDR_Model);
-				list6.Add(g_IndrUnit[i].HdrInfo);
-				list7.Add(g_IndrUnit[i].ImageControl);
-				list9.Add(g_IndrUnit[i].PipeDLngth);
-				List<int> list11 = new List<int>();
-				list11.AddRange(g_IndrUnit[i].DanGrNo);
-				list8.Add(list11);
-				List<string> list12 = new List<string>();
-				list12.AddRange(g_IndrUnit[i].PipeCLength);
-				list10.Add(list12);
+				texts.Add(g_IndrUnit[i].Text);
+				indoorNames.Add(g_IndrUnit[i].IndoorName);
+				addresses.Add(g_IndrUnit[i].Address);
+				indrIndexes.Add(g_IndrUnit[i].INDR_Index);
+				indrModels.Add(g_IndrUnit[i].INDR_Model);
+				hdrInfos.Add(g_IndrUnit[i].HdrInfo);
+				imageControls.Add(g_IndrUnit[i].ImageControl);
+				pipeDLengths.Add(g_IndrUnit[i].PipeDLngth);
+				List<int> danGrNo = new List<int>();
+				danGrNo.AddRange(g_IndrUnit[i].DanGrNo);
+				danGrNos.Add(danGrNo);
+				List<string> pipeCLength = new List<string>();
+				pipeCLength.AddRange(g_IndrUnit[i].PipeCLength);
+				pipeCLengths.Add(pipeCLength);
 				g_IndrUnit[i].Dispose();
 			}
 			g_IndrUnit = new IndoorPipeUnit[g_dtViwIndr.Count];
@@ -452,19 +452,19 @@ namespace VRF_ML
 				g_IndrUnit[j] = new IndoorPipeUnit(g_DrawMode, true);
 				g_IndrUnit[j].Parent = pictureBox1;
 				g_IndrUnit[j].ForeColor = Color.Blue;
-				g_IndrUnit[j].Text = list[j];
+				g_IndrUnit[j].Text = texts[j];
 				g_IndrUnit[j].index = j;
 				g_IndrUnit[j].Font = new Font(g_IndrUnit[j].Font.Name, 9f);
-				g_IndrUnit[j].IndoorName = list2[j];
-				g_IndrUnit[j].Address = list3[j];
-				g_IndrUnit[j].INDR_Index = list4[j];
-				g_IndrUnit[j].INDR_Model = list5[j];
-				g_IndrUnit[j].ImageControl = list7[j];
-				g_IndrUnit[j].DanGrNo = list8[j];
+				g_IndrUnit[j].IndoorName = indoorNames[j];
+				g_IndrUnit[j].Address = addresses[j];
+				g_IndrUnit[j].INDR_Index = indrIndexes[j];
+				g_IndrUnit[j].INDR_Model = indrModels[j];
+				g_IndrUnit[j].ImageControl = imageControls[j];
+				g_IndrUnit[j].DanGrNo = danGrNos[j];
 				g_IndrUnit[j].CurrentDan = g_IndrUnit[j].DanGrNo.Count - 1;
-				g_IndrUnit[j].HdrInfo = list6[j];
-				g_IndrUnit[j].PipeDLngth = list9[j];
-				g_IndrUnit[j].PipeCLength = list10[j];
+				g_IndrUnit[j].HdrInfo = hdrInfos[j];
+				g_IndrUnit[j].PipeDLngth = pipeDLengths[j];
+				g_IndrUnit[j].PipeCLength = pipeCLengths[j];
 			}
 			_drawP.dtViwConnect = g_dtViwConnect;
 			_drawP.IndoorUnits = g_IndrUnit;
@@ -493,15 +493,15 @@ namespace VRF_ML
 		/// </summary>
 		private bool DrawPipingForm()
 		{
-			int num = 820;
+			int minWidth = 820;
 			if (Utils._dtRowOutdoor["Outdr_Status"].ToString() == "2")
 			{
-				int num2 = num;
+				int blankWidth = minWidth;
 				int height = panel4.Height;
-				_bmp = new Bitmap(num2, height);
+				_bmp = new Bitmap(blankWidth, height);
 				// The PictureBox image is 50 px taller than _bmp. Because AutoSize is on, this
 				// sets the scroll area, while the Paint handler draws _bmp on top.
-				pictureBox1.Image = new Bitmap(num2, height + 50);
+				pictureBox1.Image = new Bitmap(blankWidth, height + 50);
 				return false;
 			}
 			int num3 = 0;
@@ -511,74 +511,74 @@ namespace VRF_ML
 			if (g_DrawMode == 1 || g_DrawMode == 3)
 			{
 				string psModel = Utils._dtRowOutdoor["Outdr_Model"].ToString();
-				if (gCF_Piping.Get_OutdoorNos(psModel) > 2 && num < 900)
+				if (gCF_Piping.Get_OutdoorNos(psModel) > 2 && minWidth < 900)
 				{
-					num = 900;
+					minWidth = 900;
 				}
 			}
-			int num5;
-			int num12;
+			int bitmapHeight;
+			int bitmapWidth;
 			switch (g_DrawMode)
 			{
 			case 1:
 			{
-				int num4 = 40 + _drawP.Pwidth * g_dtViwIndr.Count + 100;
-				if (num4 < num)
+				int unitsWidth = 40 + _drawP.Pwidth * g_dtViwIndr.Count + 100;
+				if (unitsWidth < minWidth)
 				{
-					num4 = num;
+					unitsWidth = minWidth;
 				}
-				num5 = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 100;
-				if (num5 < panel4.Height)
+				bitmapHeight = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 100;
+				if (bitmapHeight < panel4.Height)
 				{
-					num5 = panel4.Height;
+					bitmapHeight = panel4.Height;
 				}
-				_bmp = new Bitmap(num4, num5);
-				pictureBox1.Image = new Bitmap(num4, num5 + 50);
+				_bmp = new Bitmap(unitsWidth, bitmapHeight);
+				pictureBox1.Image = new Bitmap(unitsWidth, bitmapHeight + 50);
 				break;
 			}
 			case 2:
-				num5 = _drawP.PHeight * g_dtViwIndr.Count + 80;
-				if (num5 < panel4.Height)
+				bitmapHeight = _drawP.PHeight * g_dtViwIndr.Count + 80;
+				if (bitmapHeight < panel4.Height)
 				{
-					num5 = panel4.Height;
+					bitmapHeight = panel4.Height;
 				}
-				num12 = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 100;
-				if (num12 < num)
+				bitmapWidth = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 100;
+				if (bitmapWidth < minWidth)
 				{
-					num12 = num;
+					bitmapWidth = minWidth;
 				}
-				_bmp = new Bitmap(num12, num5);
-				pictureBox1.Image = new Bitmap(num12, num5 + 50);
+				_bmp = new Bitmap(bitmapWidth, bitmapHeight);
+				pictureBox1.Image = new Bitmap(bitmapWidth, bitmapHeight + 50);
 				break;
 			case 3:
 			{
-				int num4 = _drawP.Pwidth * g_dtViwIndr.Count + 100;
-				if (num4 < num)
+				int unitsWidth = _drawP.Pwidth * g_dtViwIndr.Count + 100;
+				if (unitsWidth < minWidth)
 				{
-					num4 = num;
+					unitsWidth = minWidth;
 				}
-				num5 = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 100;
-				if (num5 < panel4.Height)
+				bitmapHeight = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 100;
+				if (bitmapHeight < panel4.Height)
 				{
-					num5 = panel4.Height;
+					bitmapHeight = panel4.Height;
 				}
-				_bmp = new Bitmap(num4, num5);
-				pictureBox1.Image = new Bitmap(num4, num5 + 50);
+				_bmp = new Bitmap(unitsWidth, bitmapHeight);
+				pictureBox1.Image = new Bitmap(unitsWidth, bitmapHeight + 50);
 				break;
 			}
 			default:
-				num5 = _drawP.PHeight * g_dtViwIndr.Count + 180;
-				if (num5 < panel4.Height)
+				bitmapHeight = _drawP.PHeight * g_dtViwIndr.Count + 180;
+				if (bitmapHeight < panel4.Height)
 				{
-					num5 = panel4.Height;
+					bitmapHeight = panel4.Height;
 				}
-				num12 = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 200;
-				if (num12 < num)
+				bitmapWidth = _drawP.BiasX + _drawP.Pwidth * (num3 + 1) + 200;
+				if (bitmapWidth < minWidth)
 				{
-					num12 = num;
+					bitmapWidth = minWidth;
 				}
-				_bmp = new Bitmap(num12, num5);
-				pictureBox1.Image = new Bitmap(num12, num5 + 50);
+				_bmp = new Bitmap(bitmapWidth, bitmapHeight);
+				pictureBox1.Image = new Bitmap(bitmapWidth, bitmapHeight + 50);
 				break;
 			}
 			_drawP.bitMap = _bmp;
@@ -640,22 +640,22 @@ namespace VRF_ML
 
 		private List<_IndrInfo> get_INDR_InfoList()
 		{
-			List<_IndrInfo> list = new List<_IndrInfo>();
+			List<_IndrInfo> indoorInfos = new List<_IndrInfo>();
 			for (int i = 0; i < g_dtViwIndr.Count; i++)
 			{
-				DataTable dataTable = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["INDR_Model"].ToString()));
-				if (dataTable.Rows.Count > 0)
+				DataTable indoorSpec = STC_GLB.mgo_Dba.Get_IndoorSpec(STC_GLB.Cnvrt_int(0, g_dtViwIndr[i]["INDR_Model"].ToString()));
+				if (indoorSpec.Rows.Count > 0)
 				{
 					_IndrInfo item = default(_IndrInfo);
 					item.index = i + 1;
-					item.INDR_Model = dataTable.Rows[0]["INDR_ModelCD"].ToString();
+					item.INDR_Model = indoorSpec.Rows[0]["INDR_ModelCD"].ToString();
 					item.INDR_Index = g_dtViwIndr[i]["INDR_Index"].ToString();
 					item.text = "";
 					item.IndoorName = "";
-					list.Add(item);
+					indoorInfos.Add(item);
 				}
 			}
-			return list;
+			return indoorInfos;
 		}
 
 		private void setOutdoor2ListView()
@@ -664,40 +664,40 @@ namespace VRF_ML
 			{
 				return;
 			}
-			int num = 0;
-			int num2 = 0;
+			int loadedItemIndex = 0;
+			int itemIndex = 0;
 			foreach (DataRow row in Utils._dstOutdoor.Tables[0].Rows)
 			{
 				ListViewItemEx listViewItemEx = new ListViewItemEx();
-				string text = STC_GLB.mgo_Dba.Get_OutdoorModelName(row["OutDR_Model"].ToString(), STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
-				((ListViewItem)listViewItemEx).Text = row["Outdr_UName"].ToString() + " " + text;
-				int num3 = STC_GLB.Cnvrt_int(0, row["Outdr_Status"].ToString());
-				if (num3 == 0)
+				string modelName = STC_GLB.mgo_Dba.Get_OutdoorModelName(row["OutDR_Model"].ToString(), STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
+				((ListViewItem)listViewItemEx).Text = row["Outdr_UName"].ToString() + " " + modelName;
+				int outdoorStatus = STC_GLB.Cnvrt_int(0, row["Outdr_Status"].ToString());
+				if (outdoorStatus == 0)
 				{
 					if (CM.Is_Outdoor_Sales_discontinuance(Utils._Series, row["Outdr_Index"].ToString()) == -1)
 					{
-						num3 = 4;
+						outdoorStatus = 4;
 					}
 					else
 					{
-						num3 = STC_GLB.Cnvrt_int(0, row["MA_Flag"].ToString());
+						outdoorStatus = STC_GLB.Cnvrt_int(0, row["MA_Flag"].ToString());
 					}
 				}
-				((ListViewItem)listViewItemEx).Tag = row["PrtectFlag"].ToString() + num3;
-				((ListViewItem)listViewItemEx).ImageIndex = num3;
-				((ListViewItem)listViewItemEx).StateImageIndex = num3;
+				((ListViewItem)listViewItemEx).Tag = row["PrtectFlag"].ToString() + outdoorStatus;
+				((ListViewItem)listViewItemEx).ImageIndex = outdoorStatus;
+				((ListViewItem)listViewItemEx).StateImageIndex = outdoorStatus;
 				listViewItemEx.ItemKey = row["Outdr_Index"].ToString();
 				evviren_ListView1.AddItem(listViewItemEx);
 				// Remembers the list position of the outdoor unit that is currently loaded. The
 				// Load handler reselects it, or the first item if there is no match.
 				if (Utils._dtRowOutdoor["Outdr_Index"].ToString() == row["Outdr_Index"].ToString())
 				{
-					num = num2;
+					loadedItemIndex = itemIndex;
 				}
-				num2++;
+				itemIndex++;
 			}
 			evviren_ListView1.AddcheckBox = true;
-			gi_iniSelectItem = num;
+			gi_iniSelectItem = loadedItemIndex;
 		}
 
 		private void SetOutdoorInfo2_dtRowOutdoor(string ps_OtdrIdx)
@@ -706,34 +706,34 @@ namespace VRF_ML
 			int key = int.Parse(ps_OtdrIdx);
 			// Rows are found by the primary key (index, series). A missing row leaves
 			// _dtRowOutdoor unchanged, but the totals are still refreshed.
-			DataRow dataRow = Utils._dstOutdoor.Tables[0].Rows.Find(new object[2]
+			DataRow outdoorRow = Utils._dstOutdoor.Tables[0].Rows.Find(new object[2]
 			{
 				key,
 				Utils._Series
 			});
-			if (dataRow != null)
+			if (outdoorRow != null)
 			{
-				Utils._dtRowOutdoor.ItemArray = dataRow.ItemArray;
+				Utils._dtRowOutdoor.ItemArray = outdoorRow.ItemArray;
 				gs_ActPLength = Utils._dtRowOutdoor["ActPLength"].ToString();
 				gs_HeightDiff = Utils._dtRowOutdoor["HeightDiff"].ToString();
 				gs_ActPLength_ft = Utils._dtRowOutdoor["ActPLength_ft"].ToString();
 				gs_HeightDiff_ft = Utils._dtRowOutdoor["HeightDiff_ft"].ToString();
-				string empty = string.Empty;
-				string arg = Utils.getUnitDescription(3, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+				string shownLength = string.Empty;
+				string lengthUnit = Utils.getUnitDescription(3, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
 				// Preference Length 0 shows the metric columns, with height converted. Any other
 				// value shows the stored feet columns as they are.
 				if (Utils._dtPrefernce.Rows[0]["Length"].ToString() == 0.ToString())
 				{
-					empty = Utils._dtRowOutdoor["ActPLength"].ToString();
-					lbl_HeightDiff.Text = unitConversion.CnvertActLemgth(STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["HeightDiff"].ToString())) + arg;
+					shownLength = Utils._dtRowOutdoor["ActPLength"].ToString();
+					lbl_HeightDiff.Text = unitConversion.CnvertActLemgth(STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["HeightDiff"].ToString())) + lengthUnit;
 				}
 				else
 				{
-					empty = Utils._dtRowOutdoor["ActPLength_ft"].ToString();
-					lbl_HeightDiff.Text = Utils._dtRowOutdoor["HeightDiff_ft"].ToString() + arg;
+					shownLength = Utils._dtRowOutdoor["ActPLength_ft"].ToString();
+					lbl_HeightDiff.Text = Utils._dtRowOutdoor["HeightDiff_ft"].ToString() + lengthUnit;
 				}
 				lbl_ActPLength.ForeColor = Color.Blue;
-				lbl_ActPLength.Text = empty + arg;
+				lbl_ActPLength.Text = shownLength + lengthUnit;
 				lbl_ActPLengthAct.Text = "";
 			}
 			dispTotalPipeLength();
@@ -741,49 +741,49 @@ namespace VRF_ML
 
 		private void dispTotalPipeLength()
 		{
-			int num = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
-			DataTable dataTable = STC_GLB.mgo_Dba.Get_OutdoorSpec(num);
+			int outdoorModel = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
+			DataTable outdoorSpec = STC_GLB.mgo_Dba.Get_OutdoorSpec(outdoorModel);
 			string pi_OutDR_Type = Utils._dtRowOutdoor["Outdr_Type"].ToString();
 			string ps_Refrigerant = DA.Get_OutdoorType_Refrigerant(pi_OutDR_Type);
 			gd_TtlPPLength = STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["ActPLength"].ToString());
 			int pi_Position = 0;
 			int hrFlag_M_OutdrType = DA.get_HrFlag_M_OutdrType(Utils._dtRowOutdoor["Outdr_Type"].ToString());
-			int num2 = DA.Get_V3TypeFlag(Utils._dtRowOutdoor["Outdr_Type"].ToString());
+			int v3TypeFlag = DA.Get_V3TypeFlag(Utils._dtRowOutdoor["Outdr_Type"].ToString());
 			// For HR types 2 and 3, Position is used only when the V3 flag is 10. Other types
 			// always use it.
 			if (hrFlag_M_OutdrType == 2 || hrFlag_M_OutdrType == 3)
 			{
-				if (num2 == 10)
+				if (v3TypeFlag == 10)
 				{
 					pi_Position = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Position"].ToString());
 				}
-				gd_TotalRefg = Calc_AddRefrg_Simul_ML(dataTable);
+				gd_TotalRefg = Calc_AddRefrg_Simul_ML(outdoorSpec);
 			}
 			else
 			{
 				pi_Position = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Position"].ToString());
-				gd_TotalRefg = STC_GLB.mgo_Dba.Calc_additionalRefrigerant_ML(Utils._Series, pi_OutDR_Type, num.ToString(), ps_Refrigerant, gd_TtlPPLength, pi_Position);
+				gd_TotalRefg = STC_GLB.mgo_Dba.Calc_additionalRefrigerant_ML(Utils._Series, pi_OutDR_Type, outdoorModel.ToString(), ps_Refrigerant, gd_TtlPPLength, pi_Position);
 			}
 			string arg = STC_GLB.mgo_Dba.Get_Language(123);
-			string arg2 = Utils.getUnitDescription(3, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
-			string arg3 = uc.CnvertActLemgth(gd_TtlPPLength);
-			arg3 = arg3 + " " + arg2;
-			arg3 = arg3 + " (" + arg;
+			string unitName = Utils.getUnitDescription(3, int.Parse(Utils._dtPrefernce.Rows[0]["Length"].ToString()));
+			string labelText = uc.CnvertActLemgth(gd_TtlPPLength);
+			labelText = labelText + " " + unitName;
+			labelText = labelText + " (" + arg;
 			// For HR types 2 and 3 the limit comes from the series and model limit table with kind
 			// 0. Otherwise it comes from the outdoor spec's total length.
-			arg3 = ((hrFlag_M_OutdrType != 2 && hrFlag_M_OutdrType != 3) ? (arg3 + uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(dataTable.Rows[0]["Lmt_PipeLength_Total"].ToString()))) : (arg3 + uc.CnvertActLemgth(Get_PipeLength_Limit(0))));
-			arg3 = arg3 + " " + arg2 + ")";
-			lbl_TtalPLength.Text = arg3;
-			arg2 = Utils.getUnitDescription(8, int.Parse(Utils._dtPrefernce.Rows[0]["Weight"].ToString()));
-			string arg4 = uc.CnvertActWeight(STC_GLB.mgo_Dba.get_MaxRefrigerant_ML(Utils._Series, pi_OutDR_Type, num.ToString(), ps_Refrigerant, pi_Position));
-			arg3 = uc.CnvertActWeight(gd_TotalRefg);
-			arg3 = arg3 + " " + arg2;
-			arg3 = arg3 + " (" + arg;
-			arg3 += arg4;
-			arg3 = arg3 + " " + arg2 + ")";
-			lbl_Refrigirant.Text = arg3;
+			labelText = ((hrFlag_M_OutdrType != 2 && hrFlag_M_OutdrType != 3) ? (labelText + uc.CnvertActLemgth(STC_GLB.Cnvrt_Double(outdoorSpec.Rows[0]["Lmt_PipeLength_Total"].ToString()))) : (labelText + uc.CnvertActLemgth(Get_PipeLength_Limit(0))));
+			labelText = labelText + " " + unitName + ")";
+			lbl_TtalPLength.Text = labelText;
+			unitName = Utils.getUnitDescription(8, int.Parse(Utils._dtPrefernce.Rows[0]["Weight"].ToString()));
+			string maxRefrigerant = uc.CnvertActWeight(STC_GLB.mgo_Dba.get_MaxRefrigerant_ML(Utils._Series, pi_OutDR_Type, outdoorModel.ToString(), ps_Refrigerant, pi_Position));
+			labelText = uc.CnvertActWeight(gd_TotalRefg);
+			labelText = labelText + " " + unitName;
+			labelText = labelText + " (" + arg;
+			labelText += maxRefrigerant;
+			labelText = labelText + " " + unitName + ")";
+			lbl_Refrigirant.Text = labelText;
 			// The total: the additional refrigerant and the outdoor unit's own charge.
-			lbl_RefrigirantMass.Text = uc.CnvertActWeight(gd_TotalRefg + STC_GLB.Cnvrt_Double(dataTable.Rows[0]["Refrg_Fuct"].ToString())) + " " + arg2;
+			lbl_RefrigirantMass.Text = uc.CnvertActWeight(gd_TotalRefg + STC_GLB.Cnvrt_Double(outdoorSpec.Rows[0]["Refrg_Fuct"].ToString())) + " " + unitName;
 		}
 
 		/// <summary>
@@ -793,17 +793,17 @@ namespace VRF_ML
 		/// </summary>
 		private double Calc_AddRefrg_Simul_ML(DataTable w_dtOutrMS)
 		{
-			double num = 0.0;
-			int num2 = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Type"].ToString());
-			int num3 = DA.get_HrFlag_M_OutdrType(Utils._dtRowOutdoor["Outdr_Type"].ToString());
-			double num4 = uc.CnvertStd2mLemgth(STC_GLB.Cnvrt_Double(w_dtOutrMS.Rows[0]["Lmt_PipeLength_b"].ToString()));
-			if (num3 == 2 || num3 == 3)
+			double addRefrigerant = 0.0;
+			int outdoorType = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Type"].ToString());
+			int hrFlag = DA.get_HrFlag_M_OutdrType(Utils._dtRowOutdoor["Outdr_Type"].ToString());
+			double lengthLimit = uc.CnvertStd2mLemgth(STC_GLB.Cnvrt_Double(w_dtOutrMS.Rows[0]["Lmt_PipeLength_b"].ToString()));
+			if (hrFlag == 2 || hrFlag == 3)
 			{
-				num4 = uc.CnvertStd2mLemgth(Get_PipeLength_Limit(1));
+				lengthLimit = uc.CnvertStd2mLemgth(Get_PipeLength_Limit(1));
 			}
 			// Both sides are converted to metres before comparing, so the check is the same
 			// whichever length unit is chosen in preferences.
-			if (uc.CnvertStd2mLemgth(gd_TtlPPLength) > num4)
+			if (uc.CnvertStd2mLemgth(gd_TtlPPLength) > lengthLimit)
 			{
 				DataView dataView = CM.MakeDtView_Indoor(Utils._dtRowOutdoor["Outdr_Index"].ToString());
 				DataView dataView2 = CM.MakeDtView_PPLengthInner(Utils._dtRowOutdoor["Outdr_Index"].ToString());
@@ -816,24 +816,24 @@ namespace VRF_ML
 					dataView3.RowFilter = "CnectOrder = 1 And Dan = 1";
 					if (dataView3.Count > 0)
 					{
-						double num5 = STC_GLB.Cnvrt_Double(dataView3[0]["Plength"].ToString());
-						num5 = uc.CnvertStd2mLemgth(num5);
-						num = num5 * Get_PipeLength_Limit(2);
+						double mainPipeLength = STC_GLB.Cnvrt_Double(dataView3[0]["Plength"].ToString());
+						mainPipeLength = uc.CnvertStd2mLemgth(mainPipeLength);
+						addRefrigerant = mainPipeLength * Get_PipeLength_Limit(2);
 					}
 				}
 				else
 				{
-					double num6 = 0.0;
-					double num7 = 0.0;
+					double groupModelCD = 0.0;
+					double pipeLength = 0.0;
 					// With 4 or more units the two branch groups are charged separately. Group 0
 					// uses the pipe at CnectOrder 1 and group 1 the pipe at CnectOrder 3, each at
 					// the liquid-pipe value looked up from that group's summed model capacity. A
 					// group with no size row is skipped.
 					for (int i = 0; i < 2; i++)
 					{
-						num6 = CM.Calc_Total_Indoor_ModelCD_SmlML4(i, dataView);
-						DataTable dataTable = STC_GLB.mgo_Dba.Get_M_PipeSize_C(Utils._Series, num6, num2);
-						if (dataTable.Rows.Count <= 0)
+						groupModelCD = CM.Calc_Total_Indoor_ModelCD_SmlML4(i, dataView);
+						DataTable groupPipeSize = STC_GLB.mgo_Dba.Get_M_PipeSize_C(Utils._Series, groupModelCD, outdoorType);
+						if (groupPipeSize.Rows.Count <= 0)
 						{
 							continue;
 						}
@@ -848,10 +848,10 @@ namespace VRF_ML
 						}
 						if (dataView4.Count > 0)
 						{
-							num7 = STC_GLB.Cnvrt_Double(dataView4[0]["Plength"].ToString());
-							num7 = uc.CnvertStd2mLemgth(num7);
-							double num8 = STC_GLB.Cnvrt_Double(dataTable.Rows[0]["Th_PPDia_Liquid"].ToString());
-							num += num7 * num8;
+							pipeLength = STC_GLB.Cnvrt_Double(dataView4[0]["Plength"].ToString());
+							pipeLength = uc.CnvertStd2mLemgth(pipeLength);
+							double liquidCoeff = STC_GLB.Cnvrt_Double(groupPipeSize.Rows[0]["Th_PPDia_Liquid"].ToString());
+							addRefrigerant += pipeLength * liquidCoeff;
 						}
 					}
 					// The second-level pipe (CnectOrder 1, Dan 2) is charged at the same rate as
@@ -860,9 +860,9 @@ namespace VRF_ML
 					dataView5.RowFilter = "CnectOrder = 1 And Dan = 2";
 					if (dataView5.Count > 0)
 					{
-						num7 = STC_GLB.Cnvrt_Double(dataView5[0]["Plength"].ToString());
-						num7 = uc.CnvertStd2mLemgth(num7);
-						num += num7 * Get_PipeLength_Limit(2);
+						pipeLength = STC_GLB.Cnvrt_Double(dataView5[0]["Plength"].ToString());
+						pipeLength = uc.CnvertStd2mLemgth(pipeLength);
+						addRefrigerant += pipeLength * Get_PipeLength_Limit(2);
 					}
 				}
 				// Each indoor unit's own pipe (Dan = -1) is matched by position, with CnectOrder
@@ -872,42 +872,42 @@ namespace VRF_ML
 					double pd_INDR_ModelCD = DA.Get_INDR_ModelCD(dataView[j]["INDR_Model"].ToString());
 					// These are passed to Get_Refrigent_Coeff as its outdoor-model and combination
 					// arguments, so the order here has to match that method's parameter list.
-					int pi_OutDR_Type = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
-					int pi_Outdr_Model = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Position"].ToString());
+					int outdrModel = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
+					int outdrPosition = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Position"].ToString());
 					DataView dataView6 = new DataView(dataView2.ToTable());
 					dataView6.RowFilter = $"CnectOrder = {j + 1} And Dan = -1";
 					if (dataView6.Count > 0)
 					{
-						double num9 = STC_GLB.Cnvrt_Double(dataView6[0]["Plength"].ToString());
-						num9 = uc.CnvertStd2mLemgth(num9);
-						double num10 = Get_Refrigent_Coeff(num2, pi_OutDR_Type, pi_Outdr_Model, pd_INDR_ModelCD);
-						num += num9 * num10;
+						double indoorPipeLength = STC_GLB.Cnvrt_Double(dataView6[0]["Plength"].ToString());
+						indoorPipeLength = uc.CnvertStd2mLemgth(indoorPipeLength);
+						double refrigerantCoeff = Get_Refrigent_Coeff(outdoorType, outdrModel, outdrPosition, pd_INDR_ModelCD);
+						addRefrigerant += indoorPipeLength * refrigerantCoeff;
 					}
 				}
 				// The Lmt_PipeLength_a column is added as a fixed base amount to the running
 				// total.
-				double num11 = STC_GLB.Cnvrt_Double(w_dtOutrMS.Rows[0]["Lmt_PipeLength_a"].ToString());
-				num += num11;
+				double baseAmount = STC_GLB.Cnvrt_Double(w_dtOutrMS.Rows[0]["Lmt_PipeLength_a"].ToString());
+				addRefrigerant += baseAmount;
 				// A negative total is clamped to 0 so the label never shows a negative charge.
-				if (num < 0.0)
+				if (addRefrigerant < 0.0)
 				{
-					num = 0.0;
+					addRefrigerant = 0.0;
 				}
 				// The total is divided by 1000 before the kilogram conversion, which treats it as
 				// grams. For example, 1500 becomes 1.5 kg before being converted to the display
 				// weight unit.
-				num = uc.CnvertKg2StdWeight(num / 1000.0);
+				addRefrigerant = uc.CnvertKg2StdWeight(addRefrigerant / 1000.0);
 			}
-			return num;
+			return addRefrigerant;
 		}
 
 		private double Get_Refrigent_Coeff(int pi_OutDR_Type, int pi_Outdr_Model, int pi_CombinationNo, double pd_INDR_ModelCD)
 		{
 			double result = 0.0;
-			DataTable dataTable = new DataAccessIF_Class().Get_M_PipeSize_DML(Utils._Series, pi_OutDR_Type, pi_Outdr_Model, pi_CombinationNo, pd_INDR_ModelCD);
-			if (dataTable.Rows.Count > 0)
+			DataTable pipeSizeRows = new DataAccessIF_Class().Get_M_PipeSize_DML(Utils._Series, pi_OutDR_Type, pi_Outdr_Model, pi_CombinationNo, pd_INDR_ModelCD);
+			if (pipeSizeRows.Rows.Count > 0)
 			{
-				result = STC_GLB.Cnvrt_Double(dataTable.Rows[0]["Refg_Coeff"].ToString());
+				result = STC_GLB.Cnvrt_Double(pipeSizeRows.Rows[0]["Refg_Coeff"].ToString());
 			}
 			return result;
 		}
