@@ -32,35 +32,35 @@ namespace VRF_ML
 			if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
 			{
 				SimpleSetting_Class simpleSetting_Class = new SimpleSetting_Class();
-				bool flag = simpleSetting_Class.Enable_displayItem(8);
-				if (!flag)
+				bool pipingEnabled = simpleSetting_Class.Enable_displayItem(8);
+				if (!pipingEnabled)
 				{
-					// flag is false in this branch, so items are only ever hidden here and never
+					// pipingEnabled is false in this branch, so items are only ever hidden here and never
 					// re-shown.
-					this.panel_total_pipe_len.Visible = flag;
-					int num = 101;
-					while (num < 101 + this.gi_MxIndooNos)
+					this.panel_total_pipe_len.Visible = pipingEnabled;
+					int unitSlot = 101;
+					while (unitSlot < 101 + this.gi_MxIndooNos)
 					{
-						this.UnitLabel_lng(num).Visible = flag;
-						this.Label_Dia(num).Visible = flag;
+						this.UnitLabel_lng(unitSlot).Visible = pipingEnabled;
+						this.Label_Dia(unitSlot).Visible = pipingEnabled;
 						// Maps unit slot 101..105 to length boxes 6, 8, 10, 12, 14 and group boxes
 						// 6..10. Slot 106 is forced to 17 in both places because box 16 belongs to
 						// the outdoor unit. For example, slot 103 gives box 10 and group 8.
-						int index = (num - 101) * 2 + 6;
-						if (num == 106)
+						int index = (unitSlot - 101) * 2 + 6;
+						if (unitSlot == 106)
 						{
 							index = 17;
 						}
-						this.NumericTextBox(index).Visible = flag;
-						index = num - 101 + 6;
-						if (num == 106)
+						this.NumericTextBox(index).Visible = pipingEnabled;
+						index = unitSlot - 101 + 6;
+						if (unitSlot == 106)
 						{
 							index = 17;
 						}
-						this.Grbox(index).Visible = flag;
-						num++;
+						this.Grbox(index).Visible = pipingEnabled;
+						unitSlot++;
 					}
-					this.pictureBox7.Visible = flag;
+					this.pictureBox7.Visible = pipingEnabled;
 					this.UnitLabel(8).Visible = false;
 					this.nmTextBox16.Visible = false;
 					this.lbl_OutdrPP.Visible = false;
@@ -75,12 +75,12 @@ namespace VRF_ML
 			if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
 			{
 				SimpleSetting_Class simpleSetting_Class = new SimpleSetting_Class();
-				bool flag = simpleSetting_Class.Enable_displayItem(4);
-				if (!flag)
+				bool roomEnabled = simpleSetting_Class.Enable_displayItem(4);
+				if (!roomEnabled)
 				{
 					for (int i = 0; i < this.gi_MxIndooNos; i++)
 					{
-						this.RoomButtn(i + 4).Visible = flag;
+						this.RoomButtn(i + 4).Visible = roomEnabled;
 					}
 				}
 			}
@@ -109,21 +109,21 @@ namespace VRF_ML
 			this.NumericTextBox(20).BackColor = backColor;
 			this.NumericTextBox(20).BorderStyle = borderStyle;
 			this.NumericTextBox(20).ReadOnly = readOnly;
-			int num = 0;
+			int indexShift = 0;
 			for (int i = 0; i < this.gi_MxIndooNos; i++)
 			{
 				// From the sixth unit on, indexes shift by one to step over box 16. For example,
 				// i=4 uses boxes 14/15 and i=5 uses boxes 17/18.
 				if (i > 4)
 				{
-					num = 1;
+					indexShift = 1;
 				}
-				this.NumericTextBox(7 + 2 * i + num).BackColor = backColor2;
-				this.NumericTextBox(7 + 2 * i + num).BorderStyle = borderStyle;
-				this.NumericTextBox(7 + 2 * i + num).ReadOnly = readOnly;
-				this.NumericTextBox(6 + 2 * i + num).BackColor = backColor2;
-				this.NumericTextBox(6 + 2 * i + num).BorderStyle = borderStyle;
-				this.NumericTextBox(6 + 2 * i + num).ReadOnly = readOnly;
+				this.NumericTextBox(7 + 2 * i + indexShift).BackColor = backColor2;
+				this.NumericTextBox(7 + 2 * i + indexShift).BorderStyle = borderStyle;
+				this.NumericTextBox(7 + 2 * i + indexShift).ReadOnly = readOnly;
+				this.NumericTextBox(6 + 2 * i + indexShift).BackColor = backColor2;
+				this.NumericTextBox(6 + 2 * i + indexShift).BorderStyle = borderStyle;
+				this.NumericTextBox(6 + 2 * i + indexShift).ReadOnly = readOnly;
 			}
 		}
 		private void OutdoorPP_Visible(bool pb_Vsbl, string ps_OtBPLength)
@@ -169,8 +169,8 @@ namespace VRF_ML
 			if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
 			{
 				SimpleSetting_Class simpleSetting_Class = new SimpleSetting_Class();
-				bool flag = simpleSetting_Class.Enable_displayItem(8);
-				if (!flag)
+				bool pipingItemEnabled = simpleSetting_Class.Enable_displayItem(8);
+				if (!pipingItemEnabled)
 				{
 					this.button10.Visible = false;
 					this.Grbox(18).Visible = false;
@@ -179,45 +179,45 @@ namespace VRF_ML
 		}
 		private void Set_SmML_PPDefault()
 		{
-			string value = "";
-			string value2 = "";
-			string value3 = "";
-			int num = 1;
-			bool flag = this.get_IndrDefaultByOutrType(out value, out value2, out num, out value3);
-			if (flag)
+			string pipeLength = "";
+			string heightDiff = "";
+			string branchPipeLength = "";
+			int heightKind = 1;
+			bool hasDefaults = this.get_IndrDefaultByOutrType(out pipeLength, out heightDiff, out heightKind, out branchPipeLength);
+			if (hasDefaults)
 			{
 				// Uses the same box layout as NumericTextBoxColor: an even box for length, the
 				// next for the second value, with boxes shifted by one after unit five.
 				for (int i = 0; i < this.gi_MxIndooNos; i++)
 				{
-					int num2 = 0;
+					int boxShift = 0;
 					if (i > 4)
 					{
-						num2 = 1;
+						boxShift = 1;
 					}
 					if (i < this.gi_connectNos)
 					{
-						this.NumericTextBox(6 + 2 * i + num2).Text = value;
-						this.NumericTextBox(7 + 2 * i + num2).Text = value2;
-						this.NumericTextBox(7 + 2 * i + num2).Enabled = true;
+						this.NumericTextBox(6 + 2 * i + boxShift).Text = pipeLength;
+						this.NumericTextBox(7 + 2 * i + boxShift).Text = heightDiff;
+						this.NumericTextBox(7 + 2 * i + boxShift).Enabled = true;
 						// The default kind picks one radio button per unit, at three per unit.
 						// Kinds other than 1 and 3 select the middle button, force the second
 						// value to "0" and disable its box.
-						if (num == 1)
+						if (heightKind == 1)
 						{
 							this.RadioButton(1 + 3 * i).Checked = true;
 						}
 						else
 						{
-							if (num == 3)
+							if (heightKind == 3)
 							{
 								this.RadioButton(3 + 3 * i).Checked = true;
 							}
 							else
 							{
 								this.RadioButton(2 + 3 * i).Checked = true;
-								this.NumericTextBox(7 + 2 * i + num2).Text = "0";
-								this.NumericTextBox(7 + 2 * i + num2).Enabled = false;
+								this.NumericTextBox(7 + 2 * i + boxShift).Text = "0";
+								this.NumericTextBox(7 + 2 * i + boxShift).Enabled = false;
 							}
 						}
 					}
@@ -225,13 +225,13 @@ namespace VRF_ML
 					{
 						// Slots beyond gi_connectNos are cleared and set to the middle-button
 						// state, so stale defaults never remain.
-						this.NumericTextBox(6 + 2 * i + num2).Text = "";
+						this.NumericTextBox(6 + 2 * i + boxShift).Text = "";
 						this.RadioButton(2 + 3 * i).Checked = true;
-						this.NumericTextBox(7 + 2 * i + num2).Text = "0";
-						this.NumericTextBox(7 + 2 * i + num2).Enabled = false;
+						this.NumericTextBox(7 + 2 * i + boxShift).Text = "0";
+						this.NumericTextBox(7 + 2 * i + boxShift).Enabled = false;
 					}
 				}
-				this.NumericTextBox(16).Text = value3;
+				this.NumericTextBox(16).Text = branchPipeLength;
 				// The outdoor branch boxes 19/20 get a default only with four or more connected
 				// units. Otherwise they are emptied.
 				if (this.gi_connectNos < 4)
@@ -241,8 +241,8 @@ namespace VRF_ML
 				}
 				else
 				{
-					this.NumericTextBox(19).Text = value3;
-					this.NumericTextBox(20).Text = value3;
+					this.NumericTextBox(19).Text = branchPipeLength;
+					this.NumericTextBox(20).Text = branchPipeLength;
 				}
 			}
 		}
@@ -284,7 +284,7 @@ namespace VRF_ML
 		public bool Check_NumericTextBox(int pi_rowIndx)
 		{
 			bool result = true;
-			int num = 0;
+			int boxNo = 0;
 			// The error table is rebuilt on each call, so only this call's errors are kept. Every
 			// check below still runs after a failure, so one call can record several errors.
 			this.gdt_ImptErr = this.Make_Import_ErrTbl();
@@ -292,11 +292,11 @@ namespace VRF_ML
 			for (int i = 0; i < 5; i++)
 			{
 				// Box 4 is deliberately skipped; only boxes 1, 2, 3 and 5 are validated.
-				num = i + 1;
-				if (num != 4 && !this.NumericTextBox(num).InputCheck(out val))
+				boxNo = i + 1;
+				if (boxNo != 4 && !this.NumericTextBox(boxNo).InputCheck(out val))
 				{
 					result = false;
-					this.set_ImportCheck_Error(pi_rowIndx, 0, num, 1, val);
+					this.set_ImportCheck_Error(pi_rowIndx, 0, boxNo, 1, val);
 				}
 			}
 			if (this.combModel.SelectedItem == null)
@@ -306,9 +306,9 @@ namespace VRF_ML
 			}
 			else
 			{
-				int num2 = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
-				int num3 = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString());
-				if (num2 != num3)
+				int savedModel = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
+				int selectedModel = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combModel.SelectedItem)["ValueMember"].ToString());
+				if (savedModel != selectedModel)
 				{
 					result = false;
 					this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 2, "No match");
@@ -328,9 +328,9 @@ namespace VRF_ML
 				}
 				else
 				{
-					int num4 = STC_GLB.Cnvrt_int(0, dataRowView["INDR_Type"].ToString());
-					int num5 = STC_GLB.Cnvrt_int(0, ((DataRowView)this.IndrTypecombBox(indx).SelectedItem)["ValueMember"].ToString());
-					if (num4 != num5)
+					int savedId = STC_GLB.Cnvrt_int(0, dataRowView["INDR_Type"].ToString());
+					int selectedId = STC_GLB.Cnvrt_int(0, ((DataRowView)this.IndrTypecombBox(indx).SelectedItem)["ValueMember"].ToString());
+					if (savedId != selectedId)
 					{
 						result = false;
 						this.set_ImportCheck_Error(pi_rowIndx, 1, indx, 1, "No match");
@@ -343,23 +343,23 @@ namespace VRF_ML
 				}
 				else
 				{
-					int num4 = STC_GLB.Cnvrt_int(0, dataRowView["INDR_Model"].ToString());
-					int num5 = STC_GLB.Cnvrt_int(0, ((DataRowView)this.IndrModelcombBox(indx).SelectedItem)["ValueMember"].ToString());
-					if (num4 != num5)
+					int savedId = STC_GLB.Cnvrt_int(0, dataRowView["INDR_Model"].ToString());
+					int selectedId = STC_GLB.Cnvrt_int(0, ((DataRowView)this.IndrModelcombBox(indx).SelectedItem)["ValueMember"].ToString());
+					if (savedId != selectedId)
 					{
 						result = false;
 						this.set_ImportCheck_Error(pi_rowIndx, 1, indx, 2, "No match");
 					}
 				}
 			}
-			double num6 = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Total"].ToString());
+			double totalLimit = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Total"].ToString());
 			if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3)
 			{
 				// In modes 2 and 3, the pipe-selection limit replaces the master-table total.
 				// Get_PipeLength_Limit returns 0.0 when no model or pipe entry applies.
-				num6 = this.Get_PipeLength_Limit(0);
+				totalLimit = this.Get_PipeLength_Limit(0);
 			}
-			if (this.gd_TtlPPLength > num6)
+			if (this.gd_TtlPPLength > totalLimit)
 			{
 				result = false;
 				this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, "Total PipeLength NG");
@@ -368,19 +368,19 @@ namespace VRF_ML
 			{
 				// The minimum is checked only when the maximum passed, so at most one length error
 				// is recorded here.
-				double num7 = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Min"].ToString());
-				if (this.gd_TtlPPLength < num7)
+				double minLength = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Min"].ToString());
+				if (this.gd_TtlPPLength < minLength)
 				{
 					result = false;
 					this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, "Min. PipeLength NG");
 				}
 			}
-			double num8 = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeHL"].ToString());
+			double heightLimit = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeHL"].ToString());
 			// A height-difference limit of 0 means the check is not applied.
-			if (num8 != 0.0)
+			if (heightLimit != 0.0)
 			{
 				double maxHiLowDiff = this.get_maxHiLowDiff();
-				if (num8 < maxHiLowDiff)
+				if (heightLimit < maxHiLowDiff)
 				{
 					result = false;
 					this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, " Pipe height diff. NG");
@@ -388,16 +388,16 @@ namespace VRF_ML
 			}
 			if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3)
 			{
-				double num9 = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Diff"].ToString());
+				double diffLimit = STC_GLB.Cnvrt_Double(this.g_dtOutrMS.Rows[0]["Lmt_PipeLength_Diff"].ToString());
 				for (int i = 0; i < this.gi_connectNos; i++)
 				{
-					double num10 = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * i + ((i > 4) ? 1 : 0)).Text);
+					double branchLength = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * i + ((i > 4) ? 1 : 0)).Text);
 					// Every ordered pair is compared, so one over-limit pair adds two identical
 					// rows, (i,j) and (j,i).
 					for (int j = 0; j < this.gi_connectNos; j++)
 					{
-						double num11 = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * j + ((j > 4) ? 1 : 0)).Text);
-						if (Math.Abs(num10 - num11) > num9)
+						double otherLength = this.unitConverter.CnvertStdLemgth(this.NumericTextBox(6 + 2 * j + ((j > 4) ? 1 : 0)).Text);
+						if (Math.Abs(branchLength - otherLength) > diffLimit)
 						{
 							result = false;
 							this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, " Pipe Lenth between Branch NG");
@@ -405,27 +405,27 @@ namespace VRF_ML
 					}
 				}
 			}
-			int num12 = this.AllIndor_simulation();
+			int combinationNo = this.AllIndor_simulation();
 			// The combination number is stored even when the following checks fail.
-			this.gi_CombinationNo = num12;
+			this.gi_CombinationNo = combinationNo;
 			// These checks are chained, so a later one runs only when the earlier ones pass. At
 			// most one of these three errors is recorded.
-			if (!this.check_ConnectionPattern_NG(num12))
+			if (!this.check_ConnectionPattern_NG(combinationNo))
 			{
 				result = false;
 				this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, "ConnectionPattern_NG");
 			}
 			else
 			{
-				if (!this.check_NGCombination(num12))
+				if (!this.check_NGCombination(combinationNo))
 				{
 					result = false;
 					this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, "NGCombination");
 				}
 				else
 				{
-					string text;
-					if (!this.check_NG_Indr_NoCnct_Outdr(out text))
+					string ngIndoorName;
+					if (!this.check_NG_Indr_NoCnct_Outdr(out ngIndoorName))
 					{
 						result = false;
 						this.set_ImportCheck_Error(pi_rowIndx, 0, 0, 0, "NG_Indr_NoCnct_Outdr");
@@ -437,34 +437,34 @@ namespace VRF_ML
 		private void set_ImportCheck_Error(int pi_rowIndx, int pi_Unit, int pi_Order, int pi_Kind, string pe_ErrMsg)
 		{
 			// gdt_ImptErr must already hold the columns made by Make_Import_ErrTbl.
-			DataRow dataRow = this.gdt_ImptErr.NewRow();
-			dataRow["RowIndx"] = pi_rowIndx;
-			dataRow["Unit"] = pi_Unit;
-			dataRow["Idx"] = pi_Order;
-			dataRow["Kind"] = pi_Kind;
-			dataRow["ErrMsg"] = pe_ErrMsg;
-			this.gdt_ImptErr.Rows.Add(dataRow);
+			DataRow errorRow = this.gdt_ImptErr.NewRow();
+			errorRow["RowIndx"] = pi_rowIndx;
+			errorRow["Unit"] = pi_Unit;
+			errorRow["Idx"] = pi_Order;
+			errorRow["Kind"] = pi_Kind;
+			errorRow["ErrMsg"] = pe_ErrMsg;
+			this.gdt_ImptErr.Rows.Add(errorRow);
 		}
 		public DataTable Make_Import_ErrTbl()
 		{
-			DataTable dataTable = new DataTable();
-			dataTable.Columns.Add("RowIndx", typeof(int));
-			dataTable.Columns.Add("Unit", typeof(int));
-			dataTable.Columns.Add("Idx", typeof(int));
-			dataTable.Columns.Add("Kind", typeof(int));
-			dataTable.Columns.Add("ErrMsg", typeof(string));
-			return dataTable;
+			DataTable errorTable = new DataTable();
+			errorTable.Columns.Add("RowIndx", typeof(int));
+			errorTable.Columns.Add("Unit", typeof(int));
+			errorTable.Columns.Add("Idx", typeof(int));
+			errorTable.Columns.Add("Kind", typeof(int));
+			errorTable.Columns.Add("ErrMsg", typeof(string));
+			return errorTable;
 		}
 		private void CombPipe_Visible()
 		{
 			if (this.gi_SmMLFlag == 2 || this.gi_SmMLFlag == 3)
 			{
-				DataTable dataTable = (DataTable)this.combPipe.DataSource;
-				if (dataTable != null)
+				DataTable pipeChoices = (DataTable)this.combPipe.DataSource;
+				if (pipeChoices != null)
 				{
 					// The pipe choice is shown only when there are at least two options. A null
 					// DataSource leaves visibility unchanged.
-					if (dataTable.Rows.Count < 2)
+					if (pipeChoices.Rows.Count < 2)
 					{
 						this.Grbox(18).Visible = false;
 					}
@@ -484,8 +484,8 @@ namespace VRF_ML
 			}
 			// The group is shown only in mode 6, and only when the MCA combo received at least one
 			// entry.
-			int num = this.dataAccessIf.Make_CombBox_MCALimit(this.combMCA, pi_OutDR_Model);
-			if (0 < num)
+			int mcaCount = this.dataAccessIf.Make_CombBox_MCALimit(this.combMCA, pi_OutDR_Model);
+			if (0 < mcaCount)
 			{
 				this.Grbox(19).Visible = true;
 				return;
@@ -496,16 +496,16 @@ namespace VRF_ML
 		{
 			if (this.gi_Mode == 1)
 			{
-				int num = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Type"].ToString());
+				int currentOutdrType = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Type"].ToString());
 				// If the outdoor type changed since loading, the network detail is deleted and
 				// per-indoor handling is skipped.
-				if (this.gi_LdOutdr_Type != num)
+				if (this.gi_LdOutdr_Type != currentOutdrType)
 				{
 					this.dataAccess.Delete_ConectedNetworkDetail(Utils._dtRowOutdoor["Outdr_Index"].ToString());
 					return;
 				}
-				DataRow[] array = Utils._dstIndoor.Tables[0].Select(string.Format("Outdr_Index = {0}", Utils._dtRowOutdoor["Outdr_Index"].ToString()));
-				DataRow[] array2 = array;
+				DataRow[] indoorRows = Utils._dstIndoor.Tables[0].Select(string.Format("Outdr_Index = {0}", Utils._dtRowOutdoor["Outdr_Index"].ToString()));
+				DataRow[] array2 = indoorRows;
 				for (int i = 0; i < array2.Length; i++)
 				{
 					DataRow row = array2[i];
@@ -536,8 +536,8 @@ namespace VRF_ML
 		private DataTable Get_Checked_Indoor4PatterNo()
 		{
 			// Copy then Clear keeps the indoor schema with no rows.
-			DataTable dataTable = this.gdt_Indoor.Copy();
-			dataTable.Clear();
+			DataTable checkedIndoors = this.gdt_Indoor.Copy();
+			checkedIndoors.Clear();
 			for (int i = 0; i < this.gi_MxIndooNos; i++)
 			{
 				// A row is added only for checked units whose type and model are both selected.
@@ -547,26 +547,26 @@ namespace VRF_ML
 					ComboBox comboBox = this.IndrModelcombBox(i + 1);
 					if (comboBox.SelectedItem != null)
 					{
-						string value = ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString();
-						int num = STC_GLB.Cnvrt_int(0, value);
+						string modelText = ((DataRowView)comboBox.SelectedItem)["ValueMember"].ToString();
+						int modelId = STC_GLB.Cnvrt_int(0, modelText);
 						ComboBox comboBox2 = this.IndrTypecombBox(i + 1);
 						if (comboBox2.SelectedItem != null)
 						{
-							string value2 = ((DataRowView)comboBox2.SelectedItem)["ValueMember"].ToString();
-							int num2 = STC_GLB.Cnvrt_int(0, value2);
-							DataRow dataRow = dataTable.NewRow();
-							dataRow["INDR_Index"] = i;
-							dataRow["Series"] = Utils._Series;
-							dataRow["INDR_UName"] = this.textBox_Name(i + 1).Text;
-							dataRow["INDR_Comment"] = this.textBox_comment(i + 1).Text;
-							dataRow["INDR_Type"] = num2;
-							dataRow["INDR_Model"] = num;
-							dataTable.Rows.Add(dataRow);
+							string typeText = ((DataRowView)comboBox2.SelectedItem)["ValueMember"].ToString();
+							int indoorTypeId = STC_GLB.Cnvrt_int(0, typeText);
+							DataRow indoorRow = checkedIndoors.NewRow();
+							indoorRow["INDR_Index"] = i;
+							indoorRow["Series"] = Utils._Series;
+							indoorRow["INDR_UName"] = this.textBox_Name(i + 1).Text;
+							indoorRow["INDR_Comment"] = this.textBox_comment(i + 1).Text;
+							indoorRow["INDR_Type"] = indoorTypeId;
+							indoorRow["INDR_Model"] = modelId;
+							checkedIndoors.Rows.Add(indoorRow);
 						}
 					}
 				}
 			}
-			return dataTable;
+			return checkedIndoors;
 		}
 		protected override void Dispose(bool disposing)
 		{
