@@ -30,82 +30,82 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (this.combPipe.SelectedIndex >= 0)
 			{
-				int value = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
-				Utils._dtRowOutdoor["SlmPPFlg"] = value;
+				int pipeChoice = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
+				Utils._dtRowOutdoor["SlmPPFlg"] = pipeChoice;
 			}
 		}
 		// Find looks up by the pair (index, series), so the table needs a primary key on those two
 		// columns. The ItemArray copies below need the working row and the table to have the same
 		// column layout.
-		DataRow dataRow = Utils._dstOutdoor.Tables[0].Rows.Find(new object[]
+		DataRow outdoorRow = Utils._dstOutdoor.Tables[0].Rows.Find(new object[]
 		{
 			this.gi_OutdrIdx,
 			Utils._Series
 		});
-		if (dataRow == null)
+		if (outdoorRow == null)
 		{
-			dataRow = Utils._dstOutdoor.Tables[0].NewRow();
-			dataRow.ItemArray = Utils._dtRowOutdoor.ItemArray;
-			Utils._dstOutdoor.Tables[0].Rows.Add(dataRow);
+			outdoorRow = Utils._dstOutdoor.Tables[0].NewRow();
+			outdoorRow.ItemArray = Utils._dtRowOutdoor.ItemArray;
+			Utils._dstOutdoor.Tables[0].Rows.Add(outdoorRow);
 		}
 		else
 		{
-			dataRow.ItemArray = Utils._dtRowOutdoor.ItemArray;
+			outdoorRow.ItemArray = Utils._dtRowOutdoor.ItemArray;
 		}
 
 		// "0" stands for no remote controller selected. gi_RC1 is kept equal to the stored value.
-		string text = "0";
+		string rcType = "0";
 		if (this.comb_RC.SelectedIndex >= 0)
 		{
-			text = ((DataRowView)this.comb_RC.SelectedItem)["ValueMember"].ToString();
+			rcType = ((DataRowView)this.comb_RC.SelectedItem)["ValueMember"].ToString();
 		}
-		Utils._dtRowIndoor["RC1_Type"] = text;
+		Utils._dtRowIndoor["RC1_Type"] = rcType;
 		// An SN indoor unit has one remote controller; RC2_Type 0 is none (the project load reads it).
 		Utils._dtRowIndoor["RC2_Type"] = 0;
-		this.gi_RC1 = STC_GLB.Cnvrt_int(0, text);
+		this.gi_RC1 = STC_GLB.Cnvrt_int(0, rcType);
 		
 		Utils._dtRowIndoor["INDR_UName"] = this.txt_Name_Indr.Text;
 		Utils._dtRowIndoor["INDR_Comment"] = this.txt_Comment_Indr.Text;
 		Utils._dtRowIndoor["FutureFlag"] = 0;
-		DataRow dataRow2 = Utils._dstIndoor.Tables[0].Rows.Find(new object[]
+		DataRow indoorRow = Utils._dstIndoor.Tables[0].Rows.Find(new object[]
 		{
 			this.gi_IndrIdx,
 			Utils._Series
 		});
-		if (dataRow2 == null)
+		if (indoorRow == null)
 		{
-			dataRow2 = Utils._dstIndoor.Tables[0].NewRow();
-			dataRow2.ItemArray = Utils._dtRowIndoor.ItemArray;
-			Utils._dstIndoor.Tables[0].Rows.Add(dataRow2);
+			indoorRow = Utils._dstIndoor.Tables[0].NewRow();
+			indoorRow.ItemArray = Utils._dtRowIndoor.ItemArray;
+			Utils._dstIndoor.Tables[0].Rows.Add(indoorRow);
 		}
 		else
 		{
-			dataRow2.ItemArray = Utils._dtRowIndoor.ItemArray;
+			indoorRow.ItemArray = Utils._dtRowIndoor.ItemArray;
 		}
 		// This runs after the indoor row is stored in the table, so it gets the table's row and
 		// not the working copy.
-		new DataAccess_Class().Treat_NoNieworkGroupIndoor(dataRow2);
+		new DataAccess_Class().Treat_NoNieworkGroupIndoor(indoorRow);
 	}
 
 	// Token: 0x06000C65 RID: 3173 RVA: 0x000C8788 File Offset: 0x000C6988
 	private bool checkInputData()
 	{
-		string text = "";
+		string errMessage = "";
 		if (this.txt_Name.Text.Trim() == "")
 		{
-			text = STC_GLB.mgo_Dba.Get_Language(9);
-			text = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[]
+			errMessage = STC_GLB.mgo_Dba.Get_Language(9);
+			errMessage = Utils.get_ErrorMessage(ErrorMessageType.CompulsoryError, new string[]
 			{
-				text
+				errMessage
 			});
-			STC_GLB.StsStrp_NG(this.stsStrip, text);
+			STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 			return false;
 		}
 		// Cooling (box 1) and heating (box 3) cannot both be zero. One of them alone may be zero.
 		if (STC_GLB.Cnvrt_Double(this.NumericTextBox(1).Text) == 0.0 && STC_GLB.Cnvrt_Double(this.NumericTextBox(3).Text) == 0.0)
 		{
-			text = Utils.get_ErrorMessage(ErrorMessageType.ReCheckCooling, new string[0]);
-			STC_GLB.StsStrp_NG(this.stsStrip, text);
+			errMessage = Utils.get_ErrorMessage(ErrorMessageType.ReCheckCooling, new string[0]);
+			STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 			return false;
 		}
 		// Boxes 4, 6, 7 and 8 must be numeric. Box 5 is skipped here.
@@ -115,12 +115,12 @@ public partial class SN_Outdoor_New_Form : Form
 			{
 				if (!STC_GLB.Isnumeric(this.NumericTextBox(i).Text))
 				{
-					text = STC_GLB.mgo_Dba.Get_Language(45);
-					text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
+					errMessage = STC_GLB.mgo_Dba.Get_Language(45);
+					errMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 					{
-						text
+						errMessage
 					});
-					STC_GLB.StsStrp_NG(this.stsStrip, text);
+					STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 					return false;
 				}
 			}
@@ -132,22 +132,22 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(9).Text))
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(20);
-				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
+				errMessage = STC_GLB.mgo_Dba.Get_Language(20);
+				errMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
-					text
+					errMessage
 				});
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 				return false;
 			}
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(10).Text))
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(21);
-				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
+				errMessage = STC_GLB.mgo_Dba.Get_Language(21);
+				errMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
-					text
+					errMessage
 				});
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 				return false;
 			}
 		}
@@ -157,22 +157,22 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (this.UC.ft2m(this.NumericTextBox(11).Text) <= 0.0)
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(129);
-				text = Utils.get_ErrorMessage(ErrorMessageType.BiggerThenZero1, new string[]
+				errMessage = STC_GLB.mgo_Dba.Get_Language(129);
+				errMessage = Utils.get_ErrorMessage(ErrorMessageType.BiggerThenZero1, new string[]
 				{
-					text
+					errMessage
 				});
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 				return false;
 			}
 			if (this.UC.ft2m(this.NumericTextBox(12).Text) < 0.0)
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(130);
-				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
+				errMessage = STC_GLB.mgo_Dba.Get_Language(130);
+				errMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
-					text
+					errMessage
 				});
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 				return false;
 			}
 		}
@@ -180,22 +180,22 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(11).Text))
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(129);
-				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
+				errMessage = STC_GLB.mgo_Dba.Get_Language(129);
+				errMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
-					text
+					errMessage
 				});
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 				return false;
 			}
 			if (!STC_GLB.Isnumeric(this.NumericTextBox(12).Text))
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(130);
-				text = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
+				errMessage = STC_GLB.mgo_Dba.Get_Language(130);
+				errMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, new string[]
 				{
-					text
+					errMessage
 				});
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
 				return false;
 			}
 		}
@@ -203,27 +203,27 @@ public partial class SN_Outdoor_New_Form : Form
 		// keep a stale mark.
 		this.NumericTextBox(11).Clear_ErrProvider = 0;
 		this.NumericTextBox(12).Clear_ErrProvider = 0;
-		double num = this.UC.CnvertStdLemgth(this.NumericTextBox(11).Text);
-		double num2 = this.UC.CnvertStdLemgth(this.NumericTextBox(12).Text);
+		double pipeLength = this.UC.CnvertStdLemgth(this.NumericTextBox(11).Text);
+		double heightDiff = this.UC.CnvertStdLemgth(this.NumericTextBox(12).Text);
 		// The pipe length may not be shorter than the height difference. For example, 10 against
 		// 12 is rejected, and both boxes are marked.
-		if (num < num2)
+		if (pipeLength < heightDiff)
 		{
-			text = STC_GLB.mgo_Dba.Get_Language(811);
-			STC_GLB.StsStrp_NG(this.stsStrip, text);
-			this.NumericTextBox(11).set_errorProvider = text;
-			this.NumericTextBox(12).set_errorProvider = text;
+			errMessage = STC_GLB.mgo_Dba.Get_Language(811);
+			STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
+			this.NumericTextBox(11).set_errorProvider = errMessage;
+			this.NumericTextBox(12).set_errorProvider = errMessage;
 			return false;
 		}
 		// With radio button 5 or 7, the height difference must be above zero, not just
 		// non-negative.
 		if (this.RdoBtn(5).Checked || this.RdoBtn(7).Checked)
 		{
-			if (num2 <= 0.0)
+			if (heightDiff <= 0.0)
 			{
-				text = STC_GLB.mgo_Dba.Get_Language(845);
-				STC_GLB.StsStrp_NG(this.stsStrip, text);
-				this.NumericTextBox(12).set_errorProvider = text;
+				errMessage = STC_GLB.mgo_Dba.Get_Language(845);
+				STC_GLB.StsStrp_NG(this.stsStrip, errMessage);
+				this.NumericTextBox(12).set_errorProvider = errMessage;
 				this.NumericTextBox(12).Focus();
 				return false;
 			}
@@ -343,90 +343,90 @@ public partial class SN_Outdoor_New_Form : Form
 		Utils._dtRowIndoor["xRqSC"] = this.NumericTextBox(2).Text;
 		Utils._dtRowIndoor["xTempH"] = this.NumericTextBox(6).Text;
 		Utils._dtRowIndoor["xRqHC"] = this.NumericTextBox(3).Text;
-		double num = 0.0;
+		double parsedValue = 0.0;
 		// With preference 2, positive capacities are reformatted by BTU2strBTU. Zero or negative
 		// values keep the raw text.
 		if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[6]].ToString()) == 2)
 		{
-			num = STC_GLB.Cnvrt_Double(this.NumericTextBox(1).Text);
-			if (num > 0.0)
+			parsedValue = STC_GLB.Cnvrt_Double(this.NumericTextBox(1).Text);
+			if (parsedValue > 0.0)
 			{
-				Utils._dtRowIndoor["xRqTC"] = this.UC.BTU2strBTU(num);
+				Utils._dtRowIndoor["xRqTC"] = this.UC.BTU2strBTU(parsedValue);
 			}
-			num = STC_GLB.Cnvrt_Double(this.NumericTextBox(2).Text);
-			if (num > 0.0)
+			parsedValue = STC_GLB.Cnvrt_Double(this.NumericTextBox(2).Text);
+			if (parsedValue > 0.0)
 			{
-				Utils._dtRowIndoor["xRqSC"] = this.UC.BTU2strBTU(num);
+				Utils._dtRowIndoor["xRqSC"] = this.UC.BTU2strBTU(parsedValue);
 			}
-			num = STC_GLB.Cnvrt_Double(this.NumericTextBox(3).Text);
-			if (num > 0.0)
+			parsedValue = STC_GLB.Cnvrt_Double(this.NumericTextBox(3).Text);
+			if (parsedValue > 0.0)
 			{
-				Utils._dtRowIndoor["xRqHC"] = this.UC.BTU2strBTU(num);
+				Utils._dtRowIndoor["xRqHC"] = this.UC.BTU2strBTU(parsedValue);
 			}
 		}
 		Utils._dtRowIndoor["xAirFlow"] = this.NumericTextBox(9).Text;
 		// Unparsable entries are stored as DBNull instead of a converted number.
 		Utils._dtRowIndoor["xPressure"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(10).Text, out num))
+		if (double.TryParse(this.NumericTextBox(10).Text, out parsedValue))
 		{
 			Utils._dtRowIndoor["xPressure"] = this.NumericTextBox(10).Text;
 		}
 		Utils._dtRowIndoor["Temp_H"] = this.UC.CnvertStdTemperature(this.NumericTextBox(6).Text);
-		double num2 = 0.0;
+		double coolingTemp = 0.0;
 		double rhumidity = 0.0;
 		// For type 30008 no humidity is converted, so RHumidity stays 0.
 		if (this.gi_INDR_Type == 30008)
 		{
-			num2 = this.UC.CnvertStdTemperature(this.NumericTextBox(4).Text);
+			coolingTemp = this.UC.CnvertStdTemperature(this.NumericTextBox(4).Text);
 		}
 		else
 		{
-			this.UC.CnvertStdIndrCondition(this.NumericTextBox(4).Text, this.NumericTextBox(5).Text, out num2, out rhumidity);
+			this.UC.CnvertStdIndrCondition(this.NumericTextBox(4).Text, this.NumericTextBox(5).Text, out coolingTemp, out rhumidity);
 		}
-		Utils._dtRowIndoor["Temp_C"] = num2;
+		Utils._dtRowIndoor["Temp_C"] = coolingTemp;
 		Utils._dtRowIndoor["RHumidity"] = rhumidity;
 		Utils._dtRowIndoor["Req_TC"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(1).Text, out num))
+		if (double.TryParse(this.NumericTextBox(1).Text, out parsedValue))
 		{
 			Utils._dtRowIndoor["Req_TC"] = this.UC.CnvertStdCapacity(this.NumericTextBox(1).Text);
 		}
 		Utils._dtRowIndoor["Req_SC"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(2).Text, out num))
+		if (double.TryParse(this.NumericTextBox(2).Text, out parsedValue))
 		{
 			Utils._dtRowIndoor["Req_SC"] = this.UC.CnvertStdCapacity(this.NumericTextBox(2).Text);
 		}
 		Utils._dtRowIndoor["Req_HC"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(3).Text, out num))
+		if (double.TryParse(this.NumericTextBox(3).Text, out parsedValue))
 		{
 			Utils._dtRowIndoor["Req_HC"] = this.UC.CnvertStdCapacity(this.NumericTextBox(3).Text);
 		}
 		Utils._dtRowIndoor["AirFlow"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(9).Text, out num))
+		if (double.TryParse(this.NumericTextBox(9).Text, out parsedValue))
 		{
 			Utils._dtRowIndoor["AirFlow"] = this.UC.CnvertStdFlow(this.NumericTextBox(9).Text);
 		}
 		Utils._dtRowIndoor["Pressure"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(10).Text, out num))
+		if (double.TryParse(this.NumericTextBox(10).Text, out parsedValue))
 		{
 			Utils._dtRowIndoor["Pressure"] = this.UC.CnvertStdPressure(this.NumericTextBox(10).Text);
 		}
 		Utils._dtRowIndoor["Aperture_Ratio"] = DBNull.Value;
-		if (double.TryParse(this.NumericTextBox(13).Text, out num))
+		if (double.TryParse(this.NumericTextBox(13).Text, out parsedValue))
 		{
 			string format = this.UC.formatDegit(enm_Preference.eum_Pct, 2);
-			string value = STC_GLB.Cnvrt_Double(this.NumericTextBox(13).Text).ToString(format);
-			Utils._dtRowIndoor["Aperture_Ratio"] = value;
+			string apertureRatio = STC_GLB.Cnvrt_Double(this.NumericTextBox(13).Text).ToString(format);
+			Utils._dtRowIndoor["Aperture_Ratio"] = apertureRatio;
 		}
 		// Model "0" means no model is chosen yet, so the capacity lookup is skipped.
 		if (!(Utils._dtRowIndoor["INDR_Model"].ToString() == "0"))
 		{
-			DataTable dataTable = STC_GLB.mgo_Dba.Get_Connect_OutDRInfo_SN(Utils._Series, Utils._dtRowIndoor["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Model"].ToString());
-			if (dataTable.Rows.Count > 0)
+			DataTable connectInfo = STC_GLB.mgo_Dba.Get_Connect_OutDRInfo_SN(Utils._Series, Utils._dtRowIndoor["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Model"].ToString());
+			if (connectInfo.Rows.Count > 0)
 			{
-				double num3 = STC_GLB.Cnvrt_Double(dataTable.Rows[0]["C_Capa"].ToString());
-				Utils._dtRowIndoor["xCapaC"] = this.UC.CnvertActCapacity(num3);
-				num3 = STC_GLB.Cnvrt_Double(dataTable.Rows[0]["H_Capa"].ToString());
-				Utils._dtRowIndoor["xCapaH"] = this.UC.CnvertActCapacity(num3);
+				double connectCapa = STC_GLB.Cnvrt_Double(connectInfo.Rows[0]["C_Capa"].ToString());
+				Utils._dtRowIndoor["xCapaC"] = this.UC.CnvertActCapacity(connectCapa);
+				connectCapa = STC_GLB.Cnvrt_Double(connectInfo.Rows[0]["H_Capa"].ToString());
+				Utils._dtRowIndoor["xCapaH"] = this.UC.CnvertActCapacity(connectCapa);
 			}
 		}
 		Utils._dtRowIndoor["Outdr_Index"] = this.gi_OutdrIdx;
@@ -437,21 +437,21 @@ public partial class SN_Outdoor_New_Form : Form
 	// Token: 0x06000C68 RID: 3176 RVA: 0x000C9568 File Offset: 0x000C7768
 	private void set_RererenceData()
 	{
-		DataTable dataTable = STC_GLB.mgo_Dba.Get_Connect_OutDRInfo_SN(Utils._Series, Utils._dtRowIndoor["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Model"].ToString());
+		DataTable outdoorConnectInfo = STC_GLB.mgo_Dba.Get_Connect_OutDRInfo_SN(Utils._Series, Utils._dtRowIndoor["INDR_Model"].ToString(), Utils._dtRowOutdoor["OutDR_Model"].ToString());
 		// When no row matches the model pair, only a message is shown and the Rer_ columns keep
 		// their previous values.
-		if (dataTable.Rows.Count > 0)
+		if (outdoorConnectInfo.Rows.Count > 0)
 		{
-			double num = STC_GLB.Cnvrt_Double(dataTable.Rows[0]["C_Capa"].ToString());
-			Utils._dtRowIndoor["xCapaC"] = this.UC.CnvertActCapacity(num);
-			num = STC_GLB.Cnvrt_Double(dataTable.Rows[0]["H_Capa"].ToString());
-			Utils._dtRowIndoor["xCapaH"] = this.UC.CnvertActCapacity(num);
-			Utils._dtRowIndoor["Rer_TC"] = dataTable.Rows[0]["C_Capa"];
-			Utils._dtRowIndoor["Rer_SC"] = dataTable.Rows[0]["SC_Capa"];
-			Utils._dtRowIndoor["Rer_HC"] = dataTable.Rows[0]["H_Capa"];
-			Utils._dtRowOutdoor["Rer_TC"] = dataTable.Rows[0]["C_Capa"];
-			Utils._dtRowOutdoor["Rer_SC"] = dataTable.Rows[0]["SC_Capa"];
-			Utils._dtRowOutdoor["Rer_HC"] = dataTable.Rows[0]["H_Capa"];
+			double actCapacity = STC_GLB.Cnvrt_Double(outdoorConnectInfo.Rows[0]["C_Capa"].ToString());
+			Utils._dtRowIndoor["xCapaC"] = this.UC.CnvertActCapacity(actCapacity);
+			actCapacity = STC_GLB.Cnvrt_Double(outdoorConnectInfo.Rows[0]["H_Capa"].ToString());
+			Utils._dtRowIndoor["xCapaH"] = this.UC.CnvertActCapacity(actCapacity);
+			Utils._dtRowIndoor["Rer_TC"] = outdoorConnectInfo.Rows[0]["C_Capa"];
+			Utils._dtRowIndoor["Rer_SC"] = outdoorConnectInfo.Rows[0]["SC_Capa"];
+			Utils._dtRowIndoor["Rer_HC"] = outdoorConnectInfo.Rows[0]["H_Capa"];
+			Utils._dtRowOutdoor["Rer_TC"] = outdoorConnectInfo.Rows[0]["C_Capa"];
+			Utils._dtRowOutdoor["Rer_SC"] = outdoorConnectInfo.Rows[0]["SC_Capa"];
+			Utils._dtRowOutdoor["Rer_HC"] = outdoorConnectInfo.Rows[0]["H_Capa"];
 		}
 		else
 		{
@@ -471,9 +471,9 @@ public partial class SN_Outdoor_New_Form : Form
 		// The table is cleared so the calculation sees exactly one indoor row. That is the only
 		// row copied back into _dtRowIndoor afterwards.
 		this.gdt_Indoor.Clear();
-		DataRow dataRow = this.gdt_Indoor.NewRow();
-		dataRow.ItemArray = Utils._dtRowIndoor.ItemArray;
-		this.gdt_Indoor.Rows.Add(dataRow);
+		DataRow calcRow = this.gdt_Indoor.NewRow();
+		calcRow.ItemArray = Utils._dtRowIndoor.ItemArray;
+		this.gdt_Indoor.Rows.Add(calcRow);
 		outdoor_Capa_Class.OutdoorSystemizedCalc_SN(Utils._dtRowOutdoor, ref this.gdt_Indoor);
 		Utils._dtRowIndoor.ItemArray = this.gdt_Indoor.Rows[0].ItemArray;
 		// Unchecked means models come from the calculation, so the labels and model fields are
@@ -517,14 +517,14 @@ public partial class SN_Outdoor_New_Form : Form
 		// Required and actual values are rounded to the same output precision before comparing.
 		// This way values that show as equal stay black. For example, with 2 places, 12.344
 		// required and 12.336 actual both become 12.34, so the label is not red.
-		double num = Utils.RoundNumber(STC_GLB.Cnvrt_Double(this.NumericTextBox(1).Text), decimalPlace);
-		double num2 = Utils.RoundNumber(STC_GLB.Cnvrt_Double(this.NumericTextBox(2).Text), decimalPlace);
-		double num3 = Utils.RoundNumber(STC_GLB.Cnvrt_Double(this.NumericTextBox(3).Text), decimalPlace);
-		double num4 = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["xTC"].ToString()), decimalPlace);
-		double num5 = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["xSC"].ToString()), decimalPlace);
-		double num6 = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["xHC"].ToString()), decimalPlace);
+		double reqTC = Utils.RoundNumber(STC_GLB.Cnvrt_Double(this.NumericTextBox(1).Text), decimalPlace);
+		double reqSC = Utils.RoundNumber(STC_GLB.Cnvrt_Double(this.NumericTextBox(2).Text), decimalPlace);
+		double reqHC = Utils.RoundNumber(STC_GLB.Cnvrt_Double(this.NumericTextBox(3).Text), decimalPlace);
+		double actTC = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["xTC"].ToString()), decimalPlace);
+		double actSC = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["xSC"].ToString()), decimalPlace);
+		double actHC = Utils.RoundNumber(STC_GLB.Cnvrt_Double(Utils._dtRowIndoor["xHC"].ToString()), decimalPlace);
 		this.lbl_ActTC.ForeColor = Color.Black;
-		if (num > num4)
+		if (reqTC > actTC)
 		{
 			this.lbl_ActTC.ForeColor = Color.Red;
 		}
@@ -537,14 +537,14 @@ public partial class SN_Outdoor_New_Form : Form
 		}
 		else
 		{
-			if (num2 > num5)
+			if (reqSC > actSC)
 			{
 				this.lbl_ActSC.ForeColor = Color.Red;
 			}
 			this.lbl_ActSC.Text = Utils._dtRowIndoor["xSC"].ToString() + " " + this.UnitLabel(2).Text;
 		}
 		this.lbl_ActHC.ForeColor = Color.Black;
-		if (num3 > num6)
+		if (reqHC > actHC)
 		{
 			this.lbl_ActHC.ForeColor = Color.Red;
 		}
@@ -556,16 +556,16 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (this.combPipe.SelectedIndex >= 0)
 			{
-				int value = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
-				Utils._dtRowOutdoor["SlmPPFlg"] = value;
+				int selectedPipe = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
+				Utils._dtRowOutdoor["SlmPPFlg"] = selectedPipe;
 			}
 		}
 		else
 		{
 			Utils._dtRowOutdoor["SlmPPFlg"] = 0;
 		}
-		string text = cf_Outdoor_New.Disp_AddRefrigient_SN(out gs_Unit);
-		this.lbl_RefrigirantMass.Text = text + " " + gs_Unit;
+		string refrigerantMass = cf_Outdoor_New.Disp_AddRefrigient_SN(out gs_Unit);
+		this.lbl_RefrigirantMass.Text = refrigerantMass + " " + gs_Unit;
 		this.disp_IndrIcon();
 	}
 
@@ -588,10 +588,10 @@ public partial class SN_Outdoor_New_Form : Form
 			}
 			else
 			{
-				int num = this.CM.Is_Sales_discontinuance(Utils._Series, Utils._dtRowIndoor["INDR_Type"].ToString(), Utils._dtRowIndoor["INDR_Model"].ToString());
+				int salesState = this.CM.Is_Sales_discontinuance(Utils._Series, Utils._dtRowIndoor["INDR_Type"].ToString(), Utils._dtRowIndoor["INDR_Model"].ToString());
 				// Only -1 switches to the discontinued icon. Any other result keeps the blank
 				// image.
-				if (num == -1)
+				if (salesState == -1)
 				{
 					this.pictBox_Indoor.Image = imageClass.get_IndrIcon(enm_ImageIcon.Discon);
 				}
