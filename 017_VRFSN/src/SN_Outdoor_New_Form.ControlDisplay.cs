@@ -34,19 +34,19 @@ namespace VRF_SN
             // valid.
             if (table.Rows.Count > 0)
             {
-                double num = this.UC.CnvertStdLemgth(this.NumericTextBox(11).Text);
-                double num2 = this.UC.CnvertStdLemgth(this.NumericTextBox(12).Text);
+                double enteredLength = this.UC.CnvertStdLemgth(this.NumericTextBox(11).Text);
+                double enteredHeight = this.UC.CnvertStdLemgth(this.NumericTextBox(12).Text);
                 // Kind 0 asks for the maximum length. A result of 0 means no limit was found, and
                 // then both length checks below are skipped, including the minimum check.
-                double num3 = this.Get_PipeLength_Limit(0);
-                double num4 = STC_GLB.Cnvrt_Double(table.Rows[0]["Lmt_PipeLength_Min"].ToString());
+                double maxLength = this.Get_PipeLength_Limit(0);
+                double minLength = STC_GLB.Cnvrt_Double(table.Rows[0]["Lmt_PipeLength_Min"].ToString());
                 // The entered length is rounded down before it is compared with the maximum and
                 // rounded up before it is compared with the minimum. A value that crosses a limit
                 // only in its hidden decimals therefore still passes.
-                if ((num3 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, num) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num3)))
+                if ((maxLength > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, enteredLength) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, maxLength)))
                 {
                     msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { 
-                        this.UC.CnvertActLemgth(num4, false), this.UC.CnvertActLemgth(num3, false)
+                        this.UC.CnvertActLemgth(minLength, false), this.UC.CnvertActLemgth(maxLength, false)
                      });
                     this.NumericTextBox(11).set_errorProvider = msg;
                     STC_GLB.StsStrp_NG(this.stsStrip, msg);
@@ -58,10 +58,10 @@ namespace VRF_SN
                     // run.
                     return false;
                 }
-                if ((num3 > 0.0) && (this.UC.formatStdDegitRoundUp(enm_Preference.enm_Length, num) < this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num4)))
+                if ((maxLength > 0.0) && (this.UC.formatStdDegitRoundUp(enm_Preference.enm_Length, enteredLength) < this.UC.formatstdDegitDouble(enm_Preference.enm_Length, minLength)))
                 {
                     msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { 
-                        this.UC.CnvertActLemgth(num4, false), this.UC.CnvertActLemgth(num3, false)
+                        this.UC.CnvertActLemgth(minLength, false), this.UC.CnvertActLemgth(maxLength, false)
                      });
                     this.NumericTextBox(11).set_errorProvider = msg;
                     STC_GLB.StsStrp_NG(this.stsStrip, msg);
@@ -73,10 +73,10 @@ namespace VRF_SN
                 }
                 // A height limit of 0 or less disables the height check. When the check applies,
                 // the message gives 0 as the lower bound.
-                double num5 = STC_GLB.Cnvrt_Double(table.Rows[0]["Lmt_PipeHL"].ToString());
-                if ((num5 > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, num2) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, num5)))
+                double heightLimit = STC_GLB.Cnvrt_Double(table.Rows[0]["Lmt_PipeHL"].ToString());
+                if ((heightLimit > 0.0) && (this.UC.formatStdDegitRoundDown(enm_Preference.enm_Length, enteredHeight) > this.UC.formatstdDegitDouble(enm_Preference.enm_Length, heightLimit)))
                 {
-                    msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { "0", this.UC.CnvertActLemgth(num5, false) });
+                    msg = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { "0", this.UC.CnvertActLemgth(heightLimit, false) });
                     this.NumericTextBox(12).set_errorProvider = msg;
                     STC_GLB.StsStrp_NG(this.stsStrip, msg);
                     if (pb_focus)
@@ -178,10 +178,10 @@ namespace VRF_SN
                     GroupBox_Big2 = this.groupBox7,
                     Btn = this.button5
                 };
-                int num = class2.Control_OutdoorDisplayItem(4);
+                int contentHeight = class2.Control_OutdoorDisplayItem(4);
                 // The form height is the content height reported for the outdoor screen, plus the
                 // button height, plus 80 pixels of margin. For example, 400 + 23 + 50 + 30 = 503.
-                base.Height = ((num + this.button2.Height) + 50) + 30;
+                base.Height = ((contentHeight + this.button2.Height) + 50) + 30;
                 this.button5.Visible = class2.Enable_displayItem(4);
                 this.Cntrol_PipingItem();
                 this.Cntrol_ReqCapaItem();
@@ -195,28 +195,28 @@ namespace VRF_SN
         {
             if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
             {
-                bool flag = new SimpleSetting_Class().Enable_displayItem(8);
+                bool pipingEnabled = new SimpleSetting_Class().Enable_displayItem(8);
                 // Items are only hidden here, never shown. When the item is enabled, their
                 // visibility is left as other code set it.
-                if (!flag)
+                if (!pipingEnabled)
                 {
-                    this.nmTextBox11.Visible = flag;
-                    this.unitLabel11.Visible = flag;
-                    this.lbl_Psize.Visible = flag;
-                    this.nmTextBox12.Visible = flag;
-                    this.unitLabel12.Visible = flag;
-                    this.radioButton5.Visible = flag;
-                    this.radioButton6.Visible = flag;
-                    this.radioButton7.Visible = flag;
-                    this.pictureBox_high_in1.Visible = flag;
-                    this.pictureBox_same_in1.Visible = flag;
-                    this.pictureBox_low_in1.Visible = flag;
-                    this.label20.Visible = flag;
-                    this.lbl_RefrigirantMass.Visible = flag;
-                    this.label11.Visible = flag;
-                    this.nmTextBox12.Visible = flag;
-                    this.unitLabel12.Visible = flag;
-                    this.panel1.Visible = flag;
+                    this.nmTextBox11.Visible = pipingEnabled;
+                    this.unitLabel11.Visible = pipingEnabled;
+                    this.lbl_Psize.Visible = pipingEnabled;
+                    this.nmTextBox12.Visible = pipingEnabled;
+                    this.unitLabel12.Visible = pipingEnabled;
+                    this.radioButton5.Visible = pipingEnabled;
+                    this.radioButton6.Visible = pipingEnabled;
+                    this.radioButton7.Visible = pipingEnabled;
+                    this.pictureBox_high_in1.Visible = pipingEnabled;
+                    this.pictureBox_same_in1.Visible = pipingEnabled;
+                    this.pictureBox_low_in1.Visible = pipingEnabled;
+                    this.label20.Visible = pipingEnabled;
+                    this.lbl_RefrigirantMass.Visible = pipingEnabled;
+                    this.label11.Visible = pipingEnabled;
+                    this.nmTextBox12.Visible = pipingEnabled;
+                    this.unitLabel12.Visible = pipingEnabled;
+                    this.panel1.Visible = pipingEnabled;
                 }
             }
         }
@@ -225,13 +225,13 @@ namespace VRF_SN
         {
             if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
             {
-                bool flag = new SimpleSetting_Class().Enable_displayItem(2);
-                if (!flag)
+                bool reqCapaEnabled = new SimpleSetting_Class().Enable_displayItem(2);
+                if (!reqCapaEnabled)
                 {
-                    this.label21.Visible = flag;
-                    this.lbl_recTC.Visible = flag;
-                    this.lbl_recSC.Visible = flag;
-                    this.lbl_recHC.Visible = flag;
+                    this.label21.Visible = reqCapaEnabled;
+                    this.lbl_recTC.Visible = reqCapaEnabled;
+                    this.lbl_recSC.Visible = reqCapaEnabled;
+                    this.lbl_recHC.Visible = reqCapaEnabled;
                 }
             }
         }
@@ -242,11 +242,11 @@ namespace VRF_SN
             // Length preference is 1.
             if (this.NumericTextBox(12).Text == "0")
             {
-                double num = 1.0;
-                this.NumericTextBox(12).Text = num.ToString();
+                double defaultHeight = 1.0;
+                this.NumericTextBox(12).Text = defaultHeight.ToString();
                 if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Length"].ToString()) == 1)
                 {
-                    this.NumericTextBox(12).Text = this.UC.m2ft(num);
+                    this.NumericTextBox(12).Text = this.UC.m2ft(defaultHeight);
                 }
             }
         }
@@ -563,23 +563,23 @@ namespace VRF_SN
         private void Outdoor_LowPosition_Disp_Cntrol()
         {
             // A PTAC flag of 1 hides the low-position option.
-            int num = new DataAccess_Class().Get_IndrType_PTAC_Flg(Utils._Series, this.gi_INDR_Type.ToString());
-            bool flag = true;
-            if (num == 1)
+            int ptacFlag = new DataAccess_Class().Get_IndrType_PTAC_Flg(Utils._Series, this.gi_INDR_Type.ToString());
+            bool lowPositionShown = true;
+            if (ptacFlag == 1)
             {
-                flag = false;
+                lowPositionShown = false;
             }
-            this.radioButton7.Visible = flag;
-            this.pictureBox_low_in1.Visible = flag;
-            // radioButton7 has just been set from flag, so this runs when the low position is not
+            this.radioButton7.Visible = lowPositionShown;
+            this.pictureBox_low_in1.Visible = lowPositionShown;
+            // radioButton7 has just been set from lowPositionShown, so this runs when the low position is not
             // offered. The selection moves to button 5, and its click handler runs so the height
             // state follows.
-            if (!flag && !this.radioButton7.Visible)
+            if (!lowPositionShown && !this.radioButton7.Visible)
             {
                 this.RdoBtn(5).Checked = true;
                 this.radioButton_hiLow_Click(this.RdoBtn(5), null);
             }
-            this.panel2.Visible = !flag;
+            this.panel2.Visible = !lowPositionShown;
             // The aperture panel appears only when the PTAC flag is 1. A non-numeric or zero value
             // is replaced by the box's maximum.
             if (this.panel2.Visible)
@@ -597,14 +597,14 @@ namespace VRF_SN
 
         private bool Check_PTAC_Aperture_Ratio()
         {
-            bool flag = true;
+            bool ratioValid = true;
             if (this.panel2.Visible)
             {
                 // This is checked only while the panel is shown. The numeric test runs first, so
                 // InputCheck never sees text that is not a number. Focus moves to the box on
                 // either failure, whatever the caller wants.
-                flag = STC_GLB.Isnumeric(this.NumericTextBox(13).Text);
-                if (!flag)
+                ratioValid = STC_GLB.Isnumeric(this.NumericTextBox(13).Text);
+                if (!ratioValid)
                 {
                     string[] strArray = new string[1];
                     string str = STC_GLB.mgo_Dba.Get_Language(0x628);
@@ -613,8 +613,8 @@ namespace VRF_SN
                     STC_GLB.StsStrp_NG(this.stsStrip, str);
                     this.NumericTextBox(13).set_errorProvider = str;
                     this.NumericTextBox(13).Focus();
-                    flag = false;
-                    return flag;
+                    ratioValid = false;
+                    return ratioValid;
                 }
                 string msg = "";
                 if (!this.NumericTextBox(13).InputCheck(out msg))
@@ -622,15 +622,15 @@ namespace VRF_SN
                     STC_GLB.StsStrp_NG(this.stsStrip, msg);
                     this.NumericTextBox(13).set_errorProvider = msg;
                     this.NumericTextBox(13).Focus();
-                    flag = false;
+                    ratioValid = false;
                 }
             }
-            return flag;
+            return ratioValid;
         }
 
         private void set_Default_Refrigent(string pw_District, string pw_Dst_Zone)
         {
-            int num = 1;
+            int buttonNo = 1;
             int pi_Code = STC_GLB.Cnvrt_int(0, pw_District);
             int pi_Code2 = STC_GLB.Cnvrt_int(0, pw_Dst_Zone);
             DataTable table = new DataAccessIF_Class().get_Distnation_Zone(pi_Code, pi_Code2);
@@ -638,32 +638,32 @@ namespace VRF_SN
             if (table.Rows.Count > 0)
             {
                 string gs_OutdrRefg_Kind = table.Rows[0]["SN_Ref"].ToString();
-                int num3 = 0;
+                int foundPosition = 0;
                 DataTable table2 = STC_GLB.mgo_Dba.Get_Refrigent_SN(Utils._Series);
                 for (int i = 0; i < table2.Rows.Count; i++)
                 {
                     if (table2.Rows[i]["Refg_Kind"].ToString() == gs_OutdrRefg_Kind)
                     {
-                        num3 = i + 1;
+                        foundPosition = i + 1;
                         break;
                     }
                 }
                 // The found position is 1-based. Only positions 1 and 2 map to refrigerant
                 // buttons, and a hidden button leaves the default of 1. For example, a match on
                 // the third row gives 3 and falls back to 1.
-                if ((num3 > 0) && (num3 < 3))
+                if ((foundPosition > 0) && (foundPosition < 3))
                 {
-                    if (this.RdoBtn(num3).Visible)
+                    if (this.RdoBtn(foundPosition).Visible)
                     {
-                        num = num3;
+                        buttonNo = foundPosition;
                     }
                 }
                 else
                 {
-                    num = 1;
+                    buttonNo = 1;
                 }
             }
-            this.RdoBtn(num).Checked = true;
+            this.RdoBtn(buttonNo).Checked = true;
         }
 
         protected override void Dispose(bool disposing)
