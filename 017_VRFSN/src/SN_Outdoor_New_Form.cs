@@ -385,10 +385,10 @@ namespace VRF_SN
 			}
 			controlsNos = Utils.GetControlsNos(this, this.nmTextBox1);
 			// Wires every numbered numeric box from 1 to the count found, inclusive.
-			for (int num = 1; num < controlsNos + 1; num++)
+			for (int boxNo = 1; boxNo < controlsNos + 1; boxNo++)
 			{
-				this.NumericTextBox(num).AfterInput += nmTextBox_AfterInput;
-				this.NumericTextBox(num).TextChanged += nmTextBox_TextChanged;
+				this.NumericTextBox(boxNo).AfterInput += nmTextBox_AfterInput;
+				this.NumericTextBox(boxNo).TextChanged += nmTextBox_TextChanged;
 			}
 			combType.SelectedIndexChanged += combType_SelectedIndexChanged;
 			comb_IndrModel.SelectedIndexChanged += comb_IndrModel_SelectedIndexChanged;
@@ -571,8 +571,8 @@ namespace VRF_SN
 					// otherwise message 2446 is shown and nothing is saved.
 					if (checkBox2.Visible && !checkBox2.Checked)
 					{
-						string text = STC_GLB.mgo_Dba.Get_Language(2446);
-						STC_GLB.StsStrp_NG(stsStrip, text);
+						string confirmMessage = STC_GLB.mgo_Dba.Get_Language(2446);
+						STC_GLB.StsStrp_NG(stsStrip, confirmMessage);
 					}
 					else if (checkInputData())
 					{
@@ -701,14 +701,14 @@ namespace VRF_SN
 			// only for a saved indoor (index above 0).
 			if (gi_IndrIdx > 0)
 			{
-				DataRow dataRow = Utils._dstIndoor.Tables[0].Rows.Find(new object[2]
+				DataRow storedIndoor = Utils._dstIndoor.Tables[0].Rows.Find(new object[2]
 				{
 					gi_IndrIdx,
 					Utils._Series
 				});
-				if (dataRow != null)
+				if (storedIndoor != null)
 				{
-					dataRow["RC1_Type"] = gi_RC1;
+					storedIndoor["RC1_Type"] = gi_RC1;
 				}
 			}
 		}
@@ -718,10 +718,10 @@ namespace VRF_SN
 			DataAccess_Class dataAccess_Class = new DataAccess_Class();
 			DataTable wiringGrInfo = Make_WiringGrInfo_SN();
 			DataTable dtIndrInfo = gdt_Indoor.Copy();
-			DataTable dataTable = dataAccess_Class.Make_IndoorOptionTable();
-			DataTable dataTable2 = dataAccess_Class.Make_IndoorGrLineInfo(dtIndrInfo, dataTable);
-			dataAccess_Class.Make_IndoorGrpLineInfo(wiringGrInfo, dataTable2);
-			return dataTable2;
+			DataTable optionTable = dataAccess_Class.Make_IndoorOptionTable();
+			DataTable grLineInfo = dataAccess_Class.Make_IndoorGrLineInfo(dtIndrInfo, optionTable);
+			dataAccess_Class.Make_IndoorGrpLineInfo(wiringGrInfo, grLineInfo);
+			return grLineInfo;
 		}
 
 		/// <summary>
@@ -730,16 +730,16 @@ namespace VRF_SN
 		/// </summary>
 		private DataTable Make_WiringGrInfo_SN()
 		{
-			DataTable dataTable = Utils._dstOutdoor.Tables[4].Clone();
-			dataTable.Clear();
-			string text = Utils._dtRowOutdoor["Outdr_Index"].ToString();
-			DataRow dataRow = dataTable.NewRow();
-			dataRow["Outdr_Index"] = text;
-			dataRow["Series"] = Utils._Series;
-			dataRow["CnectOrder"] = 1;
-			dataRow["RCGrNo"] = 0;
-			dataTable.Rows.Add(dataRow);
-			return dataTable;
+			DataTable groupTable = Utils._dstOutdoor.Tables[4].Clone();
+			groupTable.Clear();
+			string outdoorIndex = Utils._dtRowOutdoor["Outdr_Index"].ToString();
+			DataRow groupRow = groupTable.NewRow();
+			groupRow["Outdr_Index"] = outdoorIndex;
+			groupRow["Series"] = Utils._Series;
+			groupRow["CnectOrder"] = 1;
+			groupRow["RCGrNo"] = 0;
+			groupTable.Rows.Add(groupRow);
+			return groupTable;
 		}
 
 		private void ManualcheckBox_Click(object sender, EventArgs e)
@@ -854,7 +854,7 @@ namespace VRF_SN
 
 		private void Disp_SimlML_Pipe_Size()
 		{
-			string text = "";
+			string outdrModel = "";
 			// In manual mode the size comes from the selected outdoor model and the pipe choice.
 			// Otherwise it comes from the stored model with 0. When the lookup returns no rows,
 			// the label keeps its previous text.
@@ -862,40 +862,40 @@ namespace VRF_SN
 			{
 				if (comb_OutdrModel.SelectedIndex >= 0)
 				{
-					text = ((DataRowView)comb_OutdrModel.SelectedItem)["ValueMember"].ToString();
+					outdrModel = ((DataRowView)comb_OutdrModel.SelectedItem)["ValueMember"].ToString();
 				}
 				if (combPipe.SelectedIndex >= 0)
 				{
 					int iExpMxNums = STC_GLB.Cnvrt_int(0, ((DataRowView)combPipe.SelectedItem)["ValueMember"].ToString());
-					DataTable dataTable = DIF.Get_M_PipeSize_L(Utils._Series, text, iExpMxNums);
-					if (dataTable.Rows.Count > 0)
+					DataTable pipeSizes = DIF.Get_M_PipeSize_L(Utils._Series, outdrModel, iExpMxNums);
+					if (pipeSizes.Rows.Count > 0)
 					{
 						// Piping preference 1 shows the _ft columns as stored. Any other value
 						// shows the metric columns with the local decimal separator.
 						if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Piping"].ToString()) == 1)
 						{
-							lbl_Psize.Text = dataTable.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + dataTable.Rows[0]["PPDia_Gas_ft"].ToString();
+							lbl_Psize.Text = pipeSizes.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + pipeSizes.Rows[0]["PPDia_Gas_ft"].ToString();
 						}
 						else
 						{
-							lbl_Psize.Text = Utils.ConvertLocalDecimalSeparator(dataTable.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(dataTable.Rows[0]["PPDia_Gas"].ToString());
+							lbl_Psize.Text = Utils.ConvertLocalDecimalSeparator(pipeSizes.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(pipeSizes.Rows[0]["PPDia_Gas"].ToString());
 						}
 					}
 				}
 			}
 			else
 			{
-				text = Utils._dtRowOutdoor["Outdr_Model"].ToString();
-				DataTable dataTable2 = DIF.Get_M_PipeSize_L(Utils._Series, text, 0);
-				if (dataTable2.Rows.Count > 0)
+				outdrModel = Utils._dtRowOutdoor["Outdr_Model"].ToString();
+				DataTable storedPipeSizes = DIF.Get_M_PipeSize_L(Utils._Series, outdrModel, 0);
+				if (storedPipeSizes.Rows.Count > 0)
 				{
 					if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Piping"].ToString()) == 1)
 					{
-						lbl_Psize.Text = dataTable2.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + dataTable2.Rows[0]["PPDia_Gas_ft"].ToString();
+						lbl_Psize.Text = storedPipeSizes.Rows[0]["PPDia_Liquid_ft"].ToString() + "x" + storedPipeSizes.Rows[0]["PPDia_Gas_ft"].ToString();
 					}
 					else
 					{
-						lbl_Psize.Text = Utils.ConvertLocalDecimalSeparator(dataTable2.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(dataTable2.Rows[0]["PPDia_Gas"].ToString());
+						lbl_Psize.Text = Utils.ConvertLocalDecimalSeparator(storedPipeSizes.Rows[0]["PPDia_Liquid"].ToString()) + "x" + Utils.ConvertLocalDecimalSeparator(storedPipeSizes.Rows[0]["PPDia_Gas"].ToString());
 					}
 				}
 			}
