@@ -36,27 +36,27 @@ namespace VRF_ML
 			lbl_Type.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorTypeName(Utils._Series, Utils._dtRowOutdoor["Outdr_Type"].ToString());
 			// A model that is not numeric becomes 0 here, and the spec lookup then just finds no
 			// row.
-			int num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
-			DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(num);
-			if (dataTable.Rows.Count > 0)
+			int outdoorModel = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["Outdr_Model"].ToString());
+			DataTable outdoorSpec = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(outdoorModel);
+			if (outdoorSpec.Rows.Count > 0)
 			{
-				int num2 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
+				int brand = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
 				// Brand 0 picks the F name and 1 the G name; any other value falls back to the X
 				// name.
-				if (num2 == 0)
+				if (brand == 0)
 				{
-					lbl_Model.Text = dataTable.Rows[0]["OutDR_Name_F"].ToString();
+					lbl_Model.Text = outdoorSpec.Rows[0]["OutDR_Name_F"].ToString();
 				}
-				else if (num2 == 1)
+				else if (brand == 1)
 				{
-					lbl_Model.Text = dataTable.Rows[0]["OutDR_Name_G"].ToString();
+					lbl_Model.Text = outdoorSpec.Rows[0]["OutDR_Name_G"].ToString();
 				}
 				else
 				{
-					lbl_Model.Text = dataTable.Rows[0]["OutDR_Name_X"].ToString();
+					lbl_Model.Text = outdoorSpec.Rows[0]["OutDR_Name_X"].ToString();
 				}
-				SpecLabel.Text = dataTable.Rows[0]["PS"].ToString();
-				Image image = commonModule.get_OutdoorPictureImage(dataTable.Rows[0]["Pict_FileName"].ToString());
+				SpecLabel.Text = outdoorSpec.Rows[0]["PS"].ToString();
+				Image image = commonModule.get_OutdoorPictureImage(outdoorSpec.Rows[0]["Pict_FileName"].ToString());
 				if (image == null)
 				{
 					pcbx_Unit.Visible = false;
@@ -72,8 +72,8 @@ namespace VRF_ML
 				// The catalogue capacities are written first as a fallback. The rated capacities
 				// from the connected indoor units replace each one only when they are non-empty,
 				// so this order must stay.
-				Utils._dtRowOutdoor["xRer_TC"] = unitConversion.CnvertActCapacity(ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["C_Capa"].ToString()));
-				Utils._dtRowOutdoor["xRer_HC"] = unitConversion.CnvertActCapacity(ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["H_Capa"].ToString()));
+				Utils._dtRowOutdoor["xRer_TC"] = unitConversion.CnvertActCapacity(ClsSTC_GLB.STC_GLB.Cnvrt_Double(outdoorSpec.Rows[0]["C_Capa"].ToString()));
+				Utils._dtRowOutdoor["xRer_HC"] = unitConversion.CnvertActCapacity(ClsSTC_GLB.STC_GLB.Cnvrt_Double(outdoorSpec.Rows[0]["H_Capa"].ToString()));
 
 				DataTable dt_IndoorUnit = dataAccess.Get_Connected_IndoorUnit(1, Utils._dtRowOutdoor["Outdr_Index"].ToString());
 				String[] ss_Rated_Capas = dataAccess.Get_Outroor_Rated_Capa_ML(true, Utils._dtRowOutdoor, dt_IndoorUnit);
@@ -87,7 +87,7 @@ namespace VRF_ML
 				}
 
 
-				gi_Outdoor_KindCapa = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataTable.Rows[0]["Kind_Capa"].ToString());
+				gi_Outdoor_KindCapa = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, outdoorSpec.Rows[0]["Kind_Capa"].ToString());
 			}
 			else
 			{
@@ -96,7 +96,7 @@ namespace VRF_ML
 				pcbx_Unit.Image = null;
 				pcbx_Unit.BackgroundImage = null;
 			}
-			DataRow dataRow = Utils._dtPrefernce.Rows[0];
+			DataRow prefRow = Utils._dtPrefernce.Rows[0];
 			String dspUnitCapa = "";
 			// These row values are shown as stored. Unlike the outdoor-only fields, they are not
 			// recalculated here.
@@ -104,7 +104,7 @@ namespace VRF_ML
 			lbl_Comb_Max.Text = Utils._dtRowOutdoor["Connect"].ToString() + "%";
 			// Int32.Parse throws if the preference is not an integer. Cnvrt_int, used elsewhere,
 			// takes a default instead.
-			dspUnitCapa = Utils.getUnitDescription(4, Int32.Parse(dataRow["Capacity"].ToString()));
+			dspUnitCapa = Utils.getUnitDescription(4, Int32.Parse(prefRow["Capacity"].ToString()));
 			lbl_Capa_C.Text = Utils._dtRowOutdoor["xRer_TC"].ToString() + " " + dspUnitCapa;
 			lbl_Capa_H.Text = Utils._dtRowOutdoor["xRer_HC"].ToString() + " " + dspUnitCapa;
 			lbl_ActCapa_C.Text = Utils._dtRowOutdoor["xActCapa_C"].ToString() + " " + dspUnitCapa;
@@ -113,16 +113,16 @@ namespace VRF_ML
 			lbl_IndrNos.Text = evviren_TreeView1.selectedChildNos.ToString();
 			TotalCapacityLabel.Text = Utils._dtRowOutdoor["xAct_IndrTC"].ToString() + " " + dspUnitCapa;
 			HeatingCapacityLabel.Text = Utils._dtRowOutdoor["xAct_IndrHC"].ToString() + " " + dspUnitCapa;
-			string dspUnitTemp = Utils.getUnitDescription(1, Int32.Parse(dataRow["Temperature"].ToString()));
+			string dspUnitTemp = Utils.getUnitDescription(1, Int32.Parse(prefRow["Temperature"].ToString()));
 			lbl_OutTmp_C.Text = Utils._dtRowOutdoor["xTemp_C"].ToString() + dspUnitTemp;
 			lbl_OutTmp_H.Text = Utils._dtRowOutdoor["xTemp_H"].ToString() + dspUnitTemp;
 			lbl_InTmp_C.Text = Utils._dtRowOutdoor["xIndrTemp_C"].ToString() + dspUnitTemp;
 			lbl_InTmp_H.Text = Utils._dtRowOutdoor["xIndrTemp_H"].ToString() + dspUnitTemp;
-			string dspUnitLen = Utils.getUnitDescription(3, Int32.Parse(dataRow["Length"].ToString()));
+			string dspUnitLen = Utils.getUnitDescription(3, Int32.Parse(prefRow["Length"].ToString()));
 			lbl_pLength.Text = unitConversion.CnvertActLemgth(unitConversion.round_Baselength(ClsSTC_GLB.STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["ActPLength"].ToString())), false) + dspUnitLen;
 			lbl_pHeight.Text = unitConversion.CnvertActLemgth(unitConversion.round_Baselength(ClsSTC_GLB.STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["HeightDiff"].ToString())), false) + dspUnitLen;
 			Control_Visible_Cooling();
-			string text = "";
+			string statusMessage = "";
 			// Status "2" shows one of two messages, picked by the cooling temperature. Status "3"
 			// shows its own message. Any other status clears the status bar.
 			if (Utils._dtRowOutdoor["Outdr_Status"].ToString() == "2")
@@ -131,21 +131,21 @@ namespace VRF_ML
 				// stored Temp_C.
 				if (ClsSTC_GLB.STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["Temp_C"].ToString()) < unitConversion.CnvertTempDegC2Std(-5.0))
 				{
-					text = Utils.get_ErrorMessage(ErrorMessageType.LowOutdoorTConnected, Array.Empty<string>());
+					statusMessage = Utils.get_ErrorMessage(ErrorMessageType.LowOutdoorTConnected, Array.Empty<string>());
 				}
 				else
 				{
-					text = Utils.get_ErrorMessage(ErrorMessageType.OutdoorTypesConnectedToMaster, Array.Empty<string>());
+					statusMessage = Utils.get_ErrorMessage(ErrorMessageType.OutdoorTypesConnectedToMaster, Array.Empty<string>());
 				}
-				ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, text);
+				ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, statusMessage);
 				return;
 			}
 			else
 			{
 				if (Utils._dtRowOutdoor["Outdr_Status"].ToString() == "3")
 				{
-					text = Utils.get_ErrorMessage(ErrorMessageType.AdjustIndoorTemperatureInSMModel, Array.Empty<string>());
-					ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, text);
+					statusMessage = Utils.get_ErrorMessage(ErrorMessageType.AdjustIndoorTemperatureInSMModel, Array.Empty<string>());
+					ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, statusMessage);
 					return;
 				}
 				ClsSTC_GLB.STC_GLB.initStsStrp(stsStrip);
@@ -157,20 +157,20 @@ namespace VRF_ML
 		{
 			// Find needs the table's primary key to be (index, series) in that order. When no row
 			// matches, every indoor label keeps its previous text.
-			DataRow dataRow = Utils._dstIndoor.Tables[0].Rows.Find(new object[]
+			DataRow indoorRow = Utils._dstIndoor.Tables[0].Rows.Find(new object[]
 			{
 				ps_IndrIdx,
 				Utils._Series
 			});
-			if (dataRow != null)
+			if (indoorRow != null)
 			{
 				pcbx_Indoor.Image = Resources.ResourceGifML.img_indoor_mark;
-				lbl_IndrName.Text = dataRow["INDR_UName"].ToString();
-				lbl_IndrComment.Text = dataRow["INDR_Comment"].ToString();
-				lbl_IndrType.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorTypeName(dataRow["Series"].ToString(), dataRow["INDR_Type"].ToString());
-				lbl_IndrModel.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorModelName(dataRow["INDR_Model"].ToString(), Int32.Parse(Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
-				disp_indoor_Spec(dataRow["INDR_Model"].ToString());
-				Image image = commonModule.get_IndoorPictureImage(dataRow["INDR_Model"].ToString());
+				lbl_IndrName.Text = indoorRow["INDR_UName"].ToString();
+				lbl_IndrComment.Text = indoorRow["INDR_Comment"].ToString();
+				lbl_IndrType.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorTypeName(indoorRow["Series"].ToString(), indoorRow["INDR_Type"].ToString());
+				lbl_IndrModel.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorModelName(indoorRow["INDR_Model"].ToString(), Int32.Parse(Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
+				disp_indoor_Spec(indoorRow["INDR_Model"].ToString());
+				Image image = commonModule.get_IndoorPictureImage(indoorRow["INDR_Model"].ToString());
 				if (image == null)
 				{
 					pcbx_Unit.Visible = false;
@@ -181,11 +181,11 @@ namespace VRF_ML
 					pcbx_Unit.BackgroundImageLayout = ImageLayout.Stretch;
 					pcbx_Unit.Visible = true;
 				}
-				string text = "";
-				if (dataRow["Indr_Status"].ToString() == "2")
+				string errMessage = "";
+				if (indoorRow["Indr_Status"].ToString() == "2")
 				{
-					text = Utils.get_ErrorMessage(ErrorMessageType.OutdoorTypesConnectedToIndoorUnits, Array.Empty<string>());
-					ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, text);
+					errMessage = Utils.get_ErrorMessage(ErrorMessageType.OutdoorTypesConnectedToIndoorUnits, Array.Empty<string>());
+					ClsSTC_GLB.STC_GLB.StsStrp_NG(stsStrip, errMessage);
 					return;
 				}
 				ClsSTC_GLB.STC_GLB.initStsStrp(stsStrip);
@@ -195,33 +195,33 @@ namespace VRF_ML
 		private void disp_indoor_Spec(string ps_INDR_Model)
 		{
 			NewVRF.Modure.UnitConversion unitConversion = new NewVRF.Modure.UnitConversion();
-			DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_INDR_Model));
-			if (dataTable.Rows.Count > 0)
+			DataTable indoorSpec = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_INDR_Model));
+			if (indoorSpec.Rows.Count > 0)
 			{
-				double num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["C_Capa"].ToString());
-				string str = unitConversion.CnvertActCapacity(num);
-				string text = str + " " + unitConversion.get_dspUnitCapa() + " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(535);
+				double specValue = ClsSTC_GLB.STC_GLB.Cnvrt_Double(indoorSpec.Rows[0]["C_Capa"].ToString());
+				string str = unitConversion.CnvertActCapacity(specValue);
+				string labelText = str + " " + unitConversion.get_dspUnitCapa() + " " + ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(535);
 				// For flag values 2 and 3 the capacity is shown as a bare number, without the unit
 				// or the extra language text.
 				if (gi_SmMLFlag == 2 || gi_SmMLFlag == 3)
 				{
-					text = str;
+					labelText = str;
 				}
-				lbl_ReqTC.Text = text;
-				num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["FanAirFlow_H"].ToString());
-				string str2 = unitConversion.CnvertActFlow(num);
-				num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["FanAirFlow_L"].ToString());
-				str = unitConversion.CnvertActFlow(num);
+				lbl_ReqTC.Text = labelText;
+				specValue = ClsSTC_GLB.STC_GLB.Cnvrt_Double(indoorSpec.Rows[0]["FanAirFlow_H"].ToString());
+				string str2 = unitConversion.CnvertActFlow(specValue);
+				specValue = ClsSTC_GLB.STC_GLB.Cnvrt_Double(indoorSpec.Rows[0]["FanAirFlow_L"].ToString());
+				str = unitConversion.CnvertActFlow(specValue);
 				// The airflow range is shown low to high, e.g. "8 - 12" followed by the flow unit.
-				text = str + " - " + str2 + " " + unitConversion.get_dspUnitFlow();
-				lbl_ActTC.Text = text;
-				str2 = dataTable.Rows[0]["Sound_H"].ToString();
-				str = dataTable.Rows[0]["Sound_L"].ToString();
-				text = str + " - " + str2 + " dB(A)";
-				lbl_ReqSC.Text = text;
-				str2 = dataTable.Rows[0]["Power"].ToString();
-				text = str2 + " W";
-				lbl_ReqHC.Text = text;
+				labelText = str + " - " + str2 + " " + unitConversion.get_dspUnitFlow();
+				lbl_ActTC.Text = labelText;
+				str2 = indoorSpec.Rows[0]["Sound_H"].ToString();
+				str = indoorSpec.Rows[0]["Sound_L"].ToString();
+				labelText = str + " - " + str2 + " dB(A)";
+				lbl_ReqSC.Text = labelText;
+				str2 = indoorSpec.Rows[0]["Power"].ToString();
+				labelText = str2 + " W";
+				lbl_ReqHC.Text = labelText;
 			}
 		}
 
@@ -236,16 +236,16 @@ namespace VRF_ML
 			LalObj(51).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 62);
 			for (int i = 0; i < gi_MxIndooNos; i++)
 			{
-				int num = 0;
+				int indexShift = 0;
 				// From the sixth indoor group on, indexes shift by 2 so they skip 50 and 51, which
 				// are set above. For example, i=4 uses 47–49 and i=5 uses 52–54.
 				if (i > 4)
 				{
-					num = 2;
+					indexShift = 2;
 				}
-				LalObj(35 + i * 3 + num).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 18);
-				LalObj(36 + i * 3 + num).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 19);
-				LalObj(37 + i * 3 + num).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 20);
+				LalObj(35 + i * 3 + indexShift).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 18);
+				LalObj(36 + i * 3 + indexShift).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 19);
+				LalObj(37 + i * 3 + indexShift).Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 1, 2, 20);
 			}
 			this.button1.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(32, 5, 2, 3);
 		}
