@@ -20,16 +20,16 @@ namespace VRF_ML
             // unit's model is passed.
             if (gi_V3Flag == 10)
             {
-                List<int> list= new List<int>();
+                List<int> indrModels= new List<int>();
                 for (int i = 0; i < gi_connectNos; i++)
                 {
                     ComboBox dr = IndrModelcombBox(i + 1);
                     if (dr.SelectedItem != null)
                     {
-                        list.Add(STC_GLB.Cnvrt_int(0, ((DataRowView)dr.SelectedItem)["ValueMember"].ToString()));
+                        indrModels.Add(STC_GLB.Cnvrt_int(0, ((DataRowView)dr.SelectedItem)["ValueMember"].ToString()));
                     }
                 }
-                p_frm.INDR_Models = list;
+                p_frm.INDR_Models = indrModels;
             }
             else
             {
