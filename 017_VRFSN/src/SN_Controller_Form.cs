@@ -136,16 +136,16 @@ namespace VRF_SN
 
                 // DispOrder must match a unit's name suffix, e.g. 2 finds SN_ControllerUnit2; an
                 // unmatched value throws because Find returns an empty array.
-                SN_ControllerUnit obj = ((SN_ControllerUnit)ContrlrObj(disporder));
+                SN_ControllerUnit controllerUnit = ((SN_ControllerUnit)ContrlrObj(disporder));
 
                 //Controller 속성-ID
-                obj.CntrllrID = STC_GLB.Cnvrt_int(0, dt.Rows[ai]["CntrllrID"].ToString());
+                controllerUnit.CntrllrID = STC_GLB.Cnvrt_int(0, dt.Rows[ai]["CntrllrID"].ToString());
 
-                obj.SN_OwnerForm = this;
+                controllerUnit.SN_OwnerForm = this;
 
-                obj.IndoorNos = indoorNos;
+                controllerUnit.IndoorNos = indoorNos;
 
-                obj.Series = Utils._Series;
+                controllerUnit.Series = Utils._Series;
 
                 // Mode 1일 경우 Main, Sub 버튼 숨김
                 int btnNo = STC_GLB.Cnvrt_int(0, dt.Rows[ai]["btnMsg_No"].ToString());
@@ -153,7 +153,7 @@ namespace VRF_SN
                 // lose their button whatever btnMsg_No says.
                 if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
                 {
-                    if (obj.CntrllrID == 21 || obj.CntrllrID == 22)
+                    if (controllerUnit.CntrllrID == 21 || controllerUnit.CntrllrID == 22)
                     {
                         btnNo = 0;
                     }
@@ -161,21 +161,21 @@ namespace VRF_SN
 
                 if (btnNo == 0)
                 {
-                    obj.ButtonVisible = false;
+                    controllerUnit.ButtonVisible = false;
                 }
                 else
                 {
-                    obj.ButtonVisible = true;
+                    controllerUnit.ButtonVisible = true;
                 }
 
-                obj.Visible = true; // Display
+                controllerUnit.Visible = true; // Display
 
                 //그룹일때 인원이 바뀔때
-                if (obj.CntrllrID == 21 || obj.CntrllrID == 22)
+                if (controllerUnit.CntrllrID == 21 || controllerUnit.CntrllrID == 22)
                 {
                     // The handler is added once per load for group controllers only, so only they
                     // raise the cross-refresh.
-                    obj.UpdateCntrllrNos += new NetCntllerNosEventHandler(SN_ControllerUnit_UpdateCntrllrNos);
+                    controllerUnit.UpdateCntrllrNos += new NetCntllerNosEventHandler(SN_ControllerUnit_UpdateCntrllrNos);
                 }
             }
         }

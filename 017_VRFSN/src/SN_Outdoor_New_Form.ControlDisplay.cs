@@ -301,9 +301,9 @@ namespace VRF_SN
         {
             DataTable table = Utils._dstOutdoor.Tables[4].Clone();
             table.Clear();
-            string str = Utils._dtRowOutdoor["Outdr_Index"].ToString();
+            string outdrIndexText = Utils._dtRowOutdoor["Outdr_Index"].ToString();
             DataRow row = table.NewRow();
-            row["Outdr_Index"] = str;
+            row["Outdr_Index"] = outdrIndexText;
             row["Series"] = Utils._Series;
             // The single group row starts at connection order 1 with RC group 0.
             row["CnectOrder"] = 1;
@@ -465,24 +465,24 @@ namespace VRF_SN
             {
                 string dblDB_Temp = "";
                 string dblWB_Temp = "";
-                string s = Utils._dtUserDefault.Rows[0]["Indr_Temp_H"].ToString();
-                string str4 = Utils._dtUserDefault.Rows[0]["Indr_Temp_C"].ToString();
+                string indrTempH = Utils._dtUserDefault.Rows[0]["Indr_Temp_H"].ToString();
+                string indrTempC = Utils._dtUserDefault.Rows[0]["Indr_Temp_C"].ToString();
                 // When the preference at _strPref[3] is 1, the indoor defaults are taken from the
                 // F columns.
                 if (STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[3]].ToString()) == 1)
                 {
-                    str4 = Utils._dtUserDefault.Rows[0]["Indr_Temp_CF"].ToString();
-                    s = Utils._dtUserDefault.Rows[0]["Indr_Temp_HF"].ToString();
+                    indrTempC = Utils._dtUserDefault.Rows[0]["Indr_Temp_CF"].ToString();
+                    indrTempH = Utils._dtUserDefault.Rows[0]["Indr_Temp_HF"].ToString();
                 }
                 // Dry/wet parameters are set for this outdoor model only while the default
                 // humidity is computed, then reset.
                 this.CM.set_DryWet_Para(Utils._Series, Utils._dtRowOutdoor["Outdr_Model"].ToString(), "C");
-                string str5 = this.UC.CalcDafaultRelativeHumidity_DBT("C", 0, STC_GLB.Cnvrt_Double(str4));
+                string defaultRH = this.UC.CalcDafaultRelativeHumidity_DBT("C", 0, STC_GLB.Cnvrt_Double(indrTempC));
                 this.CM.reset_DryWet_Para();
-                this.UC.CnvertActIndrCondition(str4, str5, out dblDB_Temp, out dblWB_Temp);
+                this.UC.CnvertActIndrCondition(indrTempC, defaultRH, out dblDB_Temp, out dblWB_Temp);
                 this.NumericTextBox(4).Text = dblDB_Temp;
                 this.NumericTextBox(5).Text = dblWB_Temp;
-                this.NumericTextBox(6).Text = this.UC.CnvertActTemperature(STC_GLB.Cnvrt_Double(s));
+                this.NumericTextBox(6).Text = this.UC.CnvertActTemperature(STC_GLB.Cnvrt_Double(indrTempH));
                 if (Utils._dtPrefernce.Rows[0]["Temperature"].ToString() == "1")
                 {
                     this.NumericTextBox(7).Text = this.UC.doundDegDispUnit(STC_GLB.Cnvrt_Double(Utils._dtUserDefault.Rows[0]["Outdr_Temp_CF"].ToString()));
@@ -606,12 +606,12 @@ namespace VRF_SN
                 ratioValid = STC_GLB.Isnumeric(this.NumericTextBox(13).Text);
                 if (!ratioValid)
                 {
-                    string[] strArray = new string[1];
-                    string str = STC_GLB.mgo_Dba.Get_Language(0x628);
-                    strArray[0] = str;
-                    str = Utils.get_ErrorMessage(ErrorMessageType.FormatError, strArray);
-                    STC_GLB.StsStrp_NG(this.stsStrip, str);
-                    this.NumericTextBox(13).set_errorProvider = str;
+                    string[] messageArgs = new string[1];
+                    string ratioMessage = STC_GLB.mgo_Dba.Get_Language(0x628);
+                    messageArgs[0] = ratioMessage;
+                    ratioMessage = Utils.get_ErrorMessage(ErrorMessageType.FormatError, messageArgs);
+                    STC_GLB.StsStrp_NG(this.stsStrip, ratioMessage);
+                    this.NumericTextBox(13).set_errorProvider = ratioMessage;
                     this.NumericTextBox(13).Focus();
                     ratioValid = false;
                     return ratioValid;
