@@ -10,7 +10,7 @@ namespace Inst_Draw.Module
     /// <summary>
     /// Cooling-mode check for an outdoor unit. It solves for capacity, compressor power and the
     /// ratio a by nested bisection, then picks one of two stored correction factors from the
-    /// resulting condensing temperature num.
+    /// resulting condensing temperature condT.
     /// </summary>
     public partial class Outdoor_Capa_Class
     {
@@ -89,15 +89,15 @@ namespace Inst_Draw.Module
                 return retAdjustTempC;
             }
             #endregion
-            double num = 0;
+            double condT = 0;
             double evapT = 0;
 
             double refVolume = 7.5;
             double wVolume = pd_C_Capa;
             // Loads above 1.5 × rated capacity or below zero are not solved. The returned factor
             // is then the loaded param3.
-            double num4 = 1.5 * wVolume;
-            if (pw_CInnerOpe > num4)
+            double maxLoad = 1.5 * wVolume;
+            if (pw_CInnerOpe > maxLoad)
             {
                 return retAdjustTempC;
             }
@@ -106,111 +106,111 @@ namespace Inst_Draw.Module
                 return retAdjustTempC;
             }
             double a = hm_PrsMax;
-            double num5 = 0.01;
-            double num6 = hm_PrsMax;
+            double ratioLow = 0.01;
+            double ratioHigh = hm_PrsMax;
             bool converged = false;
             // Outer bisection on a, within [0.01, hm_PrsMax] and starting at hm_PrsMax, so that
             // evapT settles at 7.2 within 0.001. It gives up after 200 passes.
             for (int i = 0; i < 200; i++)
             {
-                double num7 = pw_CInnerOpe / 3;
-                double num8 = 0.001;
-                double num9 = 60;
-                int num10;
+                double compPower = pw_CInnerOpe / 3;
+                double powerLow = 0.001;
+                double powerHigh = 60;
+                int powerPass;
 
-                // Middle bisection on compressor power num7, starting at a third of the operating
-                // load with bounds 0.001..60. It stops when num7 matches a * num36 within 0.0001,
+                // Middle bisection on compressor power compPower, starting at a third of the operating
+                // load with bounds 0.001..60. It stops when compPower matches a * polyPower within 0.0001,
                 // with at most 50 passes.
-                for (num10 = 0; num10 < 50; num10++)
+                for (powerPass = 0; powerPass < 50; powerPass++)
                 {
-                    double num11 = pw_CInnerOpe;
-                    double num12 = 0.001;
-                    double num13 = wVolume * 3;
-                    // Inner bisection on capacity num11, within 0.001..3 × rated capacity. It
-                    // stops when num11 matches a * x within 0.0001; after 250 passes without a
+                    double capa = pw_CInnerOpe;
+                    double capaLow = 0.001;
+                    double capaHigh = wVolume * 3;
+                    // Inner bisection on capacity capa, within 0.001..3 × rated capacity. It
+                    // stops when capa matches a * x within 0.0001; after 250 passes without a
                     // match the method returns the default factor.
-                    for (int num15 = 0; num15 < 250; num15++)
+                    for (int capaPass = 0; capaPass < 250; capaPass++)
                     {
-                        double num16 = pd_TIn;
+                        double calcEvapT = pd_TIn;
                         if (pw_CInnerOpe != 0)
                         {
                             // Evaporating temperature drops 11.8 K at full operating load, e.g.
-                            // TIn 27 with num11 = pw_CInnerOpe gives 15.2.
-                            num16 = pd_TIn - 11.8 * num11 / pw_CInnerOpe;
+                            // TIn 27 with capa = pw_CInnerOpe gives 15.2.
+                            calcEvapT = pd_TIn - 11.8 * capa / pw_CInnerOpe;
                         }
-                        double num17 = pd_TOut;
+                        double calcCondT = pd_TOut;
                         if (pd_CAPC0 != 0)
                         {
                             // Condensing temperature rises with rejected heat (capacity + power)
                             // relative to pd_CAPC0. The zero check avoids division by zero.
-                            num17 = pd_TOut + 19 * (num11 + num7) / pd_CAPC0;
+                            calcCondT = pd_TOut + 19 * (capa + compPower) / pd_CAPC0;
                         }
-                        double num18 = 0; // 최소 토출 온도
-                        double num19 = 0;
-                        double num20 = 0;
+                        double minCondT = 0; // 최소 토출 온도
+                        double minCondTByTOut = 0;
+                        double minCondTByRatio = 0;
                         if (pd_TOut > 10)
                         {
                             // Example: TOut 35 gives 0.0098·1225 - 0.0507·35 + 40.9 ≈ 51.13.
-                            num19 = 0.0098 * pd_TOut * pd_TOut - 0.0507 * pd_TOut + 40.9;
+                            minCondTByTOut = 0.0098 * pd_TOut * pd_TOut - 0.0507 * pd_TOut + 40.9;
                         }
                         else
                         {
-                            num19 = 41.373;
+                            minCondTByTOut = 41.373;
                         }
-                        // Example: a = 1 gives 27 + 0.75·0.6253 ≈ 27.47. The larger of num19 and
-                        // num20 is the floor for the condensing temperature.
-                        num20 = 27 + (refVolume / 10) * (0.5577 * a * a + 0.0702 * a - 0.0026);
-                        if (num19 > num20)
+                        // Example: a = 1 gives 27 + 0.75·0.6253 ≈ 27.47. The larger of minCondTByTOut and
+                        // minCondTByRatio is the floor for the condensing temperature.
+                        minCondTByRatio = 27 + (refVolume / 10) * (0.5577 * a * a + 0.0702 * a - 0.0026);
+                        if (minCondTByTOut > minCondTByRatio)
                         {
-                            num18 = num19;
+                            minCondT = minCondTByTOut;
                         }
                         else
                         {
-                            num18 = num20;
+                            minCondT = minCondTByRatio;
                         }
-                        if (num17 < num18)
+                        if (calcCondT < minCondT)
                         {
-                            num17 = num18;
+                            calcCondT = minCondT;
                         }
 
-                        num = num17;
-                        evapT = num16;
-                        double num21 = 0;
-                        double num22 = 0;
+                        condT = calcCondT;
+                        evapT = calcEvapT;
+                        double capaLinearTerm = 0;
+                        double capaConstTerm = 0;
                         double x;
                         // The capacity polynomial changes coefficients at a condensing temperature
                         // of 50. Within each band they are interpolated per 10 K.
-                        if (num <= 50)
+                        if (condT <= 50)
                         {
-                            double num24 = (11.45 - 4.824999999999999 * (num - 40) / 10) * evapT * evapT;
-                            num21 = (1363.5 - 152.25 * (num - 40) / 10) * evapT;
-                            num22 = 34440 + cp_Coeff - 3380 * (num - 40) / 10;
-                            x = (num24 + num21 + num22) / 1000.0;
+                            double capaSquareTerm = (11.45 - 4.824999999999999 * (condT - 40) / 10) * evapT * evapT;
+                            capaLinearTerm = (1363.5 - 152.25 * (condT - 40) / 10) * evapT;
+                            capaConstTerm = 34440 + cp_Coeff - 3380 * (condT - 40) / 10;
+                            x = (capaSquareTerm + capaLinearTerm + capaConstTerm) / 1000.0;
                             // Normalises the polynomial so its reference value maps onto the rated
                             // pd_C_Capa. The check guards against a zero divisor when cp_Coeff is
                             // -38025.
-                            double num25 = 38.025 + cp_Coeff / 1000.0;
-                            if (num25 != 0)
+                            double refCapa = 38.025 + cp_Coeff / 1000.0;
+                            if (refCapa != 0)
                             {
-                                x = pd_C_Capa / num25 * x;
+                                x = pd_C_Capa / refCapa * x;
                             }
                         }
                         else
                         {
-                            double num27 = (6.625 - 0.7750000000000004 * (num - 50) / 10) * evapT * evapT;
-                            num21 = (1211.25 - 135.75 * (num - 50) / 10) * evapT;
-                            num22 = 31060 + cp_Coeff - 4230 * (num - 50) / 10;
-                            x = (num27 + num21 + num22) / 1000.0;
-                            double num31 = 38.025 + cp_Coeff / 1000.0;
-                            if (num31 != 0)
+                            double capaSquareTerm = (6.625 - 0.7750000000000004 * (condT - 50) / 10) * evapT * evapT;
+                            capaLinearTerm = (1211.25 - 135.75 * (condT - 50) / 10) * evapT;
+                            capaConstTerm = 31060 + cp_Coeff - 4230 * (condT - 50) / 10;
+                            x = (capaSquareTerm + capaLinearTerm + capaConstTerm) / 1000.0;
+                            double refCapa = 38.025 + cp_Coeff / 1000.0;
+                            if (refCapa != 0)
                             {
-                                x = pd_C_Capa / num31 * x;
+                                x = pd_C_Capa / refCapa * x;
                             }
                         }
-                        double num28 = x * a;
-                        double num33 = num11 - num28;
+                        double ratioCapa = x * a;
+                        double capaDiff = capa - ratioCapa;
 
-                        if (Math.Abs(num33) < 0.0001)
+                        if (Math.Abs(capaDiff) < 0.0001)
                         {
                             converged = true;
                             break;
@@ -218,16 +218,16 @@ namespace Inst_Draw.Module
 
                         // Assumed capacity is above the model's, so it becomes the new upper
                         // bound.
-                        if (num33 > 0)
+                        if (capaDiff > 0)
                         {
-                            num13 = num11;
-                            num11 = (num11 + num12) / 2;
+                            capaHigh = capa;
+                            capa = (capa + capaLow) / 2;
                             continue;
                         }
                         else
                         {
-                            num12 = num11;
-                            num11 = (num11 + num13) / 2;
+                            capaLow = capa;
+                            capa = (capa + capaHigh) / 2;
                             continue;
                         }
                     }
@@ -239,54 +239,54 @@ namespace Inst_Draw.Module
                     // success.
                     converged = false;
 
-                    double num34 = 0;
-                    double num35 = 0;
-                    double num36 = 0;
+                    double powerLinearTerm = 0;
+                    double powerConstTerm = 0;
+                    double polyPower = 0;
 
                     // The power polynomial also switches bands at 50 and is scaled to pd_CPI0 in
                     // the same way.
-                    if (num <= 50)
+                    if (condT <= 50)
                     {
-                        double num37 = (-2.875 - 0.2749999999999999 * (num - 40) / 10) * evapT * evapT;
-                        num34 = (40.75 - -37.75 * (num - 40) / 10) * evapT;
-                        num35 = 9175 + ce_Coeff - -1825 * (num - 40) / 10;
-                        num36 = (num37 + num34 + num35) / 1000.0;
-                        double num38 = 12.334 + ce_Coeff / 1000.0;
-                        if (num38 != 0)
+                        double powerSquareTerm = (-2.875 - 0.2749999999999999 * (condT - 40) / 10) * evapT * evapT;
+                        powerLinearTerm = (40.75 - -37.75 * (condT - 40) / 10) * evapT;
+                        powerConstTerm = 9175 + ce_Coeff - -1825 * (condT - 40) / 10;
+                        polyPower = (powerSquareTerm + powerLinearTerm + powerConstTerm) / 1000.0;
+                        double refPower = 12.334 + ce_Coeff / 1000.0;
+                        if (refPower != 0)
                         {
-                            num36 = pd_CPI0 / num38 * num36;
+                            polyPower = pd_CPI0 / refPower * polyPower;
                         }
                     }
                     else
                     {
-                        double num40 = (-3.15 - 0.375 * (num - 50) / 10) * evapT * evapT;
-                        num34 = (78.5 - -38.75 * (num - 50) / 10) * evapT;
-                        num35 = 11000 + ce_Coeff - -2070 * (num - 50) / 10;
-                        num36 = (num40 + num34 + num35) / 1000.0;
-                        double num41 = 12.334 + ce_Coeff / 1000.0;
-                        if (num41 != 0)
+                        double powerSquareTerm = (-3.15 - 0.375 * (condT - 50) / 10) * evapT * evapT;
+                        powerLinearTerm = (78.5 - -38.75 * (condT - 50) / 10) * evapT;
+                        powerConstTerm = 11000 + ce_Coeff - -2070 * (condT - 50) / 10;
+                        polyPower = (powerSquareTerm + powerLinearTerm + powerConstTerm) / 1000.0;
+                        double refPower = 12.334 + ce_Coeff / 1000.0;
+                        if (refPower != 0)
                         {
-                            num36 = pd_CPI0 / num41 * num36;
+                            polyPower = pd_CPI0 / refPower * polyPower;
                         }
                     }
-                    double num42 = a * num36;
-                    double num43 = num7 - num42;
-                    double num44 = Math.Abs(num43);
-                    if (num44 < 0.0001)
+                    double ratioPower = a * polyPower;
+                    double powerDiff = compPower - ratioPower;
+                    double absPowerDiff = Math.Abs(powerDiff);
+                    if (absPowerDiff < 0.0001)
                     {
                         converged = true;
                         break;
                     }
-                    if (num43 > 0)
+                    if (powerDiff > 0)
                     {
-                        num9 = num42;
-                        num7 = (num7 + num8) / 2;
+                        powerHigh = ratioPower;
+                        compPower = (compPower + powerLow) / 2;
                         continue;
                     }
                     else
                     {
-                        num8 = num42;
-                        num7 = (num7 + num9) / 2;
+                        powerLow = ratioPower;
+                        compPower = (compPower + powerHigh) / 2;
                         continue;
                     }
                 }
@@ -315,13 +315,13 @@ namespace Inst_Draw.Module
                     }
                     if (LvT > 0)
                     {
-                        num5 = a;
+                        ratioLow = a;
                     }
                     else
                     {
-                        num6 = a;
+                        ratioHigh = a;
                     }
-                    a = (num5 + num6) / 2;
+                    a = (ratioLow + ratioHigh) / 2;
                     // A vanishing ratio means no balance exists, so the default factor is
                     // returned.
                     if (a < 0.00011)
@@ -338,13 +338,13 @@ namespace Inst_Draw.Module
                 }
                 if (LvT > 0)
                 {
-                    num5 = a;
+                    ratioLow = a;
                 }
                 else
                 {
-                    num6 = a;
+                    ratioHigh = a;
                 }
-                a = (num5 + num6) / 2;
+                a = (ratioLow + ratioHigh) / 2;
                 if (a < 0.00011)
                 {
                     return retAdjustTempC;
@@ -357,7 +357,7 @@ namespace Inst_Draw.Module
 
             // A condensing temperature at or below param1 selects the param2 factor, otherwise
             // param3.
-            if (num <= hm_param1)
+            if (condT <= hm_param1)
             {
                 return retAdjustTempH;
             }
