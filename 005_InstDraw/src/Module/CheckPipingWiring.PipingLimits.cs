@@ -96,7 +96,7 @@ namespace Inst_Draw.Module
                 filter_Additional = ((DataRow row) => true);
             }
             double dnum;
-            bool flag;
+            bool checkOk;
             if (selector_From == null && selector_To == null)
             {
                 list = GetLengthList((DataRow row) => GetKind(row) == enum_Draw_Kind.Piping && filter_Additional(row));
@@ -106,19 +106,19 @@ namespace Inst_Draw.Module
                 list = GetLengthList((DataRow row) => GetKind(row) == enum_Draw_Kind.Piping && filter_Additional(row), selector_From, selector_To);
                 if (list.Count > 0)
                 {
-                    int num = 0;
-                    double num2 = 0;
+                    int longestIndex = 0;
+                    double longestLength = 0;
                     for (int i = 0; i < list.Count; i++)
                     {
-                        if (num2 < list[i])
+                        if (longestLength < list[i])
                         {
-                            num2 = list[i];
-                            num = i;
+                            longestLength = list[i];
+                            longestIndex = i;
                         }
                     }
                     // Keeps the item route belonging to the longest length; the first maximum wins
                     // on ties.
-                    Machine.itemListWork = Machine.itemListArray[num];
+                    Machine.itemListWork = Machine.itemListArray[longestIndex];
                 }
             }
             else
@@ -135,29 +135,29 @@ namespace Inst_Draw.Module
             if (list.Count == 0)
             {
                 dnum = -1.0;
-                flag = true;
+                checkOk = true;
             }
             else
             {
-                int num = 0;
-                double num2 = 0.0;
+                int longestIndex = 0;
+                double longestLength = 0.0;
                 for (int i = 0; i < list.Count; i++)
                 {
-                    if (num2 < list[i])
+                    if (longestLength < list[i])
                     {
-                        num2 = list[i];
-                        num = i;
+                        longestLength = list[i];
+                        longestIndex = i;
                     }
                 }
                 if (Machine.itemListArray != null)
                 {
-                    Machine.itemListWork = Machine.itemListArray[num];
+                    Machine.itemListWork = Machine.itemListArray[longestIndex];
                 }
                 // The value is rounded to one decimal before judging. The error search below
                 // compares each pipe's fValue1 to this rounded figure with exact equality.
                 dnum = Math.Round(method_Calc(list), 1);
-                flag = method_Judge(Check.limit, dnum);
-                if (!flag)
+                checkOk = method_Judge(Check.limit, dnum);
+                if (!checkOk)
                 {
                     List<DataRow> list3 = Machine.itemList.AsEnumerable().Where(row => GetKind(row) == enum_Draw_Kind.Piping).ToList();
                     if (list3.Count > 0)
@@ -175,21 +175,21 @@ namespace Inst_Draw.Module
                         // at the longest entry's index.
                         if (Machine.error_itemList.Count == 0)
                         {
-                            int num3 = 0;
+                            int matchIndex = 0;
                             for (int j = 0; j < list.Count; j++)
                             {
                                 if (Math.Round(list[j], 1) == dnum)
                                 {
                                     break;
                                 }
-                                num3++;
+                                matchIndex++;
                             }
-                            if (num3 < list.Count && Machine.itemListWork != null)
+                            if (matchIndex < list.Count && Machine.itemListWork != null)
                             {
                                 this.errorItemList.AddRange(Machine.itemListWork);
-                                foreach (DataRow dataRow in Machine.itemListWork)
+                                foreach (DataRow routeItem in Machine.itemListWork)
                                 {
-                                    Machine.error_itemList.Add(dataRow);
+                                    Machine.error_itemList.Add(routeItem);
                                 }
                             }
                         }
@@ -200,24 +200,24 @@ namespace Inst_Draw.Module
             // Floor_Scale is 0, the result is forced to -1 and OK. This overrides any NG found
             // above, because lengths cannot be measured without a scale. The [0] lookup expects
             // every item's FloorIndex to have a floor row.
-            foreach (DataRow dataRow2 in Machine.itemList.Rows)
+            foreach (DataRow itemRow in Machine.itemList.Rows)
             {
-                if (GetKind(dataRow2) != enum_Draw_Kind.Label && GetKind(dataRow2) != enum_Draw_Kind.OtherFloor && Convert.ToDouble(this.table_D_FloorDraw.AsEnumerable().Where(row => Convert.ToInt32(row["FloorIndex"]) == Convert.ToInt32(dataRow2["FloorIndex"])).ToList<DataRow>()[0]["Floor_Scale"]) == 0.0)
+                if (GetKind(itemRow) != enum_Draw_Kind.Label && GetKind(itemRow) != enum_Draw_Kind.OtherFloor && Convert.ToDouble(this.table_D_FloorDraw.AsEnumerable().Where(row => Convert.ToInt32(row["FloorIndex"]) == Convert.ToInt32(itemRow["FloorIndex"])).ToList<DataRow>()[0]["Floor_Scale"]) == 0.0)
                 {
                     dnum = -1.0;
-                    flag = true;
+                    checkOk = true;
                     break;
                 }
             }
-            this.AddRow_D_DrawCheckItem(dnum, (flag ? status.OK : status.NG), -1);
-            return flag;
+            this.AddRow_D_DrawCheckItem(dnum, (checkOk ? status.OK : status.NG), -1);
+            return checkOk;
         }
 
         private bool CheckPiping_Length_BranchDifference()
         {
             List<double> list = new List<double>();
-            double num = -1;
-            bool flag = true;
+            double branchDiff = -1;
+            bool checkOk = true;
             if (Check.limit <= 0)
             {
                 return true;
@@ -233,7 +233,7 @@ namespace Inst_Draw.Module
                     list = GetLengthList(row => GetKind(row) == enum_Draw_Kind.Piping, firstSeparationTube, row => GetKind(row) == enum_Draw_Kind.Indoor);
                     // With a single separation tube, the branch difference is longest minus
                     // shortest tube-to-indoor length; no routes gives 0.
-                    num = ((list.Count == 0) ? 0 : (list.Max() - list.Min()));
+                    branchDiff = ((list.Count == 0) ? 0 : (list.Max() - list.Min()));
                 }
                 else
                 {
@@ -266,27 +266,27 @@ namespace Inst_Draw.Module
                         }
                     }
                     // The result is the largest spread of any branching level.
-                    num = list_4.Max();
+                    branchDiff = list_4.Max();
                 }
-                num = Math.Round(num, 1);
+                branchDiff = Math.Round(branchDiff, 1);
                 // A difference exactly equal to the limit passes.
-                flag = Check.limit >= num;
+                checkOk = Check.limit >= branchDiff;
             }
-            AddRow_D_DrawCheckItem(num, (flag ? status.OK : status.NG), -1);
-            return flag;
+            AddRow_D_DrawCheckItem(branchDiff, (checkOk ? status.OK : status.NG), -1);
+            return checkOk;
         }
 
         private bool CheckPiping_Length_DX_Kit(Func<DataRow, bool> selector_From = null, Func<DataRow, bool> selector_To = null)
         {
             List<double> list = new List<double>();
             List<double> list2 = new List<double>();
-            double num = -1;
-            bool flag = true;
+            double maxLength = -1;
+            bool checkOk = true;
             if (Check.limit <= 0)
             {
                 return true;
             }
-            int num2 = 0;
+            int dxkIndoorCount = 0;
             if (Check.method == CheckCriteriaMethod.I105_DXK_LenAmon || Check.method == CheckCriteriaMethod.I105_DXK_Len)
             {
                 List<DataRow> list3 = Machine.itemList.AsEnumerable().Where(row => GetKind(row) == enum_Draw_Kind.DXK_Sep || GetKind(row) == enum_Draw_Kind.DXK_EEV || GetKind(row) == enum_Draw_Kind.DXK_Indoor).ToList();
@@ -294,16 +294,16 @@ namespace Inst_Draw.Module
                 {
                     if (Convert.ToInt32(list3[i]["Kind"].ToString()) == 33)
                     {
-                        num2++;
+                        dxkIndoorCount++;
                     }
                 }
                 // When DXK_Indoor-kind items are present, the amount-based method does not apply,
                 // and the length-only method does not apply when there are none. The
                 // non-applicable case records -1 as OK.
-                if ((num2 > 0 && Check.method == CheckCriteriaMethod.I105_DXK_LenAmon) || (num2 == 0 && Check.method == CheckCriteriaMethod.I105_DXK_Len))
+                if ((dxkIndoorCount > 0 && Check.method == CheckCriteriaMethod.I105_DXK_LenAmon) || (dxkIndoorCount == 0 && Check.method == CheckCriteriaMethod.I105_DXK_Len))
                 {
-                    AddRow_D_DrawCheckItem(num, (flag ? status.OK : status.NG), -1);
-                    return flag;
+                    AddRow_D_DrawCheckItem(maxLength, (checkOk ? status.OK : status.NG), -1);
+                    return checkOk;
                 }
                 List<DataRow> list_Mod = Machine.itemList.AsEnumerable().Where(selector_From).ToList();
                 List<DataRow> list_In = Machine.itemList.AsEnumerable().Where(selector_To).ToList();
@@ -319,31 +319,31 @@ namespace Inst_Draw.Module
                         mainPip.AddRange(Machine.itemList.AsEnumerable().Where(row => GetKind(row) == enum_Draw_Kind.Piping && Convert.ToInt32(row["From_FloorIndex"]) == Convert.ToInt32(IndoorDrawItem["FloorIndex"]) && Convert.ToInt32(row["From_ItemIndex"]) == Convert.ToInt32(IndoorDrawItem["ItemIndex"]) || Convert.ToInt32(row["To_FloorIndex"]) == Convert.ToInt32(IndoorDrawItem["FloorIndex"]) && Convert.ToInt32(row["To_ItemIndex"]) == Convert.ToInt32(IndoorDrawItem["ItemIndex"])));
                         if (mainPip.Count > 0)
                         {
-                            int num3 = -1;
+                            int indoorPos = -1;
                             for (int l = 0; l < mainPip.Count; l++)
                             {
                                 if (Convert.ToInt32(mainPip[l]["To_ItemIndex"]) == Convert.ToInt32(list_In[j]["ItemIndex"]))
                                 {
-                                    // num3 takes the current indoor's position j, not the pipe
+                                    // indoorPos takes the current indoor's position j, not the pipe
                                     // index l.
-                                    num3 = j;
+                                    indoorPos = j;
                                     break;
                                 }
                             }
-                            if (num3 != -1)
+                            if (indoorPos != -1)
                             {
                                 // Each indoor owns a slice of list_Mod of size list_In.Count. For
-                                // example, with 3 indoors and num3 = 1, indices 3 to 5 are used,
+                                // example, with 3 indoors and indoorPos = 1, indices 3 to 5 are used,
                                 // capped at list_Mod.Count.
-                                int num4 = list_In.Count * (num3 + 1);
-                                if (num4 > list_Mod.Count)
+                                int sliceEnd = list_In.Count * (indoorPos + 1);
+                                if (sliceEnd > list_Mod.Count)
                                 {
-                                    num4 = list_Mod.Count;
+                                    sliceEnd = list_Mod.Count;
                                 }
-                                for (int i = list_In.Count * num3; i < num4; i++)
+                                for (int i = list_In.Count * indoorPos; i < sliceEnd; i++)
                                 {
                                     DataRow row_Mod = list_Mod[i];
-                                    DataRow indoorWork = list_In[num3];
+                                    DataRow indoorWork = list_In[indoorPos];
                                     // The accumulated list is passed in so that GetLengthListSub
                                     // can see routes already collected.
                                     list2 = GetLengthListSub(fromFilter_Nearest, row_Mod, indoorWork, list);
@@ -377,18 +377,18 @@ namespace Inst_Draw.Module
                             {
                                 for (int j = 0; j < Machine.itemListWork.Count; j++)
                                 {
-                                    DataRow dataRow = Machine.itemListWork[j];
-                                    double num3 = Convert.ToDouble(dataRow["fValue1"].ToString());
+                                    DataRow routeItem = Machine.itemListWork[j];
+                                    double itemValue = Convert.ToDouble(routeItem["fValue1"].ToString());
                                     // For the amount-based method, each item's own fValue1 is
                                     // judged against the limit, not the route total.
-                                    if (num3 > Check.limit)
+                                    if (itemValue > Check.limit)
                                     {
-                                        flag = false;
-                                        if (num3 > num)
+                                        checkOk = false;
+                                        if (itemValue > maxLength)
                                         {
-                                            num = num3;
+                                            maxLength = itemValue;
                                         }
-                                        Machine.error_itemList.Add(dataRow);
+                                        Machine.error_itemList.Add(routeItem);
                                     }
                                 }
                             }
@@ -399,17 +399,17 @@ namespace Inst_Draw.Module
                             {
                                 if (list[i1] > Check.limit)
                                 {
-                                    flag = false;
-                                    if (list[i1] > num)
+                                    checkOk = false;
+                                    if (list[i1] > maxLength)
                                     {
-                                        num = list[i1];
+                                        maxLength = list[i1];
                                     }
                                     Machine.itemListWork = Machine.itemListArray[i1];
                                     if (Machine.itemListWork != null)
                                     {
-                                        foreach (DataRow dataRow in Machine.itemListWork)
+                                        foreach (DataRow routeItem in Machine.itemListWork)
                                         {
-                                            Machine.error_itemList.Add(dataRow);
+                                            Machine.error_itemList.Add(routeItem);
                                         }
                                     }
                                 }
@@ -420,24 +420,24 @@ namespace Inst_Draw.Module
                         }
                         else if (Check.method == CheckCriteriaMethod.I105_DXK_LenFromSep)
                         {
-                            foreach (DataRow dataRow in Machine.itemListWork)
+                            foreach (DataRow routeItem in Machine.itemListWork)
                             {
-                                if (Convert.ToDouble(dataRow["fValue1"].ToString()) > Check.limit)
+                                if (Convert.ToDouble(routeItem["fValue1"].ToString()) > Check.limit)
                                 {
-                                    flag = false;
-                                    if (Convert.ToDouble(dataRow["fValue1"].ToString()) > num)
+                                    checkOk = false;
+                                    if (Convert.ToDouble(routeItem["fValue1"].ToString()) > maxLength)
                                     {
-                                        num = Convert.ToDouble(dataRow["fValue1"].ToString());
+                                        maxLength = Convert.ToDouble(routeItem["fValue1"].ToString());
                                     }
-                                    Machine.error_itemList.Add(dataRow);
+                                    Machine.error_itemList.Add(routeItem);
                                 }
                             }
                         }
                     }
                 }
             }
-            AddRow_D_DrawCheckItem(num, (flag ? status.OK : status.NG), -1);
-            return flag;
+            AddRow_D_DrawCheckItem(maxLength, (checkOk ? status.OK : status.NG), -1);
+            return checkOk;
         }
 
         private bool CheckPiping_Height(Func<List<double>, List<double>, double> method_Calc = null, Func<DataRow, bool> selector_From = null, Func<DataRow, bool> selector_To = null, bool each = false)
@@ -453,7 +453,7 @@ namespace Inst_Draw.Module
                 return true;
             }
             double h_diff;
-            bool flag;
+            bool checkOk;
             if (each)
             {
                 List<double> list = new List<double>();
@@ -494,9 +494,9 @@ namespace Inst_Draw.Module
             }
             h_diff = Math.Round(h_diff, 1);
             // A negative h_diff always passes because the limit is positive here.
-            flag = (Check.limit >= h_diff);
-            AddRow_D_DrawCheckItem(h_diff, (flag ? status.OK : status.NG), -1);
-            return flag;
+            checkOk = (Check.limit >= h_diff);
+            AddRow_D_DrawCheckItem(h_diff, (checkOk ? status.OK : status.NG), -1);
+            return checkOk;
         }
 
         private bool CheckRefrigerant()
@@ -506,9 +506,9 @@ namespace Inst_Draw.Module
             // The recorded amount is taken from the first matching row, or 0 if none; this check
             // always reports OK.
             double item_Refrigerant = (dataView.Count == 0) ? 0 : Convert.ToDouble(dataView[0]["fValue1"]);
-            bool flag = true;
-            AddRow_D_DrawCheckItem(item_Refrigerant, flag ? status.OK : status.NG, -1);
-            return flag;
+            bool checkOk = true;
+            AddRow_D_DrawCheckItem(item_Refrigerant, checkOk ? status.OK : status.NG, -1);
+            return checkOk;
         }
 
         private bool CheckWiringT_ConnectCorrectly()
@@ -516,75 +516,75 @@ namespace Inst_Draw.Module
             // This runs before Judge_ConnectAllWiring.
             Check_setFutureFlag(60);
             List<DataRow> data_Error_OutWiringT = Judge_ConnectAllWiring();
-            bool flag;
-            string text = "";
-            int num2 = 0;
-            foreach (DataRow dataRow in Machine.itemList.Rows)
+            bool itemOk;
+            string errorText = "";
+            int connectErrorCount = 0;
+            foreach (DataRow itemRow in Machine.itemList.Rows)
             {
-                if (GetKind(dataRow) != enum_Draw_Kind.Piping)
+                if (GetKind(itemRow) != enum_Draw_Kind.Piping)
                 {
-                    if (GetKind(dataRow) == enum_Draw_Kind.Wiring)
+                    if (GetKind(itemRow) == enum_Draw_Kind.Wiring)
                     {
                         // A wiring item carrying an earlier error text has its marks cleared. Its
                         // copy in _dt_D_DrawItem is then replaced so the stored row matches before
                         // it is judged again.
-                        if (dataRow["sValue3"].ToString() != "")
+                        if (itemRow["sValue3"].ToString() != "")
                         {
-                            dataRow["sValue2"] = "";
-                            dataRow["sValue3"] = "";
-                            DataRow[] array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", 3, dataRow["FloorIndex"].ToString(), dataRow["ItemIndex"].ToString()));
-                            if (array.Length != 0)
+                            itemRow["sValue2"] = "";
+                            itemRow["sValue3"] = "";
+                            DataRow[] storedRows = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", 3, itemRow["FloorIndex"].ToString(), itemRow["ItemIndex"].ToString()));
+                            if (storedRows.Length != 0)
                             {
-                                Array.ForEach(array, delegate (DataRow row)
+                                Array.ForEach(storedRows, delegate (DataRow row)
                                 {
                                     Utils._dt_D_DrawItem.Rows.Remove(row);
                                 });
                             }
-                            DataRow dataRow2 = Utils._dt_D_DrawItem.NewRow();
-                            dataRow2.ItemArray = dataRow.ItemArray;
-                            Utils._dt_D_DrawItem.Rows.Add(dataRow2);
+                            DataRow copyRow = Utils._dt_D_DrawItem.NewRow();
+                            copyRow.ItemArray = itemRow.ItemArray;
+                            Utils._dt_D_DrawItem.Rows.Add(copyRow);
                         }
-                        flag = Judge_WiringToCorrectItems(dataRow, out text);
+                        itemOk = Judge_WiringToCorrectItems(itemRow, out errorText);
                     }
                     else
                     {
-                        flag = Judge_CountWirings(dataRow, out text);
+                        itemOk = Judge_CountWirings(itemRow, out errorText);
                     }
-                    if (!flag)
+                    if (!itemOk)
                     {
                         // Marks the item as a connection error and stores the reason text for
                         // display.
-                        dataRow["DrawStatus"] = 4;
-                        dataRow["sValue2"] = 2.ToString();
-                        dataRow["sValue3"] = text;
-                        this.errorConnectList.Add(dataRow);
-                        num2++;
+                        itemRow["DrawStatus"] = 4;
+                        itemRow["sValue2"] = 2.ToString();
+                        itemRow["sValue3"] = errorText;
+                        this.errorConnectList.Add(itemRow);
+                        connectErrorCount++;
                     }
                 }
             }
             List<DataRow> list2 = data_Error_OutWiringT;
-            // This result only adds items to errorItemList; flag2 is then overwritten by the
+            // This result only adds items to errorItemList; wiringConnected is then overwritten by the
             // outdoor-connection result.
-            bool flag2 = Judge_WiringConnection(data_Error_OutWiringT, out list2);
-            if (!flag2)
+            bool wiringConnected = Judge_WiringConnection(data_Error_OutWiringT, out list2);
+            if (!wiringConnected)
             {
                 errorItemList.AddRange(list2);
             }
             List<DataRow> list3 = new List<DataRow>();
             // list3 starts empty and receives the outdoor wiring items found in error.
-            flag2 = Judge_WiringOutdrConnection(list3, out list3);
+            wiringConnected = Judge_WiringOutdrConnection(list3, out list3);
             if (list3.Count > 0)
             {
                 errorItemList.AddRange(list3);
             }
-            bool flag3 = Judge_RB_Unit_Connection();
-            bool flag4 = Judge_Indoor_Connection();
+            bool rbUnitConnected = Judge_RB_Unit_Connection();
+            bool indoorConnected = Judge_Indoor_Connection();
             // The air-handling-unit controller result does not affect the outcome.
             Judge_ControllerAirHandUnit();
-            // The recorded status leaves out flag2, while the return value below includes it. The
+            // The recorded status leaves out wiringConnected, while the return value below includes it. The
             // row can therefore read OK while the method returns false.
-            AddRow_D_DrawCheckItem(-1, ((data_Error_OutWiringT.Count == 0 && num2 == 0) & flag3 & flag4 ? status.OK : status.NG), -1);
-            if (!((data_Error_OutWiringT.Count == 0 && num2 == 0) & flag2 & flag3 & flag4))
+            AddRow_D_DrawCheckItem(-1, ((data_Error_OutWiringT.Count == 0 && connectErrorCount == 0) & rbUnitConnected & indoorConnected ? status.OK : status.NG), -1);
+            if (!((data_Error_OutWiringT.Count == 0 && connectErrorCount == 0) & wiringConnected & rbUnitConnected & indoorConnected))
             {
                 return false;
             }
