@@ -17,7 +17,7 @@ namespace Inst_Draw.Module
             errorItem_List = errorItem_ThisRefri;
             // Counts pipings touching the item at either end, since no target is given.
             int count_Pipings = GetItem_Connector(item, (target?)null, (DataRow row) => GetKind(row) == enum_Draw_Kind.Piping).Count;
-            string text = string.Format("Error Floor:{0} {1}", item["FloorIndex"].ToString(), GetDrawItemInfo(item));
+            string errorText = string.Format("Error Floor:{0} {1}", item["FloorIndex"].ToString(), GetDrawItemInfo(item));
             sCheck = string.Empty;
             switch (GetKind(item))
             {
@@ -68,8 +68,8 @@ namespace Inst_Draw.Module
                             {
                                 Add_errorConnectList(itemTo_item_errorItem[j]);
                             }
-                            text = string.Format("Error Floor:{0} {1}", item["FloorIndex"].ToString(), GetDrawItemInfo(item));
-                            sCheck = text;
+                            errorText = string.Format("Error Floor:{0} {1}", item["FloorIndex"].ToString(), GetDrawItemInfo(item));
+                            sCheck = errorText;
                             return false;
                         }
                         // When the RB unit pipes to another floor, a Separation3P must exist
@@ -112,11 +112,11 @@ namespace Inst_Draw.Module
                             if (array.Length != 0)
                             {
                                 array2 = array;
-                                foreach (DataRow dataRow in array2)
+                                foreach (DataRow otherFloorOutdoor in array2)
                                 {
-                                    if (GetItem_Connector(dataRow, null, (DataRow connector_row) => GetKind(connector_row) == enum_Draw_Kind.Piping).Count > 0)
+                                    if (GetItem_Connector(otherFloorOutdoor, null, (DataRow connector_row) => GetKind(connector_row) == enum_Draw_Kind.Piping).Count > 0)
                                     {
-                                        if (GetItem_Next(dataRow, target.ItemTo, (DataRow next_row) => GetKind(next_row) == enum_Draw_Kind.Piping, (DataRow next_row) => GetKind(next_row) == enum_Draw_Kind.Separation3P).Count != 0)
+                                        if (GetItem_Next(otherFloorOutdoor, target.ItemTo, (DataRow next_row) => GetKind(next_row) == enum_Draw_Kind.Piping, (DataRow next_row) => GetKind(next_row) == enum_Draw_Kind.Separation3P).Count != 0)
                                         {
                                             return true;
                                         }
@@ -125,28 +125,28 @@ namespace Inst_Draw.Module
                                             return true;
                                         }
                                     }
-                                    else if (dataRow != array2[array2.Length - 1])
+                                    else if (otherFloorOutdoor != array2[array2.Length - 1])
                                     {
                                         continue;
                                     }
                                     // The error names both floors because the missing Separation3P
                                     // could be on either side of the floor link.
-                                    text = $"Error Floor:{item["FloorIndex"].ToString()} or Floor:{dataRow["FloorIndex"].ToString()} Separation3P Nothing";
-                                    sCheck = text;
+                                    errorText = $"Error Floor:{item["FloorIndex"].ToString()} or Floor:{otherFloorOutdoor["FloorIndex"].ToString()} Separation3P Nothing";
+                                    sCheck = errorText;
                                     // A copy of the other-floor row carries the error into
                                     // errorItem_List. The original row in the table is left
                                     // unmarked.
-                                    DataRow dataRow2 = Utils._dt_D_DrawItem.NewRow();
-                                    dataRow2.ItemArray = dataRow.ItemArray;
-                                    dataRow2["Series"] = Machine.series;
-                                    dataRow2["Outdoor_Index"] = Machine.outdoorIndex;
+                                    DataRow errorCopy = Utils._dt_D_DrawItem.NewRow();
+                                    errorCopy.ItemArray = otherFloorOutdoor.ItemArray;
+                                    errorCopy["Series"] = Machine.series;
+                                    errorCopy["Outdoor_Index"] = Machine.outdoorIndex;
                                     // DrawStatus 4 and sValue2 "1" are the error markers, here
                                     // meaning a piping error. The same pair is set in
                                     // Add_errorConnectList.
-                                    dataRow2["DrawStatus"] = 4;
-                                    dataRow2["sValue2"] = 1.ToString();
-                                    dataRow2["sValue3"] = text;
-                                    errorItem_List.Add(dataRow2);
+                                    errorCopy["DrawStatus"] = 4;
+                                    errorCopy["sValue2"] = 1.ToString();
+                                    errorCopy["sValue3"] = errorText;
+                                    errorItem_List.Add(errorCopy);
                                     return false;
                                 }
                             }
@@ -292,7 +292,7 @@ namespace Inst_Draw.Module
                     }
                     break;
             }
-            sCheck = text;
+            sCheck = errorText;
             return false;
         }
 
@@ -316,17 +316,17 @@ namespace Inst_Draw.Module
         /// </summary>
         private bool checkFutureUnitConnection(DataRow item)
         {
-            DataRow[] array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND (Kind={2} OR Kind={3}) AND HrFlag=1 AND DrawStatus=1 AND Delete=0", new object[4]
+            DataRow[] futureUnits = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND (Kind={2} OR Kind={3}) AND HrFlag=1 AND DrawStatus=1 AND Delete=0", new object[4]
             {
                 Convert.ToInt32(item["Layer"]),
                 Convert.ToInt32(item["FloorIndex"]),
                 30,
                 40
             }));
-            if (array.Length != 0)
+            if (futureUnits.Length != 0)
             {
-                DataRow[] array2 = array;
-                foreach (DataRow dataRow in array2)
+                DataRow[] array2 = futureUnits;
+                foreach (DataRow futureUnit in array2)
                 {
                     // Counts kind 50 rows that start or end at this unit. Zero or one such row
                     // counts as a loose future connection.
@@ -335,7 +335,7 @@ namespace Inst_Draw.Module
                         Convert.ToInt32(item["Layer"]),
                         Convert.ToInt32(item["FloorIndex"]),
                         50,
-                        Convert.ToInt32(dataRow["ItemIndex"])
+                        Convert.ToInt32(futureUnit["ItemIndex"])
                     })).Length <= 1)
                     {
                         return true;
@@ -351,47 +351,47 @@ namespace Inst_Draw.Module
         /// </summary>
         private void set_PipingFutureFlag(DataRow item)
         {
-            DataRow[] array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND DrawStatus=1 AND Delete=0", new object[4]
+            DataRow[] linkedPipes = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND DrawStatus=1 AND Delete=0", new object[4]
             {
                 Convert.ToInt32(item["Layer"]),
                 Convert.ToInt32(item["FloorIndex"]),
                 50,
                 Convert.ToInt32(item["ItemIndex"])
             }));
-            if (array.Length == 0)
+            if (linkedPipes.Length == 0)
             {
                 return;
             }
-            DataRow[] array2 = array;
-            foreach (DataRow dataRow in array2)
+            DataRow[] array2 = linkedPipes;
+            foreach (DataRow linkedPipe in array2)
             {
                 // Each linked row's From_ItemIndex gives the item upstream of this separator.
-                DataRow[] array3 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", Convert.ToInt32(item["Layer"]), Convert.ToInt32(item["FloorIndex"]), Convert.ToInt32(dataRow["From_ItemIndex"])));
-                if (array3.Length == 0)
+                DataRow[] upstreamItems = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", Convert.ToInt32(item["Layer"]), Convert.ToInt32(item["FloorIndex"]), Convert.ToInt32(linkedPipe["From_ItemIndex"])));
+                if (upstreamItems.Length == 0)
                 {
                     continue;
                 }
                 List<bool> list = new List<bool>();
-                DataRow[] array4 = array3;
-                foreach (DataRow dataRow2 in array4)
+                DataRow[] array4 = upstreamItems;
+                foreach (DataRow upstreamItem in array4)
                 {
-                    DataRow[] array5 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", new object[4]
+                    DataRow[] upstreamPipes = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", new object[4]
                     {
                         Convert.ToInt32(item["Layer"]),
                         Convert.ToInt32(item["FloorIndex"]),
                         50,
-                        Convert.ToInt32(dataRow2["ItemIndex"])
+                        Convert.ToInt32(upstreamItem["ItemIndex"])
                     }));
                     // For each upstream item, one flag is pushed per item that has kind 50 rows.
                     // That flag comes from its last connector only, because the flag is reset each
                     // time round.
-                    if (array5.Length != 0)
+                    if (upstreamPipes.Length != 0)
                     {
-                        bool flag = false;
-                        DataRow[] array6 = array5;
-                        foreach (DataRow dataRow3 in array6)
+                        bool isFuture = false;
+                        DataRow[] array6 = upstreamPipes;
+                        foreach (DataRow upstreamPipe in array6)
                         {
-                            flag = false;
+                            isFuture = false;
                             // A connector is followed only if one of its ends is a future unit or
                             // separator (kind 30, 40, 72 or 73 with HrFlag 1).
                             if (Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND (Kind={2} OR Kind={3} OR Kind={4} OR Kind={5}) AND (ItemIndex={6} OR ItemIndex={7}) AND HrFlag=1 AND Delete=0", new object[8]
@@ -402,120 +402,120 @@ namespace Inst_Draw.Module
                                 40,
                                 72,
                                 73,
-                                Convert.ToInt32(dataRow3["From_ItemIndex"]),
-                                Convert.ToInt32(dataRow3["To_ItemIndex"])
+                                Convert.ToInt32(upstreamPipe["From_ItemIndex"]),
+                                Convert.ToInt32(upstreamPipe["To_ItemIndex"])
                             })).Length == 0)
                             {
                                 continue;
                             }
-                            DataRow[] array7 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
+                            DataRow[] fromItems = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
                             {
-                                Convert.ToInt32(dataRow3["Layer"]),
-                                Convert.ToInt32(dataRow3["FloorIndex"]),
-                                Convert.ToInt32(dataRow3["From_ItemIndex"])
+                                Convert.ToInt32(upstreamPipe["Layer"]),
+                                Convert.ToInt32(upstreamPipe["FloorIndex"]),
+                                Convert.ToInt32(upstreamPipe["From_ItemIndex"])
                             }));
-                            if (array7.Length != 0)
+                            if (fromItems.Length != 0)
                             {
-                                flag = true;
-                                DataRow dataRow4 = array7[0];
+                                isFuture = true;
+                                DataRow fromItem = fromItems[0];
                                 // When the from-end is itself a unit or separator, the flag holds
                                 // only if its kind 50 rows reach future units or separators at
                                 // both ends. The first end of another kind, or the first end with
                                 // HrFlag 0, clears it.
-                                if (Convert.ToInt32(dataRow4["Kind"]) == 72 || Convert.ToInt32(dataRow4["Kind"]) == 73 || Convert.ToInt32(dataRow4["Kind"]) == 40 || Convert.ToInt32(dataRow4["Kind"]) == 30)
+                                if (Convert.ToInt32(fromItem["Kind"]) == 72 || Convert.ToInt32(fromItem["Kind"]) == 73 || Convert.ToInt32(fromItem["Kind"]) == 40 || Convert.ToInt32(fromItem["Kind"]) == 30)
                                 {
-                                    DataRow[] array8 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", new object[4]
+                                    DataRow[] fromItemPipes = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", new object[4]
                                     {
-                                        Convert.ToInt32(dataRow4["Layer"]),
-                                        Convert.ToInt32(dataRow4["FloorIndex"]),
+                                        Convert.ToInt32(fromItem["Layer"]),
+                                        Convert.ToInt32(fromItem["FloorIndex"]),
                                         50,
-                                        Convert.ToInt32(dataRow4["ItemIndex"])
+                                        Convert.ToInt32(fromItem["ItemIndex"])
                                     }));
-                                    if (array8.Length != 0)
+                                    if (fromItemPipes.Length != 0)
                                     {
-                                        DataRow[] array9 = array8;
-                                        foreach (DataRow dataRow5 in array9)
+                                        DataRow[] array9 = fromItemPipes;
+                                        foreach (DataRow fromItemPipe in array9)
                                         {
-                                            DataRow[] array10 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
+                                            DataRow[] endItems = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
                                             {
-                                                Convert.ToInt32(dataRow5["Layer"]),
-                                                Convert.ToInt32(dataRow5["FloorIndex"]),
-                                                Convert.ToInt32(dataRow5["From_ItemIndex"])
+                                                Convert.ToInt32(fromItemPipe["Layer"]),
+                                                Convert.ToInt32(fromItemPipe["FloorIndex"]),
+                                                Convert.ToInt32(fromItemPipe["From_ItemIndex"])
                                             }));
-                                            if (array10.Length != 0)
+                                            if (endItems.Length != 0)
                                             {
-                                                DataRow dataRow6 = array10[0];
-                                                if (Convert.ToInt32(dataRow6["Kind"]) == 30 || Convert.ToInt32(dataRow6["Kind"]) == 40 || Convert.ToInt32(dataRow6["Kind"]) == 72 || Convert.ToInt32(dataRow6["Kind"]) == 73)
+                                                DataRow fromEnd = endItems[0];
+                                                if (Convert.ToInt32(fromEnd["Kind"]) == 30 || Convert.ToInt32(fromEnd["Kind"]) == 40 || Convert.ToInt32(fromEnd["Kind"]) == 72 || Convert.ToInt32(fromEnd["Kind"]) == 73)
                                                 {
-                                                    if (Convert.ToInt32(dataRow6["HrFlag"]) == 0)
+                                                    if (Convert.ToInt32(fromEnd["HrFlag"]) == 0)
                                                     {
-                                                        flag = false;
+                                                        isFuture = false;
                                                         break;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    flag = false;
+                                                    isFuture = false;
                                                     break;
                                                 }
                                             }
-                                            array10 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
+                                            endItems = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
                                             {
-                                                Convert.ToInt32(dataRow5["Layer"]),
-                                                Convert.ToInt32(dataRow5["FloorIndex"]),
-                                                Convert.ToInt32(dataRow5["To_ItemIndex"])
+                                                Convert.ToInt32(fromItemPipe["Layer"]),
+                                                Convert.ToInt32(fromItemPipe["FloorIndex"]),
+                                                Convert.ToInt32(fromItemPipe["To_ItemIndex"])
                                             }));
-                                            if (array10.Length != 0)
+                                            if (endItems.Length != 0)
                                             {
-                                                DataRow dataRow7 = array10[0];
-                                                if (Convert.ToInt32(dataRow7["Kind"]) == 30 || Convert.ToInt32(dataRow7["Kind"]) == 40 || Convert.ToInt32(dataRow7["Kind"]) == 72 || Convert.ToInt32(dataRow7["Kind"]) == 73)
+                                                DataRow toEnd = endItems[0];
+                                                if (Convert.ToInt32(toEnd["Kind"]) == 30 || Convert.ToInt32(toEnd["Kind"]) == 40 || Convert.ToInt32(toEnd["Kind"]) == 72 || Convert.ToInt32(toEnd["Kind"]) == 73)
                                                 {
-                                                    if (Convert.ToInt32(dataRow7["HrFlag"]) != 0)
+                                                    if (Convert.ToInt32(toEnd["HrFlag"]) != 0)
                                                     {
                                                         continue;
                                                     }
-                                                    flag = false;
+                                                    isFuture = false;
                                                 }
                                                 else
                                                 {
-                                                    flag = false;
+                                                    isFuture = false;
                                                 }
                                                 break;
                                             }
                                         }
                                     }
                                 }
-                                if (flag)
+                                if (isFuture)
                                 {
                                     // Only connectors confirmed here become future connectors;
                                     // HrFlag is never reset to 0 on them.
-                                    dataRow3["HrFlag"] = 1;
+                                    upstreamPipe["HrFlag"] = 1;
                                 }
                                 continue;
                             }
-                            flag = false;
+                            isFuture = false;
                         }
-                        list.Add(flag);
+                        list.Add(isFuture);
                     }
                     // Every recorded flag must be true for the upstream item to be flagged. No
                     // recorded flags also counts as flagged.
-                    bool flag2 = true;
+                    bool allFuture = true;
                     if (list.Count > 0)
                     {
                         for (int j = 0; j < list.Count; j++)
                         {
                             if (!list[j])
                             {
-                                flag2 = false;
+                                allFuture = false;
                                 break;
                             }
                         }
                     }
                     // Indoor and RB units keep their own HrFlag. Only separators and other
                     // intermediate items are overwritten, with either 1 or 0.
-                    if (GetKind(dataRow2) != enum_Draw_Kind.Indoor && GetKind(dataRow2) != enum_Draw_Kind.RBunit)
+                    if (GetKind(upstreamItem) != enum_Draw_Kind.Indoor && GetKind(upstreamItem) != enum_Draw_Kind.RBunit)
                     {
-                        dataRow2["HrFlag"] = (flag2 ? 1 : 0);
+                        upstreamItem["HrFlag"] = (allFuture ? 1 : 0);
                     }
                 }
             }
@@ -528,25 +528,25 @@ namespace Inst_Draw.Module
         private void set_WiringFutureFlag(DataRow item)
         {
             // Detail holds the owning item's ItemIndex for kind 10 rows.
-            DataRow[] array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND Detail={3} AND Delete=0", item["Layer"].ToString(), item["FloorIndex"].ToString(), 10, item["ItemIndex"].ToString()));
-            if (array.Length == 0)
+            DataRow[] ownLabels = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND Detail={3} AND Delete=0", item["Layer"].ToString(), item["FloorIndex"].ToString(), 10, item["ItemIndex"].ToString()));
+            if (ownLabels.Length == 0)
             {
                 return;
             }
-            DataRow[] array2 = array;
-            foreach (DataRow dataRow in array2)
+            DataRow[] array2 = ownLabels;
+            foreach (DataRow ownLabel in array2)
             {
-                DataRow[] array3 = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", dataRow["Layer"].ToString(), dataRow["FloorIndex"].ToString(), 60, dataRow["ItemIndex"].ToString()));
-                if (array3.Length == 0)
+                DataRow[] labelWirings = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", ownLabel["Layer"].ToString(), ownLabel["FloorIndex"].ToString(), 60, ownLabel["ItemIndex"].ToString()));
+                if (labelWirings.Length == 0)
                 {
                     continue;
                 }
-                DataRow[] array4 = array3;
-                foreach (DataRow dataRow2 in array4)
+                DataRow[] array4 = labelWirings;
+                foreach (DataRow labelWiring in array4)
                 {
                     if (Convert.ToInt32(item["HrFlag"]) == 1)
                     {
-                        dataRow2["HrFlag"] = 1;
+                        labelWiring["HrFlag"] = 1;
                         break;
                     }
                 }
@@ -571,10 +571,10 @@ namespace Inst_Draw.Module
                     // The status is set before the ItemArray is copied, so the re-added row
                     // carries it.
                     item2["DrawStatus"] = 4;
-                    DataRow[] array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", item2["Layer"].ToString(), item2["FloorIndex"].ToString(), item2["ItemIndex"].ToString()));
-                    if (array.Length != 0)
+                    DataRow[] storedRows = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", item2["Layer"].ToString(), item2["FloorIndex"].ToString(), item2["ItemIndex"].ToString()));
+                    if (storedRows.Length != 0)
                     {
-                        Array.ForEach(array, delegate (DataRow row)
+                        Array.ForEach(storedRows, delegate (DataRow row)
                         {
                             // Every row with that ItemIndex on the layer and floor is removed,
                             // then one copy is added back, so duplicate rows become one.
@@ -597,7 +597,7 @@ namespace Inst_Draw.Module
         private bool Judge_CountWirings(DataRow item, out string sCheck)
         {
             int count_Wirings = GetItem_Connector(item, (target?)null, (DataRow row) => GetKind(row) == enum_Draw_Kind.Wiring).Count;
-            string text = string.Format("Error Floor:{0} {1}", item["FloorIndex"].ToString(), GetDrawItemInfo(item));
+            string errorText = string.Format("Error Floor:{0} {1}", item["FloorIndex"].ToString(), GetDrawItemInfo(item));
             sCheck = string.Empty;
             switch (GetKind(item))
             {
@@ -770,7 +770,7 @@ namespace Inst_Draw.Module
                     }
                     break;
             }
-            sCheck = text;
+            sCheck = errorText;
             return false;
         }
 
@@ -829,13 +829,13 @@ namespace Inst_Draw.Module
         /// </summary>
         private void set_WiringFutureFlagWiring(DataRow item)
         {
-            DataRow[] array = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND (Kind={2} OR Kind={3}) AND Delete=0", item["Layer"].ToString(), item["FloorIndex"].ToString(), 30, 40));
-            if (array.Length != 0)
+            DataRow[] unitRows = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND (Kind={2} OR Kind={3}) AND Delete=0", item["Layer"].ToString(), item["FloorIndex"].ToString(), 30, 40));
+            if (unitRows.Length != 0)
             {
-                DataRow[] array2 = array;
-                foreach (DataRow dataRow in array2)
+                DataRow[] array2 = unitRows;
+                foreach (DataRow unitRow in array2)
                 {
-                    if (Convert.ToInt32(dataRow["HrFlag"]) == 1)
+                    if (Convert.ToInt32(unitRow["HrFlag"]) == 1)
                     {
                         item["HrFlag"] = 1;
                     }
