@@ -315,17 +315,17 @@ namespace VRF_FM
 		private void Set_DisplaySizeAndPos(bool pb_frced)
 		{
 			CommonModule commonModule = new CommonModule();
-			int[] array;
-			bool flag = commonModule.Get_DisplaySize(FM_Base_Form._DispForm, out array);
+			int[] storedPos;
+			bool applySize = commonModule.Get_DisplaySize(FM_Base_Form._DispForm, out storedPos);
 			if (pb_frced)
 			{
-				flag = true;
+				applySize = true;
 			}
-			if (flag)
+			if (applySize)
 			{
 				int[] displayLeftTop = commonModule.getDisplayLeftTop(FM_Base_Form._DispForm);
 				this.Size = new Size(Utils._frmWidth, Utils._frmHeight);
-				this.Location = new Point(array[0] + displayLeftTop[0], array[1]);
+				this.Location = new Point(storedPos[0] + displayLeftTop[0], storedPos[1]);
 			}
 		}
 
@@ -560,8 +560,8 @@ namespace VRF_FM
 			Button button = (Button)sender;
 			// The screen number is the last character of the button name, so "Mnubtn6" gives 6.
 			// Only single-digit numbers work.
-			int num = NewVRF.ClsSTC_GLB.STC_GLB.Cnvrt_int(0, button.Name.Substring(button.Name.Length - 1, 1));
-			this.dispCntrol(num);
+			int screenNo = NewVRF.ClsSTC_GLB.STC_GLB.Cnvrt_int(0, button.Name.Substring(button.Name.Length - 1, 1));
+			this.dispCntrol(screenNo);
 		}
 
 		/// <summary>
@@ -632,21 +632,21 @@ namespace VRF_FM
 					// MDB at _errorIndex), 100 for a language-table message, and any other
 					// positive value for a generic failure. Only 0 reloads the static values; a
 					// negative result does nothing.
-					int num = xMLFileAccess.ReadXML_File();
-					if (num > 0)
+					int readResult = xMLFileAccess.ReadXML_File();
+					if (readResult > 0)
 					{
-						if (num == 99)
+						if (readResult == 99)
 						{
 							Utils.ShowErrorMessage(ErrorMessageType.XMLFileFormatNGMSG, Array.Empty<string>());
 						}
-						else if (num == 98)
+						else if (readResult == 98)
 						{
 							Utils.ShowErrorMessage(ErrorMessageType.XMLFileVersionNGMSG, new string[]
 							{
 								Utils._MDBName[Utils._errorIndex]
 							});
 						}
-						else if (num == 100)
+						else if (readResult == 100)
 						{
 							Utils.ShowErrorMessage(NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1343));
 						}
@@ -655,7 +655,7 @@ namespace VRF_FM
 							Utils.ShowErrorMessage(ErrorMessageType.FailureReadingInXML, Array.Empty<string>());
 						}
 					}
-					else if (num == 0)
+					else if (readResult == 0)
 					{
 						// ReadXML_File writes the project into the design database (connection 0)
 						// and reads the working data back from the F/M one (1): it is read from 0
@@ -760,15 +760,15 @@ namespace VRF_FM
 						}
 						else if (toolStripMenuItem.Name == "fAQToolStripMenuItem")
 						{
-							string text = Utils.PathCombine(new string[]
+							string faqFile = Utils.PathCombine(new string[]
 							{
 								Application.StartupPath,
 								enm_Function.Faq.ToString(),
 								Utils._FAQ_file
 							});
-							if (File.Exists(text))
+							if (File.Exists(faqFile))
 							{
-								System.Diagnostics.Process.Start(text);
+								System.Diagnostics.Process.Start(faqFile);
 								return;
 							}
 						}
@@ -929,17 +929,17 @@ namespace VRF_FM
 			{
 				// The type code is the control type's position in enm_Control plus one. Enum.Parse
 				// throws for a control type that enm_Control lacks.
-				int num = (int)Enum.Parse(typeof(enm_Control), control.GetType().Name) + 1;
-				if (num < 50 && num != 2)
+				int typeCode = (int)Enum.Parse(typeof(enm_Control), control.GetType().Name) + 1;
+				if (typeCode < 50 && typeCode != 2)
 				{
-					int num2 = NewVRF.ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils.getNumeric(control.Name));
+					int controlNo = NewVRF.ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils.getNumeric(control.Name));
 					// Controls whose name yields no number above 0 keep their text.
-					if (num2 > 0)
+					if (controlNo > 0)
 					{
-						control.Text = NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(this.DisplayNo, num, 1, num2);
+						control.Text = NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(this.DisplayNo, typeCode, 1, controlNo);
 					}
 				}
-				else if (num == 62)
+				else if (typeCode == 62)
 				{
 					this.Language();
 				}
@@ -949,30 +949,30 @@ namespace VRF_FM
 		protected void DeleteWiringInfo(string ps_Outdr_Index)
 		{
 			// The index is placed in the filter unquoted, so it must be numeric text.
-			DataRow[] array = Utils._dstOutdoor.Tables[4].Select(string.Format("Outdr_Index = {0} ", ps_Outdr_Index));
-			for (int i = array.Length - 1; i >= 0; i--)
+			DataRow[] wiringRows = Utils._dstOutdoor.Tables[4].Select(string.Format("Outdr_Index = {0} ", ps_Outdr_Index));
+			for (int i = wiringRows.Length - 1; i >= 0; i--)
 			{
-				array[i].Delete();
+				wiringRows[i].Delete();
 			}
 		}
 
 		public void set_dtRowIndoorAnd_dtIndrOption(string ps_INDR_Index)
 		{
-			// The table's primary key is (INDR_Index, Series). The row must exist, because dataRow
+			// The table's primary key is (INDR_Index, Series). The row must exist, because indoorRow
 			// is used without a check.
-			DataRow dataRow = Utils._dstIndoor.Tables[0].Rows.Find(new object[]
+			DataRow indoorRow = Utils._dstIndoor.Tables[0].Rows.Find(new object[]
 			{
 				ps_INDR_Index,
 				Utils._Series
 			});
 			// Copies the values into the existing shared row, so code that holds _dtRowIndoor sees
 			// the change.
-			Utils._dtRowIndoor.ItemArray = dataRow.ItemArray;
+			Utils._dtRowIndoor.ItemArray = indoorRow.ItemArray;
 			Utils._dtIndrOption.Rows.Clear();
-			DataRow[] array = Utils._dstIndoor.Tables[1].Select("INDR_Index = " + ps_INDR_Index);
-			for (int i = 0; i < array.Length; i++)
+			DataRow[] optionRows = Utils._dstIndoor.Tables[1].Select("INDR_Index = " + ps_INDR_Index);
+			for (int i = 0; i < optionRows.Length; i++)
 			{
-				Utils._dtIndrOption.ImportRow(array[i]);
+				Utils._dtIndrOption.ImportRow(optionRows[i]);
 			}
 		}
 
@@ -1005,10 +1005,10 @@ namespace VRF_FM
 				FM_Base_Form.g_timer.Tick += new EventHandler(this.g_timer_Tick);
 				// A positive return sets the countdown length in ticks; otherwise Utils._tmrBsCntr
 				// is used.
-				int num = new CommonModule().setting_TimerInterval(FM_Base_Form.g_timer);
-				if (num > 0)
+				int countdownTicks = new CommonModule().setting_TimerInterval(FM_Base_Form.g_timer);
+				if (countdownTicks > 0)
 				{
-					this.gi_TmrContr = num;
+					this.gi_TmrContr = countdownTicks;
 					this.gi_TmrActContr = this.gi_TmrContr;
 					return;
 				}
