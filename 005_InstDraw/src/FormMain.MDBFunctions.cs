@@ -369,14 +369,14 @@ namespace Inst_Draw
         //-------------------------------------------------------------
         public int get_ML_ImdrModelNos(string ps_Series, string ps_INDR_Type)
         {
-            int num = 0;
+            int modelCount = 0;
             string sqlQ = "";
             System.Data.DataTable changedTable = null;
             try
             {
                 sqlQ = @"SELECT M_Indr_Select.INDR_Model As ValueMember, M_Indoor.INDR_Name_G As DisplayMember FROM (M_Indr_Select INNER JOIN M_Indoor ON M_Indr_Select.INDR_Model = M_Indoor.INDR_Model) INNER JOIN T_MLConnect ON M_Indoor.INDR_ModelCD = T_MLConnect.INDR_ModelCD WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1} ORDER BY M_Indr_Select.INDR_Model";
                 sqlQ = string.Format(sqlQ, StringAdd(ps_Series), ps_INDR_Type);
-                num = this.executeSelectQuery(sqlQ, ref changedTable);
+                modelCount = this.executeSelectQuery(sqlQ, ref changedTable);
                 this.releaseDataTable(ref changedTable);
 
             }
@@ -384,7 +384,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "get_ML_ImdrModelNos: " + ex.Message.ToString());
             }
-            return num;
+            return modelCount;
         }
         #endregion メソッド:型式別連結照会テーブル - Series, INDR_Type
 
@@ -695,7 +695,7 @@ namespace Inst_Draw
         //-------------------------------------------------------------
         public bool Get_PLengthCoeff_ML(string ps_Series, string ps_OutDR_Model, string ps_INDR_ModelCD, string ps_HC_Kind, double pd_Height, double pd_Length, out double PCoeff)   //A16
         {
-            bool flag = true;
+            bool noError = true;
             System.Data.DataTable changedTable = null;
             string sqlQ = "";
             double[] dbPCoeff = new double[4];
@@ -783,7 +783,7 @@ namespace Inst_Draw
 
                 this.releaseDataTable(ref changedTable);
 
-                if (flag)   //エラーなしの場合
+                if (noError)   //エラーなしの場合
                 {
                     double Lapline_x = ClsSTC_GLB.STC_GLB.LineApproximation(dbPLength[0], dbPLength[1], dbPCoeff[0], dbPCoeff[1], pd_Length);
                     double Lapline_y = ClsSTC_GLB.STC_GLB.LineApproximation(dbPLength[2], dbPLength[3], dbPCoeff[2], dbPCoeff[3], pd_Length);
@@ -794,9 +794,9 @@ namespace Inst_Draw
             catch (Exception ex)
             {
                 SubMessageOut(1, "Get_PLengthCoeff_ML: " + ex.Message.ToString());
-                flag = false;
+                noError = false;
             }
-            return flag;
+            return noError;
         }
         #endregion 連結室内機水頭係数参照取得
 

@@ -31,13 +31,13 @@ namespace Inst_Draw
                 {
                     for (int i = 0; i < pdt_Source.Rows.Count; i++)
                     {
-                        int num2 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
+                        int lcid = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
                         str3 = "";
                         // A ValueMember of -1 gets no symbol lookup, so its display text stays an
                         // empty string.
-                        if (num2 != -1)
+                        if (lcid != -1)
                         {
-                            str3 = module.get_CurrencySymbol(num2);
+                            str3 = module.get_CurrencySymbol(lcid);
                         }
                         pdt_Source.Rows[i]["DisplayMember"] = str3;
                     }
@@ -83,11 +83,11 @@ namespace Inst_Draw
                 {
                     for (int i = 0; i < pdt_Source.Rows.Count; i++)
                     {
-                        int num2 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
+                        int materialKind = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
                         // Material kinds 6 to 8 need the type text to tell them apart, so they
                         // show as "Item (Type)". For example, Item "Pipe" and Type "Cu" give "Pipe
                         // (Cu)". All other kinds show the Item text alone.
-                        if ((num2 >= 6) && (num2 <= 8))
+                        if ((materialKind >= 6) && (materialKind <= 8))
                         {
                             pdt_Source.Rows[i]["DisplayMember"] = pdt_Source.Rows[i]["Item"].ToString() + " (" + pdt_Source.Rows[i]["Type"].ToString() + ")";
                         }
@@ -154,8 +154,8 @@ namespace Inst_Draw
                 {
                     for (int j = 0; j < pdt_Source.Rows.Count; j++)
                     {
-                        int num3 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[j]["ValueMember"].ToString());
-                        if ((num3 >= 6) && (num3 <= 8))
+                        int materialKind = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[j]["ValueMember"].ToString());
+                        if ((materialKind >= 6) && (materialKind <= 8))
                         {
                             pdt_Source.Rows[j]["DisplayMember"] = pdt_Source.Rows[j]["Item"].ToString() + " (" + pdt_Source.Rows[j]["Type"].ToString() + ")";
                         }
@@ -193,15 +193,15 @@ namespace Inst_Draw
                 selectSQL = "SELECT Series, Outdr_Index, Outdr_UName, 0 As MDB_Kind, '' As ValueMember, '' As DisplayMember FROM D_Outdoor";
                 if (executeSelectQuery(selectSQL, ref table) > 0)
                 {
-                    int num;
-                    for (num = 0; num < table.Rows.Count; num++)
+                    int rowIndex;
+                    for (rowIndex = 0; rowIndex < table.Rows.Count; rowIndex++)
                     {
-                        table.Rows[num]["DisplayMember"] = table.Rows[num]["Series"].ToString() + "  " + table.Rows[num]["Outdr_UName"].ToString();
+                        table.Rows[rowIndex]["DisplayMember"] = table.Rows[rowIndex]["Series"].ToString() + "  " + table.Rows[rowIndex]["Outdr_UName"].ToString();
                         // The key is the series padded to 5 characters followed by the index
                         // zero-padded to 5. For example, series "AB" with index 7 gives "AB
                         // 00007". This keeps every key 10 characters long.
-                        table.Rows[num]["ValueMember"] = table.Rows[num]["Series"].ToString().PadRight(5, ' ') + table.Rows[num]["Outdr_Index"].ToString().PadLeft(5, '0');
-                        table.Rows[num]["MDB_Kind"] = Utils.Get_MDBKindOfSeries(table.Rows[num]["Series"].ToString());
+                        table.Rows[rowIndex]["ValueMember"] = table.Rows[rowIndex]["Series"].ToString().PadRight(5, ' ') + table.Rows[rowIndex]["Outdr_Index"].ToString().PadLeft(5, '0');
+                        table.Rows[rowIndex]["MDB_Kind"] = Utils.Get_MDBKindOfSeries(table.Rows[rowIndex]["Series"].ToString());
                     }
                     // Clone copies only the schema, so the filtered table starts empty and fills
                     // in sorted order.
@@ -213,9 +213,9 @@ namespace Inst_Draw
                         // Enum.Parse throws on a series name that is not in enm_Series. The catch
                         // then returns table2 with only the rows imported so far, and the combo
                         // box is not bound.
-                        int num2 = (int)Enum.Parse(typeof(enm_Series), row["Series"].ToString());
+                        int seriesNo = (int)Enum.Parse(typeof(enm_Series), row["Series"].ToString());
                         // eachButtonEnable is indexed by the enum value plus one.
-                        if (class2.eachButtonEnable(num2 + 1))
+                        if (class2.eachButtonEnable(seriesNo + 1))
                         {
                             table2.ImportRow(row);
                         }
@@ -390,14 +390,14 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            bool flag = false;
+            bool airFlow = false;
             try
             {
                 selectSQL = "SELECT FlowFlag FROM M_IndrType WHERE INDR_Type = {0} And Series = {1}";
                 selectSQL = string.Format(selectSQL, pi_INDR_Type, this.StringAdd(ps_Series));
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    flag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[0][0].ToString()) != 0;
+                    airFlow = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[0][0].ToString()) != 0;
                 }
                 releaseDataTable(ref pdt_Source);
             }
@@ -405,7 +405,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Is_dispAirFlow: " + exception.Message.ToString());
             }
-            return flag;
+            return airFlow;
         }
 
         /// <summary>
@@ -415,14 +415,14 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            int num = 0;
+            int flowFlag = 0;
             try
             {
                 selectSQL = "SELECT FlowFlag FROM M_IndrType WHERE INDR_Type = {0} And Series = {1}";
                 selectSQL = string.Format(selectSQL, pi_INDR_Type, this.StringAdd(ps_Series));
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[0][0].ToString());
+                    flowFlag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[0][0].ToString());
                 }
                 releaseDataTable(ref pdt_Source);
             }
@@ -430,7 +430,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_AirFlowFlag: " + exception.Message.ToString());
             }
-            return num;
+            return flowFlag;
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            bool flag = false;
+            bool airFlow = false;
             try
             {
                 selectSQL = "SELECT M_IndrType.FlowFlag FROM M_IndrType INNER JOIN M_Indr_Select ON (M_IndrType.Series = M_Indr_Select.Series) AND (M_IndrType.INDR_Type = M_Indr_Select.INDR_Type) WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Model = {1}";
@@ -449,7 +449,7 @@ namespace Inst_Draw
                 {
                     // Compares the text form rather than the number, so any value whose text is
                     // not "0" counts as true. That includes an empty DBNull value.
-                    flag = pdt_Source.Rows[0]["FlowFlag"].ToString() != "0";
+                    airFlow = pdt_Source.Rows[0]["FlowFlag"].ToString() != "0";
                 }
                 releaseDataTable(ref pdt_Source);
             }
@@ -457,7 +457,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Is_AirFlowModel: " + exception.Message.ToString());
             }
-            return flag;
+            return airFlow;
         }
 
         /// <summary>
@@ -569,14 +569,14 @@ namespace Inst_Draw
         {
             string selectSQL = "";
             DataTable pdt_Source = null;
-            double num = 0.0;
+            double meters = 0.0;
             try
             {
                 selectSQL = " SELECT Unit_m  From M_FtCnvrtM  WHERE Unit_Ft = {0}";
                 selectSQL = string.Format(selectSQL, this.StringAdd(ps_strFt));
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdt_Source.Rows[0]["Unit_m"].ToString());
+                    meters = ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdt_Source.Rows[0]["Unit_m"].ToString());
                 }
                 this.releaseDataTable(ref pdt_Source);
             }
@@ -584,7 +584,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Convert_Length_Ft2m: " + exception.Message.ToString());
             }
-            return num;
+            return meters;
         }
 
         /// <summary>

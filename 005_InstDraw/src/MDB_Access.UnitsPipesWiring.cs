@@ -12,14 +12,14 @@ namespace Inst_Draw
         {
             Rer_StcPress = "0";
             Rer_AirFlow = "0";
-            int num = 0;
+            int rowCount = 0;
             DataTable dt = null;
             string sql = "";
             try
             {
                 sql = " SELECT M_Indr_Select.Series, M_Indr_Select.INDR_Type, M_Indoor.Rer_StcPress, M_Indoor.Rer_AirFlow FROM (Q_IndrMinModel INNER JOIN M_Indoor ON Q_IndrMinModel.Min_INDR_ModelCD = M_Indoor.INDR_ModelCD) INNER JOIN M_Indr_Select ON (M_Indr_Select.INDR_Type = Q_IndrMinModel.INDR_Type) AND (M_Indr_Select.Series = Q_IndrMinModel.Series) AND (M_Indoor.INDR_Model = M_Indr_Select.INDR_Model) WHERE M_Indr_Select.Series = {0} AND M_Indr_Select.INDR_Type = {1}";
                 sql = string.Format(sql, this.StringAdd(ps_Series), ps_INDR_Type);
-                num = this.executeSelectQuery(sql, ref dt);
+                rowCount = this.executeSelectQuery(sql, ref dt);
                 if (dt.Rows.Count > 0)
                 {
                     Rer_StcPress = dt.Rows[0]["Rer_StcPress"].ToString();
@@ -31,21 +31,21 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_D_Update: " + exception.Message.ToString());
             }
-            return num;
+            return rowCount;
         }
 
         public int Get_IndrModel_RerAirFlow(string ps_Series, string ps_INDR_Model, out string Rer_StcPress, out string Rer_AirFlow)
         {
             Rer_StcPress = "0";
             Rer_AirFlow = "0";
-            int num = 0;
+            int rowCount = 0;
             DataTable dt = null;
             string sql = "";
             try
             {
                 sql = " SELECT M_Indoor.Rer_StcPress, M_Indoor.Rer_AirFlow FROM M_Indoor INNER JOIN (M_IndrType INNER JOIN M_Indr_Select ON (M_Indr_Select.Series = M_IndrType.Series) AND (M_IndrType.INDR_Type = M_Indr_Select.INDR_Type)) ON M_Indoor.INDR_Model = M_Indr_Select.INDR_Model WHERE M_Indr_Select.Series = {0} AND M_IndrType.FlowFlag > 0 AND M_Indoor.INDR_Model = {1}";
                 sql = string.Format(sql, this.StringAdd(ps_Series), ps_INDR_Model);
-                num = this.executeSelectQuery(sql, ref dt);
+                rowCount = this.executeSelectQuery(sql, ref dt);
                 if (dt.Rows.Count > 0)
                 {
                     Rer_StcPress = dt.Rows[0]["Rer_StcPress"].ToString();
@@ -57,7 +57,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_IndrModel_RerAirFlow: " + exception.Message.ToString());
             }
-            return num;
+            return rowCount;
         }
 
         public DataTable Get_ProjectInfo()
@@ -699,7 +699,7 @@ namespace Inst_Draw
 
         public int get_ControlerNos(int pi_CntrllrID, string ps_Series)
         {
-            int num = 0;
+            int controllerCount = 0;
             DataTable dt = null;
             string sql = "";
             try
@@ -708,7 +708,7 @@ namespace Inst_Draw
                 sql = string.Format(sql, pi_CntrllrID, this.StringAdd(ps_Series));
                 if (this.executeSelectQuery(sql, ref dt) > 0)
                 {
-                    num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["CntrllrNos"].ToString());
+                    controllerCount = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["CntrllrNos"].ToString());
                 }
                 this.releaseDataTable(ref dt);
             }
@@ -716,7 +716,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "get_ControlerNos: " + exception.Message.ToString());
             }
-            return num;
+            return controllerCount;
         }
 
         public DataTable get_Controllers(int pi_SubID, string ps_Series)
@@ -741,7 +741,7 @@ namespace Inst_Draw
 
         public int get_SignalAmp_CntrllrID(string ps_Series)
         {
-            int num = 0;
+            int controllerId = 0;
             DataTable dt = null;
             string sql = "";
             try
@@ -750,7 +750,7 @@ namespace Inst_Draw
                 sql = string.Format(sql, this.StringAdd(ps_Series));
                 if (this.executeSelectQuery(sql, ref dt) > 0)
                 {
-                    num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["CntrllrID"].ToString());
+                    controllerId = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["CntrllrID"].ToString());
                 }
                 this.releaseDataTable(ref dt);
             }
@@ -758,12 +758,12 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "get_SignalAmp_CntrllrID: " + exception.Message.ToString());
             }
-            return num;
+            return controllerId;
         }
 
         public int get_SumControlerNosExc(string ps_Series)
         {
-            int num = 0;
+            int controllerTotal = 0;
             DataTable dt = null;
             string sql = "";
             try
@@ -772,7 +772,7 @@ namespace Inst_Draw
                 sql = string.Format(sql, this.StringAdd(ps_Series));
                 if (this.executeSelectQuery(sql, ref dt) > 0)
                 {
-                    num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["Sum_CntrllrNos"].ToString());
+                    controllerTotal = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt.Rows[0]["Sum_CntrllrNos"].ToString());
                 }
                 this.releaseDataTable(ref dt);
             }
@@ -780,7 +780,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "get_SumControlerNosExc: " + exception.Message.ToString());
             }
-            return num;
+            return controllerTotal;
         }
     }
 }
