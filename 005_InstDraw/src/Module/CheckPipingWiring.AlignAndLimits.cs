@@ -174,18 +174,18 @@ namespace Inst_Draw.Module
         /// Swaps the From and To floor and item indexes on the same row and returns that row; the
         /// change is written into the table, not a copy.
         /// </summary>
-        private DataRow ReplaceFromTo(List<DataRow> itemList, DataRow dataRow)
+        private DataRow ReplaceFromTo(List<DataRow> itemList, DataRow connectorItem)
         {
-            string From_FloorIndex = dataRow["From_FloorIndex"].ToString();
-            string From_ItemIndex = dataRow["From_ItemIndex"].ToString();
-            string To_FloorIndex = dataRow["To_FloorIndex"].ToString();
-            string To_ItemIndex = dataRow["To_ItemIndex"].ToString();
+            string From_FloorIndex = connectorItem["From_FloorIndex"].ToString();
+            string From_ItemIndex = connectorItem["From_ItemIndex"].ToString();
+            string To_FloorIndex = connectorItem["To_FloorIndex"].ToString();
+            string To_ItemIndex = connectorItem["To_ItemIndex"].ToString();
 
-            dataRow["From_FloorIndex"] = To_FloorIndex;
-            dataRow["From_ItemIndex"] = To_ItemIndex;
-            dataRow["To_FloorIndex"] = From_FloorIndex;
-            dataRow["To_ItemIndex"] = From_ItemIndex;
-            return dataRow;
+            connectorItem["From_FloorIndex"] = To_FloorIndex;
+            connectorItem["From_ItemIndex"] = To_ItemIndex;
+            connectorItem["To_FloorIndex"] = From_FloorIndex;
+            connectorItem["To_ItemIndex"] = From_ItemIndex;
+            return connectorItem;
         }
         //배관과 전장 길이는 소수 첫째 자리까지
         private DataTable RoundLengthInfo(DataTable itemList)

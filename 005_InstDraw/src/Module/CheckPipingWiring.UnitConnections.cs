@@ -436,16 +436,16 @@ namespace Inst_Draw.Module
                 //コネクタを無視
                 for (int j = 0; j < tmpEndPointItems.Count; j++)
                 {
-                    DataRow dataRow = tmpEndPointItems[j];
-                    if (GetKind(dataRow) == enum_Draw_Kind.RBunit)
+                    DataRow dRowEndPoint = tmpEndPointItems[j];
+                    if (GetKind(dRowEndPoint) == enum_Draw_Kind.RBunit)
                     {
                         //冷準機(冷暖切替)の場合
                         if (Convert.ToInt32(dRows[j]["UnitInfo2"]) == (int)enm_Terminal_Kind2.Select_Heat_Cool &&
-                            dic_Indoor_Wiring_Count.ContainsKey(Convert.ToInt32(dataRow["UnitInfo1"])))
+                            dic_Indoor_Wiring_Count.ContainsKey(Convert.ToInt32(dRowEndPoint["UnitInfo1"])))
                         {
 
-                            int iWiringCount = dic_Indoor_Wiring_Count[Convert.ToInt32(dataRow["UnitInfo1"])];
-                            dic_Indoor_Wiring_Count[Convert.ToInt32(dataRow["UnitInfo1"])] = iWiringCount + 1;
+                            int iWiringCount = dic_Indoor_Wiring_Count[Convert.ToInt32(dRowEndPoint["UnitInfo1"])];
+                            dic_Indoor_Wiring_Count[Convert.ToInt32(dRowEndPoint["UnitInfo1"])] = iWiringCount + 1;
                         }
                     }
                 }
@@ -568,12 +568,12 @@ namespace Inst_Draw.Module
 
                 for (int j = 0; j < tmpEndPointItems.Count; j++)
                 {
-                    DataRow dataRow = tmpEndPointItems[j];
-                    if (GetKind(dataRow) == enum_Draw_Kind.Outdoor || GetKind(dataRow) == enum_Draw_Kind.Indoor)
+                    DataRow dRowEndPoint = tmpEndPointItems[j];
+                    if (GetKind(dRowEndPoint) == enum_Draw_Kind.Outdoor || GetKind(dRowEndPoint) == enum_Draw_Kind.Indoor)
                     {
                         // Outdoor ends are counted under the enm_Terminal_Kind1.Other value as the
                         // key. The count is kept only when that key is already in the dictionary.
-                        int id = GetKind(dataRow) == enum_Draw_Kind.Outdoor ? (int)(enm_Terminal_Kind1.Other) : Convert.ToInt32(dataRow["UnitInfo1"]);
+                        int id = GetKind(dRowEndPoint) == enum_Draw_Kind.Outdoor ? (int)(enm_Terminal_Kind1.Other) : Convert.ToInt32(dRowEndPoint["UnitInfo1"]);
                         if (dic_Indoor_Wiring_Count.ContainsKey(id))
                         {
                             //Indoorの動作モード情報を使えば・・・！(配線の両端の配線口から"配線"までさかのぼる)
@@ -785,7 +785,7 @@ namespace Inst_Draw.Module
         /// <returns>見つかった配線口</returns>
         private DataRow GetNextUnit(DataView dView_Unit, DataView dView_Wiring, DataRow dRowCurrent)
         {
-            DataRow dataRow = null;
+            DataRow dRowNext = null;
 
             // (0,0) is used to mean no target yet. An item at FloorIndex 0 and ItemIndex 0
             // therefore cannot be reached as a target.
@@ -849,7 +849,7 @@ namespace Inst_Draw.Module
 
                             if (dView_Unit.Count > 0)
                             {
-                                dataRow = dView_Unit[0].Row;
+                                dRowNext = dView_Unit[0].Row;
                                 break;
                             }
                         }
@@ -859,7 +859,7 @@ namespace Inst_Draw.Module
 
             }
 
-            return dataRow;
+            return dRowNext;
         }
 
         ///AHUの制御に関する配線チェック(通信機器の制御の有無ではなく、AHUの有無で判断する。)

@@ -234,7 +234,7 @@ namespace Inst_Draw.Module
                             // unless a match stops the loop early.
                             if (floorIndex != curSt_FloorIndex)
                             {
-                                bool flag = true;
+                                bool floorChanged = true;
                                 if (chageFloor_List.Count > 0)
                                 {
                                     for (int ch = 0; ch < chageFloor_List.Count; ch++)
@@ -253,17 +253,17 @@ namespace Inst_Draw.Module
                                     {
                                         if (chageFloor_List[ch].Outdoor_Index == unitInfo1 && chageFloor_List[ch].FloorIndex != floorIndex)
                                         {
-                                            flag = true;
+                                            floorChanged = true;
                                             break;
                                         }
                                         else
                                         {
-                                            flag = false;
+                                            floorChanged = false;
                                         }
                                     }
                                 }
 
-                                if(flag)
+                                if(floorChanged)
                                 {
                                     if (unitInfo2 != 0)
                                     {
