@@ -36,13 +36,13 @@ namespace Inst_Draw
             }
             else
             {
-                bool text = item.Kind == 9;
+                bool isTextItem = item.Kind == 9;
                 Text = Lang(Group, 2);
-                combo_Color = AddRow(Lang(Group, 3), NewColorCombo(text ? item._TextInfo.Text_FrameColor : hasItem ? item.LineColorIdx : Common.gi_LineColorIdx));
-                num_Value = AddRow(Lang(Group, 6), NewNumber(0, 9, hasItem && !text ? item.LineWidthIdx : Common.gi_LineWidthIdx));
+                combo_Color = AddRow(Lang(Group, 3), NewColorCombo(isTextItem ? item._TextInfo.Text_FrameColor : hasItem ? item.LineColorIdx : Common.gi_LineColorIdx));
+                num_Value = AddRow(Lang(Group, 6), NewNumber(0, 9, hasItem && !isTextItem ? item.LineWidthIdx : Common.gi_LineWidthIdx));
                 string[] styles = new string[Common._lineStyleItems.Length];
                 for (int i = 0; i < styles.Length; i++) styles[i] = Lang(Group, 10 + i);
-                combo_Style = AddRow(Lang(Group, 7), NewList(text ? item._TextInfo.Text_FrameStyle : hasItem ? item.LineStyleIdx : Common.gi_LineStyleIdx, styles));
+                combo_Style = AddRow(Lang(Group, 7), NewList(isTextItem ? item._TextInfo.Text_FrameStyle : hasItem ? item.LineStyleIdx : Common.gi_LineStyleIdx, styles));
             }
             base.OnLoad(e);
         }
