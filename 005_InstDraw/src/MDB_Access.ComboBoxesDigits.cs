@@ -25,21 +25,21 @@ namespace Inst_Draw
             string selectSQL = "";
             try
             {
-                string str3;
+                string currencySymbol;
                 selectSQL = "SELECT LCID As ValueMember, '' As DisplayMember FROM M_CultureInfo Where DispOrder >= 0 ORDER BY DispOrder";
                 if (executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
                     for (int i = 0; i < pdt_Source.Rows.Count; i++)
                     {
                         int lcid = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
-                        str3 = "";
+                        currencySymbol = "";
                         // A ValueMember of -1 gets no symbol lookup, so its display text stays an
                         // empty string.
                         if (lcid != -1)
                         {
-                            str3 = module.get_CurrencySymbol(lcid);
+                            currencySymbol = module.get_CurrencySymbol(lcid);
                         }
-                        pdt_Source.Rows[i]["DisplayMember"] = str3;
+                        pdt_Source.Rows[i]["DisplayMember"] = currencySymbol;
                     }
                     if (!pb_Add)
                     {
@@ -132,24 +132,24 @@ namespace Inst_Draw
             string selectSQL = "";
             try
             {
-                string str3 = "";
+                string kindList = "";
                 // Builds a comma list for the SQL IN clause. Each element goes through Cnvrt_int,
                 // so only integers reach the query text. For example, {"3","7"} gives "3,7".
                 for (int i = 0; i < ps_Para.Length; i++)
                 {
                     if (i == 0)
                     {
-                        str3 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[0]).ToString();
+                        kindList = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[0]).ToString();
                     }
                     else
                     {
-                        str3 = str3 + "," + ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[i]).ToString();
+                        kindList = kindList + "," + ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[i]).ToString();
                     }
                 }
-                // An empty ps_Para leaves str3 empty, which produces "In (  )". The resulting
+                // An empty ps_Para leaves kindList empty, which produces "In (  )". The resulting
                 // error goes to the catch, and the combo box is not bound.
                 selectSQL = "SELECT M_MaterialList.Material_Kind As ValueMember, '' As DisplayMember, M_Language.Message As Item, M_Language_1.Message As Type FROM (M_MaterialList LEFT JOIN M_Language ON M_MaterialList.ItemMsg_No = M_Language.Msg_No) LEFT JOIN M_Language AS M_Language_1 ON M_MaterialList.Msg_No = M_Language_1.Msg_No Where Material_Kind In ( {0} ) Order By M_MaterialList.Material_Kind";
-                selectSQL = string.Format(selectSQL, str3);
+                selectSQL = string.Format(selectSQL, kindList);
                 if (executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
                     for (int j = 0; j < pdt_Source.Rows.Count; j++)
@@ -183,7 +183,7 @@ namespace Inst_Draw
         /// </summary>
         public DataTable Make_OutrRefgCombBox(ComboBox cmb)
         {
-            DataAccess_Class class2 = new DataAccess_Class();
+            DataAccess_Class dataAccess = new DataAccess_Class();
             CommonModule module = new CommonModule();
             DataTable table = null;
             DataTable table2 = null;
@@ -215,7 +215,7 @@ namespace Inst_Draw
                         // box is not bound.
                         int seriesNo = (int)Enum.Parse(typeof(enm_Series), row["Series"].ToString());
                         // eachButtonEnable is indexed by the enum value plus one.
-                        if (class2.eachButtonEnable(seriesNo + 1))
+                        if (dataAccess.eachButtonEnable(seriesNo + 1))
                         {
                             table2.ImportRow(row);
                         }
@@ -238,41 +238,41 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            int default2 = 0;
+            int defaultValue = 0;
             try
             {
-                string str2 = "DBT_";
-                string str3 = "WBT_";
+                string dbtColumn = "DBT_";
+                string wbtColumn = "WBT_";
                 // ps_Para needs at least two elements. With fewer, the IndexOutOfRangeException
                 // goes to the catch and nothing is bound.
                 if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[1]) == 1)
                 {
-                    str2 = str2 + enm_Temperature.F.ToString();
-                    str3 = str3 + enm_Temperature.F.ToString();
+                    dbtColumn = dbtColumn + enm_Temperature.F.ToString();
+                    wbtColumn = wbtColumn + enm_Temperature.F.ToString();
                 }
                 else
                 {
-                    str2 = str2 + enm_Temperature.C.ToString();
-                    str3 = str3 + enm_Temperature.C.ToString();
+                    dbtColumn = dbtColumn + enm_Temperature.C.ToString();
+                    wbtColumn = wbtColumn + enm_Temperature.C.ToString();
                 }
-                // All four temperature columns are selected, and str2 chooses at run time which
+                // All four temperature columns are selected, and dbtColumn chooses at run time which
                 // one is displayed.
                 selectSQL = "SELECT Idx As ValueMember, '' As DisplayMember, DBT_C, WBT_C, DBT_F, WBT_F, Default FROM M_OAU_InsEntpy WHERE HC_Kind = {0} ORDER BY DispOrder";
                 selectSQL = string.Format(selectSQL, this.StringAdd(ps_Para[0]));
                 if (executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    string str4 = "";
+                    string displayText = "";
                     for (int i = 0; i < pdt_Source.Rows.Count; i++)
                     {
                         // If more than one row is flagged Default, the last flagged row wins.
                         if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["Default"].ToString()) > 0)
                         {
-                            default2 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
+                            defaultValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdt_Source.Rows[i]["ValueMember"].ToString());
                         }
                         // The unit label comes from Utils._Unit_temp at the ps_Para[1] position,
                         // so that value must be a valid index into it.
-                        str4 = pdt_Source.Rows[i][str2].ToString() + " (" + Utils._Unit_temp[ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[1])] + ")";
-                        pdt_Source.Rows[i]["DisplayMember"] = str4;
+                        displayText = pdt_Source.Rows[i][dbtColumn].ToString() + " (" + Utils._Unit_temp[ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_Para[1])] + ")";
+                        pdt_Source.Rows[i]["DisplayMember"] = displayText;
                     }
                     if ((pi_param.Length != 0) && (pi_param[0] == 1))
                     {
@@ -285,9 +285,9 @@ namespace Inst_Draw
                     // The selection is set only after binding, because SelectedValue has no effect
                     // before the data source is assigned. A default of 0 or less leaves the
                     // binding's own selection.
-                    if (default2 > 0)
+                    if (defaultValue > 0)
                     {
-                        cmb.SelectedValue = default2;
+                        cmb.SelectedValue = defaultValue;
                     }
                 }
             }
@@ -314,13 +314,13 @@ namespace Inst_Draw
                 selectSQL = string.Format(selectSQL, this.StringAdd(ps_Series), 30000);
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    string str2 = "";
+                    string displayText = "";
                     for (int i = 0; i < pdt_Source.Rows.Count; i++)
                     {
                         double d = ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdt_Source.Rows[i]["FanAirFlow_L"].ToString());
                         // The airflow is converted from the stored FanAirFlow_L value before its
                         // unit label is appended.
-                        str2 = conversion.CnvertActFlow(d);
+                        displayText = conversion.CnvertActFlow(d);
                         // The same UnitLabel object is used for both units. Preference and
                         // messageSubIndex are set and reflesh is set to 1 before each read of
                         // Text, so that the airflow text and the pressure text each follow the
@@ -328,15 +328,15 @@ namespace Inst_Draw
                         label.Preference = enm_Preference.enm_Airflow;
                         label.reflesh = 1;
                         label.messageSubIndex = 0;
-                        str2 = str2 + label.Text;
-                        str2 += " ";
+                        displayText = displayText + label.Text;
+                        displayText += " ";
                         // Sp is shown exactly as stored, without conversion.
-                        str2 = str2 + pdt_Source.Rows[i]["Sp"].ToString();
+                        displayText = displayText + pdt_Source.Rows[i]["Sp"].ToString();
                         label.Preference = enm_Preference.enm_Press;
                         label.messageSubIndex = 0;
                         label.reflesh = 1;
-                        str2 += label.Text;
-                        pdt_Source.Rows[i]["DisplayMember"] = str2;
+                        displayText += label.Text;
+                        pdt_Source.Rows[i]["DisplayMember"] = displayText;
                     }
                     if ((pi_param.Length != 0) && (pi_param[0] == 1))
                     {
@@ -596,31 +596,31 @@ namespace Inst_Draw
         {
             string selectSQL = "";
             DataTable pdt_Source = null;
-            string str2 = "";
+            string feetValue = "";
             try
             {
                 // Values are rounded to 4 places and given the separator the SQL text needs, so
                 // the literal parses regardless of the current culture. For example, 1.23456
                 // becomes 1.2346.
-                string str3 = Utils.ConvertDecimalSeparator(Utils.RoundNumber(pd_M1, 4));
-                string str4 = Utils.ConvertDecimalSeparator(Utils.RoundNumber(pd_M2, 4));
+                string lowerMeters = Utils.ConvertDecimalSeparator(Utils.RoundNumber(pd_M1, 4));
+                string upperMeters = Utils.ConvertDecimalSeparator(Utils.RoundNumber(pd_M2, 4));
                 // BETWEEN includes both bounds. When more than one entry fits, the first row
                 // returned is used.
                 selectSQL = " SELECT Unit_Ft  From M_FtCnvrtM  WHERE Unit_m Between {0} And {1}";
-                selectSQL = string.Format(selectSQL, str3, str4);
+                selectSQL = string.Format(selectSQL, lowerMeters, upperMeters);
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    str2 = pdt_Source.Rows[0]["Unit_Ft"].ToString();
+                    feetValue = pdt_Source.Rows[0]["Unit_Ft"].ToString();
                 }
                 else
                 {
                     // Ordering by Unit_m makes the first row the smallest value greater than
                     // pd_M2, which rounds up to the next table entry.
                     selectSQL = " SELECT Unit_Ft  From M_FtCnvrtM  WHERE Unit_m > {0} Order By Unit_m";
-                    selectSQL = string.Format(selectSQL, str4);
+                    selectSQL = string.Format(selectSQL, upperMeters);
                     if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                     {
-                        str2 = pdt_Source.Rows[0]["Unit_Ft"].ToString();
+                        feetValue = pdt_Source.Rows[0]["Unit_Ft"].ToString();
                     }
                 }
                 this.releaseDataTable(ref pdt_Source);
@@ -629,7 +629,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Convert_Length_m2Ft: " + exception.Message.ToString());
             }
-            return str2;
+            return feetValue;
         }
 
         /// <summary>
@@ -793,7 +793,7 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            string str2 = "";
+            string optionName = "";
             try
             {
                 selectSQL = " SELECT OPnName_F, OPnName_G FROM M_OPtionCntrl INNER JOIN M_Option ON M_OPtionCntrl.Optn_ID = M_Option.Optn_ID WHERE M_OPtionCntrl.Series = {0} AND M_OPtionCntrl.INDR_Model = {1} AND M_Option.Optn_Kind = {2}";
@@ -802,11 +802,11 @@ namespace Inst_Draw
                 {
                     if (emb == enm_Brand.Pelvitia)
                     {
-                        str2 = pdt_Source.Rows[0]["OPnName_F"].ToString();
+                        optionName = pdt_Source.Rows[0]["OPnName_F"].ToString();
                     }
                     else if (emb == enm_Brand.General)
                     {
-                        str2 = pdt_Source.Rows[0]["OPnName_G"].ToString();
+                        optionName = pdt_Source.Rows[0]["OPnName_G"].ToString();
                     }
                 }
                 releaseDataTable(ref pdt_Source);
@@ -815,7 +815,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_IndoorOptionName: " + exception.Message.ToString());
             }
-            return str2;
+            return optionName;
         }
 
         /// <summary>
@@ -851,14 +851,14 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            string str2 = "";
+            string typeName = "";
             try
             {
                 selectSQL = " SELECT M_IndrType.INDR_Type, M_Language.Message FROM M_IndrType LEFT JOIN M_Language ON M_IndrType.Msg_No = M_Language.Msg_No WHERE M_IndrType.INDR_Type = {0} AND M_IndrType.Series = {1}";
                 selectSQL = string.Format(selectSQL, ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_INDR_Type), this.StringAdd(ps_Series));
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    str2 = pdt_Source.Rows[0]["Message"].ToString();
+                    typeName = pdt_Source.Rows[0]["Message"].ToString();
                 }
                 releaseDataTable(ref pdt_Source);
             }
@@ -866,7 +866,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_IndoorTypeName: " + exception.Message.ToString());
             }
-            return str2;
+            return typeName;
         }
 
         /// <summary>
@@ -876,14 +876,14 @@ namespace Inst_Draw
         {
             DataTable pdt_Source = null;
             string selectSQL = "";
-            string str2 = "";
+            string indoorType = "";
             try
             {
                 selectSQL = " SELECT INDR_Type FROM M_Indr_Select WHERE Series = {0} AND INDR_Model = {1}";
                 selectSQL = string.Format(selectSQL, this.StringAdd(ps_Series), pi_INDR_Model);
                 if (this.executeSelectQuery(selectSQL, ref pdt_Source) > 0)
                 {
-                    str2 = pdt_Source.Rows[0]["INDR_Type"].ToString();
+                    indoorType = pdt_Source.Rows[0]["INDR_Type"].ToString();
                 }
                 releaseDataTable(ref pdt_Source);
             }
@@ -891,7 +891,7 @@ namespace Inst_Draw
             {
                 this.SubMessageOut(1, "Get_IndoorModelType: " + exception.Message.ToString());
             }
-            return str2;
+            return indoorType;
         }
 
         /// <summary>
