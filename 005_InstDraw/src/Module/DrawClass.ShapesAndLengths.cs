@@ -1054,9 +1054,9 @@ namespace Inst_Draw.Module
             ps_OutValue = pf_InValue.ToString();
             // The decimal place count is read from the first preference row, so that table must
             // hold at least one row.
-            int i2 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, _dtPrefernce.Rows[0][_strPref[5]].ToString());
+            int decimalPlaces = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, _dtPrefernce.Rows[0][_strPref[5]].ToString());
             ps_OutValue = pf_InValue.ToString();
-            string strF = uc.formatDegit(enm_Preference.enm_Length, i2);
+            string strF = uc.formatDegit(enm_Preference.enm_Length, decimalPlaces);
             double dV = ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_OutValue);
             ps_OutValue = dV.ToString(strF);
         }

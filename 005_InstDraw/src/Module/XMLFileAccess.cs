@@ -684,8 +684,8 @@ namespace Inst_Draw.Module
                 {
                     if (PGBfrm != null) PGBfrm.IncreasePGB();
                     StreamReader sr = new StreamReader(Path.Combine(ps_Fldrpath, ps_Files[i]), Encoding.GetEncoding("utf-8"));   // <?xml版〜> を含めて読み込む
-                    string str1 = sr.ReadToEnd();
-                    sw.Write(str1);
+                    string fileText = sr.ReadToEnd();
+                    sw.Write(fileText);
                     sr.Close();
                     sw.Write("\r\n");
                 }
