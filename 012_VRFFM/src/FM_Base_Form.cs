@@ -734,9 +734,9 @@ namespace VRF_FM
 					}
 					else if (toolStripMenuItem.Name == "userInfoToolStripMenuItem")
 					{
-						Form form2 = new UserInfo_Form();
-						form2.StartPosition = FormStartPosition.CenterParent;
-						form2.ShowDialog();
+						Form userInfoForm = new UserInfo_Form();
+						userInfoForm.StartPosition = FormStartPosition.CenterParent;
+						userInfoForm.ShowDialog();
 					}
 					else
 					{
