@@ -63,48 +63,48 @@ namespace Inst_Draw
         public DataTable Get_ProjectInfo()
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
                 sql = " SELECT * FROM D_Project Where xIndex = 1";
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "Get_ProjectInfo: " + exception.Message.ToString());
             }
-            if (table2 != null) table2.TableName = "Project";
-            return table2;
+            if (tableCopy != null) tableCopy.TableName = "Project";
+            return tableCopy;
         }
 
         public DataTable Get_BuidingInfo(string ps_Building_ID)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
                 sql = "SELECT M_Building.*, M_Language.Message FROM M_Building LEFT JOIN M_Language ON M_Building.Msg_No = M_Language.Msg_No Where M_Building.Building_ID = {0}";
                 sql = string.Format(sql, ps_Building_ID);
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "Get_BuidingInfo: " + exception.Message.ToString());
             }
-            if (table2 != null) table2.TableName = "Get_BuidingInfo";
-            return table2;
+            if (tableCopy != null) tableCopy.TableName = "Get_BuidingInfo";
+            return tableCopy;
         }
 
         public DataTable get_IndoorData(string ps_Series, bool pb_Rptflg)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
@@ -118,69 +118,69 @@ namespace Inst_Draw
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
-                DataView view = new DataView(table2);
+                DataView view = new DataView(tableCopy);
                 view.RowFilter = "Isnull(xOutdoor, 'EVVIREN_JALNEMEX_Null_Column') = 'EVVIREN_JALNEMEX_Null_Column'";
                 for (int i = 0; i < view.Count; i++)
                 {
                     view[i]["Outdr_Index"] = 0;
                 }
-                table2.Columns.Add("xImage", typeof(Bitmap));
-                table2.Columns.Add("xModel", typeof(string));
-                table2.Columns.Add("xTempC", typeof(string));
-                table2.Columns.Add("xTmp_C", typeof(string));
-                table2.Columns.Add("xRH_TmH", typeof(string));
-                table2.Columns.Add("xTempH", typeof(string));
-                table2.Columns.Add("xRqTC", typeof(string));
-                table2.Columns.Add("xTC", typeof(string));
-                table2.Columns.Add("xRqSC", typeof(string));
-                table2.Columns.Add("xSC", typeof(string));
-                table2.Columns.Add("xRqHC", typeof(string));
-                table2.Columns.Add("xHC", typeof(string));
-                table2.Columns.Add("xCapaC", typeof(string));
-                table2.Columns.Add("xCapaH", typeof(string));
-                table2.Columns.Add("xAirFlow", typeof(string));
-                table2.Columns.Add("xPressure", typeof(string));
-                table2.Columns.Add("Select_Order", typeof(int));
-                table2.Columns.Add("xFlow", typeof(string));
-                table2.Columns.Add("xInsideTmp_C", typeof(string));
-                table2.Columns.Add("xInsideTmp_H", typeof(string));
-                table2.Columns.Add("xDXK_HtExchng", typeof(string));
-                table2.Columns.Add("xDXKit", typeof(string));
-                table2.Columns.Add("xxTempC", typeof(string));
-                table2.Columns.Add("xxTempH", typeof(string));
-                table2.Columns.Add("xxRqTC", typeof(string));
-                table2.Columns.Add("xxTC", typeof(string));
-                table2.Columns.Add("xxRqSC", typeof(string));
-                table2.Columns.Add("xxSC", typeof(string));
-                table2.Columns.Add("xxRqHC", typeof(string));
-                table2.Columns.Add("xxHC", typeof(string));
-                table2.Columns.Add("xxCapaC", typeof(string));
-                table2.Columns.Add("xxCapaH", typeof(string));
-                table2.Columns.Add("PipeDia", typeof(string));
+                tableCopy.Columns.Add("xImage", typeof(Bitmap));
+                tableCopy.Columns.Add("xModel", typeof(string));
+                tableCopy.Columns.Add("xTempC", typeof(string));
+                tableCopy.Columns.Add("xTmp_C", typeof(string));
+                tableCopy.Columns.Add("xRH_TmH", typeof(string));
+                tableCopy.Columns.Add("xTempH", typeof(string));
+                tableCopy.Columns.Add("xRqTC", typeof(string));
+                tableCopy.Columns.Add("xTC", typeof(string));
+                tableCopy.Columns.Add("xRqSC", typeof(string));
+                tableCopy.Columns.Add("xSC", typeof(string));
+                tableCopy.Columns.Add("xRqHC", typeof(string));
+                tableCopy.Columns.Add("xHC", typeof(string));
+                tableCopy.Columns.Add("xCapaC", typeof(string));
+                tableCopy.Columns.Add("xCapaH", typeof(string));
+                tableCopy.Columns.Add("xAirFlow", typeof(string));
+                tableCopy.Columns.Add("xPressure", typeof(string));
+                tableCopy.Columns.Add("Select_Order", typeof(int));
+                tableCopy.Columns.Add("xFlow", typeof(string));
+                tableCopy.Columns.Add("xInsideTmp_C", typeof(string));
+                tableCopy.Columns.Add("xInsideTmp_H", typeof(string));
+                tableCopy.Columns.Add("xDXK_HtExchng", typeof(string));
+                tableCopy.Columns.Add("xDXKit", typeof(string));
+                tableCopy.Columns.Add("xxTempC", typeof(string));
+                tableCopy.Columns.Add("xxTempH", typeof(string));
+                tableCopy.Columns.Add("xxRqTC", typeof(string));
+                tableCopy.Columns.Add("xxTC", typeof(string));
+                tableCopy.Columns.Add("xxRqSC", typeof(string));
+                tableCopy.Columns.Add("xxSC", typeof(string));
+                tableCopy.Columns.Add("xxRqHC", typeof(string));
+                tableCopy.Columns.Add("xxHC", typeof(string));
+                tableCopy.Columns.Add("xxCapaC", typeof(string));
+                tableCopy.Columns.Add("xxCapaH", typeof(string));
+                tableCopy.Columns.Add("PipeDia", typeof(string));
                 if (pb_Rptflg)
                 {
-                    table2.Columns.Add("xPicture", typeof(Image));
-                    table2.Columns.Add("xSp", typeof(string));
-                    table2.Columns.Add("xSound", typeof(string));
-                    table2.Columns.Add("xMCA", typeof(string));
-                    table2.Columns.Add("xWHD", typeof(string));
-                    table2.Columns.Add("xWeight", typeof(string));
+                    tableCopy.Columns.Add("xPicture", typeof(Image));
+                    tableCopy.Columns.Add("xSp", typeof(string));
+                    tableCopy.Columns.Add("xSound", typeof(string));
+                    tableCopy.Columns.Add("xMCA", typeof(string));
+                    tableCopy.Columns.Add("xWHD", typeof(string));
+                    tableCopy.Columns.Add("xWeight", typeof(string));
                 }
-                table2.TableName = "D_Indoor";
+                tableCopy.TableName = "D_Indoor";
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "get_IndoorData: " + exception.Message.ToString());
             }
-            return table2;
+            return tableCopy;
         }
 
         public DataTable get_IndoorData_Report(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
@@ -194,65 +194,65 @@ namespace Inst_Draw
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
-                table2.Columns.Add("xImage", typeof(Bitmap));
-                table2.Columns.Add("xModel", typeof(string));
-                table2.Columns.Add("xTempC", typeof(string));
-                table2.Columns.Add("xTmp_C", typeof(string));
-                table2.Columns.Add("xRH_TmH", typeof(string));
-                table2.Columns.Add("xTempH", typeof(string));
-                table2.Columns.Add("xRqTC", typeof(string));
-                table2.Columns.Add("xTC", typeof(string));
-                table2.Columns.Add("xRqSC", typeof(string));
-                table2.Columns.Add("xSC", typeof(string));
-                table2.Columns.Add("xRqHC", typeof(string));
-                table2.Columns.Add("xHC", typeof(string));
-                table2.Columns.Add("xCapaC", typeof(string));
-                table2.Columns.Add("xCapaH", typeof(string));
-                table2.Columns.Add("xAirFlow", typeof(string));
-                table2.Columns.Add("Select_Order", typeof(int));
-                table2.Columns.Add("xPicture", typeof(Image));
-                table2.Columns.Add("xSp", typeof(string));
-                table2.Columns.Add("xSound", typeof(string));
-                table2.Columns.Add("xMCA", typeof(string));
-                table2.Columns.Add("xWHD", typeof(string));
-                table2.Columns.Add("xWeight", typeof(string));
-                table2.Columns.Add("AirFlow_H", typeof(double));
-                table2.Columns.Add("AirFlow_L", typeof(double));
-                table2.Columns.Add("xAirFlow_H", typeof(string));
-                table2.Columns.Add("xAirFlow_L", typeof(string));
-                table2.Columns.Add("xPressure", typeof(string));
-                table2.Columns.Add("xFlow", typeof(string));
-                table2.Columns.Add("xInsideTmp_C", typeof(string));
-                table2.Columns.Add("xInsideTmp_H", typeof(string));
-                table2.Columns.Add("xDXK_HtExchng", typeof(string));
-                table2.Columns.Add("xDXKit", typeof(string));
-                table2.Columns.Add("xxTempC", typeof(string));
-                table2.Columns.Add("xxTempH", typeof(string));
-                table2.Columns.Add("xxRqTC", typeof(string));
-                table2.Columns.Add("xxTC", typeof(string));
-                table2.Columns.Add("xxRqSC", typeof(string));
-                table2.Columns.Add("xxSC", typeof(string));
-                table2.Columns.Add("xxRqHC", typeof(string));
-                table2.Columns.Add("xxHC", typeof(string));
-                table2.Columns.Add("xxCapaC", typeof(string));
-                table2.Columns.Add("xxCapaH", typeof(string));
-                table2.Columns.Add("PipeDia", typeof(string));
-                table2.Columns.Add("Rated_MCA", typeof(string));
-                table2.TableName = "D_Indoor";
+                tableCopy.Columns.Add("xImage", typeof(Bitmap));
+                tableCopy.Columns.Add("xModel", typeof(string));
+                tableCopy.Columns.Add("xTempC", typeof(string));
+                tableCopy.Columns.Add("xTmp_C", typeof(string));
+                tableCopy.Columns.Add("xRH_TmH", typeof(string));
+                tableCopy.Columns.Add("xTempH", typeof(string));
+                tableCopy.Columns.Add("xRqTC", typeof(string));
+                tableCopy.Columns.Add("xTC", typeof(string));
+                tableCopy.Columns.Add("xRqSC", typeof(string));
+                tableCopy.Columns.Add("xSC", typeof(string));
+                tableCopy.Columns.Add("xRqHC", typeof(string));
+                tableCopy.Columns.Add("xHC", typeof(string));
+                tableCopy.Columns.Add("xCapaC", typeof(string));
+                tableCopy.Columns.Add("xCapaH", typeof(string));
+                tableCopy.Columns.Add("xAirFlow", typeof(string));
+                tableCopy.Columns.Add("Select_Order", typeof(int));
+                tableCopy.Columns.Add("xPicture", typeof(Image));
+                tableCopy.Columns.Add("xSp", typeof(string));
+                tableCopy.Columns.Add("xSound", typeof(string));
+                tableCopy.Columns.Add("xMCA", typeof(string));
+                tableCopy.Columns.Add("xWHD", typeof(string));
+                tableCopy.Columns.Add("xWeight", typeof(string));
+                tableCopy.Columns.Add("AirFlow_H", typeof(double));
+                tableCopy.Columns.Add("AirFlow_L", typeof(double));
+                tableCopy.Columns.Add("xAirFlow_H", typeof(string));
+                tableCopy.Columns.Add("xAirFlow_L", typeof(string));
+                tableCopy.Columns.Add("xPressure", typeof(string));
+                tableCopy.Columns.Add("xFlow", typeof(string));
+                tableCopy.Columns.Add("xInsideTmp_C", typeof(string));
+                tableCopy.Columns.Add("xInsideTmp_H", typeof(string));
+                tableCopy.Columns.Add("xDXK_HtExchng", typeof(string));
+                tableCopy.Columns.Add("xDXKit", typeof(string));
+                tableCopy.Columns.Add("xxTempC", typeof(string));
+                tableCopy.Columns.Add("xxTempH", typeof(string));
+                tableCopy.Columns.Add("xxRqTC", typeof(string));
+                tableCopy.Columns.Add("xxTC", typeof(string));
+                tableCopy.Columns.Add("xxRqSC", typeof(string));
+                tableCopy.Columns.Add("xxSC", typeof(string));
+                tableCopy.Columns.Add("xxRqHC", typeof(string));
+                tableCopy.Columns.Add("xxHC", typeof(string));
+                tableCopy.Columns.Add("xxCapaC", typeof(string));
+                tableCopy.Columns.Add("xxCapaH", typeof(string));
+                tableCopy.Columns.Add("PipeDia", typeof(string));
+                tableCopy.Columns.Add("Rated_MCA", typeof(string));
+                tableCopy.TableName = "D_Indoor";
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "get_IndoorData: " + exception.Message.ToString());
             }
-            return table2;
+            return tableCopy;
         }
 
         public DataTable get_IndoorOption(int pi_Idx, string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
@@ -271,21 +271,21 @@ namespace Inst_Draw
                     sql = string.Format(sql, pi_Idx, this.StringAdd(ps_Series));
                 }
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
-                table2.TableName = "D_IndrOption";
+                tableCopy.TableName = "D_IndrOption";
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "get_IndoorOption: " + exception.Message.ToString());
             }
-            return table2;
+            return tableCopy;
         }
 
         public DataTable get_OutdoorData(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
@@ -299,47 +299,47 @@ namespace Inst_Draw
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
-                table2.Columns.Add("xTemp_C", typeof(string));
-                table2.Columns.Add("xTemp_H", typeof(string));
-                table2.Columns.Add("xActCapa_C", typeof(string));
-                table2.Columns.Add("xActCapa_H", typeof(string));
-                table2.Columns.Add("xActCapa_SC", typeof(string));
-                table2.Columns.Add("xRer_TC", typeof(string));
-                table2.Columns.Add("xRer_SC", typeof(string));
-                table2.Columns.Add("xRer_HC", typeof(string));
-                table2.Columns.Add("xIndrTemp_C", typeof(string));
-                table2.Columns.Add("xIndrTemp_H", typeof(string));
-                table2.Columns.Add("xAct_IndrTC", typeof(string));
-                table2.Columns.Add("xAct_IndrSC", typeof(string));
-                table2.Columns.Add("xAct_IndrHC", typeof(string));
-                table2.Columns.Add("xModelName", typeof(string));
-                table2.Columns.Add("Rated_CMCA", typeof(string));
-                table2.Columns.Add("Rated_HMCA", typeof(string));
-                table2.Columns.Add("xActPLength", typeof(string));
-                table2.Columns.Add("xHeightDiff", typeof(string));
-                table2.TableName = "D_Outdoor";
+                tableCopy.Columns.Add("xTemp_C", typeof(string));
+                tableCopy.Columns.Add("xTemp_H", typeof(string));
+                tableCopy.Columns.Add("xActCapa_C", typeof(string));
+                tableCopy.Columns.Add("xActCapa_H", typeof(string));
+                tableCopy.Columns.Add("xActCapa_SC", typeof(string));
+                tableCopy.Columns.Add("xRer_TC", typeof(string));
+                tableCopy.Columns.Add("xRer_SC", typeof(string));
+                tableCopy.Columns.Add("xRer_HC", typeof(string));
+                tableCopy.Columns.Add("xIndrTemp_C", typeof(string));
+                tableCopy.Columns.Add("xIndrTemp_H", typeof(string));
+                tableCopy.Columns.Add("xAct_IndrTC", typeof(string));
+                tableCopy.Columns.Add("xAct_IndrSC", typeof(string));
+                tableCopy.Columns.Add("xAct_IndrHC", typeof(string));
+                tableCopy.Columns.Add("xModelName", typeof(string));
+                tableCopy.Columns.Add("Rated_CMCA", typeof(string));
+                tableCopy.Columns.Add("Rated_HMCA", typeof(string));
+                tableCopy.Columns.Add("xActPLength", typeof(string));
+                tableCopy.Columns.Add("xHeightDiff", typeof(string));
+                tableCopy.TableName = "D_Outdoor";
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "get_OutdoorData: " + exception.Message.ToString());
             }
-            return table2;
+            return tableCopy;
         }
 
         public DataTable Get_ConnectedOutdrData(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
                 sql = "SELECT D_Outdoor.* FROM D_Outdoor WHERE Series = {0} AND Outdr_Status <> 2 Order By Outdr_Index";
                 sql = string.Format(sql, this.StringAdd(ps_Series));
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
             }
             catch (Exception exception)
             {
@@ -351,7 +351,7 @@ namespace Inst_Draw
         public DataTable get_OutdoorData_Report(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
@@ -365,51 +365,51 @@ namespace Inst_Draw
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
-                table2.Columns.Add("xTemp_C", typeof(string));
-                table2.Columns.Add("xTemp_H", typeof(string));
-                table2.Columns.Add("xActCapa_C", typeof(string));
-                table2.Columns.Add("xActCapa_H", typeof(string));
-                table2.Columns.Add("xActCapa_SC", typeof(string));
-                table2.Columns.Add("xRer_TC", typeof(string));
-                table2.Columns.Add("xRer_SC", typeof(string));
-                table2.Columns.Add("xRer_HC", typeof(string));
-                table2.Columns.Add("xIndrTemp_C", typeof(string));
-                table2.Columns.Add("xIndrTemp_H", typeof(string));
-                table2.Columns.Add("xAct_IndrTC", typeof(string));
-                table2.Columns.Add("xAct_IndrSC", typeof(string));
-                table2.Columns.Add("xAct_IndrHC", typeof(string));
-                table2.Columns.Add("xModelName", typeof(string));
-                table2.Columns.Add("Rated_CMCA", typeof(string));
-                table2.Columns.Add("Rated_HMCA", typeof(string));
-                table2.TableName = "D_Outdoor";
+                tableCopy.Columns.Add("xTemp_C", typeof(string));
+                tableCopy.Columns.Add("xTemp_H", typeof(string));
+                tableCopy.Columns.Add("xActCapa_C", typeof(string));
+                tableCopy.Columns.Add("xActCapa_H", typeof(string));
+                tableCopy.Columns.Add("xActCapa_SC", typeof(string));
+                tableCopy.Columns.Add("xRer_TC", typeof(string));
+                tableCopy.Columns.Add("xRer_SC", typeof(string));
+                tableCopy.Columns.Add("xRer_HC", typeof(string));
+                tableCopy.Columns.Add("xIndrTemp_C", typeof(string));
+                tableCopy.Columns.Add("xIndrTemp_H", typeof(string));
+                tableCopy.Columns.Add("xAct_IndrTC", typeof(string));
+                tableCopy.Columns.Add("xAct_IndrSC", typeof(string));
+                tableCopy.Columns.Add("xAct_IndrHC", typeof(string));
+                tableCopy.Columns.Add("xModelName", typeof(string));
+                tableCopy.Columns.Add("Rated_CMCA", typeof(string));
+                tableCopy.Columns.Add("Rated_HMCA", typeof(string));
+                tableCopy.TableName = "D_Outdoor";
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "get_OutdoorData: " + exception.Message.ToString());
             }
-            return table2;
+            return tableCopy;
         }
 
         public DataTable get_D_Outdoor(string ps_Outdr_Index, string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable tableCopy = null;
             string sql = "";
             try
             {
                 sql = "SELECT D_Outdoor.* FROM D_Outdoor WHERE Outdr_Index = {0} And Series = {1}";
                 sql = string.Format(sql, ps_Outdr_Index, this.StringAdd(ps_Series));
                 this.executeSelectQuery(sql, ref dt);
-                table2 = dt.Copy();
+                tableCopy = dt.Copy();
                 this.releaseDataTable(ref dt);
             }
             catch (Exception exception)
             {
                 this.SubMessageOut(1, "get_D_Outdoor: " + exception.Message.ToString());
             }
-            return table2;
+            return tableCopy;
         }
 
         public string get_OutdoorName(string ps_Outdr_Index, string ps_Series)
@@ -435,7 +435,7 @@ namespace Inst_Draw
         public DataTable get_DanInfo(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -448,9 +448,9 @@ namespace Inst_Draw
                     sql = " SELECT *  FROM D_ConnectInfo WHERE Series = {0}";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_ConnectInfo";
             }
             catch (Exception exception)
@@ -463,7 +463,7 @@ namespace Inst_Draw
         public DataTable get_DanInfo_Report(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -476,9 +476,9 @@ namespace Inst_Draw
                     sql = " SELECT D_ConnectInfo.*  FROM D_ConnectInfo INNER JOIN D_Outdoor ON (D_ConnectInfo.Series = D_Outdoor.Series) AND (D_ConnectInfo.Outdr_Index = D_Outdoor.Outdr_Index) WHERE D_ConnectInfo.Series = {0} AND D_Outdoor.Outdr_Status <> 2";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_ConnectInfo";
             }
             catch (Exception exception)
@@ -491,7 +491,7 @@ namespace Inst_Draw
         public DataTable get_RbConnectInfo_Report(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -504,9 +504,9 @@ namespace Inst_Draw
                     sql = " SELECT D_ConnectRBInfo.*  FROM D_ConnectRBInfo INNER JOIN D_Outdoor ON (D_ConnectRBInfo.Series = D_Outdoor.Series) AND (D_ConnectRBInfo.Outdr_Index = D_Outdoor.Outdr_Index) WHERE D_ConnectRBInfo.Series = {0} AND D_Outdoor.Outdr_Status <> 2";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_ConnectRBInfo";
             }
             catch (Exception exception)
@@ -519,7 +519,7 @@ namespace Inst_Draw
         public DataTable get_OutdoorPipe(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -532,9 +532,9 @@ namespace Inst_Draw
                     sql = " SELECT *  FROM D_OutdoorPipe WHERE Series = {0}";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_OutdoorPipe";
             }
             catch (Exception exception)
@@ -547,7 +547,7 @@ namespace Inst_Draw
         public DataTable get_OutdoorPipe_Report(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -560,9 +560,9 @@ namespace Inst_Draw
                     sql = " SELECT D_OutdoorPipe.*  FROM D_OutdoorPipe INNER JOIN D_Outdoor ON (D_OutdoorPipe.Series = D_Outdoor.Series) AND (D_OutdoorPipe.Outdr_Index = D_Outdoor.Outdr_Index) WHERE D_OutdoorPipe.Series = {0} AND D_Outdoor.Outdr_Status <> 2";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_OutdoorPipe";
             }
             catch (Exception exception)
@@ -575,7 +575,7 @@ namespace Inst_Draw
         public DataTable get_IndoorPipe(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -588,9 +588,9 @@ namespace Inst_Draw
                     sql = " SELECT *  FROM D_IndoorPipe WHERE Series = {0}";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_IndoorPipe";
             }
             catch (Exception exception)
@@ -603,15 +603,15 @@ namespace Inst_Draw
         public DataTable get_IndoorPipe(string ps_Series, string ps_Outdr_Index, int pi_Dan)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
                 sql = " SELECT *  FROM D_IndoorPipe WHERE Series = {0} And Outdr_Index = {1} And Dan = {2}";
                 sql = string.Format(sql, this.StringAdd(ps_Series), ps_Outdr_Index, pi_Dan);
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
             }
             catch (Exception exception)
             {
@@ -623,7 +623,7 @@ namespace Inst_Draw
         public DataTable get_IndoorPipe_Report(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -636,9 +636,9 @@ namespace Inst_Draw
                     sql = " SELECT D_IndoorPipe.*  FROM D_IndoorPipe INNER JOIN D_Outdoor ON (D_IndoorPipe.Series = D_Outdoor.Series) AND (D_IndoorPipe.Outdr_Index = D_Outdoor.Outdr_Index) WHERE D_IndoorPipe.Series = {0} AND D_Outdoor.Outdr_Status <> 2";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_IndoorPipe";
             }
             catch (Exception exception)
@@ -651,7 +651,7 @@ namespace Inst_Draw
         public DataTable get_DWired(string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
@@ -664,9 +664,9 @@ namespace Inst_Draw
                     sql = " SELECT *  FROM D_Wired WHERE Series = {0}";
                     sql = string.Format(sql, this.StringAdd(ps_Series));
                 }
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_Wired";
             }
             catch (Exception exception)
@@ -679,15 +679,15 @@ namespace Inst_Draw
         public DataTable get_DWired(string ps_Series, string ps_Outdr_Index, string ps_CnectOrder)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
                 sql = " SELECT *  FROM D_Wired WHERE Series = {0} And Outdr_Index = {1} And CnectOrder = {2}";
                 sql = string.Format(sql, this.StringAdd(ps_Series), ps_Outdr_Index, ps_CnectOrder);
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
                 dt.TableName = "D_Wired";
             }
             catch (Exception exception)
@@ -722,15 +722,15 @@ namespace Inst_Draw
         public DataTable get_Controllers(int pi_SubID, string ps_Series)
         {
             DataTable dt = null;
-            DataTable table2 = null;
+            DataTable queryTable = null;
             string sql = "";
             try
             {
                 sql = "SELECT Distinct D_Controllers.CntrllrID, D_Controllers.CntrllrNos, M_Controller.CtrName_F, M_Controller.CtrName_G, M_Controller.CtrName_X, M_Controller.SubID, M_Controller.Dimention, M_Controller.Dimention_inch, M_Controller.Weight, M_Language.Message FROM (D_Controllers INNER JOIN M_Controller ON D_Controllers.CntrllrID = M_Controller.CntrllrID) LEFT JOIN M_Language ON M_Controller.Msg_No = M_Language.Msg_No Where SubID = {0} And D_Controllers.Series = {1}";
                 sql = string.Format(sql, pi_SubID, this.StringAdd(ps_Series));
-                this.executeSelectQuery(sql, ref table2);
-                dt = table2.Copy();
-                this.releaseDataTable(ref table2);
+                this.executeSelectQuery(sql, ref queryTable);
+                dt = queryTable.Copy();
+                this.releaseDataTable(ref queryTable);
             }
             catch (Exception exception)
             {
