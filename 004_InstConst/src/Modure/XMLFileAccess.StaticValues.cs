@@ -17,11 +17,11 @@ namespace Inst_Const.Modure
 			// whose RBInfo is zero or more; returns -1 when no such row exists.
 			string filterExpression = string.Format("Outdr_Index = {0} AND CnectOrder <= {1}", outdr_index, cnectOrder);
 			string sort = string.Format("CnectOrder Desc", new object[0]);
-			foreach (DataRow dataRow in Utils._dstD_ConnectRBInfo.Tables[0].Select(filterExpression, sort))
+			foreach (DataRow rbInfoRow in Utils._dstD_ConnectRBInfo.Tables[0].Select(filterExpression, sort))
 			{
-				if (int.Parse(dataRow["RBInfo"].ToString()) >= 0)
+				if (int.Parse(rbInfoRow["RBInfo"].ToString()) >= 0)
 				{
-					result = int.Parse(dataRow["CnectOrder"].ToString());
+					result = int.Parse(rbInfoRow["CnectOrder"].ToString());
 					break;
 				}
 			}
@@ -40,17 +40,17 @@ namespace Inst_Const.Modure
 			{
 				filterExpression = string.Format("VRF_Index = {0}", vrf_index);
 			}
-			foreach (DataRow dataRow in Utils._dtbl_D_SA_Node.Select(filterExpression))
+			foreach (DataRow nodeRow in Utils._dtbl_D_SA_Node.Select(filterExpression))
 			{
 				// Segment, divide and node index are reset to 0 so segments can be rebuilt from
 				// scratch, and every matching SA_Info row gets status 3.
-				dataRow["SA_Segment"] = 0;
-				dataRow["SA_Divide"] = 0;
-				dataRow["Node_Index"] = 0;
+				nodeRow["SA_Segment"] = 0;
+				nodeRow["SA_Divide"] = 0;
+				nodeRow["Node_Index"] = 0;
 			}
-			foreach (DataRow dataRow2 in Utils._dtbl_D_SA_Info.Select(filterExpression))
+			foreach (DataRow infoRow in Utils._dtbl_D_SA_Info.Select(filterExpression))
 			{
-				dataRow2["SA_Status"] = 3;
+				infoRow["SA_Status"] = 3;
 			}
 		}
 
@@ -66,9 +66,9 @@ namespace Inst_Const.Modure
 			{
 				if (pi_Wire_Type != 1 && outdoorSegNo != SegNo)
 				{
-					int num = XMLFileAccess.changeOutdoorSegmentNext(VRF_Index, SegNo, Outdr_Index);
-					Unit_Index = num;
-					Node_Index = num;
+					int mergedCount = XMLFileAccess.changeOutdoorSegmentNext(VRF_Index, SegNo, Outdr_Index);
+					Unit_Index = mergedCount;
+					Node_Index = mergedCount;
 					outdoorSegNo = SegNo;
 				}
 			}
@@ -95,33 +95,33 @@ namespace Inst_Const.Modure
 			// Sorting by segment and then node keeps the earlier segment's nodes first after
 			// renumbering.
 			string sort = "SA_Segment, Node_Index";
-			DataRow[] array = Utils._dtbl_D_SA_Node.Select(filterExpression, sort);
-			int num = 0;
-			foreach (DataRow dataRow in array)
+			DataRow[] nodeRows = Utils._dtbl_D_SA_Node.Select(filterExpression, sort);
+			int nodeIndex = 0;
+			foreach (DataRow nodeRow in nodeRows)
 			{
-				dataRow["SA_Segment"] = sa_segment;
-				dataRow["Node_Index"] = num;
-				num++;
+				nodeRow["SA_Segment"] = sa_segment;
+				nodeRow["Node_Index"] = nodeIndex;
+				nodeIndex++;
 			}
-			return num;
+			return nodeIndex;
 		}
 
 		private static void addSaSetRow(int vrf_index, int msg_flag, int sort_mode)
 		{
-			DataRow[] array = Utils._dstD_SA_Set.Tables[0].Select(string.Format("xIndex = {0}", vrf_index));
+			DataRow[] saSetRows = Utils._dstD_SA_Set.Tables[0].Select(string.Format("xIndex = {0}", vrf_index));
 			// There is at most one settings row per VRF index; an existing row is updated in place
 			// instead of adding a duplicate.
-			if (array.Length != 0)
+			if (saSetRows.Length != 0)
 			{
-				array[0]["SA_Msg_Flag"] = msg_flag;
-				array[0]["SA_Sort_Mode"] = sort_mode;
+				saSetRows[0]["SA_Msg_Flag"] = msg_flag;
+				saSetRows[0]["SA_Sort_Mode"] = sort_mode;
 				return;
 			}
-			DataRow dataRow = Utils._dstD_SA_Set.Tables[0].NewRow();
-			dataRow["xIndex"] = vrf_index;
-			dataRow["SA_Msg_Flag"] = msg_flag;
-			dataRow["SA_Sort_Mode"] = sort_mode;
-			Utils._dstD_SA_Set.Tables[0].Rows.Add(dataRow);
+			DataRow saSetRow = Utils._dstD_SA_Set.Tables[0].NewRow();
+			saSetRow["xIndex"] = vrf_index;
+			saSetRow["SA_Msg_Flag"] = msg_flag;
+			saSetRow["SA_Sort_Mode"] = sort_mode;
+			Utils._dstD_SA_Set.Tables[0].Rows.Add(saSetRow);
 		}
 
 		public void reReadStaticValue()
@@ -151,13 +151,13 @@ namespace Inst_Const.Modure
 			Utils._dtProject_Power = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_PowerLineInfo(1);
 			Utils._dtProject_TtlPower = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(1);
 			Utils._dstIndoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorData(Utils._Series, false));
-			DataTable dataTable = Utils._dstIndoor.Tables[0];
+			DataTable indoorTable = Utils._dstIndoor.Tables[0];
 			DataColumn[] primaryKey = new DataColumn[]
 			{
 				Utils._dstIndoor.Tables[0].Columns["INDR_Index"],
 				Utils._dstIndoor.Tables[0].Columns["Series"]
 			};
-			dataTable.PrimaryKey = primaryKey;
+			indoorTable.PrimaryKey = primaryKey;
 			// The primary key is set before the unit conversion, which works on Tables[0] of the
 			// indoor set.
 			unitConversion.indoorDatatableUnitChange();
@@ -167,16 +167,16 @@ namespace Inst_Const.Modure
 			Utils._dtIndrOption = Utils._dstIndoor.Tables[1].Clone();
 			Utils._dtIndrOption.Rows.Clear();
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorData(Utils._Series));
-			DataTable dataTable2 = Utils._dstOutdoor.Tables[0];
+			DataTable outdoorTable = Utils._dstOutdoor.Tables[0];
 			DataColumn[] primaryKey2 = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[0].Columns["Outdr_Index"],
 				Utils._dstOutdoor.Tables[0].Columns["Series"]
 			};
-			dataTable2.PrimaryKey = primaryKey2;
+			outdoorTable.PrimaryKey = primaryKey2;
 			unitConversion.OutdoorDatatableUnitChange();
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_DanInfo(Utils._Series));
-			DataTable dataTable3 = Utils._dstOutdoor.Tables[1];
+			DataTable danTable = Utils._dstOutdoor.Tables[1];
 			DataColumn[] primaryKey3 = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[1].Columns["Outdr_Index"],
@@ -184,21 +184,21 @@ namespace Inst_Const.Modure
 				Utils._dstOutdoor.Tables[1].Columns["CnectOrder"],
 				Utils._dstOutdoor.Tables[1].Columns["Dan"]
 			};
-			dataTable3.PrimaryKey = primaryKey3;
+			danTable.PrimaryKey = primaryKey3;
 			// ConnectionControl runs once the outdoor data and the level table (Tables[1]) are
 			// keyed, and before the pipe and wiring tables are added.
 			new ConnectionClass().ConnectionControl();
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorPipe(Utils._Series));
-			DataTable dataTable4 = Utils._dstOutdoor.Tables[2];
+			DataTable outdoorPipeTable = Utils._dstOutdoor.Tables[2];
 			DataColumn[] primaryKey4 = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[2].Columns["Outdr_Index"],
 				Utils._dstOutdoor.Tables[2].Columns["Series"],
 				Utils._dstOutdoor.Tables[2].Columns["CnectOrder"]
 			};
-			dataTable4.PrimaryKey = primaryKey4;
+			outdoorPipeTable.PrimaryKey = primaryKey4;
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorPipe(Utils._Series));
-			DataTable dataTable5 = Utils._dstOutdoor.Tables[3];
+			DataTable indoorPipeTable = Utils._dstOutdoor.Tables[3];
 			DataColumn[] primaryKey5 = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[3].Columns["Outdr_Index"],
@@ -206,16 +206,16 @@ namespace Inst_Const.Modure
 				Utils._dstOutdoor.Tables[3].Columns["CnectOrder"],
 				Utils._dstOutdoor.Tables[3].Columns["Dan"]
 			};
-			dataTable5.PrimaryKey = primaryKey5;
+			indoorPipeTable.PrimaryKey = primaryKey5;
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_DWired(Utils._Series));
-			DataTable dataTable6 = Utils._dstOutdoor.Tables[4];
+			DataTable wiredTable = Utils._dstOutdoor.Tables[4];
 			DataColumn[] primaryKey6 = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[4].Columns["Outdr_Index"],
 				Utils._dstOutdoor.Tables[4].Columns["Series"],
 				Utils._dstOutdoor.Tables[4].Columns["CnectOrder"]
 			};
-			dataTable6.PrimaryKey = primaryKey6;
+			wiredTable.PrimaryKey = primaryKey6;
 			Utils._dtControllers = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_Controllers(Utils._Series);
 			Utils._dtUserOption = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_UserOption();
 			Utils._dtOutdrOption = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_D_OutdrOption(Utils._Series, "", 0, 0, 0);
@@ -232,18 +232,18 @@ namespace Inst_Const.Modure
 		{
 			Utils._dstOutdoor = new DataSet("Outdoor");
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_OutdoorData(Utils._Series));
-			DataTable dataTable = Utils._dstOutdoor.Tables[0];
+			DataTable outdoorTable = Utils._dstOutdoor.Tables[0];
 			DataColumn[] primaryKey = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[0].Columns["Outdr_Index"],
 				Utils._dstOutdoor.Tables[0].Columns["Series"]
 			};
-			dataTable.PrimaryKey = primaryKey;
+			outdoorTable.PrimaryKey = primaryKey;
 			// The row is created from the table schema but never added, so it serves as an empty
 			// template with the outdoor columns.
 			Utils._dtRowOutdoor = Utils._dstOutdoor.Tables[0].NewRow();
 			Utils._dstOutdoor.Tables.Add(ClsSTC_GLB.STC_GLB.mgo_Dba.get_DanInfo(Utils._Series));
-			DataTable dataTable2 = Utils._dstOutdoor.Tables[1];
+			DataTable danTable = Utils._dstOutdoor.Tables[1];
 			DataColumn[] primaryKey2 = new DataColumn[]
 			{
 				Utils._dstOutdoor.Tables[1].Columns["Outdr_Index"],
@@ -251,7 +251,7 @@ namespace Inst_Const.Modure
 				Utils._dstOutdoor.Tables[1].Columns["CnectOrder"],
 				Utils._dstOutdoor.Tables[1].Columns["Dan"]
 			};
-			dataTable2.PrimaryKey = primaryKey2;
+			danTable.PrimaryKey = primaryKey2;
 		}
 
 		public void outputLanguage()
@@ -307,7 +307,7 @@ namespace Inst_Const.Modure
 		{
 			bool result = true;
 			string userAppDataPath = Utils.UserAppDataPath;
-			DataTable dataTable = new DataTable("UserOption");
+			DataTable optionTable = new DataTable("UserOption");
 			// Index i selects the table: 0 is the middle list, 1 the small list and 2 the main
 			// list, so gs_UoptnF must name its files in that same order and hold at most three
 			// entries.
@@ -317,19 +317,19 @@ namespace Inst_Const.Modure
 				switch (i)
 				{
 				case 0:
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Middle();
+					optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Middle();
 					break;
 				case 1:
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Small();
+					optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Small();
 					break;
 				case 2:
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption();
+					optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption();
 					break;
 				}
 				// Every piece is written with the same table name so that reading them back yields
 				// one consistent table name whichever list it came from.
-				dataTable.TableName = "UserOption";
-				dataTable.WriteXml(file);
+				optionTable.TableName = "UserOption";
+				optionTable.WriteXml(file);
 			}
 			string saveFile = Path.Combine(userAppDataPath, Utils._UOptionFile);
 			// The per-list files are merged into the single option file and then removed, so only
@@ -343,24 +343,24 @@ namespace Inst_Const.Modure
 		{
 			bool result = true;
 			string directoryName = Path.GetDirectoryName(ps_saveFile);
-			DataTable dataTable = new DataTable("UserOption");
+			DataTable optionTable = new DataTable("UserOption");
 			for (int i = 0; i < this.gs_UoptnF.Length; i++)
 			{
 				string file = Path.Combine(directoryName, this.gs_UoptnF[i]);
 				switch (i)
 				{
 				case 0:
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Middle_Cumpany(pi_Cumpany);
+					optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Middle_Cumpany(pi_Cumpany);
 					break;
 				case 1:
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Small_Cumpany(pi_Cumpany);
+					optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Small_Cumpany(pi_Cumpany);
 					break;
 				case 2:
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Cumpany(pi_Cumpany);
+					optionTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Uoption_Cumpany(pi_Cumpany);
 					break;
 				}
-				dataTable.TableName = "UserOption";
-				dataTable.WriteXml(file);
+				optionTable.TableName = "UserOption";
+				optionTable.WriteXml(file);
 			}
 			string saveFile = ps_saveFile;
 			File_Combine(null, directoryName, saveFile, this.gs_UoptnF);
@@ -375,36 +375,36 @@ namespace Inst_Const.Modure
 			ClsSTC_GLB.STC_GLB.mgo_Dba.Delete_M_UserOption();
 			this.gb_XmlErr = false;
 			string userAppDataPath = Utils.UserAppDataPath;
-			string text = Path.Combine(userAppDataPath, Utils._UOptionFile);
-			if (File.Exists(text))
+			string xmlPath = Path.Combine(userAppDataPath, Utils._UOptionFile);
+			if (File.Exists(xmlPath))
 			{
 				try
 				{
-					StreamReader streamReader = new StreamReader(text, Encoding.GetEncoding("utf-8"));
+					StreamReader streamReader = new StreamReader(xmlPath, Encoding.GetEncoding("utf-8"));
 					// The file holds a header block (the piece file names, one per line) followed
 					// by one body per name, all split on gs_separator; body i+1 belongs to name i,
 					// so a header with more names than bodies throws and is reported through
 					// gb_XmlErr.
-					string[] array = Utils.Split(streamReader.ReadToEnd(), this.gs_separator, true);
+					string[] blocks = Utils.Split(streamReader.ReadToEnd(), this.gs_separator, true);
 					streamReader.Close();
-					string[] array2 = Utils.Split(array[0], "\r\n", true);
-					for (int i = 0; i < array2.Length; i++)
+					string[] pieceNames = Utils.Split(blocks[0], "\r\n", true);
+					for (int i = 0; i < pieceNames.Length; i++)
 					{
 						// Each header name comes from file content and is combined with the
 						// settings folder, so a name containing path or invalid characters is
 						// rejected before any file is written.
-						if (!this.isValidFileName(array2[i]))
+						if (!this.isValidFileName(pieceNames[i]))
 						{
 							throw new InvalidDataException();
 						}
-						text = Path.Combine(userAppDataPath, array2[i]);
-						StreamWriter streamWriter = new StreamWriter(text, false, Encoding.GetEncoding("utf-8"));
+						xmlPath = Path.Combine(userAppDataPath, pieceNames[i]);
+						StreamWriter streamWriter = new StreamWriter(xmlPath, false, Encoding.GetEncoding("utf-8"));
 						// The separator is written back in front of each body so the piece file
 						// has the same layout it had before File_Combine merged it.
-						streamWriter.Write(this.gs_separator + array[i + 1]);
+						streamWriter.Write(this.gs_separator + blocks[i + 1]);
 						streamWriter.Close();
 					}
-					this.Set_MUserOptionMDB(userAppDataPath, array2);
+					this.Set_MUserOptionMDB(userAppDataPath, pieceNames);
 					Delete_EachXML(userAppDataPath, this.gs_UoptnF);
 				}
 				catch
@@ -421,29 +421,29 @@ namespace Inst_Const.Modure
 		{
 			this.gb_XmlErr = false;
 			string directoryName = Path.GetDirectoryName(ps_File);
-			string text = ps_File;
-			if (File.Exists(text))
+			string xmlPath = ps_File;
+			if (File.Exists(xmlPath))
 			{
 				try
 				{
-					StreamReader streamReader = new StreamReader(text, Encoding.GetEncoding("utf-8"));
-					string[] array = Utils.Split(streamReader.ReadToEnd(), this.gs_separator, true);
+					StreamReader streamReader = new StreamReader(xmlPath, Encoding.GetEncoding("utf-8"));
+					string[] blocks = Utils.Split(streamReader.ReadToEnd(), this.gs_separator, true);
 					streamReader.Close();
-					string[] array2 = Utils.Split(array[0], "\r\n", true);
-					for (int i = 0; i < array2.Length; i++)
+					string[] pieceNames = Utils.Split(blocks[0], "\r\n", true);
+					for (int i = 0; i < pieceNames.Length; i++)
 					{
-						if (!this.isValidFileName(array2[i]))
+						if (!this.isValidFileName(pieceNames[i]))
 						{
 							throw new InvalidDataException();
 						}
-						text = Path.Combine(directoryName, array2[i]);
-						StreamWriter streamWriter = new StreamWriter(text, false, Encoding.GetEncoding("utf-8"));
-						streamWriter.Write(this.gs_separator + array[i + 1]);
+						xmlPath = Path.Combine(directoryName, pieceNames[i]);
+						StreamWriter streamWriter = new StreamWriter(xmlPath, false, Encoding.GetEncoding("utf-8"));
+						streamWriter.Write(this.gs_separator + blocks[i + 1]);
 						streamWriter.Close();
 					}
 					// Unlike the parameterless overload, existing options are not deleted first;
 					// the pieces are merged into the database with an update-or-insert.
-					this.UpInsert_MUserOptionMDB(directoryName, array2);
+					this.UpInsert_MUserOptionMDB(directoryName, pieceNames);
 					Delete_EachXML(directoryName, this.gs_UoptnF);
 				}
 				catch
@@ -470,18 +470,18 @@ namespace Inst_Const.Modure
 
 		public void Reset_UserDefault()
 		{
-			DataTable dataTable = null;
-			bool flag = false;
+			DataTable savedDefaults = null;
+			bool fileExists = false;
 			// When a defaults file exists, the user identity fields are kept while all other
 			// defaults are reset; if there is no file, or the file has no rows, the user is asked
 			// for the information in a dialog.
 			if (File.Exists(Utils.getDefaultPass()))
 			{
-				flag = true;
+				fileExists = true;
 				this.readUserDefault();
 				// A copy is taken because initUserDefault below rebuilds Utils._dtUserDefault,
 				// which would otherwise lose the saved identity values.
-				dataTable = Utils._dtUserDefault.Copy();
+				savedDefaults = Utils._dtUserDefault.Copy();
 			}
 			else
 			{
@@ -489,16 +489,16 @@ namespace Inst_Const.Modure
 				Utils._dtUserDefault.Clear();
 			}
 			Utils.initUserDefault();
-			if (flag)
+			if (fileExists)
 			{
-				if (dataTable.Rows.Count > 0)
+				if (savedDefaults.Rows.Count > 0)
 				{
-					Utils._dtUserDefault.Rows[0]["Staff"] = dataTable.Rows[0]["Staff"];
-					Utils._dtUserDefault.Rows[0]["Company"] = dataTable.Rows[0]["Company"];
-					Utils._dtUserDefault.Rows[0]["your_mail"] = dataTable.Rows[0]["your_mail"];
-					Utils._dtUserDefault.Rows[0]["check_Staff"] = dataTable.Rows[0]["check_Staff"];
-					Utils._dtUserDefault.Rows[0]["check_Company"] = dataTable.Rows[0]["check_Company"];
-					Utils._dtUserDefault.Rows[0]["check_yourMail"] = dataTable.Rows[0]["check_yourMail"];
+					Utils._dtUserDefault.Rows[0]["Staff"] = savedDefaults.Rows[0]["Staff"];
+					Utils._dtUserDefault.Rows[0]["Company"] = savedDefaults.Rows[0]["Company"];
+					Utils._dtUserDefault.Rows[0]["your_mail"] = savedDefaults.Rows[0]["your_mail"];
+					Utils._dtUserDefault.Rows[0]["check_Staff"] = savedDefaults.Rows[0]["check_Staff"];
+					Utils._dtUserDefault.Rows[0]["check_Company"] = savedDefaults.Rows[0]["check_Company"];
+					Utils._dtUserDefault.Rows[0]["check_yourMail"] = savedDefaults.Rows[0]["check_yourMail"];
 					Utils.WriteUserDefault();
 					return;
 				}
@@ -525,8 +525,8 @@ namespace Inst_Const.Modure
 
 		public void read_FloorItemVisibleXML()
 		{
-			DataTable dataTable = this.read_FloorItem();
-			ClsSTC_GLB.STC_GLB.mgo_Dba.Update_M_FloorItem_Visible(dataTable);
+			DataTable floorItems = this.read_FloorItem();
+			ClsSTC_GLB.STC_GLB.mgo_Dba.Update_M_FloorItem_Visible(floorItems);
 		}
 
 		private DataTable read_FloorItem()
@@ -560,14 +560,14 @@ namespace Inst_Const.Modure
 
 		private void readUserDefault()
 		{
-			string text = Utils.getDefaultPass();
-			bool flag = false;
+			string defaultsPath = Utils.getDefaultPass();
+			bool columnsAdded = false;
 			try
 			{
 				DataSet dataSet = new DataSet();
-				if (File.Exists(text))
+				if (File.Exists(defaultsPath))
 				{
-					dataSet.ReadXml(text);
+					dataSet.ReadXml(defaultsPath);
 					Utils._dtUserDefault = dataSet.Tables[0].Copy();
 					// Default files that lack later columns are upgraded in place: each missing
 					// column is added with a default on row 0, and the file is rewritten only if
@@ -577,37 +577,37 @@ namespace Inst_Const.Modure
 					{
 						Utils._dtUserDefault.Columns.Add("voltage", typeof(int));
 						Utils._dtUserDefault.Rows[0]["voltage"] = 1;
-						flag = true;
+						columnsAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("WiringPline"))
 					{
 						Utils._dtUserDefault.Columns.Add("WiringPline", typeof(int));
 						Utils._dtUserDefault.Rows[0]["WiringPline"] = 0;
-						flag = true;
+						columnsAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_Cable"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_Cable", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_Cable"] = 0;
-						flag = true;
+						columnsAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_MCA"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_MCA", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_MCA"] = 0;
-						flag = true;
+						columnsAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_Breaker"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_Breaker", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_Breaker"] = 0;
-						flag = true;
+						columnsAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_Voltage"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_Voltage", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_Voltage"] = 0;
-						flag = true;
+						columnsAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("Idx_Inside_C"))
 					{
@@ -640,25 +640,25 @@ namespace Inst_Const.Modure
 						}
 						// Defaults come from the V2 series indoor data; when that table is empty,
 						// every new field is set to 0.
-						DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Indoor(enm_Series.V2.ToString());
-						if (dataTable.Rows.Count > 0)
+						DataTable defaultIndoor = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Indoor(enm_Series.V2.ToString());
+						if (defaultIndoor.Rows.Count > 0)
 						{
 							UnitConversion unitConversion = new UnitConversion();
-							int num = unitConversion.decimalDegit(enm_Preference.enm_Temperature, 0);
-							int num2 = unitConversion.decimalDegit(enm_Preference.enm_Temperature, 1);
-							Utils._dtUserDefault.Rows[0]["Idx_Inside_C"] = dataTable.Rows[0]["Idx_Inside_C"];
-							Utils._dtUserDefault.Rows[0]["Idx_Inside_H"] = dataTable.Rows[0]["Idx_Inside_H"];
-							double wd_stdVal = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["OAU_DBT_C"].ToString());
+							int degCDigits = unitConversion.decimalDegit(enm_Preference.enm_Temperature, 0);
+							int degFDigits = unitConversion.decimalDegit(enm_Preference.enm_Temperature, 1);
+							Utils._dtUserDefault.Rows[0]["Idx_Inside_C"] = defaultIndoor.Rows[0]["Idx_Inside_C"];
+							Utils._dtUserDefault.Rows[0]["Idx_Inside_H"] = defaultIndoor.Rows[0]["Idx_Inside_H"];
+							double wd_stdVal = ClsSTC_GLB.STC_GLB.Cnvrt_Double(defaultIndoor.Rows[0]["OAU_DBT_C"].ToString());
 							// The temperature is stored both in the stored unit and in the
 							// converted unit, each rounded to the precision set for that unit.
-							double[] array = this.Cnvert_Temp_CF(wd_stdVal, num, num2);
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_C"] = array[0];
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_CF"] = array[1];
-							Utils._dtUserDefault.Rows[0]["OAU_RH_C"] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["OAU_RH_C"].ToString());
-							wd_stdVal = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["OAU_DBT_H"].ToString());
-							array = this.Cnvert_Temp_CF(wd_stdVal, num, num2);
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_H"] = array[0];
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_HF"] = array[1];
+							double[] tempsCF = this.Cnvert_Temp_CF(wd_stdVal, degCDigits, degFDigits);
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_C"] = tempsCF[0];
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_CF"] = tempsCF[1];
+							Utils._dtUserDefault.Rows[0]["OAU_RH_C"] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(defaultIndoor.Rows[0]["OAU_RH_C"].ToString());
+							wd_stdVal = ClsSTC_GLB.STC_GLB.Cnvrt_Double(defaultIndoor.Rows[0]["OAU_DBT_H"].ToString());
+							tempsCF = this.Cnvert_Temp_CF(wd_stdVal, degCDigits, degFDigits);
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_H"] = tempsCF[0];
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_HF"] = tempsCF[1];
 						}
 						else
 						{
@@ -670,12 +670,12 @@ namespace Inst_Const.Modure
 							Utils._dtUserDefault.Rows[0]["OAU_DBT_H"] = 0.0;
 							Utils._dtUserDefault.Rows[0]["OAU_DBT_HF"] = 0.0;
 						}
-						flag = true;
+						columnsAdded = true;
 					}
 					// Every numeric field is normalised through Cnvrt_Double, because values read
 					// from XML arrive as text.
 					this.Cnvert_Decimal_dtUserDefault();
-					if (flag)
+					if (columnsAdded)
 					{
 						Utils.WriteUserDefault();
 					}
@@ -722,33 +722,33 @@ namespace Inst_Const.Modure
 		private double[] Cnvert_Temp_CF(double wd_stdVal, int pi_degC, int pi_degF)
 		{
 			UnitConversion unitConversion = new UnitConversion();
-			double[] array = new double[2];
+			double[] tempsCF = new double[2];
 			// When the standard temperature unit preference is 0, the stored value is treated as
 			// Celsius; any other value means Fahrenheit. Element [0] is always Celsius and element
 			// [1] always Fahrenheit.
 			if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[3]].ToString()) == 0)
 			{
-				array[0] = Utils.RoundNumber(wd_stdVal, pi_degC);
-				array[1] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degC2degF(wd_stdVal)), pi_degF);
+				tempsCF[0] = Utils.RoundNumber(wd_stdVal, pi_degC);
+				tempsCF[1] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degC2degF(wd_stdVal)), pi_degF);
 			}
 			else
 			{
-				array[0] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degF2degC(wd_stdVal)), pi_degC);
-				array[1] = Utils.RoundNumber(wd_stdVal, pi_degF);
+				tempsCF[0] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degF2degC(wd_stdVal)), pi_degC);
+				tempsCF[1] = Utils.RoundNumber(wd_stdVal, pi_degF);
 			}
-			return array;
+			return tempsCF;
 		}
 
 		public void read_UserDefaultTotalPowerXML()
 		{
-			DataTable dataTable = this.readUserDefaultTotalPower();
-			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_TotalPowerLineInfo(0, dataTable);
+			DataTable totalPowerTable = this.readUserDefaultTotalPower();
+			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_TotalPowerLineInfo(0, totalPowerTable);
 		}
 
 		public void read_UserDefaultPowerXML()
 		{
-			DataTable dataTable = this.readUserDefaultPower();
-			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_PowerLineInfo(0, dataTable);
+			DataTable powerTable = this.readUserDefaultPower();
+			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_PowerLineInfo(0, powerTable);
 		}
 	}
 }
