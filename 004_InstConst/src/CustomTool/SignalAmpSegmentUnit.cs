@@ -178,9 +178,9 @@ namespace Inst_Const.CustomTool
 			{
 				// The group and the list change by the same amount, which is negative when Height
 				// is below 190. For example, a Height of 300 grows both by 110.
-				int num = base.Height - 190;
-				SegGroup.Height += num;
-				evviren_ListViewSeg.Height += num;
+				int heightChange = base.Height - 190;
+				SegGroup.Height += heightChange;
+				evviren_ListViewSeg.Height += heightChange;
 			}
 			setControlLanguage();
 		}

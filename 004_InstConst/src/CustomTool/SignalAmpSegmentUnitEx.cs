@@ -133,9 +133,9 @@ namespace Inst_Const.CustomTool
 		{
 			if (IsResize)
 			{
-				int num = base.Height - 190;
-				SegGroup.Height += num;
-				treeViewSeg.Height += num;
+				int heightChange = base.Height - 190;
+				SegGroup.Height += heightChange;
+				treeViewSeg.Height += heightChange;
 			}
 			setControlLanguage();
 		}

@@ -941,20 +941,20 @@ namespace Inst_Const.CustomTool
             string prifix = (sa_type != (int)enm_SA_Type.SF) ? spPrifix : sfPrifix;
             if (sa_segment == 0)
             {
-                int num = getLastSaNumber(vrf_index);
-                num++;
+                int newNumber = getLastSaNumber(vrf_index);
+                newNumber++;
                 // For example, with prefix "SA" and last number 3, the name is "SA4".
-                sa_uname = string.Format("{0}{1}", prifix, num);
+                sa_uname = string.Format("{0}{1}", prifix, newNumber);
             }
             else
             {
-                int num1 = getSaNumber(vrf_index, sa_segment);
-                int num2 = getLastSaNumber(vrf_index, sa_segment);
-                num2++;
+                int parentNumber = getSaNumber(vrf_index, sa_segment);
+                int childNumber = getLastSaNumber(vrf_index, sa_segment);
+                childNumber++;
 
                 // Divide names join the parent's prefix and number to the SP prefix and child
                 // number, for example "SA2-SA1". getLastSaNumber splits them on '-'.
-                sa_uname = string.Format("{0}{1}-{2}{3}", prifix, num1, spPrifix, num2);
+                sa_uname = string.Format("{0}{1}-{2}{3}", prifix, parentNumber, spPrifix, childNumber);
             }
             return sa_uname;
         }
@@ -980,7 +980,7 @@ namespace Inst_Const.CustomTool
 
         private static int getSaNumber(int vrf_index, int sa_segment)
         {
-            int num = 0;
+            int saNumber = 0;
             string strDr = string.Format("VRF_Index = {0} AND SA_Segment = {1} AND SA_Divide = 0", vrf_index, sa_segment);
             DataRow[] drs = Utils._dtbl_D_SA_Info.Select(strDr);
             if (drs.Length != 0)
@@ -990,15 +990,15 @@ namespace Inst_Const.CustomTool
                 {
                     // The number is taken after the first two characters, which assumes every
                     // prefix is exactly two characters long.
-                    num = int.Parse(sa_uname.Substring(2));
+                    saNumber = int.Parse(sa_uname.Substring(2));
                 }
             }
-            return num;
+            return saNumber;
         }
 
         private static int getLastSaNumber(int vrf_index, int sa_segment = 0)
         {
-            int num = 0;
+            int lastNumber = 0;
             string strDr;
             if (sa_segment == 0)
             {
@@ -1020,7 +1020,7 @@ namespace Inst_Const.CustomTool
                 {
                     if (sa_segment == 0)
                     {
-                        num = int.Parse(sa_uname.Substring(2));
+                        lastNumber = int.Parse(sa_uname.Substring(2));
                     }
                     else
                     {
@@ -1029,12 +1029,12 @@ namespace Inst_Const.CustomTool
                         {
                             // Only names with exactly one '-' give a number. Anything else leaves
                             // 0, so numbering starts again at 1.
-                            num = int.Parse(strUnames[1].Substring(2));
+                            lastNumber = int.Parse(strUnames[1].Substring(2));
                         }
                     }
                 }
             }
-            return num;
+            return lastNumber;
         }
 
         private static int getLastSaSegment(int vrf_index)
