@@ -67,12 +67,12 @@ namespace Inst_Const
 
         public static DialogResult ShowYesDialog(MessageType pe_Type)
         {
-            string text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Inst_Message, 2, 1, (int)pe_Type);
-            if (text == "")
+            string messageText = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Inst_Message, 2, 1, (int)pe_Type);
+            if (messageText == "")
             {
-                text = pe_Type.ToString();
+                messageText = pe_Type.ToString();
             }
-            return MessageBox.Show(text, Properties.Resources.APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            return MessageBox.Show(messageText, Properties.Resources.APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
         private static string gs_IndoorCondition_DXKit = null;
