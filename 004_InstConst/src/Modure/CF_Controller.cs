@@ -39,8 +39,8 @@ namespace Inst_Const.Modure
 			{
 				// A DispOrder that is missing or not a number becomes 0, which then looks up
 				// "controllerUnit0".
-				int num = STC_GLB.Cnvrt_int(0, tempDt.Rows[i]["DispOrder"].ToString());
-				ControllerUnit tempCU = ContrlrObj(num);
+				int dispOrder = STC_GLB.Cnvrt_int(0, tempDt.Rows[i]["DispOrder"].ToString());
+				ControllerUnit tempCU = ContrlrObj(dispOrder);
 
                 //DB 情報取っておく
                 tempCU.CUInfo = tempDt.Rows[i];

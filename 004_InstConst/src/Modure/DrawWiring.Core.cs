@@ -379,16 +379,16 @@ namespace Inst_Const.Modure
 
             int OutDRCnt = p_dtOutRw.Rows.Count;
             gi_OutdrNos = OutDRCnt;
-            DataView dataView1 = new DataView(p_dtOutRw);
+            DataView subModelView = new DataView(p_dtOutRw);
             // Sorting by Conpo_No fixes the unit order, so image i, the DXF data and the lower
             // sub-box i all refer to the same component.
-            dataView1.Sort = "Conpo_No";
+            subModelView.Sort = "Conpo_No";
 
             // s_ImageFile[i] is filled in Conpo_No order, and the drawing loop below reads it by
             // the same index.
             for (int i = 0; i < OutDRCnt; i++)
             {
-                s_ImageFile[i] = STC_GLB.mgo_Dba.Get_OutdoorPict_FileName(dataView1[i]["OutDR_SubModel"].ToString());
+                s_ImageFile[i] = STC_GLB.mgo_Dba.Get_OutdoorPict_FileName(subModelView[i]["OutDR_SubModel"].ToString());
             }
 
             // DXF_Size runs before any DXF_ call so that every exported element uses the current
@@ -424,7 +424,7 @@ namespace Inst_Const.Modure
                 DXF_Rectangle(gi_OutDrBiasX, gi_OutDrBiasY + (gi_OutrBitwn * ict), gi_OutdrWidth, gi_Outdrheight, false, draw_DXFAdd, enm_R32Safe.None);//#6739
 
                 // 室外機情報
-                DataTable outDrDt = DA.Get_IndrOutdr_DXFData(Utils._Series, 1, DA.get_OutdoorTypeFromModel(Utils._Series, dataView1[ict]["OutDR_SubModel"].ToString()));
+                DataTable outDrDt = DA.Get_IndrOutdr_DXFData(Utils._Series, 1, DA.get_OutdoorTypeFromModel(Utils._Series, subModelView[ict]["OutDR_SubModel"].ToString()));
                 // The Y offset is passed negated, which is the direction this DXF call is given
                 // everywhere in this file.
                 DXF_InOutRdUnit(outDrDt, gi_OutDrBiasX, -(gi_OutDrBiasY + (gi_OutrBitwn * ict)));
@@ -480,8 +480,8 @@ namespace Inst_Const.Modure
             // actually used.
             bOxy = gi_OutDrBiasY + (gi_OutrBitwn * OutDrCount) + 75;
 
-            DataView dataView2 = new DataView(p_dtOutRw);
-            dataView2.Sort = "Conpo_No";
+            DataView unitNameView = new DataView(p_dtOutRw);
+            unitNameView.Sort = "Conpo_No";
             for (Int32 ic = 0; ic < OutDrCount; ic++)
             {
                 // Sub-boxes are spaced 60 apart, inset 4, and are 118 wide by 57 high, which
@@ -502,15 +502,15 @@ namespace Inst_Const.Modure
                 // the _X name.
                 if (iLngg == 0)
                 {
-                    s_outdrtxt = dataView2[ic]["OutDR_Name_F"].ToString();
+                    s_outdrtxt = unitNameView[ic]["OutDR_Name_F"].ToString();
                 }
                 else if (iLngg == 1)
                 {
-                    s_outdrtxt = dataView2[ic]["OutDR_Name_G"].ToString();
+                    s_outdrtxt = unitNameView[ic]["OutDR_Name_G"].ToString();
                 }
                 else
                 {
-                    s_outdrtxt = dataView2[ic]["OutDR_Name_X"].ToString();
+                    s_outdrtxt = unitNameView[ic]["OutDR_Name_X"].ToString();
                 }
 
                 _g.DrawString(s_outdrtxt, g_fntX, g_Brush, bOxx + 18, bOxy_Pq + 2);
@@ -1922,7 +1922,7 @@ namespace Inst_Const.Modure
 
         private int Get_Rb_Cnct_IndrNos(int pi_idx)
         {
-            int num = 0;
+            int indoorCount = 0;
             int rbDanInfo = g_RbUnit[pi_idx].RbDanInfo;
             // The scan starts at RbDanInfo - 1, so RbDanInfo is read as the 1-based index of the
             // branch's first unit. It counts the contiguous units that share it.
@@ -1932,17 +1932,17 @@ namespace Inst_Const.Modure
                 {
                     break;
                 }
-                num++;
+                indoorCount++;
             }
-            return num;
+            return indoorCount;
         }
 
         private bool HasR32OptionP()
         {
             try
             {
-                DataTable dataTable = DA.MakeDT_R32Option(STC_GLB.Cnvrt_int(0, gs_OutdrIdx));
-                foreach (DataRow row in dataTable.Rows)
+                DataTable r32Options = DA.MakeDT_R32Option(STC_GLB.Cnvrt_int(0, gs_OutdrIdx));
+                foreach (DataRow row in r32Options.Rows)
                 {
                     // Any parse or data error is logged and the method returns false, so a bad row
                     // makes the method report no option.
