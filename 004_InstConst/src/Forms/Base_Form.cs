@@ -92,10 +92,10 @@ namespace Inst_Const.Forms
         {
             for (int i = 1; i < g_MenuBtn.Length; i++)
             {
-                string text = STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Base, 1, 1, i);
-                if (text != "")
+                string caption = STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Base, 1, 1, i);
+                if (caption != "")
                 {
-                    g_MenuBtn[i].Text = text;
+                    g_MenuBtn[i].Text = caption;
                 }
             }
             string output = STC_GLB.mgo_Dba.Get_Language((int)enum_LangDispNo.Base, 1, 1, g_MenuBtn.Length);

@@ -555,7 +555,7 @@ namespace Inst_Const.Forms
         /// </summary>
         private System.Drawing.Image getImageData(int iImageNo, int iImageStatus)
         {
-            Image[,] array = new Image[,]
+            Image[,] iconTable = new Image[,]
             {
                 { null, null, null, null, null },
                 { Resources.ResourceGif.SysCon_Add_24, Resources.ResourceGif.SysCon_Normal_24, Resources.ResourceGif.SysCon_Discon_24, Resources.ResourceGif.SysCon_Alarm_24, Resources.ResourceGif.SysCon_Error_24 },
@@ -569,11 +569,11 @@ namespace Inst_Const.Forms
                 { Resources.ResourceGif.BACNet_Add_24, Resources.ResourceGif.BACnet_Normal_24, Resources.ResourceGif.BACnet_Discon_24, Resources.ResourceGif.BACnet_Alarm_24, Resources.ResourceGif.BACnet_Error_24},
                 { Resources.ResourceGif.Central3_Add_24, Resources.ResourceGif.Central3_Normal_24, Resources.ResourceGif.Central3_Discon_24, Resources.ResourceGif.Central3_Alarm_24, Resources.ResourceGif.Central3_Error_24},
             };
-            if (iImageNo >= array.GetLength(0))
+            if (iImageNo >= iconTable.GetLength(0))
             {
                 return null;
             }
-            return array[iImageNo, iImageStatus];
+            return iconTable[iImageNo, iImageStatus];
         }
 
         /// <summary>
@@ -642,20 +642,20 @@ namespace Inst_Const.Forms
             int CntlID_Model = Convert.ToInt32(this.dView_Ctrl_Etc[0]["CntrllrID_Model"]);
             dView_MD_Controller.RowFilter = "CntrllrID = " + CntlID_Model.ToString();
             this.pComboBox.Items.Clear();
-            int[] array = new int[4];
-            array[0] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID"]);
-            array[1] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID2"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID2"]);
-            array[2] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID3"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID3"]);
-            array[3] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID4"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID4"]);
-            for (int i = 0; i < array.GetLength(0); i++)
+            int[] accessoryIDs = new int[4];
+            accessoryIDs[0] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID"]);
+            accessoryIDs[1] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID2"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID2"]);
+            accessoryIDs[2] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID3"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID3"]);
+            accessoryIDs[3] = Convert.IsDBNull(dView_MD_Controller[0]["AccessoryID4"]) ? 0 : Convert.ToInt32(dView_MD_Controller[0]["AccessoryID4"]);
+            for (int i = 0; i < accessoryIDs.GetLength(0); i++)
             {
-                if (array[i] == 0)
+                if (accessoryIDs[i] == 0)
                 {
                     break;
                 }
-                dView_MD_Controller.RowFilter = "CntrllrID = " + array[i].ToString();
+                dView_MD_Controller.RowFilter = "CntrllrID = " + accessoryIDs[i].ToString();
                 this.pComboBox.Items.Add(dView_MD_Controller[0]["CtrName_F"].ToString());
-                pDictComboBox.Add(dView_MD_Controller[0]["CtrName_F"].ToString(), array[i]);
+                pDictComboBox.Add(dView_MD_Controller[0]["CtrName_F"].ToString(), accessoryIDs[i]);
             }
             // Pattern 3 replaces the accessories with four fixed rows, "Group Remote Controller1"
             // to "Group Remote Controller4", all mapped to the model ID. Their 1-based position

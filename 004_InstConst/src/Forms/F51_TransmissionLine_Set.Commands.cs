@@ -614,19 +614,19 @@ namespace Inst_Const.Forms
         private void setVRFReference()
         {
             int value;
-            string text = string.Empty;
+            string refText = string.Empty;
 
             // 交互配線時の挙動
             value = (RadioBtn_Parallel.Checked) ? 1 : 0;
-            setVRFReferenceValue(enum_VRF_RefKey.SignalAmpAutoAddress, value, text);
+            setVRFReferenceValue(enum_VRF_RefKey.SignalAmpAutoAddress, value, refText);
 
             // 配線ごとの番地重複
             value = (radioButton_Not.Checked) ? 0 : 1;
-            setVRFReferenceValue(enum_VRF_RefKey.SignalAmpNotAdd, value, text);
+            setVRFReferenceValue(enum_VRF_RefKey.SignalAmpNotAdd, value, refText);
 
             // 次回以降も確認メッセージを表示
             value = (checkBoxConfirm.Checked) ? 1 : 0;
-            setVRFReferenceValue(enum_VRF_RefKey.SignalAmpMsgFlag, value, text);
+            setVRFReferenceValue(enum_VRF_RefKey.SignalAmpMsgFlag, value, refText);
         }
 
         // VRF参照情報の値を取得
@@ -647,10 +647,10 @@ namespace Inst_Const.Forms
         }
 
         // VRF参照情報の値を設定
-        private void setVRFReferenceValue(enum_VRF_RefKey key, int value, string text)
+        private void setVRFReferenceValue(enum_VRF_RefKey key, int value, string refText)
         {
             string remarks = getVRFReferenceRemarks(key);
-            STC_GLB.mgo_Dba.UPD_D_VRF_Reference((int)key, value, text, remarks);
+            STC_GLB.mgo_Dba.UPD_D_VRF_Reference((int)key, value, refText, remarks);
         }
 
         // VRF参照情報の備考を取得

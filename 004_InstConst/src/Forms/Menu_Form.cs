@@ -506,7 +506,7 @@ namespace Inst_Const.Forms
                 dView_D_Outdoor.RowFilter = "Outdr_Status = 0";
                 dView_D_Outdoor.Sort = "Series, Outdr_Index";
 
-                int i1 = 0;
+                int nodeIndex = 0;
                 for (int iCnt = 0; iCnt < dView_D_Outdoor.Count; iCnt++)
                 {
                     if (dView_D_Outdoor[iCnt]["Series"].ToString() == Utils._Series)
@@ -514,10 +514,10 @@ namespace Inst_Const.Forms
                         DataRow dRow_A = dTbl_D_VRF_Node.NewRow();
                         dRow_A["VRF_Index"] = 1;
                         dRow_A["Series"] = Utils._Series;
-                        // i1 runs on across current-series outdoor nodes, network nodes and
+                        // nodeIndex runs on across current-series outdoor nodes, network nodes and
                         // level-2 outdoor nodes, so each node built here gets a distinct
                         // Node_Index.
-                        dRow_A["Node_Index"] = i1;
+                        dRow_A["Node_Index"] = nodeIndex;
                         dRow_A["Outdr_Index"] = dView_D_Outdoor[iCnt]["Outdr_Index"];
                         dRow_A["Node_Kind"] = "Outdoor";
                         dRow_A["Node_Status"] = enum_Status.Normal;
@@ -530,7 +530,7 @@ namespace Inst_Const.Forms
                         dRow_A["OutDR_Name_X"] = dView_D_Outdoor[iCnt]["OutDR_Name_X"];
                         dRow_A["Convertor_Name"] = "";
                         dTbl_D_VRF_Node.Rows.Add(dRow_A);
-                        i1 += 1;
+                        nodeIndex += 1;
                     }
 
                     // Every active outdoor of every series gets a D_Outdoor_VRF row. Only the
@@ -550,7 +550,7 @@ namespace Inst_Const.Forms
                     DataRow dRow_C = dTbl_D_VRF_Node.NewRow();
                     dRow_C["VRF_Index"] = 1;
                     dRow_C["Series"] = Utils._Series;
-                    dRow_C["Node_Index"] = i1;
+                    dRow_C["Node_Index"] = nodeIndex;
                     dRow_C["Outdr_Index"] = 0;
                     dRow_C["Node_Kind"] = "Network";
                     dRow_C["Node_Status"] = enum_Status.Normal;
@@ -565,7 +565,7 @@ namespace Inst_Const.Forms
                     string ConvertorName = dView_Controller.Count == 0 ? string.Empty : dView_Controller[0]["CtrName_F"].ToString();
                     dRow_C["Convertor_Name"] = ConvertorName;
                     dTbl_D_VRF_Node.Rows.Add(dRow_C);
-                    i1 += 1;
+                    nodeIndex += 1;
 
                     //D_NetConv_VRFのAdd
                     DataRow dRow_D = dTbl_D_VRF_System.NewRow();
@@ -599,7 +599,7 @@ namespace Inst_Const.Forms
                             dRow_C = dTbl_D_VRF_Node.NewRow();
                             dRow_C["VRF_Index"] = 1;
                             dRow_C["Series"] = Series;
-                            dRow_C["Node_Index"] = i1;
+                            dRow_C["Node_Index"] = nodeIndex;
                             dRow_C["Outdr_Index"] = iOutdoor_Index;
                             dRow_C["Node_Kind"] = "Outdoor";
                             dRow_C["Node_Status"] = enum_Status.Normal;
@@ -619,7 +619,7 @@ namespace Inst_Const.Forms
 
                             dRow_C["Convertor_Name"] = "";
                             dTbl_D_VRF_Node.Rows.Add(dRow_C);
-                            i1 += 1;
+                            nodeIndex += 1;
 
                             //D_Outdoor_VRFの該当室外機を更新
                             for (int j = 0; j < dTbl_D_Outdoor_VRF.Rows.Count; j++)
