@@ -20,8 +20,8 @@ namespace NewVRF.Modure
 		public bool IsContinuasClicked_Indoor()
 		{
 			bool result = true;
-			int num = -1;
-			int num2 = -1;
+			int firstClicked = -1;
+			int gapIndex = -1;
 			if (g_IndrUnit == null)
 			{
 				return false;
@@ -30,14 +30,14 @@ namespace NewVRF.Modure
 			{
 				if (g_IndrUnit[i].IsClicked)
 				{
-					if (num == -1)
+					if (firstClicked == -1)
 					{
-						num = i;
+						firstClicked = i;
 						continue;
 					}
 					else
 					{
-						if (num2 == -1)
+						if (gapIndex == -1)
 						{
 							continue;
 						}
@@ -47,9 +47,9 @@ namespace NewVRF.Modure
 				}
 				// Marks that an unclicked unit has appeared after the first clicked one, so any
 				// later click is a gap.
-				if (num != -1)
+				if (firstClicked != -1)
 				{
-					num2 = i;
+					gapIndex = i;
 				}
 			}
 			return result;
@@ -127,10 +127,10 @@ namespace NewVRF.Modure
 				{
 					// Only a result above 0 is taken as a found child, so index 0 is never
 					// selected here.
-					int num = serch_ChildIndexOfRbMulchJoin(rBPipeUnit.index);
-					if (num > 0 && !g_RbUnit[num].IsClicked)
+					int childIndex = serch_ChildIndexOfRbMulchJoin(rBPipeUnit.index);
+					if (childIndex > 0 && !g_RbUnit[childIndex].IsClicked)
 					{
-						g_RbUnit[num].IsClicked = true;
+						g_RbUnit[childIndex].IsClicked = true;
 					}
 				}
 			}
@@ -162,111 +162,111 @@ namespace NewVRF.Modure
 		/// </summary>
 		private void Draw_PipingDXKit(Pen p_pen, IndoorPipeUnit p_IndrUnit, bool pb_hasDualEEV, int pi_PosX, int pi_PosY)
 		{
-			int num = DA.Get_DXKitKind(p_IndrUnit.INDR_Model);
-			int num2 = pi_PosX;
-			int num3 = pi_PosY;
-			int num4 = 0;
-			int num5 = 0;
-			int num6 = 0;
-			int num7 = 0;
+			int kitKind = DA.Get_DXKitKind(p_IndrUnit.INDR_Model);
+			int kitX = pi_PosX;
+			int kitY = pi_PosY;
+			int pointX = 0;
+			int pointY = 0;
+			int endX = 0;
+			int endY = 0;
 			if (pb_hasDualEEV)
 			{
-				num2 = pi_PosX + gi_Pwidth / 5;
+				kitX = pi_PosX + gi_Pwidth / 5;
 			}
-			_g.DrawImage(g_DXKImage, num2 + 6, num3 - gi_DXKheight / 2 + 1, gi_DXKwidth, gi_DXKheight);
-			DXF_EVDX_Kit(num2 + 6, num3 - gi_DXKheight / 2 + 1, gi_DXKwidth, gi_DXKheight, "7");
+			_g.DrawImage(g_DXKImage, kitX + 6, kitY - gi_DXKheight / 2 + 1, gi_DXKwidth, gi_DXKheight);
+			DXF_EVDX_Kit(kitX + 6, kitY - gi_DXKheight / 2 + 1, gi_DXKwidth, gi_DXKheight, "7");
 			if (g_DrawMode == 0)
 			{
-				string text = DA.Get_IndoorModelName(p_IndrUnit.INDR_Model);
-				SizeF sizeF = _g.MeasureString(text, g_fntX);
-				num4 = num2 - 10;
-				num5 = num3 + gi_DXKheight / 2;
-				_g.DrawString(text, g_fntX, g_Brush, num4, num5);
-				DXF_MLTEXT(text, g_fntX, g_Brush, num4, num5 + 5);
+				string modelName = DA.Get_IndoorModelName(p_IndrUnit.INDR_Model);
+				SizeF sizeF = _g.MeasureString(modelName, g_fntX);
+				pointX = kitX - 10;
+				pointY = kitY + gi_DXKheight / 2;
+				_g.DrawString(modelName, g_fntX, g_Brush, pointX, pointY);
+				DXF_MLTEXT(modelName, g_fntX, g_Brush, pointX, pointY + 5);
 			}
-			if (num == 2)
+			if (kitKind == 2)
 			{
-				int num8 = gi_Pwidth / 2;
-				int num9 = gi_Pwidth / 2;
-				int num10 = gi_PHeight / 2;
-				num4 = num2 + gi_DXKwidth / 2 - num8;
-				num5 = num3;
-				num6 = num4;
-				num7 = num5 + num10;
+				int leftOffset = gi_Pwidth / 2;
+				int rightOffset = gi_Pwidth / 2;
+				int dropHeight = gi_PHeight / 2;
+				pointX = kitX + gi_DXKwidth / 2 - leftOffset;
+				pointY = kitY;
+				endX = pointX;
+				endY = pointY + dropHeight;
 				// The screen line runs 2 pixels past the corner so it meets the bottom run; the
 				// exported pipe uses the exact corner.
-				_g.DrawLine(p_pen, num4, num5, num6, num7 + 2);
-				DXF_Pipe(num4, num5, num6, num7, pb_Dash: false);
-				num4 = num2 + gi_DXKwidth / 2 + num9;
-				num5 = num7;
-				_g.DrawLine(p_pen, num4, num5, num6, num7);
-				DXF_Pipe(num4, num5, num6, num7, pb_Dash: false);
-				num6 = num4;
-				num7 = num3;
-				_g.DrawLine(p_pen, num4, num5 + 2, num6, num7);
-				DXF_Pipe(num4, num5, num6, num7, pb_Dash: false);
-				string[] array = DA.Get_PipeSize_DX(p_IndrUnit.INDR_Model, gb_PPSlm_C, gb_PPSlm_Lq);
-				// The gas pipe size text is adjusted by the indoor row count before labelling.
-				// array must hold at least three entries, because [0], [1] and [2] are read.
-				array = CM.Change_GasPipe_PipeSizeB_2DXKit(g_dtViwIndr.Count, array);
-				num4 = num2 + gi_DXKwidth / 2 - num8;
-				num5 = num3;
-				_g.DrawImage(g_SPImage, num4 - gi_SPwidth / 2, num5 - gi_SPwidth / 2 - 2, gi_SPwidth, gi_SPwidth);
-				DXF_SP(num4 - gi_SPwidth / 2, num5 - gi_SPwidth / 2, gi_SPwidth, gi_SPwidth);
+				_g.DrawLine(p_pen, pointX, pointY, endX, endY + 2);
+				DXF_Pipe(pointX, pointY, endX, endY, pb_Dash: false);
+				pointX = kitX + gi_DXKwidth / 2 + rightOffset;
+				pointY = endY;
+				_g.DrawLine(p_pen, pointX, pointY, endX, endY);
+				DXF_Pipe(pointX, pointY, endX, endY, pb_Dash: false);
+				endX = pointX;
+				endY = kitY;
+				_g.DrawLine(p_pen, pointX, pointY + 2, endX, endY);
+				DXF_Pipe(pointX, pointY, endX, endY, pb_Dash: false);
+				string[] pipeSizes = DA.Get_PipeSize_DX(p_IndrUnit.INDR_Model, gb_PPSlm_C, gb_PPSlm_Lq);
+				// The gas pipe size modelName is adjusted by the indoor row count before labelling.
+				// pipeSizes must hold at least three entries, because [0], [1] and [2] are read.
+				pipeSizes = CM.Change_GasPipe_PipeSizeB_2DXKit(g_dtViwIndr.Count, pipeSizes);
+				pointX = kitX + gi_DXKwidth / 2 - leftOffset;
+				pointY = kitY;
+				_g.DrawImage(g_SPImage, pointX - gi_SPwidth / 2, pointY - gi_SPwidth / 2 - 2, gi_SPwidth, gi_SPwidth);
+				DXF_SP(pointX - gi_SPwidth / 2, pointY - gi_SPwidth / 2, gi_SPwidth, gi_SPwidth);
 				if (g_DrawMode == 0)
 				{
-					_ = _g.MeasureString(array[0], g_fntX).Height;
+					_ = _g.MeasureString(pipeSizes[0], g_fntX).Height;
 				}
-				num4 = num2 + gi_DXKwidth / 2 + num9;
-				num5 = num3;
-				_g.DrawImage(g_SPImage, num4 - gi_SPwidth / 2, num5 - gi_SPwidth / 2 - 2, gi_SPwidth, gi_SPwidth);
-				DXF_SP(num4 - gi_SPwidth / 2, num5 - gi_SPwidth / 2, gi_SPwidth, gi_SPwidth);
+				pointX = kitX + gi_DXKwidth / 2 + rightOffset;
+				pointY = kitY;
+				_g.DrawImage(g_SPImage, pointX - gi_SPwidth / 2, pointY - gi_SPwidth / 2 - 2, gi_SPwidth, gi_SPwidth);
+				DXF_SP(pointX - gi_SPwidth / 2, pointY - gi_SPwidth / 2, gi_SPwidth, gi_SPwidth);
 				if (g_DrawMode == 0)
 				{
-					SizeF sizeF = _g.MeasureString(array[0], g_fntX);
-					int x = num4 + 2;
-					int y = num3 + gi_DXKheight / 2 + 2;
-					_g.DrawString(array[0], g_fntPP, g_Brush, x, y);
-					DXF_MLTEXT(array[0], g_fntPP, g_Brush, x, y);
-					sizeF = _g.MeasureString(array[1], g_fntX);
-					x = num2 + gi_DXKwidth;
-					y = num3 - (int)sizeF.Height - gi_DXKheight / 2 + 2;
-					_g.DrawString(array[1], g_fntPP, g_Brush, x, y);
-					DXF_MLTEXT(array[1], g_fntPP, g_Brush, x, y);
+					SizeF sizeF = _g.MeasureString(pipeSizes[0], g_fntX);
+					int x = pointX + 2;
+					int y = kitY + gi_DXKheight / 2 + 2;
+					_g.DrawString(pipeSizes[0], g_fntPP, g_Brush, x, y);
+					DXF_MLTEXT(pipeSizes[0], g_fntPP, g_Brush, x, y);
+					sizeF = _g.MeasureString(pipeSizes[1], g_fntX);
+					x = kitX + gi_DXKwidth;
+					y = kitY - (int)sizeF.Height - gi_DXKheight / 2 + 2;
+					_g.DrawString(pipeSizes[1], g_fntPP, g_Brush, x, y);
+					DXF_MLTEXT(pipeSizes[1], g_fntPP, g_Brush, x, y);
 				}
-				num4 = num2;
-				num5 = num3 + num10 - gi_DXKheight / 2 + 1;
-				_g.DrawImage(g_DXKImage, num4 + 6, num5, gi_DXKwidth, gi_DXKheight);
-				DXF_EVDX_Kit(num4 + 6, num5, gi_DXKwidth, gi_DXKheight, "7");
+				pointX = kitX;
+				pointY = kitY + dropHeight - gi_DXKheight / 2 + 1;
+				_g.DrawImage(g_DXKImage, pointX + 6, pointY, gi_DXKwidth, gi_DXKheight);
+				DXF_EVDX_Kit(pointX + 6, pointY, gi_DXKwidth, gi_DXKheight, "7");
 				if (g_DrawMode == 0)
 				{
-					SizeF sizeF = _g.MeasureString(array[2], g_fntX);
-					int x2 = num2 + gi_DXKwidth + 2;
-					int y2 = num3 + num10 - (int)sizeF.Height;
-					_g.DrawString(array[2], g_fntPP, g_Brush, x2, y2);
-					DXF_MLTEXT(array[2], g_fntPP, g_Brush, x2, y2);
+					SizeF sizeF = _g.MeasureString(pipeSizes[2], g_fntX);
+					int x2 = kitX + gi_DXKwidth + 2;
+					int y2 = kitY + dropHeight - (int)sizeF.Height;
+					_g.DrawString(pipeSizes[2], g_fntPP, g_Brush, x2, y2);
+					DXF_MLTEXT(pipeSizes[2], g_fntPP, g_Brush, x2, y2);
 				}
-				SizeF sizeF2 = _g.MeasureString(array[1], g_fntPP);
-				SizeF sizeF3 = _g.MeasureString(array[1], g_fntX);
+				SizeF sizeF2 = _g.MeasureString(pipeSizes[1], g_fntPP);
+				SizeF sizeF3 = _g.MeasureString(pipeSizes[1], g_fntX);
 				// The four points are stored in DXposXY in a fixed order: label above left, label
 				// above right, left bottom joint, right bottom joint. Code reading DXposXY relies
 				// on that order.
 				List<Point> list = new List<Point>();
 				Point item = default(Point);
-				item.X = num2 - 18;
-				item.Y = num3 - gi_DXKheight / 2 - (int)(sizeF2.Height * 1.8);
+				item.X = kitX - 18;
+				item.Y = kitY - gi_DXKheight / 2 - (int)(sizeF2.Height * 1.8);
 				list.Add(item);
 				item = default(Point);
-				item.X = num2 + gi_DXKwidth + 18;
-				item.Y = num3 - gi_DXKheight / 2 - (int)sizeF2.Height - (int)sizeF3.Height;
+				item.X = kitX + gi_DXKwidth + 18;
+				item.Y = kitY - gi_DXKheight / 2 - (int)sizeF2.Height - (int)sizeF3.Height;
 				list.Add(item);
 				item = default(Point);
-				item.X = num2 + gi_DXKwidth / 2 - num8 - 2;
-				item.Y = num3 + num10 - gi_DXKheight / 2;
+				item.X = kitX + gi_DXKwidth / 2 - leftOffset - 2;
+				item.Y = kitY + dropHeight - gi_DXKheight / 2;
 				list.Add(item);
 				item = default(Point);
-				item.X = num2 + gi_DXKwidth / 2 + num9 + 2;
-				item.Y = num3 + num10 - gi_DXKheight / 2;
+				item.X = kitX + gi_DXKwidth / 2 + rightOffset + 2;
+				item.Y = kitY + dropHeight - gi_DXKheight / 2;
 				list.Add(item);
 				p_IndrUnit.DXposXY = list;
 				if (g_DrawMode == 0)
@@ -288,15 +288,15 @@ namespace NewVRF.Modure
 			DXF_EVDX_Kit(x + 6, y - gi_DXKheight / 2 + 1, gi_DXKwidth, gi_DXKheight, "6");
 			if (g_DrawMode == 0)
 			{
-				string text = DA.get_EVKit_ItemName(p_IndrUnit.INDR_Model);
-				SizeF sizeF = _g.MeasureString(text, g_fntX);
+				string itemName = DA.get_EVKit_ItemName(p_IndrUnit.INDR_Model);
+				SizeF sizeF = _g.MeasureString(itemName, g_fntX);
 				x2 = x - 10;
 				y2 = y + gi_DXKheight / 2;
 				// Future units get the kit image but no item name label.
 				if (p_IndrUnit.FutureFlag != 1)
 				{
-					_g.DrawString(text, g_fntX, g_Brush, x2, y2);
-					DXF_MLTEXT(text, g_fntX, g_Brush, x2, y2 + 5);
+					_g.DrawString(itemName, g_fntX, g_Brush, x2, y2);
+					DXF_MLTEXT(itemName, g_fntX, g_Brush, x2, y2 + 5);
 				}
 			}
 		}
@@ -335,10 +335,10 @@ namespace NewVRF.Modure
 		private bool HasRealIndoorUnit_HR(int pi_idx, int pi_dan, int pi_VerHor)
 		{
 			bool result = false;
-			bool flag = false;
+			bool upToRbDan = false;
 			if (pi_dan <= g_RbUnit[pi_idx].CurrentDan)
 			{
-				flag = true;
+				upToRbDan = true;
 			}
 			if (pi_dan == g_IndrUnit[pi_idx].CurrentDan)
 			{
@@ -351,7 +351,7 @@ namespace NewVRF.Modure
 					result = true;
 				}
 			}
-			else if (flag && pi_dan == g_RbUnit[pi_idx].CurrentDan)
+			else if (upToRbDan && pi_dan == g_RbUnit[pi_idx].CurrentDan)
 			{
 				switch (g_RbUnit[pi_idx].RBinfo)
 				{
@@ -444,8 +444,8 @@ namespace NewVRF.Modure
 						result = true;
 						break;
 					}
-					int num = pi_dan + 1;
-					if (g_IndrUnit[j].DanGrNo.Count > num && g_IndrUnit[j].DanGrNo[num] == j + 1)
+					int nextDan = pi_dan + 1;
+					if (g_IndrUnit[j].DanGrNo.Count > nextDan && g_IndrUnit[j].DanGrNo[nextDan] == j + 1)
 					{
 						if (gi_HrFlag == 1)
 						{
@@ -471,19 +471,19 @@ namespace NewVRF.Modure
 
 		public int Serch_RealIndr_RbNos()
 		{
-			int num = 0;
+			int realRbCount = 0;
 			if (g_RbUnit == null)
 			{
-				return num;
+				return realRbCount;
 			}
 			for (int i = 0; i < g_RbUnit.Length; i++)
 			{
 				if (g_RbUnit[i].IsClicked && g_IndrUnit[i].FutureFlag == 0)
 				{
-					num++;
+					realRbCount++;
 				}
 			}
-			return num;
+			return realRbCount;
 		}
 
 		/// <summary>
@@ -496,10 +496,10 @@ namespace NewVRF.Modure
 			bool result = false;
 			if (gi_HrFlag == 1)
 			{
-				int num = g_IndrUnit[pi_sttIdx].DanGrNo[g_RbUnit[pi_sttIdx].CurrentDan];
+				int groupNo = g_IndrUnit[pi_sttIdx].DanGrNo[g_RbUnit[pi_sttIdx].CurrentDan];
 				for (int i = pi_sttIdx; i < g_IndrUnit.Length; i++)
 				{
-					if (num == g_IndrUnit[i].DanGrNo[g_RbUnit[i].CurrentDan] && g_IndrUnit[i].FutureFlag == 0)
+					if (groupNo == g_IndrUnit[i].DanGrNo[g_RbUnit[i].CurrentDan] && g_IndrUnit[i].FutureFlag == 0)
 					{
 						result = true;
 						break;
@@ -562,25 +562,25 @@ namespace NewVRF.Modure
 
 		public void Draw_IndoorUnit(int pi_Dan, int pi_HrFlag)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int imageX = 0;
+			int frameX = 0;
+			int unitY = 0;
 			// Indoor units sit one column right of pi_Dan. In heat recovery mode they are pushed
 			// further right by the branch unit width.
-			num = gi_BiasX + gi_Pwidth * (pi_Dan + 1);
+			imageX = gi_BiasX + gi_Pwidth * (pi_Dan + 1);
 			if (pi_HrFlag == 1)
 			{
-				num = gi_BiasX + gi_Pwidth * (pi_Dan + 1) + gi_Rbwidth;
+				imageX = gi_BiasX + gi_Pwidth * (pi_Dan + 1) + gi_Rbwidth;
 			}
 			for (int i = 0; i < g_IndrUnit.Length; i++)
 			{
-				bool flag = true;
+				bool drawUnit = true;
 				if (g_IndrUnit[i].FutureFlag == 1)
 				{
 					// Future units are drawn only when the report preference allows it.
-					flag = CM.Preference_Future(gb_ReportVRF);
+					drawUnit = CM.Preference_Future(gb_ReportVRF);
 				}
-				if (!flag)
+				if (!drawUnit)
 				{
 					continue;
 				}
@@ -596,32 +596,32 @@ namespace NewVRF.Modure
 					}
 					else if (g_IndrUnit[i].FutureFlag == 1)
 					{
-						Image[] array = CM.Get_FutureUnit_Image(1);
-						if (array[0] != null)
+						Image[] futureImages = CM.Get_FutureUnit_Image(1);
+						if (futureImages[0] != null)
 						{
-							indoorPictureImage = array[0];
+							indoorPictureImage = futureImages[0];
 						}
 					}
 				}
-				num3 = gi_BiasY + gi_PHeight * i - g_IndrUnit[i].Height / 2;
+				unitY = gi_BiasY + gi_PHeight * i - g_IndrUnit[i].Height / 2;
 				if (indoorPictureImage != null)
 				{
-					_g.DrawImage(indoorPictureImage, num, num3, indrImgSize.Width, indrImgSize.Height);
+					_g.DrawImage(indoorPictureImage, imageX, unitY, indrImgSize.Width, indrImgSize.Height);
 				}
 				// This type and series combination is exported as a cassette with half width and
-				// no box or labels. Its isCassette flag is passed in the parameter slot that other
+				// no box or labels. Its isCassette drawUnit is passed in the parameter slot that other
 				// calls use for dash style.
 				if (STC_GLB.Cnvrt_int(0, g_IndrUnit[i].INDR_Type) == 30008 && Utils._Series == enm_Series.SN.ToString())
 				{
 					bool isCassette = true;
-					num2 = num + indrImgSize.Width + 2;
+					frameX = imageX + indrImgSize.Width + 2;
 					int[] pi_IndrInfo = new int[3]
 					{
 						1,
 						STC_GLB.Cnvrt_int(0, g_IndrUnit[i].INDR_Index),
 						i
 					};
-					DXF_Indoor(num, num3, g_IndrUnit[i].Width / 2, g_IndrUnit[i].Height, isCassette, pi_IndrInfo);
+					DXF_Indoor(imageX, unitY, g_IndrUnit[i].Width / 2, g_IndrUnit[i].Height, isCassette, pi_IndrInfo);
 					continue;
 				}
 				bool pb_Dash = false;
@@ -631,54 +631,54 @@ namespace NewVRF.Modure
 					Bluepen[0].DashStyle = DashStyle.Dash;
 					pb_Dash = true;
 				}
-				num2 = num + indrImgSize.Width + 2;
-				_g.DrawRectangle(Bluepen[0], num2, num3, g_IndrUnit[i].Width, g_IndrUnit[i].Height);
+				frameX = imageX + indrImgSize.Width + 2;
+				_g.DrawRectangle(Bluepen[0], frameX, unitY, g_IndrUnit[i].Width, g_IndrUnit[i].Height);
 				int[] pi_IndrInfo2 = new int[3]
 				{
 					1,
 					STC_GLB.Cnvrt_int(0, g_IndrUnit[i].INDR_Index),
 					i
 				};
-				DXF_Indoor(num, num3, g_IndrUnit[i].Width, g_IndrUnit[i].Height, pb_Dash, pi_IndrInfo2);
-				int num4 = num + 1;
-				int num5 = num3 + 1;
-				int num6 = 4;
+				DXF_Indoor(imageX, unitY, g_IndrUnit[i].Width, g_IndrUnit[i].Height, pb_Dash, pi_IndrInfo2);
+				int dxfX = imageX + 1;
+				int dxfY = unitY + 1;
+				int labelInset = 4;
 				// The dash style is reset right away because Bluepen[0] is shared by every unit
 				// drawn after this one.
 				Bluepen[0].DashStyle = DashStyle.Solid;
 				if (g_IndrUnit[i].Text.Length > 0)
 				{
 					SizeF sizeF = _g.MeasureString(g_IndrUnit[i].Text, g_fntX);
-					_g.DrawString(g_IndrUnit[i].Text, g_fntX, g_Brush, num2 + 1, (float)num3 + ((float)g_IndrUnit[i].Height - sizeF.Height) / 2f);
-					DXF_MLTEXT(g_IndrUnit[i].Text, g_fntX, g_Brush, num + indrImgSize.Width - num6, (float)num3 + ((float)g_IndrUnit[i].Height - sizeF.Height) / 2f);
+					_g.DrawString(g_IndrUnit[i].Text, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF.Height) / 2f);
+					DXF_MLTEXT(g_IndrUnit[i].Text, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF.Height) / 2f);
 				}
 				if (g_IndrUnit[i].IndoorName.Length > 0)
 				{
-					_g.DrawString(g_IndrUnit[i].IndoorName, g_fntX, g_Brush, num2 + 1, num3 + 1);
-					DXF_MLTEXT(g_IndrUnit[i].IndoorName, g_fntX, g_Brush, num + indrImgSize.Width - num6, num3 + 1);
+					_g.DrawString(g_IndrUnit[i].IndoorName, g_fntX, g_Brush, frameX + 1, unitY + 1);
+					DXF_MLTEXT(g_IndrUnit[i].IndoorName, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, unitY + 1);
 				}
 				if (g_IndrUnit[i].Address.Length > 0)
 				{
 					SizeF sizeF2 = _g.MeasureString(g_IndrUnit[i].Address, g_fntX);
-					_g.DrawString(g_IndrUnit[i].Address, g_fntX, g_Brush, num2 + 1, (float)num3 + ((float)g_IndrUnit[i].Height - sizeF2.Height));
-					DXF_MLTEXT(g_IndrUnit[i].Address, g_fntX, g_Brush, num + indrImgSize.Width - num6, (float)num3 + ((float)g_IndrUnit[i].Height - sizeF2.Height));
+					_g.DrawString(g_IndrUnit[i].Address, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF2.Height));
+					DXF_MLTEXT(g_IndrUnit[i].Address, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF2.Height));
 				}
-				DataTable dataTable = DA.Get_IndrOutdr_Model_DXFData(0, g_IndrUnit[i].INDR_Model);
+				DataTable dxfData = DA.Get_IndrOutdr_Model_DXFData(0, g_IndrUnit[i].INDR_Model);
 				// Falls back to type-level drawing data when no model-specific data exists.
-				if (dataTable == null)
+				if (dxfData == null)
 				{
-					dataTable = DA.Get_IndrOutdr_DXFData(Utils._Series, 0, g_IndrUnit[i].INDR_Type);
+					dxfData = DA.Get_IndrOutdr_DXFData(Utils._Series, 0, g_IndrUnit[i].INDR_Type);
 				}
 				// Y is negated to match the upward Y axis that the other DXF_ helpers produce.
-				DXF_InOutRdUnit(dataTable, num4, -num5);
+				DXF_InOutRdUnit(dxfData, dxfX, -dxfY);
 			}
 		}
 
 		public void Draw_RbUnit(int pi_Dan)
 		{
-			int num = 0;
-			int num2 = 0;
-			num = gi_BiasX + gi_Pwidth * pi_Dan;
+			int rbX = 0;
+			int rbY = 0;
+			rbX = gi_BiasX + gi_Pwidth * pi_Dan;
 			for (int i = 0; i < g_IndrUnit.Length; i++)
 			{
 				// Only kind 0 and the multi kinds 2 to 4 get an image; every other kind is
@@ -691,26 +691,26 @@ namespace NewVRF.Modure
 				Image rbUnitImage = CM.get_RbUnitImage(g_RbUnit[i].RBinfo, g_RbUnit[i].SupportedPortMerge);
 				if (g_RbUnit[i].RBinfo == 2 && !g_RbUnit[i].SupportedPortMerge)
 				{
-					num2 = gi_BiasY + gi_PHeight * i - g_RbUnit[i].Height / 4 / 2;
+					rbY = gi_BiasY + gi_PHeight * i - g_RbUnit[i].Height / 4 / 2;
 				}
 				else if (g_RbUnit[i].RBinfo >= 2 && g_RbUnit[i].RBinfo <= 4)
 				{
-					num2 = gi_BiasY + gi_PHeight * i - 10;
+					rbY = gi_BiasY + gi_PHeight * i - 10;
 				}
 				else
 				{
-					num2 = gi_BiasY + gi_PHeight * i - g_RbUnit[i].Height / 2 + 1;
+					rbY = gi_BiasY + gi_PHeight * i - g_RbUnit[i].Height / 2 + 1;
 				}
 				if (doDrawRb(i))
 				{
-					_g.DrawImage(rbUnitImage, num, num2, g_RbUnit[i].Width, g_RbUnit[i].Height);
+					_g.DrawImage(rbUnitImage, rbX, rbY, g_RbUnit[i].Width, g_RbUnit[i].Height);
 					int[] pi_IndrInfo = new int[3]
 					{
 						4,
 						g_RbUnit[i].RBinfo,
 						i
 					};
-					DXF_Indoor(num, num2, g_RbUnit[i].Width, g_RbUnit[i].Height, pb_Dash: false, pi_IndrInfo);
+					DXF_Indoor(rbX, rbY, g_RbUnit[i].Width, g_RbUnit[i].Height, pb_Dash: false, pi_IndrInfo);
 				}
 			}
 		}
@@ -718,7 +718,7 @@ namespace NewVRF.Modure
 		/// <summary>
 		/// Fills rows only for branch types that are not zero, up to three branches with three
 		/// slots each. Empty slots below pi_BranchType[i] still use up a row, so the spacing stays
-		/// even. num4 counts only the units actually placed.
+		/// even. unitIndex counts only the units actually placed.
 		/// </summary>
 		public void Draw_IndoorUnit_FM(int pi_Dan, int[] pi_BranchType, List<_IndrInfo[]> pl_IndrInfo)
 		{
@@ -726,12 +726,12 @@ namespace NewVRF.Modure
 			int biasY = BiasY;
 			int pHeight = PHeight;
 			int pwidth = Pwidth;
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			num = biasX + pwidth * (pi_Dan + 1);
-			int num4 = -1;
-			int num5 = -1;
+			int imageX = 0;
+			int frameX = 0;
+			int unitY = 0;
+			imageX = biasX + pwidth * (pi_Dan + 1);
+			int unitIndex = -1;
+			int rowIndex = -1;
 			for (int i = 0; i < 3; i++)
 			{
 				if (pi_BranchType[i] == 0)
@@ -742,47 +742,47 @@ namespace NewVRF.Modure
 				{
 					if (pl_IndrInfo[i][j].index != 0)
 					{
-						num4++;
-						num5++;
-						g_IndrUnit[num4].Width = 100;
-						g_IndrUnit[num4].Height = 40;
-						Size indrImgSize = g_IndrUnit[num4].IndrImgSize;
-						Image indoorPictureImage = CM.get_IndoorPictureImage(g_IndrUnit[num4].INDR_Model);
-						num3 = biasY + pHeight * num5 - g_IndrUnit[num4].Height / 2;
+						unitIndex++;
+						rowIndex++;
+						g_IndrUnit[unitIndex].Width = 100;
+						g_IndrUnit[unitIndex].Height = 40;
+						Size indrImgSize = g_IndrUnit[unitIndex].IndrImgSize;
+						Image indoorPictureImage = CM.get_IndoorPictureImage(g_IndrUnit[unitIndex].INDR_Model);
+						unitY = biasY + pHeight * rowIndex - g_IndrUnit[unitIndex].Height / 2;
 						if (indoorPictureImage != null)
 						{
-							_g.DrawImage(indoorPictureImage, num, num3, indrImgSize.Width, indrImgSize.Height);
+							_g.DrawImage(indoorPictureImage, imageX, unitY, indrImgSize.Width, indrImgSize.Height);
 						}
-						num2 = num + indrImgSize.Width + 2;
-						_g.DrawRectangle(Bluepen[0], num2, num3, g_IndrUnit[num4].Width, g_IndrUnit[num4].Height);
+						frameX = imageX + indrImgSize.Width + 2;
+						_g.DrawRectangle(Bluepen[0], frameX, unitY, g_IndrUnit[unitIndex].Width, g_IndrUnit[unitIndex].Height);
 						int[] pi_IndrInfo = new int[3]
 						{
 							1,
-							STC_GLB.Cnvrt_int(0, g_IndrUnit[num4].INDR_Index),
-							num4
+							STC_GLB.Cnvrt_int(0, g_IndrUnit[unitIndex].INDR_Index),
+							unitIndex
 						};
-						DXF_Indoor(num, num3, g_IndrUnit[num4].Width, g_IndrUnit[num4].Height, pb_Dash: false, pi_IndrInfo);
-						if (g_IndrUnit[num4].Text.Length > 0)
+						DXF_Indoor(imageX, unitY, g_IndrUnit[unitIndex].Width, g_IndrUnit[unitIndex].Height, pb_Dash: false, pi_IndrInfo);
+						if (g_IndrUnit[unitIndex].Text.Length > 0)
 						{
-							SizeF sizeF = _g.MeasureString(g_IndrUnit[num4].Text, g_fntX);
-							_g.DrawString(g_IndrUnit[num4].Text, g_fntX, g_Brush, num2 + 1, (float)num3 + ((float)g_IndrUnit[num4].Height - sizeF.Height) / 2f);
-							DXF_MLTEXT(g_IndrUnit[num4].Text, g_fntX, g_Brush, num + 5, (float)num3 + ((float)g_IndrUnit[num4].Height - sizeF.Height) / 2f);
+							SizeF sizeF = _g.MeasureString(g_IndrUnit[unitIndex].Text, g_fntX);
+							_g.DrawString(g_IndrUnit[unitIndex].Text, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF.Height) / 2f);
+							DXF_MLTEXT(g_IndrUnit[unitIndex].Text, g_fntX, g_Brush, imageX + 5, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF.Height) / 2f);
 						}
-						if (g_IndrUnit[num4].IndoorName.Length > 0)
+						if (g_IndrUnit[unitIndex].IndoorName.Length > 0)
 						{
-							_g.DrawString(g_IndrUnit[num4].IndoorName, g_fntX, g_Brush, num2 + 1, num3 + 1);
-							DXF_MLTEXT(g_IndrUnit[num4].IndoorName, g_fntX, g_Brush, num + 5, num3 + 1);
+							_g.DrawString(g_IndrUnit[unitIndex].IndoorName, g_fntX, g_Brush, frameX + 1, unitY + 1);
+							DXF_MLTEXT(g_IndrUnit[unitIndex].IndoorName, g_fntX, g_Brush, imageX + 5, unitY + 1);
 						}
-						if (g_IndrUnit[num4].Address.Length > 0)
+						if (g_IndrUnit[unitIndex].Address.Length > 0)
 						{
-							SizeF sizeF2 = _g.MeasureString(g_IndrUnit[num4].Address, g_fntX);
-							_g.DrawString(g_IndrUnit[num4].Address, g_fntX, g_Brush, num2 + 1, (float)num3 + ((float)g_IndrUnit[num4].Height - sizeF2.Height));
-							DXF_MLTEXT(g_IndrUnit[num4].Address, g_fntX, g_Brush, num + 5, (float)num3 + ((float)g_IndrUnit[num4].Height - sizeF2.Height));
+							SizeF sizeF2 = _g.MeasureString(g_IndrUnit[unitIndex].Address, g_fntX);
+							_g.DrawString(g_IndrUnit[unitIndex].Address, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF2.Height));
+							DXF_MLTEXT(g_IndrUnit[unitIndex].Address, g_fntX, g_Brush, imageX + 5, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF2.Height));
 						}
 					}
 					else if (j < pi_BranchType[i])
 					{
-						num5++;
+						rowIndex++;
 					}
 				}
 			}
@@ -854,17 +854,17 @@ namespace NewVRF.Modure
 			}
 			// The owner index defaults to -1 when gi_OdrIdx is outside g_IndrUnit. The ML series
 			// overrides it with gi_idxi.
-			int num = -1;
+			int ownerIndex = -1;
 			if (g_IndrUnit != null && g_IndrUnit.Length > gi_OdrIdx)
 			{
-				num = STC_GLB.Cnvrt_int(0, g_IndrUnit[gi_OdrIdx].INDR_Index);
+				ownerIndex = STC_GLB.Cnvrt_int(0, g_IndrUnit[gi_OdrIdx].INDR_Index);
 			}
 			if (Utils._Series == enm_Series.ML.ToString())
 			{
-				num = gi_idxi;
+				ownerIndex = gi_idxi;
 			}
 			gi_Param[0] = gi_AreaNo;
-			gi_Param[1] = num;
+			gi_Param[1] = ownerIndex;
 			gi_Param[2] = gi_OdrIdx;
 			gi_Param[3] = gi_DCFnoMove;
 			// Dashed pipes use entity kind 10 and no colour. Solid pipes use kind 3, with the
