@@ -17,7 +17,7 @@ namespace NewVRF.Modure
 		{
 			string defaultPass = Utils.getDefaultPass();
 			// Set when any column is added, so an up-to-date file is not rewritten.
-			bool flag = false;
+			bool columnAdded = false;
 			try
 			{
 				if (File.Exists(defaultPass))
@@ -32,37 +32,37 @@ namespace NewVRF.Modure
 						// makes this throw, and the catch below only shows the message, so nothing
 						// is written.
 						Utils._dtUserDefault.Rows[0]["voltage"] = 1;
-						flag = true;
+						columnAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("WiringPline"))
 					{
 						Utils._dtUserDefault.Columns.Add("WiringPline", typeof(int));
 						Utils._dtUserDefault.Rows[0]["WiringPline"] = 0;
-						flag = true;
+						columnAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_Cable"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_Cable", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_Cable"] = 0;
-						flag = true;
+						columnAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_MCA"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_MCA", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_MCA"] = 0;
-						flag = true;
+						columnAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_Breaker"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_Breaker", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_Breaker"] = 0;
-						flag = true;
+						columnAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("dsp_Voltage"))
 					{
 						Utils._dtUserDefault.Columns.Add("dsp_Voltage", typeof(int));
 						Utils._dtUserDefault.Rows[0]["dsp_Voltage"] = 0;
-						flag = true;
+						columnAdded = true;
 					}
 					// Idx_Inside_C is the marker for the whole indoor/OAU group. The other six
 					// columns are checked one by one because they may already exist, but they are
@@ -96,23 +96,23 @@ namespace NewVRF.Modure
 						}
 						// The V2 series indoor defaults give the seed values, stored as a rounded
 						// Celsius/Fahrenheit pair.
-						DataTable dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Indoor(enm_Series.V2.ToString());
-						if (dataTable.Rows.Count > 0)
+						DataTable v2Defaults = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Indoor(enm_Series.V2.ToString());
+						if (v2Defaults.Rows.Count > 0)
 						{
 							UnitConversion unitConversion = new UnitConversion();
 							int pi_degC = unitConversion.decimalDegit(enm_Preference.enm_Temperature, 0);
 							int pi_degF = unitConversion.decimalDegit(enm_Preference.enm_Temperature, 1);
-							Utils._dtUserDefault.Rows[0]["Idx_Inside_C"] = dataTable.Rows[0]["Idx_Inside_C"];
-							Utils._dtUserDefault.Rows[0]["Idx_Inside_H"] = dataTable.Rows[0]["Idx_Inside_H"];
-							double num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["OAU_DBT_C"].ToString());
-							double[] array = Cnvert_Temp_CF(num, pi_degC, pi_degF);
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_C"] = array[0];
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_CF"] = array[1];
-							Utils._dtUserDefault.Rows[0]["OAU_RH_C"] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["OAU_RH_C"].ToString());
-							num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataTable.Rows[0]["OAU_DBT_H"].ToString());
-							array = Cnvert_Temp_CF(num, pi_degC, pi_degF);
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_H"] = array[0];
-							Utils._dtUserDefault.Rows[0]["OAU_DBT_HF"] = array[1];
+							Utils._dtUserDefault.Rows[0]["Idx_Inside_C"] = v2Defaults.Rows[0]["Idx_Inside_C"];
+							Utils._dtUserDefault.Rows[0]["Idx_Inside_H"] = v2Defaults.Rows[0]["Idx_Inside_H"];
+							double stdTemp = ClsSTC_GLB.STC_GLB.Cnvrt_Double(v2Defaults.Rows[0]["OAU_DBT_C"].ToString());
+							double[] tempCF = Cnvert_Temp_CF(stdTemp, pi_degC, pi_degF);
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_C"] = tempCF[0];
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_CF"] = tempCF[1];
+							Utils._dtUserDefault.Rows[0]["OAU_RH_C"] = ClsSTC_GLB.STC_GLB.Cnvrt_Double(v2Defaults.Rows[0]["OAU_RH_C"].ToString());
+							stdTemp = ClsSTC_GLB.STC_GLB.Cnvrt_Double(v2Defaults.Rows[0]["OAU_DBT_H"].ToString());
+							tempCF = Cnvert_Temp_CF(stdTemp, pi_degC, pi_degF);
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_H"] = tempCF[0];
+							Utils._dtUserDefault.Rows[0]["OAU_DBT_HF"] = tempCF[1];
 						}
 						else
 						{
@@ -124,18 +124,18 @@ namespace NewVRF.Modure
 							Utils._dtUserDefault.Rows[0]["OAU_DBT_H"] = 0.0;
 							Utils._dtUserDefault.Rows[0]["OAU_DBT_HF"] = 0.0;
 						}
-						flag = true;
+						columnAdded = true;
 					}
 					if (!Utils._dtUserDefault.Columns.Contains("Safety_fuctor"))
 					{
 						Utils._dtUserDefault.Columns.Add("Safety_fuctor", typeof(double));
 						Utils._dtUserDefault.Rows[0]["Safety_fuctor"] = 100.0;
-						flag = true;
+						columnAdded = true;
 					}
 					// This must run after the column additions above, because it reads the OAU
 					// columns they may have added.
 					Cnvert_Decimal_dtUserDefault();
-					if (flag)
+					if (columnAdded)
 					{
 						Utils.WriteUserDefault();
 					}
@@ -193,31 +193,31 @@ namespace NewVRF.Modure
 		private double[] Cnvert_Temp_CF(double wd_stdVal, int pi_degC, int pi_degF)
 		{
 			UnitConversion unitConversion = new UnitConversion();
-			double[] array = new double[2];
+			double[] tempCF = new double[2];
 			if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[3]].ToString()) == 0)
 			{
-				array[0] = Utils.RoundNumber(wd_stdVal, pi_degC);
-				array[1] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degC2degF(wd_stdVal)), pi_degF);
+				tempCF[0] = Utils.RoundNumber(wd_stdVal, pi_degC);
+				tempCF[1] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degC2degF(wd_stdVal)), pi_degF);
 			}
 			else
 			{
-				array[0] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degF2degC(wd_stdVal)), pi_degC);
-				array[1] = Utils.RoundNumber(wd_stdVal, pi_degF);
+				tempCF[0] = Utils.RoundNumber(ClsSTC_GLB.STC_GLB.Cnvrt_Double(unitConversion.degF2degC(wd_stdVal)), pi_degC);
+				tempCF[1] = Utils.RoundNumber(wd_stdVal, pi_degF);
 			}
-			return array;
+			return tempCF;
 		}
 
 		public void read_UserDefaultTotalPowerXML()
 		{
-			DataTable dataTable = readUserDefaultTotalPower();
+			DataTable totalPower = readUserDefaultTotalPower();
 			// Key 0 holds the user-default set in the database.
-			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_TotalPowerLineInfo(0, dataTable);
+			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_TotalPowerLineInfo(0, totalPower);
 		}
 
 		public void read_UserDefaultPowerXML()
 		{
-			DataTable dataTable = readUserDefaultPower();
-			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_PowerLineInfo(0, dataTable);
+			DataTable powerLines = readUserDefaultPower();
+			ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_PowerLineInfo(0, powerLines);
 		}
 
 		/// <summary>
@@ -225,7 +225,7 @@ namespace NewVRF.Modure
 		/// </summary>
 		private DataTable readUserDefaultTotalPower()
 		{
-			DataTable dataTable = null;
+			DataTable totalPower = null;
 			string defaultTotalPowerPass = Utils.getDefaultTotalPowerPass();
 			try
 			{
@@ -233,48 +233,48 @@ namespace NewVRF.Modure
 				{
 					DataSet dataSet = new DataSet();
 					dataSet.ReadXml(defaultTotalPowerPass);
-					dataTable = dataSet.Tables[0].Copy();
+					totalPower = dataSet.Tables[0].Copy();
 					// Older files have only the first-voltage set. The "_", 0.0 and -1 values are
 					// placeholders that UpdateUserDefaultTotalPower replaces with the
 					// first-voltage values.
-					if (!dataTable.Columns.Contains("tp_Voltage2"))
+					if (!totalPower.Columns.Contains("tp_Voltage2"))
 					{
-						dataTable.Columns.Add("tp_Voltage2", typeof(string));
-						dataTable.Columns.Add("tp_Breaker2", typeof(double));
-						dataTable.Columns.Add("tp_MaxMCA2", typeof(double));
-						dataTable.Columns.Add("tp_Current_Leakage2", typeof(int));
-						dataTable.Columns.Add("Cable_Size1_2", typeof(string));
-						dataTable.Columns.Add("Cable_Size2_2", typeof(string));
-						int num = dataTable.Rows.Count - 1;
-						for (int num2 = 0; num2 <= num; num2++)
+						totalPower.Columns.Add("tp_Voltage2", typeof(string));
+						totalPower.Columns.Add("tp_Breaker2", typeof(double));
+						totalPower.Columns.Add("tp_MaxMCA2", typeof(double));
+						totalPower.Columns.Add("tp_Current_Leakage2", typeof(int));
+						totalPower.Columns.Add("Cable_Size1_2", typeof(string));
+						totalPower.Columns.Add("Cable_Size2_2", typeof(string));
+						int lastRow = totalPower.Rows.Count - 1;
+						for (int rowIndex = 0; rowIndex <= lastRow; rowIndex++)
 						{
-							dataTable.Rows[num2]["tp_Voltage2"] = "_";
-							dataTable.Rows[num2]["tp_Breaker2"] = 0.0;
-							dataTable.Rows[num2]["tp_MaxMCA2"] = 0.0;
-							dataTable.Rows[num2]["tp_Current_Leakage2"] = -1;
-							dataTable.Rows[num2]["Cable_Size1_2"] = "_";
-							dataTable.Rows[num2]["Cable_Size2_2"] = "_";
+							totalPower.Rows[rowIndex]["tp_Voltage2"] = "_";
+							totalPower.Rows[rowIndex]["tp_Breaker2"] = 0.0;
+							totalPower.Rows[rowIndex]["tp_MaxMCA2"] = 0.0;
+							totalPower.Rows[rowIndex]["tp_Current_Leakage2"] = -1;
+							totalPower.Rows[rowIndex]["Cable_Size1_2"] = "_";
+							totalPower.Rows[rowIndex]["Cable_Size2_2"] = "_";
 						}
 					}
 					// With false, rows already in the file keep their values, and only series
 					// missing from it are built.
-					UpdateUserDefaultTotalPower(false, ref dataTable);
+					UpdateUserDefaultTotalPower(false, ref totalPower);
 				}
 				else
 				{
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(0);
+					totalPower = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(0);
 					// The database table is used only for its schema. Its rows are cleared so
 					// every series is rebuilt with full defaults.
-					dataTable.Clear();
-					UpdateUserDefaultTotalPower(true, ref dataTable);
+					totalPower.Clear();
+					UpdateUserDefaultTotalPower(true, ref totalPower);
 				}
-				Utils.WriteUserDefaultTotalPower(dataTable);
+				Utils.WriteUserDefaultTotalPower(totalPower);
 			}
 			catch (Exception e)
 			{
 				Utils.ShowExceptionMessage(e);
 			}
-			return dataTable;
+			return totalPower;
 		}
 
 		private DataTable readUserDefaultPower()
@@ -283,7 +283,7 @@ namespace NewVRF.Modure
 			// Reset on every call. It is true only when the file lacked the second-voltage
 			// columns.
 			gb_PowerDvd = false;
-			DataTable dataTable = null;
+			DataTable powerLines = null;
 			string defaultPowerPass = Utils.getDefaultPowerPass();
 			try
 			{
@@ -291,41 +291,41 @@ namespace NewVRF.Modure
 				{
 					DataSet dataSet = new DataSet();
 					dataSet.ReadXml(defaultPowerPass);
-					dataTable = dataSet.Tables[0].Copy();
-					if (!dataTable.Columns.Contains("Cable_Size2"))
+					powerLines = dataSet.Tables[0].Copy();
+					if (!powerLines.Columns.Contains("Cable_Size2"))
 					{
 						gb_PowerDvd = true;
-						dataTable.Columns.Add("Cable_Size2", typeof(string));
-						dataTable.Columns.Add("MFA2", typeof(double));
-						dataTable.Columns.Add("PS2", typeof(string));
-						dataTable.Columns.Add("MCA2", typeof(double));
-						int num = dataTable.Rows.Count - 1;
-						for (int num2 = 0; num2 <= num; num2++)
+						powerLines.Columns.Add("Cable_Size2", typeof(string));
+						powerLines.Columns.Add("MFA2", typeof(double));
+						powerLines.Columns.Add("PS2", typeof(string));
+						powerLines.Columns.Add("MCA2", typeof(double));
+						int lastRow = powerLines.Rows.Count - 1;
+						for (int rowIndex = 0; rowIndex <= lastRow; rowIndex++)
 						{
-							dataTable.Rows[num2]["Cable_Size2"] = "_";
-							dataTable.Rows[num2]["MFA2"] = 0.0;
-							dataTable.Rows[num2]["PS2"] = "_";
-							dataTable.Rows[num2]["MCA2"] = 0.0;
+							powerLines.Rows[rowIndex]["Cable_Size2"] = "_";
+							powerLines.Rows[rowIndex]["MFA2"] = 0.0;
+							powerLines.Rows[rowIndex]["PS2"] = "_";
+							powerLines.Rows[rowIndex]["MCA2"] = 0.0;
 						}
 					}
-					UpdateUserDefaultPower(false, ref dataTable);
+					UpdateUserDefaultPower(false, ref powerLines);
 				}
 				else
 				{
-					dataTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_PowerLineInfo(0);
-					dataTable.Clear();
-					UpdateUserDefaultPower(true, ref dataTable);
+					powerLines = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_PowerLineInfo(0);
+					powerLines.Clear();
+					UpdateUserDefaultPower(true, ref powerLines);
 				}
 				// Blank model-name records are removed before saving, so they are not written to
 				// the file.
-				commonModule.Delete_ModelName_BlancRecord(dataTable);
-				Utils.WriteUserDefaultPower(dataTable);
+				commonModule.Delete_ModelName_BlancRecord(powerLines);
+				Utils.WriteUserDefaultPower(powerLines);
 			}
 			catch (Exception e)
 			{
 				Utils.ShowExceptionMessage(e);
 			}
-			return dataTable;
+			return powerLines;
 		}
 
 		/// <summary>
@@ -343,129 +343,129 @@ namespace NewVRF.Modure
 			};
 			foreach (DataRow row in ClsSTC_GLB.STC_GLB.mgo_Dba.Get_All_Series().Rows)
 			{
-				bool flag = false;
-				string text = row["Series"].ToString();
-				string text2 = row["Outdr_Type"].ToString();
-				DataRow dataRow = pwt_usrTtlPwr.Rows.Find(new string[2]
+				bool isNewRow = false;
+				string seriesName = row["Series"].ToString();
+				string outdrType = row["Outdr_Type"].ToString();
+				DataRow powerRow = pwt_usrTtlPwr.Rows.Find(new string[2]
 				{
-					text,
-					text2
+					seriesName,
+					outdrType
 				});
-				if (dataRow == null)
+				if (powerRow == null)
 				{
-					flag = true;
-					dataRow = pwt_usrTtlPwr.NewRow();
-					dataRow["Series"] = text;
-					dataRow["Outdr_Type"] = text2;
+					isNewRow = true;
+					powerRow = pwt_usrTtlPwr.NewRow();
+					powerRow["Series"] = seriesName;
+					powerRow["Outdr_Type"] = outdrType;
 				}
-				if (pw_update || flag)
+				if (pw_update || isNewRow)
 				{
-					// Breaker text such as "20A" is stripped of "A" and rounded to a whole number,
+					// Breaker seriesName such as "20A" is stripped of "A" and rounded to a whole number,
 					// giving 20.
-					string text3 = row["Breaker"].ToString();
-					text3 = text3.Replace("A", "");
-					double num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text3);
-					dataRow["tp_Breaker"] = Utils.RoundNumber(num, 0);
-					dataRow["tp_MaxMCA"] = row["MaxMCA"];
-					dataRow["tp_Current_Leakage"] = get_Dafault_LeakageBreaker();
-					dataRow["tp_Voltage"] = row["PS2"];
-					if (text == enm_Series.FM.ToString())
+					string breakerText = row["Breaker"].ToString();
+					breakerText = breakerText.Replace("A", "");
+					double breakerAmps = ClsSTC_GLB.STC_GLB.Cnvrt_Double(breakerText);
+					powerRow["tp_Breaker"] = Utils.RoundNumber(breakerAmps, 0);
+					powerRow["tp_MaxMCA"] = row["MaxMCA"];
+					powerRow["tp_Current_Leakage"] = get_Dafault_LeakageBreaker();
+					powerRow["tp_Voltage"] = row["PS2"];
+					if (seriesName == enm_Series.FM.ToString())
 					{
-						dataRow["Cable_Size1"] = get_Dafault_BranchBox_CableSize(0);
-						dataRow["Cable_Size2"] = get_Dafault_BranchBox_CableSize(1);
+						powerRow["Cable_Size1"] = get_Dafault_BranchBox_CableSize(0);
+						powerRow["Cable_Size2"] = get_Dafault_BranchBox_CableSize(1);
 					}
-					else if (text == enm_Series.J.ToString())
+					else if (seriesName == enm_Series.J.ToString())
 					{
-						dataRow["Cable_Size1"] = row["PS1"];
-						dataRow["Cable_Size2"] = "";
+						powerRow["Cable_Size1"] = row["PS1"];
+						powerRow["Cable_Size2"] = "";
 					}
-					else if (text == enm_Series.SN.ToString())
+					else if (seriesName == enm_Series.SN.ToString())
 					{
-						dataRow["Cable_Size1"] = row["PS1"];
-						dataRow["Cable_Size2"] = "";
+						powerRow["Cable_Size1"] = row["PS1"];
+						powerRow["Cable_Size2"] = "";
 					}
 					else
 					{
-						dataRow["Cable_Size1"] = "";
-						dataRow["Cable_Size2"] = "";
+						powerRow["Cable_Size1"] = "";
+						powerRow["Cable_Size2"] = "";
 					}
-					// A new row's second-voltage fields are DBNull, whose text is "" and not "_".
+					// A new row's second-voltage fields are DBNull, whose seriesName is "" and not "_".
 					// Without these placeholders the copy below would skip them.
-					if (flag)
+					if (isNewRow)
 					{
-						dataRow["tp_Voltage2"] = "_";
-						dataRow["Cable_Size1_2"] = "_";
-						dataRow["Cable_Size2_2"] = "_";
-						dataRow["tp_Breaker2"] = 0.0;
-						dataRow["tp_MaxMCA2"] = 0.0;
-						dataRow["tp_Current_Leakage2"] = -1;
+						powerRow["tp_Voltage2"] = "_";
+						powerRow["Cable_Size1_2"] = "_";
+						powerRow["Cable_Size2_2"] = "_";
+						powerRow["tp_Breaker2"] = 0.0;
+						powerRow["tp_MaxMCA2"] = 0.0;
+						powerRow["tp_Current_Leakage2"] = -1;
 					}
 				}
 				// Database setting 4 equal to "1" turns on the second voltage. Any placeholder
 				// still present takes the first-voltage value.
 				if (ClsSTC_GLB.STC_GLB.mgo_Dba.Get_DBConfig(4)[0] == "1")
 				{
-					if (dataRow["tp_Voltage2"].ToString() == "_")
+					if (powerRow["tp_Voltage2"].ToString() == "_")
 					{
-						dataRow["tp_Voltage2"] = dataRow["tp_Voltage"];
+						powerRow["tp_Voltage2"] = powerRow["tp_Voltage"];
 					}
-					if (Math.Abs(ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataRow["tp_Breaker2"].ToString())) == 0.0)
+					if (Math.Abs(ClsSTC_GLB.STC_GLB.Cnvrt_Double(powerRow["tp_Breaker2"].ToString())) == 0.0)
 					{
-						dataRow["tp_Breaker2"] = dataRow["tp_Breaker"];
+						powerRow["tp_Breaker2"] = powerRow["tp_Breaker"];
 					}
-					if (Math.Abs(ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataRow["tp_MaxMCA2"].ToString())) == 0.0)
+					if (Math.Abs(ClsSTC_GLB.STC_GLB.Cnvrt_Double(powerRow["tp_MaxMCA2"].ToString())) == 0.0)
 					{
-						dataRow["tp_MaxMCA2"] = dataRow["tp_MaxMCA"];
+						powerRow["tp_MaxMCA2"] = powerRow["tp_MaxMCA"];
 					}
 					// -1 is the "not set" marker for the leakage breaker, so it is compared
 					// against -1 and not 0.
-					if (Math.Abs(ClsSTC_GLB.STC_GLB.Cnvrt_Double(dataRow["tp_Current_Leakage2"].ToString()) - -1.0) == 0.0)
+					if (Math.Abs(ClsSTC_GLB.STC_GLB.Cnvrt_Double(powerRow["tp_Current_Leakage2"].ToString()) - -1.0) == 0.0)
 					{
-						dataRow["tp_Current_Leakage2"] = dataRow["tp_Current_Leakage"];
+						powerRow["tp_Current_Leakage2"] = powerRow["tp_Current_Leakage"];
 					}
-					if (dataRow["Cable_Size1_2"].ToString() == "_")
+					if (powerRow["Cable_Size1_2"].ToString() == "_")
 					{
-						dataRow["Cable_Size1_2"] = dataRow["Cable_Size1"];
+						powerRow["Cable_Size1_2"] = powerRow["Cable_Size1"];
 					}
-					if (dataRow["Cable_Size2_2"].ToString() == "_")
+					if (powerRow["Cable_Size2_2"].ToString() == "_")
 					{
-						dataRow["Cable_Size2_2"] = dataRow["Cable_Size2"];
+						powerRow["Cable_Size2_2"] = powerRow["Cable_Size2"];
 					}
-					if (pw_update || flag)
+					if (pw_update || isNewRow)
 					{
 						// Values from the series change override the defaults. An empty string
 						// leaves the field unchanged.
-						string[] array = DA.Get_M_SeriesChange(text, text2, out string[] Ps_ChngVltage);
+						string[] changeVoltages = DA.Get_M_SeriesChange(seriesName, outdrType, out string[] Ps_ChngVltage);
 						// For J and SN the change values are cable sizes. For other series they
 						// are voltages.
-						if (text == enm_Series.J.ToString() || text == enm_Series.SN.ToString())
+						if (seriesName == enm_Series.J.ToString() || seriesName == enm_Series.SN.ToString())
 						{
 							if (Ps_ChngVltage[0] != "")
 							{
-								dataRow["Cable_Size1"] = Ps_ChngVltage[0];
+								powerRow["Cable_Size1"] = Ps_ChngVltage[0];
 							}
 							if (Ps_ChngVltage[1] != "")
 							{
-								dataRow["Cable_Size1_2"] = Ps_ChngVltage[1];
+								powerRow["Cable_Size1_2"] = Ps_ChngVltage[1];
 							}
 						}
 						else
 						{
-							if (array[0] != "")
+							if (changeVoltages[0] != "")
 							{
-								dataRow["tp_Voltage"] = array[0];
+								powerRow["tp_Voltage"] = changeVoltages[0];
 							}
-							if (array[1] != "")
+							if (changeVoltages[1] != "")
 							{
-								dataRow["tp_Voltage2"] = array[1];
+								powerRow["tp_Voltage2"] = changeVoltages[1];
 							}
 						}
 					}
 				}
 				// Existing rows were edited in place. Only rows built here still need adding.
-				if (flag)
+				if (isNewRow)
 				{
-					pwt_usrTtlPwr.Rows.Add(dataRow);
+					pwt_usrTtlPwr.Rows.Add(powerRow);
 				}
 			}
 		}
@@ -484,84 +484,84 @@ namespace NewVRF.Modure
 			};
 			foreach (DataRow row in ClsSTC_GLB.STC_GLB.mgo_Dba.Get_All_Series().Rows)
 			{
-				bool flag = false;
-				string text = row["Series"].ToString();
-				string text2 = row["Outdr_Type"].ToString();
-				DataRow dataRow = pwt_usrTtlPwr.Rows.Find(new string[2]
+				bool isNewRow = false;
+				string seriesName = row["Series"].ToString();
+				string outdrType = row["Outdr_Type"].ToString();
+				DataRow powerRow = pwt_usrTtlPwr.Rows.Find(new string[2]
 				{
-					text,
-					text2
+					seriesName,
+					outdrType
 				});
-				if (dataRow == null)
+				if (powerRow == null)
 				{
-					flag = true;
-					dataRow = pwt_usrTtlPwr.NewRow();
-					dataRow["Series"] = text;
-					dataRow["Outdr_Type"] = text2;
+					isNewRow = true;
+					powerRow = pwt_usrTtlPwr.NewRow();
+					powerRow["Series"] = seriesName;
+					powerRow["Outdr_Type"] = outdrType;
 				}
-				if (pw_update || flag)
+				if (pw_update || isNewRow)
 				{
-					string text3 = row["Breaker"].ToString();
-					text3 = text3.Replace("A", "");
-					double num = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text3);
+					string breakerText = row["Breaker"].ToString();
+					breakerText = breakerText.Replace("A", "");
+					double breakerAmps = ClsSTC_GLB.STC_GLB.Cnvrt_Double(breakerText);
 					if (Pi_voltage == 2)
 					{
-						dataRow["tp_Breaker2"] = Utils.RoundNumber(num, 0);
-						dataRow["tp_MaxMCA2"] = row["MaxMCA"];
-						dataRow["tp_Voltage2"] = row["PS2"];
-						dataRow["tp_Current_Leakage2"] = get_Dafault_LeakageBreaker();
-						if (text == enm_Series.FM.ToString())
+						powerRow["tp_Breaker2"] = Utils.RoundNumber(breakerAmps, 0);
+						powerRow["tp_MaxMCA2"] = row["MaxMCA"];
+						powerRow["tp_Voltage2"] = row["PS2"];
+						powerRow["tp_Current_Leakage2"] = get_Dafault_LeakageBreaker();
+						if (seriesName == enm_Series.FM.ToString())
 						{
-							dataRow["Cable_Size1_2"] = get_Dafault_BranchBox_CableSize(0);
-							dataRow["Cable_Size2_2"] = get_Dafault_BranchBox_CableSize(1);
+							powerRow["Cable_Size1_2"] = get_Dafault_BranchBox_CableSize(0);
+							powerRow["Cable_Size2_2"] = get_Dafault_BranchBox_CableSize(1);
 						}
-						else if (text == enm_Series.J.ToString())
+						else if (seriesName == enm_Series.J.ToString())
 						{
-							dataRow["Cable_Size1_2"] = row["PS1"];
-							dataRow["Cable_Size2_2"] = "";
+							powerRow["Cable_Size1_2"] = row["PS1"];
+							powerRow["Cable_Size2_2"] = "";
 						}
-						else if (text == enm_Series.SN.ToString())
+						else if (seriesName == enm_Series.SN.ToString())
 						{
-							dataRow["Cable_Size1_2"] = row["PS1"];
-							dataRow["Cable_Size2_2"] = "";
+							powerRow["Cable_Size1_2"] = row["PS1"];
+							powerRow["Cable_Size2_2"] = "";
 						}
 						else
 						{
-							dataRow["Cable_Size1_2"] = "";
-							dataRow["Cable_Size2_2"] = "";
+							powerRow["Cable_Size1_2"] = "";
+							powerRow["Cable_Size2_2"] = "";
 						}
 					}
 					else
 					{
-						dataRow["tp_Breaker"] = Utils.RoundNumber(num, 0);
-						dataRow["tp_MaxMCA"] = row["MaxMCA"];
-						dataRow["tp_Voltage"] = row["PS2"];
-						dataRow["tp_Current_Leakage"] = get_Dafault_LeakageBreaker();
-						if (text == enm_Series.FM.ToString())
+						powerRow["tp_Breaker"] = Utils.RoundNumber(breakerAmps, 0);
+						powerRow["tp_MaxMCA"] = row["MaxMCA"];
+						powerRow["tp_Voltage"] = row["PS2"];
+						powerRow["tp_Current_Leakage"] = get_Dafault_LeakageBreaker();
+						if (seriesName == enm_Series.FM.ToString())
 						{
-							dataRow["Cable_Size1"] = get_Dafault_BranchBox_CableSize(0);
-							dataRow["Cable_Size2"] = get_Dafault_BranchBox_CableSize(1);
+							powerRow["Cable_Size1"] = get_Dafault_BranchBox_CableSize(0);
+							powerRow["Cable_Size2"] = get_Dafault_BranchBox_CableSize(1);
 						}
-						else if (text == enm_Series.J.ToString())
+						else if (seriesName == enm_Series.J.ToString())
 						{
-							dataRow["Cable_Size1"] = row["PS1"];
-							dataRow["Cable_Size2"] = "";
+							powerRow["Cable_Size1"] = row["PS1"];
+							powerRow["Cable_Size2"] = "";
 						}
-						else if (text == enm_Series.SN.ToString())
+						else if (seriesName == enm_Series.SN.ToString())
 						{
-							dataRow["Cable_Size1"] = row["PS1"];
-							dataRow["Cable_Size2"] = "";
+							powerRow["Cable_Size1"] = row["PS1"];
+							powerRow["Cable_Size2"] = "";
 						}
 						else
 						{
-							dataRow["Cable_Size1"] = "";
-							dataRow["Cable_Size2"] = "";
+							powerRow["Cable_Size1"] = "";
+							powerRow["Cable_Size2"] = "";
 						}
 					}
 				}
-				if (flag)
+				if (isNewRow)
 				{
-					pwt_usrTtlPwr.Rows.Add(dataRow);
+					pwt_usrTtlPwr.Rows.Add(powerRow);
 				}
 			}
 		}
@@ -573,7 +573,7 @@ namespace NewVRF.Modure
 		public void UpdateUserDefaultPower(bool pw_update, ref DataTable pwt_usrPwr)
 		{
 			CommonModule commonModule = new CommonModule();
-			int num = commonModule.Get_ConnectMDBKind();
+			int savedMdbKind = commonModule.Get_ConnectMDBKind();
 			pwt_usrPwr.PrimaryKey = new DataColumn[5]
 			{
 				pwt_usrPwr.Columns["Material_Kind"],
@@ -604,7 +604,7 @@ namespace NewVRF.Modure
 				}
 			}
 			// Restores the connection kind that was in use before the call.
-			commonModule.ChangeConnectMDB(num);
+			commonModule.ChangeConnectMDB(savedMdbKind);
 		}
 
 		/// <summary>
@@ -613,7 +613,7 @@ namespace NewVRF.Modure
 		public void UpdateUserDefaultPower(bool pw_update, ref DataTable pwt_usrPwr, int Pi_voltage)
 		{
 			CommonModule commonModule = new CommonModule();
-			int num = commonModule.Get_ConnectMDBKind();
+			int savedMdbKind = commonModule.Get_ConnectMDBKind();
 			pwt_usrPwr.PrimaryKey = new DataColumn[5]
 			{
 				pwt_usrPwr.Columns["Material_Kind"],
@@ -639,7 +639,7 @@ namespace NewVRF.Modure
 					make_PowerLineItem_Unit(0, 3, i, pw_update, ref pwt_usrPwr, Pi_voltage);
 				}
 			}
-			commonModule.ChangeConnectMDB(num);
+			commonModule.ChangeConnectMDB(savedMdbKind);
 		}
 	}
 }
