@@ -254,30 +254,30 @@ namespace NewVRF.Modure
         /// </summary>
         public int Serch_Applicable_IndoorNos()
         {
-            int num = 0;
+            int clickedCount = 0;
             if (this.g_IndrUnit != null)
             {
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
                     if (this.g_IndrUnit[i].IsClicked)
                     {
-                        if (num == 0)
+                        if (clickedCount == 0)
                         {
                             this.g_AplFstIndrUnit = this.g_IndrUnit[i];
                         }
                         this.g_AplLastIndrUnit = this.g_IndrUnit[i];
-                        num++;
+                        clickedCount++;
                         continue;
                     }
-                    if (num != 0)
+                    if (clickedCount != 0)
                     {
                         break;
                     }
                 }
             }
             // The count is also kept in gi_AplIndrNos for later steps.
-            this.gi_AplIndrNos = num;
-            return num;
+            this.gi_AplIndrNos = clickedCount;
+            return clickedCount;
         }
 
         /// <summary>
@@ -316,12 +316,12 @@ namespace NewVRF.Modure
             {
                 return false;
             }
-            bool flag = false;
+            bool runEnded = false;
             foreach (IndoorPipeUnit unit in this.g_IndrUnit)
             {
                 if (unit.IsClicked)
                 {
-                    if (flag)
+                    if (runEnded)
                     {
                         return false;
                     }
@@ -330,7 +330,7 @@ namespace NewVRF.Modure
                 }
                 if (p_li.Count != 0)
                 {
-                    flag = true;
+                    runEnded = true;
                 }
             }
             return true;
@@ -380,16 +380,16 @@ namespace NewVRF.Modure
         /// </summary>
         public double SumCapaIndoors(List<IndoorPipeUnit> p_li)
         {
-            double num = 0.0;
+            double capaSum = 0.0;
             if (p_li != null)
             {
                 foreach (IndoorPipeUnit unit in p_li)
                 {
-                    num += unit.INDR_ModelCD;
+                    capaSum += unit.INDR_ModelCD;
                 }
-                num = this.uc.formatstdDegitDouble(enm_Preference.enm_Capacity, num);
+                capaSum = this.uc.formatstdDegitDouble(enm_Preference.enm_Capacity, capaSum);
             }
-            return num;
+            return capaSum;
         }
 
         /// <summary>
@@ -399,10 +399,10 @@ namespace NewVRF.Modure
         /// </summary>
         public int NosOptnIndoors(List<IndoorPipeUnit> p_li, enm_R32Safe p_r32o)
         {
-            int num = 0;
+            int optionCount = 0;
             if (p_li == null)
             {
-                return num;
+                return optionCount;
             }
             // The outdoor index is placed straight into the filter expression, so it must be a
             // value the expression can read as a number.
@@ -415,7 +415,7 @@ namespace NewVRF.Modure
                     {
                         if ((row["INDR_Index"].ToString() == unit.INDR_Index) && (row["R32Safe"].ToString() == p_r32o.ToString()))
                         {
-                            num++;
+                            optionCount++;
                         }
                     }
                 }
@@ -425,7 +425,7 @@ namespace NewVRF.Modure
                 Console.WriteLine("NosOptnIndoos: ", exception);
                 return -1;
             }
-            return num;
+            return optionCount;
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace NewVRF.Modure
         /// </summary>
         public int Serch_Real_IndoorNos()
         {
-            int num = 0;
+            int realCount = 0;
             if (this.g_IndrUnit != null)
             {
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
@@ -507,18 +507,18 @@ namespace NewVRF.Modure
                     {
                         if (this.g_IndrUnit[i].FutureFlag == 0)
                         {
-                            num++;
+                            realCount++;
                         }
                         continue;
                     }
-                    if (num != 0)
+                    if (realCount != 0)
                     {
                         break;
                     }
                 }
             }
-            this.gi_AplIndrNos = num;
-            return num;
+            this.gi_AplIndrNos = realCount;
+            return realCount;
         }
 
         /// <summary>
@@ -651,26 +651,26 @@ namespace NewVRF.Modure
         /// </summary>
         public bool IsConnectHeaderOnly()
         {
-            bool flag = false;
+            bool headerOnly = false;
             if (this.g_IndrUnit[0].HdrInfo != 0)
             {
-                flag = true;
+                headerOnly = true;
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
                     int lastDan = this.g_IndrUnit[i].DanGrNo.Count - 1;
                     if (lastDan != 1)
                     {
-                        flag = false;
+                        headerOnly = false;
                         break;
                     }
                     if (this.g_IndrUnit[i].DanGrNo[lastDan] != 1)
                     {
-                        flag = false;
+                        headerOnly = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return headerOnly;
         }
 
         /// <summary>
@@ -679,10 +679,10 @@ namespace NewVRF.Modure
         /// </summary>
         public bool IsConnectHeaderOnly_EVKit()
         {
-            bool flag = false;
+            bool headerOnly = false;
             if (this.g_IndrUnit[0].HdrInfo != 0)
             {
-                flag = true;
+                headerOnly = true;
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
                     int lastDan = this.g_IndrUnit[i].DanGrNo.Count - 1;
@@ -690,29 +690,29 @@ namespace NewVRF.Modure
                     {
                         if (lastDan != 2)
                         {
-                            flag = false;
+                            headerOnly = false;
                             break;
                         }
                         if (this.g_IndrUnit[i].DanGrNo[lastDan] != (i + 1))
                         {
-                            flag = false;
+                            headerOnly = false;
                             break;
                         }
                         continue;
                     }
                     if (lastDan != 1)
                     {
-                        flag = false;
+                        headerOnly = false;
                         break;
                     }
                     if (this.g_IndrUnit[i].DanGrNo[lastDan] != 1)
                     {
-                        flag = false;
+                        headerOnly = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return headerOnly;
         }
 
         /// <summary>
@@ -726,35 +726,35 @@ namespace NewVRF.Modure
             {
                 return false;
             }
-            bool flag = false;
-            int num = 0;
+            bool headerConnected = false;
+            int headerDan = 0;
             if (this.gi_HrFlag == 0)
             {
-                num = 1;
+                headerDan = 1;
             }
-            if ((this.g_IndrUnit[0].HeaderDan == num) && (this.g_IndrUnit[0].SPInfo.Count == 0))
+            if ((this.g_IndrUnit[0].HeaderDan == headerDan) && (this.g_IndrUnit[0].SPInfo.Count == 0))
             {
-                flag = true;
+                headerConnected = true;
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
-                    if (this.g_IndrUnit[i].DanGrNo.Count <= num)
+                    if (this.g_IndrUnit[i].DanGrNo.Count <= headerDan)
                     {
-                        flag = false;
+                        headerConnected = false;
                         break;
                     }
-                    if (this.g_IndrUnit[i].DanGrNo[num] != 1)
+                    if (this.g_IndrUnit[i].DanGrNo[headerDan] != 1)
                     {
-                        flag = false;
+                        headerConnected = false;
                         break;
                     }
                     if ((this.g_IndrUnit[i].HdrInfo < 1) || (this.g_IndrUnit[i].HdrInfo > 2))
                     {
-                        flag = false;
+                        headerConnected = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return headerConnected;
         }
 
         /// <summary>
@@ -767,35 +767,35 @@ namespace NewVRF.Modure
             {
                 return false;
             }
-            bool flag = false;
-            int num = 0;
+            bool headerConnected = false;
+            int headerDan = 0;
             if (this.gi_HrFlag == 0)
             {
-                num = 1;
+                headerDan = 1;
             }
-            if (((this.g_IndrUnit[0].HeaderDan == num) && (this.g_IndrUnit[0].SPInfo.Count > 0)) && (this.g_IndrUnit[0].SPInfo[0] == 0))
+            if (((this.g_IndrUnit[0].HeaderDan == headerDan) && (this.g_IndrUnit[0].SPInfo.Count > 0)) && (this.g_IndrUnit[0].SPInfo[0] == 0))
             {
-                flag = true;
+                headerConnected = true;
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
                 {
-                    if (this.g_IndrUnit[i].DanGrNo.Count <= num)
+                    if (this.g_IndrUnit[i].DanGrNo.Count <= headerDan)
                     {
-                        flag = false;
+                        headerConnected = false;
                         break;
                     }
-                    if (this.g_IndrUnit[i].DanGrNo[num] != 1)
+                    if (this.g_IndrUnit[i].DanGrNo[headerDan] != 1)
                     {
-                        flag = false;
+                        headerConnected = false;
                         break;
                     }
                     if ((this.g_IndrUnit[i].HdrInfo < 1) || (this.g_IndrUnit[i].HdrInfo > 2))
                     {
-                        flag = false;
+                        headerConnected = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return headerConnected;
         }
 
         /// <summary>
@@ -804,20 +804,20 @@ namespace NewVRF.Modure
         /// </summary>
         private void changeViewOrder(string ps_IndrIdx1, int pi_Ordr1, string ps_IndrIdx2, int pi_Ordr2)
         {
-            int num = 0;
+            int updatedRows = 0;
             for (int i = 0; i < this.g_dtViwIndr.Count; i++)
             {
                 if (this.g_dtViwIndr[i]["INDR_Index"].ToString() == ps_IndrIdx1)
                 {
                     this.g_dtViwIndr[i]["CnectOrder"] = pi_Ordr1 + 1;
-                    num++;
+                    updatedRows++;
                 }
                 if (this.g_dtViwIndr[i]["INDR_Index"].ToString() == ps_IndrIdx2)
                 {
                     this.g_dtViwIndr[i]["CnectOrder"] = pi_Ordr2 + 1;
-                    num++;
+                    updatedRows++;
                 }
-                if (num > 1)
+                if (updatedRows > 1)
                 {
                     break;
                 }
@@ -866,30 +866,30 @@ namespace NewVRF.Modure
         /// </summary>
         public int getMaxMinDan(int pi_Kind, IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            int num = 0;
+            int extremeDan = 0;
             if (this.g_IndrUnit != null)
             {
                 if (pi_Kind != 0)
                 {
-                    num = 100;
+                    extremeDan = 100;
                 }
                 for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
                 {
                     if (pi_Kind == 0)
                     {
-                        if (this.g_IndrUnit[i].CurrentDan > num)
+                        if (this.g_IndrUnit[i].CurrentDan > extremeDan)
                         {
-                            num = this.g_IndrUnit[i].CurrentDan;
+                            extremeDan = this.g_IndrUnit[i].CurrentDan;
                         }
                         continue;
                     }
-                    if (this.g_IndrUnit[i].CurrentDan < num)
+                    if (this.g_IndrUnit[i].CurrentDan < extremeDan)
                     {
-                        num = this.g_IndrUnit[i].CurrentDan;
+                        extremeDan = this.g_IndrUnit[i].CurrentDan;
                     }
                 }
             }
-            return num;
+            return extremeDan;
         }
 
         /// <summary>
@@ -942,16 +942,16 @@ namespace NewVRF.Modure
         /// </summary>
         private bool Has0Dan(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            bool flag = false;
+            bool matchFound = false;
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
                 if (this.g_IndrUnit[i].DanGrNo.Count == 1)
                 {
-                    flag = true;
+                    matchFound = true;
                     break;
                 }
             }
-            return flag;
+            return matchFound;
         }
 
         /// <summary>
@@ -959,58 +959,58 @@ namespace NewVRF.Modure
         /// </summary>
         public bool HasRbMulti(int pi_idx, int pi_Nos)
         {
-            bool flag = false;
+            bool matchFound = false;
             for (int i = pi_idx; i < (pi_idx + pi_Nos); i++)
             {
                 if (this.g_RbUnit[i].RBinfo == 2)
                 {
-                    flag = true;
+                    matchFound = true;
                     break;
                 }
             }
-            return flag;
+            return matchFound;
         }
 
         public bool HasRbSingle(int pi_idx, int pi_Nos)
         {
-            bool flag = false;
+            bool matchFound = false;
             for (int i = pi_idx; i < (pi_idx + pi_Nos); i++)
             {
                 if (this.g_RbUnit[i].RBinfo == 0)
                 {
-                    flag = true;
+                    matchFound = true;
                     break;
                 }
             }
-            return flag;
+            return matchFound;
         }
 
         public bool HasHeader(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            bool flag = false;
+            bool matchFound = false;
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
                 if (this.g_IndrUnit[i].HdrInfo != 0)
                 {
-                    flag = true;
+                    matchFound = true;
                     break;
                 }
             }
-            return flag;
+            return matchFound;
         }
 
         public bool AllIndoor_Header(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            bool flag = true;
+            bool allHeader = true;
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
                 if (this.g_IndrUnit[i].HdrInfo == 0)
                 {
-                    flag = false;
+                    allHeader = false;
                     break;
                 }
             }
-            return flag;
+            return allHeader;
         }
 
         /// <summary>
@@ -1019,7 +1019,7 @@ namespace NewVRF.Modure
         /// </summary>
         public bool Hr_HasHeader(IndoorPipeUnit p_FstIndrUnit, int pi_Nos, out bool[] wb_out)
         {
-            bool flag = false;
+            bool matchFound = false;
             wb_out = new bool[2];
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
@@ -1033,10 +1033,10 @@ namespace NewVRF.Modure
                     {
                         wb_out[1] = true;
                     }
-                    flag = true;
+                    matchFound = true;
                 }
             }
-            return flag;
+            return matchFound;
         }
 
         private int getOrderofGroup(IndoorPipeUnit p_IndrUnit, int pi_Dan)
@@ -1082,21 +1082,21 @@ namespace NewVRF.Modure
         /// </summary>
         private bool HasBehindUnit_ThisGr(IndoorPipeUnit p_IndrUnit, int pi_Dan)
         {
-            bool flag = false;
+            bool matchFound = false;
             IndoorPipeUnit unit = this.Get_GrLastIndoor(pi_Dan, p_IndrUnit.DanGrNo[pi_Dan], p_IndrUnit);
             if (this.g_dtViwIndr.Count > (unit.index + 1))
             {
-                int num = p_IndrUnit.DanGrNo[pi_Dan - 1];
+                int parentGrNo = p_IndrUnit.DanGrNo[pi_Dan - 1];
                 for (int i = unit.index + 1; i < this.g_dtViwIndr.Count; i++)
                 {
-                    if ((this.g_IndrUnit[i].DanGrNo.Count > (pi_Dan - 1)) && (this.g_IndrUnit[i].DanGrNo[pi_Dan - 1] == num))
+                    if ((this.g_IndrUnit[i].DanGrNo.Count > (pi_Dan - 1)) && (this.g_IndrUnit[i].DanGrNo[pi_Dan - 1] == parentGrNo))
                     {
-                        flag = true;
+                        matchFound = true;
                         break;
                     }
                 }
             }
-            return flag;
+            return matchFound;
         }
 
         /// <summary>
@@ -1105,14 +1105,14 @@ namespace NewVRF.Modure
         /// </summary>
         private bool IsMore2Dan(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            bool flag = false;
+            bool spansMore = false;
             int maxDan = this.getMaxMinDan(0, p_FstIndrUnit, pi_Nos);
             int minDan = this.getMaxMinDan(1, p_FstIndrUnit, pi_Nos);
             if ((maxDan - minDan) > 1)
             {
-                flag = true;
+                spansMore = true;
             }
-            return flag;
+            return spansMore;
         }
 
         /// <summary>
@@ -1120,16 +1120,16 @@ namespace NewVRF.Modure
         /// </summary>
         private bool IsUpperSireamMoreDan(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            bool flag = true;
+            bool firstIsDeepest = true;
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
                 if (p_FstIndrUnit.CurrentDan < this.g_IndrUnit[i].CurrentDan)
                 {
-                    flag = false;
+                    firstIsDeepest = false;
                     break;
                 }
             }
-            return flag;
+            return firstIsDeepest;
         }
     }
 }
