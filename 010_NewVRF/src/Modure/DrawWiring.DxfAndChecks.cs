@@ -306,10 +306,10 @@ namespace NewVRF.Modure
         private bool HasRealIndoorRb_AfterMe(int pi_idx)
         {
             bool result = false;
-            int num = pi_idx + 1;
-            if (dtViwIndoor.Count > num)
+            int nextIdx = pi_idx + 1;
+            if (dtViwIndoor.Count > nextIdx)
             {
-                for (int i = num; i < dtViwIndoor.Count; i++)
+                for (int i = nextIdx; i < dtViwIndoor.Count; i++)
                 {
                     if (g_RbUnit[i].RBinfo >= 0 && HasRealIndoor_SameRb(i))
                     {
@@ -327,10 +327,10 @@ namespace NewVRF.Modure
         private int What_RealUnit_NextRb(int pi_idx)
         {
             int result = -1;
-            int num = pi_idx + 1;
-            if (dtViwIndoor.Count > num)
+            int nextIdx = pi_idx + 1;
+            if (dtViwIndoor.Count > nextIdx)
             {
-                for (int i = num; i < dtViwIndoor.Count; i++)
+                for (int i = nextIdx; i < dtViwIndoor.Count; i++)
                 {
                     if (g_IndrUnit[i].FutureFlag == 0)
                     {
@@ -390,14 +390,14 @@ namespace NewVRF.Modure
             {
                 return;
             }
-            DataTable dataTable = Make_WiringGrInfo();
+            DataTable dtWiringGr = Make_WiringGrInfo();
             DataTable dtIndrRC = Make_IndoorRCInfo();
             gdt_IndoorRcLine = DA.Make_IndoorGrLineInfo(dtIndrRC, gdt_IndrOptn);
-            DA.Make_IndoorGrpLineInfo(dataTable, gdt_IndoorRcLine);
+            DA.Make_IndoorGrpLineInfo(dtWiringGr, gdt_IndoorRcLine);
             // The row order of gdt_IndoorRcLine is taken to match g_IndrUnit index for index.
-            for (int num = 0; num < gdt_IndoorRcLine.Rows.Count; num++)
+            for (int rowIndex = 0; rowIndex < gdt_IndoorRcLine.Rows.Count; rowIndex++)
             {
-                g_IndrUnit[num].LineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gdt_IndoorRcLine.Rows[num]["Indoor_LineNos"].ToString());
+                g_IndrUnit[rowIndex].LineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gdt_IndoorRcLine.Rows[rowIndex]["Indoor_LineNos"].ToString());
             }
         }
 
@@ -405,21 +405,21 @@ namespace NewVRF.Modure
 		{
 			// Clone copies only the schema of table 4, so the rows built here are new. Clear is
 			// kept on an already empty table.
-			DataTable dataTable = Utils._dstOutdoor.Tables[4].Clone();
-			dataTable.Clear();
-			string text = Utils._dtRowOutdoor["Outdr_Index"].ToString();
+			DataTable wiringGr = Utils._dstOutdoor.Tables[4].Clone();
+			wiringGr.Clear();
+			string outdrIndex = Utils._dtRowOutdoor["Outdr_Index"].ToString();
 
 			for (int i = 0; i < this.g_dtViwIndr.Count; i++)
 			{
-				DataRow dataRow = dataTable.NewRow();
-				dataRow["Outdr_Index"] = text;
-				dataRow["Series"] = Utils._Series;
-				dataRow["CnectOrder"] = i + 1;
-				dataRow["RCGrNo"] = Whatch_ZeroGrNo(i, g_IndrUnit[i].RCGr);
-				dataTable.Rows.Add(dataRow);
+				DataRow grRow = wiringGr.NewRow();
+				grRow["Outdr_Index"] = outdrIndex;
+				grRow["Series"] = Utils._Series;
+				grRow["CnectOrder"] = i + 1;
+				grRow["RCGrNo"] = Whatch_ZeroGrNo(i, g_IndrUnit[i].RCGr);
+				wiringGr.Rows.Add(grRow);
 			}
 
-			return dataTable;
+			return wiringGr;
 		}
 
 		/// <summary>
@@ -429,25 +429,25 @@ namespace NewVRF.Modure
 		/// </summary>
 		private int Whatch_ZeroGrNo(int pi_idx, int pi_Gr)
 		{
-			int num = pi_Gr;
+			int grNo = pi_Gr;
 			if (pi_Gr == pi_idx + 1 && getSameRcGrNos(pi_Gr) <= 1)
 			{
-				num = 0;
+				grNo = 0;
 			}
-			return num;
+			return grNo;
 		}
 
 		private DataTable Make_IndoorRCInfo()
         {
-            DataTable dataTable = g_dtViwIndr.ToTable().Copy();
-            for (int i = 0; i < dataTable.Rows.Count; i++)
+            DataTable indoorRc = g_dtViwIndr.ToTable().Copy();
+            for (int i = 0; i < indoorRc.Rows.Count; i++)
             {
                 // The remote-controller types are taken from g_IndrUnit by row index, which relies
                 // on the view's order matching g_IndrUnit.
-                dataTable.Rows[i]["RC1_Type"] = g_IndrUnit[i].RcType[0];
-                dataTable.Rows[i]["RC2_Type"] = g_IndrUnit[i].RcType[1];
+                indoorRc.Rows[i]["RC1_Type"] = g_IndrUnit[i].RcType[0];
+                indoorRc.Rows[i]["RC2_Type"] = g_IndrUnit[i].RcType[1];
             }
-            return dataTable;
+            return indoorRc;
         }
 
         private int Check_RcOption_Nos()
@@ -570,7 +570,7 @@ namespace NewVRF.Modure
 
         private int Get_Rb_Cnct_IndrNos(int pi_idx)
         {
-            int num = 0;
+            int indrCount = 0;
             int rbDanInfo = g_RbUnit[pi_idx].RbDanInfo;
             // The scan starts at RbDanInfo - 1, so RbDanInfo is read as the 1-based index of the
             // branch's first unit. It counts the contiguous units that share it.
@@ -580,9 +580,9 @@ namespace NewVRF.Modure
                 {
                     break;
                 }
-                num++;
+                indrCount++;
             }
-            return num;
+            return indrCount;
         }
 
         /// <summary>
@@ -590,15 +590,15 @@ namespace NewVRF.Modure
         /// </summary>
         private int get_WhatNumbers_RB8Line(_StEdIndx[] p_NzlIndr)
         {
-            int num = 0;
+            int usedNozzles = 0;
             for (int i = 0; i < p_NzlIndr.Length; i++)
             {
                 if (p_NzlIndr[i].strtIdx >= 0)
                 {
-                    num++;
+                    usedNozzles++;
                 }
             }
-            return num;
+            return usedNozzles;
         }
 
         /// <summary>
@@ -667,8 +667,8 @@ namespace NewVRF.Modure
         {
             try
             {
-                DataTable dataTable = DA.MakeDT_R32Option(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gs_OutdrIdx));
-                foreach (DataRow row in dataTable.Rows)
+                DataTable r32Options = DA.MakeDT_R32Option(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gs_OutdrIdx));
+                foreach (DataRow row in r32Options.Rows)
                 {
                     // Any parse or data error is logged and the method returns false, so a bad row
                     // makes the method report no option.
