@@ -292,14 +292,14 @@ namespace NewVRF.Modure
             if (e.ColumnIndex == 39 && e.RowIndex != -1)
             {
                 DataGridViewEx tbView = (DataGridViewEx)sender;
-                bool flag = false;
+                bool lb_NoOutdoor = false;
                 if ("".Equals(String.Format("{0}", tbView.Rows[e.RowIndex].Cells["Outdr_Indexes"].Value)))
                 {
-                    flag = true;
+                    lb_NoOutdoor = true;
                     tbView.Rows[e.RowIndex].Cells["xShutoffDeviceHeight"].Value = DBNull.Value;
                 }
                 
-                tbView.Rows[e.RowIndex].Cells["xShutoffDeviceHeight"].ReadOnly = flag;
+                tbView.Rows[e.RowIndex].Cells["xShutoffDeviceHeight"].ReadOnly = lb_NoOutdoor;
                 safeRecalc(tbView);
             }
         }
@@ -1238,7 +1238,7 @@ namespace NewVRF.Modure
 
         private bool DataGridViuew_Forcus(int pi_idx)
         {
-            bool flag = false;
+            bool lb_Focused = false;
             if (dtgv_Room.SelectedRows.Count == 0)
             {
                 if (pi_idx > -1 && pi_idx < dtgv_Room.Rows.Count)
@@ -1246,12 +1246,12 @@ namespace NewVRF.Modure
                     if (dtgv_Room[0, pi_idx].Visible)
                     {
                         dtgv_Room.CurrentCell = dtgv_Room["RoomName", pi_idx];
-                        flag = true;
+                        lb_Focused = true;
                     }
                     dtgv_Room.Rows[pi_idx].Selected = true;
                 }
             }
-            return flag;
+            return lb_Focused;
         }
 
         /// <summary>
@@ -2082,7 +2082,7 @@ namespace NewVRF.Modure
                                   int pi_RoomIdx = 0, 
                                   DataGridViewRow _r = null)
         {
-            bool flag = false;
+            bool lb_Coexist = false;
             try
             {
                 if (_r != null)
@@ -2095,7 +2095,7 @@ namespace NewVRF.Modure
 
                 if (dr.Length == 0)
                 {
-                    return flag;
+                    return lb_Coexist;
                 }
 
                 String ls_Ser = dr[0]["Series"].ToString();
@@ -2104,7 +2104,7 @@ namespace NewVRF.Modure
                 {
                     if (r1["Series"].ToString() != ls_Ser || r1["Outdr_Index"].ToString() != ls_cd)
                     {
-                        flag = true;
+                        lb_Coexist = true;
                     }
                 }
             }
@@ -2112,7 +2112,7 @@ namespace NewVRF.Modure
             {
                 Console.WriteLine(String.Format("coexistOutdr failed: {0}", ae.Message));
             }
-            return flag;
+            return lb_Coexist;
         }
 
         /// <summary>
@@ -2127,7 +2127,7 @@ namespace NewVRF.Modure
                                       int pi_RoomIdx = 0, 
                                       DataGridViewRow _r = null)
         {
-            bool flag = false;
+            bool lb_Coexist = false;
             bool _find_R = false;
             bool _find_N = false;
             try
@@ -2150,13 +2150,13 @@ namespace NewVRF.Modure
                         _find_N = true;
                     }
                 }
-                flag = (_find_N && _find_R);
+                lb_Coexist = (_find_N && _find_R);
             }
             catch (System.ArgumentException ae)
             {
                 Console.WriteLine(String.Format("coexistIndrTypeD failed: {0}", ae.Message));
             }
-            return flag;
+            return lb_Coexist;
         }
 
         private bool existIndrTypeR(DataTable pdt_RoomIndoorModel,
@@ -2203,7 +2203,7 @@ namespace NewVRF.Modure
                                       int pi_RoomIdx = 0,
                                       DataGridViewRow _r = null)
         {
-            bool flag = false;
+            bool lb_Coexist = false;
             bool _find_M = false;
             bool _find_N = false;
             try
@@ -2225,13 +2225,13 @@ namespace NewVRF.Modure
                         _find_N = true;
                     }
                 }
-                flag = (_find_N && _find_M);
+                lb_Coexist = (_find_N && _find_M);
             }
             catch (System.ArgumentException ae)
             {
                 Console.WriteLine(String.Format("coexistIndrTypeF failed: {0}", ae.Message));
             }
-            return flag;
+            return lb_Coexist;
         }
 
         private bool existIndrTypeM(DataTable pdt_RoomIndoorModel,
@@ -2276,7 +2276,7 @@ namespace NewVRF.Modure
                                     int pi_RoomIdx = 0,
                                     DataGridViewRow _r = null)
         {
-            bool flag = false;
+            bool lb_Exist = false;
             try
             {
                 if (_r != null)
@@ -2307,7 +2307,7 @@ namespace NewVRF.Modure
                     if (li_posi == (int)enm_Indr_Posion.Indr_ModelF ||
                         li_posi == (int)enm_Indr_Posion.Indr_ModelM)
                     {
-                        flag = true;
+                        lb_Exist = true;
                     }
                 }
             }
@@ -2315,7 +2315,7 @@ namespace NewVRF.Modure
             {
                 Console.WriteLine(String.Format("existIndrTypeF failed: {0}", ae.Message));
             }
-            return flag;
+            return lb_Exist;
         }
 
         /// <summary>
@@ -2494,10 +2494,10 @@ namespace NewVRF.Modure
         /// </summary>
         private bool isLowUnderFloor(int pi_FloorIdx, DataGridViewRow _r = null)
         {
-            bool flag = false;
+            bool lb_LowUnder = false;
             if (gdt_Floor == null)
             {
-                return flag;
+                return lb_LowUnder;
             }
             if (_r != null)
             {
@@ -2509,11 +2509,11 @@ namespace NewVRF.Modure
                 {
                     if (0 < ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr["LowestUnder"].ToString()))
                     {
-                        flag = true;
+                        lb_LowUnder = true;
                     }
                 }
             }
-            return flag;
+            return lb_LowUnder;
         }
 
         /// <summary>
@@ -2874,10 +2874,10 @@ namespace NewVRF.Modure
         /// sensor and bit 1 for one without. Example: one with and one without gives 3, and an
         /// empty list gives 0.
         /// </summary>
-        private int hasGasSensor(List<RoomIndrModel> list)
+        private int hasGasSensor(List<RoomIndrModel> pl_IndrModels)
         {
             int ret = 0;
-            foreach (RoomIndrModel indoor in list)
+            foreach (RoomIndrModel indoor in pl_IndrModels)
             {
                 if (indoor.HasGasSensor)
                 {
@@ -3346,10 +3346,10 @@ namespace NewVRF.Modure
         /// </summary>
         private bool RoomSystem(DataRow[] _dra)
         {
-            bool flag = false;
+            bool lb_R32 = false;
             if (_dra.Length == 0)
             {
-                return flag;
+                return lb_R32;
             }
             try
             {
@@ -3357,16 +3357,16 @@ namespace NewVRF.Modure
                 {
                     if (dr["Series"].ToString() == enm_Series.V2.ToString() && dr["Refrigerant"].ToString() == "R32")
                     {
-                        flag = true;
+                        lb_R32 = true;
                     }
                 }
             }
             catch (System.ArgumentException ae)
             {
                 Console.WriteLine(String.Format("RoomSystem failed: {0}", ae.Message));
-                flag = false;
+                lb_R32 = false;
             }
-            return flag;
+            return lb_R32;
         }
 
         /// <summary>
@@ -3543,17 +3543,17 @@ namespace NewVRF.Modure
         /// </summary>
         private bool Has_GasSensor(DataGridViewRow _r, DataTable _dtOptn)
         {
-            bool flag = false;
+            bool lb_Has = false;
             if (gdt_RoomIndoor == null)
             {
-                return flag;
+                return lb_Has;
             }
             DataRow[] dra = gdt_RoomIndoor.Select(string.Format("FloorIndex = {0} And RoomIndex = {1}",
                 _r.Cells["FloorIndex"].Value.ToString(), _r.Cells["RoomIndex"].Value.ToString()));
 
             if (dra.Length == 0)
             {
-                return flag;
+                return lb_Has;
             }
             foreach (DataRow dr in dra)
             {
@@ -3568,11 +3568,11 @@ namespace NewVRF.Modure
                         DA.get_R32OptionKind(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["Optn_Kind"].ToString())) == enm_R32Safe.LeakSensor &&
                         ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["Nos"].ToString())>0)
                     {
-                        flag = true;
+                        lb_Has = true;
                     }
                 }
             }
-            return flag;
+            return lb_Has;
         }
 
         /// <summary>
@@ -3769,17 +3769,17 @@ namespace NewVRF.Modure
         /// </summary>
         private bool hasExternalPowerSupplyUnit(DataGridViewRow _r, DataTable _dtOptn)
         {
-            bool flag = false;
+            bool lb_Has = false;
             if (gdt_RoomIndoor == null)
             {
-                return flag;
+                return lb_Has;
             }
             DataRow[] dra = gdt_RoomIndoor.Select(string.Format("FloorIndex = {0} And RoomIndex = {1}",
                 _r.Cells["FloorIndex"].Value.ToString(), _r.Cells["RoomIndex"].Value.ToString()));
 
             if (dra.Length == 0)
             {
-                return flag;
+                return lb_Has;
             }
             foreach (DataRow dr in dra)
             {
@@ -3793,11 +3793,11 @@ namespace NewVRF.Modure
                     if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["INDR_Index"].ToString()) == li_INDR_Index &&
                         DA.CanUseExtPSUWithR32(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, o["Optn_Kind"].ToString())))
                     {
-                        flag = true;
+                        lb_Has = true;
                     }
                 }
             }
-            return flag;
+            return lb_Has;
         }
     }
 }
