@@ -28,8 +28,8 @@ namespace NewVRF.Modure
             // unit arrives, and the converter then joins the third unit, giving {2,20} and {2,10}.
             int count1 = 0;
             int count2 = 0;
-            bool flag1 = false;
-            bool flag2 = false;
+            bool outdoorFull = false;
+            bool indoorFull = false;
             List<int[]> outList = new List<int[]>();
 
             DataTable dt = STC_GLB.mgo_Dba.Get_ConnectedOutdrData(ps_Series);
@@ -47,41 +47,41 @@ namespace NewVRF.Modure
                 int cInnrNos = STC_GLB.mgo_Dba.get_AllIndoorNos(ps_Series, outdrIndex);
                 if (count1 + cOutrNos > OutrMaxNos)
                 {
-                    flag1 = true;
+                    outdoorFull = true;
                 }
                 if (count2 + cInnrNos > wi_InnrMaxNos)
                 {
-                    flag2 = true;
+                    indoorFull = true;
                 }
                 // When either limit would be exceeded, the current totals are closed as one
                 // network. The unit that did not fit then opens the next network with its own
                 // counts.
-                if (flag1 | flag2)
+                if (outdoorFull | indoorFull)
                 {
                     int[] item = { count1, count2 };
                     outList.Add(item);
-                    flag1 = false;
-                    flag2 = false;
+                    outdoorFull = false;
+                    indoorFull = false;
                     count1 = cOutrNos;
                     count2 = cInnrNos;
                     continue;
                 }
-                //flag1空型台数に余裕がある、flag2室内機接続台数に余裕がある
+                //outdoorFull空型台数に余裕がある、indoorFull室内機接続台数に余裕がある
                 count1 = count1 + cOutrNos;
                 count2 = count2 + cInnrNos;
             }
             int pi_NetworkCnv_Nos = Get_NetworkConverterNos();
-            flag1 = false;
+            outdoorFull = false;
             // Converters and adapters take one outdoor slot each and no indoor units. They are
             // added after all outdoor units.
             for (int i = 0; i < pi_NetworkCnv_Nos; i++)
             {
-                if (count1 + 1 > OutrMaxNos) { flag1 = true; }
-                if (flag1)
+                if (count1 + 1 > OutrMaxNos) { outdoorFull = true; }
+                if (outdoorFull)
                 {
                     int[] item = { count1, count2 };
                     outList.Add(item);
-                    flag1 = false;
+                    outdoorFull = false;
                     // The converter that overflowed opens the new network, so it starts at 1
                     // outdoor and 0 indoor.
                     count1 = 1;
@@ -878,23 +878,23 @@ namespace NewVRF.Modure
 
         public Image get_RbUnitImage(int RbInfo, bool SupportedPortMerge)
         {
-            Image obj = null;
+            Image rbImage = null;
             // RbInfo 2 gives img_rb4_unit unless ports can be merged, in which case it gives
             // img_rb8_unit like 3 and 4. RbInfo 0 gives img_rb1_unit, and any other value gives
             // null.
             if (RbInfo == 2 && !SupportedPortMerge)
             {
-                obj = ResourceGif.img_rb4_unit;
+                rbImage = ResourceGif.img_rb4_unit;
             }
             else if (RbInfo == 0)
             {
-                obj = ResourceGif.img_rb1_unit;
+                rbImage = ResourceGif.img_rb1_unit;
             }
             else if (RbInfo == 3 | RbInfo == 4 | (RbInfo == 2 & SupportedPortMerge))
             {
-                obj = ResourceGif.img_rb8_unit;
+                rbImage = ResourceGif.img_rb8_unit;
             }
-            return obj;
+            return rbImage;
         }
 
         public int get_HrFlag_dstOutdoor(string ps_Outdr_Index)
