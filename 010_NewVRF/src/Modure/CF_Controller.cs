@@ -25,7 +25,7 @@ namespace NewVRF.Modure {
             // The current series is saved before anything is read back, so the counts and network
             // groupings below are taken from the saved data.
             STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, false);
-            int num = STC_GLB.mgo_Dba.get_AllIndoorNos(Utils._Series, "");
+            int allIndoorNos = STC_GLB.mgo_Dba.get_AllIndoorNos(Utils._Series, "");
             CommonModule module = new CommonModule();
             List<int[]> net = module.CalcNetworkInfo(0, Utils._Series, 100, 400);
             List<int[]> nettwork128 = module.CalcNetworkInfo(0, Utils._Series, 100, 128);
@@ -49,7 +49,7 @@ namespace NewVRF.Modure {
                 }
                 // Network converters are counted together with the indoor units, so each panel
                 // sees the sum.
-                unit.IndoorNos = num + module.Get_NetworkConverterNos();
+                unit.IndoorNos = allIndoorNos + module.Get_NetworkConverterNos();
                 unit.Series = Utils._Series;
                 unit.Net400 = net;
                 unit.Net128 = nettwork128;

@@ -749,21 +749,21 @@ namespace NewVRF.Modure
                 string comp = daIf.Get_PressSensorKit_Name(out compName);
 
                 // 圧力センサーキット
-                string num = compName;
-                _g.DrawString(num, g_fntPP, g_RedBrush, l_x + 2, l_y);
-                DXF_MLTEXT(num, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
-                SizeF size = _g.MeasureString(num, g_fntX);
+                string l_line = compName;
+                _g.DrawString(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y);
+                DXF_MLTEXT(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
+                SizeF size = _g.MeasureString(l_line, g_fntX);
                 l_y = l_y + (int)size.Height;
 
-                num = comp;
-                _g.DrawString(num, g_fntPP, g_RedBrush, l_x + 2, l_y);
-                DXF_MLTEXT(num, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
+                l_line = comp;
+                _g.DrawString(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y);
+                DXF_MLTEXT(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
                 l_y = l_y + (int)size.Height;
 
                 // "適用室内機 : ";
-                num = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1891);
-                _g.DrawString(num, g_fntPP, g_RedBrush, l_x + 2, l_y);
-                DXF_MLTEXT(num, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
+                l_line = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1891);
+                _g.DrawString(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y);
+                DXF_MLTEXT(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
 
                 int l_dpos = PSSIndrUnit.CurrentDan;
                 l_y = l_y + (int)size.Height;
@@ -775,16 +775,16 @@ namespace NewVRF.Modure
                     // 1台でSPInfoが100又は200、つまりSPだけの機種もありえる
                     if (g_IndrUnit.Length == 1 && (g_IndrUnit[0].SPInfo[l_dpos] == 100 || g_IndrUnit[0].SPInfo[l_dpos] == 200))
                     {
-                        num = PSSIndrUnit.PipeDiameter[l_dpos][2].Dia_Liquid;
+                        l_line = PSSIndrUnit.PipeDiameter[l_dpos][2].Dia_Liquid;
                     }
                     else
                     {
-                        num = PSSIndrUnit.PipeDiameter[l_dpos][0].Dia_Liquid;
+                        l_line = PSSIndrUnit.PipeDiameter[l_dpos][0].Dia_Liquid;
                     }
 
-                    num = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(163) + " : " + num + " " + uc.get_dspUnitDia();
-                    _g.DrawString(num, g_fntPP, g_RedBrush, l_x + 2, l_y);
-                    DXF_MLTEXT(num, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
+                    l_line = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(163) + " : " + l_line + " " + uc.get_dspUnitDia();
+                    _g.DrawString(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y);
+                    DXF_MLTEXT(l_line, g_fntPP, g_RedBrush, l_x + 2, l_y, 7);
                 }
             }
         }

@@ -210,7 +210,7 @@ namespace NewVRF.Modure
             {
                 DataTable dt_outdoorDefaultCond = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Default_Outdoor("");
 
-                int flag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[(int)eSetUnit.mw_SetTemperature]].ToString());
+                int li_TempUnit = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[(int)eSetUnit.mw_SetTemperature]].ToString());
                 Dbt_Outdr_C = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt_outdoorDefaultCond.Rows[0]["Temp_C"].ToString());
                 Wbt_Outdr_H = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt_outdoorDefaultCond.Rows[0]["Temp_H"].ToString());
             }
