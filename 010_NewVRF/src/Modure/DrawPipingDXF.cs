@@ -246,29 +246,29 @@ namespace NewVRF.Modure
 					_g.DrawString(pipeSizes[2], g_fntPP, g_Brush, x2, y2);
 					DXF_MLTEXT(pipeSizes[2], g_fntPP, g_Brush, x2, y2);
 				}
-				SizeF sizeF2 = _g.MeasureString(pipeSizes[1], g_fntPP);
-				SizeF sizeF3 = _g.MeasureString(pipeSizes[1], g_fntX);
+				SizeF ppLabelSize = _g.MeasureString(pipeSizes[1], g_fntPP);
+				SizeF xLabelSize = _g.MeasureString(pipeSizes[1], g_fntX);
 				// The four points are stored in DXposXY in a fixed order: label above left, label
 				// above right, left bottom joint, right bottom joint. Code reading DXposXY relies
 				// on that order.
-				List<Point> list = new List<Point>();
+				List<Point> dxPoints = new List<Point>();
 				Point item = default(Point);
 				item.X = kitX - 18;
-				item.Y = kitY - gi_DXKheight / 2 - (int)(sizeF2.Height * 1.8);
-				list.Add(item);
+				item.Y = kitY - gi_DXKheight / 2 - (int)(ppLabelSize.Height * 1.8);
+				dxPoints.Add(item);
 				item = default(Point);
 				item.X = kitX + gi_DXKwidth + 18;
-				item.Y = kitY - gi_DXKheight / 2 - (int)sizeF2.Height - (int)sizeF3.Height;
-				list.Add(item);
+				item.Y = kitY - gi_DXKheight / 2 - (int)ppLabelSize.Height - (int)xLabelSize.Height;
+				dxPoints.Add(item);
 				item = default(Point);
 				item.X = kitX + gi_DXKwidth / 2 - leftOffset - 2;
 				item.Y = kitY + dropHeight - gi_DXKheight / 2;
-				list.Add(item);
+				dxPoints.Add(item);
 				item = default(Point);
 				item.X = kitX + gi_DXKwidth / 2 + rightOffset + 2;
 				item.Y = kitY + dropHeight - gi_DXKheight / 2;
-				list.Add(item);
-				p_IndrUnit.DXposXY = list;
+				dxPoints.Add(item);
+				p_IndrUnit.DXposXY = dxPoints;
 				if (g_DrawMode == 0)
 				{
 					disp_DXKitPPLength(p_IndrUnit.index);
@@ -648,9 +648,9 @@ namespace NewVRF.Modure
 				Bluepen[0].DashStyle = DashStyle.Solid;
 				if (g_IndrUnit[i].Text.Length > 0)
 				{
-					SizeF sizeF = _g.MeasureString(g_IndrUnit[i].Text, g_fntX);
-					_g.DrawString(g_IndrUnit[i].Text, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF.Height) / 2f);
-					DXF_MLTEXT(g_IndrUnit[i].Text, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF.Height) / 2f);
+					SizeF textSize = _g.MeasureString(g_IndrUnit[i].Text, g_fntX);
+					_g.DrawString(g_IndrUnit[i].Text, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[i].Height - textSize.Height) / 2f);
+					DXF_MLTEXT(g_IndrUnit[i].Text, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, (float)unitY + ((float)g_IndrUnit[i].Height - textSize.Height) / 2f);
 				}
 				if (g_IndrUnit[i].IndoorName.Length > 0)
 				{
@@ -659,9 +659,9 @@ namespace NewVRF.Modure
 				}
 				if (g_IndrUnit[i].Address.Length > 0)
 				{
-					SizeF sizeF2 = _g.MeasureString(g_IndrUnit[i].Address, g_fntX);
-					_g.DrawString(g_IndrUnit[i].Address, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF2.Height));
-					DXF_MLTEXT(g_IndrUnit[i].Address, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, (float)unitY + ((float)g_IndrUnit[i].Height - sizeF2.Height));
+					SizeF addressSize = _g.MeasureString(g_IndrUnit[i].Address, g_fntX);
+					_g.DrawString(g_IndrUnit[i].Address, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[i].Height - addressSize.Height));
+					DXF_MLTEXT(g_IndrUnit[i].Address, g_fntX, g_Brush, imageX + indrImgSize.Width - labelInset, (float)unitY + ((float)g_IndrUnit[i].Height - addressSize.Height));
 				}
 				DataTable dxfData = DA.Get_IndrOutdr_Model_DXFData(0, g_IndrUnit[i].INDR_Model);
 				// Falls back to type-level drawing data when no model-specific data exists.
@@ -764,9 +764,9 @@ namespace NewVRF.Modure
 						DXF_Indoor(imageX, unitY, g_IndrUnit[unitIndex].Width, g_IndrUnit[unitIndex].Height, pb_Dash: false, pi_IndrInfo);
 						if (g_IndrUnit[unitIndex].Text.Length > 0)
 						{
-							SizeF sizeF = _g.MeasureString(g_IndrUnit[unitIndex].Text, g_fntX);
-							_g.DrawString(g_IndrUnit[unitIndex].Text, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF.Height) / 2f);
-							DXF_MLTEXT(g_IndrUnit[unitIndex].Text, g_fntX, g_Brush, imageX + 5, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF.Height) / 2f);
+							SizeF textSize = _g.MeasureString(g_IndrUnit[unitIndex].Text, g_fntX);
+							_g.DrawString(g_IndrUnit[unitIndex].Text, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - textSize.Height) / 2f);
+							DXF_MLTEXT(g_IndrUnit[unitIndex].Text, g_fntX, g_Brush, imageX + 5, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - textSize.Height) / 2f);
 						}
 						if (g_IndrUnit[unitIndex].IndoorName.Length > 0)
 						{
@@ -775,9 +775,9 @@ namespace NewVRF.Modure
 						}
 						if (g_IndrUnit[unitIndex].Address.Length > 0)
 						{
-							SizeF sizeF2 = _g.MeasureString(g_IndrUnit[unitIndex].Address, g_fntX);
-							_g.DrawString(g_IndrUnit[unitIndex].Address, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF2.Height));
-							DXF_MLTEXT(g_IndrUnit[unitIndex].Address, g_fntX, g_Brush, imageX + 5, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - sizeF2.Height));
+							SizeF addressSize = _g.MeasureString(g_IndrUnit[unitIndex].Address, g_fntX);
+							_g.DrawString(g_IndrUnit[unitIndex].Address, g_fntX, g_Brush, frameX + 1, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - addressSize.Height));
+							DXF_MLTEXT(g_IndrUnit[unitIndex].Address, g_fntX, g_Brush, imageX + 5, (float)unitY + ((float)g_IndrUnit[unitIndex].Height - addressSize.Height));
 						}
 					}
 					else if (j < pi_BranchType[i])
