@@ -1321,11 +1321,11 @@ namespace NewVRF.Modure
 
             }
 
-            DataRow[] row1 = Utils._dstOutdoor.Tables[3].Select($"Outdr_Index = {ps_Outdr_Index} ");
+            DataRow[] indrPipeRows = Utils._dstOutdoor.Tables[3].Select($"Outdr_Index = {ps_Outdr_Index} ");
 
-            for (int i = row1.Length - 1; i >= 0; i--)
+            for (int i = indrPipeRows.Length - 1; i >= 0; i--)
             {
-                row1[i].Delete();
+                indrPipeRows[i].Delete();
 
             }
         }

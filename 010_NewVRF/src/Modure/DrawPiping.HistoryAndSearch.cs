@@ -899,42 +899,42 @@ namespace NewVRF.Modure
         /// </summary>
         public int[] Hr_getMaxDan(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
-            int[] numArray = new int[2];
+            int[] maxDans = new int[2];
             if (this.g_RbUnit != null)
             {
                 for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
                 {
                     int danGap = this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan;
-                    if (this.g_RbUnit[i].CurrentDan > numArray[0])
+                    if (this.g_RbUnit[i].CurrentDan > maxDans[0])
                     {
-                        numArray[0] = this.g_RbUnit[i].CurrentDan;
+                        maxDans[0] = this.g_RbUnit[i].CurrentDan;
                     }
-                    if (danGap > numArray[1])
+                    if (danGap > maxDans[1])
                     {
-                        numArray[1] = danGap;
+                        maxDans[1] = danGap;
                     }
                 }
             }
-            return numArray;
+            return maxDans;
         }
 
         public int[] Hr_getMinDan(IndoorPipeUnit p_FstIndrUnit, int pi_Nos)
         {
             // Both minimums start at 999, which is returned unchanged for an empty range.
-            int[] numArray = new int[] { 0x3e7, 0x3e7 };
+            int[] minDans = new int[] { 0x3e7, 0x3e7 };
             for (int i = p_FstIndrUnit.index; i < (p_FstIndrUnit.index + pi_Nos); i++)
             {
                 int danGap = this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan;
-                if (this.g_RbUnit[i].CurrentDan < numArray[0])
+                if (this.g_RbUnit[i].CurrentDan < minDans[0])
                 {
-                    numArray[0] = this.g_RbUnit[i].CurrentDan;
+                    minDans[0] = this.g_RbUnit[i].CurrentDan;
                 }
-                if (danGap < numArray[1])
+                if (danGap < minDans[1])
                 {
-                    numArray[1] = danGap;
+                    minDans[1] = danGap;
                 }
             }
-            return numArray;
+            return minDans;
         }
 
         /// <summary>

@@ -104,14 +104,14 @@ namespace NewVRF.Modure
 		/// <summary>
 		/// When the last clicked branch unit is a multi master (RBinfo 2, RB_Mconnect equal to its
 		/// own index + 1), its joined child is marked clicked too. This assumes at least one
-		/// clicked unit has RBinfo &gt;= 0, because rBPipeUnit is dereferenced without a null
+		/// clicked unit has RBinfo &gt;= 0, because lastClickedRb is dereferenced without a null
 		/// check.
 		/// </summary>
 		private void cliced_RbMulti_Slave()
 		{
 			if (g_RbUnit != null)
 			{
-				RBPipeUnit rBPipeUnit = null;
+				RBPipeUnit lastClickedRb = null;
 				if (g_RbUnit == null)
 				{
 					return;
@@ -120,14 +120,14 @@ namespace NewVRF.Modure
 				{
 					if (g_RbUnit[i].IsClicked && g_RbUnit[i].RBinfo >= 0)
 					{
-						rBPipeUnit = g_RbUnit[i];
+						lastClickedRb = g_RbUnit[i];
 					}
 				}
-				if (rBPipeUnit.RBinfo == 2 && rBPipeUnit.RB_Mconnect == rBPipeUnit.index + 1)
+				if (lastClickedRb.RBinfo == 2 && lastClickedRb.RB_Mconnect == lastClickedRb.index + 1)
 				{
 					// Only a result above 0 is taken as a found child, so index 0 is never
 					// selected here.
-					int childIndex = serch_ChildIndexOfRbMulchJoin(rBPipeUnit.index);
+					int childIndex = serch_ChildIndexOfRbMulchJoin(lastClickedRb.index);
 					if (childIndex > 0 && !g_RbUnit[childIndex].IsClicked)
 					{
 						g_RbUnit[childIndex].IsClicked = true;
@@ -410,8 +410,8 @@ namespace NewVRF.Modure
 				}
 				else if (g_IndrUnit[pi_idx].DanGrNo.Count > pi_dan + 1 && g_IndrUnit[pi_idx].DanGrNo[pi_dan + 1] == pi_idx + 1)
 				{
-					IndoorPipeUnit indoorPipeUnit = Get_GrLastIndoor(pi_dan + 1, g_IndrUnit[pi_idx].DanGrNo[pi_dan + 1], g_IndrUnit[pi_idx]);
-					for (int i = g_IndrUnit[pi_idx].index; i <= indoorPipeUnit.index; i++)
+					IndoorPipeUnit nextGrLast = Get_GrLastIndoor(pi_dan + 1, g_IndrUnit[pi_idx].DanGrNo[pi_dan + 1], g_IndrUnit[pi_idx]);
+					for (int i = g_IndrUnit[pi_idx].index; i <= nextGrLast.index; i++)
 					{
 						if (g_IndrUnit[i].FutureFlag == 0)
 						{
@@ -423,8 +423,8 @@ namespace NewVRF.Modure
 			}
 			else
 			{
-				IndoorPipeUnit indoorPipeUnit2 = Get_GrLastIndoor(pi_dan, g_IndrUnit[pi_idx].DanGrNo[pi_dan], g_IndrUnit[pi_idx]);
-				for (int j = g_IndrUnit[pi_idx].index; j <= indoorPipeUnit2.index; j++)
+				IndoorPipeUnit grLast = Get_GrLastIndoor(pi_dan, g_IndrUnit[pi_idx].DanGrNo[pi_dan], g_IndrUnit[pi_idx]);
+				for (int j = g_IndrUnit[pi_idx].index; j <= grLast.index; j++)
 				{
 					if (pi_dan == g_IndrUnit[j].CurrentDan)
 					{
@@ -435,7 +435,7 @@ namespace NewVRF.Modure
 						result = true;
 						break;
 					}
-					if (j == indoorPipeUnit2.index)
+					if (j == grLast.index)
 					{
 						if (g_IndrUnit[j].FutureFlag != 0)
 						{

@@ -679,9 +679,9 @@ namespace NewVRF.Modure
                     }
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Console.WriteLine("HasR32OptionP: {0}", ex2);
+                Console.WriteLine("HasR32OptionP: {0}", ex);
             }
             return false;
         }
