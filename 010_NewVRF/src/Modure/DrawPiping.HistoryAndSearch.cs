@@ -286,23 +286,23 @@ namespace NewVRF.Modure
         /// </summary>
         public List<IndoorPipeUnit> Search_Applicable_Indoors()
         {
-            List<IndoorPipeUnit> list = new List<IndoorPipeUnit>();
+            List<IndoorPipeUnit> clickedRun = new List<IndoorPipeUnit>();
             if (this.g_IndrUnit != null)
             {
                 foreach (IndoorPipeUnit unit in this.g_IndrUnit)
                 {
                     if (unit.IsClicked)
                     {
-                        list.Add(unit);
+                        clickedRun.Add(unit);
                         continue;
                     }
-                    if (list.Count != 0)
+                    if (clickedRun.Count != 0)
                     {
                         break;
                     }
                 }
             }
-            return list;
+            return clickedRun;
         }
 
         /// <summary>
