@@ -101,14 +101,14 @@ namespace NewVRF.Forms
             }
             if (this.gi_Mode != 3)
             {
-                DataTable dataTable = this.CM.MakeDtView_Outdoor(this.g_Outdr_Index.ToString()).ToTable();
-                if (dataTable.Rows.Count > 0)
+                DataTable outdoorTable = this.CM.MakeDtView_Outdoor(this.g_Outdr_Index.ToString()).ToTable();
+                if (outdoorTable.Rows.Count > 0)
                 {
                     // NewRow plus ItemArray makes a detached copy, so later writes to the shared
                     // outdoor table leave g_OutDoor unchanged. With an empty view g_OutDoor stays
                     // null and gi_PipeInFlg stays 0, so no pipe lengths reach the engine.
-                    this.g_OutDoor = dataTable.NewRow();
-                    this.g_OutDoor.ItemArray = dataTable.Rows[0].ItemArray;
+                    this.g_OutDoor = outdoorTable.NewRow();
+                    this.g_OutDoor.ItemArray = outdoorTable.Rows[0].ItemArray;
                     this.gi_PipeInFlg = STC_GLB.Cnvrt_int(0, this.g_OutDoor["PipeInFlg"].ToString());
                 }
                 this.g_dtViwOutdrPP = this.CM.MakeDtView_PPLengthOntr(this.g_Outdr_Index.ToString());
@@ -306,8 +306,8 @@ namespace NewVRF.Forms
             this.Replace_OutdoorBackUpFile();
             this.Replace_IndoorBackUpFile();
             this.CM.Update_ConnectInf(this.g_Outdr_Index, Utils._undodt_Connect);
-            int flag = this.get_HrFlag_(Utils._undodtr_OutDoor);
-            this.CM.Update_RbConnect(this.g_Outdr_Index, Utils._undodt_RbConnect, flag);
+            int hrFlag = this.get_HrFlag_(Utils._undodtr_OutDoor);
+            this.CM.Update_RbConnect(this.g_Outdr_Index, Utils._undodt_RbConnect, hrFlag);
             this.Replace_OutdoorPPLengthBackUpFile();
             this.CM.Update_PPLength(this.g_Outdr_Index, Utils._undodt_IndoorPP, Utils._undodtr_OutDoor);
             this.Replace_DxPPLengthBackUpFile();
@@ -379,11 +379,11 @@ namespace NewVRF.Forms
             for (int i = 0; i < pdt_Indoor.Rows.Count; i++)
             {
                 string filterExpression = string.Format("INDR_Index = {0} And Outdr_Index = {1}", pdt_Indoor.Rows[i]["INDR_Index"].ToString(), this.g_Outdr_Index);
-                DataRow[] array = Utils._dstIndoor.Tables[0].Select(filterExpression);
-                if (array.Length != 0)
+                DataRow[] indoorRows = Utils._dstIndoor.Tables[0].Select(filterExpression);
+                if (indoorRows.Length != 0)
                 {
-                    array[0]["CnectOrder"] = STC_GLB.Cnvrt_int(0, pdt_Indoor.Rows[i]["CnectOrder"].ToString());
-                    array[0]["CHFlag"] = STC_GLB.Cnvrt_int(0, pdt_Indoor.Rows[i]["CHFlag"].ToString());
+                    indoorRows[0]["CnectOrder"] = STC_GLB.Cnvrt_int(0, pdt_Indoor.Rows[i]["CnectOrder"].ToString());
+                    indoorRows[0]["CHFlag"] = STC_GLB.Cnvrt_int(0, pdt_Indoor.Rows[i]["CHFlag"].ToString());
                 }
             }
             if (pdt_RemoveIndoor != null && this.gi_Mode == 1)
@@ -409,10 +409,10 @@ namespace NewVRF.Forms
         private void Replace_OutdoorBackUpFile()
         {
             string filterExpression = string.Format("Outdr_Index = {0}", this.g_Outdr_Index);
-            DataRow[] array = Utils._dstOutdoor.Tables[0].Select(filterExpression);
-            if (array.Length != 0)
+            DataRow[] outdoorRows = Utils._dstOutdoor.Tables[0].Select(filterExpression);
+            if (outdoorRows.Length != 0)
             {
-                array[0].ItemArray = Utils._undodtr_OutDoor.ItemArray;
+                outdoorRows[0].ItemArray = Utils._undodtr_OutDoor.ItemArray;
             }
         }
 
@@ -425,10 +425,10 @@ namespace NewVRF.Forms
             for (int i = 0; i < Utils._undodt_Indoor.Rows.Count; i++)
             {
                 string filterExpression = string.Format("INDR_Index = {0}", Utils._undodt_Indoor.Rows[i]["INDR_Index"].ToString());
-                DataRow[] array = Utils._dstIndoor.Tables[0].Select(filterExpression);
-                if (array.Length != 0)
+                DataRow[] indoorRows = Utils._dstIndoor.Tables[0].Select(filterExpression);
+                if (indoorRows.Length != 0)
                 {
-                    array[0].ItemArray = Utils._undodt_Indoor.Rows[i].ItemArray;
+                    indoorRows[0].ItemArray = Utils._undodt_Indoor.Rows[i].ItemArray;
                 }
             }
         }
@@ -438,19 +438,19 @@ namespace NewVRF.Forms
             if (Utils._dstOutdoor.Tables.Count > 2)
             {
                 string filterExpression = string.Format("Outdr_Index = {0}", this.g_Outdr_Index);
-                DataRow[] array = Utils._dstOutdoor.Tables[2].Select(filterExpression);
+                DataRow[] oldRows = Utils._dstOutdoor.Tables[2].Select(filterExpression);
                 // The matches are collected by Select first, so removing them one by one does not
                 // disturb the loop. The snapshot rows are then added back as new rows. Nothing is
                 // restored when the dataset has no table at index 2.
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < oldRows.Length; i++)
                 {
-                    Utils._dstOutdoor.Tables[2].Rows.Remove(array[i]);
+                    Utils._dstOutdoor.Tables[2].Rows.Remove(oldRows[i]);
                 }
-                foreach (DataRow dataRow in Utils._undodt_OutdoorPP.Rows)
+                foreach (DataRow savedRow in Utils._undodt_OutdoorPP.Rows)
                 {
-                    DataRow dataRow2 = Utils._dstOutdoor.Tables[2].NewRow();
-                    dataRow2.ItemArray = dataRow.ItemArray;
-                    Utils._dstOutdoor.Tables[2].Rows.Add(dataRow2);
+                    DataRow restoredRow = Utils._dstOutdoor.Tables[2].NewRow();
+                    restoredRow.ItemArray = savedRow.ItemArray;
+                    Utils._dstOutdoor.Tables[2].Rows.Add(restoredRow);
                 }
             }
         }
@@ -458,16 +458,16 @@ namespace NewVRF.Forms
         private void Replace_DxPPLengthBackUpFile()
         {
             string filterExpression = string.Format("Outdr_Index = {0}", this.g_Outdr_Index);
-            DataRow[] array = Utils._dtIndrPipeDX.Select(filterExpression);
-            for (int i = 0; i < array.Length; i++)
+            DataRow[] oldRows = Utils._dtIndrPipeDX.Select(filterExpression);
+            for (int i = 0; i < oldRows.Length; i++)
             {
-                Utils._dtIndrPipeDX.Rows.Remove(array[i]);
+                Utils._dtIndrPipeDX.Rows.Remove(oldRows[i]);
             }
-            foreach (DataRow dataRow in Utils._undodt_IndoorPPDx.Rows)
+            foreach (DataRow savedRow in Utils._undodt_IndoorPPDx.Rows)
             {
-                DataRow dataRow2 = Utils._dtIndrPipeDX.NewRow();
-                dataRow2.ItemArray = dataRow.ItemArray;
-                Utils._dtIndrPipeDX.Rows.Add(dataRow2);
+                DataRow restoredRow = Utils._dtIndrPipeDX.NewRow();
+                restoredRow.ItemArray = savedRow.ItemArray;
+                Utils._dtIndrPipeDX.Rows.Add(restoredRow);
             }
         }
 
@@ -475,19 +475,19 @@ namespace NewVRF.Forms
         {
             if (Utils._dstOutdoor.Tables.Count > 4)
             {
-                DataRow[] array = Utils._dstOutdoor.Tables[4].Select(string.Format("Outdr_Index = {0}", this.g_Outdr_Index));
-                for (int i = 0; i < array.Length; i++)
+                DataRow[] oldRows = Utils._dstOutdoor.Tables[4].Select(string.Format("Outdr_Index = {0}", this.g_Outdr_Index));
+                for (int i = 0; i < oldRows.Length; i++)
                 {
                     // These rows are marked with Delete() rather than removed, unlike the other
                     // restores. Rows present since the last AcceptChanges stay in the table in
                     // Deleted state until changes are accepted; rows added since then go at once.
-                    array[i].Delete();
+                    oldRows[i].Delete();
                 }
-                foreach (DataRow dataRow in Utils._undodt_RcGroup.Rows)
+                foreach (DataRow savedRow in Utils._undodt_RcGroup.Rows)
                 {
-                    DataRow dataRow2 = Utils._dstOutdoor.Tables[4].NewRow();
-                    dataRow2.ItemArray = dataRow.ItemArray;
-                    Utils._dstOutdoor.Tables[4].Rows.Add(dataRow2);
+                    DataRow restoredRow = Utils._dstOutdoor.Tables[4].NewRow();
+                    restoredRow.ItemArray = savedRow.ItemArray;
+                    Utils._dstOutdoor.Tables[4].Rows.Add(restoredRow);
                 }
             }
         }
@@ -548,21 +548,21 @@ namespace NewVRF.Forms
                 this.g_IndrUnit[k].CoolingHeating = STC_GLB.Cnvrt_int(0, this.g_dtViwIndr[k]["CHFlag"].ToString());
                 this.g_IndrUnit[k].FutureFlag = STC_GLB.Cnvrt_int(0, this.g_dtViwIndr[k]["FutureFlag"].ToString());
                 this.g_IndrUnit[k].MouseUpIgnore = true;
-                int num = STC_GLB.Cnvrt_int(0, this.g_dtViwIndr[k]["Indr_Status"].ToString());
+                int indrStatus = STC_GLB.Cnvrt_int(0, this.g_dtViwIndr[k]["Indr_Status"].ToString());
                 // A status of 0 becomes 4 when Is_Sales_discontinuance returns -1, or else 1 when
                 // MA_Flag is "1". Other statuses are shown as stored.
-                if (num == 0)
+                if (indrStatus == 0)
                 {
                     if (this.CM.Is_Sales_discontinuance(Utils._Series, this.g_dtViwIndr[k]["INDR_Type"].ToString(), this.g_dtViwIndr[k]["INDR_Model"].ToString()) == -1)
                     {
-                        num = 4;
+                        indrStatus = 4;
                     }
                     else if (this.g_dtViwIndr[k]["MA_Flag"].ToString() == "1")
                     {
-                        num = 1;
+                        indrStatus = 1;
                     }
                 }
-                this.g_IndrUnit[k].ImageControl = num;
+                this.g_IndrUnit[k].ImageControl = indrStatus;
                 this.g_IndrUnit[k].DanGrNo = this.CM.getDanInfo(this.g_Outdr_Index.ToString(), k + 1, this.g_dtViwConnect, this.gi_HrFlag, this.g_dtViwIndr[k]["Rer_TC"].ToString(), this.g_dtViwIndr[k]["INDR_Type"].ToString(), this.g_dtViwIndr[k]["CHFlag"].ToString(), this.g_dtViwIndr[k]["INDR_Model"].ToString());
                 // Points at the last entry of DanGrNo; -1 if the list is empty.
                 this.g_IndrUnit[k].CurrentDan = this.g_IndrUnit[k].DanGrNo.Count - 1;
@@ -624,21 +624,21 @@ namespace NewVRF.Forms
         /// </summary>
         private bool DrawPipingForm()
         {
-            int num = 180;
-            int num2 = 0;
-            this.panel4.Width = num;
+            int panelWidth = 180;
+            int danLevel = 0;
+            this.panel4.Width = panelWidth;
             bool result;
             if (this.g_IndrUnit == null)
             {
-                this._bmp = new Bitmap(num, 450);
-                this.pictureBox1.Image = new Bitmap(num, 500);
+                this._bmp = new Bitmap(panelWidth, 450);
+                this.pictureBox1.Image = new Bitmap(panelWidth, 500);
                 this._drawP.bitMap = this._bmp;
                 result = false;
             }
             else if (this.g_IndrUnit.Length == 0)
             {
-                this._bmp = new Bitmap(num, 450);
-                this.pictureBox1.Image = new Bitmap(num, 500);
+                this._bmp = new Bitmap(panelWidth, 450);
+                this.pictureBox1.Image = new Bitmap(panelWidth, 500);
                 this._drawP.bitMap = this._bmp;
                 result = false;
             }
@@ -646,21 +646,21 @@ namespace NewVRF.Forms
             {
                 this._drawP.DrawMode = this.g_DrawMode;
                 this._drawP.initialize_GraphicBias_DeletForm();
-                int num3 = this._drawP.PHeight * this.g_dtViwIndr.Count + 80;
-                if (num3 < this.panel4.Height)
+                int bitmapHeight = this._drawP.PHeight * this.g_dtViwIndr.Count + 80;
+                if (bitmapHeight < this.panel4.Height)
                 {
-                    num3 = this.panel4.Height;
+                    bitmapHeight = this.panel4.Height;
                 }
-                int num4 = num;
-                this._bmp = new Bitmap(num4, num3);
+                int bitmapWidth = panelWidth;
+                this._bmp = new Bitmap(bitmapWidth, bitmapHeight);
                 // The picture box image is 50 pixels taller than the drawing bitmap.
-                this.pictureBox1.Image = new Bitmap(num4, num3 + 50);
+                this.pictureBox1.Image = new Bitmap(bitmapWidth, bitmapHeight + 50);
                 this._drawP.bitMap = this._bmp;
                 this._drawP.Pipe_Slim_Liquid = false;
                 this._drawP.Pipe_Slim_AB = false;
                 this._drawP.Pipe_Slim_C = false;
-                num2 = 0;
-                this.Disp_IndoorUnit(num2);
+                danLevel = 0;
+                this.Disp_IndoorUnit(danLevel);
                 this.Disp_Triangle();
                 result = true;
             }
@@ -669,9 +669,9 @@ namespace NewVRF.Forms
 
         private bool DrawPipingForm_Old()
         {
-            int num = 820;
-            int num2 = 0;
-            int[] array = new int[2];
+            int minWidth = 820;
+            int danLevel = 0;
+            int[] maxDans = new int[2];
             bool result;
             if (this.g_IndrUnit == null)
             {
@@ -691,51 +691,51 @@ namespace NewVRF.Forms
             {
                 if (this.gi_HrFlag == 1)
                 {
-                    array = this._drawP.Hr_getMaxDan(this.g_IndrUnit[0], this.g_dtViwIndr.Count);
-                    bool[] array2 = new bool[2];
-                    if (this._drawP.Hr_HasHeader(this.g_IndrUnit[0], this.g_dtViwIndr.Count, out array2))
+                    maxDans = this._drawP.Hr_getMaxDan(this.g_IndrUnit[0], this.g_dtViwIndr.Count);
+                    bool[] hasHeaders = new bool[2];
+                    if (this._drawP.Hr_HasHeader(this.g_IndrUnit[0], this.g_dtViwIndr.Count, out hasHeaders))
                     {
-                        if (array2[0])
+                        if (hasHeaders[0])
                         {
-                            array[0]++;
+                            maxDans[0]++;
                         }
-                        if (array2[1])
+                        if (hasHeaders[1])
                         {
-                            array[1]++;
+                            maxDans[1]++;
                         }
                     }
-                    num2 = array[0] + array[1];
+                    danLevel = maxDans[0] + maxDans[1];
                 }
                 else
                 {
-                    num2 = this._drawP.getMaxMinDan(0, this.g_IndrUnit[0], this.g_dtViwIndr.Count);
+                    danLevel = this._drawP.getMaxMinDan(0, this.g_IndrUnit[0], this.g_dtViwIndr.Count);
                 }
                 if (this._drawP.HasHeader(this.g_IndrUnit[0], this.g_dtViwIndr.Count))
                 {
-                    num2++;
+                    danLevel++;
                 }
                 this._drawP.DrawMode = this.g_DrawMode;
                 this._drawP.initialize_GraphicBias();
-                int num3 = this._drawP.PHeight * this.g_dtViwIndr.Count + 80;
-                if (num3 < this.panel4.Height)
+                int bitmapHeight = this._drawP.PHeight * this.g_dtViwIndr.Count + 80;
+                if (bitmapHeight < this.panel4.Height)
                 {
-                    num3 = this.panel4.Height;
+                    bitmapHeight = this.panel4.Height;
                 }
                 // Width grows with the deepest branch level, with 820 as the minimum. Example:
-                // BiasX 20, Pwidth 40 and num2 3 give 20 + 160 + 100 = 280, raised to 820.
-                int num4 = this._drawP.BiasX + this._drawP.Pwidth * (num2 + 1) + 100;
-                if (num4 < num)
+                // BiasX 20, Pwidth 40 and danLevel 3 give 20 + 160 + 100 = 280, raised to 820.
+                int bitmapWidth = this._drawP.BiasX + this._drawP.Pwidth * (danLevel + 1) + 100;
+                if (bitmapWidth < minWidth)
                 {
-                    num4 = num;
+                    bitmapWidth = minWidth;
                 }
-                this._bmp = new Bitmap(num4, num3);
-                this.pictureBox1.Image = new Bitmap(num4, num3 + 50);
+                this._bmp = new Bitmap(bitmapWidth, bitmapHeight);
+                this.pictureBox1.Image = new Bitmap(bitmapWidth, bitmapHeight + 50);
                 this._drawP.bitMap = this._bmp;
                 this._drawP.Pipe_Slim_Liquid = false;
                 this._drawP.Pipe_Slim_AB = false;
                 this._drawP.Pipe_Slim_C = false;
-                num2 = 0;
-                this.Disp_IndoorUnit(num2);
+                danLevel = 0;
+                this.Disp_IndoorUnit(danLevel);
                 this.Disp_Triangle();
                 result = true;
             }
@@ -746,13 +746,13 @@ namespace NewVRF.Forms
         {
             // Half the gap between row pitch and unit height. Example: PHeight 60 and unit height
             // 40 give 10, so triangles sit between rows.
-            int num = (this._drawP.PHeight - this.g_IndrUnit[0].Height) / 2;
+            int rowGap = (this._drawP.PHeight - this.g_IndrUnit[0].Height) / 2;
             Point location = this.g_IndrUnit[0].Location;
-            this.g_Triangle[0].Location = new Point(location.X + this.g_IndrUnit[0].Width + 5, location.Y - this.g_Triangle[0].Height / 2 - num);
+            this.g_Triangle[0].Location = new Point(location.X + this.g_IndrUnit[0].Width + 5, location.Y - this.g_Triangle[0].Height / 2 - rowGap);
             for (int i = 0; i < this.g_IndrUnit.Length; i++)
             {
                 location = this.g_IndrUnit[i].Location;
-                this.g_Triangle[i + 1].Location = new Point(location.X + this.g_IndrUnit[i].Width + 5, location.Y + this.g_IndrUnit[i].Height - this.g_Triangle[i].Height / 2 + num);
+                this.g_Triangle[i + 1].Location = new Point(location.X + this.g_IndrUnit[i].Width + 5, location.Y + this.g_IndrUnit[i].Height - this.g_Triangle[i].Height / 2 + rowGap);
             }
         }
 
@@ -781,9 +781,9 @@ namespace NewVRF.Forms
             {
                 // The engine takes the 1-based connect order of the selected unit and the target
                 // slot index.
-                int num = this.gi_IndrIndex + 1;
-                int num2 = this.gi_TrglIndex;
-                if (num2 >= 0)
+                int selectedOrder = this.gi_IndrIndex + 1;
+                int trglIndex = this.gi_TrglIndex;
+                if (trglIndex >= 0)
                 {
                     result = true;
                     Indoor_Delete_Class indoor_Delete_Class = new Indoor_Delete_Class();
@@ -804,7 +804,7 @@ namespace NewVRF.Forms
                     {
                         indoor_Delete_Class.Dtbl_RbConnect = this.gdt_RbConnect.Copy();
                     }
-                    indoor_Delete_Class.Engine_Insert_Indoor(num, num2);
+                    indoor_Delete_Class.Engine_Insert_Indoor(selectedOrder, trglIndex);
                     DataTable dtbl_Indoor = indoor_Delete_Class.Dtbl_Indoor;
                     DataTable dtbl_Connect = indoor_Delete_Class.Dtbl_Connect;
                     DataTable dtbl_RbConnect = indoor_Delete_Class.Dtbl_RbConnect;
@@ -828,7 +828,7 @@ namespace NewVRF.Forms
         {
             if (this.gi_IndrIndex >= 0)
             {
-                int num = this.gi_IndrIndex + 1;
+                int delIndrOrder = this.gi_IndrIndex + 1;
                 Indoor_Delete_Class indoor_Delete_Class = new Indoor_Delete_Class();
                 indoor_Delete_Class.OutdoorIndex = this.g_Outdr_Index;
                 indoor_Delete_Class.HeatReconery = this.gi_HrFlag;
@@ -846,7 +846,7 @@ namespace NewVRF.Forms
                 {
                     indoor_Delete_Class.Dtbl_RbConnect = this.gdt_RbConnect.Copy();
                 }
-                indoor_Delete_Class.Engine_Delete_Indoor(num);
+                indoor_Delete_Class.Engine_Delete_Indoor(delIndrOrder);
                 DataTable dtbl_Indoor = indoor_Delete_Class.Dtbl_Indoor;
                 DataTable dtbl_Connect = indoor_Delete_Class.Dtbl_Connect;
                 DataTable dtbl_RbConnect = indoor_Delete_Class.Dtbl_RbConnect;
@@ -935,11 +935,11 @@ namespace NewVRF.Forms
                 // shown again, even if it was hidden as adjacent to the selection.
                 for (int j = 1; j < this.g_Triangle.Length - 1; j++)
                 {
-                    int num = 0;
-                    if (this.Is_Rb4RbSingleLink(j, out num))
+                    int slvOrder = 0;
+                    if (this.Is_Rb4RbSingleLink(j, out slvOrder))
                     {
                         this.g_Triangle[j].Visible = false;
-                        if (num > 0 && j > 0)
+                        if (slvOrder > 0 && j > 0)
                         {
                             this.g_Triangle[j - 1].Visible = true;
                         }
@@ -964,27 +964,27 @@ namespace NewVRF.Forms
             bool result = false;
             if (this.g_IndrUnit != null && this.g_IndrUnit.Length > 1 && pi_IndrIndex >= 0 && pi_IndrIndex < this.g_IndrUnit.Length)
             {
-                bool flag = false;
+                bool hasKit = false;
                 DataRow[] array = this.gdt_Indoor.Select(string.Format("CnectOrder = {0}", pi_IndrIndex + 1));
                 if (array.Length != 0)
                 {
-                    int num = STC_GLB.Cnvrt_int(0, array[0]["INDR_Type"].ToString());
-                    if (num == 30001 || num == 30002 || this.DA.Is_Connect_EVKit(array[0]["INDR_Model"].ToString()))
+                    int indrType = STC_GLB.Cnvrt_int(0, array[0]["INDR_Type"].ToString());
+                    if (indrType == 30001 || indrType == 30002 || this.DA.Is_Connect_EVKit(array[0]["INDR_Model"].ToString()))
                     {
-                        flag = true;
+                        hasKit = true;
                     }
                 }
-                int num2 = 0;
+                int lastDan = 0;
                 if (this.gi_HrFlag == 1)
                 {
-                    num2 = 1;
+                    lastDan = 1;
                 }
-                if (flag)
+                if (hasKit)
                 {
-                    num2++;
+                    lastDan++;
                 }
                 array = this.gdt_Connect.Select(string.Format("CnectOrder = {0}", pi_IndrIndex + 1));
-                if (array.Length == num2 + 1)
+                if (array.Length == lastDan + 1)
                 {
                     if (this.gi_HrFlag == 1)
                     {
@@ -997,11 +997,11 @@ namespace NewVRF.Forms
                             {
                                 if (STC_GLB.Cnvrt_int(0, array[i]["SPInfo"].ToString()) == 10)
                                 {
-                                    DataRow[] array2 = this.gdt_RbConnect.Select(string.Format("CnectOrder = {0}", pi_IndrIndex + 1));
-                                    if (array2.Length != 0)
+                                    DataRow[] rbRows = this.gdt_RbConnect.Select(string.Format("CnectOrder = {0}", pi_IndrIndex + 1));
+                                    if (rbRows.Length != 0)
                                     {
-                                        int num3 = STC_GLB.Cnvrt_int(0, array2[0]["RBInfo"].ToString());
-                                        if (num3 == 0 || num3 == 1)
+                                        int rbInfo = STC_GLB.Cnvrt_int(0, rbRows[0]["RBInfo"].ToString());
+                                        if (rbInfo == 0 || rbInfo == 1)
                                         {
                                             result = true;
                                             break;
@@ -1023,13 +1023,13 @@ namespace NewVRF.Forms
                     if (result)
                     {
                         result = false;
-                        // For flagged units the row at Dan equal to num2 must also carry SPInfo
+                        // For flagged units the row at Dan equal to lastDan must also carry SPInfo
                         // 100 or 200.
-                        if (flag)
+                        if (hasKit)
                         {
                             for (int j = 0; j < array.Length; j++)
                             {
-                                if (STC_GLB.Cnvrt_int(0, array[j]["Dan"].ToString()) == num2)
+                                if (STC_GLB.Cnvrt_int(0, array[j]["Dan"].ToString()) == lastDan)
                                 {
                                     if (STC_GLB.Cnvrt_int(0, array[j]["SPInfo"].ToString()) == 100 || STC_GLB.Cnvrt_int(0, array[j]["SPInfo"].ToString()) == 200)
                                     {
@@ -1069,8 +1069,8 @@ namespace NewVRF.Forms
         private bool is_InsertCoolinOnly()
         {
             bool result = false;
-            DataRow[] array = this.gdt_Indoor.Select(string.Format("Outdr_Index = {0} And CnectOrder = {1}", this.g_Outdr_Index, this.gi_IndrIndex + 1));
-            if (array.Length != 0 && STC_GLB.Cnvrt_int(0, array[0]["CHFlag"].ToString()) == 1)
+            DataRow[] indoorRows = this.gdt_Indoor.Select(string.Format("Outdr_Index = {0} And CnectOrder = {1}", this.g_Outdr_Index, this.gi_IndrIndex + 1));
+            if (indoorRows.Length != 0 && STC_GLB.Cnvrt_int(0, indoorRows[0]["CHFlag"].ToString()) == 1)
             {
                 result = true;
             }
@@ -1094,59 +1094,59 @@ namespace NewVRF.Forms
                 array = this.gdt_RbConnect.Select(string.Format("CnectOrder = {0}", pi_CnectOrder));
                 if (array.Length != 0)
                 {
-                    int num = STC_GLB.Cnvrt_int(0, array[0]["RBInfo"].ToString());
-                    if (num == 2)
+                    int rbInfo = STC_GLB.Cnvrt_int(0, array[0]["RBInfo"].ToString());
+                    if (rbInfo == 2)
                     {
-                        int num2 = STC_GLB.Cnvrt_int(0, array[0]["RB_Mconnect"].ToString());
-                        if (num2 == 0)
+                        int rbMconnect = STC_GLB.Cnvrt_int(0, array[0]["RB_Mconnect"].ToString());
+                        if (rbMconnect == 0)
                         {
                             result = true;
                         }
-                        else if (num2 > 0 && num2 == pi_CnectOrder)
+                        else if (rbMconnect > 0 && rbMconnect == pi_CnectOrder)
                         {
                             result = true;
                         }
                         else
                         {
-                            array = this.gdt_Connect.Select(string.Format("CnectOrder = {0} And SPInfo = 10", num2));
-                            if (array.Length != 0 && num2 > 0 && num2 == STC_GLB.Cnvrt_int(0, array[0]["DanInfo"].ToString()))
+                            array = this.gdt_Connect.Select(string.Format("CnectOrder = {0} And SPInfo = 10", rbMconnect));
+                            if (array.Length != 0 && rbMconnect > 0 && rbMconnect == STC_GLB.Cnvrt_int(0, array[0]["DanInfo"].ToString()))
                             {
                                 pi_SlvOrder = pi_CnectOrder;
                                 result = true;
                             }
                         }
                     }
-                    else if (num == -1)
+                    else if (rbInfo == -1)
                     {
                         // True when the next order also has RBInfo -1, or has RBInfo 2 with a
                         // nonzero RB_Mconnect equal to this order's DanInfo.
                         array = this.gdt_RbConnect.Select(string.Format("CnectOrder = {0}", pi_CnectOrder + 1));
                         if (array.Length != 0)
                         {
-                            num = STC_GLB.Cnvrt_int(0, array[0]["RBInfo"].ToString());
-                            if (num == -1)
+                            rbInfo = STC_GLB.Cnvrt_int(0, array[0]["RBInfo"].ToString());
+                            if (rbInfo == -1)
                             {
                                 result = true;
                             }
-                            else if (num == 2)
+                            else if (rbInfo == 2)
                             {
-                                int num3 = STC_GLB.Cnvrt_int(0, array[0]["RB_Mconnect"].ToString());
+                                int nextRbMconnect = STC_GLB.Cnvrt_int(0, array[0]["RB_Mconnect"].ToString());
                                 array = this.gdt_Connect.Select(string.Format("CnectOrder = {0} And SPInfo = 10", pi_CnectOrder));
-                                if (array.Length != 0 && num3 != 0 && num3 == STC_GLB.Cnvrt_int(0, array[0]["DanInfo"].ToString()))
+                                if (array.Length != 0 && nextRbMconnect != 0 && nextRbMconnect == STC_GLB.Cnvrt_int(0, array[0]["DanInfo"].ToString()))
                                 {
                                     result = true;
                                 }
                             }
                         }
                     }
-                    else if (num == 0)
+                    else if (rbInfo == 0)
                     {
                         // True only when the next order has RBInfo -1.
                         array = this.gdt_RbConnect.Select(string.Format("CnectOrder = {0}", pi_CnectOrder + 1));
                         if (array.Length != 0)
                         {
-                            num = STC_GLB.Cnvrt_int(0, array[0]["RBInfo"].ToString());
-                            if (num == -1)
+                            rbInfo = STC_GLB.Cnvrt_int(0, array[0]["RBInfo"].ToString());
+                            if (rbInfo == -1)
                             {
                                 result = true;
                             }
