@@ -159,7 +159,7 @@ namespace NewVRF.Forms
 			gCF_Indoor_New.Mode = mode;
 			gCF_Indoor_New.FutureFlag = 0;
 			base.Load += Indoor_New_Form_Load;
-			for (int num = 8, i = 1; i <= num; i++)
+			for (int boxCount = 8, i = 1; i <= boxCount; i++)
 			{
 				NumericTextBox(i).AfterInput += txt_AfterInput;
 				NumericTextBox(i).Validated += NumericTextBox_Validated;
@@ -302,32 +302,32 @@ namespace NewVRF.Forms
 		{
 			// The caption index is the mode plus 2, capped at 3, so every multiple-change mode
 			// shares one caption.
-			int num = gi_Mode + 2;
+			int captionIndex = gi_Mode + 2;
 			if (gi_Mode > 1)
 			{
-				num = 3;
+				captionIndex = 3;
 			}
 			Control[] allControls = Utils.GetAllControls(this);
 			foreach (Control control in allControls)
 			{
 				// Enum.Parse throws if a control's type name is not in enm_Control. Types mapping
 				// to 2 or to 50 and above keep their designer text.
-				int num2 = (int)Enum.Parse(typeof(enm_Control), control.GetType().Name);
-				num2++;
-				if (num2 < 50 && num2 != 2)
+				int controlKind = (int)Enum.Parse(typeof(enm_Control), control.GetType().Name);
+				controlKind++;
+				if (controlKind < 50 && controlKind != 2)
 				{
-					int num3 = STC_GLB.Cnvrt_int(0, Utils.getNumeric(control.Name));
-					if (num2 == 5)
+					int controlNo = STC_GLB.Cnvrt_int(0, Utils.getNumeric(control.Name));
+					if (controlKind == 5)
 					{
-						control.Text = STC_GLB.mgo_Dba.Get_Language(1, num2, num, num3);
+						control.Text = STC_GLB.mgo_Dba.Get_Language(1, controlKind, captionIndex, controlNo);
 					}
 					else
 					{
-						control.Text = STC_GLB.mgo_Dba.Get_Language(1, num2, 2, num3);
+						control.Text = STC_GLB.mgo_Dba.Get_Language(1, controlKind, 2, controlNo);
 					}
 				}
 			}
-			Text = STC_GLB.mgo_Dba.Get_Language(1, 0, num, 1);
+			Text = STC_GLB.mgo_Dba.Get_Language(1, 0, captionIndex, 1);
 		}
 
 		private void NumericTextBoxFormat()
@@ -335,33 +335,33 @@ namespace NewVRF.Forms
 			// One formatter is reused for every box, so its values must be read in the same pass
 			// as the Do_DigitFormat call that set them.
 			NmTxtDigit nmTxtDigit = new NmTxtDigit(1, 2);
-			int num = 8;
-			for (int i = 1; i <= num; i++)
+			int boxCount = 8;
+			for (int i = 1; i <= boxCount; i++)
 			{
-				bool flag = false;
+				bool hasLimits = false;
 				switch (i)
 				{
 				case 1:
 					nmTxtDigit.Do_DigitFormat(enm_Preference.enm_IndoorCondition, 1, i);
-					flag = true;
+					hasLimits = true;
 					break;
 				case 2:
 					nmTxtDigit.Do_DigitFormat(enm_Preference.enm_IndoorCondition, 2, i);
-					flag = true;
+					hasLimits = true;
 					break;
 				case 3:
 				case 4:
 				case 7:
 					nmTxtDigit.Do_DigitFormat(enm_Preference.enm_Capacity, 0, i);
-					flag = true;
+					hasLimits = true;
 					break;
-				// Box 8 gets a format call but, with flag left false, none of the limits below are
+				// Box 8 gets a format call but, with hasLimits left false, none of the limits below are
 				// applied to it.
 				case 8:
 					nmTxtDigit.Do_DigitFormat(enm_Preference.enm_Temperature, 0, i);
 					break;
 				}
-				if (flag)
+				if (hasLimits)
 				{
 					NumericTextBox(i).MaxLength = nmTxtDigit.MaxLength;
 					NumericTextBox(i).DecimalPlace = nmTxtDigit.decimalDigit;
@@ -423,8 +423,8 @@ namespace NewVRF.Forms
 		private void button_Click(object sender, EventArgs e)
 		{
 			Button button = (Button)sender;
-			int num = STC_GLB.Cnvrt_int(0, Utils.getNumeric(button.Name));
-			switch (num)
+			int buttonNo = STC_GLB.Cnvrt_int(0, Utils.getNumeric(button.Name));
+			switch (buttonNo)
 			{
 			default:
 				return;
@@ -455,14 +455,14 @@ namespace NewVRF.Forms
 					return;
 				}
 			}
-			string text = "";
+			string errMsg = "";
 			if (gi_Mode == 0)
 			{
-				int num2 = 0;
-				num2 = gCF_Indoor_New.setIndoorData2DBGrid();
+				int writeResult = 0;
+				writeResult = gCF_Indoor_New.setIndoorData2DBGrid();
 				// 0 means the row was written. -1 selects message 12 and any other value message
 				// 5.
-				if (num2 == 0)
+				if (writeResult == 0)
 				{
 					// After a successful add the dialog stays open for the next unit. The index
 					// and name counters advance, so with an IndoorName of "IU" and a counter of 3
@@ -476,16 +476,16 @@ namespace NewVRF.Forms
 				}
 				else
 				{
-					if (num2 == -1)
+					if (writeResult == -1)
 					{
-						text = STC_GLB.mgo_Dba.Get_Language(12);
+						errMsg = STC_GLB.mgo_Dba.Get_Language(12);
 					}
 					else
 					{
-						text = STC_GLB.mgo_Dba.Get_Language(5);
+						errMsg = STC_GLB.mgo_Dba.Get_Language(5);
 					}
-					text = Utils.get_ErrorMessage(ErrorMessageType.noSelectError, text);
-					disp_Owner_errMsg(text);
+					errMsg = Utils.get_ErrorMessage(ErrorMessageType.noSelectError, errMsg);
+					disp_Owner_errMsg(errMsg);
 				}
 			}
 			else if (gi_Mode == 1)
@@ -509,44 +509,44 @@ namespace NewVRF.Forms
 				else
 				{
 					CommonModule commonModule = new CommonModule();
-					int num5 = 0;
+					int salesStatus = 0;
 					// An Outdr_Index of "0" means the unit has no outdoor unit, so the indoor type
 					// and model are checked. Otherwise the connected outdoor unit is checked. A
 					// result of -1 lets the user cancel before anything is written.
 					if (Utils._dtRowIndoor["Outdr_Index"].ToString() == "0")
 					{
-						num5 = commonModule.Is_Sales_discontinuance(Utils._Series, Utils._dtRowIndoor["INDR_Type"].ToString(), Utils._dtRowIndoor["INDR_Model"].ToString());
+						salesStatus = commonModule.Is_Sales_discontinuance(Utils._Series, Utils._dtRowIndoor["INDR_Type"].ToString(), Utils._dtRowIndoor["INDR_Model"].ToString());
 					}
 					else
 					{
-						num5 = commonModule.Is_Outdoor_Sales_discontinuance(Utils._Series, Utils._dtRowIndoor["Outdr_Index"].ToString());
+						salesStatus = commonModule.Is_Outdoor_Sales_discontinuance(Utils._Series, Utils._dtRowIndoor["Outdr_Index"].ToString());
 					}
-					if (num5 == -1 && Utils.ShowYesDialog(MessageType.IndrDisconDoConntinue) == DialogResult.No)
+					if (salesStatus == -1 && Utils.ShowYesDialog(MessageType.IndrDisconDoConntinue) == DialogResult.No)
 					{
 						return;
 					}
 					Cursor.Current = Utils.WaitCursol(wait: true);
 					// The index is captured before the fallback below. When no type was selected,
 					// the alternative type is substituted and the model checkbox is still cleared.
-					int num6 = combType.SelectedIndex;
+					int typeIndex = combType.SelectedIndex;
 					if (combType.SelectedIndex == -1)
 					{
 						combType.SelectedValue = commonModule.Get_Alternative_Type(Utils._Series, STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Type"].ToString()));
 					}
-					if (num6 == -1)
+					if (typeIndex == -1)
 					{
 						checkBox1.Checked = false;
 					}
 					// The airflow limit must pass (0) before the row is written. Any other result
 					// only shows message 856 and leaves the dialog open.
-					int num7 = gCF_Indoor_New.Check_Airflow_Limit();
-					if (num7 == 0)
+					int checkResult = gCF_Indoor_New.Check_Airflow_Limit();
+					if (checkResult == 0)
 					{
-						num7 = gCF_Indoor_New.setIndoorData2DBGrid();
-						if (num7 == 0)
+						checkResult = gCF_Indoor_New.setIndoorData2DBGrid();
+						if (checkResult == 0)
 						{
-							string text2 = Utils._dtRowIndoor["Outdr_Index"].ToString();
-							gCF_Indoor_New.connectedIndoorModified(0, text2);
+							string outdrIndex = Utils._dtRowIndoor["Outdr_Index"].ToString();
+							gCF_Indoor_New.connectedIndoorModified(0, outdrIndex);
 							Cursor.Current = Utils.WaitCursol(wait: false);
 							if (Owner.Name == "Piping_Form")
 							{
@@ -560,40 +560,40 @@ namespace NewVRF.Forms
 						}
 						else
 						{
-							if (num7 == -1)
+							if (checkResult == -1)
 							{
-								text = STC_GLB.mgo_Dba.Get_Language(12);
+								errMsg = STC_GLB.mgo_Dba.Get_Language(12);
 							}
 							else
 							{
-								text = STC_GLB.mgo_Dba.Get_Language(5);
+								errMsg = STC_GLB.mgo_Dba.Get_Language(5);
 							}
-							text = Utils.get_ErrorMessage(ErrorMessageType.noSelectError, text);
-							disp_Owner_errMsg(text);
+							errMsg = Utils.get_ErrorMessage(ErrorMessageType.noSelectError, errMsg);
+							disp_Owner_errMsg(errMsg);
 						}
 					}
 					else
 					{
-						text = STC_GLB.mgo_Dba.Get_Language(856);
-						disp_Owner_errMsg(text);
+						errMsg = STC_GLB.mgo_Dba.Get_Language(856);
+						disp_Owner_errMsg(errMsg);
 					}
 				}
 			}
 			else
 			{
 				CommonModule commonModule2 = new CommonModule();
-				int num8 = 0;
-				// This stops at the first discontinued outdoor unit. With an empty list num8 stays
+				int outdrSalesStatus = 0;
+				// This stops at the first discontinued outdoor unit. With an empty list outdrSalesStatus stays
 				// 0 and no prompt is shown.
 				foreach (string gs_OutdrIdx in gs_OutdrIdxes)
 				{
-					num8 = commonModule2.Is_Outdoor_Sales_discontinuance(Utils._Series, gs_OutdrIdx);
-					if (num8 == -1)
+					outdrSalesStatus = commonModule2.Is_Outdoor_Sales_discontinuance(Utils._Series, gs_OutdrIdx);
+					if (outdrSalesStatus == -1)
 					{
 						break;
 					}
 				}
-				if (num8 == -1 && Utils.ShowYesDialog(MessageType.IndrDisconDoConntinue) == DialogResult.No)
+				if (outdrSalesStatus == -1 && Utils.ShowYesDialog(MessageType.IndrDisconDoConntinue) == DialogResult.No)
 				{
 					return;
 				}
@@ -742,8 +742,8 @@ namespace NewVRF.Forms
 				simpleSetting_Class.GropBox_Heating = groupBox3;
 				simpleSetting_Class.GropBox_Airflow = groupBox4;
 				simpleSetting_Class.GropBox_Room = new GroupBox();
-				int num = simpleSetting_Class.Control_DisplayItem(4);
-				this.Height = num + button2.Height + 50;
+				int groupsHeight = simpleSetting_Class.Control_DisplayItem(4);
+				this.Height = groupsHeight + button2.Height + 50;
 				Cntrol_IndooTempItem();
 				Cntrol_ReqCapatem();
 				Cntrol_IndrTempReqCapa();
