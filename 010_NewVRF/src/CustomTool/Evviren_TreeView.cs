@@ -313,7 +313,7 @@ namespace NewVRF.CustomTool
         {
             get
             {
-                int num = 0;
+                int childCount = 0;
                 TreeNodeEx selectedNode = (TreeNodeEx)this.treeView.SelectedNode;
                 if (selectedNode != null)
                 {
@@ -322,9 +322,9 @@ namespace NewVRF.CustomTool
                     {
                         parent = selectedNode;
                     }
-                    num = parent.Nodes.Count;
+                    childCount = parent.Nodes.Count;
                 }
-                return num;
+                return childCount;
             }
         }
 
@@ -513,9 +513,9 @@ namespace NewVRF.CustomTool
                 tn.BackColor = Color.White;
                 tn.ForeColor = Color.Black;
             }
-            int num = Convert.ToInt32(tn.Tag.ToString().Substring(1, 1));
-            tn.ImageIndex = num;
-            tn.SelectedImageIndex = num;
+            int iconIndex = Convert.ToInt32(tn.Tag.ToString().Substring(1, 1));
+            tn.ImageIndex = iconIndex;
+            tn.SelectedImageIndex = iconIndex;
             this.treeView.Nodes.Add(tn);
         }
 
@@ -525,9 +525,9 @@ namespace NewVRF.CustomTool
         /// </summary>
         public void AddNetWorkNode(TreeNodeEx tn)
         {
-            int num = Convert.ToInt32(tn.Tag.ToString().Substring(0, 2));
-            tn.ImageIndex = num;
-            tn.SelectedImageIndex = num;
+            int iconIndex = Convert.ToInt32(tn.Tag.ToString().Substring(0, 2));
+            tn.ImageIndex = iconIndex;
+            tn.SelectedImageIndex = iconIndex;
             this.treeView.Nodes.Add(tn);
         }
 
@@ -549,9 +549,9 @@ namespace NewVRF.CustomTool
                 tn.ForeColor = Color.Black;
             }
 
-            int num = Convert.ToInt32(tn.Tag.ToString().Substring(1, 2));
-            tn.ImageIndex = num;
-            tn.SelectedImageIndex = num;
+            int iconIndex = Convert.ToInt32(tn.Tag.ToString().Substring(1, 2));
+            tn.ImageIndex = iconIndex;
+            tn.SelectedImageIndex = iconIndex;
             this.treeView.Nodes[idx].Nodes.Add(tn);
         }
 
@@ -561,9 +561,9 @@ namespace NewVRF.CustomTool
         /// </summary>
         public void AddNetworkDetail(int idx, TreeNodeEx tn)
         {
-            int num = Convert.ToInt32(tn.Tag.ToString().Substring(0, 2));
-            tn.ImageIndex = num;
-            tn.SelectedImageIndex = num;
+            int iconIndex = Convert.ToInt32(tn.Tag.ToString().Substring(0, 2));
+            tn.ImageIndex = iconIndex;
+            tn.SelectedImageIndex = iconIndex;
             this.treeView.Nodes[idx].Nodes.Add(tn);
         }
 
@@ -575,11 +575,11 @@ namespace NewVRF.CustomTool
         {
             if (this.treeView.Nodes.Count > idx)
             {
-                int num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, tn.Tag.ToString().Substring(1, 1));
+                int iconIndex = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, tn.Tag.ToString().Substring(1, 1));
                 this.treeView.Nodes[idx].Text = tn.Text;
                 this.treeView.Nodes[idx].Tag = tn.Tag;
-                this.treeView.Nodes[idx].ImageIndex = num;
-                this.treeView.Nodes[idx].SelectedImageIndex = num;
+                this.treeView.Nodes[idx].ImageIndex = iconIndex;
+                this.treeView.Nodes[idx].SelectedImageIndex = iconIndex;
                 this.treeView.Refresh();
             }
         }
@@ -592,11 +592,11 @@ namespace NewVRF.CustomTool
         {
             if ((this.treeView.Nodes.Count > idx) && (this.treeView.Nodes[idx].Nodes.Count > chld_Idx))
             {
-                int num = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, tn.Tag.ToString().Substring(1, 2));
+                int iconIndex = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, tn.Tag.ToString().Substring(1, 2));
                 this.treeView.Nodes[idx].Nodes[chld_Idx].Text = tn.Text;
                 this.treeView.Nodes[idx].Nodes[chld_Idx].Tag = tn.Tag;
-                this.treeView.Nodes[idx].Nodes[chld_Idx].ImageIndex = num;
-                this.treeView.Nodes[idx].Nodes[chld_Idx].SelectedImageIndex = num;
+                this.treeView.Nodes[idx].Nodes[chld_Idx].ImageIndex = iconIndex;
+                this.treeView.Nodes[idx].Nodes[chld_Idx].SelectedImageIndex = iconIndex;
                 this.treeView.Refresh();
             }
         }
@@ -681,12 +681,12 @@ namespace NewVRF.CustomTool
         /// </summary>
         public void setOutdoorIdx2Indoor(int idx, TreeNodeEx tn)
         {
-            int num = Convert.ToInt32(((TreeNodeEx)tn.Parent).NodeKey);
-            int num2 = Convert.ToInt32(tn.NodeKey);
-            DataRow row = Utils._dstIndoor.Tables[0].Rows.Find(new object[] { num2, Utils._Series });
+            int outdrIndex = Convert.ToInt32(((TreeNodeEx)tn.Parent).NodeKey);
+            int indrIndex = Convert.ToInt32(tn.NodeKey);
+            DataRow row = Utils._dstIndoor.Tables[0].Rows.Find(new object[] { indrIndex, Utils._Series });
             if (row != null)
             {
-                row["Outdr_Index"] = num;
+                row["Outdr_Index"] = outdrIndex;
                 row["CnectOrder"] = idx + 1;
             }
         }
@@ -713,7 +713,7 @@ namespace NewVRF.CustomTool
                         e.Effect = DragDropEffects.None;
                         return;
                     }
-                    int num = UpTrgNode.Index;
+                    int targetIndex = UpTrgNode.Index;
                     targetNodeEx = (TreeNodeEx)UpTrgNode.Parent;
                     if (targetNodeEx == null)
                     {
@@ -737,18 +737,18 @@ namespace NewVRF.CustomTool
                         node3.NodeValue = data.NodeValue;
                         if (data.Parent == null)
                         {
-                            int num2 = 0;
+                            int childPos = 0;
                             foreach (TreeNodeEx ex4 in data.Nodes)
                             {
-                                TreeNodeEx ex = (TreeNodeEx)node3.Nodes[num2];
+                                TreeNodeEx ex = (TreeNodeEx)node3.Nodes[childPos];
                                 ex.NodeKey = ex4.NodeKey;
                                 ex.NodeValue = ex4.NodeValue;
-                                num2++;
+                                childPos++;
                             }
 
-                            // DragOver refuses a root dropped on a child, so num here is a root
+                            // DragOver refuses a root dropped on a child, so targetIndex here is a root
                             // index.
-                            view.Nodes.Insert(num, node3);
+                            view.Nodes.Insert(targetIndex, node3);
                         }
                         else if (targetNodeEx == UpTrgNode)
                         {
@@ -759,7 +759,7 @@ namespace NewVRF.CustomTool
                         else
                         {
                             // Dropped on a sibling child, the node goes right after it.
-                            targetNodeEx.Nodes.Insert(num + 1, node3);
+                            targetNodeEx.Nodes.Insert(targetIndex + 1, node3);
                         }
                         if (data.Parent != null)
                         {
@@ -978,11 +978,11 @@ namespace NewVRF.CustomTool
                         {
                             // The pointer is below the last node, so the target is the end of the
                             // last root's group, unless that group is locked.
-                            int num = view2.Nodes.Count;
-                            if (num > 0)
+                            int rootCount = view2.Nodes.Count;
+                            if (rootCount > 0)
                             {
                                 // 마지막 자식
-                                TreeNodeEx node3 = (TreeNodeEx)view2.Nodes[num - 1];
+                                TreeNodeEx node3 = (TreeNodeEx)view2.Nodes[rootCount - 1];
                                 if (Convert.ToInt32(node3.Tag.ToString().Substring(0, 1)) == 1)
                                 {
                                     e.Effect = DragDropEffects.None;
@@ -990,10 +990,10 @@ namespace NewVRF.CustomTool
                                 }
                                 else
                                 {
-                                    int num2 = node3.Nodes.Count;
-                                    if (num2 > 0)
+                                    int childCount = node3.Nodes.Count;
+                                    if (childCount > 0)
                                     {
-                                        node2 = (TreeNodeEx)node3.Nodes[num2 - 1];
+                                        node2 = (TreeNodeEx)node3.Nodes[childCount - 1];
                                     }
                                     else
                                     {
