@@ -93,12 +93,12 @@ namespace NewVRF.Forms
                         double value = 0;
                         // Value.ToString() throws if the cell value is null, so every checked
                         // column must hold a non-null value on every row.
-                        string text = dtg_Indoor.Rows[k].Cells[v_ddlName].Value.ToString();
+                        string cellText = dtg_Indoor.Rows[k].Cells[v_ddlName].Value.ToString();
 
                         // An empty cell leaves value at 0 and still goes to the range check. It
                         // passes only when 0 lies between limit[3] and limit[2].
-                        if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                        else if (text != "")
+                        if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                        else if (cellText != "")
                         {
                             dtg_Indoor.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                             message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
@@ -425,10 +425,10 @@ namespace NewVRF.Forms
                         if (limit[0] != 0)
                         {
                             double value = 0;
-                            string text = dtg_DXKit_In.Rows[k].Cells[v_ddlName].Value.ToString();
+                            string cellText = dtg_DXKit_In.Rows[k].Cells[v_ddlName].Value.ToString();
 
-                            if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                            else if (text != "")
+                            if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                            else if (cellText != "")
                             {
                                 dtg_DXKit_In.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                                 message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
@@ -533,10 +533,10 @@ namespace NewVRF.Forms
                         if (limit[0] != 0)
                         {
                             double value = 0;
-                            string text = dtg_DXKit_Out.Rows[k].Cells[v_ddlName].Value.ToString();
+                            string cellText = dtg_DXKit_Out.Rows[k].Cells[v_ddlName].Value.ToString();
 
-                            if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                            else if (text != "")
+                            if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                            else if (cellText != "")
                             {
                                 dtg_DXKit_Out.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                                 message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
@@ -635,7 +635,7 @@ namespace NewVRF.Forms
                     if (limit[0] != 0)
                     {
                         double value = 0;
-                        string text = dtg_Outdoor.Rows[k].Cells[v_ddlName].Value.ToString();
+                        string cellText = dtg_Outdoor.Rows[k].Cells[v_ddlName].Value.ToString();
 
                         // Length fields follow the length-unit preference. Value 1 means
                         // feet-and-inches text, converted with fraction2decimal.
@@ -647,7 +647,7 @@ namespace NewVRF.Forms
                                 // In feet-and-inches mode, any text that fails IsFtText is
                                 // flagged. Unlike the numeric branches, there is no exception here
                                 // for empty text.
-                                if (Utils.IsFtText(text)) value = UC.fraction2decimal(text);
+                                if (Utils.IsFtText(cellText)) value = UC.fraction2decimal(cellText);
                                 else
                                 {
                                     dtg_Outdoor.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
@@ -658,8 +658,8 @@ namespace NewVRF.Forms
                                     Set_Check_ErrorInfo((int)enm_Chk_ErrType.enm_OutdrList, k, v_ddlName);
                                 }
                             }
-                            else if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                            else if (text != "")
+                            else if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                            else if (cellText != "")
                             {
                                 dtg_Outdoor.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                                 message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
@@ -669,8 +669,8 @@ namespace NewVRF.Forms
                                 Set_Check_ErrorInfo((int)enm_Chk_ErrType.enm_OutdrList, k, v_ddlName);
                             }
                         }
-                        else if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                        else if (text != "")
+                        else if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                        else if (cellText != "")
                         {
                             dtg_Outdoor.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                             message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
@@ -831,12 +831,12 @@ namespace NewVRF.Forms
                     if (v_ddlName != "" && limit[0] != 0)
                     {
                         double value = 0;
-                        string text = dtg_MLSN.Rows[k].Cells[v_ddlName].Value.ToString();
+                        string cellText = dtg_MLSN.Rows[k].Cells[v_ddlName].Value.ToString();
 
                         if (VAL != enm_Preference.enm_Length)
                         {
-                            if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                            else if (text != "")
+                            if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                            else if (cellText != "")
                             {
                                 dtg_MLSN.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                                 message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);
@@ -850,7 +850,7 @@ namespace NewVRF.Forms
                             // Feet-and-inches text is parsed only when the length preference is 1.
                             if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Length"].ToString()) == 1)
                             {
-                                if (Utils.IsFtText(text)) value = UC.fraction2decimal(text);
+                                if (Utils.IsFtText(cellText)) value = UC.fraction2decimal(cellText);
                                 else
                                 {
                                     dtg_MLSN.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
@@ -860,8 +860,8 @@ namespace NewVRF.Forms
                                     Finch = false;
                                 }
                             }
-                            else if (ClsSTC_GLB.STC_GLB.Isnumeric(text)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(text);
-                            else if (text != "")
+                            else if (ClsSTC_GLB.STC_GLB.Isnumeric(cellText)) value = ClsSTC_GLB.STC_GLB.Cnvrt_Double(cellText);
+                            else if (cellText != "")
                             {
                                 dtg_MLSN.Rows[k].Cells[v_ddlName].Style.BackColor = Color.LightPink;
                                 message = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(1881);

@@ -1704,7 +1704,7 @@ namespace NewVRF.Forms
         /// </summary>
         private DataRow Get_ConnectOutdoor_Info(string ps_INDR_Index)
         {
-            DataRow dataRow = null;
+            DataRow outdoorRow = null;
 
             DataRow[] dtr_Indr
                 = this.gdt_NonAssn_Indoor.Select(string.Format("INDR_Index = {0}", ps_INDR_Index));
@@ -1715,11 +1715,11 @@ namespace NewVRF.Forms
                         = this.gdt_NonAssn_Outdoor.Select(string.Format("Outdr_Index = {0}", dtr_Indr[0]["Outdr_Index"].ToString()));
                 if (dtr_Outdr.Length != 0)
                 {
-                    dataRow = dtr_Outdr[0];
+                    outdoorRow = dtr_Outdr[0];
                 }
             }
 
-            return dataRow;
+            return outdoorRow;
         }
 
 
