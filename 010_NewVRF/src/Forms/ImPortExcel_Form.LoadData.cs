@@ -111,11 +111,11 @@ namespace NewVRF.Forms
                             dr["xTempH"] = dr_indoor[0]["xTempH"].ToString();
                             dr["xAirFlow"] = dr_indoor[0]["xAirFlow"].ToString();
                             dr["xPressure"] = dr_indoor[0]["xPressure"].ToString();
-                            int i1 = STC_GLB.Cnvrt_int(0, dr_indoor[0]["RC1_Type"].ToString());
+                            int i_RC1Type = STC_GLB.Cnvrt_int(0, dr_indoor[0]["RC1_Type"].ToString());
                             string str;
-                            CM.get_RCNemeAndType(i1, out str);
+                            CM.get_RCNemeAndType(i_RC1Type, out str);
                             dr["xRC1"] = str;
-                            dr["RC1_Type"] = i1;
+                            dr["RC1_Type"] = i_RC1Type;
 
                             dr["Aperture_Ratio"] = dr_indoor[0]["Aperture_Ratio"].ToString();
 
@@ -212,9 +212,9 @@ namespace NewVRF.Forms
                 gdt_Indoor.Rows[i]["ModFlg"] = 0;
                 gdt_Indoor.Rows[i]["xTypeName"] = STC_GLB.mgo_Dba.Get_IndoorTypeName(Utils._Series, gdt_Indoor.Rows[i]["INDR_Type"].ToString());
 
-                int i1 = STC_GLB.Cnvrt_int(0, gdt_Indoor.Rows[i]["RC1_Type"].ToString());
+                int i_RC1Type = STC_GLB.Cnvrt_int(0, gdt_Indoor.Rows[i]["RC1_Type"].ToString());
                 string str;
-                CM.get_RCNemeAndType(i1, out str);
+                CM.get_RCNemeAndType(i_RC1Type, out str);
                 gdt_Indoor.Rows[i]["xRC1"] = str;
 
                 Add_TempH_atNull(gdt_Indoor.Rows[i]);
@@ -284,23 +284,23 @@ namespace NewVRF.Forms
                 gdt_DXKit_In.Rows[i]["AddFlg"] = 0;
                 gdt_DXKit_In.Rows[i]["ModFlg"] = 0;
                 gdt_DXKit_In.Rows[i]["xTypeName"] = STC_GLB.mgo_Dba.Get_IndoorTypeName(Utils._Series, gdt_DXKit_In.Rows[i]["INDR_Type"].ToString());
-                int i1 = STC_GLB.Cnvrt_int(0, gdt_DXKit_In.Rows[i]["RC1_Type"].ToString());
+                int i_RC1Type = STC_GLB.Cnvrt_int(0, gdt_DXKit_In.Rows[i]["RC1_Type"].ToString());
                 string str;
-                CM.get_RCNemeAndType(i1, out str);
+                CM.get_RCNemeAndType(i_RC1Type, out str);
                 gdt_DXKit_In.Rows[i]["xRC1"] = str;
                 // Must run before the CHFlag blanking below; otherwise it would refill xTempH and
                 // xRqHC after they were cleared.
                 Add_TempH_atNull(gdt_DXKit_In.Rows[i]);
 
-                int i2 = STC_GLB.Cnvrt_int(0, gdt_DXKit_In.Rows[i]["CHFlag"].ToString());
+                int i_CHFlag = STC_GLB.Cnvrt_int(0, gdt_DXKit_In.Rows[i]["CHFlag"].ToString());
                 // CHFlag 1 blanks the heating columns and CHFlag 2 blanks the cooling columns. Any
                 // other value keeps both.
-                if (i2 == 1)
+                if (i_CHFlag == 1)
                 {
                     gdt_DXKit_In.Rows[i]["xRqHC"] = "";
                     gdt_DXKit_In.Rows[i]["xTempH"] = "";
                 }
-                else if (i2 == 2)
+                else if (i_CHFlag == 2)
                 {
                     gdt_DXKit_In.Rows[i]["xRqTC"] = "";
                     gdt_DXKit_In.Rows[i]["xTmp_C"] = "";
@@ -364,23 +364,23 @@ namespace NewVRF.Forms
                 gdt_DXKit_Out.Rows[i]["ModFlg"] = 0;
                 gdt_DXKit_Out.Rows[i]["xTypeName"] = STC_GLB.mgo_Dba.Get_IndoorTypeName(Utils._Series, gdt_DXKit_Out.Rows[i]["INDR_Type"].ToString());
 
-                int i1 = STC_GLB.Cnvrt_int(0, gdt_DXKit_Out.Rows[i]["RC1_Type"].ToString());
+                int i_RC1Type = STC_GLB.Cnvrt_int(0, gdt_DXKit_Out.Rows[i]["RC1_Type"].ToString());
                 string str;
-                CM.get_RCNemeAndType(i1, out str);
+                CM.get_RCNemeAndType(i_RC1Type, out str);
                 gdt_DXKit_Out.Rows[i]["xRC1"] = str;
 
-                int i2 = STC_GLB.Cnvrt_int(0, gdt_DXKit_Out.Rows[i]["CHFlag"].ToString());
+                int i_CHFlag = STC_GLB.Cnvrt_int(0, gdt_DXKit_Out.Rows[i]["CHFlag"].ToString());
                 // Runs before the CHFlag blanking, for the same reason as in
                 // Load_DXKit_IndoorData.
                 Add_TempH_atNull(gdt_DXKit_Out.Rows[i]);
-                if (i2 == 1)
+                if (i_CHFlag == 1)
                 {
                     gdt_DXKit_Out.Rows[i]["xRqHC"] = "";
                     gdt_DXKit_Out.Rows[i]["xDiscg_DBT_H"] = "";
                     gdt_DXKit_Out.Rows[i]["xTempH"] = "";
 
                 }
-                else if (i2 == 2)
+                else if (i_CHFlag == 2)
                 {
                     gdt_DXKit_Out.Rows[i]["xRqTC"] = "";
                     gdt_DXKit_Out.Rows[i]["xDiscg_DBT_C"] = "";
@@ -582,7 +582,7 @@ namespace NewVRF.Forms
                 dr_idr["Series"] = dr["Series"].ToString();
                 // The spreadsheet's own index, kept so its connection-unit rows can be found after
                 // renumbering.
-                int i1 = STC_GLB.Cnvrt_int(0,dr["INDR_Index"].ToString());
+                int i_OldIndrIndex = STC_GLB.Cnvrt_int(0,dr["INDR_Index"].ToString());
                 i_RfgSysNo = i_RfgSysNo + 1;
                 dr_idr["INDR_Index"] = i_RfgSysNo;
                 dr_idr["INDR_UName"] = dr["INDR_UName"].ToString();
@@ -620,8 +620,8 @@ namespace NewVRF.Forms
                 set_DefaultValu_DxKitIndoor(dr_idr);
                 gdt_DXKit_In.Rows.Add(dr_idr);
                 // Called after i_RfgSysNo is advanced, so it receives the new index for this row
-                // together with the old index i1.
-                set_DxKit_DXKCnctUnitData(0, i1, i_RfgSysNo, pdt_DXKCnctUnit);
+                // together with the old index i_OldIndrIndex.
+                set_DxKit_DXKCnctUnitData(0, i_OldIndrIndex, i_RfgSysNo, pdt_DXKCnctUnit);
 
             }
 
