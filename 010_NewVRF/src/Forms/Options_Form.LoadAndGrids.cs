@@ -274,12 +274,12 @@ namespace NewVRF.Forms
         /// </summary>
         protected void disp_Controls_Caption()
         {
-            foreach (Control obj in Utils.GetAllControls(this))
+            foreach (Control ctl_Item in Utils.GetAllControls(this))
             {
                 // Enum.Parse throws if a control's type name is not a member of enm_Control.
                 // Adding 1 turns the enum position into the component number used for caption
                 // lookup.
-                int li_CmptNo = (int)Enum.Parse(typeof(enm_Control), obj.GetType().Name) + 1;
+                int li_CmptNo = (int)Enum.Parse(typeof(enm_Control), ctl_Item.GetType().Name) + 1;
                 // Only component numbers below 50 get captions, and number 2 is skipped, so those
                 // controls keep their designer text.
                 if (li_CmptNo < 50 && li_CmptNo != 2)
@@ -287,8 +287,8 @@ namespace NewVRF.Forms
                                     
                     // The caption index is the digits taken from the control name, e.g. "button3"
                     // gives 3. Names with no digits convert to 0.
-                    int li_CptnIdx = STC_GLB.Cnvrt_int(0, Utils.getNumeric(obj.Name));
-                    obj.Text = STC_GLB.mgo_Dba.Get_Language(4, li_CmptNo, 4, li_CptnIdx);
+                    int li_CptnIdx = STC_GLB.Cnvrt_int(0, Utils.getNumeric(ctl_Item.Name));
+                    ctl_Item.Text = STC_GLB.mgo_Dba.Get_Language(4, li_CmptNo, 4, li_CptnIdx);
                 }
             }
 

@@ -16,19 +16,19 @@ namespace NewVRF.Forms
 			int index = 0;
 			DataTable dt_UnitOption;
 			DataTable dt_EditedOption;
-			List<_ArgumentInfo> list;
+			List<_ArgumentInfo> lst_Deleted;
 			if (this.gi_Material_Kind == 1)
 			{
 				dt_UnitOption = this.gd_OutdrOption.Clone();
 				dt_EditedOption = this.gdt_OutrOption;
-				list = this.glst_DeletedOutdr;
+				lst_Deleted = this.glst_DeletedOutdr;
 				index = this.gi_OutDR_Index;
 			}
 			else
 			{
 				dt_UnitOption = this.gd_OthrOption.Clone();
 				dt_EditedOption = this.gdt_OtherOption;
-				list = this.glst_DeletedOthr;
+				lst_Deleted = this.glst_DeletedOthr;
 				index = this.gi_Unit_SeqNo;
 			}
 			dt_UnitOption.Clear();
@@ -36,7 +36,7 @@ namespace NewVRF.Forms
 			if (dt_EditedOption != null)
 			{
 				// Rows already edited for this unit are used first. If none exist, the deletion
-				// list shows whether the user cleared them on purpose.
+				// lst_Deleted shows whether the user cleared them on purpose.
 				DataRow[] dr_Edited = dt_EditedOption.Select(string.Format("Kind = {0} And SeqNo = {1}", this.gi_Material_Kind, index));
 				
 				if (dr_Edited.Length != 0)
@@ -49,9 +49,9 @@ namespace NewVRF.Forms
 				}
 				else
 				{
-					for (int j = 0; j < list.Count; j++)
+					for (int j = 0; j < lst_Deleted.Count; j++)
 					{
-						if (list[j].Argument == this.gs_OtdrIdx && list[j].ArgNo == index)
+						if (lst_Deleted[j].Argument == this.gs_OtdrIdx && lst_Deleted[j].ArgNo == index)
 						{
 							bl_EditedOrDeleted = true;
 							break;
@@ -125,18 +125,18 @@ namespace NewVRF.Forms
 
 		private void Reset_Remocon()
 		{
-			DataView dataView = this.CM.MakeDtView_Indoor(this.gs_OtdrIdx);
-			for (int i = 0; i < dataView.Count; i++)
+			DataView dv_Indoor = this.CM.MakeDtView_Indoor(this.gs_OtdrIdx);
+			for (int i = 0; i < dv_Indoor.Count; i++)
 			{
-				int li_INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataView[i]["INDR_Type"].ToString());
+				int li_INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dv_Indoor[i]["INDR_Type"].ToString());
 				int li_RCType = ClsSTC_GLB.STC_GLB.mgo_Dba.get_DafaultRCType(Utils._Series, li_INDR_Type);
 				// A unit that has no controller keeps no controller after the reset instead of
 				// getting the series default.
-				if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataView[i]["RC1_Type"].ToString()) == 0)
+				if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dv_Indoor[i]["RC1_Type"].ToString()) == 0)
 				{
 					li_RCType = 0;
 				}
-				this.MakeRCInfo(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataView[i]["INDR_Index"].ToString()), li_RCType.ToString(), "0");
+				this.MakeRCInfo(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dv_Indoor[i]["INDR_Index"].ToString()), li_RCType.ToString(), "0");
 			}
 			if (this.combRC1.SelectedItem != null)
 			{
@@ -924,12 +924,12 @@ namespace NewVRF.Forms
 
 		private void Check_RCNosAtLoad()
 		{
-			DataView dataView = this.CM.MakeDtView_Indoor(this.gs_OtdrIdx);
-			for (int i = 0; i < dataView.Count; i++)
+			DataView dv_Indoor = this.CM.MakeDtView_Indoor(this.gs_OtdrIdx);
+			for (int i = 0; i < dv_Indoor.Count; i++)
 			{
-				if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataView[i]["FutureFlag"].ToString()) == 0)
+				if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dv_Indoor[i]["FutureFlag"].ToString()) == 0)
 				{
-					int li_IndrIndex = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataView[i]["INDR_Index"].ToString());
+					int li_IndrIndex = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dv_Indoor[i]["INDR_Index"].ToString());
 					this.Check_RcNos(li_IndrIndex);
 					this.Reset_RCInfo_IndoorDttbl();
 				}
@@ -952,11 +952,11 @@ namespace NewVRF.Forms
 			}
 			if (li_GrUnitNos == 1)
 			{
-				DataView dataView = this.CM.MakeDtView_Indoor(this.gs_OtdrIdx);
-				dataView.RowFilter = string.Format("INDR_Index = {0}", pi_idx);
-				if (dataView.Count > 0)
+				DataView dv_Indoor = this.CM.MakeDtView_Indoor(this.gs_OtdrIdx);
+				dv_Indoor.RowFilter = string.Format("INDR_Index = {0}", pi_idx);
+				if (dv_Indoor.Count > 0)
 				{
-					int li_INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dataView[0]["INDR_Type"].ToString());
+					int li_INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dv_Indoor[0]["INDR_Type"].ToString());
 					if (li_INDR_Type == 30001 || li_INDR_Type == 30002)
 					{
 						result = true;
