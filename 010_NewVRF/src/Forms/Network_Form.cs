@@ -881,11 +881,11 @@ namespace NewVRF.Forms
 
                 
 
-                DataView dataView = new DataView(this.gdt_NonAssn_Indoor);
-                dataView.RowFilter = " Assgnd = 0";
-                dataView.Sort = "CnectOrder";
+                DataView dv_Indoor = new DataView(this.gdt_NonAssn_Indoor);
+                dv_Indoor.RowFilter = " Assgnd = 0";
+                dv_Indoor.Sort = "CnectOrder";
                 
-                foreach (DataRowView dtrv in dataView)
+                foreach (DataRowView dtrv in dv_Indoor)
                 {
                     ListViewItemEx i_Item = this.Make_IndoorItem(dtrv);
                     this.netW_ListView2.Add_ItemNode(i_Item);
@@ -903,11 +903,11 @@ namespace NewVRF.Forms
                         TreeNodeEx Nod_Par = this.Make_ParentNode_Outdoor(this.gdt_NonAssn_Outdoor.Rows[i]);
                         this.neW_TreeView2.AddNetWorkNode(Nod_Par);
 
-                        DataView dataView = new DataView(this.gdt_NonAssn_Indoor);
-                        dataView.RowFilter = string.Format("Outdr_Index = {0} And Assgnd = 0",
+                        DataView dv_Indoor = new DataView(this.gdt_NonAssn_Indoor);
+                        dv_Indoor.RowFilter = string.Format("Outdr_Index = {0} And Assgnd = 0",
                             this.gdt_NonAssn_Outdoor.Rows[i]["Outdr_Index"].ToString());
-                        dataView.Sort = "CnectOrder";
-                        foreach (DataRowView dtrv in dataView)
+                        dv_Indoor.Sort = "CnectOrder";
+                        foreach (DataRowView dtrv in dv_Indoor)
                         {
                             TreeNodeEx Nod_Ind = this.Make_ChildNode_Indoor(dtrv);
                             this.neW_TreeView2.AddNetworkChild(i_Cnt, Nod_Ind);
@@ -1021,11 +1021,11 @@ namespace NewVRF.Forms
                 this.neW_TreeView1.AddNetWorkNode(Nod_Par);
 
                 int i_GrpCnt = 0;
-                DataView dataView = new DataView(this.gdt_NetworkDetail);
-                dataView.RowFilter = string.Format("Series = {0} And NetW_Index = {1}",
+                DataView dv_Detail = new DataView(this.gdt_NetworkDetail);
+                dv_Detail.RowFilter = string.Format("Series = {0} And NetW_Index = {1}",
                     Utils.StringAdd(Utils._Series), this.gdt_Network.Rows[nRow]["NetW_Index"].ToString());
-                dataView.Sort = "Cnct_Index";
-                foreach (DataRowView dtrv in dataView)
+                dv_Detail.Sort = "Cnct_Index";
+                foreach (DataRowView dtrv in dv_Detail)
                 {
                     // In the non-SN tree, a network has a single outdoor child taken from its
                     // first detail row, and every indoor unit is added under child 0. This layout
@@ -1065,14 +1065,14 @@ namespace NewVRF.Forms
                                                                   dtR_DtRow.Length);
                 this.neW_TreeView1.AddNetWorkNode(Nod_Par);
 
-                DataView dataView = new DataView(this.gdt_NetworkDetail);
-                dataView.RowFilter = string.Format("Series = {0} And NetW_Index = {1}",
+                DataView dv_Detail = new DataView(this.gdt_NetworkDetail);
+                dv_Detail.RowFilter = string.Format("Series = {0} And NetW_Index = {1}",
                     Utils.StringAdd(Utils._Series), this.gdt_Network.Rows[nRow]["NetW_Index"].ToString());
-                dataView.Sort = "Cnct_Index";
+                dv_Detail.Sort = "Cnct_Index";
 
                 // In the SN tree, indoor units sit directly under the network node, with no
                 // outdoor level.
-                foreach (DataRowView dtrv in dataView)
+                foreach (DataRowView dtrv in dv_Detail)
                 {
                     TreeNodeEx Nod_GrChd = this.Make_Grandson_NetWork(dtrv);
                     this.neW_TreeView1.AddNetworkChild(nRow, Nod_GrChd);
