@@ -202,8 +202,8 @@ namespace NewVRF.Forms
             }
             if (gi_Mode != 0)
             {
-                List<string> list = evviren_TreeView1.selectedNodes;
-                if (Done_ChangeOrder(list))
+                List<string> nodeKeys = evviren_TreeView1.selectedNodes;
+                if (Done_ChangeOrder(nodeKeys))
                 {
                     CM.Change_Outdr_Status_Orange(Utils._dtRowOutdoor);
                     gCF_Outdoor_New.reDispOutdoor();

@@ -927,20 +927,20 @@ namespace NewVRF.Forms
             int inIndex = -1;
             bool f_Drawn = false;
             this._ModifyFlg = true;
-            ToolStripButton obj = (ToolStripButton)sender;
-            if (obj.Name == "tsBtn_Undo")
+            ToolStripButton clickedBtn = (ToolStripButton)sender;
+            if (clickedBtn.Name == "tsBtn_Undo")
             {
                 this.Do_Undo(-1);
                 f_Drawn = true;
                 inIndex = this._drawP.Get_ClickedIndoorUnit();
             }
-            else if (obj.Name == "tsBtn_Do")
+            else if (clickedBtn.Name == "tsBtn_Do")
             {
                 this.Do_Undo(1);
                 f_Drawn = true;
                 inIndex = this._drawP.Get_ClickedIndoorUnit();
             }
-            else if (obj.Name == "tsBtn_Reset")
+            else if (clickedBtn.Name == "tsBtn_Reset")
             {
                 this.Reset_Narabi();
                 // The reset is saved to history after the connection data is rebuilt.
