@@ -270,7 +270,7 @@ namespace NewVRF.CustomTool
         {
             get
             {
-                List<string> list = new List<string>();
+                List<string> nodeKeys = new List<string>();
                 TreeNodeEx selectedNode = (TreeNodeEx)this.treeView.SelectedNode;
                 if (selectedNode != null)
                 {
@@ -279,10 +279,10 @@ namespace NewVRF.CustomTool
                     {
                         parent = selectedNode;
                     }
-                    list.Add(parent.NodeKey);
-                    foreach (TreeNodeEx ex3 in parent.Nodes)
+                    nodeKeys.Add(parent.NodeKey);
+                    foreach (TreeNodeEx childNode in parent.Nodes)
                     {
-                        list.Add(ex3.NodeKey);
+                        nodeKeys.Add(childNode.NodeKey);
                     }
                 }
                 else if (this.treeView.Nodes.Count == 1)
@@ -290,19 +290,19 @@ namespace NewVRF.CustomTool
                     selectedNode = (TreeNodeEx)this.treeView.Nodes[0];
                     if (selectedNode != null)
                     {
-                        TreeNodeEx ex4 = (TreeNodeEx)selectedNode.Parent;
-                        if (ex4 == null)
+                        TreeNodeEx rootNode = (TreeNodeEx)selectedNode.Parent;
+                        if (rootNode == null)
                         {
-                            ex4 = selectedNode;
+                            rootNode = selectedNode;
                         }
-                        list.Add(ex4.NodeKey);
-                        foreach (TreeNodeEx ex5 in ex4.Nodes)
+                        nodeKeys.Add(rootNode.NodeKey);
+                        foreach (TreeNodeEx childNode in rootNode.Nodes)
                         {
-                            list.Add(ex5.NodeKey);
+                            nodeKeys.Add(childNode.NodeKey);
                         }
                     }
                 }
-                return list;
+                return nodeKeys;
             }
         }
 
@@ -442,19 +442,19 @@ namespace NewVRF.CustomTool
         /// </summary>
         public List<bool> NodeExpndStatus()
         {
-            List<bool> list = new List<bool>();
-            foreach (TreeNodeEx ex in this.treeView.Nodes)
+            List<bool> expandStates = new List<bool>();
+            foreach (TreeNodeEx rootNode in this.treeView.Nodes)
             {
-                if (ex.IsExpanded)
+                if (rootNode.IsExpanded)
                 {
-                    list.Add(true);
+                    expandStates.Add(true);
                 }
                 else
                 {
-                    list.Add(false);
+                    expandStates.Add(false);
                 }
             }
-            return list;
+            return expandStates;
         }
 
         public List<ListViewItemEx> AddItems
@@ -467,12 +467,12 @@ namespace NewVRF.CustomTool
 
         public List<string> Outdoor_Order()
         {
-            List<string> list = new List<string>();
-            foreach (TreeNodeEx ex in this.treeView.Nodes)
+            List<string> nodeKeys = new List<string>();
+            foreach (TreeNodeEx rootNode in this.treeView.Nodes)
             {
-                list.Add(ex.NodeKey);
+                nodeKeys.Add(rootNode.NodeKey);
             }
-            return list;
+            return nodeKeys;
         }
 
         /// <summary>
@@ -481,21 +481,21 @@ namespace NewVRF.CustomTool
         /// </summary>
         public List<string> Get_taegetParentNodes(int pi_Idex)
         {
-            List<string> list = new List<string>();
+            List<string> nodeKeys = new List<string>();
             if (this.treeView.Nodes.Count > pi_Idex)
             {
-                TreeNodeEx ex = (TreeNodeEx)this.treeView.Nodes[pi_Idex];
-                if (ex != null)
+                TreeNodeEx rootNode = (TreeNodeEx)this.treeView.Nodes[pi_Idex];
+                if (rootNode != null)
                 {
-                    TreeNodeEx ex2 = ex;
-                    list.Add(ex2.NodeKey);
-                    foreach (TreeNodeEx ex3 in ex2.Nodes)
+                    TreeNodeEx ex2 = rootNode;
+                    nodeKeys.Add(ex2.NodeKey);
+                    foreach (TreeNodeEx childNode in ex2.Nodes)
                     {
-                        list.Add(ex3.NodeKey);
+                        nodeKeys.Add(childNode.NodeKey);
                     }
                 }
             }
-            return list;
+            return nodeKeys;
         }
 
         public void AddOutdoor(TreeNodeEx tn)
@@ -732,40 +732,40 @@ namespace NewVRF.CustomTool
                         // The clone takes the node's place. NodeKey and NodeValue are copied onto
                         // it explicitly. For a root they are also copied onto each cloned child,
                         // matched by position.
-                        TreeNodeEx node3 = (TreeNodeEx)data.Clone();
-                        node3.NodeKey = data.NodeKey;
-                        node3.NodeValue = data.NodeValue;
+                        TreeNodeEx nodeClone = (TreeNodeEx)data.Clone();
+                        nodeClone.NodeKey = data.NodeKey;
+                        nodeClone.NodeValue = data.NodeValue;
                         if (data.Parent == null)
                         {
                             int childPos = 0;
-                            foreach (TreeNodeEx ex4 in data.Nodes)
+                            foreach (TreeNodeEx srcChild in data.Nodes)
                             {
-                                TreeNodeEx ex = (TreeNodeEx)node3.Nodes[childPos];
-                                ex.NodeKey = ex4.NodeKey;
-                                ex.NodeValue = ex4.NodeValue;
+                                TreeNodeEx cloneChild = (TreeNodeEx)nodeClone.Nodes[childPos];
+                                cloneChild.NodeKey = srcChild.NodeKey;
+                                cloneChild.NodeValue = srcChild.NodeValue;
                                 childPos++;
                             }
 
                             // DragOver refuses a root dropped on a child, so targetIndex here is a root
                             // index.
-                            view.Nodes.Insert(targetIndex, node3);
+                            view.Nodes.Insert(targetIndex, nodeClone);
                         }
                         else if (targetNodeEx == UpTrgNode)
                         {
                             // Dropped on the outdoor node itself, the node becomes its first
                             // child.
-                            targetNodeEx.Nodes.Insert(0, node3);
+                            targetNodeEx.Nodes.Insert(0, nodeClone);
                         }
                         else
                         {
                             // Dropped on a sibling child, the node goes right after it.
-                            targetNodeEx.Nodes.Insert(targetIndex + 1, node3);
+                            targetNodeEx.Nodes.Insert(targetIndex + 1, nodeClone);
                         }
                         if (data.Parent != null)
                         {
                             targetNodeEx.Expand();
                         }
-                        view.SelectedNode = node3;
+                        view.SelectedNode = nodeClone;
                         // AfterMove is raised without a null check, so a handler must be attached
                         // whenever tree-node drops are enabled. Handlers can read DragNode and
                         // MoveOriginParent, which DragOver sets.
@@ -785,14 +785,14 @@ namespace NewVRF.CustomTool
                         e.Effect = DragDropEffects.None;
                         return;
                     }
-                    TreeView view2 = (TreeView)sender;
-                    TreeNodeEx dstNodeEx = (TreeNodeEx)view2.GetNodeAt(view2.PointToClient(new Point(e.X, e.Y)));
+                    TreeView senderView = (TreeView)sender;
+                    TreeNodeEx dstNodeEx = (TreeNodeEx)senderView.GetNodeAt(senderView.PointToClient(new Point(e.X, e.Y)));
                     if (dstNodeEx == null)
                     {
                         // When the pointer is over empty space, DragOver has already selected the
                         // last child of the last root, or that root if it has no children. The
                         // drop therefore lands there.
-                        dstNodeEx = (TreeNodeEx)view2.SelectedNode;
+                        dstNodeEx = (TreeNodeEx)senderView.SelectedNode;
                     }
                     int index = dstNodeEx.Index;
                     targetNodeEx = (TreeNodeEx)dstNodeEx.Parent;
@@ -815,35 +815,35 @@ namespace NewVRF.CustomTool
                         // Items whose CnctNode is not 0 are skipped and do not appear in AddItems.
                         if (necollection.CnctNode == 0)
                         {
-                            TreeNodeEx node5 = new TreeNodeEx();
-                            node5.Text = necollection.Text;
-                            node5.Tag = necollection.Tag;
-                            node5.ImageIndex = necollection.ImageIndex;
-                            node5.NodeKey = necollection.ItemKey;
-                            node5.NodeValue = necollection.Value;
-                            node5.SelectedImageIndex = necollection.ImageIndex;
+                            TreeNodeEx newNode = new TreeNodeEx();
+                            newNode.Text = necollection.Text;
+                            newNode.Tag = necollection.Tag;
+                            newNode.ImageIndex = necollection.ImageIndex;
+                            newNode.NodeKey = necollection.ItemKey;
+                            newNode.NodeValue = necollection.Value;
+                            newNode.SelectedImageIndex = necollection.ImageIndex;
                             if (s.Substring(0, 1) == "1")
                             {
-                                node5.BackColor = Color.LightCyan;
-                                node5.ForeColor = Color.LightGray;
+                                newNode.BackColor = Color.LightCyan;
+                                newNode.ForeColor = Color.LightGray;
                             }
                             else
                             {
-                                node5.BackColor = Color.White;
-                                node5.ForeColor = Color.Black;
+                                newNode.BackColor = Color.White;
+                                newNode.ForeColor = Color.Black;
                             }
 
                             if (targetNodeEx == dstNodeEx)
                             {
-                                targetNodeEx.Nodes.Insert(index, node5);
+                                targetNodeEx.Nodes.Insert(index, newNode);
                             }
                             else
                             {
-                                targetNodeEx.Nodes.Insert(index + 1, node5);
+                                targetNodeEx.Nodes.Insert(index + 1, newNode);
                             }
                             // Advancing the index keeps several dropped items in their list order.
                             index++;
-                            view2.SelectedNode = node5;
+                            senderView.SelectedNode = newNode;
                             this.g_AddItems.Add(necollection);
                         }
                     }
@@ -944,20 +944,20 @@ namespace NewVRF.CustomTool
                     e.Effect = DragDropEffects.Move;
                     if (e.Effect != DragDropEffects.None)
                     {
-                        TreeView view2 = (TreeView)sender;
+                        TreeView senderView = (TreeView)sender;
                         // An empty tree has no group to add to, so list drops are refused.
-                        if (view2.Nodes.Count == 0)
+                        if (senderView.Nodes.Count == 0)
                         {
                             e.Effect = DragDropEffects.None;
                             return;
                         }
-                        TreeNodeEx node2 = (TreeNodeEx)view2.GetNodeAt(view2.PointToClient(new Point(e.X, e.Y)));
-                        if (node2 != null)
+                        TreeNodeEx hoverNode = (TreeNodeEx)senderView.GetNodeAt(senderView.PointToClient(new Point(e.X, e.Y)));
+                        if (hoverNode != null)
                         {
-                            TreeNodeEx parent = (TreeNodeEx)node2.Parent;
+                            TreeNodeEx parent = (TreeNodeEx)hoverNode.Parent;
                             if (parent == null)
                             {
-                                if (Convert.ToInt32(node2.Tag.ToString().Substring(0, 1)) == 1)
+                                if (Convert.ToInt32(hoverNode.Tag.ToString().Substring(0, 1)) == 1)
                                 {
                                     e.Effect = DragDropEffects.None;
                                     return;
@@ -968,39 +968,39 @@ namespace NewVRF.CustomTool
                                 e.Effect = DragDropEffects.None;
                                 return;
                             }
-                            if (!node2.IsSelected)
+                            if (!hoverNode.IsSelected)
                             {
-                                view2.Focus();
-                                view2.SelectedNode = node2;
+                                senderView.Focus();
+                                senderView.SelectedNode = hoverNode;
                             }
                         }
                         else
                         {
                             // The pointer is below the last node, so the target is the end of the
                             // last root's group, unless that group is locked.
-                            int rootCount = view2.Nodes.Count;
+                            int rootCount = senderView.Nodes.Count;
                             if (rootCount > 0)
                             {
                                 // 마지막 자식
-                                TreeNodeEx node3 = (TreeNodeEx)view2.Nodes[rootCount - 1];
-                                if (Convert.ToInt32(node3.Tag.ToString().Substring(0, 1)) == 1)
+                                TreeNodeEx lastRoot = (TreeNodeEx)senderView.Nodes[rootCount - 1];
+                                if (Convert.ToInt32(lastRoot.Tag.ToString().Substring(0, 1)) == 1)
                                 {
                                     e.Effect = DragDropEffects.None;
                                     return;
                                 }
                                 else
                                 {
-                                    int childCount = node3.Nodes.Count;
+                                    int childCount = lastRoot.Nodes.Count;
                                     if (childCount > 0)
                                     {
-                                        node2 = (TreeNodeEx)node3.Nodes[childCount - 1];
+                                        hoverNode = (TreeNodeEx)lastRoot.Nodes[childCount - 1];
                                     }
                                     else
                                     {
-                                        node2 = node3;
+                                        hoverNode = lastRoot;
                                     }
-                                    view2.Focus();
-                                    view2.SelectedNode = node2;
+                                    senderView.Focus();
+                                    senderView.SelectedNode = hoverNode;
                                 }
                             }
                             else
