@@ -502,8 +502,8 @@ namespace NewVRF.Forms
             this.gi_HrFlag = this.CM.get_HrFlag_dstOutdoor(this.g_Outdr_Index.ToString());
             this._drawP.HeatRecovery = this.gi_HrFlag;
             this.gCF_Piping.Outdr_Index = this.g_Outdr_Index;
-            DataView dataView;
-            DataView dataView2;
+            DataView indoorView;
+            DataView connectView;
             if (this.g_IndrUnit != null)
             {
                 for (int i = 0; i < this.g_IndrUnit.Length; i++)
@@ -522,13 +522,13 @@ namespace NewVRF.Forms
             {
                 return;
             }
-            dataView = this.CM.MakeDtView_Indoor(this.g_Outdr_Index.ToString());
-            this.g_dtViwIndr = new DataView(dataView.ToTable());
+            indoorView = this.CM.MakeDtView_Indoor(this.g_Outdr_Index.ToString());
+            this.g_dtViwIndr = new DataView(indoorView.ToTable());
             // Sorting makes array index k the k-th unit in piping order. k + 1 is passed as its
             // connect order, which matches CnectOrder only when orders run 1..n without gaps.
             this.g_dtViwIndr.Sort = "CnectOrder";
-            dataView2 = this.CM.MakeDtView_Connect(this.g_Outdr_Index.ToString());
-            this.g_dtViwConnect = new DataView(dataView2.ToTable());
+            connectView = this.CM.MakeDtView_Connect(this.g_Outdr_Index.ToString());
+            this.g_dtViwConnect = new DataView(connectView.ToTable());
             this.g_IndrUnit = new IndoorPipeUnit[this.g_dtViwIndr.Count];
             for (int k = 0; k < this.g_dtViwIndr.Count; k++)
             {
@@ -571,8 +571,8 @@ namespace NewVRF.Forms
                 this.g_IndrUnit[k].HeaderDan = headerDan;
                 if (this.gi_HrFlag == 1)
                 {
-                    DataView dataView3 = this.CM.MakeDtView_RbConnect(this.g_Outdr_Index.ToString());
-                    this.g_dtViwRbConnect = new DataView(dataView3.ToTable());
+                    DataView rbConnectView = this.CM.MakeDtView_RbConnect(this.g_Outdr_Index.ToString());
+                    this.g_dtViwRbConnect = new DataView(rbConnectView.ToTable());
                 }
                 else
                 {
