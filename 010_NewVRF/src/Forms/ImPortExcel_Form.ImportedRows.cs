@@ -325,20 +325,20 @@ namespace NewVRF.Forms
             {
                 pdtR_DxKitInOut["INDR_Type"] = 30002; // OAU DX-KIT
             }
-            double n1 = UC.CnvertStdCapacity(pdtR_DxKitInOut["xRqTC"].ToString());
-            double n2 = UC.CnvertStdCapacity(pdtR_DxKitInOut["xRqHC"].ToString());
+            double ld_TC = UC.CnvertStdCapacity(pdtR_DxKitInOut["xRqTC"].ToString());
+            double ld_HC = UC.CnvertStdCapacity(pdtR_DxKitInOut["xRqHC"].ToString());
             // A capacity the unit does not use is zeroed, so the model lookup matches only the
             // active mode.
             int ii_CHFlag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_DxKitInOut["CHFlag"].ToString());
             if (ii_CHFlag == 1) // 냉방 전용
             {
-                n2 = 0;
+                ld_HC = 0;
             }
             else if(ii_CHFlag == 2) // 난방 전용
             {
-                n1 = 0;
+                ld_TC = 0;
             }
-            DataTable  dtblReturn = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_DXK_Indoor(Utils._Series, n1, n2);
+            DataTable  dtblReturn = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_DXK_Indoor(Utils._Series, ld_TC, ld_HC);
             // The first matching row is taken. With no match, INDR_Model and xDxKit keep their
             // previous values.
             if (dtblReturn.Rows.Count > 0)
