@@ -386,10 +386,10 @@ namespace NewVRF
                     }
 
                     dt = dt_Source.Clone();
-                    string str1 = null;
-                    string str2 = "MDB_Kind, Series, DispOrder";
+                    string ls_Filter = null;
+                    string ls_Sort = "MDB_Kind, Series, DispOrder";
 
-                    foreach (DataRow dr in dt_Source.Select(str1, str2))
+                    foreach (DataRow dr in dt_Source.Select(ls_Filter, ls_Sort))
                     {
                         enm_Series enmSeries = (enm_Series)Enum.Parse(typeof(enm_Series), dr["Series"].ToString());
                         int li_MdbKind = (int)enmSeries;      // シリーズのenum値  
