@@ -632,8 +632,8 @@ namespace NewVRF.Forms
 			}
 			if (combType.SelectedIndex >= 0)
 			{
-				DataRowView dataRowView = (DataRowView)combType.SelectedItem;
-				string value = dataRowView["ValueMember"].ToString();
+				DataRowView selectedType = (DataRowView)combType.SelectedItem;
+				string value = selectedType["ValueMember"].ToString();
 				// An unparsable value gives -1, and make_ModelComb fills the model list only for a
 				// type above 0.
 				gi_INDR_Type = STC_GLB.Cnvrt_int(-1, value);
@@ -695,8 +695,8 @@ namespace NewVRF.Forms
 			}
 			else
 			{
-				DataRowView dataRowView = (DataRowView)combType.SelectedItem;
-				string value = dataRowView["ValueMember"].ToString();
+				DataRowView selectedType = (DataRowView)combType.SelectedItem;
+				string value = selectedType["ValueMember"].ToString();
 				gi_INDR_Type = STC_GLB.Cnvrt_int(-1, value);
 			}
 			if (checkBox1.Checked && gi_INDR_Type > 0)
