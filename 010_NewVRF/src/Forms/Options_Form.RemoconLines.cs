@@ -435,11 +435,11 @@ namespace NewVRF.Forms
 					{
 						li_MaxRcNos = 2;
 					}
-					int num20 = 2;
+					int li_DesignMaxRcNos = 2;
 					if (li_DesignRC == 0)
 					{
 						
-						num20 = 4;
+						li_DesignMaxRcNos = 4;
 					}
 					if (li_WiredRCGrNos + li_WiredOptionGrRCNos > li_MaxRcNos)
 					{
@@ -447,7 +447,7 @@ namespace NewVRF.Forms
 						this.Ditto_RCGr_RCGr_LineNos(li_RCGroup, -97);
 						return;
 					}
-					if (li_WiredRCGrNos + li_WiredOptionGrRCNos > num20)
+					if (li_WiredRCGrNos + li_WiredOptionGrRCNos > li_DesignMaxRcNos)
 					{
 						dr_RcLine[0]["RCGr_LineNos"] = -89;
 						this.Ditto_RCGr_RCGr_LineNos(li_RCGroup, -89);
