@@ -2013,17 +2013,17 @@ namespace NewVRF.Modure
             // indoor row from its deepest dan back to dan 0: it draws the horizontal and vertical
             // pipe runs and marks in SPInfo where a branch fitting belongs. Pass two walks every
             // dan from the deepest down, and every row from bottom to top, to place the fittings,
-            // DX kits, headers and size labels. Returns numArray, the per-side dan counts after
+            // DX kits, headers and size labels. Returns danCounts, the per-side dan counts after
             // header columns are added.
             int intMax4wayNo = 0;
             int X = 0;
-            int num4 = 0;
-            int num6 = 0;
-            int num7 = 0;
-            int num8 = 0;
-            int num9 = 0;
-            int num10 = 0;
-            int num11 = 0;
+            int fromX = 0;
+            int fromY = 0;
+            int toX = 0;
+            int groupOrder = 0;
+            int headerOrder = 0;
+            int fittingLevel = 0;
+            int toY = 0;
             // The pipe-availability table is rebuilt on every call, so Add_PPAblTable calls made
             // during this draw start from a fresh table.
             this.gdt_PPAblTbl = CM.Make_PipeAvailable_Table();
@@ -2031,35 +2031,35 @@ namespace NewVRF.Modure
             // new drawing path must set the style itself, or it will inherit whatever the previous
             // segment left behind.
             Pen p = this.Bluepen[2];
-            // numArray[0] and numArray[1] are the two dan counts returned for the first indoor
+            // danCounts[0] and danCounts[1] are the two dan counts returned for the first indoor
             // unit. Their sum is the widest column index the diagram uses.
-            int[] numArray = this.Hr_getMaxDan(this.g_IndrUnit[0], this.g_dtViwIndr.Count);
-            intMax4wayNo = numArray[0] + numArray[1];
+            int[] danCounts = this.Hr_getMaxDan(this.g_IndrUnit[0], this.g_dtViwIndr.Count);
+            intMax4wayNo = danCounts[0] + danCounts[1];
             // totalDan keeps the column count before any header columns are added. Later it is
             // compared against intMax4wayNo to detect whether a header widened the layout, and it
             // bounds the dan loop in pass two.
-            int totalDan = numArray[0] + numArray[1];
+            int totalDan = danCounts[0] + danCounts[1];
             bool[] hasHeader = new bool[2];
-            bool flag1 = false;
+            bool doDraw = false;
             bool isDash = false;
-            int num12 = 0;
-            int num13 = 0;
+            int lastEndX = 0;
+            int lastLineY = 0;
             // One slot per indoor row. A slot is filled only when that row gets a DX kit, so other
             // slots stay at (0,0).
             g_DxkPos = new Point[g_dtViwIndr.Count];   // DXKIT 적용시 좌표값
             // Each side that carries a header gets one extra column. For example, with counts
-            // {2,1} and a header on side 0, numArray becomes {3,1} and intMax4wayNo becomes 4.
+            // {2,1} and a header on side 0, danCounts becomes {3,1} and intMax4wayNo becomes 4.
             if (this.Hr_HasHeader(this.g_IndrUnit[0], this.g_dtViwIndr.Count, out hasHeader))
             {
                 if (hasHeader[0])
                 {
-                    numArray[0]++;
+                    danCounts[0]++;
                 }
                 if (hasHeader[1])
                 {
-                    numArray[1]++;
+                    danCounts[1]++;
                 }
-                intMax4wayNo = numArray[0] + numArray[1];
+                intMax4wayNo = danCounts[0] + danCounts[1];
             }
             // Mode 0 draws the pipes and all labels. Mode 2 draws the pipes only, because every
             // label, length and availability step below is gated on g_DrawMode == 0. Any other
@@ -2076,108 +2076,108 @@ namespace NewVRF.Modure
                     this.g_IndrUnit[i].initSPInfo();
                     int currentDan = this.g_IndrUnit[i].CurrentDan;
                     // Walks from the row's own deepest dan back toward the outdoor side.
-                    // num12/num13, the end of the last drawn horizontal, carry over between
+                    // lastEndX/lastLineY, the end of the last drawn horizontal, carry over between
                     // iterations so that a dashed run can be shortened to meet it.
                     for (int j = currentDan; j >= 0; j--)
                     {
                         X = 0;
-                        num10 = 0;
+                        fittingLevel = 0;
                         // -99 is the "do not draw" sentinel for the horizontal run. Only positive
                         // values reach DrawLine.
-                        num4 = -99;
-                        num6 = this.gi_BiasY + (this.gi_PHeight * i);
-                        num11 = num6;
+                        fromX = -99;
+                        fromY = this.gi_BiasY + (this.gi_PHeight * i);
+                        toY = fromY;
 
                         // At the row's own dan, the horizontal runs from the right edge (past
                         // every column plus the RB width) back to the branch point. The branch
                         // point's column depends on how the row sits relative to its RB unit.
                         if (j == currentDan)
                         {
-                            _TtlIndrModelCD svar;
-                            _TtlIndrModelCD svar2;
+                            _TtlIndrModelCD ownModelCD;
+                            _TtlIndrModelCD discModelCD;
                             if (this.g_IndrUnit[i].HdrInfo == 0)
                             {
                                 if ((this.g_RbUnit[i].RBinfo < 0) && (this.g_RbUnit[i].CurrentDan == j))
                                 {
                                     // X is the multi-RB vertical result. A positive X later moves
                                     // the start of lower-dan horizontals to the RB column.
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                    num7 = (this.gi_BiasX + (this.gi_Pwidth * numArray[0])) + this.gi_Rbwidth;
-                                    X = this.Hr_DrowMultiRbLine_VerType(p, i, num7, num6, numArray[0]);
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                    toX = (this.gi_BiasX + (this.gi_Pwidth * danCounts[0])) + this.gi_Rbwidth;
+                                    X = this.Hr_DrowMultiRbLine_VerType(p, i, toX, fromY, danCounts[0]);
                                 }
                                 else if ((this.g_RbUnit[i].RBinfo == 2) && (this.g_RbUnit[i].CurrentDan == j))
                                 {
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                    num7 = (this.gi_BiasX + (this.gi_Pwidth * numArray[0])) + this.gi_Rbwidth;
-                                    X = this.Hr_DrowMultiRbLine_VerType(p, i, num7, num6, numArray[0]);
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                    toX = (this.gi_BiasX + (this.gi_Pwidth * danCounts[0])) + this.gi_Rbwidth;
+                                    X = this.Hr_DrowMultiRbLine_VerType(p, i, toX, fromY, danCounts[0]);
                                 }
                                 else if (this.g_RbUnit[i].CurrentDan < j)
                                 {
                                     // For dans past the RB unit, columns are counted from the RB
-                                    // side. For example, with RB at dan 1, j=3 and numArray[0]=2,
+                                    // side. For example, with RB at dan 1, j=3 and danCounts[0]=2,
                                     // the branch sits at column 4, offset by gi_Rbwidth.
-                                    int num14 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                    num7 = (this.gi_BiasX + (this.gi_Pwidth * num14)) + this.gi_Rbwidth;
+                                    int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                    toX = (this.gi_BiasX + (this.gi_Pwidth * danColumn)) + this.gi_Rbwidth;
                                 }
                                 else if ((this.g_RbUnit[i].RBinfo < 0) && (this.g_RbUnit[i].CurrentDan < j))
                                 {
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                    num7 = (this.gi_BiasX + (this.gi_Pwidth * (numArray[0] + (j - this.g_RbUnit[i].CurrentDan)))) + this.gi_Rbwidth;
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                    toX = (this.gi_BiasX + (this.gi_Pwidth * (danCounts[0] + (j - this.g_RbUnit[i].CurrentDan)))) + this.gi_Rbwidth;
                                 }
                                 else
                                 {
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                    num7 = this.gi_BiasX + (this.gi_Pwidth * j);
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                    toX = this.gi_BiasX + (this.gi_Pwidth * j);
                                 }
                             }
                             else
                             {
                                 // 헤더 사용시 분기/헤더 설치 가능 여부
-                                num8 = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
-                                // num9 is this unit's position within its header. Each later
+                                groupOrder = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
+                                // headerOrder is this unit's position within its header. Each later
                                 // nozzle is moved left by gi_HNzlX and down by gi_HNzlY for each
                                 // step.
-                                num9 = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
+                                headerOrder = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
                                 if (this.g_IndrUnit[i].HeaderDan == j)
                                 {
-                                    int num15 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
-                                    // Each nozzle shifts left by gi_HNzlX * num9, so several
+                                    int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
+                                    // Each nozzle shifts left by gi_HNzlX * headerOrder, so several
                                     // indoor units on one header end at separate nozzle points
                                     // instead of on top of one another.
-                                    num7 = ((this.gi_BiasX + (this.gi_Pwidth * (num15 + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * num9);
+                                    toX = ((this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * headerOrder);
                                 }
                                 else if ((ClsSTC_GLB.STC_GLB.Cnvrt_int(0, this.g_IndrUnit[i].INDR_Type) == 30001) || (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, this.g_IndrUnit[i].INDR_Type) == 30002))
                                 {
-                                    int num16 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
+                                    int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
                                     if (this.g_IndrUnit[i].HeaderDan < this.g_RbUnit[i].CurrentDan)
                                     {
-                                        num7 = this.gi_BiasX + (this.gi_Pwidth * (num16 - 1));
+                                        toX = this.gi_BiasX + (this.gi_Pwidth * (danColumn - 1));
                                     }
                                     else
                                     {
-                                        num16 = (this.g_IndrUnit[i].HeaderDan - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                        num7 = ((this.gi_BiasX + (this.gi_Pwidth * (num16 + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * num9);
+                                        danColumn = (this.g_IndrUnit[i].HeaderDan - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                        toX = ((this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * headerOrder);
                                     }
                                 }
                             }
-                            svar = default(_TtlIndrModelCD);
-                            svar.Hol = this.g_IndrUnit[i].INDR_ModelCD;
-                            svar.Ver = 0;
+                            ownModelCD = default(_TtlIndrModelCD);
+                            ownModelCD.Hol = this.g_IndrUnit[i].INDR_ModelCD;
+                            ownModelCD.Ver = 0;
                             // Only the row's own dan passes its own model code as a horizontal
                             // load. The model totals for this dan are computed before any fittings
                             // are decided.
-                            svar.Hol_piping = 2;
-                            svar.Ver_piping = 0;
-                            svar2 = default(_TtlIndrModelCD);
-                            svar2.Ver = 0;
+                            ownModelCD.Hol_piping = 2;
+                            ownModelCD.Ver_piping = 0;
+                            discModelCD = default(_TtlIndrModelCD);
+                            discModelCD.Ver = 0;
                             this.g_IndrUnit[i].Series = this.gs_Series;
                             this.g_IndrUnit[i].UseDscrgetbl = 0;
                             // The aggregate is recomputed with the current RB dan, because the
                             // totals differ on either side of the RB unit.
-                            this.g_IndrUnit[i].IndoorTotalModelCode_Hr(j, this.g_RbUnit[i].CurrentDan, svar, svar2);
+                            this.g_IndrUnit[i].IndoorTotalModelCode_Hr(j, this.g_RbUnit[i].CurrentDan, ownModelCD, discModelCD);
                             // RB totals are refreshed only at the RB's own dan, and only when an
                             // RB exists (RBinfo >= 0). JoinModelCD is filled only for RBinfo 2,
                             // and pass two reads it for the RB that owns the join.
@@ -2204,44 +2204,44 @@ namespace NewVRF.Modure
                                 {
                                     if ((this.g_RbUnit[i].RBinfo < 0) && (this.g_RbUnit[i].CurrentDan == j))
                                     {
-                                        num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                        num7 = (this.gi_BiasX + (this.gi_Pwidth * numArray[0])) + this.gi_Rbwidth;
-                                        X = this.Hr_DrowMultiRbLine_VerType(p, i, num7, num6, numArray[0]);
+                                        fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                        toX = (this.gi_BiasX + (this.gi_Pwidth * danCounts[0])) + this.gi_Rbwidth;
+                                        X = this.Hr_DrowMultiRbLine_VerType(p, i, toX, fromY, danCounts[0]);
                                     }
                                     else if ((this.g_RbUnit[i].RBinfo == 2) && (this.g_RbUnit[i].CurrentDan == j))
                                     {
-                                        num4 = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                        num7 = (this.gi_BiasX + (this.gi_Pwidth * numArray[0])) + this.gi_Rbwidth;
-                                        X = this.Hr_DrowMultiRbLine_VerType(p, i, num7, num6, numArray[0]);
+                                        fromX = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                        toX = (this.gi_BiasX + (this.gi_Pwidth * danCounts[0])) + this.gi_Rbwidth;
+                                        X = this.Hr_DrowMultiRbLine_VerType(p, i, toX, fromY, danCounts[0]);
                                     }
                                     else
                                     {
                                         if (this.g_RbUnit[i].CurrentDan < j)
                                         {
-                                            int num18 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
+                                            int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
                                             // Past the RB unit, the segment spans exactly one
-                                            // column width, between columns num18 and num18+1.
-                                            num4 = this.gi_BiasX + (this.gi_Pwidth * (num18 + 1)) + this.gi_Rbwidth;
-                                            num7 = num4 - this.gi_Pwidth;
+                                            // column width, between columns danColumn and danColumn+1.
+                                            fromX = this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1)) + this.gi_Rbwidth;
+                                            toX = fromX - this.gi_Pwidth;
                                         }
                                         else if (this.g_RbUnit[i].CurrentDan == j)
                                         {
-                                            int num19 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                            num4 = this.gi_BiasX + (this.gi_Pwidth * (num19 + 1)) + this.gi_Rbwidth;
-                                            num7 = num4 - (this.gi_Pwidth + this.gi_Rbwidth);
+                                            int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                            fromX = this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1)) + this.gi_Rbwidth;
+                                            toX = fromX - (this.gi_Pwidth + this.gi_Rbwidth);
                                         }
                                         else if (this.g_RbUnit[i].CurrentDan == (j + 1))
                                         {
                                             // The dan just before the RB unit ends at the RB's
                                             // left edge, so gi_Rbwidth is left out here.
-                                            int num20 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                            num4 = this.gi_BiasX + (this.gi_Pwidth * (num20 + 1));
-                                            num7 = this.gi_BiasX + (this.gi_Pwidth * j);
+                                            int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                            fromX = this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1));
+                                            toX = this.gi_BiasX + (this.gi_Pwidth * j);
                                         }
                                         else
                                         {
-                                            num4 = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
-                                            num7 = num4 - this.gi_Pwidth;
+                                            fromX = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
+                                            toX = fromX - this.gi_Pwidth;
                                         }
                                         // When the next dan is the RB unit, the run is dropped if
                                         // there is no RB, or if the RB connects to a different row
@@ -2250,11 +2250,11 @@ namespace NewVRF.Modure
                                         {
                                             if (this.g_RbUnit[i].RBinfo < 0)
                                             {
-                                                num4 = -99;
+                                                fromX = -99;
                                             }
                                             else if ((this.g_RbUnit[i].RB_Mconnect != 0) && (this.g_RbUnit[i].RB_Mconnect != (i + 1)))
                                             {
-                                                num4 = -99;
+                                                fromX = -99;
                                             }
                                         }
                                     }
@@ -2263,8 +2263,8 @@ namespace NewVRF.Modure
                             else
                             {
                                 // 헤더 사용시 분기/헤더 설치 가능 여부
-                                num8 = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
-                                num9 = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
+                                groupOrder = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
+                                headerOrder = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
                                 if (this.g_IndrUnit[i].HeaderDan > this.g_RbUnit[i].CurrentDan)
                                 {
                                     // Only the row that owns the header group draws the lead-in
@@ -2278,9 +2278,9 @@ namespace NewVRF.Modure
                                         {
                                             if (this.g_RbUnit[i].CurrentDan < j)
                                             {
-                                                int num21 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                                num4 = this.gi_BiasX + (this.gi_Pwidth * (num21 + 1)) + this.gi_Rbwidth;
-                                                num7 = num4 - this.gi_Pwidth;
+                                                int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                                fromX = this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1)) + this.gi_Rbwidth;
+                                                toX = fromX - this.gi_Pwidth;
                                             }
                                             else if (this.g_RbUnit[i].CurrentDan == j)
                                             {
@@ -2289,28 +2289,28 @@ namespace NewVRF.Modure
                                                 // column span.
                                                 if (this.IsincludeRbMulti(i, 1))
                                                 {
-                                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
-                                                    num7 = (this.gi_BiasX + (this.gi_Pwidth * numArray[0])) + this.gi_Rbwidth;
-                                                    X = this.Hr_DrowMultiRbLine_VerType(p, i, num7, num6, numArray[0]);
+                                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
+                                                    toX = (this.gi_BiasX + (this.gi_Pwidth * danCounts[0])) + this.gi_Rbwidth;
+                                                    X = this.Hr_DrowMultiRbLine_VerType(p, i, toX, fromY, danCounts[0]);
                                                 }
                                                 else
                                                 {
-                                                    int num22 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                                    num4 = this.gi_BiasX + (this.gi_Pwidth * (num22 + 1)) + this.gi_Rbwidth;
-                                                    num7 = this.gi_BiasX + (this.gi_Pwidth * j);
+                                                    int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                                    fromX = this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1)) + this.gi_Rbwidth;
+                                                    toX = this.gi_BiasX + (this.gi_Pwidth * j);
                                                 }
                                             }
                                             else
                                             {
-                                                num4 = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
-                                                num7 = num4 - this.gi_Pwidth;
+                                                fromX = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
+                                                toX = fromX - this.gi_Pwidth;
                                                 // The run is suppressed when the RB unit is joined
                                                 // to another row. RB_Mconnect is 1-based, and 0
                                                 // means no join.
                                                 if ((this.g_RbUnit[i].RB_Mconnect > 0)
                                                     && (this.g_RbUnit[i].RB_Mconnect != (i + 1)))
                                                 {
-                                                    num4 = -99;
+                                                    fromX = -99;
                                                 }
                                             }
                                         }
@@ -2318,24 +2318,24 @@ namespace NewVRF.Modure
                                     else if (((ClsSTC_GLB.STC_GLB.Cnvrt_int(0, this.g_IndrUnit[i].INDR_Type) == 30001) || (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, this.g_IndrUnit[i].INDR_Type) == 30002)) && this.g_IndrUnit[i].HeaderDan == j)
                                     {
                                         // For header types 30001/30002 the segment collapses to
-                                        // the nozzle point (num4 == num7). Both y values are moved
-                                        // up to the header group's top row (i - num8) plus this
+                                        // the nozzle point (fromX == toX). Both y values are moved
+                                        // up to the header group's top row (i - groupOrder) plus this
                                         // nozzle's offset.
-                                        int num23 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                        num7 = ((this.gi_BiasX + (this.gi_Pwidth * (num23 + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * num9);
-                                        num4 = num7;
-                                        num11 = this.gi_BiasY + (this.gi_PHeight * (i - num8)) + (this.gi_HNzlY * num9);
-                                        num6 = num11;
+                                        int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                        toX = ((this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * headerOrder);
+                                        fromX = toX;
+                                        toY = this.gi_BiasY + (this.gi_PHeight * (i - groupOrder)) + (this.gi_HNzlY * headerOrder);
+                                        fromY = toY;
                                     }
                                 }
                                 else if (this.g_IndrUnit[i].HeaderDan == j)
                                 {
-                                    // num8 and num9 were already computed above with the same
+                                    // groupOrder and headerOrder were already computed above with the same
                                     // arguments.
-                                    num8 = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
-                                    num9 = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
-                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
-                                    num7 = (this.gi_BiasX + (this.gi_Pwidth * (j + 1))) - (this.gi_HNzlX * num9);
+                                    groupOrder = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
+                                    headerOrder = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
+                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
+                                    toX = (this.gi_BiasX + (this.gi_Pwidth * (j + 1))) - (this.gi_HNzlX * headerOrder);
                                 }
                                 else if (this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].HeaderDan] == (i + 1))
                                 {
@@ -2343,8 +2343,8 @@ namespace NewVRF.Modure
                                     int index = this.Get_FstIndoor(grpFirstIndr, j + 1).index;
                                     if ((i == 0) || (i == index))
                                     {
-                                        num4 = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
-                                        num7 = num4 - this.gi_Pwidth;
+                                        fromX = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
+                                        toX = fromX - this.gi_Pwidth;
                                     }
                                 }
 
@@ -2367,12 +2367,12 @@ namespace NewVRF.Modure
                                 }
                             }
                         }
-                        // From here on, any positive num4 draws the horizontal for this dan. A run
+                        // From here on, any positive fromX draws the horizontal for this dan. A run
                         // with no real indoor unit behind it is dashed, and is drawn only when
                         // future units are enabled in preferences.
-                        if (num4 > 0)
+                        if (fromX > 0)
                         {
-                            flag1 = true;
+                            doDraw = true;
                             isDash = false;
                             p.DashStyle = DashStyle.Solid;
                             // Once a multi-RB vertical has been drawn (X > 0), lower dans start
@@ -2380,62 +2380,62 @@ namespace NewVRF.Modure
                             // unit, not at the right edge.
                             if ((X > 0) && (this.g_IndrUnit[i].CurrentDan != j))
                             {
-                                int num24 = (this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                num4 = this.gi_BiasX + (this.gi_Pwidth * num24) + this.gi_Rbwidth;
+                                int ownDanColumn = (this.g_IndrUnit[i].CurrentDan - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                fromX = this.gi_BiasX + (this.gi_Pwidth * ownDanColumn) + this.gi_Rbwidth;
                                 if (!this.HasRealIndoorUnit_V2(i, j, 0))
                                 {
                                     p.DashStyle = DashStyle.Dash;
-                                    flag1 = CM.Preference_Future(this.gb_ReportVRF);
+                                    doDraw = CM.Preference_Future(this.gb_ReportVRF);
                                     isDash = true;
                                 }
                             }
                             else if (!this.HasRealIndoorUnit_HR(i, j, 0))
                             {
                                 p.DashStyle = DashStyle.Dash;
-                                flag1 = CM.Preference_Future(this.gb_ReportVRF);
+                                doDraw = CM.Preference_Future(this.gb_ReportVRF);
                                 isDash = true;
                             }
 
-                            if (flag1)
+                            if (doDraw)
                             {
                                 if (p.DashStyle == DashStyle.Dash)
                                 {
                                     // When a header added columns (totalDan < intMax4wayNo), a
                                     // dashed run that would overlap the previous horizontal on the
                                     // same y is clipped to start where that previous run ended
-                                    // (num12).
+                                    // (lastEndX).
                                     if (totalDan < intMax4wayNo)
                                     {
                                         if (
                                             (this.g_IndrUnit[i].HeaderDan < 0)
-                                            && (this.g_RbUnit[i].CurrentDan == (j + 1)) && (num13 == num6)
-                                            && (num12 < num4))
+                                            && (this.g_RbUnit[i].CurrentDan == (j + 1)) && (lastLineY == fromY)
+                                            && (lastEndX < fromX))
                                         {
-                                            num4 = num12;
+                                            fromX = lastEndX;
                                         }
                                     }
                                     else if (this.Hr_HasDxKit())
                                     {
-                                        if ((this.g_RbUnit[i].CurrentDan == (j + 1)) && (num13 == num6)
-                                            && (num12 < num4))
+                                        if ((this.g_RbUnit[i].CurrentDan == (j + 1)) && (lastLineY == fromY)
+                                            && (lastEndX < fromX))
                                         {
-                                            num4 = num12;
+                                            fromX = lastEndX;
                                         }
                                     }
-                                    else if ((num13 == num6) && (num6 == num11)
-                                        && (num12 < num4))
+                                    else if ((lastLineY == fromY) && (fromY == toY)
+                                        && (lastEndX < fromX))
                                     {
-                                        num4 = num12;
+                                        fromX = lastEndX;
                                     }
                                 }
                                 // Every screen primitive is mirrored to the CAD export with the
                                 // same coordinates. Keep DrawLine and DXF_Pipe paired.
-                                this._g.DrawLine(p, num4, num6, num7, num11);
-                                this.DXF_Pipe(num4, num6, num7, num11, isDash);
+                                this._g.DrawLine(p, fromX, fromY, toX, toY);
+                                this.DXF_Pipe(fromX, fromY, toX, toY, isDash);
                                 // Remembers this run's end and its y, so a later dashed run on the
                                 // same line can be trimmed to it.
-                                num12 = num7;
-                                num13 = num6;
+                                lastEndX = toX;
+                                lastLineY = fromY;
                             }
                             // 헤더 사용시 분기/헤더 설치 가능 여부
                             // 일반적인 헤더(특이 구조 아닌 일반 헤더 적용시 지관 그리기)
@@ -2445,56 +2445,56 @@ namespace NewVRF.Modure
                                 // second horizontal from the nozzle into the header body.
                                 if (this.g_IndrUnit[i].HeaderDan == j)
                                 {
-                                    // The y moves to the group's top row (i - num8) plus the
+                                    // The y moves to the group's top row (i - groupOrder) plus the
                                     // nozzle offset, so that each nozzle's run lands on its own
                                     // nozzle.
-                                    num11 = (this.gi_BiasY + (this.gi_PHeight * (i - num8))) + (this.gi_HNzlY * num9);
-                                    num6 = num11;
+                                    toY = (this.gi_BiasY + (this.gi_PHeight * (i - groupOrder))) + (this.gi_HNzlY * headerOrder);
+                                    fromY = toY;
                                     if (this.g_IndrUnit[i].HeaderDan > this.g_RbUnit[i].CurrentDan)
                                     {
-                                        int num25 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                        num4 = this.gi_BiasX + (this.gi_Pwidth * num25) + this.gi_Rbwidth;
+                                        int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                        fromX = this.gi_BiasX + (this.gi_Pwidth * danColumn) + this.gi_Rbwidth;
                                     }
                                     else
                                     {
-                                        num4 = this.gi_BiasX + (this.gi_Pwidth * j);
+                                        fromX = this.gi_BiasX + (this.gi_Pwidth * j);
                                     }
 
-                                    flag1 = true;
+                                    doDraw = true;
                                     isDash = false;
                                     p.DashStyle = DashStyle.Solid;
 
                                     if (!this.HasRealIndoorUnit_HR(i, j, 0))
                                     {
                                         p.DashStyle = DashStyle.Dash;
-                                        flag1 = CM.Preference_Future(this.gb_ReportVRF);
+                                        doDraw = CM.Preference_Future(this.gb_ReportVRF);
                                         isDash = true;
                                     }
 
-                                    if (flag1)
+                                    if (doDraw)
                                     {
-                                        this._g.DrawLine(p, num4, num6, num7, num11);
-                                        this.DXF_Pipe(num4, num6, num7, num11, isDash);
+                                        this._g.DrawLine(p, fromX, fromY, toX, toY);
+                                        this.DXF_Pipe(fromX, fromY, toX, toY, isDash);
                                     }
 
-                                    // Only the first nozzle (num9 == 0) places the header image
+                                    // Only the first nozzle (headerOrder == 0) places the header image
                                     // and its labels. The image itself is drawn in pass two, so
                                     // that it sits above the pipes.
-                                    if (num9 == 0)
+                                    if (headerOrder == 0)
                                     {
                                         _HeaderPosInfo header;
                                         header = default(_HeaderPosInfo);
                                         // HdrInfo is 1-based, so it is reduced by one to index the
                                         // header image and height arrays.
                                         header.HdrImg = this.g_HdrImageV[this.g_IndrUnit[i].HdrInfo - 1];
-                                        header.X = num4 - this.gi_HderWidth[0];
+                                        header.X = fromX - this.gi_HderWidth[0];
                                         // The header box is centred vertically on the nozzle line
                                         // by subtracting half the nozzle pitch.
-                                        header.Y = num6 - (this.gi_HNzlY / 2);
+                                        header.Y = fromY - (this.gi_HNzlY / 2);
                                         header.width = this.gi_HderWidth[0];
                                         header.height = this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1];
                                         this.g_IndrUnit[i].HeaderPosInfo = header;
-                                        this.DXF_Header(num4 - this.gi_HderWidth[0], num6 - (this.gi_HNzlY / 2), this.gi_HderWidth[0], this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1]);
+                                        this.DXF_Header(fromX - this.gi_HderWidth[0], fromY - (this.gi_HNzlY / 2), this.gi_HderWidth[0], this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1]);
                                         if (this.g_DrawMode == 0)
                                         {
                                             double sumIndoorModelCD = this.Calc_SumIndoorModelCD(this.g_IndrUnit[i], j);
@@ -2506,9 +2506,9 @@ namespace NewVRF.Modure
                                             // The model text is right-aligned to a point one
                                             // eighth of a column past the header start, and placed
                                             // just under the header box.
-                                            int x = (num4 + (this.gi_Pwidth / 8)) - ((int)spModelCdSize.Width);
-                                            this._g.DrawString(piping.SP_Model, this.g_fntX, this.g_Brush, (float)x, (float)(num6 + this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1] + 2));
-                                            this.DXF_MLTEXT(piping.SP_Model, this.g_fntX, this.g_Brush, x, num6 + this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1] + 2);
+                                            int x = (fromX + (this.gi_Pwidth / 8)) - ((int)spModelCdSize.Width);
+                                            this._g.DrawString(piping.SP_Model, this.g_fntX, this.g_Brush, (float)x, (float)(fromY + this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1] + 2));
+                                            this.DXF_MLTEXT(piping.SP_Model, this.g_fntX, this.g_Brush, x, fromY + this.gi_HderHeight[this.g_IndrUnit[i].HdrInfo - 1] + 2);
                                             // The size label reads liquid x discharge x gas.
                                             // Discharge is left out when empty, which gives liquid
                                             // x gas.
@@ -2521,8 +2521,8 @@ namespace NewVRF.Modure
 
                                             ppSize += piping.Dia_Gas;
                                             spModelCdSize = this._g.MeasureString(ppSize, this.g_fntPP);
-                                            int spPosX = num4 - ((int)spModelCdSize.Width);
-                                            int spPosY = num6 - ((int)spModelCdSize.Height);
+                                            int spPosX = fromX - ((int)spModelCdSize.Width);
+                                            int spPosY = fromY - ((int)spModelCdSize.Height);
                                             this._g.DrawString(ppSize, this.g_fntPP, this.g_Brush, (float)(spPosX - 2), (float)(spPosY - 2));
                                             this.DXF_MLTEXT(ppSize, this.g_fntPP, this.g_Brush, spPosX - 2, spPosY - 2);
                                             // Stores the label's right edge and its top. The
@@ -2539,24 +2539,24 @@ namespace NewVRF.Modure
                             }
                             else // 일반적인 분기
                             {
-                                // num10 starts at 1 to mean "a fitting may go here". It is cleared
+                                // fittingLevel starts at 1 to mean "a fitting may go here". It is cleared
                                 // when the next dan's group has no units behind it, so that no
                                 // fitting is placed on a dead end.
-                                num10 = 1;
+                                fittingLevel = 1;
                                 if (((this.g_IndrUnit[i].DanGrNo.Count > (j + 1)) && (this.g_IndrUnit[i].DanGrNo[j + 1] != 0)) && !this.HasBehindUnit_ThisGr(this.g_IndrUnit[i], j + 1))
                                 {
-                                    num10 = 0;
+                                    fittingLevel = 0;
                                 }
                             }
                         }
-                        // Vertical riser for this dan. num6 = -99 means no riser unless one of the
+                        // Vertical riser for this dan. fromY = -99 means no riser unless one of the
                         // rules below sets a y.
-                        num6 = -99;
-                        num4 = this.gi_BiasX + (this.gi_Pwidth * j);
+                        fromY = -99;
+                        fromX = this.gi_BiasX + (this.gi_Pwidth * j);
                         if (this.g_RbUnit[i].CurrentDan < j)
                         {
-                            int num26 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                            num4 = this.gi_BiasX + (this.gi_Pwidth * num26) + this.gi_Rbwidth;
+                            int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                            fromX = this.gi_BiasX + (this.gi_Pwidth * danColumn) + this.gi_Rbwidth;
                         }
                         else
                         {
@@ -2564,7 +2564,7 @@ namespace NewVRF.Modure
                             // branch never runs.
                             if ((this.g_RbUnit[i].RBinfo < 0) && (this.g_RbUnit[i].CurrentDan < j))
                             {
-                                num4 = (this.gi_BiasX + (this.gi_Pwidth * (numArray[0] + (j - this.g_RbUnit[i].CurrentDan)))) + this.gi_Rbwidth;
+                                fromX = (this.gi_BiasX + (this.gi_Pwidth * (danCounts[0] + (j - this.g_RbUnit[i].CurrentDan)))) + this.gi_Rbwidth;
                             }
                             else if ((this.g_RbUnit[i].RBinfo < 0) && (this.g_RbUnit[i].CurrentDan > j))
                             {
@@ -2574,7 +2574,7 @@ namespace NewVRF.Modure
                                     {
                                         // A riser into the last usable RB unit is dropped, because
                                         // the RB draws its own connection.
-                                        num4 = -99;
+                                        fromX = -99;
                                     }
                                 }
                             }
@@ -2583,32 +2583,32 @@ namespace NewVRF.Modure
                                 // For a joined RB (RBinfo 2), only the owning row draws the riser.
                                 // RB_Mconnect is 1-based, and a value of 0 gives -1, which skips
                                 // this check.
-                                int num27 = this.g_RbUnit[i].RB_Mconnect - 1;
-                                if ((num27 >= 0) && (i != num27))
+                                int rbOwnerRow = this.g_RbUnit[i].RB_Mconnect - 1;
+                                if ((rbOwnerRow >= 0) && (i != rbOwnerRow))
                                 {
-                                    num4 = -99;
+                                    fromX = -99;
                                 }
                             }
                             else
                             {
-                                num4 = this.gi_BiasX + (this.gi_Pwidth * j);
+                                fromX = this.gi_BiasX + (this.gi_Pwidth * j);
                             }
                             // Row 0 at dan 0 with a joined RB at dan 0 never gets its own riser.
                             if ((j == 0) && (this.g_RbUnit[0].CurrentDan == 0)
                                 && (this.g_RbUnit[0].RBinfo == 2))
                             {
-                                num4 = -99;
+                                fromX = -99;
                             }
                         }
-                        num7 = num4;
+                        toX = fromX;
                         // A row that branches only at dan 0 rises straight to the row above it,
                         // one gi_PHeight up.
                         if (currentDan == 0)
                         {
                             if (i != 0)
                             {
-                                num6 = this.gi_BiasY + (this.gi_PHeight * i);
-                                num11 = this.gi_BiasY + (this.gi_PHeight * (i - 1));
+                                fromY = this.gi_BiasY + (this.gi_PHeight * i);
+                                toY = this.gi_BiasY + (this.gi_PHeight * (i - 1));
                             }
                         }
                         else if ((this.g_IndrUnit[i].DanGrNo[j] != (i + 1)) && (this.g_IndrUnit[i].DanGrNo[j] != 0))
@@ -2617,14 +2617,14 @@ namespace NewVRF.Modure
                             {
                                 if (i != 0)
                                 {
-                                    num6 = this.gi_BiasY + (this.gi_PHeight * i);
-                                    num11 = this.gi_BiasY + (this.gi_PHeight * (i - 1));
+                                    fromY = this.gi_BiasY + (this.gi_PHeight * i);
+                                    toY = this.gi_BiasY + (this.gi_PHeight * (i - 1));
 
                                     if (this.g_RbUnit[i].CurrentDan == j)
                                     {
                                         if (this.g_RbUnit[i].RBinfo < 0)
                                         {
-                                            num6 = -99;
+                                            fromY = -99;
                                         }
                                     }
                                     else if (this.g_RbUnit[i].CurrentDan > j)
@@ -2633,25 +2633,25 @@ namespace NewVRF.Modure
                                         {
                                             if (!this.exist_availableRb(i, j))
                                             {
-                                                num6 = -99;
+                                                fromY = -99;
                                             }
                                         }
                                         else if (this.g_RbUnit[i].CurrentDan != (j + 1))
                                         {
-                                            int num28 = this.g_IndrUnit[i].DanGrNo[j + 1];
-                                            if (num28 != (i + 1))
+                                            int nextGroupNo = this.g_IndrUnit[i].DanGrNo[j + 1];
+                                            if (nextGroupNo != (i + 1))
                                             {
-                                                IndoorPipeUnit nextLastUnit = this.Get_GrLastIndoor(num28, j + 1);
-                                                int num29 = this.g_IndrUnit[i].DanGrNo[j];
+                                                IndoorPipeUnit nextLastUnit = this.Get_GrLastIndoor(nextGroupNo, j + 1);
+                                                int thisGroupNo = this.g_IndrUnit[i].DanGrNo[j];
                                                 // This call's result is not used.
-                                                Get_GrLastIndoor(num28, j + 1);
-                                                IndoorPipeUnit unit = this.Get_GrLastIndoor(num29, j);
+                                                Get_GrLastIndoor(nextGroupNo, j + 1);
+                                                IndoorPipeUnit unit = this.Get_GrLastIndoor(thisGroupNo, j);
                                                 // When both dans' groups end at the same indoor
                                                 // unit, the riser would repeat one already drawn, so
                                                 // it is suppressed.
                                                 if (nextLastUnit.index == unit.index)
                                                 {
-                                                    num6 = -99;
+                                                    fromY = -99;
                                                 }
                                             }
                                         }
@@ -2661,26 +2661,26 @@ namespace NewVRF.Modure
                             else if (j == this.g_IndrUnit[i].HeaderDan)
                             {
                                 // 헤더 사용시 분기/헤더 설치 가능 여부
-                                num8 = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
-                                num9 = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
+                                groupOrder = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
+                                headerOrder = this.get_realHeaderOrder(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan, this.g_IndrUnit[i].HdrInfo);
                                 if (this.g_IndrUnit[i].HeaderDan > this.g_RbUnit[i].CurrentDan)
                                 {
-                                    int num30 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                    num4 = ((this.gi_BiasX + (this.gi_Pwidth * (num30 + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * num9);
+                                    int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                    fromX = ((this.gi_BiasX + (this.gi_Pwidth * (danColumn + 1))) + this.gi_Rbwidth) - (this.gi_HNzlX * headerOrder);
                                 }
                                 else
                                 {
-                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (j + 1))) - (this.gi_HNzlX * num9);
+                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (j + 1))) - (this.gi_HNzlX * headerOrder);
                                 }
-                                num7 = num4;
-                                num6 = this.gi_BiasY + (this.gi_PHeight * i);
+                                toX = fromX;
+                                fromY = this.gi_BiasY + (this.gi_PHeight * i);
                                 // The header riser stops at this unit's nozzle on the group's top
                                 // row, not at the row directly above.
-                                num11 = this.gi_BiasY + (this.gi_PHeight * (i - num8)) + (this.gi_HNzlY * num9);
+                                toY = this.gi_BiasY + (this.gi_PHeight * (i - groupOrder)) + (this.gi_HNzlY * headerOrder);
                             }
                             else
                             {
-                                bool flag2 = true;
+                                bool drawRiser = true;
                                 if (this.g_IndrUnit[i].DanGrNo.Count > (j + 1))
                                 {
                                     // 헤더가 하나가 아닌 경우
@@ -2688,27 +2688,27 @@ namespace NewVRF.Modure
                                         && !this.HasBehindUnit_ThisGr(this.g_IndrUnit[i], j + 1)
                                         && (this.g_IndrUnit[i].DanGrNo[j + 1] != (this.g_IndrUnit[i].index + 1)))
                                     {
-                                        flag2 = false;
+                                        drawRiser = false;
                                     }
 
                                     // 헤더가 그룹분기에 있을 경우
                                     if (j == this.g_RbUnit[i].CurrentDan)
                                     {
-                                        flag2 = false;
+                                        drawRiser = false;
                                     }
                                 }
 
-                                if (flag2)
+                                if (drawRiser)
                                 {
-                                    num6 = this.gi_BiasY + (this.gi_PHeight * i);
-                                    num11 = this.gi_BiasY + (this.gi_PHeight * (i - 1));
+                                    fromY = this.gi_BiasY + (this.gi_PHeight * i);
+                                    toY = this.gi_BiasY + (this.gi_PHeight * (i - 1));
                                 }
                             }
                         }
 
-                        if ((num6 > 0) && (num4 > 0))
+                        if ((fromY > 0) && (fromX > 0))
                         {
-                            flag1 = true;
+                            doDraw = true;
                             isDash = false;
                             p.DashStyle = DashStyle.Solid;
                             // The riser is dashed when there is no real indoor unit in the
@@ -2716,36 +2716,36 @@ namespace NewVRF.Modure
                             if (!this.HasRealIndoorUnit_HR(i, j, 1))
                             {
                                 p.DashStyle = DashStyle.Dash;
-                                flag1 = CM.Preference_Future(this.gb_ReportVRF);
+                                doDraw = CM.Preference_Future(this.gb_ReportVRF);
                                 isDash = true;
                             }
-                            if (flag1)
+                            if (doDraw)
                             {
-                                this._g.DrawLine(p, num4, num6, num7, num11);
-                                this.DXF_Pipe(num4, num6, num7, num11, isDash);
+                                this._g.DrawLine(p, fromX, fromY, toX, toY);
+                                this.DXF_Pipe(fromX, fromY, toX, toY, isDash);
                             }
                         }
 
                         #region SP 그리기
                         // SPInfo codes: 0 means no fitting, 1 means a branch fitting, 100 means a
-                        // DX kit (types 30001/30002 only). num10 >= 2 means a real branch: either
+                        // DX kit (types 30001/30002 only). fittingLevel >= 2 means a real branch: either
                         // this row owns the dan's group, or the next row joins it.
-                        if (num10 > 0)
+                        if (fittingLevel > 0)
                         {
                             if ((i + 1) < this.g_dtViwIndr.Count)
                             {
                                 if ((this.g_IndrUnit[i].DanGrNo.Count > j) && (this.g_IndrUnit[i].DanGrNo[j] == (i + 1)))
                                 {
-                                    num10++;
+                                    fittingLevel++;
                                 }
                                 else if ((this.g_IndrUnit[i + 1].DanGrNo.Count > j) && (this.g_IndrUnit[i + 1].DanGrNo[j] != (i + 2)))
                                 {
-                                    num10++;
+                                    fittingLevel++;
                                     // No fitting before the last usable RB unit, because the RB
                                     // takes its place.
                                     if ((this.g_RbUnit[i].CurrentDan > j) && this.IsLastEnableRb(i))
                                     {
-                                        num10 = 0;
+                                        fittingLevel = 0;
                                     }
                                 }
 
@@ -2756,11 +2756,11 @@ namespace NewVRF.Modure
                                     && (this.g_RbUnit[i].RB_Mconnect - 1) == i
                                     && this.IsLastEnableRb2(i, j))
                                 {
-                                    num10 = 0;
+                                    fittingLevel = 0;
                                 }
                             }
 
-                            if (num10 > 1)
+                            if (fittingLevel > 1)
                             {
                                 // No fitting is recorded at the RB dan itself, because the RB unit
                                 // is drawn there instead.
@@ -2812,18 +2812,18 @@ namespace NewVRF.Modure
                                 // 헤더 사용시 분기/헤더 설치 가능 여부
                                 if ((this.g_IndrUnit[i].HeaderDan != j))
                                 {
-                                    num8 = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
-                                    // Only the header group's first row (num8 == 0) decides
+                                    groupOrder = this.getOrderofGroup(this.g_IndrUnit[i], this.g_IndrUnit[i].HeaderDan);
+                                    // Only the header group's first row (groupOrder == 0) decides
                                     // fittings on the dans leading to the header.
-                                    if (num8 == 0)
+                                    if (groupOrder == 0)
                                     {
                                         if (this.g_IndrUnit[i].HeaderDan > j)
                                         {
                                             int firstInGr = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j], j).index;
-                                            int num34 = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].HeaderDan], this.g_IndrUnit[i].HeaderDan).index;
+                                            int otherGrLastIndex = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].HeaderDan], this.g_IndrUnit[i].HeaderDan).index;
                                             // A fitting is needed only where this dan's group and
                                             // the header's group end at different indoor units.
-                                            if (firstInGr != num34)
+                                            if (firstInGr != otherGrLastIndex)
                                             {
                                                 this.g_IndrUnit[i].SPInfo[j] = 1;
                                                 if (this.g_IndrUnit[i].DanGrNo.Count > (j + 1))
@@ -2844,17 +2844,17 @@ namespace NewVRF.Modure
                                                     }
                                                     else if (this.g_RbUnit[i].CurrentDan == (j + 1))
                                                     {
-                                                        num34 = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j + 1], this.g_RbUnit[i].CurrentDan).index;
+                                                        otherGrLastIndex = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j + 1], this.g_RbUnit[i].CurrentDan).index;
                                                         // If the RB's group ends at the last displayed row,
                                                         // there is nothing below to branch to.
-                                                        if (this.g_IndrUnit[this.g_dtViwIndr.Count - 1].index == num34)
+                                                        if (this.g_IndrUnit[this.g_dtViwIndr.Count - 1].index == otherGrLastIndex)
                                                         {
                                                             this.g_IndrUnit[i].SPInfo[j] = 0;
                                                         }
                                                         else
                                                         {
-                                                            int num35 = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j], j).index;
-                                                            if (num34 == num35)
+                                                            int thisGrLastIndex = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j], j).index;
+                                                            if (otherGrLastIndex == thisGrLastIndex)
                                                             {
                                                                 this.g_IndrUnit[i].SPInfo[j] = 0;
                                                             }
@@ -2907,36 +2907,36 @@ namespace NewVRF.Modure
                                 }
 
                                 this.g_IndrUnit[i].IndoorTotalModelCode_Hr(j, this.g_RbUnit[i].CurrentDan, tmodel1, tmodel2);
-                                num6 = this.gi_BiasY + (this.gi_PHeight * i);
+                                fromY = this.gi_BiasY + (this.gi_PHeight * i);
                                 if (this.g_RbUnit[i].CurrentDan < j)
                                 {
-                                    int num36 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * num36) + this.gi_Rbwidth;
+                                    int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * danColumn) + this.gi_Rbwidth;
                                     // DXKIT 적용시 좌표값
                                     if (this.g_IndrUnit[i].SPInfo[j] == 100)
                                     {
                                         // A DX kit is placed in the last column regardless of its
                                         // dan, so it lines up with the indoor end.
-                                        num4 = this.gi_BiasX + (this.gi_Pwidth * intMax4wayNo) + this.gi_Rbwidth;
+                                        fromX = this.gi_BiasX + (this.gi_Pwidth * intMax4wayNo) + this.gi_Rbwidth;
                                     }
                                 }
                                 else if (this.g_RbUnit[i].CurrentDan < j)
                                 {
-                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (numArray[0] + (j - this.g_RbUnit[i].CurrentDan)))) + this.gi_Rbwidth;
+                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (danCounts[0] + (j - this.g_RbUnit[i].CurrentDan)))) + this.gi_Rbwidth;
                                 }
                                 else
                                 {
-                                    num4 = this.gi_BiasX + (this.gi_Pwidth * j);
+                                    fromX = this.gi_BiasX + (this.gi_Pwidth * j);
                                 }
 
                                 // DXKIT 적용시 좌표값
                                 if (this.g_IndrUnit[i].SPInfo[j] == 100)
                                 {
-                                    this.Draw_PipingDXKit(p, this.g_IndrUnit[i], false, num4, num6);
+                                    this.Draw_PipingDXKit(p, this.g_IndrUnit[i], false, fromX, fromY);
                                     // Records where the DX kit was placed. Only rows with a kit
                                     // write this array.
-                                    this.g_DxkPos[i].X = num4;
-                                    this.g_DxkPos[i].Y = num6;
+                                    this.g_DxkPos[i].X = fromX;
+                                    this.g_DxkPos[i].Y = fromY;
                                 }
                                 else
                                 {
@@ -2945,8 +2945,8 @@ namespace NewVRF.Modure
                                         // The fitting image is centred on the branch point and
                                         // lifted 2 px. The CAD export receives it without the
                                         // lift.
-                                        this._g.DrawImage(this.g_SPImage, (num4 - (this.g_SPImage.Width / 2)), ((num6 - (this.g_SPImage.Height / 2)) - 2), this.gi_SPwidth, this.gi_SPwidth);
-                                        this.DXF_SP(num4 - (this.g_SPImage.Width / 2), num6 - (this.g_SPImage.Height / 2), this.gi_SPwidth, this.gi_SPwidth);
+                                        this._g.DrawImage(this.g_SPImage, (fromX - (this.g_SPImage.Width / 2)), ((fromY - (this.g_SPImage.Height / 2)) - 2), this.gi_SPwidth, this.gi_SPwidth);
+                                        this.DXF_SP(fromX - (this.g_SPImage.Width / 2), fromY - (this.g_SPImage.Height / 2), this.gi_SPwidth, this.gi_SPwidth);
                                     }
                                     if (g_DrawMode == 0
                                         && this.g_IndrUnit[i].PipeDiameter.Count > j)
@@ -2969,10 +2969,10 @@ namespace NewVRF.Modure
                                             }
 
                                             string Output_SP_Model = this.g_IndrUnit[i].PipeDiameter[j][2].SP_Model;
-                                            this._g.DrawString(Output_SP_Model, this.g_fntX, this.g_Brush, (float)(num4 + 2), (float)(num6 + 5));
+                                            this._g.DrawString(Output_SP_Model, this.g_fntX, this.g_Brush, (float)(fromX + 2), (float)(fromY + 5));
                                             // Screen and CAD text offsets differ here: (2,5) on
                                             // screen and (5,10) in CAD.
-                                            this.DXF_MLTEXT(Output_SP_Model, this.g_fntX, this.g_Brush, num4 + 5, num6 + 10);
+                                            this.DXF_MLTEXT(Output_SP_Model, this.g_fntX, this.g_Brush, fromX + 5, fromY + 10);
                                         }
                                         else
                                         {
@@ -3000,23 +3000,23 @@ namespace NewVRF.Modure
                                     pp = this.g_IndrUnit[i].PipeDiameter[j][0].Dia_Liquid + "x";
                                     pp = pp + this.g_IndrUnit[i].PipeDiameter[j][0].Dia_Gas;
                                     SizeF cobox5 = this._g.MeasureString(pp, this.g_fntPP);
-                                    num4 = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
-                                    num4 = num4 - ((int)cobox5.Width);
-                                    num6 = this.gi_BiasY + (this.gi_PHeight * i);
-                                    num6 -= (int)cobox5.Height;
+                                    fromX = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
+                                    fromX = fromX - ((int)cobox5.Width);
+                                    fromY = this.gi_BiasY + (this.gi_PHeight * i);
+                                    fromY -= (int)cobox5.Height;
                                     if (HasRealIndoorUnit_HR(i, j, 0))
                                     {
-                                        this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)(num4 - 2), (float)(num6 - 2));
-                                        this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, num4 - 2, num6 - 2);
+                                        this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)(fromX - 2), (float)(fromY - 2));
+                                        this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, fromX - 2, fromY - 2);
                                     }
 
-                                    Point point2;
-                                    point2 = default(Point);
+                                    Point pipePos;
+                                    pipePos = default(Point);
                                     // PipePosXY uses the unshifted right edge and the text's top
                                     // y. The current-length display depends on this.
-                                    point2.X = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
-                                    point2.Y = num6;
-                                    this.g_IndrUnit[i].PipePosXY = point2;
+                                    pipePos.X = this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1)) + this.gi_Rbwidth;
+                                    pipePos.Y = fromY;
+                                    this.g_IndrUnit[i].PipePosXY = pipePos;
                                     if (HasRealIndoorUnit_HR(i, j, 0))
                                     {
                                         disp_CurrentPPLength(i); // 현재지관 배관길이
@@ -3032,8 +3032,8 @@ namespace NewVRF.Modure
                                     // DXKIT 적용시 좌표값
                                     if (this.g_RbUnit[i].CurrentDan < j)
                                     {
-                                        int num38 = (j - this.g_RbUnit[i].CurrentDan) + numArray[0];
-                                        export_x = this.gi_BiasX + (this.gi_Pwidth * num38) + this.gi_Rbwidth;
+                                        int danColumn = (j - this.g_RbUnit[i].CurrentDan) + danCounts[0];
+                                        export_x = this.gi_BiasX + (this.gi_Pwidth * danColumn) + this.gi_Rbwidth;
                                         if (this.g_IndrUnit[i].SPInfo[j] == 100)
                                         {
                                             export_x = this.gi_BiasX + (this.gi_Pwidth * intMax4wayNo) + this.gi_Rbwidth;
@@ -3118,10 +3118,10 @@ namespace NewVRF.Modure
 
                                 this.g_RbUnit[i].IndoorTotalModelCode_Hr(totalcnt, i, hr_flag, totalcnt_D);
                                 this.g_RbUnit[i].PipeDiameter = this.Change_PPDia_B_RBallIndoor(i, this.g_RbUnit[i].PipeDiameter);
-                                num4 = this.gi_BiasX + (this.gi_Pwidth * numArray[0]);
-                                num6 = this.gi_BiasY + (this.gi_PHeight * i);
+                                fromX = this.gi_BiasX + (this.gi_Pwidth * danCounts[0]);
+                                fromY = this.gi_BiasY + (this.gi_PHeight * i);
                                 string pipe_mdname = this.g_RbUnit[i].PipeDiameter.SP_Model;
-                                int x = num4 + this.g_RbUnit[i].Width + 2;
+                                int x = fromX + this.g_RbUnit[i].Width + 2;
 
 
                                 // Joined RBs with more than one nozzle have their model text moved
@@ -3142,8 +3142,8 @@ namespace NewVRF.Modure
                                 }
                                 else
                                 {
-                                    this._g.DrawString(pipe_mdname, this.g_fntX, this.g_Brush, (float)x, (float)(num6 + 2));
-                                    this.DXF_MLTEXT(pipe_mdname, this.g_fntX, this.g_Brush, x, num6 + 2);
+                                    this._g.DrawString(pipe_mdname, this.g_fntX, this.g_Brush, (float)x, (float)(fromY + 2));
+                                    this.DXF_MLTEXT(pipe_mdname, this.g_fntX, this.g_Brush, x, fromY + 2);
                                 }
 
                                 // A joined RB owned by another row labels its feed above the RB
@@ -3154,12 +3154,12 @@ namespace NewVRF.Modure
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Discharge + "x";
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Gas;
                                     SizeF cobox5 = this._g.MeasureString(pp, this.g_fntPP);
-                                    num4 -= 8;
-                                    num6 -= (this.g_IndrUnit[i].Height + (int)cobox5.Height) / 2 + 5;
-                                    this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)num4, (float)(num6 - ((int)cobox5.Height + 2)));
-                                    this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, num4, num6 - ((int)cobox5.Height + 2));
-                                    this.g_IndrUnit[i].PipeDiameter[j][0].X = num4 - 5;
-                                    this.g_IndrUnit[i].PipeDiameter[j][0].Y = num6;
+                                    fromX -= 8;
+                                    fromY -= (this.g_IndrUnit[i].Height + (int)cobox5.Height) / 2 + 5;
+                                    this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)fromX, (float)(fromY - ((int)cobox5.Height + 2)));
+                                    this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, fromX, fromY - ((int)cobox5.Height + 2));
+                                    this.g_IndrUnit[i].PipeDiameter[j][0].X = fromX - 5;
+                                    this.g_IndrUnit[i].PipeDiameter[j][0].Y = fromY;
                                     disp_PCLength(i, j); // 배관길이 표시
                                     Add_PPAblTable(i, j); // 배관가능
                                 }
@@ -3169,17 +3169,17 @@ namespace NewVRF.Modure
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Discharge + "x";
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Gas;
                                     SizeF cobox5 = this._g.MeasureString(pp, this.g_fntPP);
-                                    num4 -= ((int)cobox5.Width);
+                                    fromX -= ((int)cobox5.Width);
                                     // The very first branch moves its label 2 px right.
                                     if (i == 0 && j == 0)
                                     {
-                                        num4 += 2;
+                                        fromX += 2;
                                     }
-                                    num6 -= ((int)cobox5.Height);
-                                    this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)num4, (float)(num6 - 2));
-                                    this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, num4, num6 - 2);
-                                    this.g_IndrUnit[i].PipeDiameter[j][0].X = num4 + ((int)cobox5.Width);
-                                    this.g_IndrUnit[i].PipeDiameter[j][0].Y = num6;
+                                    fromY -= ((int)cobox5.Height);
+                                    this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)fromX, (float)(fromY - 2));
+                                    this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, fromX, fromY - 2);
+                                    this.g_IndrUnit[i].PipeDiameter[j][0].X = fromX + ((int)cobox5.Width);
+                                    this.g_IndrUnit[i].PipeDiameter[j][0].Y = fromY;
                                     disp_PCLength(i, j); // 배관길이 표시
                                     Add_PPAblTable(i, j); // 배관가능
                                 }
@@ -3190,7 +3190,7 @@ namespace NewVRF.Modure
                 } // end for
             } //end if
             // The column counts are returned with any header columns included.
-            return numArray;
+            return danCounts;
         }
 
         // From 004_InstConst/src/Modure/DrawPiping.HrIndoorPiping.cs (Draw_EachIndoorPiping_Hr).
