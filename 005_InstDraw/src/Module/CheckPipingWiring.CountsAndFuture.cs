@@ -325,8 +325,7 @@ namespace Inst_Draw.Module
             }));
             if (futureUnits.Length != 0)
             {
-                DataRow[] array2 = futureUnits;
-                foreach (DataRow futureUnit in array2)
+                foreach (DataRow futureUnit in futureUnits)
                 {
                     // Counts kind 50 rows that start or end at this unit. Zero or one such row
                     // counts as a loose future connection.
@@ -362,8 +361,7 @@ namespace Inst_Draw.Module
             {
                 return;
             }
-            DataRow[] array2 = linkedPipes;
-            foreach (DataRow linkedPipe in array2)
+            foreach (DataRow linkedPipe in linkedPipes)
             {
                 // Each linked row's From_ItemIndex gives the item upstream of this separator.
                 DataRow[] upstreamItems = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", Convert.ToInt32(item["Layer"]), Convert.ToInt32(item["FloorIndex"]), Convert.ToInt32(linkedPipe["From_ItemIndex"])));
@@ -372,8 +370,7 @@ namespace Inst_Draw.Module
                     continue;
                 }
                 List<bool> list = new List<bool>();
-                DataRow[] array4 = upstreamItems;
-                foreach (DataRow upstreamItem in array4)
+                foreach (DataRow upstreamItem in upstreamItems)
                 {
                     DataRow[] upstreamPipes = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", new object[4]
                     {
@@ -388,8 +385,7 @@ namespace Inst_Draw.Module
                     if (upstreamPipes.Length != 0)
                     {
                         bool isFuture = false;
-                        DataRow[] array6 = upstreamPipes;
-                        foreach (DataRow upstreamPipe in array6)
+                        foreach (DataRow upstreamPipe in upstreamPipes)
                         {
                             isFuture = false;
                             // A connector is followed only if one of its ends is a future unit or
@@ -433,8 +429,7 @@ namespace Inst_Draw.Module
                                     }));
                                     if (fromItemPipes.Length != 0)
                                     {
-                                        DataRow[] array9 = fromItemPipes;
-                                        foreach (DataRow fromItemPipe in array9)
+                                        foreach (DataRow fromItemPipe in fromItemPipes)
                                         {
                                             DataRow[] endItems = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2} AND Delete=0", new object[3]
                                             {
@@ -533,16 +528,14 @@ namespace Inst_Draw.Module
             {
                 return;
             }
-            DataRow[] array2 = ownLabels;
-            foreach (DataRow ownLabel in array2)
+            foreach (DataRow ownLabel in ownLabels)
             {
                 DataRow[] labelWirings = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND (From_ItemIndex={3} OR To_ItemIndex={3}) AND Delete=0", ownLabel["Layer"].ToString(), ownLabel["FloorIndex"].ToString(), 60, ownLabel["ItemIndex"].ToString()));
                 if (labelWirings.Length == 0)
                 {
                     continue;
                 }
-                DataRow[] array4 = labelWirings;
-                foreach (DataRow labelWiring in array4)
+                foreach (DataRow labelWiring in labelWirings)
                 {
                     if (Convert.ToInt32(item["HrFlag"]) == 1)
                     {
@@ -832,8 +825,7 @@ namespace Inst_Draw.Module
             DataRow[] unitRows = Utils._dt_D_DrawItem.Select(string.Format("Layer={0} AND FloorIndex={1} AND (Kind={2} OR Kind={3}) AND Delete=0", item["Layer"].ToString(), item["FloorIndex"].ToString(), 30, 40));
             if (unitRows.Length != 0)
             {
-                DataRow[] array2 = unitRows;
-                foreach (DataRow unitRow in array2)
+                foreach (DataRow unitRow in unitRows)
                 {
                     if (Convert.ToInt32(unitRow["HrFlag"]) == 1)
                     {
