@@ -203,8 +203,7 @@ namespace Inst_Draw
             if (DrawItem.Kind == (int)enm_Kind.KIND_SUPPORT_TEXT || DrawItem.Kind == (int)enm_Kind.KIND_PIPESUPORT_TEXT || DrawItem.Kind == (int)enm_Kind.KIND_PIPESUPORT_L_TEXT || DrawItem.Kind == (int)enm_Kind.KIND_PIPESUPORT_VH || DrawItem.Kind == (int)enm_Kind.KIND_SERVICE_KUKI || DrawItem.Kind == (int)enm_Kind.KIND_CHANGE_SIZE)
             {
                 DataView dv = new DataView(Utils._dt_D_DrawItem);
-                string StrFilter = string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND Detail={3} AND Delete=1", DrawItem.Layer, DrawItem.FloorIndex, (int)enm_Kind.Kind_Text, DrawItem.ItemIndex);
-                dv.RowFilter = StrFilter;
+                dv.RowFilter = string.Format("Layer={0} AND FloorIndex={1} AND Kind={2} AND Detail={3} AND Delete=1", DrawItem.Layer, DrawItem.FloorIndex, (int)enm_Kind.Kind_Text, DrawItem.ItemIndex);
                 dv.Sort = "ItemIndex ASC";
 
                 if (dv.Count > 0)

@@ -20,8 +20,7 @@ namespace Inst_Draw
         private void TextFrame_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FormProperty f_Prop = new FormProperty();
-            int itemindex = gi_TargetIdx[gi_LayerIdx];
-            f_Prop.intDrawItemIdx = itemindex;
+            f_Prop.intDrawItemIdx = gi_TargetIdx[gi_LayerIdx];
             SetDrawProperty(2, f_Prop.intDrawItemIdx);
         }
 

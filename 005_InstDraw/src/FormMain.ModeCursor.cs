@@ -54,11 +54,9 @@ namespace Inst_Draw
                 Module.DrawClass.get_ViewDrawItem(dataView, i, out DrawItem);
                 if (DrawItem.Delete == 0)
                 {
-                    bool inside = (e.X >= DrawItem.X_St) && (e.X <= DrawItem.X_Ed) && (e.Y >= DrawItem.Y_St) && (e.Y <= DrawItem.Y_Ed);
-                    if (inside)
+                    if ((e.X >= DrawItem.X_St) && (e.X <= DrawItem.X_Ed) && (e.Y >= DrawItem.Y_St) && (e.Y <= DrawItem.Y_Ed))
                     {
-                        bool isLevel = (DrawItem.Kind >= 71) && (DrawItem.Kind <= 73);
-                        if (isLevel)
+                        if ((DrawItem.Kind >= 71) && (DrawItem.Kind <= 73))
                         {
                             DrawItem.Detail = 1;
                             RedrawAll(false);

@@ -745,8 +745,7 @@ namespace Inst_Draw
                             //ラベルのチェック
                             if (check_LabelObject(Temp_DrawItem_1) && check_LabelObject(Temp_DrawItem_2))
                             {
-                                bool drawFlag = DrawClass.drawAutoWiring(WiringDrawItem, Temp_DrawItem_1, Temp_DrawItem_2, out _ZahyoList);
-                                if (drawFlag)
+                                if (DrawClass.drawAutoWiring(WiringDrawItem, Temp_DrawItem_1, Temp_DrawItem_2, out _ZahyoList))
                                 {
                                     WiringDrawItem._ZahyoList = _ZahyoList;
                                     // The flags are cleared after routing so that later items in

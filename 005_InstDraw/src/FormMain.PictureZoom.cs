@@ -303,8 +303,7 @@ namespace Inst_Draw
                 textBoxString.Width = textBoxWidth;
                 textBoxString.Height = textBoxHeight;
 
-                Font lFont = new Font(textBoxString.Font.Name, fTextBoxFontSize, textBoxString.Font.Style);
-                textBoxString.Font = lFont;
+                textBoxString.Font = new Font(textBoxString.Font.Name, fTextBoxFontSize, textBoxString.Font.Style);
 
                 //配置始点を算出
                 Point point = _rectPoints[0];

@@ -497,8 +497,7 @@ namespace Inst_Draw
                     }
                     //選択中の要素を取得する
                     DataView dv = new DataView(Module.Utils._dt_D_DrawItem);
-                    string filter = string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", Common.gi_LayerIdx, Common.Floor_SelectedIndex, Common.gi_TargetIdx[Common.gi_LayerIdx]);
-                    dv.RowFilter = filter;
+                    dv.RowFilter = string.Format("Layer={0} AND FloorIndex={1} AND ItemIndex={2}", Common.gi_LayerIdx, Common.Floor_SelectedIndex, Common.gi_TargetIdx[Common.gi_LayerIdx]);
                     dv.Sort = "ItemIndex ASC";
                     if (dv.Count > 0)
                     {
