@@ -474,8 +474,7 @@ namespace Inst_Draw
                             {
                                 // For images (draw kind 95) the zoom ratio is the new width over
                                 // the original width. Org_Width 0 would make it infinity or NaN.
-                                float lf_Image_Ratio = (float)li_Diff_X / (float)DrawItem._ImageInfo.Org_Width;
-                                DrawItem._ImageInfo.Zoom_Ratio = lf_Image_Ratio;
+                                DrawItem._ImageInfo.Zoom_Ratio = (float)li_Diff_X / (float)DrawItem._ImageInfo.Org_Width;
                             }
 
                             DrawItem.Width = li_Diff_X;
@@ -674,8 +673,7 @@ namespace Inst_Draw
                             if (gi_DrawMode == _DrawMode.ITEM_RESIZE && gi_DrawKind == 95)
                             {
                                 // 比率変更
-                                float lf_Image_Ratio = (float)DrawItem.Width / (float)DrawItem._ImageInfo.Org_Width;
-                                DrawItem._ImageInfo.Zoom_Ratio = lf_Image_Ratio;
+                                DrawItem._ImageInfo.Zoom_Ratio = (float)DrawItem.Width / (float)DrawItem._ImageInfo.Org_Width;
                             }
 
                             break;

@@ -592,8 +592,7 @@ namespace Inst_Draw.Module
         private static DataRowView ModelRow(DataView dView_Model, string column, object model)
         {
             dView_Model.RowFilter = column + "=" + Convert.ToInt64(model == DBNull.Value ? 0 : model);
-            DataRowView row = dView_Model.Count > 0 ? dView_Model[0] : null;
-            return row;
+            return dView_Model.Count > 0 ? dView_Model[0] : null;
         }
 
         private static double FloorScale()

@@ -39,8 +39,7 @@ namespace Inst_Draw.Module
                             break;
                         }
 
-                        bool connectBool = check_Outdr_Connect(wiringItem);
-                        if (connectBool)
+                        if (check_Outdr_Connect(wiringItem))
                         {
                             result = false;
                         }

@@ -153,8 +153,7 @@ namespace Inst_Draw.Module
 
                     dtv = new DataView(Utils._dt_D_DrawItem);
                     string s_RmIdx = (wi_RoomIndex == 0 ? "" : string.Concat(" AND RoomIndex=", wi_RoomIndex.ToString()));
-                    string s_filterStr = string.Format("Layer={0} AND FloorIndex={1}" + s_RmIdx + " AND ItemIndex={2}", wi_Layer, wi_FloorIndex, wi_ItemIndex);
-                    dtv.RowFilter = s_filterStr;
+                    dtv.RowFilter = string.Format("Layer={0} AND FloorIndex={1}" + s_RmIdx + " AND ItemIndex={2}", wi_Layer, wi_FloorIndex, wi_ItemIndex);
                     dtv.Sort = "ItemIndex ASC";
                     Common._DrawItem _drw;
 
@@ -182,8 +181,7 @@ namespace Inst_Draw.Module
 
                     dtv = new DataView(Utils._dt_D_DrawItem);
                     string s_RmIdx = (wi_RoomIndex == 0 ? "" : string.Concat(" AND RoomIndex=", wi_RoomIndex.ToString()));
-                    string s_filterStr = string.Format("Layer={0} AND FloorIndex={1}" + s_RmIdx + " AND ItemIndex={2}", wi_Layer, wi_FloorIndex, wi_ItemIndex);
-                    dtv.RowFilter = s_filterStr;
+                    dtv.RowFilter = string.Format("Layer={0} AND FloorIndex={1}" + s_RmIdx + " AND ItemIndex={2}", wi_Layer, wi_FloorIndex, wi_ItemIndex);
                     dtv.Sort = "ItemIndex ASC";
                     Common._DrawItem _drw;
 
