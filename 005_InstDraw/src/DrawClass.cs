@@ -138,8 +138,8 @@ namespace Inst_Draw
                 // The alignment number is stored together with the computed start point, so the
                 // item can be positioned again later from the same setting.
                 R_DrawItem._TextInfo.Text_Alignment = TextAlignment;
-                R_DrawItem._TextInfo.Text_X_St = (int)text_X_St;
-                R_DrawItem._TextInfo.Text_Y_St = (int)text_Y_St;
+                R_DrawItem._TextInfo.Text_X_St = text_X_St;
+                R_DrawItem._TextInfo.Text_Y_St = text_Y_St;
                 R_DrawItem._TextInfo.Text_FrameColor = DrawItem._TextInfo.Text_FrameColor;
                 R_DrawItem._TextInfo.Text_FrameStyle = DrawItem._TextInfo.Text_FrameStyle;
 
@@ -430,14 +430,14 @@ namespace Inst_Draw
             {
                 // A -1 start means no drag is active, so this press begins a move or resize.
                 // Otherwise the press ends the drag and commits the item.
-                if ((int)gi_Move_X_St[LayerIdx] == -1)
+                if (gi_Move_X_St[LayerIdx] == -1)
                 {
                     // gi_Move_X_Stが移動初期値の場合初期値登録
                     gi_Move_X_St[LayerIdx] = int.Parse(e.X.ToString());
                     gi_Move_Y_St[LayerIdx] = int.Parse(e.Y.ToString());
                     // getItemImage is called with the press point and zoom; the code below reads
                     // gi_TargetIdx, which decides whether an item is acted on.
-                    getItemImage(LayerIdx, (int)gi_Move_X_St[LayerIdx], (int)gi_Move_Y_St[LayerIdx], wf_Zoom);
+                    getItemImage(LayerIdx, gi_Move_X_St[LayerIdx], gi_Move_Y_St[LayerIdx], wf_Zoom);
 
                     if (gi_TargetIdx[LayerIdx] >= 0)
                     {
@@ -457,13 +457,13 @@ namespace Inst_Draw
                             // Resize takes the absolute distance from the item's start to the
                             // press point, so dragging up or left still gives a positive size. For
                             // example start 100 and press 60 gives width 40.
-                            int li_Diff_X = (int)gi_Move_X_St[LayerIdx] - (int)DrawItem.X_St;
+                            int li_Diff_X = gi_Move_X_St[LayerIdx] - DrawItem.X_St;
                             if (li_Diff_X < 0)
                             {
                                 li_Diff_X = li_Diff_X * -1;
                             }
 
-                            int li_Diff_Y = (int)gi_Move_Y_St[LayerIdx] - (int)DrawItem.Y_St;
+                            int li_Diff_Y = gi_Move_Y_St[LayerIdx] - DrawItem.Y_St;
                             if (li_Diff_Y < 0)
                             {
                                 li_Diff_Y = li_Diff_Y * -1;
@@ -497,8 +497,8 @@ namespace Inst_Draw
                         switch (gi_DrawKind)
                         {
                             case 1: // 線
-                                DrawItem.X_Ed = (int)gi_Move_X_St[LayerIdx];
-                                DrawItem.Y_Ed = (int)gi_Move_Y_St[LayerIdx];
+                                DrawItem.X_Ed = gi_Move_X_St[LayerIdx];
+                                DrawItem.Y_Ed = gi_Move_Y_St[LayerIdx];
                                 if (DrawItem.LineStyleIdx == 5) // 二重線
                                 {
                                     _g_GraphicLayer.DrawLine(nPen, DrawItem.X_St, DrawItem.Y_St - li_Draw_Margin_X, DrawItem.X_Ed, DrawItem.Y_Ed - li_Draw_Margin_X);
@@ -526,8 +526,8 @@ namespace Inst_Draw
                                 // LineStyleIdx, unlike lines and rectangles.
                                 if (gi_LineStyleIdx == 5) // 二重線
                                 {
-                                    _g_GraphicLayer.DrawEllipse(nPen, (int)DrawItem.X_St - li_Draw_Margin_X, (int)DrawItem.Y_St - li_Draw_Margin_X, (int)DrawItem.Width + li_Draw_Margin_X * 2, (int)DrawItem.Height + li_Draw_Margin_X * 2);
-                                    _g_GraphicLayer.DrawEllipse(nPen, (int)DrawItem.X_St + li_Draw_Margin_X, (int)DrawItem.Y_St + li_Draw_Margin_X, (int)DrawItem.Width - li_Draw_Margin_X * 2, (int)DrawItem.Height - li_Draw_Margin_X * 2);
+                                    _g_GraphicLayer.DrawEllipse(nPen, DrawItem.X_St - li_Draw_Margin_X, DrawItem.Y_St - li_Draw_Margin_X, (int)DrawItem.Width + li_Draw_Margin_X * 2, (int)DrawItem.Height + li_Draw_Margin_X * 2);
+                                    _g_GraphicLayer.DrawEllipse(nPen, DrawItem.X_St + li_Draw_Margin_X, DrawItem.Y_St + li_Draw_Margin_X, (int)DrawItem.Width - li_Draw_Margin_X * 2, (int)DrawItem.Height - li_Draw_Margin_X * 2);
 
                                 }
                                 else
@@ -576,8 +576,8 @@ namespace Inst_Draw
                                             case 3: // 楕円
                                                 if (gi_LineStyleIdx == 5) // 二重線
                                                 {
-                                                    _g_GraphicLayer.DrawEllipse(nPen, (int)_Item.X_St - li_Draw_Margin_X, (int)_Item.Y_St - li_Draw_Margin_X, (int)_Item.Width + li_Draw_Margin_X * 2, (int)_Item.Height + li_Draw_Margin_X * 2);
-                                                    _g_GraphicLayer.DrawEllipse(nPen, (int)_Item.X_St + li_Draw_Margin_X, (int)_Item.Y_St + li_Draw_Margin_X, (int)_Item.Width - li_Draw_Margin_X * 2, (int)_Item.Height - li_Draw_Margin_X * 2);
+                                                    _g_GraphicLayer.DrawEllipse(nPen, _Item.X_St - li_Draw_Margin_X, _Item.Y_St - li_Draw_Margin_X, (int)_Item.Width + li_Draw_Margin_X * 2, (int)_Item.Height + li_Draw_Margin_X * 2);
+                                                    _g_GraphicLayer.DrawEllipse(nPen, _Item.X_St + li_Draw_Margin_X, _Item.Y_St + li_Draw_Margin_X, (int)_Item.Width - li_Draw_Margin_X * 2, (int)_Item.Height - li_Draw_Margin_X * 2);
 
                                                 }
                                                 else
@@ -660,8 +660,8 @@ namespace Inst_Draw
 
                             if (gi_LineStyleIdx == 5) // 二重線
                             {
-                                _g_GraphicLayer.DrawEllipse(nPen, (int)DrawItem.X_St - li_Draw_Margin_X, (int)DrawItem.Y_St - li_Draw_Margin_X, (int)DrawItem.Width + li_Draw_Margin_X * 2, (int)DrawItem.Height + li_Draw_Margin_X * 2);
-                                _g_GraphicLayer.DrawEllipse(nPen, (int)DrawItem.X_St + li_Draw_Margin_X, (int)DrawItem.Y_St + li_Draw_Margin_X, (int)DrawItem.Width - li_Draw_Margin_X * 2, (int)DrawItem.Height - li_Draw_Margin_X * 2);
+                                _g_GraphicLayer.DrawEllipse(nPen, DrawItem.X_St - li_Draw_Margin_X, DrawItem.Y_St - li_Draw_Margin_X, (int)DrawItem.Width + li_Draw_Margin_X * 2, (int)DrawItem.Height + li_Draw_Margin_X * 2);
+                                _g_GraphicLayer.DrawEllipse(nPen, DrawItem.X_St + li_Draw_Margin_X, DrawItem.Y_St + li_Draw_Margin_X, (int)DrawItem.Width - li_Draw_Margin_X * 2, (int)DrawItem.Height - li_Draw_Margin_X * 2);
 
                             }
                             else

@@ -401,7 +401,7 @@ namespace Inst_Draw
             // px below corner point 3.
             if( _rotateMove.Y < 0)
             {
-                _rotateMove.Y = _rectPoints[3].Y + (int)60;
+                _rotateMove.Y = _rectPoints[3].Y + 60;
             }
             pGraph.DrawImage(Properties.Resources.Rotate,
                             Convert.ToSingle(_rotateMove.X),
