@@ -381,7 +381,7 @@ namespace Inst_Draw.Module
                     double d_CoolingRatio = (lstResult_Capa[0] / ClsSTC_GLB.STC_GLB.Cnvrt_Double(dRowSpec["C_Capa"].ToString())) * 100.0;
                     double d_HeatingRatio = 100.0;
 
-                    Occ.CalcOutdoorActualCapa(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, _dRow_D_Outdoor["OutDR_Type"].ToString()), dRowSpec, (double)d_HeatingRatio, d_CoolingRatio, d_Option_C, d_DEFWetBulb, lstResult_Capa[6], lstResult_Capa[7], out d_Ocp1, out d_Ocp2);
+                    Occ.CalcOutdoorActualCapa(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, _dRow_D_Outdoor["OutDR_Type"].ToString()), dRowSpec, d_HeatingRatio, d_CoolingRatio, d_Option_C, d_DEFWetBulb, lstResult_Capa[6], lstResult_Capa[7], out d_Ocp1, out d_Ocp2);
 
                     d_Ocp1 = d_Ocp1 * d_PipeCoeffC;
                     d_Ocp2 = d_Ocp2 * d_PipeCoeffH;
@@ -2882,7 +2882,6 @@ namespace Inst_Draw.Module
             double pd_PipeLength = ClsSTC_GLB.STC_GLB.Cnvrt_Double(pdtRowOutr["ActPLength"].ToString());
             DataTable dtTblOutdrSpec = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(pi_outdr_Model);
             double Limit_1_Pipe = UC.CnvertStd2mLemgth(Get_PipeLength_Limit(1, pdtRowOutr));
-            double pdTtlPLength = gd_TtlPLength;
 
             // 냉매추가충전량 : Simultaneous
             if (gd_ActPLength > Limit_1_Pipe)

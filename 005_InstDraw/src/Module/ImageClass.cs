@@ -340,7 +340,7 @@ namespace Inst_Draw.Module
             /// Product_PAC에 화면에 설정된 자릿수 가져오기
             int prf = (int)pm_prf; // 설정사항의 매트릭스 위치
             int Unit_CD = 0;    // 전출력제어 화면의 설정값
-            int wiTmp_Unit_CD = (int)Unit_CD;
+            int wiTmp_Unit_CD = Unit_CD;
 
             int SubUnit_CD = -1;                               // 최대최소치 SubUnit_CD값
 
@@ -376,7 +376,7 @@ namespace Inst_Draw.Module
             /// Product_PAC에 화면에 설정된 자릿수 가져오기
             int prf = (int)pm_prf; // 설정사항의 매트릭스 위치
             int Unit_CD = wi_Unit_CD;    // 전출력제어 화면의 설정값
-            int wiTmp_Unit_CD = (int)Unit_CD;
+            int wiTmp_Unit_CD = Unit_CD;
 
             int SubUnit_CD = -1;                               // 최대최소치 SubUnit_CD값
 
