@@ -1603,8 +1603,7 @@ namespace VRF_FM
                 if (uc.formatstdDegitDouble(enm_Preference.enm_Length, STC_GLB.Cnvrt_Double(gs_ActPLength)) != ld_PLength1)
                 {
                     tMainColor = Color.Red;
-                    String ls_msg = STC_GLB.mgo_Dba.Get_Language(209);
-                    set_stsMessage = ls_msg;
+                    set_stsMessage = STC_GLB.mgo_Dba.Get_Language(209);
                 }
             }
             else
@@ -2399,8 +2398,7 @@ namespace VRF_FM
                     // Accepting a discontinued status lets the later checks and hit-tests run for
                     // that unit.
                     gb_IgnorStatus = true;
-                    string ls_msg = STC_GLB.mgo_Dba.Get_Language(328);
-                    set_stsMessage = ls_msg;
+                    set_stsMessage = STC_GLB.mgo_Dba.Get_Language(328);
                 }
                 else
                 {
