@@ -92,41 +92,41 @@ namespace Inst_Draw
                         // Centre X is the box half-width minus the text half-width, minus a
                         // further Text.Length*6/gd_Zoom. For example Width 200, Text_Width 40, 5
                         // characters and zoom 1 gives 100-20-30 = 50 past X_St.
-                        text_X_St = (int)(item_X_St + (int)(DrawItem.Width / 2f - (float)item_Width / 2f - (double)((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
+                        text_X_St = (int)(item_X_St + (int)(DrawItem.Width / 2f - (float)item_Width / 2f - ((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
                         text_Y_St = item_Y_St;
                         break;
                     case 3: // 右上
                         // Right alignment subtracts the full text width and the per-character term
                         // from the box width. With gd_Zoom at 0 the double division gives
                         // infinity, and the int cast then produces an unspecified value.
-                        text_X_St = (int)(item_X_St + (int)(DrawItem.Width - (float)item_Width - (double)((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
+                        text_X_St = (int)(item_X_St + (int)(DrawItem.Width - (float)item_Width - ((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
                         text_Y_St = item_Y_St;
                         break;
                     case 4: // 左中
                         text_X_St = item_X_St;
                         // The vertical offsets all subtract a fixed 8/gd_Zoom. For example Height
                         // 100, Text_Height 20 and zoom 2 gives 50-10-4 = 36 below Y_St.
-                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (double)(8d / gd_Zoom)));
+                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (8d / gd_Zoom)));
                         break;
                     case 5: // 中中
                         text_X_St = (int)(item_X_St + (int)(DrawItem.Width / 2f - (float)item_Width / 2f - ((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
-                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (double)(8d / gd_Zoom)));
+                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (8d / gd_Zoom)));
                         break;
                     case 6: // 右中
                         text_X_St = (int)(item_X_St + (int)(DrawItem.Width - (float)item_Width - ((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
-                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (double)(8d / gd_Zoom)));
+                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height / 2f - (float)item_Height / 2f - (8d / gd_Zoom)));
                         break;
                     case 7: // 左下
                         text_X_St = item_X_St;
-                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (double)(8d / gd_Zoom)));
+                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (8d / gd_Zoom)));
                         break;
                     case 8: // 中下
                         text_X_St = (int)(item_X_St + (int)(DrawItem.Width / 2f - (float)item_Width / 2f - ((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
-                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (double)(8d / gd_Zoom)));
+                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (8d / gd_Zoom)));
                         break;
                     case 9: // 右下
                         text_X_St = (int)(item_X_St + (int)(DrawItem.Width - (float)item_Width - ((double)DrawItem._TextInfo.Text.Length * 6d / gd_Zoom)));
-                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (double)(8d / gd_Zoom)));
+                        text_Y_St = (int)(item_Y_St + (int)(DrawItem.Height - (float)item_Height - (8d / gd_Zoom)));
                         break;
                     default:
                         text_X_St = item_X_St;

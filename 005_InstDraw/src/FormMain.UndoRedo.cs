@@ -630,8 +630,8 @@ namespace Inst_Draw
 			if (myBitmap == null) return;
 			// The centre comes from the full image size, but the bitmap below is stretched to the
 			// picture box size. The rotation angle starts again at zero for the new image.
-			Inst_Draw.Module.Common.g_Center_X = (double)(image.Width / 2.0);
-			Inst_Draw.Module.Common.g_Center_Y = (double)(image.Height / 2.0);
+			Inst_Draw.Module.Common.g_Center_X = image.Width / 2.0;
+			Inst_Draw.Module.Common.g_Center_Y = image.Height / 2.0;
 			Bitmap bmp = new Bitmap(myBitmap, pictureBox1.Width, pictureBox1.Height);
 			pictureBox1.Image = bmp;
 			Inst_Draw.Module.Common.Rotate_bmp = bmp;
