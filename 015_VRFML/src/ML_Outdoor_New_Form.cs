@@ -105,7 +105,7 @@ namespace VRF_ML
                             // distribution.
                             if (gi_SmMLFlag == 3 || gi_SmMLFlag == 5 || gi_SmMLFlag == 6)
                             {
-                                pd_OUT_H = (double)0.0;  // 冷房専用
+                                pd_OUT_H = 0.0;  // 冷房専用
                             }
 
                             // データベースに格納したデータを室内機の冷房暖房に表示。実能力テーブルに保存(2013/10/06)
@@ -119,9 +119,9 @@ namespace VRF_ML
                             // 保存用(2014/8/12感熱追加分)
                             if ((gi_SmMLFlag == 2 || gi_SmMLFlag == 3) && i == 0)
                             {
-                                Utils._dtRowOutdoor["ActCapa_C"] = (double)(pd_fANC * coeff_C);
-                                Utils._dtRowOutdoor["ActCapa_H"] = (double)(pd_fANH * coeff_H);
-                                Utils._dtRowOutdoor["ActCapa_SC"] = (double)(pd_act_sc * coeff_C);
+                                Utils._dtRowOutdoor["ActCapa_C"] = pd_fANC * coeff_C;
+                                Utils._dtRowOutdoor["ActCapa_H"] = pd_fANH * coeff_H;
+                                Utils._dtRowOutdoor["ActCapa_SC"] = pd_act_sc * coeff_C;
                                 Utils._dtRowOutdoor["xActCapa_C"] = uc.CnvertActCapacity(pd_fANC * coeff_C);
                                 Utils._dtRowOutdoor["xActCapa_H"] = uc.CnvertActCapacity(pd_fANH * coeff_H);
                                 // 部品別性能でコンボボックスに接続している室内機がある時、配管長補正係数を使用して計算する。(2013/8/31)
@@ -231,7 +231,7 @@ namespace VRF_ML
                             
                             if (gi_SmMLFlag == 3 || gi_SmMLFlag == 5 || gi_SmMLFlag == 6)
                             {
-                                pd_OUT_H = (double)0.0;  // 冷房専用
+                                pd_OUT_H = 0.0;  // 冷房専用
                             }
 
                             // Element 0 corrects cooling and sensible capacity and element 1
@@ -280,8 +280,8 @@ namespace VRF_ML
                 // only the outdoor record takes their sums.
                 if (canused==false)
                 {
-                    Utils._dtRowOutdoor["ActCapa_C"] = (double)sum_idr_cooling;
-                    Utils._dtRowOutdoor["ActCapa_SC"] = (double)sum_idr_sc;
+                    Utils._dtRowOutdoor["ActCapa_C"] = sum_idr_cooling;
+                    Utils._dtRowOutdoor["ActCapa_SC"] = sum_idr_sc;
                     Utils._dtRowOutdoor["xActCapa_C"] = uc.CnvertActCapacity(sum_idr_cooling);
                 }
                 else
@@ -361,8 +361,8 @@ namespace VRF_ML
                         }
                     }
                     // 保存用(2014/8/12感熱追加分)
-                    Utils._dtRowOutdoor["ActCapa_C"] = (double)sum_idr_cooling;
-                    Utils._dtRowOutdoor["ActCapa_SC"] = (double)sum_idr_sc;
+                    Utils._dtRowOutdoor["ActCapa_C"] = sum_idr_cooling;
+                    Utils._dtRowOutdoor["ActCapa_SC"] = sum_idr_sc;
                     Utils._dtRowOutdoor["xActCapa_C"] = uc.CnvertActCapacity(sum_idr_cooling);
 
                 }
@@ -383,7 +383,7 @@ namespace VRF_ML
 
                 if (canused == false)
                 {
-                    Utils._dtRowOutdoor["ActCapa_H"] = (double)sum_idr_heating;
+                    Utils._dtRowOutdoor["ActCapa_H"] = sum_idr_heating;
                     Utils._dtRowOutdoor["xActCapa_H"] = uc.CnvertActCapacity(sum_idr_heating);
 
                 }
@@ -438,7 +438,7 @@ namespace VRF_ML
                                     // correction, so rooms add nothing to the heating sum.
                                     if (gi_SmMLFlag == 3 || gi_SmMLFlag == 5 || gi_SmMLFlag == 6)
                                     {
-                                        pd_OUT_H = (double)0.0;  // 冷房専用
+                                        pd_OUT_H = 0.0;  // 冷房専用
                                     }
 
                                     gd_Act_IndoorHC[i] = pd_OUT_H;          // 暖房実能力項目保存
@@ -455,7 +455,7 @@ namespace VRF_ML
                     // PC_Coeff and PH_Coeff are written only in this branch and hold the
                     // coefficients of the last checked room handled in each loop; if no room was
                     // handled they stay 1.
-                    Utils._dtRowOutdoor["ActCapa_H"] = (double)sum_idr_heating;
+                    Utils._dtRowOutdoor["ActCapa_H"] = sum_idr_heating;
                     Utils._dtRowOutdoor["xActCapa_H"] = uc.CnvertActCapacity(sum_idr_heating);
 
                     // 部品別性能でコンボボックスに接続している室内機がある時、配管長補正係数を使用して計算する。(2013/8/31)
@@ -652,7 +652,7 @@ namespace VRF_ML
                 }
             }
 
-            double pd_TC = STC_GLB.mgo_Dba.get_Outdoor_TCHCCapa_ML(Kind + (OutdoorKantenMCNo * 10),(int)0, wstr_OutDR_Model, pi_combiNo, d_TC_OT, d_TC_IN_WB);
+            double pd_TC = STC_GLB.mgo_Dba.get_Outdoor_TCHCCapa_ML(Kind + (OutdoorKantenMCNo * 10),0, wstr_OutDR_Model, pi_combiNo, d_TC_OT, d_TC_IN_WB);
 
             // 感熱能力追加(2014/3/7)==========
             double pd_SC = STC_GLB.mgo_Dba.get_Outdoor_TCHCCapa_ML(Kind + (OutdoorKantenMCNo * 10), 2, wstr_OutDR_Model, pi_combiNo, d_TC_OT, d_TC_IN_WB);
