@@ -169,8 +169,7 @@ namespace VRF_ML
 			if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
 			{
 				SimpleSetting_Class simpleSetting_Class = new SimpleSetting_Class();
-				bool pipingItemEnabled = simpleSetting_Class.Enable_displayItem(8);
-				if (!pipingItemEnabled)
+				if (!simpleSetting_Class.Enable_displayItem(8))
 				{
 					this.button10.Visible = false;
 					this.Grbox(18).Visible = false;
@@ -183,8 +182,7 @@ namespace VRF_ML
 			string heightDiff = "";
 			string branchPipeLength = "";
 			int heightKind = 1;
-			bool hasDefaults = this.get_IndrDefaultByOutrType(out pipeLength, out heightDiff, out heightKind, out branchPipeLength);
-			if (hasDefaults)
+			if (this.get_IndrDefaultByOutrType(out pipeLength, out heightDiff, out heightKind, out branchPipeLength))
 			{
 				// Uses the same box layout as NumericTextBoxColor: an even box for length, the
 				// next for the second value, with boxes shifted by one after unit five.
@@ -505,10 +503,9 @@ namespace VRF_ML
 					return;
 				}
 				DataRow[] indoorRows = Utils._dstIndoor.Tables[0].Select(string.Format("Outdr_Index = {0}", Utils._dtRowOutdoor["Outdr_Index"].ToString()));
-				DataRow[] array2 = indoorRows;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < indoorRows.Length; i++)
 				{
-					DataRow row = array2[i];
+					DataRow row = indoorRows[i];
 					this.dataAccess.Treat_NoNieworkGroupIndoor(row);
 				}
 			}

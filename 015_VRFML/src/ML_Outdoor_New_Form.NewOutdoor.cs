@@ -533,8 +533,7 @@ namespace VRF_ML
                     // more, such as the length unit labels from 101, never get a caption here.
                     if (ni < 100)
                     {
-                        string captionstr = STC_GLB.mgo_Dba.Get_Language(32, nKind, 2, ni);
-                        sub.Text = captionstr;
+                        sub.Text = STC_GLB.mgo_Dba.Get_Language(32, nKind, 2, ni);
                     }
                 }
             }
