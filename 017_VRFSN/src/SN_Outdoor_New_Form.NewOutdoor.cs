@@ -356,8 +356,7 @@ namespace VRF_SN
             // selects the pipe entry.
             if (gi_Mode == 1 && panel1.Visible)
             {
-                int ti_Value = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["SlmPPFlg"].ToString());
-                combPipe.SelectedValue = ti_Value;
+                combPipe.SelectedValue = STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["SlmPPFlg"].ToString());
             }
         }
 
@@ -437,8 +436,7 @@ namespace VRF_SN
             DataTable dtb = STC_GLB.mgo_Dba.Get_Default_Outdoor_Type(Utils._Series, ti_OutType);
             if(dtb.Rows.Count > 0)
             {
-                string t_v = UC.CnvertActLemgth( UC.round_Baselength(STC_GLB.Cnvrt_Double(dtb.Rows[0]["ActPLength"].ToString())),false);
-                ps_lngth = t_v;
+                ps_lngth = UC.CnvertActLemgth( UC.round_Baselength(STC_GLB.Cnvrt_Double(dtb.Rows[0]["ActPLength"].ToString())),false);
                 pi_HSL =  1;
 
                 double td_v = UC.round_Baselength(STC_GLB.Cnvrt_Double(dtb.Rows[0]["HeightDiff"].ToString()));

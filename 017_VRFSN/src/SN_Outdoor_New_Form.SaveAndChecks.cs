@@ -30,8 +30,7 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (this.combPipe.SelectedIndex >= 0)
 			{
-				int pipeChoice = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
-				Utils._dtRowOutdoor["SlmPPFlg"] = pipeChoice;
+				Utils._dtRowOutdoor["SlmPPFlg"] = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
 			}
 		}
 		// Find looks up by the pair (index, series), so the table needs a primary key on those two
@@ -414,8 +413,7 @@ public partial class SN_Outdoor_New_Form : Form
 		if (double.TryParse(this.NumericTextBox(13).Text, out parsedValue))
 		{
 			string format = this.UC.formatDegit(enm_Preference.eum_Pct, 2);
-			string apertureRatio = STC_GLB.Cnvrt_Double(this.NumericTextBox(13).Text).ToString(format);
-			Utils._dtRowIndoor["Aperture_Ratio"] = apertureRatio;
+			Utils._dtRowIndoor["Aperture_Ratio"] = STC_GLB.Cnvrt_Double(this.NumericTextBox(13).Text).ToString(format);
 		}
 		// Model "0" means no model is chosen yet, so the capacity lookup is skipped.
 		if (!(Utils._dtRowIndoor["INDR_Model"].ToString() == "0"))
@@ -556,8 +554,7 @@ public partial class SN_Outdoor_New_Form : Form
 		{
 			if (this.combPipe.SelectedIndex >= 0)
 			{
-				int selectedPipe = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
-				Utils._dtRowOutdoor["SlmPPFlg"] = selectedPipe;
+				Utils._dtRowOutdoor["SlmPPFlg"] = STC_GLB.Cnvrt_int(0, ((DataRowView)this.combPipe.SelectedItem)["ValueMember"].ToString());
 			}
 		}
 		else
