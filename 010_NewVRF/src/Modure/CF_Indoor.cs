@@ -1029,7 +1029,7 @@ namespace NewVRF.Modure
                         // image is null is hidden.
                         for (int i = 1; i <= 3; i++)
                         {
-                            PictureBox pctbox = (PictureBox)this.PictureBox(i);
+                            PictureBox pctbox = this.PictureBox(i);
                             pctbox.Image = Images[i - 1];
                             if (pctbox.Image != null) pctbox.Visible = true;
                             else pctbox.Visible = false;
@@ -1048,7 +1048,7 @@ namespace NewVRF.Modure
                         {
                             for (int i = 1; i <= 3; i++)
                             {
-                                PictureBox pctbox = (PictureBox)this.PictureBox(i);
+                                PictureBox pctbox = this.PictureBox(i);
                                 string sFileName = "Pict" + i.ToString() + "_FileName";
                                 pctbox.Image = CM.get_IndoorSmallPictureImage(dt.Rows[0][sFileName].ToString());
                                 if (pctbox.Image != null) pctbox.Visible = true;
@@ -1104,11 +1104,11 @@ namespace NewVRF.Modure
                 {
                     // A concrete model has at most one picture, so slots 2 and 3 are always
                     // cleared here.
-                    PictureBox pctbox2 = (PictureBox)this.PictureBox(2);
+                    PictureBox pctbox2 = this.PictureBox(2);
                     pctbox2.Image = null;
                     pctbox2.Visible = false;
 
-                    PictureBox pctbox3 = (PictureBox)this.PictureBox(3);
+                    PictureBox pctbox3 = this.PictureBox(3);
                     pctbox3.Image = null;
                     pctbox3.Visible = false;
 
@@ -1119,7 +1119,7 @@ namespace NewVRF.Modure
                         // DX kit details come from the indoor data table looked up by (INDR_Index,
                         // series), not from the grid row.
                         DataRow dtRowIndrSelect = Utils._dstIndoor.Tables[0].Rows.Find(new Object[] { sIndrIndex, Utils._Series }); // 配管・電気配線結線編集時
-                        PictureBox pctbox1 = (PictureBox)this.PictureBox(1);
+                        PictureBox pctbox1 = this.PictureBox(1);
                         pctbox1.Image = DA.Get_DXKit_Picture(Utils._Series, 0, indr_Type,
                                             ClsSTC_GLB.STC_GLB.Cnvrt_int(0,dtRowIndrSelect["CUnt_PictNo"].ToString()));
                         if (pctbox1.Image != null) pctbox1.Visible = true;
@@ -1178,7 +1178,7 @@ namespace NewVRF.Modure
                             Image[] Images = CM.Get_FutureUnit_Image(flgFtu);
                             for (int i = 1; i <= 3; i++)
                             {
-                                PictureBox pctbox = (PictureBox)this.PictureBox(i);
+                                PictureBox pctbox = this.PictureBox(i);
                                 pctbox.Image = Images[i - 1];
                                 if (pctbox.Image != null) pctbox.Visible = true;
                                 else pctbox.Visible = false;
@@ -1194,7 +1194,7 @@ namespace NewVRF.Modure
                             // take the model's small picture here.
                             if (flgFtu != 1)
                             {
-                                PictureBox pctbox1 = (PictureBox)this.PictureBox(1);
+                                PictureBox pctbox1 = this.PictureBox(1);
                                 pctbox1.Image = CM.get_IndoorSmallPictureImage(dt.Rows[0]["Pict_FileName"].ToString());
                                 if (pctbox1.Image != null) pctbox1.Visible = true;
                                 else pctbox1.Visible = false;
@@ -1275,15 +1275,15 @@ namespace NewVRF.Modure
             }
             else
             {
-                PictureBox pctbox1 = (PictureBox)this.PictureBox(1);
+                PictureBox pctbox1 = this.PictureBox(1);
                 pctbox1.Image = null;
                 pctbox1.Visible = false;
 
-                PictureBox pctbox2 = (PictureBox)this.PictureBox(2);
+                PictureBox pctbox2 = this.PictureBox(2);
                 pctbox2.Image = null;
                 pctbox2.Visible = false;
 
-                PictureBox pctbox3 = (PictureBox)this.PictureBox(3);
+                PictureBox pctbox3 = this.PictureBox(3);
                 pctbox3.Image = null;
                 pctbox3.Visible = false;
 

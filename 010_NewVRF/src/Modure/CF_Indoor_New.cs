@@ -320,8 +320,7 @@ namespace NewVRF.Modure
                         combType.SelectedValue = li_type;
                     }
 
-                    int li_model = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString());
-                    combModel.SelectedValue = li_model;
+                    combModel.SelectedValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString());
                 }
                 else if (Utils._dtRowIndoor["MA_Flag"].ToString() == "0")
                 {
@@ -606,8 +605,7 @@ namespace NewVRF.Modure
                         {
                             combType.SelectedValue = li_type;
                         }
-                        Int32 li_model = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString());
-                        combModel.SelectedValue = li_model;
+                        combModel.SelectedValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString());
                     }
                     else
                     {
@@ -856,8 +854,7 @@ namespace NewVRF.Modure
                 }
                 else
                 {
-                    Int32 li_model = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString());
-                    combModel.SelectedValue = li_model;
+                    combModel.SelectedValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["INDR_Model"].ToString());
                     combRC.SelectedValue = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowIndoor["RC1_Type"].ToString());
                     nmTextBox1.Text = Utils._dtRowIndoor["xTmp_C"].ToString();
                     if (Utils._dtRowIndoor["xTmp_C"].ToString() == "-9999")
@@ -1329,7 +1326,7 @@ namespace NewVRF.Modure
                     // Convert.ToDecimal runs after Isnumeric, so text that passes Isnumeric but is
                     // not decimal-parsable in the current culture would throw here.
                     v = System.Convert.ToDecimal(nmTextBox5.Text);
-                    if (v < (decimal)nmTextBox5.MinValue || v > (decimal)nmTextBox5.MaxValue)
+                    if (v < nmTextBox5.MinValue || v > nmTextBox5.MaxValue)
                     {
                         errString = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { nmTextBox5.MinValue.ToString(), nmTextBox5.MaxValue.ToString() });
                         nmTextBox5.Focus();
@@ -1338,7 +1335,7 @@ namespace NewVRF.Modure
                     }
 
                     v = System.Convert.ToDecimal(nmTextBox6.Text);
-                    if (v < (decimal)nmTextBox6.MinValue || v > (decimal)nmTextBox6.MaxValue)
+                    if (v < nmTextBox6.MinValue || v > nmTextBox6.MaxValue)
                     {
                         errString = Utils.get_ErrorMessage(ErrorMessageType.HiLowLimitError, new string[] { nmTextBox6.MinValue.ToString(), nmTextBox6.MaxValue.ToString() });
                         nmTextBox6.Focus();

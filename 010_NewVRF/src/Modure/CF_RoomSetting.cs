@@ -564,7 +564,7 @@ namespace NewVRF.Modure
             {
                 // Only stores the header style for the Paint handler. The return stops the text
                 // from being drawn twice.
-                if (g_dgvCSs == null) { g_dgvCSs = (DataGridViewCellStyle)e.CellStyle.Clone(); }
+                if (g_dgvCSs == null) { g_dgvCSs = e.CellStyle.Clone(); }
                 if (g_dgvCSs != null) return;
                 Rectangle f1 = dtgv_Room.GetCellDisplayRectangle(l_col, -1, true);
                 f1.Height = f1.Height / 2;
