@@ -170,7 +170,7 @@ namespace NewVRF.Modure
                     // example, a height of 15.27 stores "7.64".
                     gs_Data[1] = Utils.RoundNumber(sstz.Height / 2.0, 2).ToString();
                     gs_Data[3] = pi_Color.ToString();
-                    gd_PosX[0] = pi_PosX; gd_PosY[0] = (double)d_Srf;
+                    gd_PosX[0] = pi_PosX; gd_PosY[0] = d_Srf;
                     gi_Param[0] = gi_Comment;
                     gi_Param[3] = gi_DCFnoMove;
                     // Under the ML series, gi_Param[0] is replaced with the current kind, index

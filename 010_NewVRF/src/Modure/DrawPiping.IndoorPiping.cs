@@ -114,7 +114,7 @@ namespace NewVRF.Modure
                     if (g_IndrUnit[curdan].HeaderDan == cntCol)
                     {
                         grupTop = getOrderofGroup(g_IndrUnit[curdan], g_IndrUnit[curdan].HeaderDan);
-                        thSU = get_realHeaderOrder((IndoorPipeUnit)g_IndrUnit[curdan], g_IndrUnit[curdan].HeaderDan, g_IndrUnit[curdan].HdrInfo);
+                        thSU = get_realHeaderOrder(g_IndrUnit[curdan], g_IndrUnit[curdan].HeaderDan, g_IndrUnit[curdan].HdrInfo);
 
                         pp_startPos = gi_BiasX + gi_Pwidth * (maxminDan + 1);
                         // thSU is the unit's position on the header, so each later unit's nozzle
@@ -217,7 +217,7 @@ namespace NewVRF.Modure
                         if (g_IndrUnit[curdan].HeaderDan == cntCol)
                         {
                             grupTop = getOrderofGroup(g_IndrUnit[curdan], g_IndrUnit[curdan].HeaderDan);
-                            thSU = get_realHeaderOrder((IndoorPipeUnit)g_IndrUnit[curdan], g_IndrUnit[curdan].HeaderDan, g_IndrUnit[curdan].HdrInfo);
+                            thSU = get_realHeaderOrder(g_IndrUnit[curdan], g_IndrUnit[curdan].HeaderDan, g_IndrUnit[curdan].HdrInfo);
 
                             pp_startPos = gi_BiasX + gi_Pwidth * maxminDan;
                             pp_endPos = gi_BiasX + gi_Pwidth * (cntCol + 1) - gi_HNzlX * thSU;
@@ -499,7 +499,7 @@ namespace NewVRF.Modure
                 {
                     // The header group is taken from the last column here, not from HeaderDan.
                     grupTop = getOrderofGroup(g_IndrUnit[curdan], cntCol);
-                    thSU = get_realHeaderOrder((IndoorPipeUnit)g_IndrUnit[curdan], cntCol, g_IndrUnit[curdan].HdrInfo);
+                    thSU = get_realHeaderOrder(g_IndrUnit[curdan], cntCol, g_IndrUnit[curdan].HdrInfo);
 
                     pp_startPos = gi_BiasX + gi_Pwidth * (maxminDan + 1);
                     pp_endPos = gi_BiasX + gi_Pwidth * (cntCol + 1) - gi_HNzlX * thSU;
@@ -903,7 +903,7 @@ namespace NewVRF.Modure
             ret.INDR_ModelCD = g_IndrUnit[pi_sttIdx].INDR_ModelCD;
             // MainPP is everything past the unit's own leg. For example, a total of 12.5 with
             // CrntPP 3.0 gives MainPP 9.5.
-            ret.MainPP = ld_PPLength - (double)ret.CrntPP;
+            ret.MainPP = ld_PPLength - ret.CrntPP;
             if (chFrmValue == 0)
             {
                 // With no header flag, gd_MPpLength becomes the main pipe less the candidate

@@ -1588,14 +1588,12 @@ namespace NewVRF.Modure
         public void draw_Outdoor_ML()   // 온라인 멀티용 실외기 아트웍
         {
             Image imgArt;
-            string outIndex = Utils._dtRowOutdoor["Outdr_Index"].ToString();
-            gs_OutdrIdx = outIndex;
+            gs_OutdrIdx = Utils._dtRowOutdoor["Outdr_Index"].ToString();
 
             string outModel = Utils._dtRowOutdoor["Outdr_Model"].ToString();
             gs_OutDR_Model = outModel;
 
-            int outType = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["OutDR_Type"].ToString());
-            gi_OutDR_Type = outType;            
+            gi_OutDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["OutDR_Type"].ToString());            
 
             // Online multi systems always draw exactly one outdoor unit.
             int combiCnt = 1;
@@ -1694,14 +1692,12 @@ namespace NewVRF.Modure
         {
             string tmp_MLNAME = "";
             Image imgArt;
-            string outIndex = Utils._dtRowOutdoor["Outdr_Index"].ToString();
-            gs_OutdrIdx = outIndex;
+            gs_OutdrIdx = Utils._dtRowOutdoor["Outdr_Index"].ToString();
 
             string outModel = Utils._dtRowOutdoor["Outdr_Model"].ToString();
             gs_OutDR_Model = outModel;
 
-            int outType = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["OutDR_Type"].ToString());
-            gi_OutDR_Type = outType;
+            gi_OutDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtRowOutdoor["OutDR_Type"].ToString());
 
             // The spec table of the model stands in for the combination table, so the pipe routine
             // gets the same columns but from one row.

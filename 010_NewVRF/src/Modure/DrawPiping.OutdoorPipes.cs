@@ -601,7 +601,7 @@ class DrawPiping {  //class
                         // The "#" mark sits 2 px above this unit's stored label Y.
                         // g_OutrPPos[pi_Outeridx] must already be set, which the caller does
                         // before calling here.
-                        int mY = (int)(g_OutrPPos[pi_Outeridx].Y) - 2;
+                        int mY = g_OutrPPos[pi_Outeridx].Y - 2;
                         Brush Bsh = Change_Reducer_Brush(adr);
                         _g.DrawString(adr, g_fntX1, Bsh, mX, mY);
                         DXF_MLTEXT(adr, g_fntX1, Bsh, mX + 3, mY, 1);
@@ -692,7 +692,7 @@ class DrawPiping {  //class
                         Set_ReducerData("-1");
                         String adr = "#";
                         int mX = gi_OutDrBiasX + gi_OutdrWidth;
-                        int mY = (int)(g_OutrPPos[pi_Outeridx].Y) - 2;
+                        int mY = g_OutrPPos[pi_Outeridx].Y - 2;
                         Brush Bsh = Change_Reducer_Brush(adr);
                         _g.DrawString(adr, g_fntX1, Bsh, mX, mY);
                         DXF_MLTEXT(adr, g_fntX1, Bsh, mX + 3, mY, 1);

@@ -793,8 +793,7 @@ namespace NewVRF.Modure
                                         // supplied and future-unit allocation is tested.
                                         if ((iCountNotFuture == 0) || (ii_real == 0 && iCountNotFuture == 1))
                                         {
-                                            bool bExchange = CM.Can_Allocate_Indoors2MultiRb(Utils._Series, Utils._dtRowOutdoor["OutDR_Type"].ToString(), _iLoadCap, oLoadCap, Utils.GetRbUnitShutOffValveFlag(Utils._dtRowOutdoor));
-                                            if (bExchange)
+                                            if (CM.Can_Allocate_Indoors2MultiRb(Utils._Series, Utils._dtRowOutdoor["OutDR_Type"].ToString(), _iLoadCap, oLoadCap, Utils.GetRbUnitShutOffValveFlag(Utils._dtRowOutdoor)))
                                             {
                                                 int _mstIdx = IsIncludeRbMultiJoin_Master(g_AplFstRbUnit.index, _RbRow);
                                                 // The slave index is looked up before
