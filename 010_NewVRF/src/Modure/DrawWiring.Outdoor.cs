@@ -511,8 +511,7 @@ namespace NewVRF.Modure
             set_drawTypePs(Utils._dtRowOutdoor["Outdr_Type"].ToString());
             gs_OutDR_Model = s_ModelName;
             // This layout always treats the outdoor side as a single unit.
-            int OutDRCnt = 1;
-            gi_OutdrNos = OutDRCnt;
+            gi_OutdrNos = 1;
 
             DXF_Size();
 

@@ -484,7 +484,7 @@ namespace NewVRF.Modure
                 arrIn[2] = i;
 
                 // With endy 400, the blocks start at y 400, 460, 520 and so on.
-                gLo_MCBy1 = (int)(endy + i * x2);
+                gLo_MCBy1 = endy + i * x2;
 
                 if (gi_drawType == 1)
                 {
