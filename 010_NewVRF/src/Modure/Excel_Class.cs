@@ -1023,7 +1023,7 @@ namespace NewVRF.Modure
 
                             drAdd["xTmp_C"] = STC_GLB.Cnvrt_Double(strTemp[0]);
                             drAdd["xRH_TmH"] = STC_GLB.Cnvrt_Double(strTemp[1]);
-                            drAdd["xTempH"] = (double)STC_GLB.Cnvrt_Double(strHeatingTemp);
+                            drAdd["xTempH"] = STC_GLB.Cnvrt_Double(strHeatingTemp);
 
                             if (STC_GLB.Isnumeric(sheet.Cell(r, 5).Value.ToString()))
                                 drAdd["xRqTC"] = STC_GLB.Cnvrt_Double(sheet.Cell(r, 5).Value.ToString());
