@@ -412,8 +412,7 @@ namespace NewVRF.Modure
             {
                 string msg = STC_GLB.mgo_Dba.Get_Language(791);
                 UnderMaintenance_Form frmmte = new UnderMaintenance_Form();
-                string MainetPath = Path.Combine(Application.StartupPath, Utils._MenteFile);
-                frmmte.MainteFile = MainetPath;
+                frmmte.MainteFile = Path.Combine(Application.StartupPath, Utils._MenteFile);
                 frmmte.ShowDialog();
             }
             else

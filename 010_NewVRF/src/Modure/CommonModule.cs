@@ -688,8 +688,7 @@ namespace NewVRF.Modure
                 DataRow[] dt_DrowRb = dt_rb.Select(string.Format("CnectOrder = {0}", pi_Order));
                 if (dt_DrowRb.Length > 0)
                 {
-                    int iHrCount = get_IndrNos_ConnectRb8(dt_DrowRb[0], dt_rb);
-                    p_RbUnit.ConnectIndrNos = iHrCount;
+                    p_RbUnit.ConnectIndrNos = get_IndrNos_ConnectRb8(dt_DrowRb[0], dt_rb);
                     p_RbUnit.RBinfo = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt_DrowRb[0]["RBInfo"].ToString());
                     p_RbUnit.NozzleNo = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt_DrowRb[0]["NozzleNo"].ToString());
                     p_RbUnit.RB_Mconnect = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt_DrowRb[0]["RB_Mconnect"].ToString());

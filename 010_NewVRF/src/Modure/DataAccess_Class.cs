@@ -445,8 +445,7 @@ namespace NewVRF.Modure
                     // changes the caller's table. A missing row throws.
                     if (pdt_Indoor.PrimaryKey.Length == 0)
                     {
-                        DataColumn[] myCol = new DataColumn[2] { pdt_Indoor.Columns["INDR_Index"], pdt_Indoor.Columns["Series"] };
-                        pdt_Indoor.PrimaryKey = myCol;
+                        pdt_Indoor.PrimaryKey = new DataColumn[2] { pdt_Indoor.Columns["INDR_Index"], pdt_Indoor.Columns["Series"] };
                     }
                     DataRow _dtRIdx = pdt_Indoor.Rows.Find(new object[] { Ps_INDR_Index, Utils._Series });
                     _Level = STC_GLB.Cnvrt_int(0, _dtRIdx["Level_ID"].ToString());

@@ -2352,7 +2352,6 @@ namespace NewVRF.Modure
         private bool Check_Rb4Multi(int pi_Rb4Fst)
         {
             bool b_OK = true;
-            bool b_Zngt = true;
             if (gi_HrFlag == 1)
             {
 
@@ -2394,7 +2393,6 @@ namespace NewVRF.Modure
                                     {
                                         Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
                                     }
                                     else if(i_Rbs[3] == 0)
                                     {
@@ -2408,7 +2406,6 @@ namespace NewVRF.Modure
                                         {
                                             Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                             b_OK = false;
-                                            b_Zngt = false;
 
                                             break;
                                         }
@@ -2438,7 +2435,6 @@ namespace NewVRF.Modure
                                         {
                                             Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                             b_OK = false;
-                                            b_Zngt = false;
 
                                             break;
                                         }
@@ -2449,7 +2445,6 @@ namespace NewVRF.Modure
                                     {
                                         Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }
@@ -2477,7 +2472,6 @@ namespace NewVRF.Modure
                                     {
                                         Rese_Rb4NozzleInfo(i_NzlFrTo, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }
@@ -2486,7 +2480,6 @@ namespace NewVRF.Modure
                                     {
                                         Rese_Rb4NozzleInfo(i_NzlFrTo, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }
@@ -2496,7 +2489,6 @@ namespace NewVRF.Modure
                                     {
                                         Rese_Rb4NozzleInfo(i_NzlFrTo, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }

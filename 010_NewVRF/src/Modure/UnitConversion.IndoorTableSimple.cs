@@ -536,7 +536,7 @@ namespace NewVRF
 							wdt.Rows[i]["xInsideTmp_H"] = DBNull.Value;
 						}
 					}
-				} catch (Exception ex) {
+				} catch (Exception) {
 					//DataTable 단위변환 실패
 				}
 
