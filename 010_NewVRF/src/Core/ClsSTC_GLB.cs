@@ -65,8 +65,7 @@ namespace NewVRF.ClsSTC_GLB
         {
             double dblX;
 
-            bool sw = Double.TryParse(strX, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out dblX);
-            return sw;
+            return Double.TryParse(strX, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out dblX);
         }
         #endregion
 
@@ -75,8 +74,7 @@ namespace NewVRF.ClsSTC_GLB
         {
             double dblX;
 
-            bool sw = Double.TryParse(strX, out dblX);
-            return sw;
+            return Double.TryParse(strX, out dblX);
         }
         #endregion
 

@@ -507,8 +507,7 @@ namespace NewVRF.Modure
         /// </summary>
         public void Make_ExcelRCCombBox(ComboBox cmb, string ps_Series)
         {
-            DataTable ldt = Get_RCType_4ExcelExport(ps_Series);
-            cmb.DataSource = ldt;
+            cmb.DataSource = Get_RCType_4ExcelExport(ps_Series);
             cmb.ValueMember = "ValueMember";
             cmb.DisplayMember = "DisplayMember";
         }
