@@ -1610,8 +1610,6 @@ namespace NewVRF.Modure
                     // later step down by twice this value per indoor unit.
                     gi_outrdNzly = gi_Outdrheight / 4 / 2;
                     gi_OutDrBiasY = (gi_BiasY - gi_outrdNzly);
-                    // This local value is set but goes out of scope without use.
-                    int outPosition_y = gi_BiasY;
                     break;
             }
 

@@ -607,8 +607,6 @@ namespace NewVRF.Modure
             int lx1 = g_IndrUnit[0].Location.X + g_IndrUnit[0].Width;
             int lx2 = 0;
 
-            int posY0 = gi_BiasY;
-            int RCposY0 = gi_RCBiasY;
             int ly1 = 0;
             int ly2 = 0;
 
@@ -693,8 +691,6 @@ namespace NewVRF.Modure
             int Wdth = gi_IndrBoxWidth;
             int Hght = gi_PHeight;
             int Pwdth = gi_Pwidth;
-            int BoxSpace = gi_IndoorBoxSpace;
-            int rcposX0 = gi_RCBiasX;
             int rcposY0 = gi_RCBiasY;
             
             int lx1 = gi_SmlBiasX + posX0 + Pwdth + Wdth;

@@ -612,8 +612,6 @@ namespace NewVRF.Modure
 
             int IndoorBoxSpace = this.gi_IndoorBoxSpace;
 
-            int RCBiasX0 = this.gi_RCBiasX;
-
             int RCBiasX = this.gi_RCBiasX;
 
             int RCBtween = this.RCBtween;

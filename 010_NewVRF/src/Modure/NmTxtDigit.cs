@@ -257,7 +257,6 @@ namespace NewVRF.Modure
             */
 
             int wi_PrefKind = (int)pm_prf;
-            int wi_PrefUnit_CD = wi_Unit_CD;
             int wi_CntxUnit_CD = wi_Unit_CD;
             int wi_CntxSubUnit_CD = -1;
 
