@@ -512,8 +512,7 @@ namespace NewVRF.Forms
 			// field is cleared first so a stale value does not remain, and these checks apply to
 			// the ML and SN series only.
 			this.gi_NetwrkErr = 0;
-			string series2 = Utils._Series;
-			if (!(series2 == enm_Series.ML.ToString()) && !(series2 == enm_Series.SN.ToString()))
+			if (!(Utils._Series == enm_Series.ML.ToString()) && !(Utils._Series == enm_Series.SN.ToString()))
 			{
 				return;
 			}
@@ -785,7 +784,6 @@ namespace NewVRF.Forms
 							int li_OnlyOne = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt_OptionKind.Rows[0]["Only_One"].ToString());
 							if (li_OnlyOne > 0)
 							{
-								int num3 = li_OnlyOne;
 								int li_OnlyOneNos = 0;
 								//有低球才判斷漏氣
 								bool bl_HasExpKit = this.have_ExpKit(this.gd_IndrOptionMod);
@@ -804,7 +802,7 @@ namespace NewVRF.Forms
 										if (dt_OptionKind2.Rows.Count > 0)
 										{
 											int li_OnlyOne2 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dt_OptionKind2.Rows[0]["Only_One"].ToString());
-											if (li_OnlyOne2 > 0 && num3 == li_OnlyOne2 && !(this.get_R32OptionKind(li_Optn_Kind2) == enm_R32Safe.LeakSensor && bl_HasExpKit))
+											if (li_OnlyOne2 > 0 && li_OnlyOne == li_OnlyOne2 && !(this.get_R32OptionKind(li_Optn_Kind2) == enm_R32Safe.LeakSensor && bl_HasExpKit))
 											{
 												li_OnlyOneNos += ClsSTC_GLB.STC_GLB.Cnvrt_int(0, dr_IndrOption[j]["Nos"].ToString());
 											}
