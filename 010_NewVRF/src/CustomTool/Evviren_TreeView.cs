@@ -395,8 +395,7 @@ namespace NewVRF.CustomTool
         {
             set
             {
-                int index = value;
-                this.treeView.Nodes[index].Expand();
+                this.treeView.Nodes[value].Expand();
             }
         }
 
@@ -487,9 +486,8 @@ namespace NewVRF.CustomTool
                 TreeNodeEx rootNode = (TreeNodeEx)this.treeView.Nodes[pi_Idex];
                 if (rootNode != null)
                 {
-                    TreeNodeEx ex2 = rootNode;
-                    nodeKeys.Add(ex2.NodeKey);
-                    foreach (TreeNodeEx childNode in ex2.Nodes)
+                    nodeKeys.Add(rootNode.NodeKey);
+                    foreach (TreeNodeEx childNode in rootNode.Nodes)
                     {
                         nodeKeys.Add(childNode.NodeKey);
                     }

@@ -347,7 +347,7 @@ namespace NewVRF.CustomTool
             // indexer throws.
             set
             {
-                int idx = (int)value;
+                int idx = value;
                 treeView.Nodes[idx].Expand();
                 if (treeView.Nodes[idx].Nodes.Count > 0)
                 {
@@ -370,7 +370,7 @@ namespace NewVRF.CustomTool
             // A non-negative index beyond the last root is ignored.
             set
             {
-                int idx = (int)value;
+                int idx = value;
                 if (treeView.Nodes.Count > idx)
                 {
                     treeView.SelectedNode = treeView.Nodes[idx];
@@ -437,10 +437,8 @@ namespace NewVRF.CustomTool
 
                 if (t != null)
                 {
-                    TreeNodeEx p = t;
-
-                    retStr.Add(p.NodeKey);
-                    foreach (TreeNodeEx tx in p.Nodes)
+                    retStr.Add(t.NodeKey);
+                    foreach (TreeNodeEx tx in t.Nodes)
                     {
                         retStr.Add(tx.NodeKey);
                     }
