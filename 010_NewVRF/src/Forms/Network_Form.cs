@@ -928,10 +928,10 @@ namespace NewVRF.Forms
         {
             TreeNodeEx Nod_Par = new TreeNodeEx();
             string s_Nam = pdtR_Outdoor["Outdr_UName"].ToString();
-            string s_Name_F = (string)pdtR_Outdoor["OutDR_Name_F"].ToString();
+            string s_Name_F = pdtR_Outdoor["OutDR_Name_F"].ToString();
             if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Zentaria)
             {
-                s_Name_F = (string)pdtR_Outdoor["OutDR_Name_G"].ToString();
+                s_Name_F = pdtR_Outdoor["OutDR_Name_G"].ToString();
             }
 
 
@@ -940,7 +940,7 @@ namespace NewVRF.Forms
             Nod_Par.Tag = "00" + ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_Outdoor["CentralRC"].ToString()).ToString();
             Nod_Par.NodeKey = pdtR_Outdoor["Outdr_Index"].ToString();
             Nod_Par.NodeValue =
-                (object)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ((DataRow)pdtR_Outdoor)["Outdr_Index"].ToString());
+                (object)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_Outdoor["Outdr_Index"].ToString());
             return Nod_Par;
         }
 
@@ -954,10 +954,10 @@ namespace NewVRF.Forms
         {
             TreeNodeEx Nod_Chd = new TreeNodeEx();
             string s_Nam = pdtrv_Indoor["INDR_UName"].ToString();
-            string s_Name_F = (string)pdtrv_Indoor["INDR_Name_F"].ToString();
+            string s_Name_F = pdtrv_Indoor["INDR_Name_F"].ToString();
             if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Zentaria)
             {
-                s_Name_F = (string)pdtrv_Indoor["INDR_Name_G"].ToString();
+                s_Name_F = pdtrv_Indoor["INDR_Name_G"].ToString();
             }
 
             Nod_Chd.Text = s_Nam + "  " + s_Name_F;
@@ -971,7 +971,7 @@ namespace NewVRF.Forms
             }
 
             Nod_Chd.Tag = "10" + s_CentRc;
-            Nod_Chd.NodeKey = (string)pdtrv_Indoor["INDR_Index"].ToString();
+            Nod_Chd.NodeKey = pdtrv_Indoor["INDR_Index"].ToString();
             Nod_Chd.NodeValue = (object)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtrv_Indoor["INDR_Index"].ToString());
             return Nod_Chd;
         }
@@ -981,10 +981,10 @@ namespace NewVRF.Forms
         {
             ListViewItemEx Nod_Chd = new ListViewItemEx();
             string s_Nam = pdtrv_Indoor["INDR_UName"].ToString();
-            string s_Name_F = (string)pdtrv_Indoor["INDR_Name_F"].ToString();
+            string s_Name_F = pdtrv_Indoor["INDR_Name_F"].ToString();
             if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)enm_Brand.Zentaria)
             {
-                s_Name_F = (string)pdtrv_Indoor["INDR_Name_G"].ToString();
+                s_Name_F = pdtrv_Indoor["INDR_Name_G"].ToString();
             }
 
             Nod_Chd.Text = s_Nam + "  " + s_Name_F;
@@ -996,7 +996,7 @@ namespace NewVRF.Forms
             }
 
             Nod_Chd.Tag = "10" + s_CentRc;
-            Nod_Chd.ItemKey = (string)pdtrv_Indoor["INDR_Index"].ToString();
+            Nod_Chd.ItemKey = pdtrv_Indoor["INDR_Index"].ToString();
             Nod_Chd.ItemValue = (object)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtrv_Indoor["INDR_Index"].ToString());
             return Nod_Chd;
         }
@@ -1090,7 +1090,7 @@ namespace NewVRF.Forms
         {
             TreeNodeEx Nod_Par = new TreeNodeEx();
             string s_NamBase = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(201);
-            s_NamBase += ((DataRow)pdtR_Network)["NetW_ExtnNo"].ToString();
+            s_NamBase += pdtR_Network["NetW_ExtnNo"].ToString();
 
             string title = DA.Get_NetworkConvertor_Model(Utils._Series, pdtR_Network["CntrllrID"].ToString());
        
@@ -1099,7 +1099,7 @@ namespace NewVRF.Forms
 
             // The first digit must stay 5 for the node-select check, so status values above 44
             // would break it.
-            int i_Flg = 55 + ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ((DataRow)pdtR_Network)["NetW_Status"].ToString());
+            int i_Flg = 55 + ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_Network["NetW_Status"].ToString());
 
             string s_Srtcd = "1";
             if (pi_ChildNos == 0)
@@ -1108,7 +1108,7 @@ namespace NewVRF.Forms
             }
 
             Nod_Par.Tag =  i_Flg.ToString() + s_Srtcd;
-            Nod_Par.NodeKey = ((DataRow)pdtR_Network)["NetW_Index"].ToString();
+            Nod_Par.NodeKey = pdtR_Network["NetW_Index"].ToString();
 
             return Nod_Par;
         }
@@ -1752,7 +1752,7 @@ namespace NewVRF.Forms
             int i_Index = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, p_node.NodeKey.ToString());
 
             DataRow[] dtRNetWrk
-                     = (DataRow[])this.gdt_Network.Select(string.Format("NetW_Index = {0}", i_Index));
+                     = this.gdt_Network.Select(string.Format("NetW_Index = {0}", i_Index));
 
             // Rebuilding the combo boxes resets both images, and the stored RC types are then
             // selected again.
