@@ -2930,7 +2930,7 @@ namespace NewVRF.Forms
                     }
                 }
             }
-            return (double)(wd_Limit);
+            return wd_Limit;
         }
 
         /// <summary>
@@ -2955,7 +2955,7 @@ namespace NewVRF.Forms
             {
                 wd_Limit = -9999;
             }
-            return (double)(wd_Limit);
+            return wd_Limit;
         }
 
         /// <summary>
