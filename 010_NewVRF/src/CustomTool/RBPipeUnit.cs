@@ -983,11 +983,10 @@ namespace NewVRF.CustomTool
             DataAccess_Class dac = new DataAccess_Class();
 
             //接続ポート数限界を取得して判定する
-            int rp = g_orgRbInfo;
 
             // Switches on the unpromoted kind. Only the multi kinds query the port limits from the
             // database; all others are stored as false.
-            switch (rp)
+            switch (g_orgRbInfo)
             {
                 case (int)RbKind.MULTI4:
                 case (int)RbKind.MULTI8:

@@ -268,8 +268,7 @@ namespace NewVRF.Forms
         disp_PPErrorGrid();
         // The selection handler is called directly with null args to refresh the highlight for the
         // current error row after the grid is rebuilt.
-        EventArgs e1 = null;
-        dg_Error_SelectionChanged(dg_Error, e1);
+        dg_Error_SelectionChanged(dg_Error, null);
       }
     }
 
