@@ -1120,7 +1120,7 @@ namespace NewVRF.Forms
             if (Utils._dtRowOutdoor["Outdr_Status"].ToString() != "0") return;
 
             MakeConnectInfo();
-            ListViewItemEx sItem = (ListViewItemEx)evviren_ListView1.selectedItemData;
+            ListViewItemEx sItem = evviren_ListView1.selectedItemData;
             if (sItem == null) return;
 
             int outdr_Index = STC_GLB.Cnvrt_int(0, sItem.ItemKey);
