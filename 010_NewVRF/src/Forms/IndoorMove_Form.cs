@@ -1144,12 +1144,9 @@ namespace NewVRF.Forms
                     _DxKitInfo aDkInfo = new _DxKitInfo();
                     aDkInfo.IndrIdx = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, g_IndrUnit[i].INDR_Index);
                     aDkInfo.SPInfo = g_IndrUnit[i].SPInfo_Bup;
-                    _PipeDia[] li_Dia = g_IndrUnit[i].PipeDia_Bup;
-                    aDkInfo.PipeDia = li_Dia;
-                    _TtlIndrModelCD li_ModelCD = g_IndrUnit[i].TtlModelCD_Bup;
-                    aDkInfo.TtlModelCD = li_ModelCD;
-                    string li_PCLength = g_IndrUnit[i].PCLength_Bup;
-                    aDkInfo.PCLength = li_PCLength;
+                    aDkInfo.PipeDia = g_IndrUnit[i].PipeDia_Bup;
+                    aDkInfo.TtlModelCD = g_IndrUnit[i].TtlModelCD_Bup;
+                    aDkInfo.PCLength = g_IndrUnit[i].PCLength_Bup;
                     g_LstDkInfo.Add(aDkInfo);
                 }
             }
