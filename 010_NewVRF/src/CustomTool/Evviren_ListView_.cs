@@ -692,8 +692,7 @@ namespace NewVRF.CustomTool
                 // image 12, as in ModifyListviewItem.
                 imgIdx = lvItem.Tag.ToString().Length > 1 ? lvItem.Tag.ToString().Substring(1) : lvItem.Tag.ToString();
             }
-            int img         = Convert.ToInt32(imgIdx);
-            lvItem.ImageIndex = img;
+            lvItem.ImageIndex = Convert.ToInt32(imgIdx);
             lvItem.Checked    = false;
 
             // A first character of "1" restores the checked state saved by selectedItemData.

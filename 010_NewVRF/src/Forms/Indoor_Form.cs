@@ -814,8 +814,7 @@ namespace NewVRF.Forms
                 else
                 {
                     this.gi_Mode = -1;
-                    string msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(185);
-                    base.set_stsMessage = msg;
+                    base.set_stsMessage = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(185);
                 }
             }
             else
@@ -830,8 +829,7 @@ namespace NewVRF.Forms
                 else
                 {
                     this.gi_Mode = -1;
-                    string msg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(185);
-                    base.set_stsMessage = msg;
+                    base.set_stsMessage = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(185);
                 }
             }
 

@@ -816,8 +816,7 @@ namespace NewVRF.Forms
                     else
                     {
                         lbl_ActPLengthAct.ForeColor = Color.Red;
-                        string ss = STC_GLB.mgo_Dba.Get_Language(1033);
-                        this.set_stsMessage = ss;
+                        this.set_stsMessage = STC_GLB.mgo_Dba.Get_Language(1033);
                         Utils._dtRowOutdoor["Outdr_Status"] = 2;
                         setStatusOfOutdoorInfo(2);
                     }
