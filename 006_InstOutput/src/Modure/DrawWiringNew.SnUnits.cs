@@ -21,8 +21,7 @@ namespace Inst_Output.Modure
 			bool result = false;
 			for (int i = 0; i < Utils._Dtb_Series.Rows.Count; i++)
 			{
-				bool rowMatches = Utils._Dtb_Series.Rows[i]["Avlflg"].ToString() == "1" && Utils._Dtb_Series.Rows[i]["Series"].ToString() == ps_Series;
-				if (rowMatches)
+				if (Utils._Dtb_Series.Rows[i]["Avlflg"].ToString() == "1" && Utils._Dtb_Series.Rows[i]["Series"].ToString() == ps_Series)
 				{
 					result = true;
 					break;
@@ -42,8 +41,7 @@ namespace Inst_Output.Modure
 			int rowNo = idx / this.gi_IndrDrawMax + 1;
 			// File 51 draws without the indoor-to-outdoor transmission route; the five-segment
 			// path below is drawn for every other file number.
-			bool drawRoute = iFileNo != 51;
-			if (drawRoute)
+			if (iFileNo != 51)
 			{
 				lineX1 = posX + this.gi_RB_angleX;
 				lineY1 = posY + this.gi_Indr_Height;
@@ -52,8 +50,7 @@ namespace Inst_Output.Modure
 				// A dashed width-4 line is used when indoor power lines are not shown, and a solid
 				// width-5 line when they are, so transmission stays distinguishable from power
 				// wiring.
-				bool dispPowerLine = isDispIndoorPowerLine;
-				if (dispPowerLine)
+				if (isDispIndoorPowerLine)
 				{
 					this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
 				}
@@ -65,8 +62,7 @@ namespace Inst_Output.Modure
 				lineY1 = lineY2;
 				lineX2 = posX - this.gi_OutTrnsRBangleX;
 				lineY2 = lineY1;
-				dispPowerLine = isDispIndoorPowerLine;
-				if (dispPowerLine)
+				if (isDispIndoorPowerLine)
 				{
 					this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
 				}
@@ -78,8 +74,7 @@ namespace Inst_Output.Modure
 				lineY1 = lineY2;
 				lineX2 = lineX1;
 				lineY2 = OutdoorY + this.gi_OutdrHeight + this.gi_RB_TrnsY;
-				dispPowerLine = isDispIndoorPowerLine;
-				if (dispPowerLine)
+				if (isDispIndoorPowerLine)
 				{
 					this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
 				}
@@ -91,8 +86,7 @@ namespace Inst_Output.Modure
 				lineY1 = lineY2;
 				lineX2 = posX;
 				lineY2 = lineY1;
-				dispPowerLine = isDispIndoorPowerLine;
-				if (dispPowerLine)
+				if (isDispIndoorPowerLine)
 				{
 					this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
 				}
@@ -102,8 +96,7 @@ namespace Inst_Output.Modure
 				}
 				// gi_Draw_PosY_Max tracks the lowest point drawn so far; draw_NetworkConvertor
 				// places its box below it, so every segment that goes deeper must raise it.
-				bool newMaxY = lineY2 > this.gi_Draw_PosY_Max;
-				if (newMaxY)
+				if (lineY2 > this.gi_Draw_PosY_Max)
 				{
 					this.gi_Draw_PosY_Max = lineY2;
 				}
@@ -111,8 +104,7 @@ namespace Inst_Output.Modure
 				lineY1 = lineY2;
 				lineX2 = posX + this.gi_TrnsX;
 				lineY2 = OutdoorY + this.gi_OutdrHeight;
-				dispPowerLine = isDispIndoorPowerLine;
-				if (dispPowerLine)
+				if (isDispIndoorPowerLine)
 				{
 					this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 5, 3, false);
 				}
@@ -125,21 +117,18 @@ namespace Inst_Output.Modure
 			bool skipLinks = iFileNo == 52;
 			if (!skipLinks)
 			{
-				bool hasPrevUnit = idx > 0;
-				if (hasPrevUnit)
+				if (idx > 0)
 				{
 					SizeF sizeF;
 					// The first unit of a new row starts with a "＞n-1" mark pointing back to the
 					// previous row, and the link begins at the left transmission rail. Later units
 					// link from the previous unit's RC terminal one column to the left.
-					bool rowStart = wi_DrawIndex == 0;
-					if (rowStart)
+					if (wi_DrawIndex == 0)
 					{
 						string ps_Text = "＞" + (rowNo - 1).ToString();
 						sizeF = this._g.MeasureString(ps_Text, this.g_fntX);
 						this.DXF_MLTEXT_COLOR(ps_Text, this.g_fntX, this.g_Brush, posX - 20, posY + this.gi_Indr_Height + this.gi_RB_angleX + this.gi_offsetY, 7);
-						bool newMaxY = posY + this.gi_Indr_Height + this.gi_RB_angleX + this.gi_offsetY > this.gi_Draw_PosY_Max;
-						if (newMaxY)
+						if (posY + this.gi_Indr_Height + this.gi_RB_angleX + this.gi_offsetY > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = posY + this.gi_Indr_Height + this.gi_RB_angleX + this.gi_offsetY;
 						}
@@ -148,8 +137,7 @@ namespace Inst_Output.Modure
 						lineX2 = posX + this.gi_RC_TrnsX - this.gi_RB_angleX;
 						lineY2 = lineY1;
 						this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
-						newMaxY = lineY2 > this.gi_Draw_PosY_Max;
-						if (newMaxY)
+						if (lineY2 > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = lineY2;
 						}
@@ -171,8 +159,7 @@ namespace Inst_Output.Modure
 						lineX2 = posX + this.gi_RC_TrnsX - this.gi_RB_angleX;
 						lineY2 = lineY1;
 						this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
-						bool newMaxY = lineY2 > this.gi_Draw_PosY_Max;
-						if (newMaxY)
+						if (lineY2 > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = lineY2;
 						}
@@ -185,8 +172,7 @@ namespace Inst_Output.Modure
 					// At the last column of a full row, when more units follow, the line runs out
 					// to gi_PW_TotalVerX and is labelled "＞n". This pairs with the "＞n-1" mark
 					// drawn at the start of the next row.
-					bool continuesOnNextRow = wi_DrawIndex + 1 >= this.gi_IndrDrawMax && idx + 1 < IndoorCount;
-					if (continuesOnNextRow)
+					if (wi_DrawIndex + 1 >= this.gi_IndrDrawMax && idx + 1 < IndoorCount)
 					{
 						lineX1 = lineX2;
 						lineY1 = lineY2;
@@ -198,16 +184,14 @@ namespace Inst_Output.Modure
 						lineX2 = this.gi_PW_TotalVerX;
 						lineY2 = lineY1;
 						this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
-						bool newMaxY = lineY2 > this.gi_Draw_PosY_Max;
-						if (newMaxY)
+						if (lineY2 > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = lineY2;
 						}
 						string ps_Text2 = "＞" + rowNo.ToString();
 						sizeF = this._g.MeasureString(ps_Text2, this.g_fntX);
 						this.DXF_MLTEXT_COLOR(ps_Text2, this.g_fntX, this.g_Brush, this.gi_PW_TotalVerX, lineY2 + this.gi_offsetY, 7);
-						bool labelNewMaxY = lineY2 + this.gi_offsetY > this.gi_Draw_PosY_Max;
-						if (labelNewMaxY)
+						if (lineY2 + this.gi_offsetY > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = lineY2 + this.gi_offsetY;
 						}
@@ -238,8 +222,7 @@ namespace Inst_Output.Modure
 			int unitY = 0;
 			unitY = ((rB_UnitCount > 0) ? (this.gi_OutDrBiasY + gridRow * this.gi_RB_Bitwn_Y) : (this.gi_OutDrBiasY + gridRow * this.gi_IndrBitwn_Y));
 			this.gs_OutDR_Model = outdoorModel;
-			int rows = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, outdoorModel)).Rows.Count;
-			this.gi_OutdrNos = rows;
+			this.gi_OutdrNos = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorSpec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, outdoorModel)).Rows.Count;
 			this.DXF_Size();
 			this.draw_Outdoor_Body_SN(pi_idx, unitX, unitY, wb_DxfDshFlg, addressList, wdtView_Outdoor, pi_idx);
 			// File 51 omits the outdoor power feed line and its rating text.
@@ -258,8 +241,7 @@ namespace Inst_Output.Modure
 				DataTable mltSpecTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorMlt_Spec(int.Parse(this.gs_OutDR_Model));
 				this.CM.ChangeConnectMDB(1);
 				DataView dataView = new DataView(mltSpecTable);
-				bool hasMltSpec = dataView.Count > 0;
-				if (hasMltSpec)
+				if (dataView.Count > 0)
 				{
 					string breakerText = dataView[0]["Breaker"].ToString();
 					SizeF sizeF = this._g.MeasureString(breakerText, this.g_fntX);
@@ -267,15 +249,13 @@ namespace Inst_Output.Modure
 					// A dsp_Breaker or dsp_MCA value of 0 means show that rating. The two parts
 					// are joined as "breaker ／ MCA", and the label is lifted by its own measured
 					// height so that it sits above the line.
-					bool showBreaker = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) == 0;
-					if (showBreaker)
+					if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) == 0)
 					{
 						ps_Text = breakerText;
 					}
 					string ps_Text2 = dataView[0]["MCA"].ToString() + eum_Amp.A.ToString();
 					sizeF = this._g.MeasureString(ps_Text2, this.g_fntX);
-					bool showMca = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0;
-					if (showMca)
+					if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0)
 					{
 						ps_Text = ps_Text + " ／ " + ps_Text2;
 					}
@@ -299,8 +279,7 @@ namespace Inst_Output.Modure
 			this.gs_OutdrIdx = this.set_gs_OutdrIdx(this.gs_VRF_Index, this.gs_NetConv_Index);
 			this.DXF_Indoor(posX, posY, this.gi_OutdrWidth, this.gi_OutdrHeight, wb_DxfDshFlg);
 			Pen pen = this.Greenpen[1];
-			bool flag = this.gi_drawType == 1;
-			if (flag)
+			if (this.gi_drawType == 1)
 			{
 				Pen dashBluPen = this.dashBluPen;
 			}
@@ -312,8 +291,7 @@ namespace Inst_Output.Modure
 			this.DXF_Indoor(posX, posY + this.gi_SpltHeight1, this.gi_OutSpltWidth1, this.gi_SpltHeight1, wb_DxfDshFlg);
 			this.DXF_Indoor(posX, posY + this.gi_SpltHeight1 * 2, this.gi_OutSpltWidth1, this.gi_SpltHeight1, wb_DxfDshFlg);
 			Image outdoorPictureImage = this.CM.get_OutdoorPictureImage(pictureFileName_OutdrMlt);
-			bool hasPicture = outdoorPictureImage != null;
-			if (hasPicture)
+			if (outdoorPictureImage != null)
 			{
 				this._g.DrawImage(outdoorPictureImage, posX + this.gi_OutSpltWidth1 * 2, posY + this.gi_SpltHeight1 * 2, this.gi_OutSpltWidth1, this.gi_SpltHeight1);
 			}
@@ -321,23 +299,20 @@ namespace Inst_Output.Modure
 			this.DXF_MLTEXT("Address", this.g_fntX, this.g_Brush, posX + this.gi_Indr_SpltWidth1 + this.gi_offsetX, posY + this.gi_offsetY, true);
 			// An address is written only when the list is not empty; pi_Outdr_idx must then be a
 			// valid index into it.
-			bool hasAddress = ws_AddressList.Count > 0;
-			if (hasAddress)
+			if (ws_AddressList.Count > 0)
 			{
 				this.DXF_MLTEXT(ws_AddressList[pi_Outdr_idx].ToString(), this.g_fntX, this.g_Brush, posX + this.gi_Indr_SpltWidth1 * 2 + this.gi_offsetX, posY + this.gi_offsetY, true);
 			}
 			string outdrUName = wdtView_Outdoor[pi_idx]["Outdr_UName"].ToString();
 			this.DXF_Outdr_UnName(outdoorindex, outdrUName);
-			bool hasUName = outdrUName.Length > 0;
-			if (hasUName)
+			if (outdrUName.Length > 0)
 			{
 				this._g.MeasureString(outdrUName, this.g_fntX);
 				this.DXF_MLTEXT(outdrUName, this.g_fntX, this.g_Brush, posX + this.gi_offsetX, posY + this.gi_SpltHeight1 + this.gi_offsetY, true);
 				this.DXF_MLTEXT(outdrUName, this.g_fntX, this.g_Brush, posX + this.gi_offsetX, posY + this.gi_SpltHeight1 + this.gi_offsetY, true);
 			}
 			string modelName = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorModelName(wdtView_Outdoor[pi_idx]["OutDR_Model"].ToString(), ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()));
-			bool hasModelName = modelName.Length > 0;
-			if (hasModelName)
+			if (modelName.Length > 0)
 			{
 				this._g.MeasureString(modelName, this.g_fntX);
 				this.DXF_MLTEXT(modelName, this.g_fntX, this.g_Brush, posX + this.gi_OutSpltWidth1 + this.gi_offsetX, posY + this.gi_SpltHeight1 + this.gi_offsetY, true);
@@ -357,8 +332,7 @@ namespace Inst_Output.Modure
 			terminalLabel = this.gs_Y1Y2Y3;
 			// For the SN series the Y terminal label comes from the filtered indoor data at
 			// pi_Outdr_idx, which must have at least that many rows. Other series keep gs_Y1Y2Y3.
-			bool isSN = Utils._Series == enm_Series.SN.ToString();
-			if (isSN)
+			if (Utils._Series == enm_Series.SN.ToString())
 			{
 				terminalLabel = dataView[pi_Outdr_idx]["xY1Y2Y3"].ToString();
 			}
@@ -378,13 +352,11 @@ namespace Inst_Output.Modure
 			// FutureFlag 1 marks a planned unit: it is drawn only if the preference allows future
 			// units, and then with dashed outlines.
 			int futureFlag = int.Parse(wdtView_Indoor[pi_idx]["FutureFlag"].ToString());
-			bool isFuture = futureFlag == 1;
-			if (isFuture)
+			if (futureFlag == 1)
 			{
 				drawUnit = this.CM.Preference_Future(this.gb_ReportVRF);
 			}
-			bool flag3 = drawUnit;
-			if (flag3)
+			if (drawUnit)
 			{
 				int gridCol = pi_Draw_Index % this.gi_IndrDrawMax;
 				int gridRow = pi_Draw_Index / this.gi_IndrDrawMax;
@@ -394,8 +366,7 @@ namespace Inst_Output.Modure
 				// The shared pen is reset to solid on every call, because a previous future unit
 				// may have left it dashed.
 				this.Bluepen[0].DashStyle = DashStyle.Solid;
-				bool drawDashed = futureFlag == 1;
-				if (drawDashed)
+				if (futureFlag == 1)
 				{
 					this.Bluepen[0].DashStyle = DashStyle.Dash;
 					wb_DxfDshFlg = true;
@@ -403,14 +374,12 @@ namespace Inst_Output.Modure
 				this.gs_OutdrIdx = this.set_gs_OutdrIdx(this.gs_VRF_Index, this.gs_NetConv_Index);
 				double mcaValue = 0.0;
 				DataTable indoorSpec = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorSpec(int.Parse(wdtView_Indoor[pi_idx]["INDR_Model"].ToString()));
-				bool hasSpec = indoorSpec.Rows.Count > 0;
-				if (hasSpec)
+				if (indoorSpec.Rows.Count > 0)
 				{
 					string mcaText = indoorSpec.Rows[0]["MCA"].ToString();
 					// An empty MCA is treated as 0. A unit with MCA 0 gets no power line or rating
 					// label, and the method then returns false.
-					bool mcaEmpty = mcaText == "";
-					if (mcaEmpty)
+					if (mcaText == "")
 					{
 						mcaValue = 0.0;
 					}
@@ -419,8 +388,7 @@ namespace Inst_Output.Modure
 						mcaValue = double.Parse(mcaText);
 					}
 					string breakerText = indoorSpec.Rows[0]["Breaker"].ToString();
-					bool hasMca = mcaValue > 0.0;
-					if (hasMca)
+					if (mcaValue > 0.0)
 					{
 						result = true;
 						int lineX1 = unitX + this.gi_PW_BiasX;
@@ -450,16 +418,13 @@ namespace Inst_Output.Modure
 			string rcText = "";
 			// g_RCUnit is indexed [slot, unit] with two slots; the second RC is placed gi_RC_Bitwn
 			// to the right of the first.
-			bool hasRcUnits = this.g_RCUnit.Length > 0;
-			if (hasRcUnits)
+			if (this.g_RCUnit.Length > 0)
 			{
 				for (int slotIdx = 0; slotIdx < 2; slotIdx++)
 				{
-					bool hasRc = this.g_RCUnit[slotIdx, pi_idx].RCType != 0;
-					if (hasRc)
+					if (this.g_RCUnit[slotIdx, pi_idx].RCType != 0)
 					{
-						bool firstSlot = slotIdx == 0;
-						if (firstSlot)
+						if (slotIdx == 0)
 						{
 							rcBoxX = posX + this.gi_RC_Indr_OffsetX;
 							rcBoxY = posY + this.gi_Indr_Height + this.gi_RC_Indr_OffsetY;
@@ -470,8 +435,7 @@ namespace Inst_Output.Modure
 							rcBoxY = posY + this.gi_Indr_Height + this.gi_RC_Indr_OffsetY;
 						}
 						this.DXF_Rectangle(this.Bluepen[0], rcBoxX, rcBoxY, this.gi_RC_Width, this.gi_RC_Height, false);
-						bool newMaxY = rcBoxY + this.gi_RC_Height > this.gi_Draw_PosY_Max;
-						if (newMaxY)
+						if (rcBoxY + this.gi_RC_Height > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = rcBoxY + this.gi_RC_Height;
 						}
@@ -489,23 +453,20 @@ namespace Inst_Output.Modure
 		public void draw_RC_Transmission(int pi_idx, int posX, int posY)
 		{
 			this.CM.MakeDtView_Indoor(this.gs_OutdrIdx);
-			bool hasRcUnits = this.g_RCUnit.Length > 0;
-			if (hasRcUnits)
+			if (this.g_RCUnit.Length > 0)
 			{
 				for (int i = 0; i < 2; i++)
 				{
 					// Only slot 0 gets a transmission line: it drops from the indoor unit to half
 					// the RC height, then runs right to the RC box.
-					bool flag2 = this.g_RCUnit[i, pi_idx].RCType != 0 && i == 0;
-					if (flag2)
+					if (this.g_RCUnit[i, pi_idx].RCType != 0 && i == 0)
 					{
 						int lineX1 = posX + this.gi_RC_TrnsX;
 						int lineY1 = posY + this.gi_Indr_Height;
 						int lineX2 = lineX1;
 						int lineY2 = posY + this.gi_Indr_Height + this.gi_RC_Indr_OffsetY + this.gi_RC_Height / 2;
 						this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
-						bool flag3 = lineY2 > this.gi_Draw_PosY_Max;
-						if (flag3)
+						if (lineY2 > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = lineY2;
 						}
@@ -514,8 +475,7 @@ namespace Inst_Output.Modure
 						lineX2 = lineX1 + (this.gi_RC_Indr_OffsetX - this.gi_RC_TrnsX);
 						lineY2 = lineY1;
 						this.DXF_WideLine(lineX1, lineY1, lineX2, lineY2, 3, 1, false);
-						bool flag4 = lineY2 > this.gi_Draw_PosY_Max;
-						if (flag4)
+						if (lineY2 > this.gi_Draw_PosY_Max)
 						{
 							this.gi_Draw_PosY_Max = lineY2;
 						}
@@ -532,8 +492,7 @@ namespace Inst_Output.Modure
 			string ncAddress = "";
 			// The network converter uses the first address returned for it, or a blank when none
 			// exists.
-			bool hasAddress = list.Count > 0;
-			if (hasAddress)
+			if (list.Count > 0)
 			{
 				ncAddress = list[0];
 			}
@@ -576,16 +535,14 @@ namespace Inst_Output.Modure
 				{
 					// The picture is taken from the first controller row with ID 4; if none
 					// matches, an empty file name is passed to the image lookup.
-					bool flag10 = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, controllerMs.Rows[i]["CntrllrID"].ToString()) == 4;
-					if (flag10)
+					if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, controllerMs.Rows[i]["CntrllrID"].ToString()) == 4)
 					{
 						pictureFileName_Network = controllerMs.Rows[i]["Pict_FileName"].ToString();
 						break;
 					}
 				}
 				Image ctrlPictureImage = this.CM.get_ControllerPictureImage(pictureFileName_Network);
-				bool hasPicture = ctrlPictureImage != null;
-				if (hasPicture)
+				if (ctrlPictureImage != null)
 				{
 					this._g.DrawImage(ctrlPictureImage, boxX + this.gi_NC_SpltWidth1 * 2, boxY + this.gi_SpltHeight1 * 2 + 2, this.gi_NC_SpltWidth1 - 10, this.gi_SpltHeight1 - 5);
 				}
@@ -616,34 +573,29 @@ namespace Inst_Output.Modure
 			DataTable networkTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Network(Utils._Series, this.gs_NetConv_Index);
 			this.CM.ChangeConnectMDB(mDBKind);
 			List<int> rcTypes = new List<int>();
-			bool hasNetwork = networkTable.Rows.Count > 0;
-			if (hasNetwork)
+			if (networkTable.Rows.Count > 0)
 			{
 				for (int k = 0; k < networkTable.Rows.Count; k++)
 				{
 					int rc1Type = int.Parse(networkTable.Rows[k]["RC1_Type"].ToString());
 					int rc2Type = int.Parse(networkTable.Rows[k]["RC2_Type"].ToString());
-					bool flag9 = rcTypes.Count > 0;
-					if (flag9)
+					if (rcTypes.Count > 0)
 					{
 						// An RC type already placed is zeroed out so that each remote-controller
 						// type is drawn only once, even when several network rows repeat it.
 						for (int l = 0; l < rcTypes.Count; l++)
 						{
-							bool flag11 = rc1Type == rcTypes[l];
-							if (flag11)
+							if (rc1Type == rcTypes[l])
 							{
 								rc1Type = 0;
 							}
-							bool flag12 = rc2Type == rcTypes[l];
-							if (flag12)
+							if (rc2Type == rcTypes[l])
 							{
 								rc2Type = 0;
 							}
 						}
 					}
-					bool hasRc1 = rc1Type != 0;
-					if (hasRc1)
+					if (rc1Type != 0)
 					{
 						DataTable rc1TypeName = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(rc1Type);
 						rcTypes.Add(rc1Type);
@@ -654,20 +606,17 @@ namespace Inst_Output.Modure
 					// At most two distinct RC types are collected; the loop stops as soon as the
 					// second is added, even part-way through a row, so the second column of that
 					// row is then skipped.
-					bool flag14 = rcTypes.Count >= 2;
-					if (flag14)
+					if (rcTypes.Count >= 2)
 					{
 						break;
 					}
-					bool hasRc2 = rc2Type != 0;
-					if (hasRc2)
+					if (rc2Type != 0)
 					{
 						DataTable rc2TypeName = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_RCTypeName(rc2Type);
 						rcTypes.Add(rc2Type);
 						rcLineNos = int.Parse(rc2TypeName.Rows[0]["LineNos"].ToString());
 					}
-					bool flag16 = rcTypes.Count >= 2;
-					if (flag16)
+					if (rcTypes.Count >= 2)
 					{
 						break;
 					}
@@ -675,8 +624,7 @@ namespace Inst_Output.Modure
 			}
 			// RC boxes are drawn only when a type was found and its line count is nonzero; a count
 			// of zero leaves the network converter without RC boxes.
-			bool drawRcBoxes = rcLineNos != 0 && rcTypes.Count > 0;
-			if (drawRcBoxes)
+			if (rcLineNos != 0 && rcTypes.Count > 0)
 			{
 				for (int m = 0; m < rcTypes.Count; m++)
 				{
@@ -685,8 +633,7 @@ namespace Inst_Output.Modure
 					// * gi_RC_Width + 2.
 					int rcBoxX = ((rcLineNos == 2) ? (this.gi_NC_TrnsX + this.gi_LnBiasX + m * this.gi_RC_Width + 2) : (this.gi_NC_TrnsX + this.gi_NC_SpltWidth1 + this.gi_LnBiasX + m * this.gi_RC_Width + 2));
 					int rcBoxY = boxY;
-					bool isMlOrSn = Utils._Series == enm_Series.ML.ToString() || Utils._Series == enm_Series.SN.ToString();
-					if (isMlOrSn)
+					if (Utils._Series == enm_Series.ML.ToString() || Utils._Series == enm_Series.SN.ToString())
 					{
 						rcBoxY = boxY + this.gi_NC_Height + this.gi_RC_Indr_OffsetY;
 					}
@@ -703,16 +650,13 @@ namespace Inst_Output.Modure
 						// Only the first RC box gets the L-shaped transmission line. It mirrors
 						// the indoor-unit RC line in draw_RC_Transmission, moved left by the same
 						// offset difference.
-						bool firstBox = m == 0;
-						if (firstBox)
+						if (m == 0)
 						{
 							DataTable rcTypeTable = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_RCType(rcType);
-							bool hasRcType = rcTypeTable.Rows.Count > 0;
-							if (hasRcType)
+							if (rcTypeTable.Rows.Count > 0)
 							{
 								int lineNos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, rcTypeTable.Rows[0]["LineNos"].ToString());
-								bool hasLines = lineNos > 0;
-								if (hasLines)
+								if (lineNos > 0)
 								{
 									int lineX1 = rcBoxX - (this.gi_RC_Indr_OffsetX - this.gi_RC_TrnsX) + 2;
 									rcBoxY = boxY + this.gi_NC_Height;
