@@ -416,9 +416,7 @@ namespace Inst_Output.Modure
             DataView dv2 = new DataView(dtControllerTable);
             if (dv2.Count > 0)
             {
-                string sSaWhere = @"VRF_Index=" + ps_VRF_Index.ToString() + " AND Series='" + series + "' AND OutdoorIndex=" + ps_Outdr_Index;
-
-                dv2.RowFilter = sSaWhere;
+                dv2.RowFilter = @"VRF_Index=" + ps_VRF_Index.ToString() + " AND Series='" + series + "' AND OutdoorIndex=" + ps_Outdr_Index;
                 int nControllerInfoCount = dv2.Count;
                 int nrow = 0;
 

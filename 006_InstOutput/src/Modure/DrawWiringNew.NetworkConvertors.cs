@@ -350,8 +350,7 @@ namespace Inst_Output.Modure
 			string mL = Inst_Output.enm_Series.ML.ToString();
 			string sN = Inst_Output.enm_Series.SN.ToString();
 			string fM = Inst_Output.enm_Series.FM.ToString();
-			bool isMlSnFm = curSeries == mL || curSeries == sN || curSeries == fM;
-			if (isMlSnFm)
+			if (curSeries == mL || curSeries == sN || curSeries == fM)
 			{
 				string vrfIndex = ps_VRF_Index;
 				// The converter index is taken from the field gs_NetConv_Index, and the

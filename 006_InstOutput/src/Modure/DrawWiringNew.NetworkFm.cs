@@ -553,8 +553,7 @@ namespace Inst_Output.Modure
             int[] arr_totalIndoor;
             List<_IndrInfo[]> arr_indoorInfo;
 
-            DataView indoorView1 = this.CM.MakeDtView_Indoor(gi_OutdrIdx.ToString(), ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorData_Report(Utils._Series));
-            fmb.dtViwIndoor = indoorView1;
+            fmb.dtViwIndoor = this.CM.MakeDtView_Indoor(gi_OutdrIdx.ToString(), ClsSTC_GLB.STC_GLB.mgo_Dba.get_IndoorData_Report(Utils._Series));
             fmb.dtViwConnect = this.CM.MakeDtView_Connect(gi_OutdrIdx.ToString(), ClsSTC_GLB.STC_GLB.mgo_Dba.get_DanInfo_Report(Utils._Series));
 
             // The result is the 1-based number of the master box. It is compared with bn+1 and

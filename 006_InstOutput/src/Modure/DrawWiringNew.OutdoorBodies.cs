@@ -645,8 +645,7 @@ namespace Inst_Output.Modure
             // calling this method. gi_OutdrNos records how many rows came back.
             DataTable indoorData_OUTPM = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorMlt_Spec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gs_OutDR_Model));
             CM.ChangeConnectMDB(1);
-            int tmpIdx = indoorData_OUTPM.Rows.Count;
-            gi_OutdrNos = tmpIdx;
+            gi_OutdrNos = indoorData_OUTPM.Rows.Count;
 
             //OUTDOOR Source 1ph, 200-230v, PS
             string temppwr = "";
@@ -854,8 +853,7 @@ namespace Inst_Output.Modure
             CM.ChangeConnectMDB(0);
             DataTable indoorData_OUTPM = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_OutdoorMlt_Spec(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gs_OutDR_Model));
             CM.ChangeConnectMDB(1);
-            int tmpIdx = indoorData_OUTPM.Rows.Count;
-            gi_OutdrNos = tmpIdx;
+            gi_OutdrNos = indoorData_OUTPM.Rows.Count;
 
             //OUTDOOR Source 1ph, 200-230v, PS
             string temppwr = "";
