@@ -1126,10 +1126,9 @@ namespace Inst_Output.Forms
         private void MakeConnectInfo(int wi_Outdr_Index, string ps_Series)
         {
             DataRow[] oldRows = g_wdtConn.Select("Outdr_Index = " + wi_Outdr_Index.ToString());
-            DataRow[] array2 = oldRows;
-            for (int i = 0; i < array2.Length; i++)
+            for (int i = 0; i < oldRows.Length; i++)
             {
-                DataRow oldRow = array2[i];
+                DataRow oldRow = oldRows[i];
                 oldRow.Delete();
             }
 
@@ -1205,10 +1204,9 @@ namespace Inst_Output.Forms
             }
 
             DataRow[] connRows = g_wdtConn.Select("Series = '" + Utils._Series + "'");
-            DataRow[] array2 = connRows;
-            for (int j = 0; j < array2.Length; j++)
+            for (int j = 0; j < connRows.Length; j++)
             {
-                DataRow srcRow = array2[j];
+                DataRow srcRow = connRows[j];
                 DataRow newConnRow = Utils._dstOutdoor.Tables[1].NewRow();
                 newConnRow.ItemArray = srcRow.ItemArray;
                 Utils._dstOutdoor.Tables[1].Rows.Add(newConnRow);
@@ -1225,10 +1223,9 @@ namespace Inst_Output.Forms
             if (g_wdtRbConn != null)
             {
                 DataRow[] rbRows = g_wdtRbConn.Select("Series = '" + Utils._Series + "'");
-                DataRow[] array4 = rbRows;
-                for (int l = 0; l < array4.Length; l++)
+                for (int l = 0; l < rbRows.Length; l++)
                 {
-                    DataRow srcRow = array4[l];
+                    DataRow srcRow = rbRows[l];
                     DataRow newRbRow = Utils._dstOutdoor.Tables[5].NewRow();
                     newRbRow.ItemArray = srcRow.ItemArray;
                     Utils._dstOutdoor.Tables[5].Rows.Add(newRbRow);
