@@ -539,7 +539,7 @@ namespace Inst_Output
 		public DataTable get_Est_T_Outdoor(int pi_Mode)
 		{
 			DataTable dtCopied = null;
-			DataTable dtTbl = null, dtTmp1 = null, dtTmp2 = null;
+			DataTable dtTbl = null, dtTmp1 = null;
 			string SqlNew = "";
 
 			try

@@ -668,7 +668,6 @@ namespace Inst_Output.Modure
             string outdr_index = OutdoorID;
             DataView dvVRFND;
             string wsVRFIndex;
-            string wsControllerID;
 
             DataView datav;
             DataView datav2;

@@ -636,7 +636,6 @@ namespace Inst_Output.Modure
             int posX = 0;
 
             int posY = 0;
-            int posY3 = 0;
             string[] sBHAR;
             get_RbMCAs(out sBHAR);//BHA,BHB,BHC,BHD 연결정보 알아오기
 
@@ -808,7 +807,7 @@ namespace Inst_Output.Modure
                     ////실내기와 연결되어 있는 RB 배선도
                     if (g_RbUnit != null && conCnt < g_RbUnit.Length)
                     {
-                        int n_idx, nDrawSplt, nDrawNormal;
+                        int n_idx, nDrawSplt;
                         if (g_RbUnit[indrCnt].RBinfo == 0 || g_RbUnit[indrCnt].RBinfo > 1) // RB (SGP 에 연결됨)
                         {
                             if (g_RbUnit[indrCnt].RbModel != -1)

@@ -276,7 +276,6 @@ namespace Inst_Output.Modure
             SizeF _szWrk = new SizeF();
             int ni_Sub = BiasX;
             int ni_YSub = BiasY;
-            int ni_DXFYSub = 0;
             int li_PHeight = PHeight;
             int li_Pwidth = Pwidth;
             int li_BiasIndrX = BiasIndrX;
@@ -290,26 +289,16 @@ namespace Inst_Output.Modure
             int _TstartY = 0;
             int _TextPosX = 0;
             int _IndrNo = 0;
-            int n_bMaxWidth = 0;
             int _igetYpos = 0;
             int _PULinSunPos = 0;
 
             _TstartX = ni_Sub + li_BiasIndrX;
             _TstartY = ni_YSub;
 
-            bool b_linelength;
-
             // Layout assumes g_BranchBox[0] and g_IndrUnit[0] exist; an empty array throws before
             // the loop.
             _PULinSunPos = _TstartX + g_BranchBox[0].Width + 50;
-            b_linelength = false;
-            int _IndrPlotcount = 0;
-            char c_firstCh = ' ';
-            char c_SecondCh = ' ';
-            int n_SubX = -10;
-            int n_SubY = -12;
             int n_SubH = g_IndrUnit[0].Width;
-            int n_SubW = 4;
             for (int iR = 0; iR < g_BranchBox.Length; iR++)
             {
                 // The branch box array ends at the first null entry.
@@ -324,8 +313,6 @@ namespace Inst_Output.Modure
                 if (pi_BranchType[iR] != 0)
                 {
                     Image img = g_BranchBox[iR].BranchBox_Image;
-
-                    string strInfo = "";
 
                     if (g_BranchBox[iR].Primary_Secondary.Length > 0)
                     {
@@ -426,7 +413,6 @@ namespace Inst_Output.Modure
                         }
                     }
 
-                    int _rowOffset = 0;
                     int _OutdrCnt = 0;
                     int ni_smallYsub = 0;
 
@@ -528,9 +514,6 @@ namespace Inst_Output.Modure
 
             int ln_Yoffset = 0;
             int ni_smallYsub = 0;
-
-            int li_HWidth = 0;
-            int li_HHeight = 0;
 
             SizeF _szWrk = new SizeF();
 
