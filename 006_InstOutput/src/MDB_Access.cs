@@ -223,7 +223,7 @@ namespace Inst_Output
         /// <returns></returns>
         public DataTable Get_Language(int pi_DispNo, int pi_Kind, int pi_GroupNO)
         {
-            DataTable Ttl = (DataTable)null;
+            DataTable Ttl = null;
             var _tbl = (DataTable)null;
             string _Sql = "";
 
@@ -252,7 +252,7 @@ namespace Inst_Output
         /// <returns></returns>
         public DataTable Get_Language2(int pi_DispNo, int pi_Kind, int pi_GroupNO)
         {
-            DataTable Ttl = (DataTable)null;
+            DataTable Ttl = null;
             var _tbl = (DataTable)null;
             string _Sql = "";
 
@@ -280,7 +280,7 @@ namespace Inst_Output
         /// <returns></returns>
         public DataTable Get_Abbreviations(int pi_DispNo)
         {
-            DataTable Ttl = (DataTable)null;
+            DataTable Ttl = null;
             var _tbl = (DataTable)null;
             string _Sql = "";
 
@@ -373,7 +373,7 @@ namespace Inst_Output
         /// <returns></returns>
         public DataTable Get_DataGridViewIndoor(int pi_dispNo, int pi_Kind, int pi_GrNo)
         {
-            DataTable Ttl = (DataTable)null;
+            DataTable Ttl = null;
             var _tbl = (DataTable)null;
             string _Sql = "";
 
@@ -400,7 +400,7 @@ namespace Inst_Output
         /// </summary>
         public DataTable Get_DataGridViewIndoor(int pi_dispNo, int pi_Kind, int pi_GrNo, int pi_Index)
         {
-            DataTable Ttl = (DataTable)null;
+            DataTable Ttl = null;
             var _tbl = (DataTable)null;
             string _Sql = "";
 

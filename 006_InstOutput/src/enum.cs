@@ -376,7 +376,7 @@ namespace Inst_Output
         /// non is -1 so that the real types begin at 0 and can serve as zero-based indexes.
         /// </summary>
         non = -1, 
-        single = (int)0,
+        single = 0,
         cooling,
         multi,
     };

@@ -217,7 +217,7 @@ namespace Inst_Output.Modure
                 // The breaker value is shown only when dsp_Breaker is 0. The MCA is added when
                 // dsp_MCA is 0, so with the breaker hidden the text starts with " ／ ".
                 if (Utils._dtProject.Rows.Count > 0 &&
-                    (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) == 0)
+                    ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_Breaker"].ToString()) == 0)
                 {
                     bv = bva ;
                 }
@@ -226,7 +226,7 @@ namespace Inst_Output.Modure
                 size = _g.MeasureString(th_MCA, g_fntX);
 
                 if (Utils._dtProject.Rows.Count > 0 &&
-                    (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0)
+                    ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtProject.Rows[0]["dsp_MCA"].ToString()) == 0)
                 {
                     bv = bv + " ／ " + th_MCA;
                 }
@@ -736,14 +736,14 @@ namespace Inst_Output.Modure
                 g_IndrUnitW[i].Font = new System.Drawing.Font(g_IndrUnitW[i].Font.Name, 9.0f);
                 g_IndrUnitW[i].IndoorName = wdtView_Indoor[i]["INDR_UName"].ToString();
                 g_IndrUnitW[i].Address = wdtView_Indoor[i]["INDR_Comment"].ToString();
-                g_IndrUnitW[i].INDR_Type = (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["INDR_Type"].ToString());
+                g_IndrUnitW[i].INDR_Type = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["INDR_Type"].ToString());
 
                 g_IndrUnitW[i].INDR_Index = wdtView_Indoor[i]["INDR_Index"].ToString();
 
                 g_IndrUnitW[i].INDR_Model = wdtView_Indoor[i]["INDR_Model"].ToString();
                 g_IndrUnitW[i].MCA = ClsSTC_GLB.STC_GLB.mgo_Dba.get_MCA(wdtView_Indoor[i]["INDR_Model"].ToString());
 
-                g_IndrUnitW[i].FutureFlag = (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["FutureFlag"].ToString());
+                g_IndrUnitW[i].FutureFlag = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["FutureFlag"].ToString());
 
 
                 System.Data.DataRow drPwr =
@@ -765,7 +765,7 @@ namespace Inst_Output.Modure
                     g_IndrUnitW[i].CableSize = "";
                     g_IndrUnitW[i].PS = "";
                 }
-                int iStatus = (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["Indr_Status"].ToString());
+                int iStatus = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["Indr_Status"].ToString());
                 // Status 0 with MA_Flag "1" is shown as status 1.
                 if (iStatus == 0 && wdtView_Indoor[i]["MA_Flag"].ToString() == "1")
                 {
@@ -781,8 +781,8 @@ namespace Inst_Output.Modure
                 }
 
                 int[] retRcType = new int[2];
-                retRcType[0] = (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["RC1_Type"].ToString());
-                retRcType[1] = (int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["RC2_Type"].ToString());
+                retRcType[0] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["RC1_Type"].ToString());
+                retRcType[1] = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, wdtView_Indoor[i]["RC2_Type"].ToString());
 
                 g_IndrUnitW[i].RcType = retRcType;
 
@@ -825,11 +825,11 @@ namespace Inst_Output.Modure
             if (dtRC.Rows.Count > 0)
             {
                 // Brand 0 uses the F name and brand 1 the G name. Any other value uses the X name.
-                if ((int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
+                if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
                 {
                     WUnit.Text = dtRC.Rows[0]["RCName_F"].ToString();
                 }
-                else if ((int)ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
+                else if (ClsSTC_GLB.STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
                 {
                     WUnit.Text = dtRC.Rows[0]["RCName_G"].ToString();
                 }
