@@ -775,11 +775,9 @@ namespace Inst_Output.Modure
                     {
                         if (i != 0)
                         {
-                            bool bNext;
                             // A segment is laid out only when a real indoor follows, so trailing
                             // future units get no connecting run.
-                            bNext = HasRealIndoor_AfterMe(i);
-                            if (bNext)
+                            if (HasRealIndoor_AfterMe(i))
                             {
                                 posY2 = gi_PHeight * i;
 
