@@ -593,7 +593,6 @@ namespace Inst_Output.Modure
                                 int nCount = nFirstCount / 2;
 
                                 int _yPos = (gi_List_Cntr_BiasY + gi_List_Cntr_Height) * nCount + gi_List_SpltHeight;
-                                int nSplitCnt = gi_List_Cntr_Width / 4;
 
                                 DXF_Outdoor(_xPos, _yPos, gi_List_Cntr_Width, gi_List_Cntr_Height, true);
                                 if (_yPos + gi_List_Cntr_Height > posY_Ret)

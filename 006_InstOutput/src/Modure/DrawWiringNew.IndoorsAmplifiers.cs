@@ -731,7 +731,6 @@ namespace Inst_Output.Modure
             posX = gi_BiasIndrX + gi_BiasX;
             int j = 0;
             posY = gi_OutDrBiasY;
-            int height = gi_OutdrHeight / 2;
 
             if (gi_drawType == 0)
             {
@@ -744,7 +743,6 @@ namespace Inst_Output.Modure
 
                 posX = gi_OutDrBiasX;
                 width = gi_OutdrWidth;
-                int posTY = gi_OutDrBiasY + gi_OutdrHeight / 2;
                 string strLN = gs_LN;
                 textSize = _g.MeasureString(strLN, g_fntX);
 

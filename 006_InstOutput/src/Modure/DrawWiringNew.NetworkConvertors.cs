@@ -422,9 +422,6 @@ namespace Inst_Output.Modure
 						int outdoor_HrFlag_OutdrType = ClsSTC_GLB.STC_GLB.mgo_Dba.get_Outdoor_HrFlag_OutdrType(outdrType.ToString());
 						List<string> addressList = new List<string>();
 						this.get_AddressList(Utils._Series.ToString(), outdrIdxText, 2, out addressList);
-						int num4 = this.gi_OutDrBiasX;
-						int num5 = this.gi_OutDrBiasY;
-						int num6 = this.gi_OutrBitwnY;
 						// crcOutdoorNo is the index of this outdoor among the CRC outdoors only. It sets
 						// the vertical slot, so non-CRC outdoors leave no gap.
 						int[] outdoorPos = this.drawOutdoorFM(outdoor_HrFlag_OutdrType, int.Parse(this.gs_NetConv_Index), Convert.ToInt32(this.gs_OutdrIdx), crcOutdoorNo, dataView);

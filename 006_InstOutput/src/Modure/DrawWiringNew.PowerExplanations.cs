@@ -750,7 +750,6 @@ namespace Inst_Output.Modure
             lpX = gi_OutDrBiasX + 40;
             draw_sz = _g.MeasureString(li_Message, g_fntX);
             y = yFlagB;
-            int x3 = x;
             int goalLen1 = (int)draw_sz.Height / 2;
             lpX = lpX + 2;
             strMsg = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(215);
@@ -905,7 +904,6 @@ namespace Inst_Output.Modure
             lpX = gi_OutDrBiasX + 40;
             draw_sz = _g.MeasureString(li_Message, g_fntX);
             y = yFlagB;
-            int x3 = x;
             int goalLen1 = (int)draw_sz.Height / 2;
             lpY = lpY - goalLen1;
             lpX = lpX + 2;

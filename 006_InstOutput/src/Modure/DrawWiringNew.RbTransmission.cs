@@ -397,10 +397,6 @@ namespace Inst_Output.Modure
         {
             if (HasRealIndoor_SameRb(pi_idx))
             {
-                int failCoverBias = gi_BiasX - gi_Rbwidth - 10;  //Check Miss
-
-                int indoorX = gi_BiasX + gi_BiasIndrX;
-
                 int PosY1 = g_IndrUnit[pi_idx].Location.Y + g_IndrUnit[pi_idx].Height - gi_LnBiasX;
 
                 if (pi_idx == 0)
@@ -814,7 +810,6 @@ namespace Inst_Output.Modure
                             {
                                 int iDraw_RB = g_RbUnit[indrCnt].Draw_Order;
                                 iDrawLine = iDraw_RB / gi_IndrDrawMax;
-                                int iDrawLine_RB = iDrawLine;
 
                                 posX = gi_OutDrBiasX + (iDraw * gi_IndrBitwn_X);
 

@@ -200,7 +200,6 @@ namespace Inst_Output.Modure
         private int draw_Outdr_PowerLine_Hr()
         {
             int pi_Mangin = 60;
-            int posx = gi_OutDrBiasX;
 
             int pi_DRHeight = 0;
 

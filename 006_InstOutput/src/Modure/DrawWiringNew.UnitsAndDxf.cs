@@ -507,7 +507,6 @@ namespace Inst_Output.Modure
             int li_Pwidth = gi_Pwidth;
             int li_IndoorBoxSpace = gi_IndoorBoxSpace;
             int li_RCOfstX = gi_RCBiasX;
-            int li_ndrBoxWidth = gi_RCBiasX;
 
             int n_PicTopLeftX = 0;
             int n_PicTopLeftY = 0;
