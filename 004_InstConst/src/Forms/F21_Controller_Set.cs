@@ -2730,9 +2730,7 @@ namespace Inst_Const.Forms
             int nPrevTopIndex = 0;
             int nPrevLevel1Index = -1;
             string sNodeName = "";
-            string sNodeName1 = "";
             string sNodeText = "";
-            int nImageIndex = 0;
             dView_VRF_OutIn.RowFilter = "";
             dView_VRF_OutIn.Sort = "VRF_System, Node_Index, O_No, I_No";
             for (int i = 0; i < dView_VRF_OutIn.Count; i++)
@@ -4234,7 +4232,7 @@ namespace Inst_Const.Forms
 
             for (int i = 0; i < nodeSys.GetNodeCount(false); i++)
             {
-                TreeNode nodeTops = (TreeNode)nodeSys.Nodes[i];
+                TreeNode nodeTops = nodeSys.Nodes[i];
                 TreeNode nodeTop = new TreeNode();
                 nodeTop.Name = nodeTops.Name;
                 nodeTop.Text = nodeTops.Text;
@@ -4244,7 +4242,7 @@ namespace Inst_Const.Forms
                 nodeSys1.Nodes.Add(nodeTop);
                 for (int j = 0; j < nodeTops.GetNodeCount(false); j++)
                 {
-                    TreeNode nodeLevel1s = (TreeNode)nodeTops.Nodes[j];
+                    TreeNode nodeLevel1s = nodeTops.Nodes[j];
                     TreeNode nodeLevel1 = new TreeNode();
                     nodeLevel1.Name = nodeLevel1s.Name;
                     nodeLevel1.Text = nodeLevel1s.Text;
@@ -4257,7 +4255,7 @@ namespace Inst_Const.Forms
                     {
                         for (int n = 0; n < nodeLevel1s.GetNodeCount(false); n++)
                         {
-                            TreeNode nodeLevel2s = (TreeNode)nodeLevel1s.Nodes[n];
+                            TreeNode nodeLevel2s = nodeLevel1s.Nodes[n];
                             TreeNode nodeLevel2 = new TreeNode();
                             nodeLevel2.Name = nodeLevel2s.Name;
                             nodeLevel2.Text = nodeLevel2s.Text;
@@ -4267,7 +4265,7 @@ namespace Inst_Const.Forms
                             nodeLevel1.Nodes.Add(nodeLevel2);
                             for (int k = 0; k < nodeLevel2s.GetNodeCount(false); k++)
                             {
-                                TreeNode node = (TreeNode)nodeLevel2s.Nodes[k];
+                                TreeNode node = nodeLevel2s.Nodes[k];
                                 TreeNode nodee = new TreeNode();
                                 nodee.Name = node.Name;
                                 nodee.Text = node.Text;
@@ -4284,7 +4282,7 @@ namespace Inst_Const.Forms
                         dict.Clear();
                         for (int k = 0; k < nodeLevel1s.GetNodeCount(false); k++)
                         {
-                            TreeNode node = (TreeNode)nodeLevel1s.Nodes[k];
+                            TreeNode node = nodeLevel1s.Nodes[k];
 
                             // Keys are "n" for each assigned group n > 0, and "n-I_No" for each
                             // assigned indoor unit; group-0 units are remembered as "0-I_No".
@@ -4295,7 +4293,7 @@ namespace Inst_Const.Forms
                             }
                             for (int l = 0; l < node.GetNodeCount(false); l++)
                             {
-                                TreeNode nod = (TreeNode)node.Nodes[l];
+                                TreeNode nod = node.Nodes[l];
                                 string RCGrTag = nRCGrNo.ToString() + "-" + nod.Tag.ToString();
                                 if (!dict.ContainsKey(RCGrTag))
                                 {
