@@ -182,7 +182,7 @@ namespace Inst_Const.CustomTool
                 {
                     // Rows are spaced by the height of the first entry, so every row in a block
                     // has the same step whatever the other strings hold.
-                    iSY = iBW * 4 + (int)((int)osizef.Height * x);
+                    iSY = iBW * 4 + (int)osizef.Height * x;
                     gx.DrawString(gs_OutrIn[x], g_fntX, new SolidBrush(ForeColor), iSX, iSY);
                 }
             }
@@ -191,7 +191,7 @@ namespace Inst_Const.CustomTool
                 SizeF osizef = gx.MeasureString(gs_BrBxOut1[0], g_fntX);
                 for (int x = 0; x < gs_BrBxOut1.Length; x++)
                 {
-                    iSY = iBW * 8 + (int)((int)osizef.Height * x);
+                    iSY = iBW * 8 + (int)osizef.Height * x;
                     gx.DrawString(gs_BrBxOut1[x], g_fntX, new SolidBrush(ForeColor), iSX, iSY);
                 }
             }
@@ -200,7 +200,7 @@ namespace Inst_Const.CustomTool
                 SizeF osizef = gx.MeasureString(gs_BrBxOut2[0], g_fntX);
                 for (int x = 0; x < gs_BrBxOut2.Length; x++)
                 {
-                    iSY = iBW * 12 + (int)((int)osizef.Height * x);
+                    iSY = iBW * 12 + (int)osizef.Height * x;
                     gx.DrawString(gs_BrBxOut2[x], g_fntX, new SolidBrush(ForeColor), iSX, iSY);
                 }
             }

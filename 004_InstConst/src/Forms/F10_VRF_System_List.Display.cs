@@ -378,7 +378,7 @@ namespace Inst_Const.Forms
         private void Format_DGV_List()
         {
             // The cast throws unless the grid is a DataGridViewEx.
-            DataGridViewEx DGV = (DataGridViewEx)dgv_SystemList;
+            DataGridViewEx DGV = dgv_SystemList;
             // The columns are cleared first, so formatting the list again does not add duplicate
             // columns.
             DGV.Columns.Clear();    //カラムクリア

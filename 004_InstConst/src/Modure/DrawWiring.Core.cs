@@ -1098,7 +1098,7 @@ namespace Inst_Const.Modure
                         g_IndrUnit[i].Location = new Point(mi_PosX, mi_PosY);
                     }
 
-                    pt_start = new Point((int)(mi_PosX), mi_PosY);
+                    pt_start = new Point(mi_PosX, mi_PosY);
                     //Y1Y2Y3 표시
                     string _str = g_IndrUnit[i].Y1Y2Y3;
                     SizeF _strsize = _g.MeasureString(_str, g_fntX);

@@ -1730,7 +1730,7 @@ namespace Inst_Const.Modure
             UC.roundDegC(pd_TOut);
 
             /* Step 21 : f_Get_M_Outdr_CalcCoeff */
-            DataTable ldt_Called = STC_GLB.mgo_Dba.Get_M_Outdr_CalcCoeff((int)pi_OutDR_Model, "T", pd_TIn);
+            DataTable ldt_Called = STC_GLB.mgo_Dba.Get_M_Outdr_CalcCoeff(pi_OutDR_Model, "T", pd_TIn);
             // Only the first matching row is read. A missing row ends the calculation with the
             // default AA of 1.0.
             if (ldt_Called.Rows.Count > 0)

@@ -556,7 +556,7 @@ namespace Inst_Const.Modure
                         M_dt_Indoor_Original = pdt_Indoor.Copy();
 
                         //室内機目標能力算出：暫定値
-                        arySC = (List<double>)CalcTotalCapacity(pdt_Indoor, Utils._ArgOutdrType, pdr_Outdoor);
+                        arySC = CalcTotalCapacity(pdt_Indoor, Utils._ArgOutdrType, pdr_Outdoor);
                         double maxTempC = arySC[12];
                         //室内吸込み温度が室外機のTempMAx超える場合エラー
                         if (srcTempC > maxTempC)
@@ -760,7 +760,7 @@ namespace Inst_Const.Modure
                                         {
                                             // 再分配実施
                                             Calc_AllIndoor_Actual_Capacity(ref M_dt_Indoor_Original);
-                                            arySC = (List<double>)CalcTotalCapacity(M_dt_Indoor_Original, Utils._ArgOutdrType, pdr_Outdoor);
+                                            arySC = CalcTotalCapacity(M_dt_Indoor_Original, Utils._ArgOutdrType, pdr_Outdoor);
 
                                             // 接続率を再計算
                                             ReqCnt = ConnectRestrictPcnt(dConnect, dSlct_ConnUppLowLimit, arySC[8], intV3Type);
@@ -889,7 +889,7 @@ namespace Inst_Const.Modure
                                             {
                                                 // 再分配実施
                                                 Calc_AllIndoor_Actual_Capacity(ref M_dt_Indoor_Original);
-                                                arySC = (List<double>)CalcTotalCapacity(M_dt_Indoor_Original, Utils._ArgOutdrType, pdr_Outdoor);
+                                                arySC = CalcTotalCapacity(M_dt_Indoor_Original, Utils._ArgOutdrType, pdr_Outdoor);
 
                                                 // 接続率を再計算
                                                 ReqCnt = ConnectRestrictPcnt(dConnect, dSlct_ConnUppLowLimit,
