@@ -2349,7 +2349,6 @@ namespace Inst_Const
         private bool Check_Rb4Multi(int pi_Rb4Fst)
         {
             bool b_OK = true;
-            bool b_Zngt = true;
             if (gi_HrFlag == 1)
             {
 
@@ -2391,7 +2390,6 @@ namespace Inst_Const
                                     {
                                         Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
                                     }
                                     else if(i_Rbs[3] == 0)
                                     {
@@ -2405,7 +2403,6 @@ namespace Inst_Const
                                         {
                                             Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                             b_OK = false;
-                                            b_Zngt = false;
 
                                             break;
                                         }
@@ -2435,7 +2432,6 @@ namespace Inst_Const
                                         {
                                             Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                             b_OK = false;
-                                            b_Zngt = false;
 
                                             break;
                                         }
@@ -2446,7 +2442,6 @@ namespace Inst_Const
                                     {
                                         Rese_Rb4NozzleInfo(i_skpNzl, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }
@@ -2474,7 +2469,6 @@ namespace Inst_Const
                                     {
                                         Rese_Rb4NozzleInfo(i_NzlFrTo, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }
@@ -2483,7 +2477,6 @@ namespace Inst_Const
                                     {
                                         Rese_Rb4NozzleInfo(i_NzlFrTo, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }
@@ -2493,7 +2486,6 @@ namespace Inst_Const
                                     {
                                         Rese_Rb4NozzleInfo(i_NzlFrTo, i_Dan);
                                         b_OK = false;
-                                        b_Zngt = false;
 
                                         break;
                                     }

@@ -2360,7 +2360,6 @@ namespace Inst_Const
         public string Get_M_AirFlow_Level(int pi_Level_ID)
         {
             string str = "";
-            DataTable pro_Table = null;
             DataTable mbl_Table = null;
             string gst_SQL = "";
             try

@@ -1135,8 +1135,7 @@ namespace Inst_Const.Modure
                 }
                 pdt_DllDXF.Rows.Add(lw_dr);
             }
-            List<int[]> ltp = new List<int[]> { li_Ans, li_kousinAns };
-            return ltp;
+            return new List<int[]> { li_Ans, li_kousinAns };
         }
         private long get_CreateDay(List<Ftp_FileInfo> pl_LocalFileList, Ftp_FileInfo p_HostInfo)
         {
