@@ -191,7 +191,6 @@ namespace GalraTra
         /// </summary>
         public void Write()
         {
-            LogData wk;
             StreamWriter sw;
             System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift-JIS");
             int ptr = 0;
