@@ -41,13 +41,12 @@ namespace VRF_FTP_FinalFunction
         /// </summary>
         private static void Delete_LanguageTable()
         {
-            string[] ls_MDBName = Utils._MDBName;
-            for (int j = 0; j < ls_MDBName.Length; j++)
+            for (int j = 0; j < Utils._MDBName.Length; j++)
             {
                 // The index j is passed straight to ChangeMDB. This keeps each name in _MDBName
                 // tied to its database slot, and names with no .MDB file next to the executable
                 // are skipped.
-                if (File.Exists(Utils.PathCombine(Application.StartupPath, ls_MDBName[j] + ".mdb")))
+                if (File.Exists(Utils.PathCombine(Application.StartupPath, Utils._MDBName[j] + ".mdb")))
                 {
                     STC_GLB.mgo_Ini.ChangeMDB(j);
                     STC_GLB.mgo_Dba.Delete_M_Language();
