@@ -937,7 +937,6 @@ namespace Inst_Const.Modure
 
         private string Make_MD5(string ws_ID)
         {
-            string lsAns = "";
             byte[] data = System.Text.Encoding.UTF8.GetBytes(ws_ID);
             MD5CryptoServiceProvider csp = new MD5CryptoServiceProvider();
             //ハッシュ値を求める
@@ -947,8 +946,7 @@ namespace Inst_Const.Modure
             {
                 result.Append(b.ToString("x2"));
             }
-            lsAns = result.ToString();
-            return lsAns;
+            return result.ToString();
         }
 
         /**

@@ -2446,12 +2446,10 @@ namespace Inst_Const.Modure
 
         public Double ftDec2mDec(Double pd_Val)
         {
-            Double setValue = 0;
             // Multiplies by the same coefficient that m2ftDec divides by, so the two are inverses:
             // m2ftDec(ftDec2mDec(x)) gives back x when the coefficient is not zero.
             Double coe = STC_GLB.mgo_Dba.Convert_Length_Ft2m("1");
-            setValue = pd_Val * coe;
-            return setValue;
+            return pd_Val * coe;
         }//ftDec2mDec()
 
         /// <summary>
