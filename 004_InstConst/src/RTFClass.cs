@@ -943,7 +943,6 @@ namespace Inst_Const
         public List<string> GetGraphic_Large(int pi_Kind, RichTextBox p_rtbx, Bitmap p_bitmap)
         {            
             
-            List<string> ws_LigRtf = new List<string>(128);
 
             double psd_Width = 0;
             double psd_Height = 0;

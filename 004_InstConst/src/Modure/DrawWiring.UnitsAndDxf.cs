@@ -637,7 +637,6 @@ namespace Inst_Const.Modure
             int l_Pwidth = gi_Pwidth;
             int l_IndoorBoxSpace = gi_IndoorBoxSpace;
             int l_RCBiasX = gi_RCBiasX;
-            int l_RCBiasY = gi_RCBiasX;
 
             int llg_PosX = 0;
             int llg_PosY = 0;

@@ -675,7 +675,6 @@ namespace Inst_Const.Modure
             Set_Alternative_OutdrType(ref pdr_Outdoor);
 
             UnitConversion cnv = new UnitConversion();
-            List<double> dlst_Rtn = new List<double>();
 
             // Add 07/16/2015  外機選択ロジック変更
             if (IndoorSelection_SN(pdr_Outdoor, pdt_Indoor) == false)

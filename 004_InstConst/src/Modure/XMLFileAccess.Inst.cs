@@ -103,7 +103,6 @@ namespace Inst_Const.Modure
             // note says that projects from older versions fail without it.
             _cm.ChangeConnectMDB(0);        //2019-11-29, Error Correction.... gpf_IndoorPower(), 옵션이 추가되어 기존 프로젝트에서는 오류가 발생한다.
 
-            System.Data.DataTable dt = new System.Data.DataTable("outTable");
             bool rtp_b = true;        //Default Setting Value.
 
             SaveFileDialog fdlg = new SaveFileDialog();
