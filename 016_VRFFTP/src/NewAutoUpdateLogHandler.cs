@@ -569,7 +569,6 @@ namespace VRF_FTP
             int iBrand = 0;
             string sSeries = string.Empty;
             string sProInfo = string.Empty;
-            string sBuildingInfo = string.Empty;
             SortedDictionary<int, string> dict_Indoor = new SortedDictionary<int, string>();
             bool fClearTopXmlElements = false;
             XmlElement indoorParentElement = null;
@@ -652,7 +651,6 @@ namespace VRF_FTP
             string qty = dvRow_TotalizationUnit["qty"].ToString();
 
             XmlElement tempParentElement = outputElement;
-            string tempstr = string.Empty;
             //メンバーの初期化
             if (fClearTopXmlElements)
             {
@@ -1151,7 +1149,6 @@ namespace VRF_FTP
 		//DownloadServerStart実行回数を取得する。
 		private string GetDSStartCount()
 		{
-			string dsStartCount = string.Empty;
 
 			//本処理では更新しない
 			DataTable dsStart = GetUpdateConfig();
@@ -1172,7 +1169,6 @@ namespace VRF_FTP
         /// </summary>
         private string GetPUID()
         {
-			string sPUID = string.Empty;
 
 			//本処理では更新しない
 			DataTable dsPUID = GetUpdateConfig();
