@@ -2266,8 +2266,8 @@ namespace NewVRF.Modure
                                     // first indoor unit draws them, so shared runs are drawn once.
                                     if (this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].HeaderDan] == (i + 1))
                                     {
-                                        int grpFirstIndr = this.g_IndrUnit[i].DanGrNo[j + 1];
-                                        int index = this.Get_FstIndoor(grpFirstIndr, j + 1).index;
+                                        int nextDanGroupNo = this.g_IndrUnit[i].DanGrNo[j + 1];
+                                        int index = this.Get_FstIndoor(nextDanGroupNo, j + 1).index;
                                         if ((i == 0) || (i == index))
                                         {
                                             if (this.g_RbUnit[i].CurrentDan < j)
@@ -2333,8 +2333,8 @@ namespace NewVRF.Modure
                                 }
                                 else if (this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].HeaderDan] == (i + 1))
                                 {
-                                    int grpFirstIndr = this.g_IndrUnit[i].DanGrNo[j + 1];
-                                    int index = this.Get_FstIndoor(grpFirstIndr, j + 1).index;
+                                    int nextDanGroupNo = this.g_IndrUnit[i].DanGrNo[j + 1];
+                                    int index = this.Get_FstIndoor(nextDanGroupNo, j + 1).index;
                                     if ((i == 0) || (i == index))
                                     {
                                         fromX = this.gi_BiasX + (this.gi_Pwidth * (j + 1));
@@ -2813,11 +2813,11 @@ namespace NewVRF.Modure
                                     {
                                         if (this.g_IndrUnit[i].HeaderDan > j)
                                         {
-                                            int firstInGr = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j], j).index;
+                                            int ownGrLastIndex = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[j], j).index;
                                             int otherGrLastIndex = Get_GrLastIndoor(this.g_IndrUnit[i].DanGrNo[this.g_IndrUnit[i].HeaderDan], this.g_IndrUnit[i].HeaderDan).index;
                                             // A fitting is needed only where this dan's group and
                                             // the header's group end at different indoor units.
-                                            if (firstInGr != otherGrLastIndex)
+                                            if (ownGrLastIndex != otherGrLastIndex)
                                             {
                                                 this.g_IndrUnit[i].SPInfo[j] = 1;
                                                 if (this.g_IndrUnit[i].DanGrNo.Count > (j + 1))
@@ -2993,11 +2993,11 @@ namespace NewVRF.Modure
                                 {
                                     pp = this.g_IndrUnit[i].PipeDiameter[j][0].Dia_Liquid + "x";
                                     pp = pp + this.g_IndrUnit[i].PipeDiameter[j][0].Dia_Gas;
-                                    SizeF cobox5 = this._g.MeasureString(pp, this.g_fntPP);
+                                    SizeF ppTextSize = this._g.MeasureString(pp, this.g_fntPP);
                                     fromX = (this.gi_BiasX + (this.gi_Pwidth * (intMax4wayNo + 1))) + this.gi_Rbwidth;
-                                    fromX = fromX - ((int)cobox5.Width);
+                                    fromX = fromX - ((int)ppTextSize.Width);
                                     fromY = this.gi_BiasY + (this.gi_PHeight * i);
-                                    fromY -= (int)cobox5.Height;
+                                    fromY -= (int)ppTextSize.Height;
                                     if (HasRealIndoorUnit_HR(i, j, 0))
                                     {
                                         this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)(fromX - 2), (float)(fromY - 2));
@@ -3035,7 +3035,7 @@ namespace NewVRF.Modure
                                     }
 
                                     int export_y = this.gi_BiasY + (this.gi_PHeight * i);
-                                    SizeF cobox5 = default(SizeF);
+                                    SizeF ppTextSize = default(SizeF);
                                     // The branch label is shown when the row owns the group and
                                     // either direction is real, or when the row does not own it
                                     // but the vertical is real.
@@ -3052,9 +3052,9 @@ namespace NewVRF.Modure
                                             }
 
                                             pp = pp + this.g_IndrUnit[i].PipeDiameter[j][2].Dia_Gas;
-                                            cobox5 = this._g.MeasureString(pp, this.g_fntPP);
-                                            export_x -= (int)cobox5.Width;
-                                            export_y -= (int)cobox5.Height;
+                                            ppTextSize = this._g.MeasureString(pp, this.g_fntPP);
+                                            export_x -= (int)ppTextSize.Width;
+                                            export_y -= (int)ppTextSize.Height;
                                             this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)(export_x + 1), (float)(export_y - 2));
                                             this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, export_x + 1, export_y - 2);
                                         }
@@ -3070,9 +3070,9 @@ namespace NewVRF.Modure
                                         }
 
                                         pp = pp + this.g_IndrUnit[i].PipeDiameter[j][2].Dia_Gas;
-                                        cobox5 = this._g.MeasureString(pp, this.g_fntPP);
-                                        export_x -= (int)cobox5.Width;
-                                        export_y -= (int)cobox5.Height;
+                                        ppTextSize = this._g.MeasureString(pp, this.g_fntPP);
+                                        export_x -= (int)ppTextSize.Width;
+                                        export_y -= (int)ppTextSize.Height;
                                         this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)(export_x + 1), (float)(export_y - 2));
                                         this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, export_x + 1, export_y - 2);
                                     }
@@ -3080,7 +3080,7 @@ namespace NewVRF.Modure
                                     {
                                         // The stored X is the label's right edge, which is the
                                         // anchor that disp_PCLength uses.
-                                        this.g_IndrUnit[i].PipeDiameter[j][0].X = export_x + ((int)cobox5.Width);
+                                        this.g_IndrUnit[i].PipeDiameter[j][0].X = export_x + ((int)ppTextSize.Width);
                                         this.g_IndrUnit[i].PipeDiameter[j][0].Y = export_y;
                                         disp_PCLength(i, j); // 배관길이 표시
                                         Add_PPAblTable(i, j); // 배관가능
@@ -3147,11 +3147,11 @@ namespace NewVRF.Modure
                                     pp = this.g_RbUnit[i].PipeDiameter.Dia_Liquid + "x";
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Discharge + "x";
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Gas;
-                                    SizeF cobox5 = this._g.MeasureString(pp, this.g_fntPP);
+                                    SizeF ppTextSize = this._g.MeasureString(pp, this.g_fntPP);
                                     fromX -= 8;
-                                    fromY -= (this.g_IndrUnit[i].Height + (int)cobox5.Height) / 2 + 5;
-                                    this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)fromX, (float)(fromY - ((int)cobox5.Height + 2)));
-                                    this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, fromX, fromY - ((int)cobox5.Height + 2));
+                                    fromY -= (this.g_IndrUnit[i].Height + (int)ppTextSize.Height) / 2 + 5;
+                                    this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)fromX, (float)(fromY - ((int)ppTextSize.Height + 2)));
+                                    this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, fromX, fromY - ((int)ppTextSize.Height + 2));
                                     this.g_IndrUnit[i].PipeDiameter[j][0].X = fromX - 5;
                                     this.g_IndrUnit[i].PipeDiameter[j][0].Y = fromY;
                                     disp_PCLength(i, j); // 배관길이 표시
@@ -3162,17 +3162,17 @@ namespace NewVRF.Modure
                                     pp = this.g_RbUnit[i].PipeDiameter.Dia_Liquid + "x";
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Discharge + "x";
                                     pp = pp + this.g_RbUnit[i].PipeDiameter.Dia_Gas;
-                                    SizeF cobox5 = this._g.MeasureString(pp, this.g_fntPP);
-                                    fromX -= ((int)cobox5.Width);
+                                    SizeF ppTextSize = this._g.MeasureString(pp, this.g_fntPP);
+                                    fromX -= ((int)ppTextSize.Width);
                                     // The very first branch moves its label 2 px right.
                                     if (i == 0 && j == 0)
                                     {
                                         fromX += 2;
                                     }
-                                    fromY -= ((int)cobox5.Height);
+                                    fromY -= ((int)ppTextSize.Height);
                                     this._g.DrawString(pp, this.g_fntPP, this.g_Brush, (float)fromX, (float)(fromY - 2));
                                     this.DXF_MLTEXT(pp, this.g_fntPP, this.g_Brush, fromX, fromY - 2);
-                                    this.g_IndrUnit[i].PipeDiameter[j][0].X = fromX + ((int)cobox5.Width);
+                                    this.g_IndrUnit[i].PipeDiameter[j][0].X = fromX + ((int)ppTextSize.Width);
                                     this.g_IndrUnit[i].PipeDiameter[j][0].Y = fromY;
                                     disp_PCLength(i, j); // 배관길이 표시
                                     Add_PPAblTable(i, j); // 배관가능
