@@ -459,6 +459,7 @@ namespace Inst_Draw
                     Common.WritePrivateProfileString("PATH", "Excel_FILE", ps_filePath + "\\", lpIniFile);
 
                     string file_new = ps_filePath + "\\" + pictureName + ".png";
+                    File.Delete(file_new);
                     img = pictureBox1.Image == null ? null : (Image)pictureBox1.Image.Clone();
                     if (img == null)
                     {
@@ -470,7 +471,6 @@ namespace Inst_Draw
                         img.Dispose();
                         img = null;
                     }
-                    File.Delete(file_new);
 
                     if (iSelectedLayer != -1)
                     {
