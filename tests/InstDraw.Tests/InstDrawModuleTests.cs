@@ -70,6 +70,32 @@ namespace InstDraw.Tests
         }
 
         [Fact]
+        public void TheDxKitLengthToAnIndoorUnitTakesThePipeDrawnFromThatUnit()
+        {
+            // Separation kit 1 with a 3 m pipe to indoor unit 4, and a 4 m pipe drawn from indoor unit 3 to the kit.
+            DataTable items = Table("Kind", "FloorIndex", "ItemIndex", "From_FloorIndex", "From_ItemIndex", "To_FloorIndex", "To_ItemIndex", "fValue1");
+            DataRow kit = items.Rows.Add(38, 1, 1, 0, 0, 0, 0, 0);
+            items.Rows.Add(50, 1, 2, 1, 1, 1, 4, 3.0);
+            items.Rows.Add(34, 1, 3, 0, 0, 0, 0, 0);
+            items.Rows.Add(34, 1, 4, 0, 0, 0, 0, 0);
+            items.Rows.Add(50, 1, 5, 1, 3, 1, 1, 4.0);
+            SetMachine("itemList", items);
+            FieldInfo method = typeof(CheckPipingWiring).GetNestedType("Check", BindingFlags.NonPublic).GetField("method");
+            method.SetValue(null, CheckCriteriaMethod.I105_DXK_Len);
+            Func<DataRow, bool> piping = row => Convert.ToInt32(row["Kind"]) == 50, indoor3 = row => Convert.ToInt32(row["ItemIndex"]) == 3;
+            object check = FormatterServices.GetUninitializedObject(typeof(CheckPipingWiring));
+            MethodInfo lengths = typeof(CheckPipingWiring).GetMethod("GetLengthList", Private, null, new[] { piping.GetType(), typeof(DataRow), piping.GetType() }, null);
+            try
+            {
+                Assert.Equal(new List<double> { 7.0 }, lengths.Invoke(check, new object[] { piping, kit, indoor3 }));
+            }
+            finally
+            {
+                method.SetValue(null, 0);
+            }
+        }
+
+        [Fact]
         public void TheWiringHeightBetweenTheOutdoorFloorAndAnotherFloorIsTheirDifference()
         {
             // Outdoor unit on floor 1 at 3 m, indoor units on floors 1 and 2, the one of floor 2 at 10 m.

@@ -116,7 +116,7 @@ namespace Inst_Draw.Module
             itemFrom.AddRange(Machine.itemList.AsEnumerable().Where((row) => GetKind(row) == enum_Draw_Kind.Piping && Convert.ToInt32(row["To_FloorIndex"]) == Convert.ToInt32(item_Goal["FloorIndex"]) && Convert.ToInt32(row["To_ItemIndex"]) == Convert.ToInt32(item_Goal["ItemIndex"])));
             if (itemFrom.Count == 0)
             {
-                itemFrom.AddRange(Machine.itemList.AsEnumerable().Where((row) => GetKind(row) == enum_Draw_Kind.Piping && Convert.ToInt32(row["From_FloorIndex"]) == Convert.ToInt32(item["FloorIndex"]) && Convert.ToInt32(row["From_ItemIndex"]) == Convert.ToInt32(item["ItemIndex"])));
+                itemFrom.AddRange(Machine.itemList.AsEnumerable().Where((row) => GetKind(row) == enum_Draw_Kind.Piping && Convert.ToInt32(row["From_FloorIndex"]) == Convert.ToInt32(item_Goal["FloorIndex"]) && Convert.ToInt32(row["From_ItemIndex"]) == Convert.ToInt32(item_Goal["ItemIndex"])));
                 if (itemFrom.Count > 1)
                 {
                     int cnt = itemFrom.Count;
@@ -180,8 +180,7 @@ namespace Inst_Draw.Module
 
             distinctItemList.Sort((a, b) => Convert.ToInt32(a["ItemIndex"]) - Convert.ToInt32(b["ItemIndex"]));
             distinctItemList.Sort((a, b) => Convert.ToInt32(a["FloorIndex"]) - Convert.ToInt32(b["FloorIndex"]));
-            distinctItemList.Distinct();
-            return distinctItemList;
+            return distinctItemList.Distinct().ToList();
         }
         private List<DataRow> GetItem_Connector(List<DataRow> itemList, target? vector = null, Func<DataRow, bool> filter_Additional = null)
         {
