@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
+using System.Windows.Forms;
 using Inst_Draw;
 using Inst_Draw.Module;
 using Xunit;
@@ -125,6 +126,29 @@ namespace InstDraw.Tests
             Assert.Equal(1, position.Invoke(work, new object[] { items }));
             items.Rows.Add(30, 1);
             Assert.Equal(0, position.Invoke(work, new object[] { items }));
+        }
+
+        [Fact]
+        public void AHeaderOfAnMlHeatRecoverySystemGetsTheTwoPipeSeparationTube()
+        {
+            // Header 5 (kind 71) on floor 1 of a system with heat-recovery flag 2.
+            DataTable items = Table("Layer", "FloorIndex", "ItemIndex", "Kind");
+            items.Columns.Add("sValue1", typeof(string));
+            DataRow header = items.Rows.Add(3, 1, 5, 71, "");
+            Utils._dt_D_DrawItem = items;
+            TreeView tree = new TreeView();
+            tree.Nodes.Add("1|1|20", "OU1").Nodes.Add("1|5|71", "H1");
+            DataTable symbols = new DataTable();
+            symbols.Columns.Add("GroupName"); symbols.Columns.Add("Fld1"); symbols.Columns.Add("Fld2");
+            object work = FormatterServices.GetUninitializedObject(typeof(CheckPipingWork));
+            typeof(CheckPipingWork).GetField("tvConnect", Private).SetValue(work, tree);
+            typeof(CheckPipingWork).GetField("_DrawD", Private).SetValue(work, new DrawData_Class());
+            typeof(CheckPipingWork).GetField("dView_M_DRW_Explanatory", Private).SetValue(work, new DataView(symbols));
+            typeof(CheckPipingWork).GetField("gi_HrFlag", Private).SetValue(work, 2);
+
+            typeof(CheckPipingWork).GetMethod("set_SeparationTube", Private).Invoke(work, new object[] { new DataView(items) });
+
+            Assert.Equal("UTP-CX567A", header["sValue1"]);
         }
 
         [Fact]

@@ -1011,7 +1011,7 @@ namespace Inst_Draw.Module
 
         /// <summary>
         /// Writes a separation tube model for each DK71, DK72 and DK73 node. DK71 uses the fixed
-        /// pair indexed by gi_HrFlag, so it relies on gi_HrFlag being 0 or 1. iNosV counts the
+        /// pair: the second for heat recovery (gi_HrFlag 1), the first otherwise. iNosV counts the
         /// DK72/DK73 nodes in tree order, and only the first (NosV 0) may take the HP-based B-table
         /// model.
         /// </summary>
@@ -1036,7 +1036,7 @@ namespace Inst_Draw.Module
                         string SP_Model = string.Empty;
                         if (i_HF[2] == (int)enm_DK.DK71)
                         {
-                            SP_Model = strModel[gi_HrFlag];
+                            SP_Model = strModel[gi_HrFlag == 1 ? 1 : 0];
                             SP_Symbol = getModel2Symbol("SeparationTube_Symbol/RB_unit_Symbol", SP_Model);
                         }
                         if (i_HF[2] == (int)enm_DK.DK72 || i_HF[2] == (int)enm_DK.DK73)
