@@ -97,6 +97,36 @@ namespace InstDraw.Tests
         }
 
         [Fact]
+        public void TheRouteToAnIndoorUnitKeepsTheLongestPipeOfEachHeader()
+        {
+            // Outdoor unit 1, 5 m to header 2; header 2 gives 4 m to header 3 and 2 m to indoor unit 4;
+            // header 3 gives 3 m to indoor unit 5 and 1 m to indoor unit 6.
+            DataTable items = Table("Kind", "FloorIndex", "ItemIndex", "From_FloorIndex", "From_ItemIndex", "To_FloorIndex", "To_ItemIndex", "fValue1");
+            items.Rows.Add(20, 1, 1, 0, 0, 0, 0, 0);
+            items.Rows.Add(71, 1, 2, 0, 0, 0, 0, 0);
+            items.Rows.Add(71, 1, 3, 0, 0, 0, 0, 0);
+            items.Rows.Add(30, 1, 4, 0, 0, 0, 0, 0);
+            items.Rows.Add(30, 1, 6, 0, 0, 0, 0, 0);
+            items.Rows.Add(30, 1, 5, 0, 0, 0, 0, 0);
+            items.Rows.Add(50, 1, 7, 1, 1, 1, 2, 5.0);
+            items.Rows.Add(50, 1, 8, 1, 2, 1, 3, 4.0);
+            items.Rows.Add(50, 1, 9, 1, 2, 1, 4, 2.0);
+            DataRow toUnit5 = items.Rows.Add(50, 1, 10, 1, 3, 1, 5, 3.0);
+            items.Rows.Add(50, 1, 11, 1, 3, 1, 6, 1.0);
+            SetMachine("itemList", items);
+            SetMachine("itemListArray", new List<DataRow>[4096]);
+            Utils._dt_D_DrawItem = items;
+            typeof(CheckPipingWiring).GetNestedType("Check", BindingFlags.NonPublic).GetField("method").SetValue(null, 0);
+            Func<DataRow, bool> piping = row => Convert.ToInt32(row["Kind"]) == 50, outdoor = row => Convert.ToInt32(row["Kind"]) == 20, indoor = row => Convert.ToInt32(row["Kind"]) == 30;
+            object check = FormatterServices.GetUninitializedObject(typeof(CheckPipingWiring));
+            MethodInfo lengths = typeof(CheckPipingWiring).GetMethod("GetLengthList", Private, null, new[] { piping.GetType(), piping.GetType(), piping.GetType() }, null);
+
+            Assert.Equal(new List<double> { 7.0, 10.0, 12.0 }, lengths.Invoke(check, new object[] { piping, outdoor, indoor }));
+            List<DataRow>[] routes = (List<DataRow>[])typeof(CheckPipingWiring).GetNestedType("Machine", BindingFlags.NonPublic).GetField("itemListArray").GetValue(null);
+            Assert.Contains(toUnit5, routes[2]);
+        }
+
+        [Fact]
         public void TheWiringHeightBetweenTheOutdoorFloorAndAnotherFloorIsTheirDifference()
         {
             // Outdoor unit on floor 1 at 3 m, indoor units on floors 1 and 2, the one of floor 2 at 10 m.

@@ -250,6 +250,8 @@ namespace Inst_Draw.Module
                         #region header
                         foreach (DataRow itemH2P in itemListHeader2P_From)
                         {
+                            itemListHeaderPipingF_From.Clear();
+                            itemListHeaderPipingT_From.Clear();
                             foreach (DataRow dRow in itemList_From)
                             {
                                 if (Convert.ToInt32(dRow["From_ItemIndex"].ToString()) == Convert.ToInt32(itemH2P["ItemIndex"].ToString()))
@@ -261,43 +263,45 @@ namespace Inst_Draw.Module
                                     itemListHeaderPipingT_From.Add(dRow);
                                 }
                             }
-                        }
-                        // When a header has several piping rows on one side, they are sorted by
-                        // fValue1 from longest to shortest. All but the longest are then removed
-                        // from the path list iL1, which is the same list object as
-                        // Machine.itemListWork.
-                        if (itemListHeaderPipingF_From.Count > 1)
-                        {
-                            itemListHeaderPipingF_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
-                            DataRow heaParentRow = itemListHeaderPipingF_From[0];
+                            // When a header has several piping rows on one side, they are sorted by
+                            // fValue1 from longest to shortest. All but the longest are then removed
+                            // from the path list iL1, which is the same list object as
+                            // Machine.itemListWork.
+                            if (itemListHeaderPipingF_From.Count > 1)
+                            {
+                                itemListHeaderPipingF_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
+                                DataRow heaParentRow = itemListHeaderPipingF_From[0];
 
-                            for (int i = 1; i < itemListHeaderPipingF_From.Count; i++)
-                            {
-                                iL1.Remove(itemListHeaderPipingF_From[i]);
+                                for (int i = 1; i < itemListHeaderPipingF_From.Count; i++)
+                                {
+                                    iL1.Remove(itemListHeaderPipingF_From[i]);
+                                }
                             }
-                        }
-                        else if (itemListHeaderPipingF_From.Count == 1)
-                        {
-                            DataRow heaParentRow = itemListHeaderPipingF_From[0];
-                        }
-                        if (itemListHeaderPipingT_From.Count > 1)
-                        {
-                            itemListHeaderPipingT_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
-                            DataRow heaChildRow = itemListHeaderPipingT_From[0];
-                            for (int i = 1; i < itemListHeaderPipingT_From.Count; i++)
+                            else if (itemListHeaderPipingF_From.Count == 1)
                             {
-                                iL1.Remove(itemListHeaderPipingT_From[i]);
+                                DataRow heaParentRow = itemListHeaderPipingF_From[0];
                             }
-                        }
-                        else if (itemListHeaderPipingT_From.Count == 1)
-                        {
-                            DataRow heaChildRow = itemListHeaderPipingT_From[0];
+                            if (itemListHeaderPipingT_From.Count > 1)
+                            {
+                                itemListHeaderPipingT_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
+                                DataRow heaChildRow = itemListHeaderPipingT_From[0];
+                                for (int i = 1; i < itemListHeaderPipingT_From.Count; i++)
+                                {
+                                    iL1.Remove(itemListHeaderPipingT_From[i]);
+                                }
+                            }
+                            else if (itemListHeaderPipingT_From.Count == 1)
+                            {
+                                DataRow heaChildRow = itemListHeaderPipingT_From[0];
+                            }
                         }
                         #endregion
 
                         #region RB
                         foreach (DataRow itemRB1 in itemListRBUnit_From)
                         {
+                            itemListRBPipingF_From.Clear();
+                            itemListRBPipingT_From.Clear();
                             foreach (DataRow dRow in itemList_From)
                             {
                                 if (Convert.ToInt32(dRow["From_ItemIndex"].ToString()) == Convert.ToInt32(itemRB1["ItemIndex"].ToString()))
@@ -309,35 +313,35 @@ namespace Inst_Draw.Module
                                     itemListRBPipingT_From.Add(dRow);
                                 }
                             }
-                        }
-                        // The RB unit piping is pruned the same way: only the longest pipe on each
-                        // side stays in the path.
-                        if (itemListRBPipingF_From.Count > 1)
-                        {
-                            itemListRBPipingF_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
-                            DataRow RBParentRow = itemListRBPipingF_From[0];
+                            // The RB unit piping is pruned the same way: only the longest pipe on each
+                            // side stays in the path.
+                            if (itemListRBPipingF_From.Count > 1)
+                            {
+                                itemListRBPipingF_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
+                                DataRow RBParentRow = itemListRBPipingF_From[0];
 
-                            for (int i = 1; i < itemListRBPipingF_From.Count; i++)
-                            {
-                                iL1.Remove(itemListRBPipingF_From[i]);
+                                for (int i = 1; i < itemListRBPipingF_From.Count; i++)
+                                {
+                                    iL1.Remove(itemListRBPipingF_From[i]);
+                                }
                             }
-                        }
-                        else if (itemListRBPipingF_From.Count == 1)
-                        {
-                            DataRow RBParentRow = itemListRBPipingF_From[0];
-                        }
-                        if (itemListRBPipingT_From.Count > 1)
-                        {
-                            itemListRBPipingT_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
-                            DataRow RBChildRow = itemListRBPipingT_From[0];
-                            for (int i = 1; i < itemListRBPipingT_From.Count; i++)
+                            else if (itemListRBPipingF_From.Count == 1)
                             {
-                                iL1.Remove(itemListRBPipingT_From[i]);
+                                DataRow RBParentRow = itemListRBPipingF_From[0];
                             }
-                        }
-                        else if (itemListRBPipingT_From.Count == 1)
-                        {
-                            DataRow RBChildRow = itemListRBPipingT_From[0];
+                            if (itemListRBPipingT_From.Count > 1)
+                            {
+                                itemListRBPipingT_From.Sort(delegate(DataRow a, DataRow b) { return Convert.ToInt32(b["fValue1"]) - Convert.ToInt32(a["fValue1"]); });
+                                DataRow RBChildRow = itemListRBPipingT_From[0];
+                                for (int i = 1; i < itemListRBPipingT_From.Count; i++)
+                                {
+                                    iL1.Remove(itemListRBPipingT_From[i]);
+                                }
+                            }
+                            else if (itemListRBPipingT_From.Count == 1)
+                            {
+                                DataRow RBChildRow = itemListRBPipingT_From[0];
+                            }
                         }
                         #endregion
                     }
