@@ -265,6 +265,36 @@ namespace VRFML.Tests
         }
 
         /// <summary>
+        /// The ML sample's units as the recalculation of all series finds them
+        /// (SimpleSetting_Class.Recalc_ConnectedUnit_ML, run when a project's air flow setting differs
+        /// from the user's): OU1, with its port combination from Position.
+        /// </summary>
+        private static void LoadSampleUnits(string position)
+        {
+            DataTable outdoor = SampleTable("D_Outdoor");
+            outdoor.Rows[0]["Position"] = position;
+            STC_GLB.mgo_Dba.Ins_Outdoor("", outdoor);
+            STC_GLB.mgo_Dba.Ins_Indoor("", SampleTable("D_Indoor"));
+            STC_GLB.mgo_Dba.Ins_IndoorPipeLength("", SampleTable("D_IndoorPipe"));
+            new XMLFileAccess().initStaticValue(false);
+        }
+
+        /// <summary>
+        /// In kBTU/h the recalculated OU1 shows its actual capacities in kBTU/h (4.0 to 5.75 kW).
+        /// </summary>
+        [Fact]
+        public void TheRecalculatedOutdoorUnitShowsItsCapacitiesInTheCapacityUnit()
+        {
+            LoadSampleUnits("4");
+            Utils._dtPrefernce.Rows[0]["Capacity"] = (int)enm_Capacity.BTU_h;
+
+            new SimpleSetting_Class().Recalc_ConnectedUnit_ML("1");
+
+            Assert.InRange(STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["xActCapa_C"].ToString()), 13.6, 19.7);
+            Assert.InRange(STC_GLB.Cnvrt_Double(Utils._dtRowOutdoor["xActCapa_H"].ToString()), 13.6, 19.7);
+        }
+
+        /// <summary>
         /// The ML sample's preference row, as Load takes it from the project file, with Length ft
         /// (Preferences sets the column by name): OU1's actual pipe length 16 m reads in ft, as the
         /// outdoor screen shows it (UnitConversion reads the length at the row's position 5).

@@ -1661,9 +1661,9 @@ namespace NewVRF.Modure
             pdtRow["ActCapa_H"] = dbHC;
             pdtRow["ActCapa_SC"] = dbSC;
 
-            pdtRow["xActCapa_C"] = UC.CnvertActTemperature(dbTC);
-            pdtRow["xActCapa_H"] = UC.CnvertActTemperature(dbHC);
-            pdtRow["xActCapa_SC"] = UC.CnvertActTemperature(dbSC);
+            pdtRow["xActCapa_C"] = UC.CnvertActCapacity(dbTC);
+            pdtRow["xActCapa_H"] = UC.CnvertActCapacity(dbHC);
+            pdtRow["xActCapa_SC"] = UC.CnvertActCapacity(dbSC);
 
             return ret;
         }
