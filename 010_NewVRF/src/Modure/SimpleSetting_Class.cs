@@ -1236,8 +1236,8 @@ namespace NewVRF.Modure
                 // 冷房能力
                 int li_PatNo = objDA.Get_PatternNo_ML(0, li_Model,pdt_Indoors);
                 DataTable dt_Indoor = ClsSTC_GLB.STC_GLB.mgo_Dba.get_M_Indoor_TCCapa_ML(li_Model, li_INDR_Position, li_PatNo);
-                // Returns -99 when the pattern lookup has no rows. The value is then non-zero, so
-                // the division below still runs with it.
+                // Returns -99 when the pattern lookup has no rows. No share is then read, and the
+                // units keep their Act_TC and Act_SC.
                 double dbSumTCCapa = Calc_Total_IndoorCapa_ML(0, dt_Indoor, li_Limited_Cnct);
 
                 for (int ii = 0; ii < pdt_Indoors.Rows.Count; ii++)
@@ -1251,7 +1251,7 @@ namespace NewVRF.Modure
                     // rank of the first match. A code not found gives 0, and the unit keeps Act_TC
                     // and Act_SC of 0.
                     int li_INDR_Drawing = get_whatListOrder(li_List_MbxINDR, li_INDR_ModelCD.ToString());
-                    if(li_INDR_Drawing > 0)
+                    if(li_INDR_Drawing > 0 && dt_Indoor.Rows.Count > 0)
                     {
                         string ls_field = "TC_Capa_R" + li_INDR_Drawing.ToString();
                         double li_INDExCap = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt_Indoor.Rows[0][ls_field].ToString());
