@@ -295,6 +295,21 @@ namespace VRFML.Tests
         }
 
         /// <summary>
+        /// OU1 on a port combination that has no capacity share rows (8; the catalogue holds 1 to 7):
+        /// the recalculation ends, and the indoor units keep their cooling capacities.
+        /// </summary>
+        [Fact]
+        public void TheRecalculationOfACombinationWithoutShareRowsKeepsTheUnits()
+        {
+            LoadSampleUnits("8");
+            string cooling = Utils._dstIndoor.Tables[0].Rows[0]["Act_TC"].ToString();
+
+            new SimpleSetting_Class().Recalc_ConnectedUnit_ML("1");
+
+            Assert.Equal(cooling, Utils._dstIndoor.Tables[0].Rows[0]["Act_TC"].ToString());
+        }
+
+        /// <summary>
         /// The ML sample's preference row, as Load takes it from the project file, with Length ft
         /// (Preferences sets the column by name): OU1's actual pipe length 16 m reads in ft, as the
         /// outdoor screen shows it (UnitConversion reads the length at the row's position 5).

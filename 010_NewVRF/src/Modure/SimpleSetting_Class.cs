@@ -1312,7 +1312,7 @@ namespace NewVRF.Modure
                         double li_INDR_ModelCD = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_IndoorModelCD(ls_INDR_Model);
                         int li_INDR_Drawing = get_whatListOrder(li_List_MbxINDR, li_INDR_ModelCD.ToString());
 
-                        if (li_INDR_Drawing > 0)
+                        if (li_INDR_Drawing > 0 && dt_Indoor.Rows.Count > 0)
                         {
                             string field = "HC_Capa_R" + li_INDR_Drawing.ToString();
                             double li_INDExCap = ClsSTC_GLB.STC_GLB.Cnvrt_Double(dt_Indoor.Rows[0][field].ToString());
@@ -1327,7 +1327,8 @@ namespace NewVRF.Modure
                             dbHC = dbHC * rtn;
                         }
                     }
-                    // Set for every row. Rows whose model code has no rank get 0.
+                    // Set for every row. Rows whose model code has no rank, or with no pattern
+                    // row, get 0.
                     pdt_Indoors.Rows[ii]["Act_HC"] = dbHC;
                 }
             }
