@@ -310,6 +310,20 @@ namespace VRFML.Tests
         }
 
         /// <summary>
+        /// The units connected to an outdoor unit, whose pattern gives the rated capacity on the
+        /// outdoor screen and the report: OU1's two, and none for an outdoor unit 2 that has no
+        /// indoor unit yet.
+        /// </summary>
+        [Fact]
+        public void AnOutdoorUnitWithoutIndoorUnitsHasNoConnectedUnits()
+        {
+            LoadSampleUnits("4");
+
+            Assert.Equal(2, new DataAccess_Class().Get_Connected_IndoorUnit(0, "1").Rows.Count);
+            Assert.Equal(0, new DataAccess_Class().Get_Connected_IndoorUnit(0, "2").Rows.Count);
+        }
+
+        /// <summary>
         /// The ML sample's preference row, as Load takes it from the project file, with Length ft
         /// (Preferences sets the column by name): OU1's actual pipe length 16 m reads in ft, as the
         /// outdoor screen shows it (UnitConversion reads the length at the row's position 5).

@@ -1208,12 +1208,8 @@ namespace NewVRF.Modure
                 // Future units are left out, and the rows come back in connection order.
                 _dtLst.RowFilter = string.Format("Outdr_Index = {0} And Series = {1} And FutureFlag = 0", ps_Outdr_Index, Utils.StringAdd(Utils._Series));
                 _dtLst.Sort = "CnectOrder";
-                // When no row matches, the unfiltered source table is returned. A caller cannot
-                // tell "no units" from "all units" by the row count alone.
-                if (_dtLst.Count > 0)
-                {
-                    dt0 = _dtLst.ToTable();
-                }
+                // When no row matches, an empty table with the source's columns is returned.
+                dt0 = _dtLst.ToTable();
             }
 
             return dt0;
