@@ -46,5 +46,38 @@ namespace VRFFM.Tests
             // FM-040 falls short of the two units' heating below 0 °C (as at -19 °C), but gives its capacity.
             Assert.True(STC_GLB.Cnvrt_Double(Calculate(35, -25)["ActCapa_H"].ToString()) > 0, "heating at -25");
         }
+
+        /// <summary>
+        /// The table selection (OutdoorSystemizedCalc_Table, on the FM tables) for the two units
+        /// asking 2 kW, with a catalogue that has FM-040's cooling rows but no heating rows: its
+        /// heating cannot be looked up, so no model is decided.
+        /// </summary>
+        [Fact]
+        public void TheTableSelectionTakesNoModelWhoseHeatingIsNotInTheTable()
+        {
+            Utils._Indoor_TCCapa = "M_Indoor_TCCapa_FM";
+            Utils._Indoor_HCCapa = "M_Indoor_HCCapa_FM";
+            Utils._Outdoor_TCCapa = "M_Outdoor_TCCapa_FM";
+            Utils._Outdoor_HCCapa = "M_Outdoor_HCCapa_FM";
+            try
+            {
+                STC_GLB.mgo_Dba.executeQuery("DELETE FROM M_Outdoor_HCCapa_FM WHERE OutDR_Model = 5501");
+                DataRow ldr_Outdoor = Utils._dstOutdoor.Tables[0].Copy().Rows[0];
+                DataTable ldt_Indoor = Utils._dstIndoor.Tables[0].Copy();
+                foreach (DataRow dr in ldt_Indoor.Rows)
+                {
+                    dr["Req_TC"] = dr["Req_HC"] = 2.0;
+                    dr["Req_SC"] = 1.0;
+                }
+
+                new Outdoor_Capa_Class().OutdoorSystemizedCalc_Table(ldr_Outdoor, ref ldt_Indoor);
+
+                Assert.NotEqual("0", ldr_Outdoor["Outdr_Status"].ToString());
+            }
+            finally
+            {
+                Utils._Indoor_TCCapa = Utils._Indoor_HCCapa = Utils._Outdoor_TCCapa = Utils._Outdoor_HCCapa = "";
+            }
+        }
     }
 }

@@ -315,7 +315,7 @@ namespace Inst_Const.Modure
                         }
 
                         // The heating check runs only when the table lookup reports success.
-                        // Otherwise status 0 from cooling stands.
+                        // Otherwise the candidate is not accepted.
                         if (get_OutdoorActCapacity_Table(li_OutDRno_Cur, liOutDRno.ToString(), 1, ldbl_ConnectActual_H_Limited, ldbl_BaseTemp_H, lst_temp[7], out ldbl_ActCapa_H))
                         {
                             //Êé•Á∂öÂè∞Êï∞„ÉÅ„Çß„ÉÉ„ÇØÔºö‰ªÆÈÅ∏ÂÆöÊ™üÅËÉΩ <= Ë®±ÂÆπÊé•Á∂öÂè∞Êï∞
@@ -413,6 +413,10 @@ namespace Inst_Const.Modure
                                     #endregion
                                 }
                             }
+                        }
+                        else
+                        {
+                            li_status = -1;
                         }
                     }
                 }

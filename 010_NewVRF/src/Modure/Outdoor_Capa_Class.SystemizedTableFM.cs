@@ -259,16 +259,15 @@ namespace NewVRF.Modure
                                 minCnctRto = connectRatioH;
                                 if (minCnctRto < 100) minCnctRto = 100;
 
-                                // The heating ratio must also be within the connect limit. If the
-                                // lookup fails, the status stays as set by cooling; a ratio that is
-                                // too high rejects the model.
+                                // The heating ratio must also be within the connect limit. A failed
+                                // lookup or a ratio that is too high rejects the model.
                                 bool lb_HeatTable = get_OutdoorActCapacity_Table(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, outdoorType), li_Model.ToString(), 1,
                                     minCnctRto, d_OutdrTempH, plist_IndoorCapa[7], out retHC);
-                                if (lb_HeatTable && connectRatioH > d_LmtCon)
+                                if (!lb_HeatTable || connectRatioH > d_LmtCon)
                                 {
                                     retOutdoorKasokuNG = jigen_SoleX1;
                                 }
-                                else if (lb_HeatTable)
+                                else
                                 {
                                     // Reset to not-decided before the heating check, so only a
                                     // settled heating path leaves 0. A model with H_Capa of 0 or
