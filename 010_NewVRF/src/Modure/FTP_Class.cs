@@ -1145,7 +1145,7 @@ namespace NewVRF.Modure {
             List<Ftp_FileInfo> fil_DXF2DLocalList = new List<Ftp_FileInfo>();
             string ws_direct = "2D";
             //データによる処理
-            for (int i = 0; i < 1; i++) {
+            for (int i = 0; i < 2; i++) {
                 if (i != 0) {
                     ws_direct = "3D";
                 }
