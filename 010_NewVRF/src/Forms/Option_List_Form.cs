@@ -197,14 +197,17 @@ namespace NewVRF.Forms
 
         /// <summary>
         /// On leaving a type cell, a value other than 0 or 1 becomes false unless the cell is
-        /// read-only. This includes the partial value 2 from Is_Setting_Option. The resulting value
-        /// is then pushed to every unit of the type.
+        /// read-only, and the resulting value is then pushed to every unit of the type. A cell
+        /// still showing the partial value 2 from Is_Setting_Option is left as it is when the user
+        /// has not changed it (it is still three-state), so its units keep their own values.
         /// </summary>
         private void DtGrdVEx_IndrType_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex > this.gi_DGVTypeClm && e.ColumnIndex <= this.gi_DGVTypeClm + this.gdt_OptionKind.Rows.Count && e.RowIndex >= 0)
             {
                 var p_dgvEX = (DataGridViewEx)sender;
+                if (((DataGridViewCheckBoxCell)p_dgvEX[e.ColumnIndex, e.RowIndex]).ThreeState &&
+                    p_dgvEX[e.ColumnIndex, e.RowIndex].Value.ToString() == "2") return;
                 if (p_dgvEX[e.ColumnIndex, e.RowIndex].Value.ToString() != "0" &&
                     p_dgvEX[e.ColumnIndex, e.RowIndex].Value.ToString() != "1")
                 {
