@@ -1359,9 +1359,9 @@ namespace NewVRF.Forms
         }
 
         /// <summary>
-        /// Switching an option on also switches on the options linked to it for this unit type. The
-        /// clicked column maps back to its option list row; for example, unit column 6 is row 6 - 4
-        /// = 2.
+        /// Switching an option on also switches on the options linked to it for this unit type,
+        /// where they apply. The clicked column maps back to its option list row; for example,
+        /// unit column 6 is row 6 - 4 = 2.
         /// </summary>
         private void AutoOptionSelect(int pi_TypeModel, DataGridViewEx pgvEX, int pi_RowIdx, int pi_ColIdx, int pi_Val)
         {
@@ -1382,6 +1382,8 @@ namespace NewVRF.Forms
                 foreach (var p_Optn_Kind in p_a_Optn_Kind)
                 {
                     li_OptnKind = this.Search_OptnKindIdx(p_Optn_Kind) + (pi_start + 1);
+                    // A linked option that is not applicable here (-1) stays so.
+                    if (pgvEX.Rows[pi_RowIdx].Cells[li_OptnKind].Value.ToString() == "-1") continue;
                     // Setting Value raises CellValueChanged for that cell too, so linked options
                     // can pull in their own links.
                     pgvEX.Rows[pi_RowIdx].Cells[li_OptnKind].Value = pi_Val;
