@@ -94,7 +94,7 @@ namespace NewVRF
 
                             executeSelectQuery(query, ref dt2);
                         }
-                        else if (Cnvrt_int(0, ps_Para[2]) > 1)
+                        else if (Cnvrt_int(0, ps_Para[2]) != 0)
                         {
                             query = " SELECT M_RCTypeCntrl.RC_Type As ValueMember, M_Language.Message As DisplayMember";
                             query += " FROM (M_RCTypeCntrl INNER JOIN M_RCType ON M_RCTypeCntrl.RC_Type = M_RCType.RC_Type) LEFT JOIN M_Language ON M_RCType.Msg_No = M_Language.Msg_No";
@@ -122,7 +122,7 @@ namespace NewVRF
 
                         executeSelectQuery(query, ref dt2);
                     }
-                    else if (Cnvrt_int(0, ps_Para[2]) > 1)
+                    else if (Cnvrt_int(0, ps_Para[2]) != 0)
                     {
                         query = " SELECT M_RCTypeCntrl.RC_Type As ValueMember, M_Language.Message As DisplayMember";
                         query += " FROM (M_RCTypeCntrl INNER JOIN M_RCType ON M_RCTypeCntrl.RC_Type = M_RCType.RC_Type) LEFT JOIN M_Language ON M_RCType.Msg_No = M_Language.Msg_No";

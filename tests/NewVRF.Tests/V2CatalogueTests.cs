@@ -177,6 +177,23 @@ namespace NewVRF.Tests
             }
         }
 
+        /// <summary>
+        /// The network screen's remote controller list for a network of one line: the controllers
+        /// of one line (a one-line V2-RC-W0 beside the sample's two-line V2-RC-W1).
+        /// </summary>
+        [Fact]
+        public void TheNetworkScreenListsTheRemoteControllersOfAOneLineNetwork()
+        {
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO M_RCType (RC_Type, Msg_No, RCName_F, DispOrder, Discon_Flg, LineNos) VALUES (22, 8541, 'V2-RC-W0', 3, 0, 1)");
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO M_RCTypeCntrl (Series, RC_Type, INDR_Type, [Default]) VALUES ('V2', 22, 21, 0)");
+
+            DataTable ldt = STC_GLB.mgo_Dba.Make_RCCombBox(new System.Windows.Forms.ComboBox(), new[] { "V2", "21", "1", "dummy" }, false);
+
+            Assert.NotNull(ldt);
+            Assert.Single(ldt.Rows);
+            Assert.Equal(22, System.Convert.ToInt32(ldt.Rows[0]["ValueMember"]));
+        }
+
         [Fact]
         public void TheOptionListReadsTheIndoorTypesModelNames()
         {
