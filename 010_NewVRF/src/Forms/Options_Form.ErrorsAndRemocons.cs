@@ -337,10 +337,9 @@ namespace NewVRF
                 List<string> lst_IndrIdx = new List<string>();
                 Set_OptionInfo();
 
-                // Clearing gdt_Option before copying gives an empty table with the same columns
-                // for gdt_NetWrkOption.
-                gdt_Option.Clear();
-                gdt_NetWrkOption = gdt_Option.Copy();
+                // An empty table with the same columns for gdt_NetWrkOption; gdt_Option keeps
+                // its rows.
+                gdt_NetWrkOption = gdt_Option.Clone();
 
                 foreach (DataRow dr in g_IndoorDttbl.Rows)
                 {
