@@ -942,11 +942,15 @@ namespace NewVRF.Forms
                                     indrType = 30005;
                                 }
 
-                                double[] dblRng2 = this.CM.Calc_Cnnect_DXKHexgrRange(
+                                // As in single edit, outdoor model 0 takes the range held for
+                                // the outdoor unit.
+                                double[] dblRng2 = outdrModel == 0
+                                    ? this.CM.Get_HeatExchgrCapa_Hold(STC_GLB.Cnvrt_int(0, this.gs_OutdrIdxes[j]))
+                                    : this.CM.Calc_Cnnect_DXKHexgrRange(
                                     indrType, strKind, outdrModel, iNum, dblRatedCap_HC_DXKit);
 
-                                // Calc_Cnnect_DXKHexgrRange returns its pair as [upper, lower], so
-                                // the two entries are swapped here into [lower, upper].
+                                // Either source returns its pair as [upper, lower], so the two
+                                // entries are swapped here into [lower, upper].
                                 dblRng[0] = dblRng2[1];
                                 dblRng[1] = dblRng2[0];
                             }
@@ -985,7 +989,9 @@ namespace NewVRF.Forms
                                 }
                             }
 
-                            if (outdrModel == 0)
+                            // As in single edit, a range that clamps to [0, 0] takes the
+                            // small-unit cap or the table limit as its upper bound.
+                            if (dblRng[0] == 0 && dblRng[0] == dblRng[1])
                             {
                                 if ((iRet & 1) == 1)
                                 {

@@ -891,8 +891,12 @@ namespace NewVRF.Forms
                                     li_Mode = 30005; //MAX
                                 }
 
-                                double[] ld_VolRng = CM.Calc_Cnnect_DXKHexgrRange(li_Mode, ls_SingMix, li_Outdr_Model, li_RatedMinMaxTC, ld_RatedICTC);
-                                // The helper returns {max, min}, and the swap gives {min, max}.
+                                // As in single edit, outdoor model 0 takes the range held for
+                                // the outdoor unit.
+                                double[] ld_VolRng = li_Outdr_Model == 0
+                                    ? CM.Get_HeatExchgrCapa_Hold(ClsSTC_GLB.STC_GLB.Cnvrt_int(0, gs_OutdrIdxes[i]))
+                                    : CM.Calc_Cnnect_DXKHexgrRange(li_Mode, ls_SingMix, li_Outdr_Model, li_RatedMinMaxTC, ld_RatedICTC);
+                                // Either source returns {max, min}, and the swap gives {min, max}.
                                 // When no kind is found, both limits stay 0.
                                 ld_VolRange[0] = ld_VolRng[1]; // MIN
                                 ld_VolRange[1] = ld_VolRng[0]; // MAX
@@ -926,9 +930,9 @@ namespace NewVRF.Forms
                                 }
                             }
 
-                            // Here the upper limit is replaced whenever the outdoor model is 0,
-                            // whatever the lower limit is.
-                            if (li_Outdr_Model == 0)
+                            // As in single edit, a 0 to 0 pair takes the small-unit cap or the
+                            // master limit as its upper limit.
+                            if (ld_VolRange[0] == 0 && ld_VolRange[0] == ld_VolRange[1])
                             {
                                 if ((li_useArea & 1) == 1)
                                 {
