@@ -1,9 +1,12 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Inst_Const;
 using Inst_Const.CustomTool;
+using Inst_Const.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -57,6 +60,58 @@ namespace InstConst.Tests
 
             int[] seqnos = Utils._dtbl_D_SA_Node.Select("VRF_Index = 1").Select(r => Convert.ToInt32(r["SA_Seqno"])).ToArray();
             Assert.Equal(3, seqnos.Distinct().Count());
+        }
+
+        [Fact]
+        public void TheAddressPopupOpensOnceWhenTheSystemListIsActivatedWhileItIsOpen()
+        {
+            EmptySaTables();
+            Utils._PopupWired = true;
+            Utils._CheckWiredAddress = false;
+            List<Form> popups = new List<Form>();
+            try
+            {
+                using (F10_VRF_System_List list = new F10_VRF_System_List())
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    MethodInfo activated = typeof(F10_VRF_System_List).GetMethod("F10_VRF_System_List_Activated", BindingFlags.NonPublic | BindingFlags.Instance);
+                    bool reactivated = false, returned = false;
+                    // The first popup activates the list again while it is still open, as Windows
+                    // activates a dialog's owner when the dialog closes; every popup is then closed.
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (F02_CD_Popup popup in Application.OpenForms.OfType<F02_CD_Popup>().ToArray())
+                        {
+                            if (!popups.Contains(popup))
+                            {
+                                popups.Add(popup);
+                            }
+                            if (popup != popups[0] || returned)
+                            {
+                                popup.Close();
+                            }
+                            else if (!reactivated)
+                            {
+                                reactivated = true;
+                                popup.BeginInvoke((Action)(() =>
+                                {
+                                    activated.Invoke(list, new object[] { list, EventArgs.Empty });
+                                    returned = true;
+                                }));
+                            }
+                        }
+                    };
+                    timer.Start();
+                    activated.Invoke(list, new object[] { list, EventArgs.Empty });
+                }
+            }
+            finally
+            {
+                Utils._PopupWired = false;
+                Utils._CheckWiredAddress = false;
+            }
+
+            Assert.Single(popups);
         }
 
         [Fact]

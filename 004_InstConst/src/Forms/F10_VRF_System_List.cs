@@ -761,11 +761,10 @@ namespace Inst_Const.Forms
 			{
 				return;
 			}
-			CheckPopupOnOff();
-
-			// The flag is set after CheckPopupOnOff, so the popup's own ShowDialog reactivating
-			// this form cannot run the check a second time while it is still open.
+			// The flag is set before CheckPopupOnOff, so this form reactivated when the popup's
+			// ShowDialog closes cannot run the check a second time.
 			Utils._CheckWiredAddress = true;
+			CheckPopupOnOff();
 
 			// The cursor is placed at the centre of the outdoor button in screen coordinates. For
 			// example, a 200 by 60 button gets an offset of (100, 30) from its top-left corner.
