@@ -359,7 +359,7 @@ namespace Inst_Const
                 releaseDataTable(ref rows_2);
                 if (pi_kind == 1)
                 {
-                    rows_1.TableName = "Userdefault_TtlPower";
+                    rows_1.TableName = "Project_TtlPower";
                 }
                 else if (pi_kind == 2)
                 {
@@ -367,7 +367,7 @@ namespace Inst_Const
                 }
                 else
                 {
-                    rows_1.TableName = "Project_TtlPower";
+                    rows_1.TableName = "Userdefault_TtlPower";
                 }
 
             }

@@ -828,11 +828,11 @@ namespace Inst_Draw {
                 // The TableName depends on pi_kind. Callers that look the table up by name depend
                 // on these exact strings.
                 if (pi_kind == 1) {
-                    pdt.TableName = "Userdefault_TtlPower";
+                    pdt.TableName = "Project_TtlPower";
                 } else if (pi_kind == 2) {
                     pdt.TableName = "M_User_ModfyTtlPower";
                 } else {
-                    pdt.TableName = "Project_TtlPower";
+                    pdt.TableName = "Userdefault_TtlPower";
                 }
 
             } catch (System.Exception ex) {

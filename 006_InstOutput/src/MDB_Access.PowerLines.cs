@@ -479,7 +479,7 @@ namespace Inst_Output
 
                 if (pi_kind == 1)
                 {
-                    rdt.TableName = "Userdefault_TtlPower";
+                    rdt.TableName = "Project_TtlPower";
                 }
                 else if (pi_kind == 2)
                 {
@@ -487,7 +487,7 @@ namespace Inst_Output
                 }
                 else
                 {
-                    rdt.TableName = "Project_TtlPower";
+                    rdt.TableName = "Userdefault_TtlPower";
                 }
             }
             catch (System.Exception exp)

@@ -387,8 +387,7 @@ namespace NewVRF
                 releaseDataTable(ref dt);
 
                 // Here kind 1 is named "Project_Power" and the default "Userdefault_Power", the
-                // opposite pairing to Get_TotalPowerLineInfo(int). Keep both in step with whatever
-                // reads TableName.
+                // same pairing as Get_TotalPowerLineInfo(int).
                 if (pi_kind == 1)
                 {
                     dtRet.TableName = "Project_Power";
@@ -633,13 +632,11 @@ namespace NewVRF
 
                 releaseDataTable(ref dt);
 
-                // Kind 1 reads D_Project_TtlPower yet is named "Userdefault_TtlPower", and the
-                // default kind reads M_Userdefault_TtlPower yet is named "Project_TtlPower". Code
-                // that looks tables up by TableName depends on this mapping, so change it only
-                // together with those readers.
+                // Kind 1 reads D_Project_TtlPower and is named "Project_TtlPower"; the default
+                // kind reads M_Userdefault_TtlPower and is named "Userdefault_TtlPower".
                 if (pi_kind == 1)
                 {
-                    dtRet.TableName = "Userdefault_TtlPower";
+                    dtRet.TableName = "Project_TtlPower";
                 }
                 else if (pi_kind == 2)
                 {
@@ -647,7 +644,7 @@ namespace NewVRF
                 }
                 else
                 {
-                    dtRet.TableName = "Project_TtlPower";
+                    dtRet.TableName = "Userdefault_TtlPower";
                 }
             }
             catch (Exception ex)

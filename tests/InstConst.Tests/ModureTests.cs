@@ -38,6 +38,15 @@ namespace InstConst.Tests
         }
 
         [Fact]
+        public void TheTotalPowerTablesAreNamedAfterTheTableTheyAreReadFrom()
+        {
+            MDB_Access dba = OpenSample();
+
+            Assert.Equal("Project_TtlPower", dba.Get_TotalPowerLineInfo(1).TableName);
+            Assert.Equal("Userdefault_TtlPower", dba.Get_TotalPowerLineInfo(0).TableName);
+        }
+
+        [Fact]
         public void UnitsOfASegmentLaidOutAfterTheOutdoorUnitsTakeEachPlaceFromZero()
         {
             MDB_Access dba = OpenSample(OneOutdoorThreeIndoorsTwoConnectionsV2);

@@ -61,6 +61,13 @@ namespace InstOutput.Tests
         }
 
         [Fact]
+        public void TheTotalPowerTablesAreNamedAfterTheTableTheyAreReadFrom()
+        {
+            Assert.Equal("Project_TtlPower", ClsSTC_GLB.STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(1).TableName);
+            Assert.Equal("Userdefault_TtlPower", ClsSTC_GLB.STC_GLB.mgo_Dba.Get_TotalPowerLineInfo(0).TableName);
+        }
+
+        [Fact]
         public void TheAddressListItemWritesTheProjectsAddressesIntoTheChosenFolder()
         {
             ClsSTC_GLB.STC_GLB.mgo_Dba.executeQuery("INSERT INTO D_Output_Address ([Item], [Address], [No]) VALUES ('Outdoor', '1-02-3-04', 1)");
