@@ -385,15 +385,13 @@ namespace Inst_Output.Modure
                             //전원선
                             DXF_WideLine(x1, y1, x2, y2, 4, 3, true);
                         }
-                        // Advancing the loop index skips the rows whose power lines were just
-                        // drawn for the SA group, so the next iteration starts after them; the CS
-                        // block below then counts from this advanced index.
-                        i += pi_addSA_Cnt;
+                        // The SA group's slots push the following rows right, as the unit
+                        // drawing places them; every row still gets its own power line.
+                        pi_ShiftCnt += pi_addSA_Cnt;
 
                         for (int k = 0; k < pi_addCS_Cnt; k++)   //하나 또는 두개까지
                         {
-                            // CS partners sit after the current row, hence i + k + 1 after i has
-                            // already been advanced past the SA partners.
+                            // CS partners sit after the current row, hence i + k + 1.
                             indrposX = (i + k + 1) % gi_IndrDrawMax;
                             indrposY = (i + k + 1) / gi_IndrDrawMax;
                             lpX = gi_OutDrBiasX + indrposX * gi_IndrBitwn_X;
@@ -406,9 +404,8 @@ namespace Inst_Output.Modure
                             //전원선
                             DXF_WideLine(x1, y1, x2, y2, 4, 3, true);
                         }
-                        // Same skip for the CS rows, so each indoor row gets at most one power
-                        // line even when it belongs to a converter group.
-                        i += pi_addCS_Cnt;
+                        // The CS slots push the following rows right the same way.
+                        pi_ShiftCnt += pi_addCS_Cnt;
 
                     }
 
