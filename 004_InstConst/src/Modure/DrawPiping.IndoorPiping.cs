@@ -243,7 +243,7 @@ namespace Inst_Const.Modure
                             i_ret += lenPP;
                             // This adds to the weighted length already recorded for the kit
                             // column, rather than replacing it.
-                            pd_SlmActPLength = pd_SlmActPLength + lenPP * g_IndrUnit[i].PipeDiameter[j][0].Th_Magnification;//Si用
+                            pd_SlmActPLength = pd_SlmActPLength + lenPP * g_IndrUnit[i].PipeDiameter[g_IndrUnit[i].CurrentDan][0].Th_Magnification;//Si用
                             i = i - j_grpOrder;
                         }
                     }

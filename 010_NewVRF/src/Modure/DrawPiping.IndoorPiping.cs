@@ -274,10 +274,9 @@ namespace NewVRF.Modure
                                     pp_Len = 0;
                                 }
                                 ld_DrnTolen = ld_DrnTolen + pp_Len;
-                                // This overwrites the weighted sum that the kit segment set above,
-                                // so only the header leg's weighted length is carried into the
-                                // loop.
-                                pd_SlmActPLength = pp_Len * g_IndrUnit[curdan].PipeDiameter[cntCol][0].Th_Magnification;
+                                // The header leg, read at the kit's dan, is weighted with that dan's
+                                // diameter and added to the kit segment's weighted length.
+                                pd_SlmActPLength = pd_SlmActPLength + pp_Len * g_IndrUnit[curdan].PipeDiameter[g_IndrUnit[curdan].CurrentDan][0].Th_Magnification;
                                 curdan = curdan - grupTop;
                             }
                         }
