@@ -386,8 +386,9 @@ namespace VRF_FM
 		{
 			CommonModule commonModule = new CommonModule();
 			XMLFileAccess xMLFileAccess = new XMLFileAccess();
-			// This also sets g_Closing_Done, so a later FormClosing on this form skips its own
-			// Closing_Form call.
+			// The shown screen is flushed, whichever form holds the timer. This also sets
+			// g_Closing_Done, so a later FormClosing on this form skips its own Closing_Form call.
+			this.g_CloseForm = FM_Base_Form._DispForm;
 			this.Closing_Form();
 			NewVRF.ClsSTC_GLB.STC_GLB.mgo_Dba.SaveData2MDB(Utils._Series, false);
 			xMLFileAccess.reReadStaticValue();
