@@ -299,13 +299,6 @@ namespace VRF_J.Forms
             gCF_Wiring.DtViewIndr = g_dtViwIndr;
             gCF_Wiring.DtViewRcGr = g_dtViwRcGr;
 
-            // In Mode 1 the arrays are allocated but left empty, and no options or drawing inputs
-            // are set.
-            if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Mode"].ToString()) == 1)
-            {
-                return;
-            }
-            
             dt_option = mcls_DA.Make_IndoorOptionTable();
             // A copy of the indoor table is passed, not the view itself.
             mcls_DA.Make_IndoorOptions(g_dtViwIndr.ToTable().Copy(), dt_option);
