@@ -25,6 +25,10 @@ namespace VRFFM.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(db));
             File.Copy(STC_GLB.mgo_Ini.mgs_Access, db);
             STC_GLB.mgo_Ini.mgs_Access = db;
+            // The backup also writes the project's installation files beside the program, where
+            // the output program's tests read them: they go with the backup.
+            string inst = Path.Combine(Application.StartupPath, Utils._InstFldr);
+            bool instBefore = Directory.Exists(inst);
             LoadSampleUnits(true);
             FM_Base_Form._DispForm = FM_Base_Form.Piping_Instance;
             using (FM_Piping_Form form = (FM_Piping_Form)FM_Base_Form._DispForm)
@@ -40,6 +44,10 @@ namespace VRFFM.Tests
                 finally
                 {
                     File.Delete(Path.Combine(Utils.getBackupFolderPath(), Utils._BackUpFile));
+                    if (!instBefore && Directory.Exists(inst))
+                    {
+                        Directory.Delete(inst, true);
+                    }
                     STC_GLB.mgo_Dba.MDB_Close();
                     Directory.Delete(Path.GetDirectoryName(db), true);
                 }
