@@ -38,6 +38,8 @@ namespace NewVRF.Tests
         public void Dispose()
         {
             frm.Dispose();
+            // The shown list's pending messages go with it, not into the next test's dialog.
+            Application.DoEvents();
             SampleProject.Close();
         }
 
