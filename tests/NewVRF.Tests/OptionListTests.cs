@@ -71,5 +71,18 @@ namespace NewVRF.Tests
             Assert.Equal(0, Unit(0, "A_21"));
             Assert.Equal(1, Unit(1, "A_21"));
         }
+
+        /// <summary>When IU1's model takes another option but no panel, the type shows the panel on, as its one unit that can take it has it.</summary>
+        [Fact]
+        public void ATypeWhoseApplicableUnitsAllHaveTheOptionShowsItOn()
+        {
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO M_OptionKind (Optn_Kind, Msg_No, DispOrder, R32Safe) VALUES (22, 8531, 3, 0)");
+            STC_GLB.mgo_Dba.executeQuery("INSERT INTO M_Option (Optn_Kind, Optn_ID, OPnName_F) VALUES (22, 2302, 'V2-X')");
+            STC_GLB.mgo_Dba.executeQuery("UPDATE M_OPtionCntrl SET Optn_ID = 2302, Optn_Kind = 22 WHERE INDR_Model = 2012");
+            Invoke("init_Controles");
+
+            Assert.Equal(-1, Unit(0, "A_21"));
+            Assert.Equal(1, Convert.ToInt32(((DataTable)Field("gdt_IndrType")).Rows[0]["A_21"]));
+        }
     }
 }

@@ -695,8 +695,8 @@ namespace NewVRF.Forms
 
         /// <summary>
         /// Summary for one type. It returns 0 when no unit of the type has the option on, 1 when
-        /// every unit has it, and 2 when only some do. Not-applicable units (-1) count as not set,
-        /// so 3 on and 1 not applicable give 2.
+        /// every unit has it, and 2 when only some do. Not-applicable units (-1) are left out, as
+        /// in Set_IndoorUnit2Type, so 3 on and 1 not applicable give 1.
         /// </summary>
         private int Is_Setting_Option(string ps_Clmn, string ps_INDR_Type)
         {
@@ -705,19 +705,23 @@ namespace NewVRF.Forms
             var dr = this.gdt_IndrUnit.Select(string.Format("INDR_Type = {0}", ps_INDR_Type));
             if (dr.Length > 0)
             {
-                int numCount = 0;
+                int numCount = 0, naCount = 0;
                 for (int i = 0; i < dr.Length; i++)
                 {
                     if (STC_GLB.Cnvrt_int(0, dr[i][ps_Clmn].ToString()) > 0)
                     {
                         numCount = numCount + 1;
                     }
+                    else if (STC_GLB.Cnvrt_int(0, dr[i][ps_Clmn].ToString()) == (int)enm_OptnExist.Sts_NA)
+                    {
+                        naCount = naCount + 1;
+                    }
                 }
 
                 if (numCount > 0)
                 {
                     rtn = 2; //Option設定有り.
-                    if (numCount == dr.Length)
+                    if (numCount == dr.Length - naCount)
                     {
                         rtn = 1; //Indoorの総てにOption設定している場合
                     }
